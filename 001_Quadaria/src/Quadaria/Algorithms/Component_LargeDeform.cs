@@ -1,0 +1,79 @@
+using System;
+using Rhino.Geometry;
+
+using Quadaria.Utilities;
+using Quadaria.Models;
+
+namespace Quadaria.Algorithms
+{
+  public class Component_LargeDeform
+  {
+
+    public static void solve(
+      Model in_model,
+      double target_disp,
+      int number_of_increments,
+      out double max_disp,
+      out Model model)
+    {
+      model = (Model)in_model.Clone();
+
+      // The FE model is deep-cloned so form finding leaves in_model's FE model untouched.
+      model.deepCloneFEModel();
+
+      feb.FormFinder fb = new feb.FormFinder(model.febmodel, (UInt32)number_of_increments);
+
+      // A negative target_disp leaves the target deflection unset.
+      if (target_disp >= 0)
+        fb.targetDeflection(target_disp);
+
+      model.febmodel = fb.findForm();
+
+      if (model.febmodel == null)
+        throw new Exception("Could not calculate deformed model. Use the component 'Analyze ThI' to get details.");
+
+      max_disp = fb.maxTotDeflection();
+
+      model.cloneVertexPosition();
+      // Node i of the FE model is taken to correspond to model.nodes[i].
+      for (int i = 0; i < model.nodes.Count; i++)
+      {
+        feb.Node n = model.febmodel.node((UInt32)i);
+        model.nodes[i].pos.X = n.x();
+        model.nodes[i].pos.Y = n.y();
+        model.nodes[i].pos.Z = n.z();
+        model.nodes[i].pos_disp = model.nodes[i].pos;
+      }
+
+      model.clonePointLoads();
+      foreach (Quadaria.Loads.PointLoad pl in model.ploads)
+      {
+        // Only loads given in local axes are transformed to global axes at their node, force and
+        // moment alike.
+        if (pl.local)
+        {
+          feb.Vec3d fv = fb.transformToGlobal(
+            (uint)pl.node_ind,
+            pl.force.X,
+            pl.force.Y,
+            pl.force.Z);
+          pl.force.X = fv.x();
+          pl.force.Y = fv.y();
+          pl.force.Z = fv.z();
+
+          feb.Vec3d fm = fb.transformToGlobal(
+            (uint)pl.node_ind,
+            pl.moment.X,
+            pl.moment.Y,
+            pl.moment.Z);
+          pl.moment.X = fm.x();
+          pl.moment.Y = fm.y();
+          pl.moment.Z = fm.z();
+        }
+      }
+      fb.Dispose();
+    }
+
+  }
+
+}

@@ -1,0 +1,6 @@
+namespace Quadaria.Algorithms
+{
+    class NamespaceDoc
+    {
+    }
+}

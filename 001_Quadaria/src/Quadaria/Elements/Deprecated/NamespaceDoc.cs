@@ -1,0 +1,4 @@
+namespace Quadaria.Elements.Deprecated {
+    class NamespaceDoc {
+    }
+}

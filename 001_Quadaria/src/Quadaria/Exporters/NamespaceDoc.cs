@@ -1,0 +1,9 @@
+namespace Quadaria.Exporters
+{
+    /// <summary>
+    /// Empty class that carries the namespace's documentation.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Quadaria.GHopper.CrossSections.Deprecated
+{
+  /// <summary>
+  /// This is the generated namespace.
+  /// </summary>
+  internal class NamespaceDoc
+  { }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.Geometry;
+using Quadaria.GHopper.Geometry;
+using Quadaria.GHopper.Utilities;
+using Quadaria.GHopper.Utilities.UIWidgets;
+using Quadaria.Materials;
+using Quadaria.Properties;
+using Quadaria.Utilities;
+using Rhino.Geometry;
+
+namespace Quadaria.GHopper.CrossSections
+{
+    /// <summary>
+    /// Sub-component building a solid section from a closed polyline outline in the YZ plane.
+    /// </summary>
+    public class SubComponent_CroSec_Polygon : SubComponent
+  {
+    public SubComponent_CroSec_Polygon(Grasshopper.Kernel.IGH_Component baseComponent)
+      : base(baseComponent)
+    {
+    }
+
+    public override string display_name()
+    {
+      return "Polygonal";
+    }
+
+    public override string name()
+    {
+      return "Poly";
+    }
+
+    public override void registerEvaluationUnits(EvaluationUnitManager manager)
+    {
+      UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
+      UnitConversion conv = unitsConversionFactory.cm();
+      UnitConversion unitConversion = unitsConversionFactory["cm"];
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), (string) null, (Grasshopper.Kernel.IGH_Component) null);
+      manager.RegisterUnit(eval_unit);
+      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, (IGH_Goo) null);
+      eval_unit.Inputs[0].Parameter.Optional = true;
+      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_Curve(), string.Format("Outline Curve {0}", (object) conv.unitB), "Outline", string.Format("Outline of the polygonal cross-section in {0} in the YZ plane. Needs to be a closed polyline with straight segments.", (object) conv.unitB), GH_ParamAccess.item);
+    }
+
+    public override void SolveInstance(IGH_DataAccess da, out string message, out GH_RuntimeMessageLevel errorLevel)
+    {
+      UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
+      UnitConversion cmConversion = unitsConversionFactory.cm();
+      UnitConversion conv = unitsConversionFactory["cm"];
+      message = string.Empty;
+      errorLevel = GH_RuntimeMessageLevel.Blank;
+      string e_id;
+      string uid;
+      IList<string> ignoredElemIDs;
+      System.Nullable<System.Drawing.Color> color;
+      FemMaterial frm;
+      Component_CroSec.ReadCroSecDataFromComponent(da, out e_id, out uid, out ignoredElemIDs, out color, out frm);
+      GH_Curve outline = new GH_Curve();
+      // Index 5 assumes five shared inputs are registered before the outline input.
+      da.GetData(5, ref outline);
+      Polyline polyline;
+      // Curves that are not straight-segment polylines, and open polylines, are rejected with an
+      // error and no output; the message points to the thin-walled option.
+      if (!((GH_Goo<Curve>) outline).Value.TryGetPolyline(out polyline) || !polyline.IsClosed)
+      {
+        message = "The provided profile must be a closed polyline. Otherwise use the \"Thinwalled\"-option.";
+        errorLevel = GH_RuntimeMessageLevel.Error;
+      }
+      else
+      {
+        // The point's X is dropped; Y and Z are converted from the display unit to base units. A
+        // closed polyline repeats its first point at the end.
+        PolyLine2 crossSectionOutline = new PolyLine2(((IEnumerable<Point3d>) polyline).Select<Point3d, Quadaria.Geometry.Point3>((Func<Point3d, Quadaria.Geometry.Point3>) (p => ToSynoRo.Convert(p))).Select<Quadaria.Geometry.Point3, Point2YZ>((Func<Quadaria.Geometry.Point3, Point2YZ>) (p => new Point2YZ(cmConversion.toBase(p.Y), cmConversion.toBase(p.Z)))));
+        CroSec_Polygon croSec_Polygon = new CroSec_Polygon(e_id, uid, string.Empty, color, frm, crossSectionOutline);
+        da.SetData(0, (object) new GH_CrossSection((CroSec) croSec_Polygon));
+      }
+    }
+  }
+}

@@ -1,0 +1,94 @@
+using feb;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.Properties;
+using Rhino.Geometry;
+using Quadaria.Utilities;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System;
+using Grasshopper;
+
+namespace Quadaria.GHopper.Utilities
+{
+    public class Component_RemoveDuplicatePoints : GH_Component
+    {
+        private static double default_limit_dist = 0.005;
+
+        public override Guid ComponentGuid =>
+          new Guid("{3A61926F-A0E2-43dc-92D1-210C7E32162A}");
+
+        protected override Bitmap Icon => Resources.RemoveDupPoints;
+
+        public Component_RemoveDuplicatePoints()
+          : base(Resources._RemoveDuplicatePoints_Quadaria3D_, Resources._RDPoints, Resources._EliminatesIdenticalPointsFromTheGivenSetOfPoints, CategoryName.name(), SubCategoryName.utilities())
+        {
+        }
+
+        public override GH_Exposure Exposure => GH_Exposure.primary;
+
+        protected override void RegisterInputParams(
+          GH_InputParamManager pManager)
+        {
+            // Only the unit name for the description text is taken from this conversion.
+            UnitConversion uc = UnitsConversionFactory.Conv().m();
+            pManager.AddPointParameter(Resources._Point, Resources._P, Resources._InputPoints, GH_ParamAccess.list);
+            pManager.AddNumberParameter(Resources._LimitDistance, Resources._LDist, string.Format(Resources._LimitDistance0ForCoincidentPoints, (object)uc.unitB), GH_ParamAccess.item, default_limit_dist);
+            Params.Input[1].Optional = true;
+        }
+
+        protected override void RegisterOutputParams(
+          GH_OutputParamManager pManager)
+        {
+            pManager.Register_PointParam(Resources._OutPoint, Resources._P, Resources._OutputPoints);
+            pManager.Register_StringParam(Resources._Info, Resources._Info, Resources._InformationRegardingTheRemovalOfDuplicatePoints);
+            pManager.Register_IntegerParam(Resources._Indexes, Resources._I, Resources._IndexesOfRemovedPointsInTheInputListOfPoints);
+        }
+
+        protected override void SolveInstance(IGH_DataAccess DA)
+        {
+            UnitConversion uc = UnitsConversionFactory.Conv().m();
+            List<GH_Point> ghPoints = new List<GH_Point>();
+            if (!DA.GetDataList(0, ghPoints))
+                return;
+            double DIST = default_limit_dist;
+            // The supplied distance is converted to base units; the default is used as is.
+            if (DA.GetData(1, ref DIST))
+                DIST = uc.toBase(DIST);
+            List<GH_Point> list1 = new List<GH_Point>(ghPoints.Count);
+            List<int> list2 = new List<int>();
+            // Null points are never inserted into the tree.
+            NKDTree nkdTree = new NKDTree(ghPoints.Count);
+            foreach (GH_Point ghPoint in ghPoints)
+            {
+                Point3d? nullable = ghPoint?.Value;
+                if(nullable.HasValue)
+                {
+                    var pt = nullable.GetValueOrDefault();
+                    nkdTree.insert(pt.X, pt.Y, pt.Z);
+                }   
+            }
+            // The returned indexes are the points kept, one per cluster within DIST.
+            VectIndexes vecInd = nkdTree.order(DIST);
+            foreach (int num in vecInd)
+                list1.Add(ghPoints[num]);
+            // The sentinels -1 and Count bracket the kept indexes, so the gaps before the first
+            // index and after the last one are also reported. The gap walk assumes the kept
+            // indexes are in ascending order. With kept [0,2,5] and 6 points, the removed indexes
+            // are 1, 3 and 4.
+            vecInd.Add(ghPoints.Count);
+            vecInd.Insert(0, -1);
+            for (int index = 0; index < vecInd.Count - 1; ++index)
+            {
+                int num = vecInd[index] + 1;
+                for (int index2 = vecInd[index + 1]; num < index2; ++num)
+                    list2.Add(num);
+            }
+            DA.SetDataList(0, (IEnumerable)list1);
+            string str = "Number of duplicate points removed: " + list2.Count.ToString();
+            DA.SetData(1, (object)new GH_String(str));
+            DA.SetDataList(2, (IEnumerable)list2);
+        }
+    }
+}

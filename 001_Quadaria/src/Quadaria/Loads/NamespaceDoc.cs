@@ -1,0 +1,9 @@
+namespace Quadaria.Loads
+{
+  /// <summary>
+  /// Empty class that carries documentation for the namespace; it has no members.
+  /// </summary>
+  class NamespaceDoc
+  {
+  }
+}

@@ -1,0 +1,4 @@
+namespace Quadaria.Materials.Deprecated {
+    class NamespaceDoc {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Quadaria.Materials {
+    class NamespaceDoc {
+    }
+}

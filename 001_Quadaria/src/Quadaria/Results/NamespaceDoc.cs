@@ -1,0 +1,9 @@
+namespace Quadaria.Results
+{
+   /// <summary>
+   /// Empty class; it declares nothing in this namespace.
+   /// </summary>
+   class NamespaceDoc
+   {
+   }
+}

@@ -1,0 +1,9 @@
+namespace Quadaria.Utilities.Readers
+{
+    /// <summary>
+    /// Empty class with no members, tied only to this namespace.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Quadaria.Utilities.UIWidgets
+{
+	/// <summary>
+	/// Shared handler signature for widget value changes.
+	/// </summary>
+	public delegate void ValueChangeEventHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,133 @@
+using System.Collections.Generic;
+using System.Linq;
+using Quadaria.CroSecChecker;
+using Quadaria.Elements;
+using Quadaria.Models;
+using FebModel = feb.Model;
+
+namespace Quadaria.Algorithms.CroSecOpti;
+
+public abstract class CroSecOpti_Element2D : CroSecOpti_Element
+{
+	private readonly List<CheckerBuilderElement2D> _checkerBuilders = new List<CheckerBuilderElement2D>();
+
+	protected CroSecOpti_Element2D_ModelAccessor ModelAccessor;
+
+	protected IEnumerable<CheckerBuilderElement2D> CheckerBuilders => _checkerBuilders;
+
+	protected CroSecOpti_Element2D(CheckerModelInfo2D info2D, int subElementIdx)
+	{
+		// subElementIdx is a face index counted across all sub-elements of this info, not within
+		// one membrane.
+		ModelAccessor = new CroSecOpti_Element2D_ModelAccessor_Individual(info2D, subElementIdx);
+		_checkerBuilders.AddRange(info2D.CheckerBuilders);
+		SubElementIdx = subElementIdx;
+	}
+
+	protected CroSecOpti_Element2D(IEnumerable<CheckerModelInfo2D> infos)
+	{
+		ModelAccessor = new CroSecOpti_Element2D_ModelAccessor_Group(infos);
+		var builderLists = infos.Select((CheckerModelInfo2D info) => info.CheckerBuilders.ToList()).ToList();
+		// Max throws on an empty sequence, so the group constructor needs at least one info.
+		var maxBuilderCount = builderLists.Max((List<CheckerBuilderElement2D> list) => list.Count);
+		// Builders are interleaved by position across all infos (first of each, then second of
+		// each), so order follows the shortest lists' builders first; Distinct then keeps the
+		// first occurrence of each shared builder.
+		_checkerBuilders = Enumerable.Range(0, maxBuilderCount).SelectMany((int i) => from list in builderLists
+			where i < list.Count
+			select list[i]).ToList();
+		_checkerBuilders = new List<CheckerBuilderElement2D>(_checkerBuilders.Distinct());
+	}
+
+	public override bool update(FebModel febModel)
+	{
+		return ModelAccessor.update(febModel, CurrentCroSecItem.FebElementCroSec);
+	}
+
+	public override void update(Model model)
+	{
+		ModelAccessor.update(model, CurrentCroSecItem.CroSec);
+	}
+
+	public override IEnumerable<string> GetElementIndexes()
+	{
+		return ModelAccessor.GetElementIndexes();
+	}
+
+	public static IEnumerable<CroSecOpti_Element> createCroSecOptiElem2Ds(bool asGroup, IEnumerable<CheckerModelInfo2D> structureElement2DCheckerInfos, CroSecFamilyFactory croSecFamilyCollection, double linearSearchRatio)
+	{
+		List<CroSecOpti_Element> list = new List<CroSecOpti_Element>();
+		if (!structureElement2DCheckerInfos.Any())
+		{
+			return list;
+		}
+		// Only the first info's first builder decides between direct and family-based sizing for
+		// every info passed in.
+		if (structureElement2DCheckerInfos.First().CheckerBuilders.Any() && structureElement2DCheckerInfos.First().CheckerBuilders.First().SupportsDirectOptimization)
+		{
+			if (asGroup)
+			{
+				list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfos));
+			}
+			else
+			{
+				foreach (CheckerModelInfo2D structureElement2DCheckerInfo in structureElement2DCheckerInfos)
+				{
+					foreach (ModelElement subElem in structureElement2DCheckerInfo.Element.SubElems)
+					{
+						ModelMembrane modelMembrane = (ModelMembrane)subElem;
+						foreach (int item in Enumerable.Range(0, modelMembrane.mesh.Faces.Count))
+						{
+							// The face index passed here restarts at zero for every sub-element,
+							// while the accessor treats it as counted across all sub-elements of
+							// the info.
+							list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfo, item, subElem));
+						}
+					}
+				}
+			}
+		}
+		else if (asGroup)
+		{
+			// In group mode the whole group starts from the first sub-element's cross-section;
+			// other sub-elements' sections are ignored.
+			CrossSections.CroSec crosec = structureElement2DCheckerInfos.First().Element.SubElems.First().crosec;
+			string family = crosec.family;
+			// A family not found in the collection yields no optimization item at all, silently.
+			if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family, out var value))
+			{
+				// IndexOf returns -1 if the section is not a member of its family; the iterator
+				// receives that value as its start.
+				int crosecIndex = value.IndexOf(crosec);
+				SteppingBisectionCroSecFamilyIterator crosecFamilyItr = new SteppingBisectionCroSecFamilyIterator(value, linearSearchRatio, crosecIndex);
+				list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfos, crosecFamilyItr));
+			}
+		}
+		else
+		{
+			foreach (CheckerModelInfo2D structureElement2DCheckerInfo2 in structureElement2DCheckerInfos)
+			{
+				foreach (ModelElement subElem2 in structureElement2DCheckerInfo2.Element.SubElems)
+				{
+					CrossSections.CroSec crosec2 = subElem2.crosec;
+					string family2 = crosec2.family;
+					if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family2, out var value2))
+					{
+						int crosecIndex2 = value2.IndexOf(crosec2);
+						// Each mesh face gets its own iterator because iterators carry search
+						// state and must not be shared.
+						foreach (int item2 in Enumerable.Range(0, ((ModelMembrane)subElem2).mesh.Faces.Count))
+						{
+							SteppingBisectionCroSecFamilyIterator crosecFamilyItr2 = new SteppingBisectionCroSecFamilyIterator(value2, linearSearchRatio, crosecIndex2);
+							// The face index item2 restarts at zero per sub-element, whereas the
+							// accessor treats it as a running index across the info's
+							// sub-elements.
+							list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfo2, item2, crosecFamilyItr2));
+						}
+					}
+				}
+			}
+		}
+		return list;
+	}
+}

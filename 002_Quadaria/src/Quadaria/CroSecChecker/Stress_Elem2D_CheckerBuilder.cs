@@ -1,0 +1,4 @@
+namespace Quadaria.CroSecChecker {
+  using Utilities;
+
+}

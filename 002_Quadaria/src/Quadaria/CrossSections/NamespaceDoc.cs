@@ -1,0 +1,10 @@
+namespace Quadaria.CrossSections
+{
+  /// <summary>
+  /// Holds no code; used only for namespace-level documentation.
+  /// </summary>
+  internal class NamespaceDoc
+  {
+    public NamespaceDoc() { }
+  }
+}

@@ -1,0 +1,11 @@
+namespace Quadaria.CrossSections.Renderer
+{
+  /// <summary>
+  /// Holds no members.
+  /// </summary>
+  public class CroSec_Renderer
+  {
+
+
+  }
+}

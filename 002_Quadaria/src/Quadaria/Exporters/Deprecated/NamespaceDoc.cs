@@ -1,0 +1,9 @@
+namespace Quadaria.Exporters.Deprecated
+{
+    /// <summary>
+    /// Quadaria.Exporters.Deprecated namespace
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Quadaria.Exporters.GUI
+{
+    /// <summary>
+    /// Quadaria.Exporters.GUI namespace
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

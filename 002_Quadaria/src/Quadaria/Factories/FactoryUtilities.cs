@@ -1,0 +1,9 @@
+namespace Quadaria.Factories
+{
+  /// <summary>
+  /// Holds no members.
+  /// </summary>
+  public class FactoryUtilities
+  {
+  }
+}

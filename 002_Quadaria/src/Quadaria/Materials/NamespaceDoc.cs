@@ -1,0 +1,7 @@
+namespace Quadaria.Materials
+{
+    /// <summary>
+    /// Holds the namespace documentation only.
+    /// </summary>
+    class NamespaceDoc { }
+}

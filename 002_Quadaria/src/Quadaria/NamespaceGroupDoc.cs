@@ -1,0 +1,7 @@
+namespace Quadaria {
+  /// <summary>
+  /// Has no members and carries nothing but its name.
+  /// </summary>
+  public class NamespaceGroupDoc {
+  }
+}

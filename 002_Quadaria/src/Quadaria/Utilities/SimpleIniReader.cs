@@ -1,0 +1,15 @@
+namespace Quadaria.Utilities
+{
+  /// <summary>
+  /// Has no members and keeps no state.
+  /// </summary>
+  public class SimpleIniReader
+  {
+
+    public SimpleIniReader()
+    {
+
+    }
+
+  }
+}
