@@ -31,7 +31,7 @@ public class License : IDisposable {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          quadariaPINVOKE.delete_License(swigCPtr);
+          quadariafebPINVOKE.delete_License(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -49,7 +49,7 @@ public class License : IDisposable {
   }
 
   public static License Instance() {
-    IntPtr cPtr = quadariaPINVOKE.License_Instance();
+    IntPtr cPtr = quadariafebPINVOKE.License_Instance();
     // The singleton is wrapped without ownership, so disposing this wrapper never deletes the
     // native licence; the result is null when the engine returns no object.
     License ret = (cPtr == IntPtr.Zero) ? null : new License(cPtr, false);
@@ -57,79 +57,79 @@ public class License : IDisposable {
   }
 
   public void loadLicense(string lic_path, string key_path) {
-    quadariaPINVOKE.License_loadLicense(swigCPtr, lic_path, key_path);
+    quadariafebPINVOKE.License_loadLicense(swigCPtr, lic_path, key_path);
     // Native failures are held as a pending exception and rethrown here; the plain getters further
     // down check nothing after their calls.
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public bool saveMachineID(string machineIDPath) {
-    bool ret = quadariaPINVOKE.License_saveMachineID(swigCPtr, machineIDPath);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    bool ret = quadariafebPINVOKE.License_saveMachineID(swigCPtr, machineIDPath);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public string test_withErrorMsg(Model model) {
-    string ret = quadariaPINVOKE.License_test_withErrorMsg(swigCPtr, Model.getCPtr(model));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    string ret = quadariafebPINVOKE.License_test_withErrorMsg(swigCPtr, Model.getCPtr(model));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public void test(Model model, LicenseType min_reqirement) {
     // The enum crosses as its ordinal, so member order must stay in step with the native list:
     // lic_not_required is 0, lic_developer is 5.
-    quadariaPINVOKE.License_test__SWIG_0(swigCPtr, Model.getCPtr(model), (int)min_reqirement);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.License_test__SWIG_0(swigCPtr, Model.getCPtr(model), (int)min_reqirement);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void test(Model model) {
-    quadariaPINVOKE.License_test__SWIG_1(swigCPtr, Model.getCPtr(model));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.License_test__SWIG_1(swigCPtr, Model.getCPtr(model));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public string expir_date() {
-    string ret = quadariaPINVOKE.License_expir_date(swigCPtr);
+    string ret = quadariafebPINVOKE.License_expir_date(swigCPtr);
     return ret;
   }
 
   public LicenseType licenseType() {
     // An ordinal outside 0..5 still casts without error and yields an unnamed LicenseType value.
-    LicenseType ret = (LicenseType)quadariaPINVOKE.License_licenseType(swigCPtr);
+    LicenseType ret = (LicenseType)quadariafebPINVOKE.License_licenseType(swigCPtr);
     return ret;
   }
 
   public string licenseTypeAsString(LicenseType lic) {
-    string ret = quadariaPINVOKE.License_licenseTypeAsString(swigCPtr, (int)lic);
+    string ret = quadariafebPINVOKE.License_licenseTypeAsString(swigCPtr, (int)lic);
     return ret;
   }
 
   public string user_name() {
-    string ret = quadariaPINVOKE.License_user_name(swigCPtr);
+    string ret = quadariafebPINVOKE.License_user_name(swigCPtr);
     return ret;
   }
 
   public string user_email() {
-    string ret = quadariaPINVOKE.License_user_email(swigCPtr);
+    string ret = quadariafebPINVOKE.License_user_email(swigCPtr);
     return ret;
   }
 
   public bool hasExpired() {
-    bool ret = quadariaPINVOKE.License_hasExpired(swigCPtr);
+    bool ret = quadariafebPINVOKE.License_hasExpired(swigCPtr);
     return ret;
   }
 
   public bool forCommercialUse() {
-    bool ret = quadariaPINVOKE.License_forCommercialUse(swigCPtr);
+    bool ret = quadariafebPINVOKE.License_forCommercialUse(swigCPtr);
     return ret;
   }
 
   public bool error_flg() {
-    bool ret = quadariaPINVOKE.License_error_flg(swigCPtr);
+    bool ret = quadariafebPINVOKE.License_error_flg(swigCPtr);
     return ret;
   }
 
   public string error_msg() {
-    string ret = quadariaPINVOKE.License_error_msg(swigCPtr);
+    string ret = quadariafebPINVOKE.License_error_msg(swigCPtr);
     return ret;
   }
 

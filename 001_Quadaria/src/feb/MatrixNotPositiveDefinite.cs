@@ -29,7 +29,7 @@ public class MatrixNotPositiveDefinite : IDisposable {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          quadariaPINVOKE.delete_MatrixNotPositiveDefinite(swigCPtr);
+          quadariafebPINVOKE.delete_MatrixNotPositiveDefinite(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -37,7 +37,7 @@ public class MatrixNotPositiveDefinite : IDisposable {
     }
   }
 
-  public MatrixNotPositiveDefinite() : this(quadariaPINVOKE.new_MatrixNotPositiveDefinite(), true) {
+  public MatrixNotPositiveDefinite() : this(quadariafebPINVOKE.new_MatrixNotPositiveDefinite(), true) {
   }
 }
 

@@ -16,7 +16,7 @@ namespace feb
     /// equal the derived one.
     /// </summary>
     internal PointStateTrans(IntPtr cPtr, bool cMemoryOwn)
-      : base(quadariaPINVOKE.PointStateTrans_SWIGUpcast(cPtr), cMemoryOwn)
+      : base(quadariafebPINVOKE.PointStateTrans_SWIGUpcast(cPtr), cMemoryOwn)
     {
       swigCPtr = new HandleRef(this, cPtr);
     }
@@ -42,7 +42,7 @@ namespace feb
           if (swigCMemOwn)
           {
             swigCMemOwn = false;
-            quadariaPINVOKE.delete_PointStateTrans(swigCPtr);
+            quadariafebPINVOKE.delete_PointStateTrans(swigCPtr);
           }
           swigCPtr = new HandleRef(null, IntPtr.Zero);
         }
@@ -51,38 +51,38 @@ namespace feb
       }
     }
 
-    public PointStateTrans() : this(quadariaPINVOKE.new_PointStateTrans__SWIG_0(), true)
+    public PointStateTrans() : this(quadariafebPINVOKE.new_PointStateTrans__SWIG_0(), true)
     {
     }
 
-    public PointStateTrans(CooSys coosys) : this(quadariaPINVOKE.new_PointStateTrans__SWIG_1(CooSys.getCPtr(coosys)), true)
+    public PointStateTrans(CooSys coosys) : this(quadariafebPINVOKE.new_PointStateTrans__SWIG_1(CooSys.getCPtr(coosys)), true)
     {
     }
 
     public PointStateTrans(PointStateTrans arg, SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t mapDict)
-      : this(quadariaPINVOKE.new_PointStateTrans__SWIG_2(getCPtr(arg), SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict)), true)
+      : this(quadariafebPINVOKE.new_PointStateTrans__SWIG_2(getCPtr(arg), SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict)), true)
     {
       // Errors from the native call are queued, not thrown, and surface only at this check after
       // construction.
-      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     }
 
-    public PointStateTrans(PointStateTrans arg) : this(quadariaPINVOKE.new_PointStateTrans__SWIG_3(getCPtr(arg)), true)
+    public PointStateTrans(PointStateTrans arg) : this(quadariafebPINVOKE.new_PointStateTrans__SWIG_3(getCPtr(arg)), true)
     {
-      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     }
 
     public PointStateTrans assign(PointStateTrans arg)
     {
       // Returns a non-owning wrapper, so disposing it leaves the native object in place.
-      PointStateTrans ret = new PointStateTrans(quadariaPINVOKE.PointStateTrans_assign(swigCPtr, getCPtr(arg)), false);
-      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      PointStateTrans ret = new PointStateTrans(quadariafebPINVOKE.PointStateTrans_assign(swigCPtr, getCPtr(arg)), false);
+      if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
       return ret;
     }
 
     public override DeepCloneable clone(SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t mapDict)
     {
-      IntPtr cPtr = quadariaPINVOKE.PointStateTrans_clone__SWIG_0(swigCPtr, SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
+      IntPtr cPtr = quadariafebPINVOKE.PointStateTrans_clone__SWIG_0(swigCPtr, SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
       // The clone wrapper is non-owning (false), so disposing it does not free the native copy. It
       // is null when the native call returns a zero pointer.
       return (cPtr == IntPtr.Zero) ? null : new PointStateTrans(cPtr, false);
@@ -90,7 +90,7 @@ namespace feb
 
     public override DeepCloneable clone()
     {
-      IntPtr cPtr = quadariaPINVOKE.PointStateTrans_clone__SWIG_1(swigCPtr);
+      IntPtr cPtr = quadariafebPINVOKE.PointStateTrans_clone__SWIG_1(swigCPtr);
       return (cPtr == IntPtr.Zero) ? null : new PointStateTrans(cPtr, false);
     }
 
@@ -98,20 +98,20 @@ namespace feb
     {
       // mapDict carries the mapping used for deep copies of linked objects. A null map is passed
       // as a zero pointer.
-      quadariaPINVOKE.PointStateTrans_copy__SWIG_0(swigCPtr, PointState.getCPtr(orig), SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
-      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      quadariafebPINVOKE.PointStateTrans_copy__SWIG_0(swigCPtr, PointState.getCPtr(orig), SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
+      if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     }
 
     public override void copy(PointState orig)
     {
-      quadariaPINVOKE.PointStateTrans_copy__SWIG_1(swigCPtr, PointState.getCPtr(orig));
-      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      quadariafebPINVOKE.PointStateTrans_copy__SWIG_1(swigCPtr, PointState.getCPtr(orig));
+      if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     }
 
     public override Vec3d dispTransGlobal()
     {
       // The returned vector owns its native memory and frees it on Dispose.
-      return new Vec3d(quadariaPINVOKE.PointStateTrans_dispTransGlobal(swigCPtr), true);
+      return new Vec3d(quadariafebPINVOKE.PointStateTrans_dispTransGlobal(swigCPtr), true);
     }
   }
 }

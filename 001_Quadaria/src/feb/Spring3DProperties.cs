@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 public class Spring3DProperties : ElementCroSec {
   private HandleRef swigCPtr;
 
-  internal Spring3DProperties(IntPtr cPtr, bool cMemoryOwn) : base(quadariaPINVOKE.Spring3DProperties_SWIGUpcast(cPtr), cMemoryOwn) {
+  internal Spring3DProperties(IntPtr cPtr, bool cMemoryOwn) : base(quadariafebPINVOKE.Spring3DProperties_SWIGUpcast(cPtr), cMemoryOwn) {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
@@ -26,7 +26,7 @@ public class Spring3DProperties : ElementCroSec {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          quadariaPINVOKE.delete_Spring3DProperties(swigCPtr);
+          quadariafebPINVOKE.delete_Spring3DProperties(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -35,45 +35,45 @@ public class Spring3DProperties : ElementCroSec {
     }
   }
 
-  public Spring3DProperties() : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_0(), true) {
+  public Spring3DProperties() : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_0(), true) {
   }
 
   /// <summary>
   /// Unlike the scalar overloads, this one checks for a pending native exception after
   /// construction.
   /// </summary>
-  public Spring3DProperties(VectReal c) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_1(VectReal.getCPtr(c)), true) {
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+  public Spring3DProperties(VectReal c) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_1(VectReal.getCPtr(c)), true) {
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public Spring3DProperties(double ctx, double cty, double ctz, double crx, double cry, double crz) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_2(ctx, cty, ctz, crx, cry, crz), true) {
+  public Spring3DProperties(double ctx, double cty, double ctz, double crx, double cry, double crz) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_2(ctx, cty, ctz, crx, cry, crz), true) {
   }
 
   /// <summary>
   /// Each shorter overload calls its own native entry, so the omitted trailing values come from
   /// native defaults.
   /// </summary>
-  public Spring3DProperties(double ctx, double cty, double ctz, double crx, double cry) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_3(ctx, cty, ctz, crx, cry), true) {
+  public Spring3DProperties(double ctx, double cty, double ctz, double crx, double cry) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_3(ctx, cty, ctz, crx, cry), true) {
   }
 
-  public Spring3DProperties(double ctx, double cty, double ctz, double crx) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_4(ctx, cty, ctz, crx), true) {
+  public Spring3DProperties(double ctx, double cty, double ctz, double crx) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_4(ctx, cty, ctz, crx), true) {
   }
 
-  public Spring3DProperties(double ctx, double cty, double ctz) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_5(ctx, cty, ctz), true) {
+  public Spring3DProperties(double ctx, double cty, double ctz) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_5(ctx, cty, ctz), true) {
   }
 
-  public Spring3DProperties(double ctx, double cty) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_6(ctx, cty), true) {
+  public Spring3DProperties(double ctx, double cty) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_6(ctx, cty), true) {
   }
 
-  public Spring3DProperties(double ctx) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_7(ctx), true) {
+  public Spring3DProperties(double ctx) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_7(ctx), true) {
   }
 
   /// <summary>
   /// Copy construction makes a new native object that this wrapper owns, independent of arg's
   /// ownership.
   /// </summary>
-  public Spring3DProperties(Spring3DProperties arg) : this(quadariaPINVOKE.new_Spring3DProperties__SWIG_8(Spring3DProperties.getCPtr(arg)), true) {
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+  public Spring3DProperties(Spring3DProperties arg) : this(quadariafebPINVOKE.new_Spring3DProperties__SWIG_8(Spring3DProperties.getCPtr(arg)), true) {
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   /// <summary>
@@ -81,20 +81,20 @@ public class Spring3DProperties : ElementCroSec {
   /// never frees native memory.
   /// </summary>
   public Spring3DProperties assign(Spring3DProperties arg) {
-    Spring3DProperties ret = new Spring3DProperties(quadariaPINVOKE.Spring3DProperties_assign(swigCPtr, Spring3DProperties.getCPtr(arg)), false);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    Spring3DProperties ret = new Spring3DProperties(quadariafebPINVOKE.Spring3DProperties_assign(swigCPtr, Spring3DProperties.getCPtr(arg)), false);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public override DeepCloneable clone(SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t mapDict) {
-    IntPtr cPtr = quadariaPINVOKE.Spring3DProperties_clone__SWIG_0(swigCPtr, SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
+    IntPtr cPtr = quadariafebPINVOKE.Spring3DProperties_clone__SWIG_0(swigCPtr, SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t.getCPtr(mapDict));
     // This is a non-owning wrapper, or null when the native clone returns a null pointer.
     Spring3DProperties ret = (cPtr == IntPtr.Zero) ? null : new Spring3DProperties(cPtr, false);
     return ret;
   }
 
   public override DeepCloneable clone() {
-    IntPtr cPtr = quadariaPINVOKE.Spring3DProperties_clone__SWIG_1(swigCPtr);
+    IntPtr cPtr = quadariafebPINVOKE.Spring3DProperties_clone__SWIG_1(swigCPtr);
     Spring3DProperties ret = (cPtr == IntPtr.Zero) ? null : new Spring3DProperties(cPtr, false);
     return ret;
   }
@@ -104,15 +104,15 @@ public class Spring3DProperties : ElementCroSec {
   /// exceptions.
   /// </summary>
   public override void copy(ElementCroSec orig) {
-    quadariaPINVOKE.Spring3DProperties_copy(swigCPtr, ElementCroSec.getCPtr(orig));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.Spring3DProperties_copy(swigCPtr, ElementCroSec.getCPtr(orig));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   /// <summary>
   /// The returned VectReal does not own its native data, so disposing it frees nothing.
   /// </summary>
   public VectReal c() {
-    VectReal ret = new VectReal(quadariaPINVOKE.Spring3DProperties_c(swigCPtr), false);
+    VectReal ret = new VectReal(quadariafebPINVOKE.Spring3DProperties_c(swigCPtr), false);
     return ret;
   }
 

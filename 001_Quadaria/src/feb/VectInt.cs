@@ -36,7 +36,7 @@ namespace feb {
                 if ((this.swigCPtr.Handle != IntPtr.Zero)) {
                     if (this.swigCMemOwn) {
                         this.swigCMemOwn = false;
-                        quadariaPINVOKE.delete_VectInt(this.swigCPtr);
+                        quadariafebPINVOKE.delete_VectInt(this.swigCPtr);
                     }
                     this.swigCPtr = new HandleRef(null, IntPtr.Zero);
                 }
@@ -227,38 +227,38 @@ namespace feb {
         }
         
         public void Clear() {
-            quadariaPINVOKE.VectInt_Clear(swigCPtr);
+            quadariafebPINVOKE.VectInt_Clear(swigCPtr);
         }
         
         public void Add(int x) {
-            quadariaPINVOKE.VectInt_Add(swigCPtr, x);
+            quadariafebPINVOKE.VectInt_Add(swigCPtr, x);
         }
         
         private uint size() {
-            uint ret = quadariaPINVOKE.VectInt_size(swigCPtr);
+            uint ret = quadariafebPINVOKE.VectInt_size(swigCPtr);
             return ret;
         }
         
         private uint capacity() {
-            uint ret = quadariaPINVOKE.VectInt_capacity(swigCPtr);
+            uint ret = quadariafebPINVOKE.VectInt_capacity(swigCPtr);
             return ret;
         }
         
         private void reserve(uint n) {
-            quadariaPINVOKE.VectInt_reserve(swigCPtr, n);
+            quadariafebPINVOKE.VectInt_reserve(swigCPtr, n);
         }
         
-        public VectInt() : this(quadariaPINVOKE.new_VectInt__SWIG_0(), true) {
+        public VectInt() : this(quadariafebPINVOKE.new_VectInt__SWIG_0(), true) {
         }
         
-        public VectInt(VectInt other) : this(quadariaPINVOKE.new_VectInt__SWIG_1(VectInt.getCPtr(other)), true) {
+        public VectInt(VectInt other) : this(quadariafebPINVOKE.new_VectInt__SWIG_1(VectInt.getCPtr(other)), true) {
             // Errors raised during the native call are held by the interop layer and thrown here
             // after it returns.
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
-        public VectInt(int capacity) : this(quadariaPINVOKE.new_VectInt__SWIG_2(capacity), true) {
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+        public VectInt(int capacity) : this(quadariafebPINVOKE.new_VectInt__SWIG_2(capacity), true) {
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         /// <summary>
@@ -266,95 +266,95 @@ namespace feb {
         /// to track.
         /// </summary>
         private int getitemcopy(int index) {
-          int ret = quadariaPINVOKE.VectInt_getitemcopy(swigCPtr, index);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+          int ret = quadariafebPINVOKE.VectInt_getitemcopy(swigCPtr, index);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         private int getitem(int index) {
-          int ret = quadariaPINVOKE.VectInt_getitem(swigCPtr, index);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+          int ret = quadariafebPINVOKE.VectInt_getitem(swigCPtr, index);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         private void setitem(int index, int val) {
-            quadariaPINVOKE.VectInt_setitem(swigCPtr, index, val);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_setitem(swigCPtr, index, val);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void AddRange(VectInt values) {
-            quadariaPINVOKE.VectInt_AddRange(swigCPtr, VectInt.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_AddRange(swigCPtr, VectInt.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public VectInt GetRange(int index, int count) {
-            IntPtr cPtr = quadariaPINVOKE.VectInt_GetRange(swigCPtr, index, count);
+            IntPtr cPtr = quadariafebPINVOKE.VectInt_GetRange(swigCPtr, index, count);
             // A zero native pointer produces null. Otherwise the new wrapper owns the returned
             // vector.
             VectInt ret = (cPtr == IntPtr.Zero) ? null : new VectInt(cPtr, true);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         public void Insert(int index, int x) {
-            quadariaPINVOKE.VectInt_Insert(swigCPtr, index, x);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_Insert(swigCPtr, index, x);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void InsertRange(int index, VectInt values) {
-            quadariaPINVOKE.VectInt_InsertRange(swigCPtr, index, VectInt.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_InsertRange(swigCPtr, index, VectInt.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void RemoveAt(int index) {
-            quadariaPINVOKE.VectInt_RemoveAt(swigCPtr, index);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_RemoveAt(swigCPtr, index);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void RemoveRange(int index, int count) {
-            quadariaPINVOKE.VectInt_RemoveRange(swigCPtr, index, count);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_RemoveRange(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public static VectInt Repeat(int value, int count) {
-            IntPtr cPtr = quadariaPINVOKE.VectInt_Repeat(value, count);
+            IntPtr cPtr = quadariafebPINVOKE.VectInt_Repeat(value, count);
             // Same rule as GetRange: null for a zero pointer, otherwise an owning wrapper.
             VectInt ret = (cPtr == IntPtr.Zero) ? null : new VectInt(cPtr, true);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         public void Reverse() {
-            quadariaPINVOKE.VectInt_Reverse__SWIG_0(swigCPtr);
+            quadariafebPINVOKE.VectInt_Reverse__SWIG_0(swigCPtr);
         }
         
         public void Reverse(int index, int count) {
-            quadariaPINVOKE.VectInt_Reverse__SWIG_1(swigCPtr, index, count);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_Reverse__SWIG_1(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void SetRange(int index, VectInt values) {
-            quadariaPINVOKE.VectInt_SetRange(swigCPtr, index, VectInt.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectInt_SetRange(swigCPtr, index, VectInt.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public bool Contains(int value) {
-            bool ret = quadariaPINVOKE.VectInt_Contains(swigCPtr, value);
+            bool ret = quadariafebPINVOKE.VectInt_Contains(swigCPtr, value);
             return ret;
         }
         
         public int IndexOf(int value) {
-            int ret = quadariaPINVOKE.VectInt_IndexOf(swigCPtr, value);
+            int ret = quadariafebPINVOKE.VectInt_IndexOf(swigCPtr, value);
             return ret;
         }
         
         public int LastIndexOf(int value) {
-            int ret = quadariaPINVOKE.VectInt_LastIndexOf(swigCPtr, value);
+            int ret = quadariafebPINVOKE.VectInt_LastIndexOf(swigCPtr, value);
             return ret;
         }
         
         public bool Remove(int value) {
-            bool ret = quadariaPINVOKE.VectInt_Remove(swigCPtr, value);
+            bool ret = quadariafebPINVOKE.VectInt_Remove(swigCPtr, value);
             return ret;
         }
     }

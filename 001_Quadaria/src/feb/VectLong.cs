@@ -42,7 +42,7 @@ public class VectLong : IDisposable, IList<int> {
           // The flag is cleared before the native delete, so a repeated call cannot delete the
           // same vector twice.
           swigCMemOwn = false;
-          quadariaPINVOKE.delete_VectLong(swigCPtr);
+          quadariafebPINVOKE.delete_VectLong(swigCPtr);
         }
         // The handle is zeroed whether or not this wrapper owned the memory. Later calls pass a
         // null pointer.
@@ -233,129 +233,129 @@ public class VectLong : IDisposable, IList<int> {
     }
 
   public void Clear() {
-    quadariaPINVOKE.VectLong_Clear(swigCPtr);
+    quadariafebPINVOKE.VectLong_Clear(swigCPtr);
   }
 
   public void Add(int x) {
-    quadariaPINVOKE.VectLong_Add(swigCPtr, x);
+    quadariafebPINVOKE.VectLong_Add(swigCPtr, x);
   }
 
   private uint size() {
-    uint ret = quadariaPINVOKE.VectLong_size(swigCPtr);
+    uint ret = quadariafebPINVOKE.VectLong_size(swigCPtr);
     return ret;
   }
 
   private uint capacity() {
-    uint ret = quadariaPINVOKE.VectLong_capacity(swigCPtr);
+    uint ret = quadariafebPINVOKE.VectLong_capacity(swigCPtr);
     return ret;
   }
 
   private void reserve(uint n) {
-    quadariaPINVOKE.VectLong_reserve(swigCPtr, n);
+    quadariafebPINVOKE.VectLong_reserve(swigCPtr, n);
   }
 
-  public VectLong() : this(quadariaPINVOKE.new_VectLong__SWIG_0(), true) {
+  public VectLong() : this(quadariafebPINVOKE.new_VectLong__SWIG_0(), true) {
   }
 
-  public VectLong(VectLong other) : this(quadariaPINVOKE.new_VectLong__SWIG_1(VectLong.getCPtr(other)), true) {
+  public VectLong(VectLong other) : this(quadariafebPINVOKE.new_VectLong__SWIG_1(VectLong.getCPtr(other)), true) {
     // The native side records errors as pending rather than throwing them. This check rethrows
     // them as managed exceptions once the call returns.
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public VectLong(int capacity) : this(quadariaPINVOKE.new_VectLong__SWIG_2(capacity), true) {
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+  public VectLong(int capacity) : this(quadariafebPINVOKE.new_VectLong__SWIG_2(capacity), true) {
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   private int getitemcopy(int index) {
-    int ret = quadariaPINVOKE.VectLong_getitemcopy(swigCPtr, index);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    int ret = quadariafebPINVOKE.VectLong_getitemcopy(swigCPtr, index);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private int getitem(int index) {
-    int ret = quadariaPINVOKE.VectLong_getitem(swigCPtr, index);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    int ret = quadariafebPINVOKE.VectLong_getitem(swigCPtr, index);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private void setitem(int index, int val) {
-    quadariaPINVOKE.VectLong_setitem(swigCPtr, index, val);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_setitem(swigCPtr, index, val);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void AddRange(VectLong values) {
-    quadariaPINVOKE.VectLong_AddRange(swigCPtr, VectLong.getCPtr(values));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_AddRange(swigCPtr, VectLong.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public VectLong GetRange(int index, int count) {
-    IntPtr cPtr = quadariaPINVOKE.VectLong_GetRange(swigCPtr, index, count);
+    IntPtr cPtr = quadariafebPINVOKE.VectLong_GetRange(swigCPtr, index, count);
     // The returned wrapper owns the new native vector. A zero pointer gives null.
     VectLong ret = (cPtr == IntPtr.Zero) ? null : new VectLong(cPtr, true);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public void Insert(int index, int x) {
-    quadariaPINVOKE.VectLong_Insert(swigCPtr, index, x);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_Insert(swigCPtr, index, x);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void InsertRange(int index, VectLong values) {
-    quadariaPINVOKE.VectLong_InsertRange(swigCPtr, index, VectLong.getCPtr(values));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_InsertRange(swigCPtr, index, VectLong.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void RemoveAt(int index) {
-    quadariaPINVOKE.VectLong_RemoveAt(swigCPtr, index);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_RemoveAt(swigCPtr, index);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void RemoveRange(int index, int count) {
-    quadariaPINVOKE.VectLong_RemoveRange(swigCPtr, index, count);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_RemoveRange(swigCPtr, index, count);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public static VectLong Repeat(int value, int count) {
-    IntPtr cPtr = quadariaPINVOKE.VectLong_Repeat(value, count);
+    IntPtr cPtr = quadariafebPINVOKE.VectLong_Repeat(value, count);
     // Same ownership as GetRange: the caller's wrapper deletes the native vector on Dispose.
     VectLong ret = (cPtr == IntPtr.Zero) ? null : new VectLong(cPtr, true);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public void Reverse() {
-    quadariaPINVOKE.VectLong_Reverse__SWIG_0(swigCPtr);
+    quadariafebPINVOKE.VectLong_Reverse__SWIG_0(swigCPtr);
   }
 
   public void Reverse(int index, int count) {
-    quadariaPINVOKE.VectLong_Reverse__SWIG_1(swigCPtr, index, count);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_Reverse__SWIG_1(swigCPtr, index, count);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void SetRange(int index, VectLong values) {
-    quadariaPINVOKE.VectLong_SetRange(swigCPtr, index, VectLong.getCPtr(values));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    quadariafebPINVOKE.VectLong_SetRange(swigCPtr, index, VectLong.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public bool Contains(int value) {
-    bool ret = quadariaPINVOKE.VectLong_Contains(swigCPtr, value);
+    bool ret = quadariafebPINVOKE.VectLong_Contains(swigCPtr, value);
     return ret;
   }
 
   public int IndexOf(int value) {
-    int ret = quadariaPINVOKE.VectLong_IndexOf(swigCPtr, value);
+    int ret = quadariafebPINVOKE.VectLong_IndexOf(swigCPtr, value);
     return ret;
   }
 
   public int LastIndexOf(int value) {
-    int ret = quadariaPINVOKE.VectLong_LastIndexOf(swigCPtr, value);
+    int ret = quadariafebPINVOKE.VectLong_LastIndexOf(swigCPtr, value);
     return ret;
   }
 
   public bool Remove(int value) {
-    bool ret = quadariaPINVOKE.VectLong_Remove(swigCPtr, value);
+    bool ret = quadariafebPINVOKE.VectLong_Remove(swigCPtr, value);
     return ret;
   }
 

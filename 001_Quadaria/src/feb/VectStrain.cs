@@ -36,7 +36,7 @@ namespace feb {
                 if ((this.swigCPtr.Handle != IntPtr.Zero)) {
                     if (this.swigCMemOwn) {
                         this.swigCMemOwn = false;
-                        quadariaPINVOKE.delete_VectStrain(this.swigCPtr);
+                        quadariafebPINVOKE.delete_VectStrain(this.swigCPtr);
                     }
                     this.swigCPtr = new HandleRef(null, IntPtr.Zero);
                 }
@@ -226,116 +226,116 @@ namespace feb {
         }
         
         public void Clear() {
-            quadariaPINVOKE.VectStrain_Clear(swigCPtr);
+            quadariafebPINVOKE.VectStrain_Clear(swigCPtr);
         }
         
         public void Add(CroSecStrain x) {
-            quadariaPINVOKE.VectStrain_Add(swigCPtr, CroSecStrain.getCPtr(x));
+            quadariafebPINVOKE.VectStrain_Add(swigCPtr, CroSecStrain.getCPtr(x));
             // The interop layer queues native errors. They are rethrown here as managed exceptions
             // once the call returns.
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         private uint size() {
-            uint ret = quadariaPINVOKE.VectStrain_size(swigCPtr);
+            uint ret = quadariafebPINVOKE.VectStrain_size(swigCPtr);
             return ret;
         }
         
         private uint capacity() {
-            uint ret = quadariaPINVOKE.VectStrain_capacity(swigCPtr);
+            uint ret = quadariafebPINVOKE.VectStrain_capacity(swigCPtr);
             return ret;
         }
         
         private void reserve(uint n) {
-            quadariaPINVOKE.VectStrain_reserve(swigCPtr, n);
+            quadariafebPINVOKE.VectStrain_reserve(swigCPtr, n);
         }
         
         /// <summary>
         /// The new wrapper owns a freshly created empty native vector.
         /// </summary>
-        public VectStrain() : this(quadariaPINVOKE.new_VectStrain__SWIG_0(), true) {
+        public VectStrain() : this(quadariafebPINVOKE.new_VectStrain__SWIG_0(), true) {
         }
         
-        public VectStrain(VectStrain other) : this(quadariaPINVOKE.new_VectStrain__SWIG_1(VectStrain.getCPtr(other)), true) {
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+        public VectStrain(VectStrain other) : this(quadariafebPINVOKE.new_VectStrain__SWIG_1(VectStrain.getCPtr(other)), true) {
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
-        public VectStrain(int capacity) : this(quadariaPINVOKE.new_VectStrain__SWIG_2(capacity), true) {
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+        public VectStrain(int capacity) : this(quadariafebPINVOKE.new_VectStrain__SWIG_2(capacity), true) {
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         private CroSecStrain getitemcopy(int index) {
           // The copy's wrapper owns its native object and frees it on dispose.
-          CroSecStrain ret = new CroSecStrain(quadariaPINVOKE.VectStrain_getitemcopy(swigCPtr, index), true);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+          CroSecStrain ret = new CroSecStrain(quadariafebPINVOKE.VectStrain_getitemcopy(swigCPtr, index), true);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         private CroSecStrain getitem(int index) {
           // Created with ownership false, so this wrapper never frees what it points to.
-          CroSecStrain ret = new CroSecStrain(quadariaPINVOKE.VectStrain_getitem(swigCPtr, index), false);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+          CroSecStrain ret = new CroSecStrain(quadariafebPINVOKE.VectStrain_getitem(swigCPtr, index), false);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         private void setitem(int index, CroSecStrain val) {
-            quadariaPINVOKE.VectStrain_setitem(swigCPtr, index, CroSecStrain.getCPtr(val));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_setitem(swigCPtr, index, CroSecStrain.getCPtr(val));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void AddRange(VectStrain values) {
-            quadariaPINVOKE.VectStrain_AddRange(swigCPtr, VectStrain.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_AddRange(swigCPtr, VectStrain.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public VectStrain GetRange(int index, int count) {
-            IntPtr cPtr = quadariaPINVOKE.VectStrain_GetRange(swigCPtr, index, count);
+            IntPtr cPtr = quadariafebPINVOKE.VectStrain_GetRange(swigCPtr, index, count);
             // A zero pointer from native code gives null instead of a wrapper, and the null is
             // returned only if no native error is pending.
             VectStrain ret = (cPtr == IntPtr.Zero) ? null : new VectStrain(cPtr, true);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         public void Insert(int index, CroSecStrain x) {
-            quadariaPINVOKE.VectStrain_Insert(swigCPtr, index, CroSecStrain.getCPtr(x));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_Insert(swigCPtr, index, CroSecStrain.getCPtr(x));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void InsertRange(int index, VectStrain values) {
-            quadariaPINVOKE.VectStrain_InsertRange(swigCPtr, index, VectStrain.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_InsertRange(swigCPtr, index, VectStrain.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void RemoveAt(int index) {
-            quadariaPINVOKE.VectStrain_RemoveAt(swigCPtr, index);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_RemoveAt(swigCPtr, index);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void RemoveRange(int index, int count) {
-            quadariaPINVOKE.VectStrain_RemoveRange(swigCPtr, index, count);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_RemoveRange(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public static VectStrain Repeat(CroSecStrain value, int count) {
-            IntPtr cPtr = quadariaPINVOKE.VectStrain_Repeat(CroSecStrain.getCPtr(value), count);
+            IntPtr cPtr = quadariafebPINVOKE.VectStrain_Repeat(CroSecStrain.getCPtr(value), count);
             VectStrain ret = (cPtr == IntPtr.Zero) ? null : new VectStrain(cPtr, true);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
             return ret;
         }
         
         public void Reverse() {
-            quadariaPINVOKE.VectStrain_Reverse__SWIG_0(swigCPtr);
+            quadariafebPINVOKE.VectStrain_Reverse__SWIG_0(swigCPtr);
         }
         
         public void Reverse(int index, int count) {
-            quadariaPINVOKE.VectStrain_Reverse__SWIG_1(swigCPtr, index, count);
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_Reverse__SWIG_1(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
         
         public void SetRange(int index, VectStrain values) {
-            quadariaPINVOKE.VectStrain_SetRange(swigCPtr, index, VectStrain.getCPtr(values));
-            if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+            quadariafebPINVOKE.VectStrain_SetRange(swigCPtr, index, VectStrain.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
         }
     }
 

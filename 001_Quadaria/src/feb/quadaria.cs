@@ -15,7 +15,7 @@ using System;
 public class quadaria {
   public static string required_lic_version {
     get {
-      string ret = quadariaPINVOKE.required_lic_version_get();
+      string ret = quadariafebPINVOKE.required_lic_version_get();
       return ret;
     } 
   }
@@ -24,60 +24,60 @@ public class quadaria {
   /// Native errors are rethrown here; rotationMatrix has no such check.
   /// </summary>
   public static double squared_distance(Vec3d vec1, Vec3d vec2) {
-    double ret = quadariaPINVOKE.squared_distance(Vec3d.getCPtr(vec1), Vec3d.getCPtr(vec2));
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    double ret = quadariafebPINVOKE.squared_distance(Vec3d.getCPtr(vec1), Vec3d.getCPtr(vec2));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public static SWIGTYPE_p_Mat33 rotationMatrix(double phix, double phiy, double phiz) {
-    SWIGTYPE_p_Mat33 ret = new SWIGTYPE_p_Mat33(quadariaPINVOKE.rotationMatrix(phix, phiy, phiz), true);
+    SWIGTYPE_p_Mat33 ret = new SWIGTYPE_p_Mat33(quadariafebPINVOKE.rotationMatrix(phix, phiy, phiz), true);
     return ret;
   }
 
   public static SWIGTYPE_p_VecReal prod(SWIGTYPE_p_Mat33 Ti, SWIGTYPE_p_VecReal v) {
-    SWIGTYPE_p_VecReal ret = new SWIGTYPE_p_VecReal(quadariaPINVOKE.prod(SWIGTYPE_p_Mat33.getCPtr(Ti), SWIGTYPE_p_VecReal.getCPtr(v)), true);
-    if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+    SWIGTYPE_p_VecReal ret = new SWIGTYPE_p_VecReal(quadariafebPINVOKE.prod(SWIGTYPE_p_Mat33.getCPtr(Ti), SWIGTYPE_p_VecReal.getCPtr(v)), true);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   /// <summary>
   /// These readonly fields are read from the native library once, when this class is first used.
   /// </summary>
-  public static readonly double SMALL_NUM = quadariaPINVOKE.SMALL_NUM_get();
-  public static readonly double SMALL_NUM3 = quadariaPINVOKE.SMALL_NUM3_get();
-  public static readonly double DEFAULT_SPLIT_TOLERANCE = quadariaPINVOKE.DEFAULT_SPLIT_TOLERANCE_get();
-  public static readonly double ABS_BEAM_LENGTH_LIMIT = quadariaPINVOKE.ABS_BEAM_LENGTH_LIMIT_get();
-  public static readonly double REL_BEAM_LENGTH_LIMIT = quadariaPINVOKE.REL_BEAM_LENGTH_LIMIT_get();
-  public static readonly int TRIALVERSION_MAX_BEAMS = quadariaPINVOKE.TRIALVERSION_MAX_BEAMS_get();
-  public static readonly int TRIALVERSION_MAX_SHELLS = quadariaPINVOKE.TRIALVERSION_MAX_SHELLS_get();
+  public static readonly double SMALL_NUM = quadariafebPINVOKE.SMALL_NUM_get();
+  public static readonly double SMALL_NUM3 = quadariafebPINVOKE.SMALL_NUM3_get();
+  public static readonly double DEFAULT_SPLIT_TOLERANCE = quadariafebPINVOKE.DEFAULT_SPLIT_TOLERANCE_get();
+  public static readonly double ABS_BEAM_LENGTH_LIMIT = quadariafebPINVOKE.ABS_BEAM_LENGTH_LIMIT_get();
+  public static readonly double REL_BEAM_LENGTH_LIMIT = quadariafebPINVOKE.REL_BEAM_LENGTH_LIMIT_get();
+  public static readonly int TRIALVERSION_MAX_BEAMS = quadariafebPINVOKE.TRIALVERSION_MAX_BEAMS_get();
+  public static readonly int TRIALVERSION_MAX_SHELLS = quadariafebPINVOKE.TRIALVERSION_MAX_SHELLS_get();
 
   /// <summary>
   /// Unlike the fields above, each property asks the native library again on every access.
   /// </summary>
   public static double penalty_fac {
     get {
-      double ret = quadariaPINVOKE.penalty_fac_get();
+      double ret = quadariafebPINVOKE.penalty_fac_get();
       return ret;
     } 
   }
 
   public static int all_loadcases {
     get {
-      int ret = quadariaPINVOKE.all_loadcases_get();
+      int ret = quadariafebPINVOKE.all_loadcases_get();
       return ret;
     } 
   }
 
   public static int MAX_NUM_INTERSECTIONS {
     get {
-      int ret = quadariaPINVOKE.MAX_NUM_INTERSECTIONS_get();
+      int ret = quadariafebPINVOKE.MAX_NUM_INTERSECTIONS_get();
       return ret;
     } 
   }
 
   public static int NO_EXCENTRICITY {
     get {
-      int ret = quadariaPINVOKE.NO_EXCENTRICITY_get();
+      int ret = quadariafebPINVOKE.NO_EXCENTRICITY_get();
       return ret;
     } 
   }
