@@ -31,7 +31,7 @@ namespace feb
       Dispose();
     }
 
-    public override void Dispose()
+    protected override void Dispose(bool disposing)
     {
       lock (this)
       {
@@ -47,7 +47,7 @@ namespace feb
           swigCPtr = new HandleRef(null, IntPtr.Zero);
         }
         GC.SuppressFinalize(this);
-        base.Dispose();
+        base.Dispose(disposing);
       }
     }
 

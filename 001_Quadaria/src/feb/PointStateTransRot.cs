@@ -22,7 +22,7 @@ public class PointStateTransRot : PointState {
     Dispose();
   }
 
-  public override void Dispose() {
+  protected override void Dispose(bool disposing) {
     lock(this) {
       // The derived native destructor runs here. Clearing the shared flag first stops
       // PointState.Dispose from deleting the same object again.
@@ -34,7 +34,7 @@ public class PointStateTransRot : PointState {
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
-      base.Dispose();
+      base.Dispose(disposing);
     }
   }
 

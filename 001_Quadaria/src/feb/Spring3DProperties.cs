@@ -21,7 +21,7 @@ public class Spring3DProperties : ElementCroSec {
     Dispose();
   }
 
-  public override void Dispose() {
+  protected override void Dispose(bool disposing) {
     lock(this) {
       if(swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
@@ -31,7 +31,7 @@ public class Spring3DProperties : ElementCroSec {
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
-      base.Dispose();
+      base.Dispose(disposing);
     }
   }
 

@@ -670,4 +670,1129 @@ namespace feb
 		}
 	}
 
+	public class SWIGTYPE_p_DofInfoNode
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_DofInfoNode(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_DofInfoNode()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_DofInfoNode obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_DofInfoNode obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_JointState
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_JointState(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_JointState()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_JointState obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_JointState obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_LazyVectorT_LoadCaseElement_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_LazyVectorT_LoadCaseElement_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_LazyVectorT_LoadCaseElement_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_LazyVectorT_LoadCaseElement_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_LazyVectorT_LoadCaseElement_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_LazyVectorT_LoadCaseNode_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_LazyVectorT_LoadCaseNode_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_LazyVectorT_LoadCaseNode_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_LazyVectorT_LoadCaseNode_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_LazyVectorT_LoadCaseNode_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_MKL_INT
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_MKL_INT(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_MKL_INT()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_MKL_INT obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_MKL_INT obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_Mat33
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_Mat33(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_Mat33()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_Mat33 obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_Mat33 obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_Mat33_GloLoc
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_Mat33_GloLoc(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_Mat33_GloLoc()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_Mat33_GloLoc obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_Mat33_GloLoc obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_Mat33_LocGlo
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_Mat33_LocGlo(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_Mat33_LocGlo()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_Mat33_LocGlo obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_Mat33_LocGlo obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_MatBndReal
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_MatBndReal(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_MatBndReal()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_MatBndReal obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_MatBndReal obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_idx_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_idx_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_idx_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_idx_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_idx_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__arrayT_double_3_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__arrayT_double_3_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__arrayT_double_3_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__arrayT_double_3_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__arrayT_double_3_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__mapT_Beam3DCroSec_const_p_long_std__lessT_Beam3DCroSec_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__mapT_Beam3DCroSec_const_p_long_std__lessT_Beam3DCroSec_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__mapT_Beam3DCroSec_const_p_long_std__lessT_Beam3DCroSec_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_Beam3DCroSec_const_p_long_std__lessT_Beam3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__mapT_Beam3DCroSec_const_p_long_std__lessT_Beam3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__mapT_ElementCroSec_const_p_long_std__lessT_ElementCroSec_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__mapT_ElementCroSec_const_p_long_std__lessT_ElementCroSec_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__mapT_ElementCroSec_const_p_long_std__lessT_ElementCroSec_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_ElementCroSec_const_p_long_std__lessT_ElementCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__mapT_ElementCroSec_const_p_long_std__lessT_ElementCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__mapT_Surface3DCroSec_const_p_long_std__lessT_Surface3DCroSec_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__mapT_Surface3DCroSec_const_p_long_std__lessT_Surface3DCroSec_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__mapT_Surface3DCroSec_const_p_long_std__lessT_Surface3DCroSec_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_Surface3DCroSec_const_p_long_std__lessT_Surface3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__mapT_Surface3DCroSec_const_p_long_std__lessT_Surface3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__mapT_Truss3DCroSec_const_p_long_std__lessT_Truss3DCroSec_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__mapT_void_const_p_void_p_std__lessT_void_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__ostream
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__ostream(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__ostream()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__ostream obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__ostream obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__setT_Element_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__setT_Element_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__setT_Element_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__setT_Element_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__setT_Element_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__setT_TriStreamTriangle_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__setT_TriStreamTriangle_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__setT_TriStreamTriangle_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__setT_TriStreamTriangle_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__setT_TriStreamTriangle_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__shared_ptrT_LinearSystemSolver_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__shared_ptrT_LinearSystemSolver_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__shared_ptrT_LinearSystemSolver_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__shared_ptrT_LinearSystemSolver_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__shared_ptrT_LinearSystemSolver_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__shared_ptrT_ModelStateCollection_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__shared_ptrT_ModelStateCollection_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__shared_ptrT_ModelStateCollection_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__shared_ptrT_ModelStateCollection_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__shared_ptrT_ModelStateCollection_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_const_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_const_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_const_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_const_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_const_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__shared_ptrT_geom__Vec3dProjector_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_ModelState_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_ModelState_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_ModelState_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_ModelState_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_ModelState_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_Quaternion_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_Quaternion_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_Quaternion_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_Quaternion_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_Quaternion_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_ReorderHandler__NodeInfo_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_ReorderHandler__NodeInfo_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_ReorderHandler__NodeInfo_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_ReorderHandler__NodeInfo_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_ReorderHandler__NodeInfo_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_Surface3DCroSecLayer_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_Surface3DCroSecLayer_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_Surface3DCroSecLayer_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_Surface3DCroSecLayer_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_Surface3DCroSecLayer_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_Surface3DCroSec_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_Surface3DCroSec_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_Surface3DCroSec_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_Surface3DCroSec_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_Surface3DCroSec_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_Truss3DCroSec_p_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_Truss3DCroSec_p_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_Truss3DCroSec_p_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_Truss3DCroSec_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_Truss3DCroSec_p_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_Vec2d_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_Vec2d_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_Vec2d_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_Vec2d_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_Vec2d_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__shared_ptrT_CroSecDesign__DeformTargetDisp_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__shared_ptrT_CroSecDesign__DeformTargetDisp_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__shared_ptrT_CroSecDesign__DeformTargetDisp_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__shared_ptrT_CroSecDesign__DeformTargetDisp_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__shared_ptrT_CroSecDesign__DeformTargetDisp_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjectiveDisp_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjectiveDisp_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjectiveDisp_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjectiveDisp_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjectiveDisp_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjective_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjective_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjective_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjective_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__shared_ptrT_DeformTargetObjective_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__shared_ptrT_ModelState_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__shared_ptrT_ModelState_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__shared_ptrT_ModelState_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__shared_ptrT_ModelState_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__shared_ptrT_ModelState_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_BoundaryCondition_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_BoundaryCondition_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_BoundaryCondition_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_BoundaryCondition_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_BoundaryCondition_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_Eccentricity_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_Eccentricity_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_Eccentricity_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Eccentricity_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Eccentricity_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_ElementCroSec_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_ElementCroSec_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_ElementCroSec_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_ElementCroSec_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_ElementCroSec_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_Element_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_Element_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_Element_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Element_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Element_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_Joint_const_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_Joint_const_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_Joint_const_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Joint_const_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Joint_const_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_LoadCaseCombination_t_t__const_iterator
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_LoadCaseCombination_t_t__const_iterator(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_LoadCaseCombination_t_t__const_iterator()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_LoadCaseCombination_t_t__const_iterator obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_LoadCaseCombination_t_t__const_iterator obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_Material_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_Material_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_Material_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Material_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Material_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_Node_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_Node_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_Node_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Node_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_Node_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__unique_ptrT_ShellMesh_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__unique_ptrT_ShellMesh_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__unique_ptrT_ShellMesh_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__unique_ptrT_ShellMesh_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__unique_ptrT_ShellMesh_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__vectorT_Joint_const_p_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__vectorT_Joint_const_p_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__vectorT_Joint_const_p_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__vectorT_Joint_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__vectorT_Joint_const_p_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
+	public class SWIGTYPE_p_std__vectorT_std__vectorT_real_t_t
+	{
+		private HandleRef swigCPtr;
+
+		internal SWIGTYPE_p_std__vectorT_std__vectorT_real_t_t(global::System.IntPtr cPtr, bool futureUse)
+		{
+			this.swigCPtr = new HandleRef(this, cPtr);
+		}
+
+		protected SWIGTYPE_p_std__vectorT_std__vectorT_real_t_t()
+		{
+			this.swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+		}
+
+		internal static HandleRef getCPtr(SWIGTYPE_p_std__vectorT_std__vectorT_real_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+
+		internal static HandleRef swigRelease(SWIGTYPE_p_std__vectorT_std__vectorT_real_t_t obj)
+		{
+			return (obj == null) ? new HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+
 }

@@ -1,0 +1,8 @@
+namespace feb {
+
+public enum DisplacementType {
+  node,
+  element
+}
+
+}

@@ -1,0 +1,8 @@
+namespace feb {
+
+public enum LicenseMechanism {
+  lic_node_locked,
+  lic_floating
+}
+
+}

@@ -1,0 +1,7 @@
+namespace feb {
+
+public enum ValueDistributionType {
+  average
+}
+
+}

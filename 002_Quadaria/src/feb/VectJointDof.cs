@@ -1,0 +1,296 @@
+namespace feb {
+    using System;
+    using System.Runtime.InteropServices;
+    
+    public class VectJointDof : IDisposable, System.Collections.Generic.IEnumerable<JointDOF>, System.Collections.IEnumerable {
+        private HandleRef swigCPtr;
+        public bool swigCMemOwn;
+        
+        internal VectJointDof(IntPtr cPtr, bool cMemoryOwn) {
+            this.swigCMemOwn = cMemoryOwn;
+            this.swigCPtr = new HandleRef(this, cPtr);
+        }
+        
+        internal static HandleRef getCPtr(VectJointDof obj) {
+            return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+        }
+        
+        ~VectJointDof() {
+            this.Dispose();
+        }
+        
+        public virtual void Dispose() {
+            lock(this) {
+                if ((this.swigCPtr.Handle != IntPtr.Zero)) {
+                    if (this.swigCMemOwn) {
+                        this.swigCMemOwn = false;
+                        quadariafebPINVOKE.delete_VectJointDof(this.swigCPtr);
+                    }
+                    this.swigCPtr = new HandleRef(null, IntPtr.Zero);
+                }
+                System.GC.SuppressFinalize(this);
+            }
+        }
+        
+        public VectJointDof(System.Collections.ICollection c) : 
+                this() {
+            if (c == null) {
+                throw new global::System.ArgumentNullException("c");
+            }
+            foreach (JointDOF element in c) {
+                this.Add(element);
+            }
+        }
+        
+        public bool IsFixedSize {
+            get {
+                return false;
+            }
+        }
+        
+        public bool IsReadOnly {
+            get {
+                return false;
+            }
+        }
+        
+        public JointDOF this[int index]  {
+            get {
+                return getitem(index);
+            }
+            set {
+                setitem(index, value);
+            }
+        }
+        
+        public int Capacity {
+            get {
+                return (int)capacity();
+            }
+            set {
+                if (value < (int)size())
+                    throw new System.ArgumentOutOfRangeException("Capacity");
+                this.reserve((uint)value);
+            }
+        }
+        
+        public int Count {
+            get {
+                return (int)size();
+            }
+        }
+        
+        public bool IsSynchronized {
+            get {
+                return false;
+            }
+        }
+        
+        public void CopyTo(JointDOF[] array) {
+            CopyTo(0, array, 0, this.Count);
+        }
+        
+        public void CopyTo(JointDOF[] array, int arrayIndex) {
+            CopyTo(0, array, arrayIndex, this.Count);
+        }
+        
+        public void CopyTo(int index, JointDOF[] array, int arrayIndex, int count) {
+            if (array == null) {
+                throw new System.ArgumentNullException("array");
+            }
+            if (index < 0) {
+                throw new System.ArgumentOutOfRangeException("index", "Value is less than zero");
+            }
+            if (arrayIndex < 0) {
+                throw new System.ArgumentOutOfRangeException("arrayIndex", "Value is less than zero");
+            }
+            if (count < 0) {
+                throw new System.ArgumentOutOfRangeException("count", "Value is less than zero");
+            }
+            if (array.Rank > 1) {
+                throw new System.ArgumentException("Multi dimensional array.", "array");
+            }
+            if (((index+count) > this.Count) || ((arrayIndex+count) > array.Length)) {
+                throw new System.ArgumentException("Number of elements to copy is too large.");
+            }
+            for (int i = 0; i < count; i++) {
+                array.SetValue(getitemcopy(index+i), arrayIndex+i);
+            }
+        }
+        
+        System.Collections.Generic.IEnumerator<JointDOF> System.Collections.Generic.IEnumerable<JointDOF>.GetEnumerator() {
+            return new VectJointDofEnumerator(this);
+        }
+        
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            return new VectJointDofEnumerator(this);
+        }
+        
+        public VectJointDofEnumerator GetEnumerator() {
+            return new VectJointDofEnumerator(this);
+        }
+        
+        public sealed class VectJointDofEnumerator : System.Collections.Generic.IEnumerator<JointDOF> {
+            private VectJointDof collectionRef;
+            private int currentIndex;
+            private object currentObject;
+            private int currentSize;
+            
+            public VectJointDofEnumerator(VectJointDof collection) {
+                collectionRef = collection;
+                currentIndex = -1;
+                currentObject = null;
+                currentSize = collectionRef.Count;
+            }
+            
+            public JointDOF Current {
+                get {
+                    if (currentIndex == -1)
+                        throw new System.InvalidOperationException("Enumeration not started.");
+                    if (currentIndex > currentSize - 1)
+                        throw new System.InvalidOperationException("Enumeration finished.");
+                    if (currentObject == null)
+                        throw new System.InvalidOperationException("Collection modified.");
+                    return (JointDOF)currentObject;
+                }
+            }
+            
+            object System.Collections.IEnumerator.Current {
+                get {
+                    return Current;
+                }
+            }
+            
+            public bool MoveNext() {
+                int size = collectionRef.Count;
+                bool moveOkay = (currentIndex+1 < size) && (size == currentSize);
+                if (moveOkay) {
+                    currentIndex++;
+                    currentObject = collectionRef[currentIndex];
+                }
+                else {
+                    currentObject = null;
+                }
+                return moveOkay;
+            }
+            
+            public void Reset() {
+                currentIndex = -1;
+                currentObject = null;
+                if (collectionRef.Count != currentSize) {
+                    throw new System.InvalidOperationException("Collection modified.");
+                }
+            }
+
+            public void Dispose() {
+                currentIndex = -1;
+                currentObject = null;
+            }
+        }
+        
+        public void Clear() {
+            quadariafebPINVOKE.VectJointDof_Clear(swigCPtr);
+        }
+        
+        public void Add(JointDOF x) {
+            quadariafebPINVOKE.VectJointDof_Add(swigCPtr, JointDOF.getCPtr(x));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        private uint size() {
+            uint ret = quadariafebPINVOKE.VectJointDof_size(swigCPtr);
+            return ret;
+        }
+        
+        private uint capacity() {
+            uint ret = quadariafebPINVOKE.VectJointDof_capacity(swigCPtr);
+            return ret;
+        }
+        
+        private void reserve(uint n) {
+            quadariafebPINVOKE.VectJointDof_reserve(swigCPtr, n);
+        }
+        
+        public VectJointDof() : this(quadariafebPINVOKE.new_VectJointDof__SWIG_0(), true) {
+        }
+        
+        public VectJointDof(VectJointDof other) : this(quadariafebPINVOKE.new_VectJointDof__SWIG_1(VectJointDof.getCPtr(other)), true) {
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public VectJointDof(int capacity) : this(quadariafebPINVOKE.new_VectJointDof__SWIG_2(capacity), true) {
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        private JointDOF getitemcopy(int index) {
+          JointDOF ret = new JointDOF(quadariafebPINVOKE.VectJointDof_getitemcopy(swigCPtr, index), true);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+            return ret;
+        }
+        
+        private JointDOF getitem(int index) {
+          JointDOF ret = new JointDOF(quadariafebPINVOKE.VectJointDof_getitem(swigCPtr, index), false);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+            return ret;
+        }
+        
+        private void setitem(int index, JointDOF val) {
+            quadariafebPINVOKE.VectJointDof_setitem(swigCPtr, index, JointDOF.getCPtr(val));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public void AddRange(VectJointDof values) {
+            quadariafebPINVOKE.VectJointDof_AddRange(swigCPtr, VectJointDof.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public VectJointDof GetRange(int index, int count) {
+            IntPtr cPtr = quadariafebPINVOKE.VectJointDof_GetRange(swigCPtr, index, count);
+            VectJointDof ret = (cPtr == IntPtr.Zero) ? null : new VectJointDof(cPtr, true);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+            return ret;
+        }
+        
+        public void Insert(int index, JointDOF x) {
+            quadariafebPINVOKE.VectJointDof_Insert(swigCPtr, index, JointDOF.getCPtr(x));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public void InsertRange(int index, VectJointDof values) {
+            quadariafebPINVOKE.VectJointDof_InsertRange(swigCPtr, index, VectJointDof.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public void RemoveAt(int index) {
+            quadariafebPINVOKE.VectJointDof_RemoveAt(swigCPtr, index);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public void RemoveRange(int index, int count) {
+            quadariafebPINVOKE.VectJointDof_RemoveRange(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public static VectJointDof Repeat(JointDOF value, int count) {
+            IntPtr cPtr = quadariafebPINVOKE.VectJointDof_Repeat(JointDOF.getCPtr(value), count);
+            VectJointDof ret = (cPtr == IntPtr.Zero) ? null : new VectJointDof(cPtr, true);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+            return ret;
+        }
+        
+        public void Reverse() {
+            quadariafebPINVOKE.VectJointDof_Reverse__SWIG_0(swigCPtr);
+        }
+        
+        public void Reverse(int index, int count) {
+            quadariafebPINVOKE.VectJointDof_Reverse__SWIG_1(swigCPtr, index, count);
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+        
+        public void SetRange(int index, VectJointDof values) {
+            quadariafebPINVOKE.VectJointDof_SetRange(swigCPtr, index, VectJointDof.getCPtr(values));
+            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+        }
+    }
+
+}
