@@ -12107,6 +12107,1605 @@ class quadariafebPINVOKE {
   [DllImport("libquadaria", EntryPoint="CSharp_Vec3dProjector_hash")]
   public static extern uint Vec3dProjector_hash(HandleRef jarg1);
 
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VecSparse")]
+  public static extern void delete_VecSparse(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectBool")]
+  public static extern void delete_VectBool(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Clear")]
+  public static extern void VectBool_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Add")]
+  public static extern void VectBool_Add(HandleRef jarg1, bool jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_size")]
+  public static extern uint VectBool_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_capacity")]
+  public static extern uint VectBool_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_reserve")]
+  public static extern void VectBool_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_0")]
+  public static extern IntPtr new_VectBool__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_1")]
+  public static extern IntPtr new_VectBool__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_2")]
+  public static extern IntPtr new_VectBool__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_getitemcopy")]
+  public static extern bool VectBool_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_getitem")]
+  public static extern bool VectBool_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_setitem")]
+  public static extern void VectBool_setitem(HandleRef jarg1, int jarg2, bool jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_AddRange")]
+  public static extern void VectBool_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_GetRange")]
+  public static extern IntPtr VectBool_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Insert")]
+  public static extern void VectBool_Insert(HandleRef jarg1, int jarg2, bool jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_InsertRange")]
+  public static extern void VectBool_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_RemoveAt")]
+  public static extern void VectBool_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_RemoveRange")]
+  public static extern void VectBool_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Repeat")]
+  public static extern IntPtr VectBool_Repeat(bool jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Reverse__SWIG_0")]
+  public static extern void VectBool_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Reverse__SWIG_1")]
+  public static extern void VectBool_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_SetRange")]
+  public static extern void VectBool_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Contains")]
+  public static extern bool VectBool_Contains(HandleRef jarg1, bool jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_IndexOf")]
+  public static extern int VectBool_IndexOf(HandleRef jarg1, bool jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_LastIndexOf")]
+  public static extern int VectBool_LastIndexOf(HandleRef jarg1, bool jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Remove")]
+  public static extern bool VectBool_Remove(HandleRef jarg1, bool jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstCSOptiElem")]
+  public static extern void delete_VectConstCSOptiElem(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_0")]
+  public static extern IntPtr new_VectConstCSOptiElem__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_1")]
+  public static extern IntPtr new_VectConstCSOptiElem__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Clear")]
+  public static extern void VectConstCSOptiElem_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Add")]
+  public static extern void VectConstCSOptiElem_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_size")]
+  public static extern uint VectConstCSOptiElem_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_empty")]
+  public static extern bool VectConstCSOptiElem_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_capacity")]
+  public static extern uint VectConstCSOptiElem_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_reserve")]
+  public static extern void VectConstCSOptiElem_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_2")]
+  public static extern IntPtr new_VectConstCSOptiElem__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_getitemcopy")]
+  public static extern IntPtr VectConstCSOptiElem_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_getitem")]
+  public static extern IntPtr VectConstCSOptiElem_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_setitem")]
+  public static extern void VectConstCSOptiElem_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_AddRange")]
+  public static extern void VectConstCSOptiElem_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_GetRange")]
+  public static extern IntPtr VectConstCSOptiElem_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Insert")]
+  public static extern void VectConstCSOptiElem_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_InsertRange")]
+  public static extern void VectConstCSOptiElem_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_RemoveAt")]
+  public static extern void VectConstCSOptiElem_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_RemoveRange")]
+  public static extern void VectConstCSOptiElem_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Repeat")]
+  public static extern IntPtr VectConstCSOptiElem_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Reverse__SWIG_0")]
+  public static extern void VectConstCSOptiElem_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Reverse__SWIG_1")]
+  public static extern void VectConstCSOptiElem_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_SetRange")]
+  public static extern void VectConstCSOptiElem_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Contains")]
+  public static extern bool VectConstCSOptiElem_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_IndexOf")]
+  public static extern int VectConstCSOptiElem_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_LastIndexOf")]
+  public static extern int VectConstCSOptiElem_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Remove")]
+  public static extern bool VectConstCSOptiElem_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint")]
+  public static extern void delete_VectConstJoint(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_0")]
+  public static extern IntPtr new_VectConstJoint__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_1")]
+  public static extern IntPtr new_VectConstJoint__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Clear")]
+  public static extern void VectConstJoint_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Add")]
+  public static extern void VectConstJoint_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_size")]
+  public static extern uint VectConstJoint_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_empty")]
+  public static extern bool VectConstJoint_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_capacity")]
+  public static extern uint VectConstJoint_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_reserve")]
+  public static extern void VectConstJoint_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_2")]
+  public static extern IntPtr new_VectConstJoint__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_getitemcopy")]
+  public static extern IntPtr VectConstJoint_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_getitem")]
+  public static extern IntPtr VectConstJoint_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_setitem")]
+  public static extern void VectConstJoint_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_AddRange")]
+  public static extern void VectConstJoint_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_GetRange")]
+  public static extern IntPtr VectConstJoint_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Insert")]
+  public static extern void VectConstJoint_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_InsertRange")]
+  public static extern void VectConstJoint_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_RemoveAt")]
+  public static extern void VectConstJoint_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_RemoveRange")]
+  public static extern void VectConstJoint_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Repeat")]
+  public static extern IntPtr VectConstJoint_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Reverse__SWIG_0")]
+  public static extern void VectConstJoint_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Reverse__SWIG_1")]
+  public static extern void VectConstJoint_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_SetRange")]
+  public static extern void VectConstJoint_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Contains")]
+  public static extern bool VectConstJoint_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_IndexOf")]
+  public static extern int VectConstJoint_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_LastIndexOf")]
+  public static extern int VectConstJoint_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Remove")]
+  public static extern bool VectConstJoint_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint0D")]
+  public static extern void delete_VectConstJoint0D(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_0")]
+  public static extern IntPtr new_VectConstJoint0D__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_1")]
+  public static extern IntPtr new_VectConstJoint0D__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Clear")]
+  public static extern void VectConstJoint0D_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Add")]
+  public static extern void VectConstJoint0D_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_size")]
+  public static extern uint VectConstJoint0D_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_empty")]
+  public static extern bool VectConstJoint0D_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_capacity")]
+  public static extern uint VectConstJoint0D_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_reserve")]
+  public static extern void VectConstJoint0D_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_2")]
+  public static extern IntPtr new_VectConstJoint0D__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_getitemcopy")]
+  public static extern IntPtr VectConstJoint0D_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_getitem")]
+  public static extern IntPtr VectConstJoint0D_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_setitem")]
+  public static extern void VectConstJoint0D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_AddRange")]
+  public static extern void VectConstJoint0D_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_GetRange")]
+  public static extern IntPtr VectConstJoint0D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Insert")]
+  public static extern void VectConstJoint0D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_InsertRange")]
+  public static extern void VectConstJoint0D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_RemoveAt")]
+  public static extern void VectConstJoint0D_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_RemoveRange")]
+  public static extern void VectConstJoint0D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Repeat")]
+  public static extern IntPtr VectConstJoint0D_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Reverse__SWIG_0")]
+  public static extern void VectConstJoint0D_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Reverse__SWIG_1")]
+  public static extern void VectConstJoint0D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_SetRange")]
+  public static extern void VectConstJoint0D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Contains")]
+  public static extern bool VectConstJoint0D_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_IndexOf")]
+  public static extern int VectConstJoint0D_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_LastIndexOf")]
+  public static extern int VectConstJoint0D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Remove")]
+  public static extern bool VectConstJoint0D_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint1D")]
+  public static extern void delete_VectConstJoint1D(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_0")]
+  public static extern IntPtr new_VectConstJoint1D__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_1")]
+  public static extern IntPtr new_VectConstJoint1D__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Clear")]
+  public static extern void VectConstJoint1D_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Add")]
+  public static extern void VectConstJoint1D_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_size")]
+  public static extern uint VectConstJoint1D_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_empty")]
+  public static extern bool VectConstJoint1D_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_capacity")]
+  public static extern uint VectConstJoint1D_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_reserve")]
+  public static extern void VectConstJoint1D_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_2")]
+  public static extern IntPtr new_VectConstJoint1D__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_getitemcopy")]
+  public static extern IntPtr VectConstJoint1D_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_getitem")]
+  public static extern IntPtr VectConstJoint1D_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_setitem")]
+  public static extern void VectConstJoint1D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_AddRange")]
+  public static extern void VectConstJoint1D_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_GetRange")]
+  public static extern IntPtr VectConstJoint1D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Insert")]
+  public static extern void VectConstJoint1D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_InsertRange")]
+  public static extern void VectConstJoint1D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_RemoveAt")]
+  public static extern void VectConstJoint1D_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_RemoveRange")]
+  public static extern void VectConstJoint1D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Repeat")]
+  public static extern IntPtr VectConstJoint1D_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Reverse__SWIG_0")]
+  public static extern void VectConstJoint1D_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Reverse__SWIG_1")]
+  public static extern void VectConstJoint1D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_SetRange")]
+  public static extern void VectConstJoint1D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Contains")]
+  public static extern bool VectConstJoint1D_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_IndexOf")]
+  public static extern int VectConstJoint1D_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_LastIndexOf")]
+  public static extern int VectConstJoint1D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Remove")]
+  public static extern bool VectConstJoint1D_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectElemStraightLine")]
+  public static extern void delete_VectElemStraightLine(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_0")]
+  public static extern IntPtr new_VectElemStraightLine__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_1")]
+  public static extern IntPtr new_VectElemStraightLine__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Clear")]
+  public static extern void VectElemStraightLine_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Add")]
+  public static extern void VectElemStraightLine_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_size")]
+  public static extern uint VectElemStraightLine_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_empty")]
+  public static extern bool VectElemStraightLine_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_capacity")]
+  public static extern uint VectElemStraightLine_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_reserve")]
+  public static extern void VectElemStraightLine_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_2")]
+  public static extern IntPtr new_VectElemStraightLine__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_getitemcopy")]
+  public static extern IntPtr VectElemStraightLine_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_getitem")]
+  public static extern IntPtr VectElemStraightLine_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_setitem")]
+  public static extern void VectElemStraightLine_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_AddRange")]
+  public static extern void VectElemStraightLine_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_GetRange")]
+  public static extern IntPtr VectElemStraightLine_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Insert")]
+  public static extern void VectElemStraightLine_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_InsertRange")]
+  public static extern void VectElemStraightLine_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_RemoveAt")]
+  public static extern void VectElemStraightLine_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_RemoveRange")]
+  public static extern void VectElemStraightLine_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Repeat")]
+  public static extern IntPtr VectElemStraightLine_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Reverse__SWIG_0")]
+  public static extern void VectElemStraightLine_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Reverse__SWIG_1")]
+  public static extern void VectElemStraightLine_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_SetRange")]
+  public static extern void VectElemStraightLine_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Contains")]
+  public static extern bool VectElemStraightLine_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_IndexOf")]
+  public static extern int VectElemStraightLine_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_LastIndexOf")]
+  public static extern int VectElemStraightLine_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Remove")]
+  public static extern bool VectElemStraightLine_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectFlowPathPos")]
+  public static extern void delete_VectFlowPathPos(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_0")]
+  public static extern IntPtr new_VectFlowPathPos__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_1")]
+  public static extern IntPtr new_VectFlowPathPos__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Clear")]
+  public static extern void VectFlowPathPos_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Add")]
+  public static extern void VectFlowPathPos_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_size")]
+  public static extern uint VectFlowPathPos_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_empty")]
+  public static extern bool VectFlowPathPos_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_capacity")]
+  public static extern uint VectFlowPathPos_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_reserve")]
+  public static extern void VectFlowPathPos_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_2")]
+  public static extern IntPtr new_VectFlowPathPos__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_getitemcopy")]
+  public static extern IntPtr VectFlowPathPos_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_getitem")]
+  public static extern IntPtr VectFlowPathPos_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_setitem")]
+  public static extern void VectFlowPathPos_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_AddRange")]
+  public static extern void VectFlowPathPos_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_GetRange")]
+  public static extern IntPtr VectFlowPathPos_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Insert")]
+  public static extern void VectFlowPathPos_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_InsertRange")]
+  public static extern void VectFlowPathPos_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_RemoveAt")]
+  public static extern void VectFlowPathPos_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_RemoveRange")]
+  public static extern void VectFlowPathPos_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Repeat")]
+  public static extern IntPtr VectFlowPathPos_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Reverse__SWIG_0")]
+  public static extern void VectFlowPathPos_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Reverse__SWIG_1")]
+  public static extern void VectFlowPathPos_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_SetRange")]
+  public static extern void VectFlowPathPos_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectIndexes")]
+  public static extern void delete_VectIndexes(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Clear")]
+  public static extern void VectIndexes_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Add")]
+  public static extern void VectIndexes_Add(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_size")]
+  public static extern uint VectIndexes_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_capacity")]
+  public static extern uint VectIndexes_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_reserve")]
+  public static extern void VectIndexes_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_0")]
+  public static extern IntPtr new_VectIndexes__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_1")]
+  public static extern IntPtr new_VectIndexes__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_2")]
+  public static extern IntPtr new_VectIndexes__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_getitemcopy")]
+  public static extern int VectIndexes_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_getitem")]
+  public static extern int VectIndexes_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_setitem")]
+  public static extern void VectIndexes_setitem(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_AddRange")]
+  public static extern void VectIndexes_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_GetRange")]
+  public static extern IntPtr VectIndexes_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Insert")]
+  public static extern void VectIndexes_Insert(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_InsertRange")]
+  public static extern void VectIndexes_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_RemoveAt")]
+  public static extern void VectIndexes_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_RemoveRange")]
+  public static extern void VectIndexes_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Repeat")]
+  public static extern IntPtr VectIndexes_Repeat(int jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Reverse__SWIG_0")]
+  public static extern void VectIndexes_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Reverse__SWIG_1")]
+  public static extern void VectIndexes_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_SetRange")]
+  public static extern void VectIndexes_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Contains")]
+  public static extern bool VectIndexes_Contains(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_IndexOf")]
+  public static extern int VectIndexes_IndexOf(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_LastIndexOf")]
+  public static extern int VectIndexes_LastIndexOf(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Remove")]
+  public static extern bool VectIndexes_Remove(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectJoint")]
+  public static extern void delete_VectJoint(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_0")]
+  public static extern IntPtr new_VectJoint__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_1")]
+  public static extern IntPtr new_VectJoint__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Clear")]
+  public static extern void VectJoint_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Add")]
+  public static extern void VectJoint_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_size")]
+  public static extern uint VectJoint_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_empty")]
+  public static extern bool VectJoint_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_capacity")]
+  public static extern uint VectJoint_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_reserve")]
+  public static extern void VectJoint_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_2")]
+  public static extern IntPtr new_VectJoint__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_getitemcopy")]
+  public static extern IntPtr VectJoint_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_getitem")]
+  public static extern IntPtr VectJoint_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_setitem")]
+  public static extern void VectJoint_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_AddRange")]
+  public static extern void VectJoint_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_GetRange")]
+  public static extern IntPtr VectJoint_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Insert")]
+  public static extern void VectJoint_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_InsertRange")]
+  public static extern void VectJoint_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_RemoveAt")]
+  public static extern void VectJoint_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_RemoveRange")]
+  public static extern void VectJoint_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Repeat")]
+  public static extern IntPtr VectJoint_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Reverse__SWIG_0")]
+  public static extern void VectJoint_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Reverse__SWIG_1")]
+  public static extern void VectJoint_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_SetRange")]
+  public static extern void VectJoint_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Contains")]
+  public static extern bool VectJoint_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_IndexOf")]
+  public static extern int VectJoint_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_LastIndexOf")]
+  public static extern int VectJoint_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Remove")]
+  public static extern bool VectJoint_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectJointDof")]
+  public static extern void delete_VectJointDof(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_0")]
+  public static extern IntPtr new_VectJointDof__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_1")]
+  public static extern IntPtr new_VectJointDof__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Clear")]
+  public static extern void VectJointDof_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Add")]
+  public static extern void VectJointDof_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_size")]
+  public static extern uint VectJointDof_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_empty")]
+  public static extern bool VectJointDof_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_capacity")]
+  public static extern uint VectJointDof_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_reserve")]
+  public static extern void VectJointDof_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_2")]
+  public static extern IntPtr new_VectJointDof__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_getitemcopy")]
+  public static extern IntPtr VectJointDof_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_getitem")]
+  public static extern IntPtr VectJointDof_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_setitem")]
+  public static extern void VectJointDof_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_AddRange")]
+  public static extern void VectJointDof_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_GetRange")]
+  public static extern IntPtr VectJointDof_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Insert")]
+  public static extern void VectJointDof_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_InsertRange")]
+  public static extern void VectJointDof_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_RemoveAt")]
+  public static extern void VectJointDof_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_RemoveRange")]
+  public static extern void VectJointDof_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Repeat")]
+  public static extern IntPtr VectJointDof_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Reverse__SWIG_0")]
+  public static extern void VectJointDof_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Reverse__SWIG_1")]
+  public static extern void VectJointDof_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_SetRange")]
+  public static extern void VectJointDof_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectMaterial")]
+  public static extern void delete_VectMaterial(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_0")]
+  public static extern IntPtr new_VectMaterial__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_1")]
+  public static extern IntPtr new_VectMaterial__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Clear")]
+  public static extern void VectMaterial_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Add")]
+  public static extern void VectMaterial_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_size")]
+  public static extern uint VectMaterial_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_empty")]
+  public static extern bool VectMaterial_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_capacity")]
+  public static extern uint VectMaterial_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_reserve")]
+  public static extern void VectMaterial_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_2")]
+  public static extern IntPtr new_VectMaterial__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_getitemcopy")]
+  public static extern IntPtr VectMaterial_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_getitem")]
+  public static extern IntPtr VectMaterial_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_setitem")]
+  public static extern void VectMaterial_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_AddRange")]
+  public static extern void VectMaterial_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_GetRange")]
+  public static extern IntPtr VectMaterial_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Insert")]
+  public static extern void VectMaterial_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_InsertRange")]
+  public static extern void VectMaterial_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_RemoveAt")]
+  public static extern void VectMaterial_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_RemoveRange")]
+  public static extern void VectMaterial_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Repeat")]
+  public static extern IntPtr VectMaterial_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Reverse__SWIG_0")]
+  public static extern void VectMaterial_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Reverse__SWIG_1")]
+  public static extern void VectMaterial_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_SetRange")]
+  public static extern void VectMaterial_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Contains")]
+  public static extern bool VectMaterial_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_IndexOf")]
+  public static extern int VectMaterial_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_LastIndexOf")]
+  public static extern int VectMaterial_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Remove")]
+  public static extern bool VectMaterial_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectMaxDisplacementInfo")]
+  public static extern void delete_VectMaxDisplacementInfo(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_0")]
+  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_1")]
+  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Clear")]
+  public static extern void VectMaxDisplacementInfo_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Add")]
+  public static extern void VectMaxDisplacementInfo_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_size")]
+  public static extern uint VectMaxDisplacementInfo_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_empty")]
+  public static extern bool VectMaxDisplacementInfo_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_capacity")]
+  public static extern uint VectMaxDisplacementInfo_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_reserve")]
+  public static extern void VectMaxDisplacementInfo_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_2")]
+  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_getitemcopy")]
+  public static extern IntPtr VectMaxDisplacementInfo_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_getitem")]
+  public static extern IntPtr VectMaxDisplacementInfo_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_setitem")]
+  public static extern void VectMaxDisplacementInfo_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_AddRange")]
+  public static extern void VectMaxDisplacementInfo_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_GetRange")]
+  public static extern IntPtr VectMaxDisplacementInfo_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Insert")]
+  public static extern void VectMaxDisplacementInfo_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_InsertRange")]
+  public static extern void VectMaxDisplacementInfo_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_RemoveAt")]
+  public static extern void VectMaxDisplacementInfo_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_RemoveRange")]
+  public static extern void VectMaxDisplacementInfo_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Repeat")]
+  public static extern IntPtr VectMaxDisplacementInfo_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Reverse__SWIG_0")]
+  public static extern void VectMaxDisplacementInfo_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Reverse__SWIG_1")]
+  public static extern void VectMaxDisplacementInfo_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_SetRange")]
+  public static extern void VectMaxDisplacementInfo_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectNode")]
+  public static extern void delete_VectNode(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_0")]
+  public static extern IntPtr new_VectNode__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_1")]
+  public static extern IntPtr new_VectNode__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Clear")]
+  public static extern void VectNode_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Add")]
+  public static extern void VectNode_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_size")]
+  public static extern uint VectNode_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_empty")]
+  public static extern bool VectNode_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_capacity")]
+  public static extern uint VectNode_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_reserve")]
+  public static extern void VectNode_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_2")]
+  public static extern IntPtr new_VectNode__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_getitemcopy")]
+  public static extern IntPtr VectNode_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_getitem")]
+  public static extern IntPtr VectNode_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_setitem")]
+  public static extern void VectNode_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_AddRange")]
+  public static extern void VectNode_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_GetRange")]
+  public static extern IntPtr VectNode_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Insert")]
+  public static extern void VectNode_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_InsertRange")]
+  public static extern void VectNode_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_RemoveAt")]
+  public static extern void VectNode_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_RemoveRange")]
+  public static extern void VectNode_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Repeat")]
+  public static extern IntPtr VectNode_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Reverse__SWIG_0")]
+  public static extern void VectNode_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Reverse__SWIG_1")]
+  public static extern void VectNode_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_SetRange")]
+  public static extern void VectNode_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Contains")]
+  public static extern bool VectNode_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_IndexOf")]
+  public static extern int VectNode_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_LastIndexOf")]
+  public static extern int VectNode_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Remove")]
+  public static extern bool VectNode_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectNodeState")]
+  public static extern void delete_VectNodeState(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_0")]
+  public static extern IntPtr new_VectNodeState__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_1")]
+  public static extern IntPtr new_VectNodeState__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Clear")]
+  public static extern void VectNodeState_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Add")]
+  public static extern void VectNodeState_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_size")]
+  public static extern uint VectNodeState_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_empty")]
+  public static extern bool VectNodeState_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_capacity")]
+  public static extern uint VectNodeState_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_reserve")]
+  public static extern void VectNodeState_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_2")]
+  public static extern IntPtr new_VectNodeState__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_getitemcopy")]
+  public static extern IntPtr VectNodeState_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_getitem")]
+  public static extern IntPtr VectNodeState_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_setitem")]
+  public static extern void VectNodeState_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_AddRange")]
+  public static extern void VectNodeState_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_GetRange")]
+  public static extern IntPtr VectNodeState_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Insert")]
+  public static extern void VectNodeState_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_InsertRange")]
+  public static extern void VectNodeState_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_RemoveAt")]
+  public static extern void VectNodeState_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_RemoveRange")]
+  public static extern void VectNodeState_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Repeat")]
+  public static extern IntPtr VectNodeState_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Reverse__SWIG_0")]
+  public static extern void VectNodeState_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Reverse__SWIG_1")]
+  public static extern void VectNodeState_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_SetRange")]
+  public static extern void VectNodeState_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectPointState")]
+  public static extern void delete_VectPointState(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_0")]
+  public static extern IntPtr new_VectPointState__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_1")]
+  public static extern IntPtr new_VectPointState__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Clear")]
+  public static extern void VectPointState_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Add")]
+  public static extern void VectPointState_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_size")]
+  public static extern uint VectPointState_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_empty")]
+  public static extern bool VectPointState_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_capacity")]
+  public static extern uint VectPointState_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_reserve")]
+  public static extern void VectPointState_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_2")]
+  public static extern IntPtr new_VectPointState__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_getitemcopy")]
+  public static extern IntPtr VectPointState_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_getitem")]
+  public static extern IntPtr VectPointState_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_setitem")]
+  public static extern void VectPointState_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_AddRange")]
+  public static extern void VectPointState_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_GetRange")]
+  public static extern IntPtr VectPointState_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Insert")]
+  public static extern void VectPointState_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_InsertRange")]
+  public static extern void VectPointState_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_RemoveAt")]
+  public static extern void VectPointState_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_RemoveRange")]
+  public static extern void VectPointState_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Repeat")]
+  public static extern IntPtr VectPointState_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Reverse__SWIG_0")]
+  public static extern void VectPointState_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Reverse__SWIG_1")]
+  public static extern void VectPointState_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_SetRange")]
+  public static extern void VectPointState_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Contains")]
+  public static extern bool VectPointState_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_IndexOf")]
+  public static extern int VectPointState_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_LastIndexOf")]
+  public static extern int VectPointState_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Remove")]
+  public static extern bool VectPointState_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectReal")]
+  public static extern void delete_VectReal(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Clear")]
+  public static extern void VectReal_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Add")]
+  public static extern void VectReal_Add(HandleRef jarg1, double jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_size")]
+  public static extern uint VectReal_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_capacity")]
+  public static extern uint VectReal_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_reserve")]
+  public static extern void VectReal_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_0")]
+  public static extern IntPtr new_VectReal__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_1")]
+  public static extern IntPtr new_VectReal__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_2")]
+  public static extern IntPtr new_VectReal__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_getitemcopy")]
+  public static extern double VectReal_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_getitem")]
+  public static extern double VectReal_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_setitem")]
+  public static extern void VectReal_setitem(HandleRef jarg1, int jarg2, double jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_AddRange")]
+  public static extern void VectReal_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_GetRange")]
+  public static extern IntPtr VectReal_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Insert")]
+  public static extern void VectReal_Insert(HandleRef jarg1, int jarg2, double jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_InsertRange")]
+  public static extern void VectReal_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_RemoveAt")]
+  public static extern void VectReal_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_RemoveRange")]
+  public static extern void VectReal_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Repeat")]
+  public static extern IntPtr VectReal_Repeat(double jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Reverse__SWIG_0")]
+  public static extern void VectReal_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Reverse__SWIG_1")]
+  public static extern void VectReal_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_SetRange")]
+  public static extern void VectReal_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Contains")]
+  public static extern bool VectReal_Contains(HandleRef jarg1, double jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_IndexOf")]
+  public static extern int VectReal_IndexOf(HandleRef jarg1, double jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_LastIndexOf")]
+  public static extern int VectReal_LastIndexOf(HandleRef jarg1, double jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Remove")]
+  public static extern bool VectReal_Remove(HandleRef jarg1, double jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSolutionInfo")]
+  public static extern void delete_VectSolutionInfo(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_0")]
+  public static extern IntPtr new_VectSolutionInfo__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_1")]
+  public static extern IntPtr new_VectSolutionInfo__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Clear")]
+  public static extern void VectSolutionInfo_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Add")]
+  public static extern void VectSolutionInfo_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_size")]
+  public static extern uint VectSolutionInfo_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_empty")]
+  public static extern bool VectSolutionInfo_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_capacity")]
+  public static extern uint VectSolutionInfo_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_reserve")]
+  public static extern void VectSolutionInfo_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_2")]
+  public static extern IntPtr new_VectSolutionInfo__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_getitemcopy")]
+  public static extern IntPtr VectSolutionInfo_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_getitem")]
+  public static extern IntPtr VectSolutionInfo_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_setitem")]
+  public static extern void VectSolutionInfo_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_AddRange")]
+  public static extern void VectSolutionInfo_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_GetRange")]
+  public static extern IntPtr VectSolutionInfo_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Insert")]
+  public static extern void VectSolutionInfo_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_InsertRange")]
+  public static extern void VectSolutionInfo_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_RemoveAt")]
+  public static extern void VectSolutionInfo_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_RemoveRange")]
+  public static extern void VectSolutionInfo_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Repeat")]
+  public static extern IntPtr VectSolutionInfo_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Reverse__SWIG_0")]
+  public static extern void VectSolutionInfo_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Reverse__SWIG_1")]
+  public static extern void VectSolutionInfo_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_SetRange")]
+  public static extern void VectSolutionInfo_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSurface3DResultants")]
+  public static extern void delete_VectSurface3DResultants(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_0")]
+  public static extern IntPtr new_VectSurface3DResultants__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_1")]
+  public static extern IntPtr new_VectSurface3DResultants__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Clear")]
+  public static extern void VectSurface3DResultants_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Add")]
+  public static extern void VectSurface3DResultants_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_size")]
+  public static extern uint VectSurface3DResultants_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_empty")]
+  public static extern bool VectSurface3DResultants_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_capacity")]
+  public static extern uint VectSurface3DResultants_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_reserve")]
+  public static extern void VectSurface3DResultants_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_2")]
+  public static extern IntPtr new_VectSurface3DResultants__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_getitemcopy")]
+  public static extern IntPtr VectSurface3DResultants_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_getitem")]
+  public static extern IntPtr VectSurface3DResultants_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_setitem")]
+  public static extern void VectSurface3DResultants_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_AddRange")]
+  public static extern void VectSurface3DResultants_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_GetRange")]
+  public static extern IntPtr VectSurface3DResultants_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Insert")]
+  public static extern void VectSurface3DResultants_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_InsertRange")]
+  public static extern void VectSurface3DResultants_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_RemoveAt")]
+  public static extern void VectSurface3DResultants_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_RemoveRange")]
+  public static extern void VectSurface3DResultants_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Repeat")]
+  public static extern IntPtr VectSurface3DResultants_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Reverse__SWIG_0")]
+  public static extern void VectSurface3DResultants_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Reverse__SWIG_1")]
+  public static extern void VectSurface3DResultants_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_SetRange")]
+  public static extern void VectSurface3DResultants_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSurface3DSigEps")]
+  public static extern void delete_VectSurface3DSigEps(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_0")]
+  public static extern IntPtr new_VectSurface3DSigEps__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_1")]
+  public static extern IntPtr new_VectSurface3DSigEps__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Clear")]
+  public static extern void VectSurface3DSigEps_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Add")]
+  public static extern void VectSurface3DSigEps_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_size")]
+  public static extern uint VectSurface3DSigEps_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_empty")]
+  public static extern bool VectSurface3DSigEps_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_capacity")]
+  public static extern uint VectSurface3DSigEps_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_reserve")]
+  public static extern void VectSurface3DSigEps_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_2")]
+  public static extern IntPtr new_VectSurface3DSigEps__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_getitemcopy")]
+  public static extern IntPtr VectSurface3DSigEps_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_getitem")]
+  public static extern IntPtr VectSurface3DSigEps_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_setitem")]
+  public static extern void VectSurface3DSigEps_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_AddRange")]
+  public static extern void VectSurface3DSigEps_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_GetRange")]
+  public static extern IntPtr VectSurface3DSigEps_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Insert")]
+  public static extern void VectSurface3DSigEps_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_InsertRange")]
+  public static extern void VectSurface3DSigEps_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_RemoveAt")]
+  public static extern void VectSurface3DSigEps_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_RemoveRange")]
+  public static extern void VectSurface3DSigEps_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Repeat")]
+  public static extern IntPtr VectSurface3DSigEps_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Reverse__SWIG_0")]
+  public static extern void VectSurface3DSigEps_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Reverse__SWIG_1")]
+  public static extern void VectSurface3DSigEps_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_SetRange")]
+  public static extern void VectSurface3DSigEps_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectTriMembrane3D")]
+  public static extern void delete_VectTriMembrane3D(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_0")]
+  public static extern IntPtr new_VectTriMembrane3D__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_1")]
+  public static extern IntPtr new_VectTriMembrane3D__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Clear")]
+  public static extern void VectTriMembrane3D_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Add")]
+  public static extern void VectTriMembrane3D_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_size")]
+  public static extern uint VectTriMembrane3D_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_empty")]
+  public static extern bool VectTriMembrane3D_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_capacity")]
+  public static extern uint VectTriMembrane3D_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_reserve")]
+  public static extern void VectTriMembrane3D_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_2")]
+  public static extern IntPtr new_VectTriMembrane3D__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_getitemcopy")]
+  public static extern IntPtr VectTriMembrane3D_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_getitem")]
+  public static extern IntPtr VectTriMembrane3D_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_setitem")]
+  public static extern void VectTriMembrane3D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_AddRange")]
+  public static extern void VectTriMembrane3D_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_GetRange")]
+  public static extern IntPtr VectTriMembrane3D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Insert")]
+  public static extern void VectTriMembrane3D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_InsertRange")]
+  public static extern void VectTriMembrane3D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_RemoveAt")]
+  public static extern void VectTriMembrane3D_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_RemoveRange")]
+  public static extern void VectTriMembrane3D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Repeat")]
+  public static extern IntPtr VectTriMembrane3D_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Reverse__SWIG_0")]
+  public static extern void VectTriMembrane3D_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Reverse__SWIG_1")]
+  public static extern void VectTriMembrane3D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_SetRange")]
+  public static extern void VectTriMembrane3D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Contains")]
+  public static extern bool VectTriMembrane3D_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_IndexOf")]
+  public static extern int VectTriMembrane3D_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_LastIndexOf")]
+  public static extern int VectTriMembrane3D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Remove")]
+  public static extern bool VectTriMembrane3D_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVec3d")]
+  public static extern void delete_VectVec3d(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_0")]
+  public static extern IntPtr new_VectVec3d__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_1")]
+  public static extern IntPtr new_VectVec3d__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Clear")]
+  public static extern void VectVec3d_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Add")]
+  public static extern void VectVec3d_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_size")]
+  public static extern uint VectVec3d_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_empty")]
+  public static extern bool VectVec3d_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_capacity")]
+  public static extern uint VectVec3d_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_reserve")]
+  public static extern void VectVec3d_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_2")]
+  public static extern IntPtr new_VectVec3d__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_getitemcopy")]
+  public static extern IntPtr VectVec3d_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_getitem")]
+  public static extern IntPtr VectVec3d_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_setitem")]
+  public static extern void VectVec3d_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_AddRange")]
+  public static extern void VectVec3d_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_GetRange")]
+  public static extern IntPtr VectVec3d_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Insert")]
+  public static extern void VectVec3d_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_InsertRange")]
+  public static extern void VectVec3d_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_RemoveAt")]
+  public static extern void VectVec3d_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_RemoveRange")]
+  public static extern void VectVec3d_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Repeat")]
+  public static extern IntPtr VectVec3d_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Reverse__SWIG_0")]
+  public static extern void VectVec3d_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Reverse__SWIG_1")]
+  public static extern void VectVec3d_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_SetRange")]
+  public static extern void VectVec3d_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
   [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVec3dProjector")]
   public static extern void delete_VectVec3dProjector(HandleRef jarg1);
 
@@ -12187,6 +13786,87 @@ class quadariafebPINVOKE {
 
   [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dProjector_Remove")]
   public static extern bool VectVec3dProjector_Remove(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVec3dpoi")]
+  public static extern void delete_VectVec3dpoi(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_0")]
+  public static extern IntPtr new_VectVec3dpoi__SWIG_0();
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_1")]
+  public static extern IntPtr new_VectVec3dpoi__SWIG_1(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Clear")]
+  public static extern void VectVec3dpoi_Clear(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Add")]
+  public static extern void VectVec3dpoi_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_size")]
+  public static extern uint VectVec3dpoi_size(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_empty")]
+  public static extern bool VectVec3dpoi_empty(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_capacity")]
+  public static extern uint VectVec3dpoi_capacity(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_reserve")]
+  public static extern void VectVec3dpoi_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_2")]
+  public static extern IntPtr new_VectVec3dpoi__SWIG_2(int jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_getitemcopy")]
+  public static extern IntPtr VectVec3dpoi_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_getitem")]
+  public static extern IntPtr VectVec3dpoi_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_setitem")]
+  public static extern void VectVec3dpoi_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_AddRange")]
+  public static extern void VectVec3dpoi_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_GetRange")]
+  public static extern IntPtr VectVec3dpoi_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Insert")]
+  public static extern void VectVec3dpoi_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_InsertRange")]
+  public static extern void VectVec3dpoi_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_RemoveAt")]
+  public static extern void VectVec3dpoi_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_RemoveRange")]
+  public static extern void VectVec3dpoi_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Repeat")]
+  public static extern IntPtr VectVec3dpoi_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Reverse__SWIG_0")]
+  public static extern void VectVec3dpoi_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Reverse__SWIG_1")]
+  public static extern void VectVec3dpoi_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_SetRange")]
+  public static extern void VectVec3dpoi_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Contains")]
+  public static extern bool VectVec3dpoi_Contains(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_IndexOf")]
+  public static extern int VectVec3dpoi_IndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_LastIndexOf")]
+  public static extern int VectVec3dpoi_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Remove")]
+  public static extern bool VectVec3dpoi_Remove(HandleRef jarg1, HandleRef jarg2);
 
   [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVectMaxDisplacementInfo")]
   public static extern void delete_VectVectMaxDisplacementInfo(HandleRef jarg1);
@@ -13175,6 +14855,9 @@ class quadariafebPINVOKE {
   [DllImport("libquadaria", EntryPoint="CSharp_TRIALVERSION_MAX_SHELLS_get")]
   public static extern int TRIALVERSION_MAX_SHELLS_get();
 
+  [DllImport("libquadaria", EntryPoint="CSharp_delete_vecbytes")]
+  public static extern void delete_vecbytes(HandleRef jarg1);
+
   [DllImport("libquadaria", EntryPoint="CSharp_delete_VectCroSec")]
   public static extern void delete_VectCroSec(HandleRef jarg1);
 
@@ -13774,1663 +15457,4 @@ class quadariafebPINVOKE {
 
   [DllImport("libquadaria", EntryPoint="CSharp_penalty_fac_get")]
   public static extern double penalty_fac_get();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VecSparse")]
-  public static extern void delete_VecSparse(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectBool")]
-  public static extern void delete_VectBool(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Clear")]
-  public static extern void VectBool_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Add")]
-  public static extern void VectBool_Add(HandleRef jarg1, bool jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_size")]
-  public static extern uint VectBool_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_capacity")]
-  public static extern uint VectBool_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_reserve")]
-  public static extern void VectBool_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_0")]
-  public static extern IntPtr new_VectBool__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_1")]
-  public static extern IntPtr new_VectBool__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectBool__SWIG_2")]
-  public static extern IntPtr new_VectBool__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_getitemcopy")]
-  public static extern bool VectBool_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_getitem")]
-  public static extern bool VectBool_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_setitem")]
-  public static extern void VectBool_setitem(HandleRef jarg1, int jarg2, bool jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_AddRange")]
-  public static extern void VectBool_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_GetRange")]
-  public static extern IntPtr VectBool_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Insert")]
-  public static extern void VectBool_Insert(HandleRef jarg1, int jarg2, bool jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_InsertRange")]
-  public static extern void VectBool_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_RemoveAt")]
-  public static extern void VectBool_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_RemoveRange")]
-  public static extern void VectBool_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Repeat")]
-  public static extern IntPtr VectBool_Repeat(bool jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Reverse__SWIG_0")]
-  public static extern void VectBool_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Reverse__SWIG_1")]
-  public static extern void VectBool_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_SetRange")]
-  public static extern void VectBool_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Contains")]
-  public static extern bool VectBool_Contains(HandleRef jarg1, bool jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_IndexOf")]
-  public static extern int VectBool_IndexOf(HandleRef jarg1, bool jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_LastIndexOf")]
-  public static extern int VectBool_LastIndexOf(HandleRef jarg1, bool jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectBool_Remove")]
-  public static extern bool VectBool_Remove(HandleRef jarg1, bool jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstCSOptiElem")]
-  public static extern void delete_VectConstCSOptiElem(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_0")]
-  public static extern IntPtr new_VectConstCSOptiElem__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_1")]
-  public static extern IntPtr new_VectConstCSOptiElem__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Clear")]
-  public static extern void VectConstCSOptiElem_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Add")]
-  public static extern void VectConstCSOptiElem_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_size")]
-  public static extern uint VectConstCSOptiElem_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_empty")]
-  public static extern bool VectConstCSOptiElem_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_capacity")]
-  public static extern uint VectConstCSOptiElem_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_reserve")]
-  public static extern void VectConstCSOptiElem_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstCSOptiElem__SWIG_2")]
-  public static extern IntPtr new_VectConstCSOptiElem__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_getitemcopy")]
-  public static extern IntPtr VectConstCSOptiElem_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_getitem")]
-  public static extern IntPtr VectConstCSOptiElem_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_setitem")]
-  public static extern void VectConstCSOptiElem_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_AddRange")]
-  public static extern void VectConstCSOptiElem_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_GetRange")]
-  public static extern IntPtr VectConstCSOptiElem_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Insert")]
-  public static extern void VectConstCSOptiElem_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_InsertRange")]
-  public static extern void VectConstCSOptiElem_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_RemoveAt")]
-  public static extern void VectConstCSOptiElem_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_RemoveRange")]
-  public static extern void VectConstCSOptiElem_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Repeat")]
-  public static extern IntPtr VectConstCSOptiElem_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Reverse__SWIG_0")]
-  public static extern void VectConstCSOptiElem_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Reverse__SWIG_1")]
-  public static extern void VectConstCSOptiElem_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_SetRange")]
-  public static extern void VectConstCSOptiElem_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Contains")]
-  public static extern bool VectConstCSOptiElem_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_IndexOf")]
-  public static extern int VectConstCSOptiElem_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_LastIndexOf")]
-  public static extern int VectConstCSOptiElem_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstCSOptiElem_Remove")]
-  public static extern bool VectConstCSOptiElem_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint")]
-  public static extern void delete_VectConstJoint(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_0")]
-  public static extern IntPtr new_VectConstJoint__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_1")]
-  public static extern IntPtr new_VectConstJoint__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Clear")]
-  public static extern void VectConstJoint_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Add")]
-  public static extern void VectConstJoint_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_size")]
-  public static extern uint VectConstJoint_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_empty")]
-  public static extern bool VectConstJoint_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_capacity")]
-  public static extern uint VectConstJoint_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_reserve")]
-  public static extern void VectConstJoint_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint__SWIG_2")]
-  public static extern IntPtr new_VectConstJoint__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_getitemcopy")]
-  public static extern IntPtr VectConstJoint_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_getitem")]
-  public static extern IntPtr VectConstJoint_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_setitem")]
-  public static extern void VectConstJoint_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_AddRange")]
-  public static extern void VectConstJoint_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_GetRange")]
-  public static extern IntPtr VectConstJoint_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Insert")]
-  public static extern void VectConstJoint_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_InsertRange")]
-  public static extern void VectConstJoint_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_RemoveAt")]
-  public static extern void VectConstJoint_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_RemoveRange")]
-  public static extern void VectConstJoint_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Repeat")]
-  public static extern IntPtr VectConstJoint_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Reverse__SWIG_0")]
-  public static extern void VectConstJoint_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Reverse__SWIG_1")]
-  public static extern void VectConstJoint_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_SetRange")]
-  public static extern void VectConstJoint_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Contains")]
-  public static extern bool VectConstJoint_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_IndexOf")]
-  public static extern int VectConstJoint_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_LastIndexOf")]
-  public static extern int VectConstJoint_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint_Remove")]
-  public static extern bool VectConstJoint_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint0D")]
-  public static extern void delete_VectConstJoint0D(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_0")]
-  public static extern IntPtr new_VectConstJoint0D__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_1")]
-  public static extern IntPtr new_VectConstJoint0D__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Clear")]
-  public static extern void VectConstJoint0D_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Add")]
-  public static extern void VectConstJoint0D_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_size")]
-  public static extern uint VectConstJoint0D_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_empty")]
-  public static extern bool VectConstJoint0D_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_capacity")]
-  public static extern uint VectConstJoint0D_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_reserve")]
-  public static extern void VectConstJoint0D_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint0D__SWIG_2")]
-  public static extern IntPtr new_VectConstJoint0D__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_getitemcopy")]
-  public static extern IntPtr VectConstJoint0D_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_getitem")]
-  public static extern IntPtr VectConstJoint0D_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_setitem")]
-  public static extern void VectConstJoint0D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_AddRange")]
-  public static extern void VectConstJoint0D_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_GetRange")]
-  public static extern IntPtr VectConstJoint0D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Insert")]
-  public static extern void VectConstJoint0D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_InsertRange")]
-  public static extern void VectConstJoint0D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_RemoveAt")]
-  public static extern void VectConstJoint0D_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_RemoveRange")]
-  public static extern void VectConstJoint0D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Repeat")]
-  public static extern IntPtr VectConstJoint0D_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Reverse__SWIG_0")]
-  public static extern void VectConstJoint0D_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Reverse__SWIG_1")]
-  public static extern void VectConstJoint0D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_SetRange")]
-  public static extern void VectConstJoint0D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Contains")]
-  public static extern bool VectConstJoint0D_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_IndexOf")]
-  public static extern int VectConstJoint0D_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_LastIndexOf")]
-  public static extern int VectConstJoint0D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint0D_Remove")]
-  public static extern bool VectConstJoint0D_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectConstJoint1D")]
-  public static extern void delete_VectConstJoint1D(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_0")]
-  public static extern IntPtr new_VectConstJoint1D__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_1")]
-  public static extern IntPtr new_VectConstJoint1D__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Clear")]
-  public static extern void VectConstJoint1D_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Add")]
-  public static extern void VectConstJoint1D_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_size")]
-  public static extern uint VectConstJoint1D_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_empty")]
-  public static extern bool VectConstJoint1D_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_capacity")]
-  public static extern uint VectConstJoint1D_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_reserve")]
-  public static extern void VectConstJoint1D_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectConstJoint1D__SWIG_2")]
-  public static extern IntPtr new_VectConstJoint1D__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_getitemcopy")]
-  public static extern IntPtr VectConstJoint1D_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_getitem")]
-  public static extern IntPtr VectConstJoint1D_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_setitem")]
-  public static extern void VectConstJoint1D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_AddRange")]
-  public static extern void VectConstJoint1D_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_GetRange")]
-  public static extern IntPtr VectConstJoint1D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Insert")]
-  public static extern void VectConstJoint1D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_InsertRange")]
-  public static extern void VectConstJoint1D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_RemoveAt")]
-  public static extern void VectConstJoint1D_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_RemoveRange")]
-  public static extern void VectConstJoint1D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Repeat")]
-  public static extern IntPtr VectConstJoint1D_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Reverse__SWIG_0")]
-  public static extern void VectConstJoint1D_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Reverse__SWIG_1")]
-  public static extern void VectConstJoint1D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_SetRange")]
-  public static extern void VectConstJoint1D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Contains")]
-  public static extern bool VectConstJoint1D_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_IndexOf")]
-  public static extern int VectConstJoint1D_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_LastIndexOf")]
-  public static extern int VectConstJoint1D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectConstJoint1D_Remove")]
-  public static extern bool VectConstJoint1D_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectElemStraightLine")]
-  public static extern void delete_VectElemStraightLine(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_0")]
-  public static extern IntPtr new_VectElemStraightLine__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_1")]
-  public static extern IntPtr new_VectElemStraightLine__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Clear")]
-  public static extern void VectElemStraightLine_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Add")]
-  public static extern void VectElemStraightLine_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_size")]
-  public static extern uint VectElemStraightLine_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_empty")]
-  public static extern bool VectElemStraightLine_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_capacity")]
-  public static extern uint VectElemStraightLine_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_reserve")]
-  public static extern void VectElemStraightLine_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectElemStraightLine__SWIG_2")]
-  public static extern IntPtr new_VectElemStraightLine__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_getitemcopy")]
-  public static extern IntPtr VectElemStraightLine_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_getitem")]
-  public static extern IntPtr VectElemStraightLine_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_setitem")]
-  public static extern void VectElemStraightLine_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_AddRange")]
-  public static extern void VectElemStraightLine_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_GetRange")]
-  public static extern IntPtr VectElemStraightLine_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Insert")]
-  public static extern void VectElemStraightLine_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_InsertRange")]
-  public static extern void VectElemStraightLine_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_RemoveAt")]
-  public static extern void VectElemStraightLine_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_RemoveRange")]
-  public static extern void VectElemStraightLine_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Repeat")]
-  public static extern IntPtr VectElemStraightLine_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Reverse__SWIG_0")]
-  public static extern void VectElemStraightLine_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Reverse__SWIG_1")]
-  public static extern void VectElemStraightLine_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_SetRange")]
-  public static extern void VectElemStraightLine_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Contains")]
-  public static extern bool VectElemStraightLine_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_IndexOf")]
-  public static extern int VectElemStraightLine_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_LastIndexOf")]
-  public static extern int VectElemStraightLine_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectElemStraightLine_Remove")]
-  public static extern bool VectElemStraightLine_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectFlowPathPos")]
-  public static extern void delete_VectFlowPathPos(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Clear")]
-  public static extern void VectFlowPathPos_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Add")]
-  public static extern void VectFlowPathPos_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_size")]
-  public static extern uint VectFlowPathPos_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_capacity")]
-  public static extern uint VectFlowPathPos_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_reserve")]
-  public static extern void VectFlowPathPos_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_0")]
-  public static extern IntPtr new_VectFlowPathPos__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_1")]
-  public static extern IntPtr new_VectFlowPathPos__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectFlowPathPos__SWIG_2")]
-  public static extern IntPtr new_VectFlowPathPos__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_getitemcopy")]
-  public static extern IntPtr VectFlowPathPos_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_getitem")]
-  public static extern IntPtr VectFlowPathPos_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_setitem")]
-  public static extern void VectFlowPathPos_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_AddRange")]
-  public static extern void VectFlowPathPos_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_GetRange")]
-  public static extern IntPtr VectFlowPathPos_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Insert")]
-  public static extern void VectFlowPathPos_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_InsertRange")]
-  public static extern void VectFlowPathPos_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_RemoveAt")]
-  public static extern void VectFlowPathPos_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_RemoveRange")]
-  public static extern void VectFlowPathPos_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Repeat")]
-  public static extern IntPtr VectFlowPathPos_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Reverse__SWIG_0")]
-  public static extern void VectFlowPathPos_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_Reverse__SWIG_1")]
-  public static extern void VectFlowPathPos_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectFlowPathPos_SetRange")]
-  public static extern void VectFlowPathPos_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectIndexes")]
-  public static extern void delete_VectIndexes(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Clear")]
-  public static extern void VectIndexes_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Add")]
-  public static extern void VectIndexes_Add(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_size")]
-  public static extern uint VectIndexes_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_capacity")]
-  public static extern uint VectIndexes_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_reserve")]
-  public static extern void VectIndexes_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_0")]
-  public static extern IntPtr new_VectIndexes__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_1")]
-  public static extern IntPtr new_VectIndexes__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectIndexes__SWIG_2")]
-  public static extern IntPtr new_VectIndexes__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_getitemcopy")]
-  public static extern int VectIndexes_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_getitem")]
-  public static extern int VectIndexes_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_setitem")]
-  public static extern void VectIndexes_setitem(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_AddRange")]
-  public static extern void VectIndexes_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_GetRange")]
-  public static extern IntPtr VectIndexes_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Insert")]
-  public static extern void VectIndexes_Insert(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_InsertRange")]
-  public static extern void VectIndexes_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_RemoveAt")]
-  public static extern void VectIndexes_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_RemoveRange")]
-  public static extern void VectIndexes_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Repeat")]
-  public static extern IntPtr VectIndexes_Repeat(int jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Reverse__SWIG_0")]
-  public static extern void VectIndexes_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Reverse__SWIG_1")]
-  public static extern void VectIndexes_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_SetRange")]
-  public static extern void VectIndexes_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Contains")]
-  public static extern bool VectIndexes_Contains(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_IndexOf")]
-  public static extern int VectIndexes_IndexOf(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_LastIndexOf")]
-  public static extern int VectIndexes_LastIndexOf(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectIndexes_Remove")]
-  public static extern bool VectIndexes_Remove(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectJoint")]
-  public static extern void delete_VectJoint(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_0")]
-  public static extern IntPtr new_VectJoint__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_1")]
-  public static extern IntPtr new_VectJoint__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Clear")]
-  public static extern void VectJoint_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Add")]
-  public static extern void VectJoint_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_size")]
-  public static extern uint VectJoint_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_empty")]
-  public static extern bool VectJoint_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_capacity")]
-  public static extern uint VectJoint_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_reserve")]
-  public static extern void VectJoint_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJoint__SWIG_2")]
-  public static extern IntPtr new_VectJoint__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_getitemcopy")]
-  public static extern IntPtr VectJoint_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_getitem")]
-  public static extern IntPtr VectJoint_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_setitem")]
-  public static extern void VectJoint_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_AddRange")]
-  public static extern void VectJoint_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_GetRange")]
-  public static extern IntPtr VectJoint_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Insert")]
-  public static extern void VectJoint_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_InsertRange")]
-  public static extern void VectJoint_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_RemoveAt")]
-  public static extern void VectJoint_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_RemoveRange")]
-  public static extern void VectJoint_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Repeat")]
-  public static extern IntPtr VectJoint_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Reverse__SWIG_0")]
-  public static extern void VectJoint_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Reverse__SWIG_1")]
-  public static extern void VectJoint_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_SetRange")]
-  public static extern void VectJoint_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Contains")]
-  public static extern bool VectJoint_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_IndexOf")]
-  public static extern int VectJoint_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_LastIndexOf")]
-  public static extern int VectJoint_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJoint_Remove")]
-  public static extern bool VectJoint_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectJointDof")]
-  public static extern void delete_VectJointDof(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Clear")]
-  public static extern void VectJointDof_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Add")]
-  public static extern void VectJointDof_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_size")]
-  public static extern uint VectJointDof_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_capacity")]
-  public static extern uint VectJointDof_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_reserve")]
-  public static extern void VectJointDof_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_0")]
-  public static extern IntPtr new_VectJointDof__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_1")]
-  public static extern IntPtr new_VectJointDof__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectJointDof__SWIG_2")]
-  public static extern IntPtr new_VectJointDof__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_getitemcopy")]
-  public static extern IntPtr VectJointDof_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_getitem")]
-  public static extern IntPtr VectJointDof_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_setitem")]
-  public static extern void VectJointDof_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_AddRange")]
-  public static extern void VectJointDof_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_GetRange")]
-  public static extern IntPtr VectJointDof_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Insert")]
-  public static extern void VectJointDof_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_InsertRange")]
-  public static extern void VectJointDof_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_RemoveAt")]
-  public static extern void VectJointDof_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_RemoveRange")]
-  public static extern void VectJointDof_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Repeat")]
-  public static extern IntPtr VectJointDof_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Reverse__SWIG_0")]
-  public static extern void VectJointDof_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_Reverse__SWIG_1")]
-  public static extern void VectJointDof_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectJointDof_SetRange")]
-  public static extern void VectJointDof_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectMaterial")]
-  public static extern void delete_VectMaterial(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_0")]
-  public static extern IntPtr new_VectMaterial__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_1")]
-  public static extern IntPtr new_VectMaterial__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Clear")]
-  public static extern void VectMaterial_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Add")]
-  public static extern void VectMaterial_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_size")]
-  public static extern uint VectMaterial_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_empty")]
-  public static extern bool VectMaterial_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_capacity")]
-  public static extern uint VectMaterial_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_reserve")]
-  public static extern void VectMaterial_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaterial__SWIG_2")]
-  public static extern IntPtr new_VectMaterial__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_getitemcopy")]
-  public static extern IntPtr VectMaterial_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_getitem")]
-  public static extern IntPtr VectMaterial_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_setitem")]
-  public static extern void VectMaterial_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_AddRange")]
-  public static extern void VectMaterial_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_GetRange")]
-  public static extern IntPtr VectMaterial_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Insert")]
-  public static extern void VectMaterial_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_InsertRange")]
-  public static extern void VectMaterial_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_RemoveAt")]
-  public static extern void VectMaterial_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_RemoveRange")]
-  public static extern void VectMaterial_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Repeat")]
-  public static extern IntPtr VectMaterial_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Reverse__SWIG_0")]
-  public static extern void VectMaterial_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Reverse__SWIG_1")]
-  public static extern void VectMaterial_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_SetRange")]
-  public static extern void VectMaterial_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Contains")]
-  public static extern bool VectMaterial_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_IndexOf")]
-  public static extern int VectMaterial_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_LastIndexOf")]
-  public static extern int VectMaterial_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaterial_Remove")]
-  public static extern bool VectMaterial_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectMaxDisplacementInfo")]
-  public static extern void delete_VectMaxDisplacementInfo(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Clear")]
-  public static extern void VectMaxDisplacementInfo_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Add")]
-  public static extern void VectMaxDisplacementInfo_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_size")]
-  public static extern uint VectMaxDisplacementInfo_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_capacity")]
-  public static extern uint VectMaxDisplacementInfo_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_reserve")]
-  public static extern void VectMaxDisplacementInfo_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_0")]
-  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_1")]
-  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectMaxDisplacementInfo__SWIG_2")]
-  public static extern IntPtr new_VectMaxDisplacementInfo__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_getitemcopy")]
-  public static extern IntPtr VectMaxDisplacementInfo_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_getitem")]
-  public static extern IntPtr VectMaxDisplacementInfo_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_setitem")]
-  public static extern void VectMaxDisplacementInfo_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_AddRange")]
-  public static extern void VectMaxDisplacementInfo_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_GetRange")]
-  public static extern IntPtr VectMaxDisplacementInfo_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Insert")]
-  public static extern void VectMaxDisplacementInfo_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_InsertRange")]
-  public static extern void VectMaxDisplacementInfo_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_RemoveAt")]
-  public static extern void VectMaxDisplacementInfo_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_RemoveRange")]
-  public static extern void VectMaxDisplacementInfo_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Repeat")]
-  public static extern IntPtr VectMaxDisplacementInfo_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Reverse__SWIG_0")]
-  public static extern void VectMaxDisplacementInfo_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_Reverse__SWIG_1")]
-  public static extern void VectMaxDisplacementInfo_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectMaxDisplacementInfo_SetRange")]
-  public static extern void VectMaxDisplacementInfo_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectNode")]
-  public static extern void delete_VectNode(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_0")]
-  public static extern IntPtr new_VectNode__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_1")]
-  public static extern IntPtr new_VectNode__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Clear")]
-  public static extern void VectNode_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Add")]
-  public static extern void VectNode_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_size")]
-  public static extern uint VectNode_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_empty")]
-  public static extern bool VectNode_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_capacity")]
-  public static extern uint VectNode_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_reserve")]
-  public static extern void VectNode_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNode__SWIG_2")]
-  public static extern IntPtr new_VectNode__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_getitemcopy")]
-  public static extern IntPtr VectNode_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_getitem")]
-  public static extern IntPtr VectNode_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_setitem")]
-  public static extern void VectNode_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_AddRange")]
-  public static extern void VectNode_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_GetRange")]
-  public static extern IntPtr VectNode_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Insert")]
-  public static extern void VectNode_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_InsertRange")]
-  public static extern void VectNode_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_RemoveAt")]
-  public static extern void VectNode_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_RemoveRange")]
-  public static extern void VectNode_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Repeat")]
-  public static extern IntPtr VectNode_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Reverse__SWIG_0")]
-  public static extern void VectNode_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Reverse__SWIG_1")]
-  public static extern void VectNode_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_SetRange")]
-  public static extern void VectNode_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Contains")]
-  public static extern bool VectNode_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_IndexOf")]
-  public static extern int VectNode_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_LastIndexOf")]
-  public static extern int VectNode_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNode_Remove")]
-  public static extern bool VectNode_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectNodeState")]
-  public static extern void delete_VectNodeState(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Clear")]
-  public static extern void VectNodeState_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Add")]
-  public static extern void VectNodeState_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_size")]
-  public static extern uint VectNodeState_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_capacity")]
-  public static extern uint VectNodeState_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_reserve")]
-  public static extern void VectNodeState_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_0")]
-  public static extern IntPtr new_VectNodeState__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_1")]
-  public static extern IntPtr new_VectNodeState__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectNodeState__SWIG_2")]
-  public static extern IntPtr new_VectNodeState__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_getitemcopy")]
-  public static extern IntPtr VectNodeState_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_getitem")]
-  public static extern IntPtr VectNodeState_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_setitem")]
-  public static extern void VectNodeState_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_AddRange")]
-  public static extern void VectNodeState_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_GetRange")]
-  public static extern IntPtr VectNodeState_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Insert")]
-  public static extern void VectNodeState_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_InsertRange")]
-  public static extern void VectNodeState_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_RemoveAt")]
-  public static extern void VectNodeState_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_RemoveRange")]
-  public static extern void VectNodeState_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Repeat")]
-  public static extern IntPtr VectNodeState_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Reverse__SWIG_0")]
-  public static extern void VectNodeState_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_Reverse__SWIG_1")]
-  public static extern void VectNodeState_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectNodeState_SetRange")]
-  public static extern void VectNodeState_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectPointState")]
-  public static extern void delete_VectPointState(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_0")]
-  public static extern IntPtr new_VectPointState__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_1")]
-  public static extern IntPtr new_VectPointState__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Clear")]
-  public static extern void VectPointState_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Add")]
-  public static extern void VectPointState_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_size")]
-  public static extern uint VectPointState_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_empty")]
-  public static extern bool VectPointState_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_capacity")]
-  public static extern uint VectPointState_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_reserve")]
-  public static extern void VectPointState_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectPointState__SWIG_2")]
-  public static extern IntPtr new_VectPointState__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_getitemcopy")]
-  public static extern IntPtr VectPointState_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_getitem")]
-  public static extern IntPtr VectPointState_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_setitem")]
-  public static extern void VectPointState_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_AddRange")]
-  public static extern void VectPointState_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_GetRange")]
-  public static extern IntPtr VectPointState_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Insert")]
-  public static extern void VectPointState_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_InsertRange")]
-  public static extern void VectPointState_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_RemoveAt")]
-  public static extern void VectPointState_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_RemoveRange")]
-  public static extern void VectPointState_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Repeat")]
-  public static extern IntPtr VectPointState_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Reverse__SWIG_0")]
-  public static extern void VectPointState_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Reverse__SWIG_1")]
-  public static extern void VectPointState_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_SetRange")]
-  public static extern void VectPointState_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Contains")]
-  public static extern bool VectPointState_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_IndexOf")]
-  public static extern int VectPointState_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_LastIndexOf")]
-  public static extern int VectPointState_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectPointState_Remove")]
-  public static extern bool VectPointState_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectReal")]
-  public static extern void delete_VectReal(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Clear")]
-  public static extern void VectReal_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Add")]
-  public static extern void VectReal_Add(HandleRef jarg1, double jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_size")]
-  public static extern uint VectReal_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_capacity")]
-  public static extern uint VectReal_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_reserve")]
-  public static extern void VectReal_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_0")]
-  public static extern IntPtr new_VectReal__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_1")]
-  public static extern IntPtr new_VectReal__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectReal__SWIG_2")]
-  public static extern IntPtr new_VectReal__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_getitemcopy")]
-  public static extern double VectReal_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_getitem")]
-  public static extern double VectReal_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_setitem")]
-  public static extern void VectReal_setitem(HandleRef jarg1, int jarg2, double jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_AddRange")]
-  public static extern void VectReal_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_GetRange")]
-  public static extern IntPtr VectReal_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Insert")]
-  public static extern void VectReal_Insert(HandleRef jarg1, int jarg2, double jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_InsertRange")]
-  public static extern void VectReal_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_RemoveAt")]
-  public static extern void VectReal_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_RemoveRange")]
-  public static extern void VectReal_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Repeat")]
-  public static extern IntPtr VectReal_Repeat(double jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Reverse__SWIG_0")]
-  public static extern void VectReal_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Reverse__SWIG_1")]
-  public static extern void VectReal_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_SetRange")]
-  public static extern void VectReal_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Contains")]
-  public static extern bool VectReal_Contains(HandleRef jarg1, double jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_IndexOf")]
-  public static extern int VectReal_IndexOf(HandleRef jarg1, double jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_LastIndexOf")]
-  public static extern int VectReal_LastIndexOf(HandleRef jarg1, double jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectReal_Remove")]
-  public static extern bool VectReal_Remove(HandleRef jarg1, double jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSolutionInfo")]
-  public static extern void delete_VectSolutionInfo(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Clear")]
-  public static extern void VectSolutionInfo_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Add")]
-  public static extern void VectSolutionInfo_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_size")]
-  public static extern uint VectSolutionInfo_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_capacity")]
-  public static extern uint VectSolutionInfo_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_reserve")]
-  public static extern void VectSolutionInfo_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_0")]
-  public static extern IntPtr new_VectSolutionInfo__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_1")]
-  public static extern IntPtr new_VectSolutionInfo__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSolutionInfo__SWIG_2")]
-  public static extern IntPtr new_VectSolutionInfo__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_getitemcopy")]
-  public static extern IntPtr VectSolutionInfo_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_getitem")]
-  public static extern IntPtr VectSolutionInfo_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_setitem")]
-  public static extern void VectSolutionInfo_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_AddRange")]
-  public static extern void VectSolutionInfo_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_GetRange")]
-  public static extern IntPtr VectSolutionInfo_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Insert")]
-  public static extern void VectSolutionInfo_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_InsertRange")]
-  public static extern void VectSolutionInfo_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_RemoveAt")]
-  public static extern void VectSolutionInfo_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_RemoveRange")]
-  public static extern void VectSolutionInfo_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Repeat")]
-  public static extern IntPtr VectSolutionInfo_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Reverse__SWIG_0")]
-  public static extern void VectSolutionInfo_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_Reverse__SWIG_1")]
-  public static extern void VectSolutionInfo_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSolutionInfo_SetRange")]
-  public static extern void VectSolutionInfo_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSurface3DResultants")]
-  public static extern void delete_VectSurface3DResultants(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Clear")]
-  public static extern void VectSurface3DResultants_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Add")]
-  public static extern void VectSurface3DResultants_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_size")]
-  public static extern uint VectSurface3DResultants_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_capacity")]
-  public static extern uint VectSurface3DResultants_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_reserve")]
-  public static extern void VectSurface3DResultants_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_0")]
-  public static extern IntPtr new_VectSurface3DResultants__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_1")]
-  public static extern IntPtr new_VectSurface3DResultants__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DResultants__SWIG_2")]
-  public static extern IntPtr new_VectSurface3DResultants__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_getitemcopy")]
-  public static extern IntPtr VectSurface3DResultants_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_getitem")]
-  public static extern IntPtr VectSurface3DResultants_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_setitem")]
-  public static extern void VectSurface3DResultants_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_AddRange")]
-  public static extern void VectSurface3DResultants_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_GetRange")]
-  public static extern IntPtr VectSurface3DResultants_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Insert")]
-  public static extern void VectSurface3DResultants_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_InsertRange")]
-  public static extern void VectSurface3DResultants_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_RemoveAt")]
-  public static extern void VectSurface3DResultants_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_RemoveRange")]
-  public static extern void VectSurface3DResultants_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Repeat")]
-  public static extern IntPtr VectSurface3DResultants_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Reverse__SWIG_0")]
-  public static extern void VectSurface3DResultants_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_Reverse__SWIG_1")]
-  public static extern void VectSurface3DResultants_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DResultants_SetRange")]
-  public static extern void VectSurface3DResultants_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectSurface3DSigEps")]
-  public static extern void delete_VectSurface3DSigEps(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Clear")]
-  public static extern void VectSurface3DSigEps_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Add")]
-  public static extern void VectSurface3DSigEps_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_size")]
-  public static extern uint VectSurface3DSigEps_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_capacity")]
-  public static extern uint VectSurface3DSigEps_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_reserve")]
-  public static extern void VectSurface3DSigEps_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_0")]
-  public static extern IntPtr new_VectSurface3DSigEps__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_1")]
-  public static extern IntPtr new_VectSurface3DSigEps__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectSurface3DSigEps__SWIG_2")]
-  public static extern IntPtr new_VectSurface3DSigEps__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_getitemcopy")]
-  public static extern IntPtr VectSurface3DSigEps_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_getitem")]
-  public static extern IntPtr VectSurface3DSigEps_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_setitem")]
-  public static extern void VectSurface3DSigEps_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_AddRange")]
-  public static extern void VectSurface3DSigEps_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_GetRange")]
-  public static extern IntPtr VectSurface3DSigEps_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Insert")]
-  public static extern void VectSurface3DSigEps_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_InsertRange")]
-  public static extern void VectSurface3DSigEps_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_RemoveAt")]
-  public static extern void VectSurface3DSigEps_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_RemoveRange")]
-  public static extern void VectSurface3DSigEps_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Repeat")]
-  public static extern IntPtr VectSurface3DSigEps_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Reverse__SWIG_0")]
-  public static extern void VectSurface3DSigEps_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_Reverse__SWIG_1")]
-  public static extern void VectSurface3DSigEps_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectSurface3DSigEps_SetRange")]
-  public static extern void VectSurface3DSigEps_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectTriMembrane3D")]
-  public static extern void delete_VectTriMembrane3D(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_0")]
-  public static extern IntPtr new_VectTriMembrane3D__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_1")]
-  public static extern IntPtr new_VectTriMembrane3D__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Clear")]
-  public static extern void VectTriMembrane3D_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Add")]
-  public static extern void VectTriMembrane3D_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_size")]
-  public static extern uint VectTriMembrane3D_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_empty")]
-  public static extern bool VectTriMembrane3D_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_capacity")]
-  public static extern uint VectTriMembrane3D_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_reserve")]
-  public static extern void VectTriMembrane3D_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectTriMembrane3D__SWIG_2")]
-  public static extern IntPtr new_VectTriMembrane3D__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_getitemcopy")]
-  public static extern IntPtr VectTriMembrane3D_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_getitem")]
-  public static extern IntPtr VectTriMembrane3D_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_setitem")]
-  public static extern void VectTriMembrane3D_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_AddRange")]
-  public static extern void VectTriMembrane3D_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_GetRange")]
-  public static extern IntPtr VectTriMembrane3D_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Insert")]
-  public static extern void VectTriMembrane3D_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_InsertRange")]
-  public static extern void VectTriMembrane3D_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_RemoveAt")]
-  public static extern void VectTriMembrane3D_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_RemoveRange")]
-  public static extern void VectTriMembrane3D_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Repeat")]
-  public static extern IntPtr VectTriMembrane3D_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Reverse__SWIG_0")]
-  public static extern void VectTriMembrane3D_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Reverse__SWIG_1")]
-  public static extern void VectTriMembrane3D_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_SetRange")]
-  public static extern void VectTriMembrane3D_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Contains")]
-  public static extern bool VectTriMembrane3D_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_IndexOf")]
-  public static extern int VectTriMembrane3D_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_LastIndexOf")]
-  public static extern int VectTriMembrane3D_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectTriMembrane3D_Remove")]
-  public static extern bool VectTriMembrane3D_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVec3d")]
-  public static extern void delete_VectVec3d(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Clear")]
-  public static extern void VectVec3d_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Add")]
-  public static extern void VectVec3d_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_size")]
-  public static extern uint VectVec3d_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_capacity")]
-  public static extern uint VectVec3d_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_reserve")]
-  public static extern void VectVec3d_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_0")]
-  public static extern IntPtr new_VectVec3d__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_1")]
-  public static extern IntPtr new_VectVec3d__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3d__SWIG_2")]
-  public static extern IntPtr new_VectVec3d__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_getitemcopy")]
-  public static extern IntPtr VectVec3d_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_getitem")]
-  public static extern IntPtr VectVec3d_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_setitem")]
-  public static extern void VectVec3d_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_AddRange")]
-  public static extern void VectVec3d_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_GetRange")]
-  public static extern IntPtr VectVec3d_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Insert")]
-  public static extern void VectVec3d_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_InsertRange")]
-  public static extern void VectVec3d_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_RemoveAt")]
-  public static extern void VectVec3d_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_RemoveRange")]
-  public static extern void VectVec3d_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Repeat")]
-  public static extern IntPtr VectVec3d_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Reverse__SWIG_0")]
-  public static extern void VectVec3d_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_Reverse__SWIG_1")]
-  public static extern void VectVec3d_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3d_SetRange")]
-  public static extern void VectVec3d_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_VectVec3dpoi")]
-  public static extern void delete_VectVec3dpoi(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_0")]
-  public static extern IntPtr new_VectVec3dpoi__SWIG_0();
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_1")]
-  public static extern IntPtr new_VectVec3dpoi__SWIG_1(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Clear")]
-  public static extern void VectVec3dpoi_Clear(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Add")]
-  public static extern void VectVec3dpoi_Add(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_size")]
-  public static extern uint VectVec3dpoi_size(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_empty")]
-  public static extern bool VectVec3dpoi_empty(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_capacity")]
-  public static extern uint VectVec3dpoi_capacity(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_reserve")]
-  public static extern void VectVec3dpoi_reserve(HandleRef jarg1, uint jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_new_VectVec3dpoi__SWIG_2")]
-  public static extern IntPtr new_VectVec3dpoi__SWIG_2(int jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_getitemcopy")]
-  public static extern IntPtr VectVec3dpoi_getitemcopy(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_getitem")]
-  public static extern IntPtr VectVec3dpoi_getitem(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_setitem")]
-  public static extern void VectVec3dpoi_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_AddRange")]
-  public static extern void VectVec3dpoi_AddRange(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_GetRange")]
-  public static extern IntPtr VectVec3dpoi_GetRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Insert")]
-  public static extern void VectVec3dpoi_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_InsertRange")]
-  public static extern void VectVec3dpoi_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_RemoveAt")]
-  public static extern void VectVec3dpoi_RemoveAt(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_RemoveRange")]
-  public static extern void VectVec3dpoi_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Repeat")]
-  public static extern IntPtr VectVec3dpoi_Repeat(HandleRef jarg1, int jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Reverse__SWIG_0")]
-  public static extern void VectVec3dpoi_Reverse__SWIG_0(HandleRef jarg1);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Reverse__SWIG_1")]
-  public static extern void VectVec3dpoi_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_SetRange")]
-  public static extern void VectVec3dpoi_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Contains")]
-  public static extern bool VectVec3dpoi_Contains(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_IndexOf")]
-  public static extern int VectVec3dpoi_IndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_LastIndexOf")]
-  public static extern int VectVec3dpoi_LastIndexOf(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_VectVec3dpoi_Remove")]
-  public static extern bool VectVec3dpoi_Remove(HandleRef jarg1, HandleRef jarg2);
-
-  [DllImport("libquadaria", EntryPoint="CSharp_delete_vecbytes")]
-  public static extern void delete_vecbytes(HandleRef jarg1);
 }

@@ -32,8 +32,7 @@ namespace feb {
             }
         }
         
-        public VectBool(System.Collections.ICollection c) : 
-                this() {
+        public VectBool(System.Collections.IEnumerable c) : this() {
             if (c == null) {
                 throw new global::System.ArgumentNullException("c");
             }
@@ -41,7 +40,16 @@ namespace feb {
                 this.Add(element);
             }
         }
-        
+
+        public VectBool(System.Collections.Generic.IEnumerable<bool> c) : this() {
+            if (c == null) {
+                throw new global::System.ArgumentNullException("c");
+            }
+            foreach (bool element in c) {
+                this.Add(element);
+            }
+        }
+
         public bool IsFixedSize {
             get {
                 return false;

@@ -32,8 +32,7 @@ namespace feb {
             }
         }
         
-        public VectIndexes(System.Collections.ICollection c) : 
-                this() {
+        public VectIndexes(System.Collections.IEnumerable c) : this() {
             if (c == null) {
                 throw new global::System.ArgumentNullException("c");
             }
@@ -41,7 +40,16 @@ namespace feb {
                 this.Add(element);
             }
         }
-        
+
+        public VectIndexes(System.Collections.Generic.IEnumerable<int> c) : this() {
+            if (c == null) {
+                throw new global::System.ArgumentNullException("c");
+            }
+            foreach (int element in c) {
+                this.Add(element);
+            }
+        }
+
         public bool IsFixedSize {
             get {
                 return false;

@@ -32,8 +32,7 @@ namespace feb {
             }
         }
         
-        public VectReal(System.Collections.ICollection c) : 
-                this() {
+        public VectReal(System.Collections.IEnumerable c) : this() {
             if (c == null) {
                 throw new global::System.ArgumentNullException("c");
             }
@@ -41,7 +40,16 @@ namespace feb {
                 this.Add(element);
             }
         }
-        
+
+        public VectReal(System.Collections.Generic.IEnumerable<double> c) : this() {
+            if (c == null) {
+                throw new global::System.ArgumentNullException("c");
+            }
+            foreach (double element in c) {
+                this.Add(element);
+            }
+        }
+
         public bool IsFixedSize {
             get {
                 return false;

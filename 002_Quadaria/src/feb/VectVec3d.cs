@@ -1,296 +1,335 @@
-namespace feb {
-    using System;
-    using System.Runtime.InteropServices;
-    
-    public class VectVec3d : IDisposable, System.Collections.Generic.IEnumerable<Vec3d>, System.Collections.IEnumerable {
-        private HandleRef swigCPtr;
-        public bool swigCMemOwn;
-        
-        internal VectVec3d(IntPtr cPtr, bool cMemoryOwn) {
-            this.swigCMemOwn = cMemoryOwn;
-            this.swigCPtr = new HandleRef(this, cPtr);
-        }
-        
-        internal static HandleRef getCPtr(VectVec3d obj) {
-            return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
-        }
-        
-        ~VectVec3d() {
-            this.Dispose();
-        }
-        
-        public virtual void Dispose() {
-            lock(this) {
-                if ((this.swigCPtr.Handle != IntPtr.Zero)) {
-                    if (this.swigCMemOwn) {
-                        this.swigCMemOwn = false;
-                        quadariafebPINVOKE.delete_VectVec3d(this.swigCPtr);
-                    }
-                    this.swigCPtr = new HandleRef(null, IntPtr.Zero);
-                }
-                System.GC.SuppressFinalize(this);
-            }
-        }
-        
-        public VectVec3d(System.Collections.ICollection c) : 
-                this() {
-            if (c == null) {
-                throw new global::System.ArgumentNullException("c");
-            }
-            foreach (Vec3d element in c) {
-                this.Add(element);
-            }
-        }
-        
-        public bool IsFixedSize {
-            get {
-                return false;
-            }
-        }
-        
-        public bool IsReadOnly {
-            get {
-                return false;
-            }
-        }
-        
-        public Vec3d this[int index]  {
-            get {
-                return getitem(index);
-            }
-            set {
-                setitem(index, value);
-            }
-        }
-        
-        public int Capacity {
-            get {
-                return (int)capacity();
-            }
-            set {
-                if (value < (int)size())
-                    throw new System.ArgumentOutOfRangeException("Capacity");
-                this.reserve((uint)value);
-            }
-        }
-        
-        public int Count {
-            get {
-                return (int)size();
-            }
-        }
-        
-        public bool IsSynchronized {
-            get {
-                return false;
-            }
-        }
-        
-        public void CopyTo(Vec3d[] array) {
-            CopyTo(0, array, 0, this.Count);
-        }
-        
-        public void CopyTo(Vec3d[] array, int arrayIndex) {
-            CopyTo(0, array, arrayIndex, this.Count);
-        }
-        
-        public void CopyTo(int index, Vec3d[] array, int arrayIndex, int count) {
-            if (array == null) {
-                throw new System.ArgumentNullException("array");
-            }
-            if (index < 0) {
-                throw new System.ArgumentOutOfRangeException("index", "Value is less than zero");
-            }
-            if (arrayIndex < 0) {
-                throw new System.ArgumentOutOfRangeException("arrayIndex", "Value is less than zero");
-            }
-            if (count < 0) {
-                throw new System.ArgumentOutOfRangeException("count", "Value is less than zero");
-            }
-            if (array.Rank > 1) {
-                throw new System.ArgumentException("Multi dimensional array.", "array");
-            }
-            if (((index+count) > this.Count) || ((arrayIndex+count) > array.Length)) {
-                throw new System.ArgumentException("Number of elements to copy is too large.");
-            }
-            for (int i = 0; i < count; i++) {
-                array.SetValue(getitemcopy(index+i), arrayIndex+i);
-            }
-        }
-        
-        System.Collections.Generic.IEnumerator<Vec3d> System.Collections.Generic.IEnumerable<Vec3d>.GetEnumerator() {
-            return new VectVec3dEnumerator(this);
-        }
-        
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-            return new VectVec3dEnumerator(this);
-        }
-        
-        public VectVec3dEnumerator GetEnumerator() {
-            return new VectVec3dEnumerator(this);
-        }
-        
-        public sealed class VectVec3dEnumerator : System.Collections.Generic.IEnumerator<Vec3d> {
-            private VectVec3d collectionRef;
-            private int currentIndex;
-            private object currentObject;
-            private int currentSize;
-            
-            public VectVec3dEnumerator(VectVec3d collection) {
-                collectionRef = collection;
-                currentIndex = -1;
-                currentObject = null;
-                currentSize = collectionRef.Count;
-            }
-            
-            public Vec3d Current {
-                get {
-                    if (currentIndex == -1)
-                        throw new System.InvalidOperationException("Enumeration not started.");
-                    if (currentIndex > currentSize - 1)
-                        throw new System.InvalidOperationException("Enumeration finished.");
-                    if (currentObject == null)
-                        throw new System.InvalidOperationException("Collection modified.");
-                    return (Vec3d)currentObject;
-                }
-            }
-            
-            object System.Collections.IEnumerator.Current {
-                get {
-                    return Current;
-                }
-            }
-            
-            public bool MoveNext() {
-                int size = collectionRef.Count;
-                bool moveOkay = (currentIndex+1 < size) && (size == currentSize);
-                if (moveOkay) {
-                    currentIndex++;
-                    currentObject = collectionRef[currentIndex];
-                }
-                else {
-                    currentObject = null;
-                }
-                return moveOkay;
-            }
-            
-            public void Reset() {
-                currentIndex = -1;
-                currentObject = null;
-                if (collectionRef.Count != currentSize) {
-                    throw new System.InvalidOperationException("Collection modified.");
-                }
-            }
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+using System.Collections.Generic;
 
-            public void Dispose() {
-                currentIndex = -1;
-                currentObject = null;
-            }
+namespace feb {
+
+public class VectVec3d : IDisposable, IEnumerable, IEnumerable<Vec3d> {
+  private HandleRef swigCPtr;
+  public bool swigCMemOwn;
+
+  internal VectVec3d(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(VectVec3d obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~VectVec3d() {
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    global::System.GC.SuppressFinalize(this);
+  }
+
+  protected virtual void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          quadariafebPINVOKE.delete_VectVec3d(swigCPtr);
         }
-        
-        public void Clear() {
-            quadariafebPINVOKE.VectVec3d_Clear(swigCPtr);
-        }
-        
-        public void Add(Vec3d x) {
-            quadariafebPINVOKE.VectVec3d_Add(swigCPtr, Vec3d.getCPtr(x));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        private uint size() {
-            uint ret = quadariafebPINVOKE.VectVec3d_size(swigCPtr);
-            return ret;
-        }
-        
-        private uint capacity() {
-            uint ret = quadariafebPINVOKE.VectVec3d_capacity(swigCPtr);
-            return ret;
-        }
-        
-        private void reserve(uint n) {
-            quadariafebPINVOKE.VectVec3d_reserve(swigCPtr, n);
-        }
-        
-        public VectVec3d() : this(quadariafebPINVOKE.new_VectVec3d__SWIG_0(), true) {
-        }
-        
-        public VectVec3d(VectVec3d other) : this(quadariafebPINVOKE.new_VectVec3d__SWIG_1(VectVec3d.getCPtr(other)), true) {
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public VectVec3d(int capacity) : this(quadariafebPINVOKE.new_VectVec3d__SWIG_2(capacity), true) {
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        private Vec3d getitemcopy(int index) {
-          Vec3d ret = new Vec3d(quadariafebPINVOKE.VectVec3d_getitemcopy(swigCPtr, index), true);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-            return ret;
-        }
-        
-        private Vec3d getitem(int index) {
-          Vec3d ret = new Vec3d(quadariafebPINVOKE.VectVec3d_getitem(swigCPtr, index), false);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-            return ret;
-        }
-        
-        private void setitem(int index, Vec3d val) {
-            quadariafebPINVOKE.VectVec3d_setitem(swigCPtr, index, Vec3d.getCPtr(val));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public void AddRange(VectVec3d values) {
-            quadariafebPINVOKE.VectVec3d_AddRange(swigCPtr, VectVec3d.getCPtr(values));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public VectVec3d GetRange(int index, int count) {
-            IntPtr cPtr = quadariafebPINVOKE.VectVec3d_GetRange(swigCPtr, index, count);
-            VectVec3d ret = (cPtr == IntPtr.Zero) ? null : new VectVec3d(cPtr, true);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-            return ret;
-        }
-        
-        public void Insert(int index, Vec3d x) {
-            quadariafebPINVOKE.VectVec3d_Insert(swigCPtr, index, Vec3d.getCPtr(x));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public void InsertRange(int index, VectVec3d values) {
-            quadariafebPINVOKE.VectVec3d_InsertRange(swigCPtr, index, VectVec3d.getCPtr(values));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public void RemoveAt(int index) {
-            quadariafebPINVOKE.VectVec3d_RemoveAt(swigCPtr, index);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public void RemoveRange(int index, int count) {
-            quadariafebPINVOKE.VectVec3d_RemoveRange(swigCPtr, index, count);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public static VectVec3d Repeat(Vec3d value, int count) {
-            IntPtr cPtr = quadariafebPINVOKE.VectVec3d_Repeat(Vec3d.getCPtr(value), count);
-            VectVec3d ret = (cPtr == IntPtr.Zero) ? null : new VectVec3d(cPtr, true);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-            return ret;
-        }
-        
-        public void Reverse() {
-            quadariafebPINVOKE.VectVec3d_Reverse__SWIG_0(swigCPtr);
-        }
-        
-        public void Reverse(int index, int count) {
-            quadariafebPINVOKE.VectVec3d_Reverse__SWIG_1(swigCPtr, index, count);
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
-        
-        public void SetRange(int index, VectVec3d values) {
-            quadariafebPINVOKE.VectVec3d_SetRange(swigCPtr, index, VectVec3d.getCPtr(values));
-            if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
-        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
     }
+  }
+
+  public VectVec3d(IEnumerable c) : this() {
+    if (c == null)
+      throw new ArgumentNullException("c");
+    foreach (Vec3d element in c) {
+      this.Add(element);
+    }
+  }
+
+  public VectVec3d(IEnumerable<Vec3d> c) : this() {
+    if (c == null)
+      throw new ArgumentNullException("c");
+    foreach (Vec3d element in c) {
+      this.Add(element);
+    }
+  }
+
+  public bool IsFixedSize {
+    get {
+      return false;
+    }
+  }
+
+  public bool IsReadOnly {
+    get {
+      return false;
+    }
+  }
+    
+  public Vec3d this[int index]  {
+    get {
+      return getitem(index);
+    }
+    set {
+      setitem(index, value);
+    }
+  }
+
+  public int Capacity {
+    get {
+      return (int)capacity();
+    }
+    set {
+      if (value < 0 || (uint)value < size())
+        throw new ArgumentOutOfRangeException("Capacity");
+      reserve((uint)value);
+    }
+  }
+
+  public bool IsEmpty {
+    get {
+      return empty();
+    }
+  }
+
+  public int Count {
+    get {
+      return (int)size();
+    }
+  }
+
+  public bool IsSynchronized {
+    get {
+      return false;
+    }
+  }
+
+  public void CopyTo(Vec3d[] array)
+  {
+    CopyTo(0, array, 0, this.Count);
+  }
+
+  public void CopyTo(Vec3d[] array, int arrayIndex)
+  {
+    CopyTo(0, array, arrayIndex, this.Count);
+  }
+
+  public void CopyTo(int index, Vec3d[] array, int arrayIndex, int count)
+  {
+    if (array == null)
+      throw new ArgumentNullException("array");
+    if (index < 0)
+      throw new ArgumentOutOfRangeException("index", "Value is less than zero");
+    if (arrayIndex < 0)
+      throw new ArgumentOutOfRangeException("arrayIndex", "Value is less than zero");
+    if (count < 0)
+      throw new ArgumentOutOfRangeException("count", "Value is less than zero");
+    if (array.Rank > 1)
+      throw new ArgumentException("Multi dimensional array.", "array");
+    if (index+count > this.Count || arrayIndex+count > array.Length)
+      throw new ArgumentException("Number of elements to copy is too large.");
+    for (int i=0; i<count; i++)
+      array.SetValue(getitemcopy(index+i), arrayIndex+i);
+  }
+
+  public Vec3d[] ToArray() {
+    Vec3d[] array = new Vec3d[this.Count];
+    this.CopyTo(array);
+    return array;
+  }
+
+  IEnumerator<Vec3d> global::System.Collections.Generic.IEnumerable<Vec3d>.GetEnumerator() {
+    return new VectVec3dEnumerator(this);
+  }
+
+  IEnumerator IEnumerable.GetEnumerator() {
+    return new VectVec3dEnumerator(this);
+  }
+
+  public VectVec3dEnumerator GetEnumerator() {
+    return new VectVec3dEnumerator(this);
+  }
+
+  public sealed class VectVec3dEnumerator : IEnumerator, IEnumerator<Vec3d>, IDisposable
+  {
+    private VectVec3d collectionRef;
+    private int currentIndex;
+    private object currentObject;
+    private int currentSize;
+
+    public VectVec3dEnumerator(VectVec3d collection)
+    {
+      collectionRef = collection;
+      currentIndex = -1;
+      currentObject = null;
+      currentSize = collectionRef.Count;
+    }
+
+    public Vec3d Current
+    {
+      get
+      {
+        if (currentIndex == -1)
+          throw new InvalidOperationException("Enumeration not started.");
+        if (currentIndex > currentSize - 1)
+          throw new InvalidOperationException("Enumeration finished.");
+        if (currentObject == null)
+          throw new InvalidOperationException("Collection modified.");
+        return (Vec3d)currentObject;
+      }
+    }
+
+    object IEnumerator.Current
+    {
+      get
+      {
+        return Current;
+      }
+    }
+
+    public bool MoveNext()
+    {
+      int size = collectionRef.Count;
+      bool moveOkay = (currentIndex+1 < size) && (size == currentSize);
+      if (moveOkay)
+      {
+        currentIndex++;
+        currentObject = collectionRef[currentIndex];
+      }
+      else
+      {
+        currentObject = null;
+      }
+      return moveOkay;
+    }
+
+    public void Reset()
+    {
+      currentIndex = -1;
+      currentObject = null;
+      if (collectionRef.Count != currentSize)
+      {
+        throw new InvalidOperationException("Collection modified.");
+      }
+    }
+
+    public void Dispose()
+    {
+        currentIndex = -1;
+        currentObject = null;
+    }
+  }
+
+  public VectVec3d() : this(quadariafebPINVOKE.new_VectVec3d__SWIG_0(), true) {
+  }
+
+  public VectVec3d(VectVec3d other) : this(quadariafebPINVOKE.new_VectVec3d__SWIG_1(VectVec3d.getCPtr(other)), true) {
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void Clear() {
+    quadariafebPINVOKE.VectVec3d_Clear(swigCPtr);
+  }
+
+  public void Add(Vec3d x) {
+    quadariafebPINVOKE.VectVec3d_Add(swigCPtr, Vec3d.getCPtr(x));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private uint size() {
+    uint ret = quadariafebPINVOKE.VectVec3d_size(swigCPtr);
+    return ret;
+  }
+
+  private bool empty() {
+    bool ret = quadariafebPINVOKE.VectVec3d_empty(swigCPtr);
+    return ret;
+  }
+
+  private uint capacity() {
+    uint ret = quadariafebPINVOKE.VectVec3d_capacity(swigCPtr);
+    return ret;
+  }
+
+  private void reserve(uint n) {
+    quadariafebPINVOKE.VectVec3d_reserve(swigCPtr, n);
+  }
+
+  public VectVec3d(int capacity) : this(quadariafebPINVOKE.new_VectVec3d__SWIG_2(capacity), true) {
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private Vec3d getitemcopy(int index) {
+    Vec3d ret = new Vec3d(quadariafebPINVOKE.VectVec3d_getitemcopy(swigCPtr, index), true);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private Vec3d getitem(int index) {
+    Vec3d ret = new Vec3d(quadariafebPINVOKE.VectVec3d_getitem(swigCPtr, index), false);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private void setitem(int index, Vec3d val) {
+    quadariafebPINVOKE.VectVec3d_setitem(swigCPtr, index, Vec3d.getCPtr(val));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void AddRange(VectVec3d values) {
+    quadariafebPINVOKE.VectVec3d_AddRange(swigCPtr, VectVec3d.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public VectVec3d GetRange(int index, int count) {
+    IntPtr cPtr = quadariafebPINVOKE.VectVec3d_GetRange(swigCPtr, index, count);
+    VectVec3d ret = (cPtr == IntPtr.Zero) ? null : new VectVec3d(cPtr, true);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void Insert(int index, Vec3d x) {
+    quadariafebPINVOKE.VectVec3d_Insert(swigCPtr, index, Vec3d.getCPtr(x));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void InsertRange(int index, VectVec3d values) {
+    quadariafebPINVOKE.VectVec3d_InsertRange(swigCPtr, index, VectVec3d.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void RemoveAt(int index) {
+    quadariafebPINVOKE.VectVec3d_RemoveAt(swigCPtr, index);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void RemoveRange(int index, int count) {
+    quadariafebPINVOKE.VectVec3d_RemoveRange(swigCPtr, index, count);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public static VectVec3d Repeat(Vec3d value, int count) {
+    IntPtr cPtr = quadariafebPINVOKE.VectVec3d_Repeat(Vec3d.getCPtr(value), count);
+    VectVec3d ret = (cPtr == IntPtr.Zero) ? null : new VectVec3d(cPtr, true);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void Reverse() {
+    quadariafebPINVOKE.VectVec3d_Reverse__SWIG_0(swigCPtr);
+  }
+
+  public void Reverse(int index, int count) {
+    quadariafebPINVOKE.VectVec3d_Reverse__SWIG_1(swigCPtr, index, count);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void SetRange(int index, VectVec3d values) {
+    quadariafebPINVOKE.VectVec3d_SetRange(swigCPtr, index, VectVec3d.getCPtr(values));
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+}
 
 }

@@ -1,0 +1,6 @@
+namespace feb {
+
+public enum MSG_CODES {
+}
+
+}
