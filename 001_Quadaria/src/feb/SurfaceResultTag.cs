@@ -26,6 +26,12 @@ namespace feb
         /// Signed variants of von Mises stress and utilization.
         /// </summary>
         sigV_signed,
-        util_signed
+        util_signed,
+        stress_cauchy_max,
+        stress_cauchy_min_abs,
+        resistance_verification,
+        displacement_abs,
+        stress_moment_max,
+        stress_moment_min
     };
 }
