@@ -1,8 +1,6 @@
 namespace feb {
 
 public enum DisplacementType {
-  node,
-  element
 }
 
 }
