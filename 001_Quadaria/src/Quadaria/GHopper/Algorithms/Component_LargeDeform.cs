@@ -15,7 +15,7 @@ namespace Quadaria.GHopper.Algorithms
     /// Runs an incremental geometrically non-linear analysis of load case zero with a single
     /// worker. It is not switchable like the eigen components.
     /// </summary>
-    public class Component_LargeDeform : GH_AsyncComponent
+    public class Component_LargeDeform : GH_AsyncExtendableComponent
     {
         private static readonly int default_inc = 5;
         /// <summary>

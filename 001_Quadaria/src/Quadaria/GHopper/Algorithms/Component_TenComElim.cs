@@ -12,7 +12,7 @@ using Rhino.Geometry;
 
 namespace Quadaria.GHopper.Algorithms
 {
-  public class Component_TenComElim : GH_AsyncComponent
+  public class Component_TenComElim : GH_AsyncExtendableComponent
   {
     const int default_max_iter = 20;
     const bool default_compr_survives = true;

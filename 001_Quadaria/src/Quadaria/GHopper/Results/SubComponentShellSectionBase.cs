@@ -46,6 +46,8 @@ namespace Quadaria.GHopper.Results
 
         public ShellSectionRendererInfo DisplayArg { get; protected set; }
 
+        protected new GH_AsyncSwitcherComponent BaseComponent => (GH_AsyncSwitcherComponent)base.BaseComponent;
+
 
         private readonly List<string> _loadCaseOptions = new List<string>();
         protected List<string> LoadCaseOptions

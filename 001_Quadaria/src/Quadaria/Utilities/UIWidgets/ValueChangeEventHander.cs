@@ -1,6 +1,6 @@
 using System;
 
-namespace Quadaria.Utilities.UIWidgets
+namespace Quadaria.GHopper.Utilities.UIWidgets
 {
 	/// <summary>
 	/// Shared handler signature for widget value changes.

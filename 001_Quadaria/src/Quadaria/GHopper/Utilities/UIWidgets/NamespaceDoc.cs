@@ -7,3 +7,8 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     {
     }
 }
+
+// Namespaces some components import; the controls they use stand in the namespace above.
+namespace Quadaria.GHopper.Utilities.UIWidgets.MenuTypes { }
+
+namespace Quadaria.GHopper.Utilities.UIWidgets.ResultViz { }
