@@ -248,7 +248,7 @@ namespace Quadaria.Exporters.SAF
                     Name = string.Concat(PrefixDistributedForce, Interlocked.Increment(ref _distributedForceCount).ToString()),
                     ForceAction = ExcelCurveForceAction.Force,
                     Distribution = distribution,
-                    Direction = start.Direction,
+                    Direction = (ExcelActionDirection)start.Direction,
                     Value = ForcePerLength.FromKilonewtonsPerMeter(startValue),
                     Value2 = ForcePerLength.FromKilonewtonsPerMeter(endValue),
                     Member = SAFUtilities.Element1DName(element),

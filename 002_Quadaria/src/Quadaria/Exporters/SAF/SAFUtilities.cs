@@ -126,7 +126,7 @@ namespace Quadaria.Exporters.SAF
         /// Converting a curve to SAF shape and control points
         /// </summary>
         public static (ExcelCurveShape[], List<Point3>) ToExcelCurveShape
-            (ICurve edgeCurve, bool closeLoop = true)
+            (this ICurve edgeCurve, bool closeLoop = true)
         {
             // Conversion factor for metres; it is not used further in this method.
             double InputFactor = Quadaria.Utilities
