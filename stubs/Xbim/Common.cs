@@ -118,7 +118,17 @@ namespace Xbim.Common
             EntityLabel = label;
         }
 
-        internal object[] Values => _values;
+        /// <summary>The number of explicit attributes of the entity type, the length of its record in a file.</summary>
+        protected virtual int AttributeCount => 0;
+
+        internal object[] Values
+        {
+            get
+            {
+                Ensure(AttributeCount - 1);
+                return _values;
+            }
+        }
 
         internal void SetRaw(List<object> values) => _values = values.ToArray();
 

@@ -71,6 +71,7 @@ namespace Xbim.Ifc2x3.MaterialPropertyResource
     public class IfcGeneralMaterialProperties : IfcMaterialProperties
     {
         public IfcMassDensityMeasure? MassDensity { get => Get<IfcMassDensityMeasure?>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
 
     public class IfcMechanicalMaterialProperties : IfcMaterialProperties
@@ -79,6 +80,7 @@ namespace Xbim.Ifc2x3.MaterialPropertyResource
         public IfcModulusOfElasticityMeasure? ShearModulus { get => Get<IfcModulusOfElasticityMeasure?>(3); set => Set(3, value); }
         public IfcPositiveRatioMeasure? PoissonRatio { get => Get<IfcPositiveRatioMeasure?>(4); set => Set(4, value); }
         public IfcThermalExpansionCoefficientMeasure? ThermalExpansionCoefficient { get => Get<IfcThermalExpansionCoefficientMeasure?>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
 
     public class IfcExtendedMaterialProperties : IfcMaterialProperties
@@ -86,6 +88,7 @@ namespace Xbim.Ifc2x3.MaterialPropertyResource
         public ItemSet<Xbim.Ifc2x3.PropertyResource.IfcProperty> ExtendedProperties => Items<Xbim.Ifc2x3.PropertyResource.IfcProperty>(1);
         public Xbim.Ifc4.MeasureResource.IfcText? Description { get => Get<Xbim.Ifc4.MeasureResource.IfcText?>(2); set => Set(2, value); }
         public Xbim.Ifc4.MeasureResource.IfcLabel Name { get => Get<Xbim.Ifc4.MeasureResource.IfcLabel>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
 }
 
@@ -107,12 +110,14 @@ namespace Xbim.Ifc2x3.ProfilePropertyResource
         public IfcReal? MinimumSectionModulusY { get => Get<IfcReal?>(17); set => Set(17, value); }
         public IfcReal? MaximumSectionModulusZ { get => Get<IfcReal?>(18); set => Set(18, value); }
         public IfcReal? MinimumSectionModulusZ { get => Get<IfcReal?>(19); set => Set(19, value); }
+        protected override int AttributeCount => 22;
     }
 
     public class IfcRelAssociatesProfileProperties : Xbim.Ifc2x3.Kernel.IfcRoot
     {
         public ItemSet<Xbim.Ifc2x3.Kernel.IfcRoot> RelatedObjects => Items<Xbim.Ifc2x3.Kernel.IfcRoot>(4);
         public IfcStructuralProfileProperties RelatingProfileProperties { get => Get<IfcStructuralProfileProperties>(5); set => Set(5, value); }
+        protected override int AttributeCount => 8;
     }
 }
 

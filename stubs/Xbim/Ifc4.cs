@@ -867,6 +867,7 @@ namespace Xbim.Ifc4.Kernel
     }
     public class IfcProject : Xbim.Ifc4.Kernel.IfcContext, IIfcProject
     {
+        protected override int AttributeCount => 9;
     }
     public abstract class IfcProduct : Xbim.Ifc4.Kernel.IfcObject, IIfcProduct
     {
@@ -885,6 +886,7 @@ namespace Xbim.Ifc4.Kernel
     {
         public IIfcObjectDefinition RelatingObject { get => Get<IIfcObjectDefinition>(4); set => Set(4, value); }
         public IItemSet<IIfcObjectDefinition> RelatedObjects => Items<IIfcObjectDefinition>(5);
+        protected override int AttributeCount => 6;
     }
     public abstract class IfcRelAssociates : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelAssociates
     {
@@ -898,19 +900,23 @@ namespace Xbim.Ifc4.Kernel
     public class IfcRelAssignsToGroup : Xbim.Ifc4.Kernel.IfcRelAssigns, IIfcRelAssignsToGroup
     {
         public IIfcGroup RelatingGroup { get => Get<IIfcGroup>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcRelAssignsToGroupByFactor : Xbim.Ifc4.Kernel.IfcRelAssignsToGroup, IIfcRelAssignsToGroupByFactor
     {
         public IfcRatioMeasure Factor { get => Get<IfcRatioMeasure>(7); set => Set(7, value); }
+        protected override int AttributeCount => 8;
     }
     public class IfcRelAssignsToProduct : Xbim.Ifc4.Kernel.IfcRelAssigns, IIfcRelAssignsToProduct
     {
         public IIfcProductSelect RelatingProduct { get => Get<IIfcProductSelect>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcRelDefinesByProperties : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelDefinesByProperties
     {
         public IItemSet<IIfcObjectDefinition> RelatedObjects => Items<IIfcObjectDefinition>(4);
         public IIfcPropertySetDefinitionSelect RelatingPropertyDefinition { get => Get<IIfcPropertySetDefinitionSelect>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
     public abstract class IfcPropertyDefinition : Xbim.Ifc4.Kernel.IfcRoot, IIfcPropertyDefinition
     {
@@ -921,6 +927,7 @@ namespace Xbim.Ifc4.Kernel
     public class IfcPropertySet : Xbim.Ifc4.Kernel.IfcPropertySetDefinition, IIfcPropertySet
     {
         public IItemSet<IIfcProperty> HasProperties => Items<IIfcProperty>(4);
+        protected override int AttributeCount => 5;
     }
 }
 
@@ -954,30 +961,36 @@ namespace Xbim.Ifc4.ProductExtension
         public IfcLengthMeasure? RefElevation { get => Get<IfcLengthMeasure?>(11); set => Set(11, value); }
         public IfcLabel? LandTitleNumber { get => Get<IfcLabel?>(12); set => Set(12, value); }
         public IPersistEntity SiteAddress { get => Get<IPersistEntity>(13); set => Set(13, value); }
+        protected override int AttributeCount => 14;
     }
     public class IfcBuilding : Xbim.Ifc4.ProductExtension.IfcSpatialStructureElement, IIfcBuilding
     {
         public IfcLengthMeasure? ElevationOfRefHeight { get => Get<IfcLengthMeasure?>(9); set => Set(9, value); }
         public IfcLengthMeasure? ElevationOfTerrain { get => Get<IfcLengthMeasure?>(10); set => Set(10, value); }
         public IPersistEntity BuildingAddress { get => Get<IPersistEntity>(11); set => Set(11, value); }
+        protected override int AttributeCount => 12;
     }
     public class IfcBuildingStorey : Xbim.Ifc4.ProductExtension.IfcSpatialStructureElement, IIfcBuildingStorey
     {
         public IfcLengthMeasure? Elevation { get => Get<IfcLengthMeasure?>(9); set => Set(9, value); }
+        protected override int AttributeCount => 10;
     }
     public class IfcRelAssociatesMaterial : Xbim.Ifc4.Kernel.IfcRelAssociates, IIfcRelAssociatesMaterial
     {
         public IIfcMaterialSelect RelatingMaterial { get => Get<IIfcMaterialSelect>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
     public class IfcRelServicesBuildings : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelServicesBuildings
     {
         public IIfcSystem RelatingSystem { get => Get<IIfcSystem>(4); set => Set(4, value); }
         public IItemSet<IIfcSpatialElement> RelatedBuildings => Items<IIfcSpatialElement>(5);
+        protected override int AttributeCount => 6;
     }
     public class IfcRelContainedInSpatialStructure : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelContainedInSpatialStructure
     {
         public IItemSet<IIfcProduct> RelatedElements => Items<IIfcProduct>(4);
         public IIfcSpatialElement RelatingStructure { get => Get<IIfcSpatialElement>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
 }
 
@@ -986,26 +999,32 @@ namespace Xbim.Ifc4.SharedBldgElements
     public class IfcBeam : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcBeam
     {
         public IfcBeamTypeEnum? PredefinedType { get => Get<IfcBeamTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcColumn : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcColumn
     {
         public IfcColumnTypeEnum? PredefinedType { get => Get<IfcColumnTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcMember : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcMember
     {
         public IfcMemberTypeEnum? PredefinedType { get => Get<IfcMemberTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcSlab : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcSlab
     {
         public IfcSlabTypeEnum? PredefinedType { get => Get<IfcSlabTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcWall : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcWall
     {
         public IfcWallTypeEnum? PredefinedType { get => Get<IfcWallTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcPlate : Xbim.Ifc4.ProductExtension.IfcBuildingElement, IIfcPlate
     {
         public IfcPlateTypeEnum? PredefinedType { get => Get<IfcPlateTypeEnum?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
 }
 
@@ -1023,11 +1042,13 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
     {
         public IfcStructuralCurveMemberTypeEnum PredefinedType { get => Get<IfcStructuralCurveMemberTypeEnum>(7); set => Set(7, value); }
         public IIfcDirection Axis { get => Get<IIfcDirection>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcStructuralSurfaceMember : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralMember, IIfcStructuralSurfaceMember
     {
         public IfcStructuralSurfaceMemberTypeEnum PredefinedType { get => Get<IfcStructuralSurfaceMemberTypeEnum>(7); set => Set(7, value); }
         public IfcPositiveLengthMeasure? Thickness { get => Get<IfcPositiveLengthMeasure?>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public abstract class IfcStructuralConnection : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralItem, IIfcStructuralConnection
     {
@@ -1037,10 +1058,12 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
     public class IfcStructuralPointConnection : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralConnection, IIfcStructuralPointConnection
     {
         public IIfcAxis2Placement3D ConditionCoordinateSystem { get => Get<IIfcAxis2Placement3D>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public class IfcStructuralCurveConnection : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralConnection, IIfcStructuralCurveConnection
     {
         public IIfcDirection Axis { get => Get<IIfcDirection>(8); set => Set(8, value); }
+        protected override int AttributeCount => 9;
     }
     public abstract class IfcStructuralActivity : Xbim.Ifc4.Kernel.IfcProduct, IIfcStructuralActivity
     {
@@ -1054,20 +1077,24 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
     }
     public class IfcStructuralPointAction : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralAction, IIfcStructuralPointAction
     {
+        protected override int AttributeCount => 10;
     }
     public class IfcStructuralCurveAction : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralAction, IIfcStructuralCurveAction
     {
         public IfcProjectedOrTrueLengthEnum? ProjectedOrTrue { get => Get<IfcProjectedOrTrueLengthEnum?>(10); set => Set(10, value); }
         public IfcStructuralCurveActivityTypeEnum PredefinedType { get => Get<IfcStructuralCurveActivityTypeEnum>(11); set => Set(11, value); }
+        protected override int AttributeCount => 12;
     }
     public class IfcStructuralLinearAction : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralCurveAction, IIfcStructuralLinearAction
     {
+        protected override int AttributeCount => 12;
     }
     public abstract class IfcStructuralReaction : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralActivity, IIfcStructuralReaction
     {
     }
     public class IfcStructuralPointReaction : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralReaction, IIfcStructuralPointReaction
     {
+        protected override int AttributeCount => 9;
     }
     public class IfcStructuralAnalysisModel : Xbim.Ifc4.ProductExtension.IfcSystem, IIfcStructuralAnalysisModel
     {
@@ -1076,6 +1103,7 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
         public IItemSet<IIfcStructuralLoadGroup> LoadedBy => Items<IIfcStructuralLoadGroup>(7);
         public IItemSet<IIfcStructuralResultGroup> HasResults => Items<IIfcStructuralResultGroup>(8);
         public IIfcObjectPlacement SharedPlacement { get => Get<IIfcObjectPlacement>(9); set => Set(9, value); }
+        protected override int AttributeCount => 10;
     }
     public class IfcStructuralLoadGroup : Xbim.Ifc4.Kernel.IfcGroup, IIfcStructuralLoadGroup
     {
@@ -1086,10 +1114,12 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
         public IfcLabel? Purpose { get => Get<IfcLabel?>(9); set => Set(9, value); }
         public IEnumerable<IIfcStructuralResultGroup> SourceOfResultGroup => Inverse<IIfcStructuralResultGroup>(r => r.ResultForLoadGroup);
         public IEnumerable<IIfcStructuralAnalysisModel> LoadGroupFor => Inverse<IIfcStructuralAnalysisModel>(r => r.LoadedBy);
+        protected override int AttributeCount => 10;
     }
     public class IfcStructuralLoadCase : Xbim.Ifc4.StructuralAnalysisDomain.IfcStructuralLoadGroup, IIfcStructuralLoadCase
     {
         public IItemSet<IfcRatioMeasure> SelfWeightCoefficients => Items<IfcRatioMeasure>(10);
+        protected override int AttributeCount => 11;
     }
     public class IfcStructuralResultGroup : Xbim.Ifc4.Kernel.IfcGroup, IIfcStructuralResultGroup
     {
@@ -1097,11 +1127,13 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
         public IIfcStructuralLoadGroup ResultForLoadGroup { get => Get<IIfcStructuralLoadGroup>(6); set => Set(6, value); }
         public bool IsLinear { get => Get<bool>(7); set => Set(7, value); }
         public IEnumerable<IIfcStructuralAnalysisModel> ResultGroupFor => Inverse<IIfcStructuralAnalysisModel>(r => r.HasResults);
+        protected override int AttributeCount => 8;
     }
     public class IfcRelConnectsStructuralActivity : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelConnectsStructuralActivity
     {
         public IIfcStructuralActivityAssignmentSelect RelatingElement { get => Get<IIfcStructuralActivityAssignmentSelect>(4); set => Set(4, value); }
         public IIfcStructuralActivity RelatedStructuralActivity { get => Get<IIfcStructuralActivity>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
     public class IfcRelConnectsStructuralMember : Xbim.Ifc4.Kernel.IfcRelationship, IIfcRelConnectsStructuralMember
     {
@@ -1111,10 +1143,12 @@ namespace Xbim.Ifc4.StructuralAnalysisDomain
         public IPersistEntity AdditionalConditions { get => Get<IPersistEntity>(7); set => Set(7, value); }
         public IfcLengthMeasure? SupportedLength { get => Get<IfcLengthMeasure?>(8); set => Set(8, value); }
         public IIfcAxis2Placement3D ConditionCoordinateSystem { get => Get<IIfcAxis2Placement3D>(9); set => Set(9, value); }
+        protected override int AttributeCount => 10;
     }
     public class IfcRelConnectsWithEccentricity : Xbim.Ifc4.StructuralAnalysisDomain.IfcRelConnectsStructuralMember, IIfcRelConnectsWithEccentricity
     {
         public IIfcConnectionGeometry ConnectionConstraint { get => Get<IIfcConnectionGeometry>(10); set => Set(10, value); }
+        protected override int AttributeCount => 11;
     }
 }
 
@@ -1135,6 +1169,7 @@ namespace Xbim.Ifc4.PropertyResource
     {
         public IIfcValue NominalValue { get => Get<IIfcValue>(2); set => Set(2, value); }
         public IIfcUnit Unit { get => Get<IIfcUnit>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public abstract class IfcExtendedProperties : Xbim.Ifc4.PropertyResource.IfcPropertyAbstraction, IIfcExtendedProperties
     {
@@ -1149,6 +1184,7 @@ namespace Xbim.Ifc4.MaterialResource
     public class IfcMaterialProperties : Xbim.Ifc4.PropertyResource.IfcExtendedProperties, IIfcMaterialProperties
     {
         public IIfcMaterialDefinition Material { get => Get<IIfcMaterialDefinition>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public abstract class IfcMaterialDefinition : PersistEntity, IIfcMaterialDefinition
     {
@@ -1159,6 +1195,7 @@ namespace Xbim.Ifc4.MaterialResource
         public IfcLabel Name { get => Get<IfcLabel>(0); set => Set(0, value); }
         public IfcText? Description { get => Get<IfcText?>(1); set => Set(1, value); }
         public IfcLabel? Category { get => Get<IfcLabel?>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public class IfcMaterialLayer : Xbim.Ifc4.MaterialResource.IfcMaterialDefinition, IIfcMaterialLayer
     {
@@ -1169,12 +1206,14 @@ namespace Xbim.Ifc4.MaterialResource
         public IfcText? Description { get => Get<IfcText?>(4); set => Set(4, value); }
         public IfcLabel? Category { get => Get<IfcLabel?>(5); set => Set(5, value); }
         public IfcInteger? Priority { get => Get<IfcInteger?>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcMaterialLayerSet : Xbim.Ifc4.MaterialResource.IfcMaterialDefinition, IIfcMaterialLayerSet
     {
         public IItemSet<IIfcMaterialLayer> MaterialLayers => Items<IIfcMaterialLayer>(0);
         public IfcLabel? LayerSetName { get => Get<IfcLabel?>(1); set => Set(1, value); }
         public IfcText? Description { get => Get<IfcText?>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public class IfcMaterialLayerSetUsage : PersistEntity, IIfcMaterialLayerSetUsage
     {
@@ -1183,6 +1222,7 @@ namespace Xbim.Ifc4.MaterialResource
         public IfcDirectionSenseEnum DirectionSense { get => Get<IfcDirectionSenseEnum>(2); set => Set(2, value); }
         public IfcLengthMeasure OffsetFromReferenceLine { get => Get<IfcLengthMeasure>(3); set => Set(3, value); }
         public IfcPositiveLengthMeasure? ReferenceExtent { get => Get<IfcPositiveLengthMeasure?>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public class IfcMaterialProfile : Xbim.Ifc4.MaterialResource.IfcMaterialDefinition, IIfcMaterialProfile
     {
@@ -1192,6 +1232,7 @@ namespace Xbim.Ifc4.MaterialResource
         public IIfcProfileDef Profile { get => Get<IIfcProfileDef>(3); set => Set(3, value); }
         public IfcInteger? Priority { get => Get<IfcInteger?>(4); set => Set(4, value); }
         public IfcLabel? Category { get => Get<IfcLabel?>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
     public class IfcMaterialProfileSet : Xbim.Ifc4.MaterialResource.IfcMaterialDefinition, IIfcMaterialProfileSet
     {
@@ -1199,12 +1240,14 @@ namespace Xbim.Ifc4.MaterialResource
         public IfcText? Description { get => Get<IfcText?>(1); set => Set(1, value); }
         public IItemSet<IIfcMaterialProfile> MaterialProfiles => Items<IIfcMaterialProfile>(2);
         public IPersistEntity CompositeProfile { get => Get<IPersistEntity>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcMaterialProfileSetUsage : PersistEntity, IIfcMaterialProfileSetUsage
     {
         public IIfcMaterialProfileSet ForProfileSet { get => Get<IIfcMaterialProfileSet>(0); set => Set(0, value); }
         public IfcCardinalPointReference? CardinalPoint { get => Get<IfcCardinalPointReference?>(1); set => Set(1, value); }
         public IfcPositiveLengthMeasure? ReferenceExtent { get => Get<IfcPositiveLengthMeasure?>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
 }
 
@@ -1213,6 +1256,7 @@ namespace Xbim.Ifc4.ProfileResource
     public class IfcProfileProperties : Xbim.Ifc4.PropertyResource.IfcExtendedProperties, IIfcProfileProperties
     {
         public IIfcProfileDef ProfileDefinition { get => Get<IIfcProfileDef>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public abstract class IfcProfileDef : Xbim.Ifc2x3.ProfileResource.IfcProfileDef, IIfcProfileDef
     {
@@ -1225,20 +1269,24 @@ namespace Xbim.Ifc4.ProfileResource
     {
         public IfcPositiveLengthMeasure XDim { get => Get<IfcPositiveLengthMeasure>(3); set => Set(3, value); }
         public IfcPositiveLengthMeasure YDim { get => Get<IfcPositiveLengthMeasure>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public class IfcRectangleHollowProfileDef : Xbim.Ifc4.ProfileResource.IfcRectangleProfileDef, IIfcRectangleHollowProfileDef
     {
         public IfcPositiveLengthMeasure WallThickness { get => Get<IfcPositiveLengthMeasure>(5); set => Set(5, value); }
         public IfcNonNegativeLengthMeasure? InnerFilletRadius { get => Get<IfcNonNegativeLengthMeasure?>(6); set => Set(6, value); }
         public IfcNonNegativeLengthMeasure? OuterFilletRadius { get => Get<IfcNonNegativeLengthMeasure?>(7); set => Set(7, value); }
+        protected override int AttributeCount => 8;
     }
     public class IfcCircleProfileDef : Xbim.Ifc4.ProfileResource.IfcParameterizedProfileDef, IIfcCircleProfileDef
     {
         public IfcPositiveLengthMeasure Radius { get => Get<IfcPositiveLengthMeasure>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcCircleHollowProfileDef : Xbim.Ifc4.ProfileResource.IfcCircleProfileDef, IIfcCircleHollowProfileDef
     {
         public IfcPositiveLengthMeasure WallThickness { get => Get<IfcPositiveLengthMeasure>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public class IfcIShapeProfileDef : Xbim.Ifc4.ProfileResource.IfcParameterizedProfileDef, IIfcIShapeProfileDef
     {
@@ -1249,6 +1297,7 @@ namespace Xbim.Ifc4.ProfileResource
         public IfcNonNegativeLengthMeasure? FilletRadius { get => Get<IfcNonNegativeLengthMeasure?>(7); set => Set(7, value); }
         public IfcNonNegativeLengthMeasure? FlangeEdgeRadius { get => Get<IfcNonNegativeLengthMeasure?>(8); set => Set(8, value); }
         public IfcPlaneAngleMeasure? FlangeSlope { get => Get<IfcPlaneAngleMeasure?>(9); set => Set(9, value); }
+        protected override int AttributeCount => 10;
     }
     public class IfcAsymmetricIShapeProfileDef : Xbim.Ifc4.ProfileResource.IfcParameterizedProfileDef, IIfcAsymmetricIShapeProfileDef
     {
@@ -1264,6 +1313,7 @@ namespace Xbim.Ifc4.ProfileResource
         public IfcPlaneAngleMeasure? BottomFlangeSlope { get => Get<IfcPlaneAngleMeasure?>(12); set => Set(12, value); }
         public IfcNonNegativeLengthMeasure? TopFlangeEdgeRadius { get => Get<IfcNonNegativeLengthMeasure?>(13); set => Set(13, value); }
         public IfcPlaneAngleMeasure? TopFlangeSlope { get => Get<IfcPlaneAngleMeasure?>(14); set => Set(14, value); }
+        protected override int AttributeCount => 15;
     }
     public class IfcTShapeProfileDef : Xbim.Ifc4.ProfileResource.IfcParameterizedProfileDef, IIfcTShapeProfileDef
     {
@@ -1276,6 +1326,7 @@ namespace Xbim.Ifc4.ProfileResource
         public IfcNonNegativeLengthMeasure? WebEdgeRadius { get => Get<IfcNonNegativeLengthMeasure?>(9); set => Set(9, value); }
         public IfcPlaneAngleMeasure? WebSlope { get => Get<IfcPlaneAngleMeasure?>(10); set => Set(10, value); }
         public IfcPlaneAngleMeasure? FlangeSlope { get => Get<IfcPlaneAngleMeasure?>(11); set => Set(11, value); }
+        protected override int AttributeCount => 12;
     }
     public class IfcTrapeziumProfileDef : Xbim.Ifc4.ProfileResource.IfcParameterizedProfileDef, IIfcTrapeziumProfileDef
     {
@@ -1283,10 +1334,12 @@ namespace Xbim.Ifc4.ProfileResource
         public IfcPositiveLengthMeasure TopXDim { get => Get<IfcPositiveLengthMeasure>(4); set => Set(4, value); }
         public IfcPositiveLengthMeasure YDim { get => Get<IfcPositiveLengthMeasure>(5); set => Set(5, value); }
         public IfcLengthMeasure TopXOffset { get => Get<IfcLengthMeasure>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcArbitraryClosedProfileDef : Xbim.Ifc4.ProfileResource.IfcProfileDef, IIfcArbitraryClosedProfileDef
     {
         public IIfcCurve OuterCurve { get => Get<IIfcCurve>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
 }
 
@@ -1299,12 +1352,14 @@ namespace Xbim.Ifc4.GeometricConstraintResource
     {
         public IIfcPointOrVertexPoint PointOnRelatingElement { get => Get<IIfcPointOrVertexPoint>(0); set => Set(0, value); }
         public IIfcPointOrVertexPoint PointOnRelatedElement { get => Get<IIfcPointOrVertexPoint>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcConnectionPointEccentricity : Xbim.Ifc4.GeometricConstraintResource.IfcConnectionPointGeometry, IIfcConnectionPointEccentricity
     {
         public IfcLengthMeasure? EccentricityInX { get => Get<IfcLengthMeasure?>(2); set => Set(2, value); }
         public IfcLengthMeasure? EccentricityInY { get => Get<IfcLengthMeasure?>(3); set => Set(3, value); }
         public IfcLengthMeasure? EccentricityInZ { get => Get<IfcLengthMeasure?>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public abstract class IfcObjectPlacement : PersistEntity, IIfcObjectPlacement
     {
@@ -1313,6 +1368,7 @@ namespace Xbim.Ifc4.GeometricConstraintResource
     {
         public IIfcObjectPlacement PlacementRelTo { get => Get<IIfcObjectPlacement>(0); set => Set(0, value); }
         public IIfcAxis2Placement RelativePlacement { get => Get<IIfcAxis2Placement>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
 }
 
@@ -1335,6 +1391,7 @@ namespace Xbim.Ifc4.GeometryResource
         public double Z => Coordinates.Count > 2 ? (double)Coordinates[2] : double.NaN;
         public void SetXY(double x, double y) { Coordinates.Clear(); Coordinates.Add(x); Coordinates.Add(y); }
         public void SetXYZ(double x, double y, double z) { SetXY(x, y); Coordinates.Add(z); }
+        protected override int AttributeCount => 1;
     }
     public class IfcDirection : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcDirection
     {
@@ -1344,11 +1401,13 @@ namespace Xbim.Ifc4.GeometryResource
         public double Z => DirectionRatios.Count > 2 ? (double)DirectionRatios[2] : double.NaN;
         public void SetXY(double x, double y) { DirectionRatios.Clear(); DirectionRatios.Add(x); DirectionRatios.Add(y); }
         public void SetXYZ(double x, double y, double z) { SetXY(x, y); DirectionRatios.Add(z); }
+        protected override int AttributeCount => 1;
     }
     public class IfcVector : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcVector
     {
         public IIfcDirection Orientation { get => Get<IIfcDirection>(0); set => Set(0, value); }
         public IfcLengthMeasure Magnitude { get => Get<IfcLengthMeasure>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public abstract class IfcPlacement : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcPlacement
     {
@@ -1358,10 +1417,12 @@ namespace Xbim.Ifc4.GeometryResource
     {
         public IIfcDirection Axis { get => Get<IIfcDirection>(1); set => Set(1, value); }
         public IIfcDirection RefDirection { get => Get<IIfcDirection>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public class IfcAxis2Placement2D : Xbim.Ifc4.GeometryResource.IfcPlacement, IIfcAxis2Placement2D
     {
         public IIfcDirection RefDirection { get => Get<IIfcDirection>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public abstract class IfcCurve : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcCurve
     {
@@ -1370,10 +1431,12 @@ namespace Xbim.Ifc4.GeometryResource
     {
         public IIfcCartesianPoint Pnt { get => Get<IIfcCartesianPoint>(0); set => Set(0, value); }
         public IIfcVector Dir { get => Get<IIfcVector>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcPolyline : Xbim.Ifc4.GeometryResource.IfcCurve, IIfcPolyline
     {
         public IItemSet<IIfcCartesianPoint> Points => Items<IIfcCartesianPoint>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcTrimmedCurve : Xbim.Ifc4.GeometryResource.IfcCurve, IIfcTrimmedCurve
     {
@@ -1382,12 +1445,14 @@ namespace Xbim.Ifc4.GeometryResource
         public IItemSet<IIfcTrimmingSelect> Trim2 => Items<IIfcTrimmingSelect>(2);
         public bool SenseAgreement { get => Get<bool>(3); set => Set(3, value); }
         public IfcTrimmingPreference MasterRepresentation { get => Get<IfcTrimmingPreference>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public class IfcIndexedPolyCurve : Xbim.Ifc4.GeometryResource.IfcCurve, IIfcIndexedPolyCurve
     {
         public IIfcCartesianPointList Points { get => Get<IIfcCartesianPointList>(0); set => Set(0, value); }
         public IItemSet<IIfcSegmentIndexSelect> Segments => Items<IIfcSegmentIndexSelect>(1);
         public bool? SelfIntersect { get => Get<bool?>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public abstract class IfcSurface : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcSurface
     {
@@ -1398,6 +1463,7 @@ namespace Xbim.Ifc4.GeometryResource
     }
     public class IfcPlane : Xbim.Ifc4.GeometryResource.IfcElementarySurface, IIfcPlane
     {
+        protected override int AttributeCount => 1;
     }
     public abstract class IfcCartesianTransformationOperator : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcCartesianTransformationOperator
     {
@@ -1410,21 +1476,25 @@ namespace Xbim.Ifc4.GeometryResource
     public class IfcCartesianTransformationOperator3D : Xbim.Ifc4.GeometryResource.IfcCartesianTransformationOperator, IIfcCartesianTransformationOperator3D
     {
         public IIfcDirection Axis3 { get => Get<IIfcDirection>(4); set => Set(4, value); }
+        protected override int AttributeCount => 5;
     }
     public class IfcCartesianTransformationOperator3DnonUniform : Xbim.Ifc4.GeometryResource.IfcCartesianTransformationOperator3D, IIfcCartesianTransformationOperator3DnonUniform
     {
         public IfcReal? Scale2 { get => Get<IfcReal?>(5); set => Set(5, value); }
         public IfcReal? Scale3 { get => Get<IfcReal?>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcMappedItem : Xbim.Ifc4.GeometryResource.IfcRepresentationItem, IIfcMappedItem
     {
         public IIfcRepresentationMap MappingSource { get => Get<IIfcRepresentationMap>(0); set => Set(0, value); }
         public IIfcCartesianTransformationOperator MappingTarget { get => Get<IIfcCartesianTransformationOperator>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcRepresentationMap : PersistEntity, IIfcRepresentationMap
     {
         public IIfcAxis2Placement MappingOrigin { get => Get<IIfcAxis2Placement>(0); set => Set(0, value); }
         public IIfcRepresentation MappedRepresentation { get => Get<IIfcRepresentation>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
 }
 
@@ -1436,10 +1506,12 @@ namespace Xbim.Ifc4.GeometricModelResource
     public class IfcCartesianPointList2D : Xbim.Ifc4.GeometricModelResource.IfcCartesianPointList, IIfcCartesianPointList2D
     {
         public IItemSet<IItemSet<IfcLengthMeasure>> CoordList => Items<IItemSet<IfcLengthMeasure>>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcCartesianPointList3D : Xbim.Ifc4.GeometricModelResource.IfcCartesianPointList, IIfcCartesianPointList3D
     {
         public IItemSet<IItemSet<IfcLengthMeasure>> CoordList => Items<IItemSet<IfcLengthMeasure>>(0);
+        protected override int AttributeCount => 1;
     }
     public abstract class IfcSolidModel : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcSolidModel
     {
@@ -1453,6 +1525,7 @@ namespace Xbim.Ifc4.GeometricModelResource
     {
         public IIfcDirection ExtrudedDirection { get => Get<IIfcDirection>(2); set => Set(2, value); }
         public IfcPositiveLengthMeasure Depth { get => Get<IfcPositiveLengthMeasure>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public abstract class IfcManifoldSolidBrep : Xbim.Ifc4.GeometricModelResource.IfcSolidModel, IIfcManifoldSolidBrep
     {
@@ -1460,12 +1533,14 @@ namespace Xbim.Ifc4.GeometricModelResource
     }
     public class IfcFacetedBrep : Xbim.Ifc4.GeometricModelResource.IfcManifoldSolidBrep, IIfcFacetedBrep
     {
+        protected override int AttributeCount => 1;
     }
     public class IfcBooleanResult : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcBooleanResult
     {
         public IfcBooleanOperator Operator { get => Get<IfcBooleanOperator>(0); set => Set(0, value); }
         public IIfcBooleanOperand FirstOperand { get => Get<IIfcBooleanOperand>(1); set => Set(1, value); }
         public IIfcBooleanOperand SecondOperand { get => Get<IIfcBooleanOperand>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public abstract class IfcTessellatedItem : Xbim.Ifc4.GeometryResource.IfcGeometricRepresentationItem, IIfcTessellatedItem
     {
@@ -1480,6 +1555,7 @@ namespace Xbim.Ifc4.GeometricModelResource
         public bool? Closed { get => Get<bool?>(2); set => Set(2, value); }
         public IItemSet<IItemSet<IfcPositiveInteger>> CoordIndex => Items<IItemSet<IfcPositiveInteger>>(3);
         public IItemSet<IfcPositiveInteger> PnIndex => Items<IfcPositiveInteger>(4);
+        protected override int AttributeCount => 5;
     }
 }
 
@@ -1491,26 +1567,32 @@ namespace Xbim.Ifc4.TopologyResource
     public class IfcConnectedFaceSet : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcConnectedFaceSet
     {
         public IItemSet<IIfcFace> CfsFaces => Items<IIfcFace>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcClosedShell : Xbim.Ifc4.TopologyResource.IfcConnectedFaceSet, IIfcClosedShell
     {
+        protected override int AttributeCount => 1;
     }
     public class IfcFace : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcFace
     {
         public IItemSet<IIfcFaceBound> Bounds => Items<IIfcFaceBound>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcFaceSurface : Xbim.Ifc4.TopologyResource.IfcFace, IIfcFaceSurface
     {
         public IIfcSurface FaceSurface { get => Get<IIfcSurface>(1); set => Set(1, value); }
         public bool SameSense { get => Get<bool>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public class IfcFaceBound : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcFaceBound
     {
         public IIfcLoop Bound { get => Get<IIfcLoop>(0); set => Set(0, value); }
         public bool Orientation { get => Get<bool>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcFaceOuterBound : Xbim.Ifc4.TopologyResource.IfcFaceBound, IIfcFaceOuterBound
     {
+        protected override int AttributeCount => 2;
     }
     public abstract class IfcLoop : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcLoop
     {
@@ -1518,31 +1600,38 @@ namespace Xbim.Ifc4.TopologyResource
     public class IfcPolyLoop : Xbim.Ifc4.TopologyResource.IfcLoop, IIfcPolyLoop
     {
         public IItemSet<IIfcCartesianPoint> Polygon => Items<IIfcCartesianPoint>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcEdgeLoop : Xbim.Ifc4.TopologyResource.IfcLoop, IIfcEdgeLoop
     {
         public IItemSet<IIfcOrientedEdge> EdgeList => Items<IIfcOrientedEdge>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcEdge : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcEdge
     {
         public IIfcVertex EdgeStart { get => Get<IIfcVertex>(0); set => Set(0, value); }
         public IIfcVertex EdgeEnd { get => Get<IIfcVertex>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcOrientedEdge : Xbim.Ifc4.TopologyResource.IfcEdge, IIfcOrientedEdge
     {
         public IIfcEdge EdgeElement { get => Get<IIfcEdge>(2); set => Set(2, value); }
         public bool Orientation { get => Get<bool>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcPath : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcPath
     {
         public IItemSet<IIfcOrientedEdge> EdgeList => Items<IIfcOrientedEdge>(0);
+        protected override int AttributeCount => 1;
     }
     public class IfcVertex : Xbim.Ifc4.TopologyResource.IfcTopologicalRepresentationItem, IIfcVertex
     {
+        protected override int AttributeCount => 0;
     }
     public class IfcVertexPoint : Xbim.Ifc4.TopologyResource.IfcVertex, IIfcVertexPoint
     {
         public IIfcPoint VertexGeometry { get => Get<IIfcPoint>(0); set => Set(0, value); }
+        protected override int AttributeCount => 1;
     }
 }
 
@@ -1559,6 +1648,7 @@ namespace Xbim.Ifc4.RepresentationResource
         public IfcReal? Precision { get => Get<IfcReal?>(3); set => Set(3, value); }
         public IIfcAxis2Placement WorldCoordinateSystem { get => Get<IIfcAxis2Placement>(4); set => Set(4, value); }
         public IIfcDirection TrueNorth { get => Get<IIfcDirection>(5); set => Set(5, value); }
+        protected override int AttributeCount => 6;
     }
     public class IfcGeometricRepresentationSubContext : Xbim.Ifc4.RepresentationResource.IfcGeometricRepresentationContext, IIfcGeometricRepresentationSubContext
     {
@@ -1566,6 +1656,7 @@ namespace Xbim.Ifc4.RepresentationResource
         public IfcPositiveRatioMeasure? TargetScale { get => Get<IfcPositiveRatioMeasure?>(7); set => Set(7, value); }
         public IfcGeometricProjectionEnum TargetView { get => Get<IfcGeometricProjectionEnum>(8); set => Set(8, value); }
         public IfcLabel? UserDefinedTargetView { get => Get<IfcLabel?>(9); set => Set(9, value); }
+        protected override int AttributeCount => 10;
     }
     public abstract class IfcRepresentation : PersistEntity, IIfcRepresentation
     {
@@ -1579,9 +1670,11 @@ namespace Xbim.Ifc4.RepresentationResource
     }
     public class IfcShapeRepresentation : Xbim.Ifc4.RepresentationResource.IfcShapeModel, IIfcShapeRepresentation
     {
+        protected override int AttributeCount => 4;
     }
     public class IfcTopologyRepresentation : Xbim.Ifc4.RepresentationResource.IfcShapeModel, IIfcTopologyRepresentation
     {
+        protected override int AttributeCount => 4;
     }
     public abstract class IfcProductRepresentation : PersistEntity, IIfcProductRepresentation
     {
@@ -1591,6 +1684,7 @@ namespace Xbim.Ifc4.RepresentationResource
     }
     public class IfcProductDefinitionShape : Xbim.Ifc4.RepresentationResource.IfcProductRepresentation, IIfcProductDefinitionShape
     {
+        protected override int AttributeCount => 3;
     }
 }
 
@@ -1614,6 +1708,7 @@ namespace Xbim.Ifc4.StructuralLoadResource
         public IfcTorqueMeasure? MomentX { get => Get<IfcTorqueMeasure?>(4); set => Set(4, value); }
         public IfcTorqueMeasure? MomentY { get => Get<IfcTorqueMeasure?>(5); set => Set(5, value); }
         public IfcTorqueMeasure? MomentZ { get => Get<IfcTorqueMeasure?>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcStructuralLoadSingleDisplacement : Xbim.Ifc4.StructuralLoadResource.IfcStructuralLoadStatic, IIfcStructuralLoadSingleDisplacement
     {
@@ -1623,6 +1718,7 @@ namespace Xbim.Ifc4.StructuralLoadResource
         public IfcPlaneAngleMeasure? RotationalDisplacementRX { get => Get<IfcPlaneAngleMeasure?>(4); set => Set(4, value); }
         public IfcPlaneAngleMeasure? RotationalDisplacementRY { get => Get<IfcPlaneAngleMeasure?>(5); set => Set(5, value); }
         public IfcPlaneAngleMeasure? RotationalDisplacementRZ { get => Get<IfcPlaneAngleMeasure?>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcStructuralLoadLinearForce : Xbim.Ifc4.StructuralLoadResource.IfcStructuralLoadStatic, IIfcStructuralLoadLinearForce
     {
@@ -1632,17 +1728,20 @@ namespace Xbim.Ifc4.StructuralLoadResource
         public IfcLinearMomentMeasure? LinearMomentX { get => Get<IfcLinearMomentMeasure?>(4); set => Set(4, value); }
         public IfcLinearMomentMeasure? LinearMomentY { get => Get<IfcLinearMomentMeasure?>(5); set => Set(5, value); }
         public IfcLinearMomentMeasure? LinearMomentZ { get => Get<IfcLinearMomentMeasure?>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcStructuralLoadTemperature : Xbim.Ifc4.StructuralLoadResource.IfcStructuralLoadStatic, IIfcStructuralLoadTemperature
     {
         public IfcThermodynamicTemperatureMeasure? DeltaTConstant { get => Get<IfcThermodynamicTemperatureMeasure?>(1); set => Set(1, value); }
         public IfcThermodynamicTemperatureMeasure? DeltaTY { get => Get<IfcThermodynamicTemperatureMeasure?>(2); set => Set(2, value); }
         public IfcThermodynamicTemperatureMeasure? DeltaTZ { get => Get<IfcThermodynamicTemperatureMeasure?>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcStructuralLoadConfiguration : Xbim.Ifc4.StructuralLoadResource.IfcStructuralLoad, IIfcStructuralLoadConfiguration
     {
         public IItemSet<IIfcStructuralLoadOrResult> Values => Items<IIfcStructuralLoadOrResult>(1);
         public IItemSet<IItemSet<IfcLengthMeasure>> Locations => Items<IItemSet<IfcLengthMeasure>>(2);
+        protected override int AttributeCount => 3;
     }
     public abstract class IfcBoundaryCondition : PersistEntity, IIfcBoundaryCondition
     {
@@ -1656,6 +1755,7 @@ namespace Xbim.Ifc4.StructuralLoadResource
         public IfcRotationalStiffnessSelect RotationalStiffnessX { get => Get<IfcRotationalStiffnessSelect>(4); set => Set(4, value); }
         public IfcRotationalStiffnessSelect RotationalStiffnessY { get => Get<IfcRotationalStiffnessSelect>(5); set => Set(5, value); }
         public IfcRotationalStiffnessSelect RotationalStiffnessZ { get => Get<IfcRotationalStiffnessSelect>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcBoundaryEdgeCondition : Xbim.Ifc4.StructuralLoadResource.IfcBoundaryCondition, IIfcBoundaryEdgeCondition
     {
@@ -1665,6 +1765,7 @@ namespace Xbim.Ifc4.StructuralLoadResource
         public IfcModulusOfRotationalSubgradeReactionSelect RotationalStiffnessByLengthX { get => Get<IfcModulusOfRotationalSubgradeReactionSelect>(4); set => Set(4, value); }
         public IfcModulusOfRotationalSubgradeReactionSelect RotationalStiffnessByLengthY { get => Get<IfcModulusOfRotationalSubgradeReactionSelect>(5); set => Set(5, value); }
         public IfcModulusOfRotationalSubgradeReactionSelect RotationalStiffnessByLengthZ { get => Get<IfcModulusOfRotationalSubgradeReactionSelect>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
 }
 
@@ -1679,22 +1780,26 @@ namespace Xbim.Ifc4.MeasureResource
     {
         public IfcSIPrefix? Prefix { get => Get<IfcSIPrefix?>(2); set => Set(2, value); }
         public IfcSIUnitName Name { get => Get<IfcSIUnitName>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcConversionBasedUnit : Xbim.Ifc4.MeasureResource.IfcNamedUnit, IIfcConversionBasedUnit
     {
         public IfcLabel Name { get => Get<IfcLabel>(2); set => Set(2, value); }
         public IIfcMeasureWithUnit ConversionFactor { get => Get<IIfcMeasureWithUnit>(3); set => Set(3, value); }
+        protected override int AttributeCount => 4;
     }
     public class IfcDerivedUnit : PersistEntity, IIfcDerivedUnit
     {
         public IItemSet<IIfcDerivedUnitElement> Elements => Items<IIfcDerivedUnitElement>(0);
         public IfcDerivedUnitEnum UnitType { get => Get<IfcDerivedUnitEnum>(1); set => Set(1, value); }
         public IfcLabel? UserDefinedType { get => Get<IfcLabel?>(2); set => Set(2, value); }
+        protected override int AttributeCount => 3;
     }
     public class IfcDerivedUnitElement : PersistEntity, IIfcDerivedUnitElement
     {
         public IIfcNamedUnit Unit { get => Get<IIfcNamedUnit>(0); set => Set(0, value); }
         public long Exponent { get => Get<long>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcDimensionalExponents : PersistEntity, IIfcDimensionalExponents
     {
@@ -1705,14 +1810,17 @@ namespace Xbim.Ifc4.MeasureResource
         public long ThermodynamicTemperatureExponent { get => Get<long>(4); set => Set(4, value); }
         public long AmountOfSubstanceExponent { get => Get<long>(5); set => Set(5, value); }
         public long LuminousIntensityExponent { get => Get<long>(6); set => Set(6, value); }
+        protected override int AttributeCount => 7;
     }
     public class IfcMeasureWithUnit : PersistEntity, IIfcMeasureWithUnit
     {
         public IIfcValue ValueComponent { get => Get<IIfcValue>(0); set => Set(0, value); }
         public IIfcUnit UnitComponent { get => Get<IIfcUnit>(1); set => Set(1, value); }
+        protected override int AttributeCount => 2;
     }
     public class IfcUnitAssignment : PersistEntity, IIfcUnitAssignment
     {
         public IItemSet<IIfcUnit> Units => Items<IIfcUnit>(0);
+        protected override int AttributeCount => 1;
     }
 }
