@@ -30,6 +30,19 @@ namespace Quadaria.Loads
 		/// must stay unchanged for stored data.
 		/// </summary>
 		[EnumMember]
-		proj
+		proj,
+
+		/// <summary>
+		/// Global orientation drawn at the element's positions with unprojected arrows.
+		/// </summary>
+		[EnumMember]
+		glob_proj,
+
+		// Names under which callers of this version use the members above.
+		Local = local,
+		loc = local,
+		Global = global,
+		Projected = proj,
+		GlobalProjected = proj
 	}
 }

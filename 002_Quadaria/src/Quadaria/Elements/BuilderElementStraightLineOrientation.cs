@@ -132,7 +132,7 @@ namespace Quadaria.Elements
       return ret;
     }
 
-    private double ResAlpha
+    internal double ResAlpha
     (
       IBuilderElementPosition elemPos,
       int                     segmentInd,

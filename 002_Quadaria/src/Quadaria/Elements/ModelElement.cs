@@ -277,7 +277,7 @@ namespace Quadaria.Elements
     /// <summary>
     /// Is an element selected by the given geometric selection? Intended to be overridden by subclasses.
     /// </summary>
-    public virtual bool is_inside(Geometry.IGeometrySelection inside_brep_tester)
+    public virtual bool is_inside(Quadaria.Geometry.IGeometrySelection inside_brep_tester)
     {
       return inside_brep_tester.IsSelected(this);
     }

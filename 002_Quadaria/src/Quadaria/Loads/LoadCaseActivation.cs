@@ -4,10 +4,9 @@ using System.Linq;
 using Quadaria.Algorithms.CalculationFlow;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Loads.Combination;
-using Quadaria.Loads.Combinations;
 using Quadaria.Models;
 
-namespace Quadaria.Loads
+namespace Quadaria.Loads.Combination
 {
     /// <summary>
     /// Represents the list of load-case combinations that need to be calculated 
