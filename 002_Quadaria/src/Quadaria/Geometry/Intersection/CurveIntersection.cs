@@ -41,7 +41,7 @@ namespace Quadaria.Geometry.Intersection
 			// still returned by the tree query.
 			var bboxes = new List<BoundingBox3>(explodedCutters.Count);
 			foreach (IIntersectableCurve curve in explodedCutters)
-				bboxes.Add(curve.BoundingBox.Inflate(limitDistance));
+				bboxes.Add(curve.GetBoundingBox().Inflate(limitDistance));
 			var tree = new Collections.AABBTree(bboxes, AABBTREE_MAX_ELEMENTS_PER_LEAF);
 
 			// The threshold compares the unexploded cutter count, so a few polylines with many
@@ -83,7 +83,7 @@ namespace Quadaria.Geometry.Intersection
 		// Computes intersection between `targets` and `cutters` and splits the `target` by the found intersections.
 		private static IIntersectableCurve IntersectAndSplit(IIntersectableCurve target, IList<IIntersectableCurve> cutters, AABBTree tree, double limitDistance = DEFAULT_LIMIT_DISTANCE)
 		{
-			BoundingBox3 bbox = target.BoundingBox.Inflate(limitDistance);
+			BoundingBox3 bbox = target.GetBoundingBox().Inflate(limitDistance);
 			IList<int> indices = tree.Intersect(bbox);
 
 			// Parameters are rounded to 10 decimals before being added, so hits found twice from
@@ -428,7 +428,7 @@ namespace Quadaria.Geometry.Intersection
 			// Insert B curves into tree and inflate their bounding boxes by `limitDistance`.
 			List<BoundingBox3> bboxes = new List<BoundingBox3>(segmentCountB);
 			for (int index = 0; index < segmentCountB; ++index)
-				bboxes.Add(segmentsB[index].BoundingBox.Inflate(limitDistance));
+				bboxes.Add(segmentsB[index].GetBoundingBox().Inflate(limitDistance));
 			// Only B's segments go into the tree; each A segment queries it, so only pairs with
 			// close boxes are tested.
 			AABBTree tree = new AABBTree(bboxes, AABBTREE_MAX_ELEMENTS_PER_LEAF);
@@ -456,7 +456,7 @@ namespace Quadaria.Geometry.Intersection
 			// Calculate the actual intersections and return.
 			for (int indexA = 0; indexA < segmentCountA; ++indexA)
 			{
-				var currentBB = segmentsA[indexA].BoundingBox;
+				var currentBB = segmentsA[indexA].GetBoundingBox();
 				var intersections = tree.Intersect(currentBB.Inflate(limitDistance));
 
 				foreach (int indexB in intersections)

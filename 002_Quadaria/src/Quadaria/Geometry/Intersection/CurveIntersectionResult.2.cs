@@ -6,7 +6,7 @@ namespace Quadaria.Geometry.Intersection
 	/// <summary>
 	/// Class implements interface `ICurveIntersectionResult`, which represents results of intersection between two 'Curves'.
 	/// </summary>
-	public class CurveIntersectionResult : ICurveIntersectionResult
+	public partial class CurveIntersectionResult : ICurveIntersectionResult
     {
         #region fields
 
@@ -48,7 +48,7 @@ namespace Quadaria.Geometry.Intersection
         /// differs from the field order, so swapping arguments silently produces a mislabeled
         /// result.
         /// </summary>
-        public CurveIntersectionResult(bool isOverlap, bool isPoint, IInterval? overlapA, IInterval? overlapB, double parameterA, double parameterB, Point3 pointA, Point3 pointA2, Point3 pointB, Point3 pointB2)
+        public CurveIntersectionResult(bool isOverlap, bool isPoint, IInterval? overlapA, IInterval? overlapB, double _parameterA, double _parameterB, Point3 _pointA, Point3 _pointA2, Point3 _pointB, Point3 _pointB2)
 		{
 			this.isOverlap = isOverlap;
 			this.isPoint = isPoint;
@@ -56,13 +56,13 @@ namespace Quadaria.Geometry.Intersection
 			this.overlapA = overlapA;
 			this.overlapB = overlapB;
 
-			this.parameterA = parameterA;
-			this.parameterB = parameterB;
+			this.parameterA = _parameterA;
+			this.parameterB = _parameterB;
 
-			this.pointA = pointA;
-			this.pointA2 = pointA2;
-			this.pointB = pointB;
-			this.pointB2 = pointB2;
+			this.pointA = _pointA;
+			this.pointA2 = _pointA2;
+			this.pointB = _pointB;
+			this.pointB2 = _pointB2;
 		}
 		#endregion
 
