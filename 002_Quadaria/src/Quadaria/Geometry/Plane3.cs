@@ -41,8 +41,7 @@ namespace Quadaria.Geometry
       else
       {
         _isValid = true;
-        ZAxis = normal;
-        ZAxis.Unitize();
+        ZAxis = normal.Unitized;
         Vector3 vector3 = Vector3.UnitX;
         // Projecting UnitX onto the plane fails when the normal is parallel to X, e.g. normal
         // (5,0,0), and then UnitY is used as the seed.
@@ -55,8 +54,7 @@ namespace Quadaria.Geometry
         XAxis = vector3;
         // ZAxis x XAxis gives a right-handed frame: for normal (0,0,1), XAxis is (1,0,0) and YAxis
         // is (0,1,0).
-        YAxis = Vector3.CrossProduct(ZAxis, XAxis);
-        YAxis.Unitize();
+        YAxis = Vector3.CrossProduct(ZAxis, XAxis).Unitized;
       }
     }
 
@@ -87,17 +85,16 @@ namespace Quadaria.Geometry
     public Plane3(Point3 origin, Vector3 xDirection, Vector3 yDirection)
     {
       Origin = origin;
-      XAxis = xDirection;
-      XAxis.Unitize();
+      XAxis = xDirection.Unitized;
       // Gram-Schmidt removes the part of yDirection along XAxis. For x=(1,0,0) and y=(1,1,0),
       // YAxis becomes (0,1,0).
-      YAxis = yDirection - Vector3.DotProduct(yDirection, XAxis) * XAxis;
-      YAxis.Unitize();
-      ZAxis = Vector3.CrossProduct(XAxis, YAxis);
+      YAxis = (yDirection - Vector3.DotProduct(yDirection, XAxis) * XAxis).Unitized;
+      var zAxis = Vector3.CrossProduct(XAxis, YAxis);
       // The unitize step fails when the two directions are parallel or either one is zero, and
       // then the frame reverts to the world axes.
-      if (ZAxis.Unitize())
+      if (zAxis.Unitize())
       {
+        ZAxis = zAxis;
         _isValid = true;
       }
       else
