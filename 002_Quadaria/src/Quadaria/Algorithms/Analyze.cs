@@ -1,16 +1,13 @@
 using Quadaria.CrossSections;
-using Quadaria.GeometricalObjects;
 using Quadaria.Loads;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Supports;
 using Quadaria.Utilities;
-using Quadaria.ShapeInf.BES;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quadaria.Licenses;
-using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
 

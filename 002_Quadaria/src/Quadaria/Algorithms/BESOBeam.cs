@@ -2,7 +2,6 @@ using Quadaria.Elements;
 using Quadaria.Loads;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.ShapeInf.BES;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +9,6 @@ using System.Linq;
 using System.Threading;
 using static Quadaria.Algorithms.Buckling_SparseEigen;
 using Quadaria.Licenses;
-using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
 

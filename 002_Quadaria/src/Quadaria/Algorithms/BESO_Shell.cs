@@ -11,9 +11,9 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using Quadaria.Licenses;
-using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms
 {

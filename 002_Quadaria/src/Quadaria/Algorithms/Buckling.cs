@@ -5,7 +5,6 @@ using System.Linq;
 using Quadaria.Licenses;
 using Quadaria.Models;
 using Quadaria.Loads.Combination;
-using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
 

@@ -12,11 +12,9 @@ using Quadaria.Loads;
 using System.Runtime.Serialization;
 using System.Data.Common;
 using Quadaria.Loads.Combination;
-using Quadaria.Results.Optimization;
 using Quadaria.CrossSections;
 using Quadaria.Geometry;
 using SynoRo;
-using Quadaria.ConstraintEntities;
 using System.CodeDom.Compiler;
 
 

@@ -39,7 +39,7 @@ namespace Quadaria.CroSecChecker
         }
 
 
-        protected override (bool nonslender, double lambdaFlange, double lambdaWeb) nonslenderCroSec_Compression()
+        protected override (bool, double, double) nonslenderCroSec_Compression()
         {
             // Stem limit 0.75·sqrt(E/fy) and flange limit 0.56·sqrt(E/fy); with E/fy = 200000/355
             // the limits are about 17.8 and 13.3.
@@ -151,24 +151,24 @@ namespace Quadaria.CroSecChecker
             }
             return croSec.A * _FcrT;
         }
-        protected override (bool compactflange, double lambdaFlange) compactFlange_Flexure()
+        protected override (bool, double) compactFlange_Flexure()
         {
             double lambdaFlange = 0.38 * Math.Sqrt(material.Es / material.fy);
             return ((croSec.uf_width / 2 / croSec.uf_thick) < lambdaFlange, lambdaFlange);
         }
 
 
-        protected override (bool compactWeb, double lambdaWeb) compactWeb_Flexure(Force1D force1D)
+        protected override (bool, double) compactWeb_Flexure(Force1D force1D)
         {
             double lambdaWeb = 0.84 * Math.Sqrt(material.Es / material.fy);
             return (RatioHT < lambdaWeb, lambdaWeb);
         }
-        protected override (bool nonslender, double lambdaFlange) slenderFlange_Flexure(Force1D force1D)
+        protected override (bool, double) slenderFlange_Flexure(Force1D force1D)
         {
             double lambdaFlange = 1.0 * Math.Sqrt(material.Es / material.fy);
             return ((croSec.uf_width / 2 / croSec.uf_thick) < lambdaFlange, lambdaFlange);
         }
-        protected override (bool nonslender, double lambdaWeb) slenderWeb_Flexure(Force1D force1D)
+        protected override (bool, double) slenderWeb_Flexure(Force1D force1D)
         {
             double lambdaWeb = 1.03 * Math.Sqrt(material.Es / material.fy);
             return (RatioHT < lambdaWeb, lambdaWeb);

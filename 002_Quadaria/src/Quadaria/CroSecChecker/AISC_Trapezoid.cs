@@ -33,24 +33,24 @@ namespace Quadaria.CroSecChecker
             Kv = 1.2;
         }
 
-        protected override (bool nonslender, double lambdaFlange, double lambdaWeb) nonslenderCroSec_Compression()
+        protected override (bool, double, double) nonslenderCroSec_Compression()
         {
             return (true, 0, 0);
         }
-        protected override (bool compactflange, double lambdaFlange) compactFlange_Flexure()
+        protected override (bool, double) compactFlange_Flexure()
         {
             return (true, 0);
         }
 
-        protected override (bool compactWeb, double lambdaWeb) compactWeb_Flexure(Force1D force1D)
+        protected override (bool, double) compactWeb_Flexure(Force1D force1D)
         {
             return (true, 0);
         }
-        protected override (bool nonslender, double lambdaFlange) slenderFlange_Flexure(Force1D force1D)
+        protected override (bool, double) slenderFlange_Flexure(Force1D force1D)
         {
             return (false, 0);
         }
-        protected override (bool nonslender, double lambdaWeb) slenderWeb_Flexure(Force1D force1D)
+        protected override (bool, double) slenderWeb_Flexure(Force1D force1D)
         {
             return (false, 0);
         }

@@ -1,10 +1,8 @@
 using Quadaria.CrossSections;
 using Quadaria.Elements;
-using Quadaria.Elements.Bending;
 using Quadaria.Elements.States;
 using Quadaria.Geometry;
 using Quadaria.Materials;
-using Quadaria.Materials.FemMaterials;
 using Quadaria.Utilities;
 using System;
 

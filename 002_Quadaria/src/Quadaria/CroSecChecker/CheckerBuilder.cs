@@ -1,5 +1,4 @@
 namespace Quadaria.CroSecChecker {
-  using Elements.Interfaces;
   using Geometry;
   using CrossSections;
   using System;

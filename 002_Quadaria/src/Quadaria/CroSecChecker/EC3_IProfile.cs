@@ -136,7 +136,7 @@ namespace Quadaria.CroSecChecker
         /// counts as the larger, giving both signs of the monosymmetry offset. Both stay 0 unless
         /// the flanges share a thickness or a width.
         /// </summary>
-        protected override (double mcr, double mcrSoft) GetMcr(EC3_2014_Steel material, double lkz, double lkLT)
+        protected override (double McrPos, double McrNeg) GetMcr(EC3_2014_Steel material, double lkz, double lkLT)
         {
             double mcr = 0;
             double mcrSoft = 0;
@@ -181,7 +181,7 @@ namespace Quadaria.CroSecChecker
         /// <summary>
         /// Same as GetMcr but without the St. Venant torsion term G*Ipp, so only warping resists.
         /// </summary>
-        protected override (double mcr, double mcrSoft) GetMcrTorsionalSoft(EC3_2014_Steel material, double lkz, double lkLT)
+        protected override (double McrPos, double McrNeg) GetMcrTorsionalSoft(EC3_2014_Steel material, double lkz, double lkLT)
         {
             double mcr = 0;
             double mcrSoft = 0;

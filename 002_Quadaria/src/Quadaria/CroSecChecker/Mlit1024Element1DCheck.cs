@@ -3,7 +3,6 @@ using Quadaria.Elements;
 using Quadaria.Elements.States;
 using Quadaria.Results;
 using Quadaria.Utilities;
-using Quadaria.Utilities.Logging;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;

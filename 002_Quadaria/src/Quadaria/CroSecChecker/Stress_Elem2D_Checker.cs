@@ -4,7 +4,6 @@ namespace Quadaria.CroSecChecker {
   using Results;
   using Elements;
   using Elements.States;
-  using Elements.Interfaces;
   using Loads.Combination;
   using Materials;
   using Geometry;

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.CrossSections
 {
@@ -95,8 +96,8 @@ namespace Quadaria.CrossSections
         public abstract IEnumerable<FemMaterial> Materials { get;}
 
         public abstract (
-            (double yieldStrain, Point2YZ locLoc) minStrain,
-            (double yieldStrain, Point2YZ locLoc) maxStrain) GetMinMaxStrain(Vector3 strainState);
+            (double strain, Point2YZ pos) strainCom,
+            (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState);
 
         public bool user_defined
         {

@@ -256,9 +256,9 @@ namespace Quadaria.CrossSections
 		}
 
 		protected abstract IEnumerable<Point2YZ> GetHullPoints();
-		public abstract (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState);
-		public abstract (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc);
-		public abstract (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default);
+		public abstract (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState);
+		public abstract (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc);
+		public abstract (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = default);
 		public abstract TOut Accept<TOut>(ICroSecBeamVisitor<TOut> visitor);
 
 		public static double GetPointStrain(Vector3 strainState, Point2YZ point = default)
@@ -267,7 +267,7 @@ namespace Quadaria.CrossSections
 			// z times y. The default point gives the strain at the origin.
 			return strainState.croSecEpsX + strainState.croSecKapaY * point.Z - strainState.croSecKapaZ * point.Y;
 		}
-		public (Vector3, Matrix3x3sym) GetFIntStiffPartEcc(Vector3 strainState, double N = 0, Vector2 ecc = default)
+		public (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiffPartEcc(Vector3 strainState, double N = 0, Vector2 ecc = default)
 		{
 			double kL, kTh; // main bending
 			Vector3 f = default;

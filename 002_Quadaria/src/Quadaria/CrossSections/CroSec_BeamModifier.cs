@@ -3,8 +3,6 @@ using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using feb = fe_base;
-using febs = fe_base.structure;
 
 namespace Quadaria.CrossSections
 {
@@ -556,22 +554,22 @@ namespace Quadaria.CrossSections
         }
 
         public override (
-                (double Value, Point2YZ Loc) Min, 
-                (double Value, Point2YZ Loc) Max)
+                (double, Point2YZ), 
+                (double, Point2YZ))
             GetMinMaxStrain(Vector3 strainState) 
             => ((0, Point2YZ.Unset), (0, Point2YZ.Unset));
 
-        public override (Vector3 FIntVec, Matrix3x3sym KMat) GetFIntStiff(Vector3 strainState)
+        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
         {
             return default;
         }
 
-        public override (Vector3 FIntVec, Matrix3x3sym KMat) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
         {
             return default;
         }
 
-        public override (Vector3 FIntVec, Matrix3x3sym KMat) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
+        public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
         {
             return default;
         }

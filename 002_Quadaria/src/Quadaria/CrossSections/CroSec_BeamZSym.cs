@@ -3,8 +3,6 @@ using Quadaria.Utilities;
 using System;
 using System.Linq;
 using Quadaria.Geometry;
-using feb = fe_base;
-using febs = fe_base.structure;
 
 namespace Quadaria.CrossSections
 {

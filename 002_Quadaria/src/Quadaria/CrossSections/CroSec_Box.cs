@@ -1,13 +1,11 @@
 using System;
 using System.Drawing;
 using System.Runtime.Serialization;
-using feb = Quadaria.Algorithms.FEAnalysis;
 using Quadaria.Materials;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.CrossSections.Measure;
 using Newtonsoft.Json;
 
 namespace Quadaria.CrossSections

@@ -702,8 +702,8 @@ namespace Quadaria.CrossSections {
         /// </summary>
         /// <param name="strainState">The cross-section generalized strain state</param>
         public override (
-          (double, Point2YZ) MinStrain,
-          (double, Point2YZ) MaxStrain) GetMinMaxStrain(Vector3 strainState) {
+          (double, Point2YZ),
+          (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState) {
 
             Point2YZ minEcc = Point2YZ.Default;
             double minStrainValue = double.MaxValue;
@@ -733,8 +733,8 @@ namespace Quadaria.CrossSections {
         /// <param name="strainState">The cross-section generalized strain state</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
         public override (
-          Vector3 forceIntern,
-          Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState) {
+          Vector3,
+          Matrix3x3sym) GetFIntStiff(Vector3 strainState) {
             return GetInitialStiff();
         }
 
@@ -747,8 +747,8 @@ namespace Quadaria.CrossSections {
         /// <param name="ecc">Excentrities of applied prestressings</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
         public override (
-          Vector3 forceIntern,
-          Matrix3x3sym stiff) GetFIntStiff(
+          Vector3,
+          Matrix3x3sym) GetFIntStiff(
           Vector3 strainState,
           double N, Vector2 ecc) {
             return GetInitialStiff();

@@ -282,8 +282,8 @@ namespace Quadaria.CrossSections
         /// <param name="strainState">strainState[0] is compatible
         /// strain, strainState[1] and strainState[2] are curvatures.</param>
         public override (
-            (double strain, Point2YZ pos) strainCom,
-            (double strain, Point2YZ pos) strainTen)
+            (double, Point2YZ),
+            (double, Point2YZ))
             GetMinMaxStrain(Vector3 strainState)
         {
             Vector3 localStrain = GetStateElementPri(strainState);
@@ -299,7 +299,7 @@ namespace Quadaria.CrossSections
                     (strainten.strain, strainTenPosTran));
         }
         
-        public override (Vector3 fAcl, Matrix3x3sym stiff) 
+        public override (Vector3, Matrix3x3sym) 
             GetFIntStiff(Vector3 strainState)
         {
             Vector3 f = new Vector3();
@@ -329,7 +329,7 @@ namespace Quadaria.CrossSections
             return (f, stiff);
         }
 
-        public override (Vector3 fAcl, Matrix3x3sym stiff) 
+        public override (Vector3, Matrix3x3sym) 
           GetFIntStiff(
             Vector3 strainState,
             double N,
@@ -354,7 +354,7 @@ namespace Quadaria.CrossSections
         }
 
 
-        public override (Vector3 fAcl, Matrix3x3sym stiff) 
+        public override (Vector3, Matrix3x3sym) 
           GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())
         {
             Vector3 f = new Vector3();

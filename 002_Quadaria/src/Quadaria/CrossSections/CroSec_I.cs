@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using feb;
 using System.Runtime.Serialization;
 using static Quadaria.CrossSections.CroSec_Beam;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.CrossSections
 {
@@ -1007,7 +1008,7 @@ namespace Quadaria.CrossSections
       return base.ToString() + shapeParameters;
     }
 
-    public override ((double val, Point2YZ p) min, (double val, Point2YZ p) max) GetMinMaxStrain(Vector3 strainState)
+    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
     {
       Point2YZ pMin = Point2YZ.Default;
       double valMin = double.MaxValue;
@@ -1141,7 +1142,7 @@ namespace Quadaria.CrossSections
       info.AddValue("FInclination", f_inclination_);
     }
 
-    public override IEnumerable<ElementCroSec> febCroSecs(Model model, Model febmodel, int family_id)
+    public override IEnumerable<ElementCroSec> febCroSecs(Model model, feb.Model febmodel, int family_id)
     {
       var febCroSecs = new List<ElementCroSec>();
 

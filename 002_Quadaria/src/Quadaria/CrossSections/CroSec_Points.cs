@@ -194,7 +194,7 @@ namespace Quadaria.CrossSections
       return false;
     }
 
-    public override (( double MinStrain, Point2YZ MinPoint), ( double MaxStrain, Point2YZ MaxPoint)) GetMinMaxStrain(Vector3 strainState)
+    public override (( double, Point2YZ), ( double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
     {
       // With no points, the defaults are returned with min = MaxValue and max = MinValue.
       Point2YZ minStrainPoint = Point2YZ.Default;
@@ -231,7 +231,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState">The strainstate of the cross section</param>
     /// <returns>Returns a tuple with one part being the forces and the other one beeing the spring matrix.</returns>
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetFIntStiff(Vector3 strainState)
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
     {
       List<double> strains = this.GetStrains(strainState);
 
@@ -251,15 +251,15 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetFIntStiff(Vector3 strainState, double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N = 0, Vector2 ecc = default(Vector2))
     {
       var fStiff = GetFIntStiff(strainState);
-      Vector3 Fint = fStiff.Fint;
-      Matrix3x3sym Stiff = fStiff.Stiff;
+      Vector3 Fint = fStiff.fAcl;
+      Matrix3x3sym Stiff = fStiff.stiff;
 
       var fsPart = GetFIntStiffPartEcc(strainState, N, ecc);
-      Vector3 Fintpart = fsPart.Fint;
-      Matrix3x3sym Stiffpart = fsPart.Stiff;
+      Vector3 Fintpart = fsPart.fAcl;
+      Matrix3x3sym Stiffpart = fsPart.stiff;
 
       // The eccentric normal-force part is subtracted from both the forces and the stiffness.
       Fint -= Fintpart;
@@ -267,7 +267,7 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
     {
       // Zero strain state: stiffness comes from the initial material domain only, and Fint ends up
       // as just the negated eccentric part.
@@ -284,8 +284,8 @@ namespace Quadaria.CrossSections
       }
 
       var fsPart = GetFIntStiffPartEcc(strainState, N, ecc);
-      Vector3 Fintpart = fsPart.Fint;
-      Matrix3x3sym Stiffpart = fsPart.Stiff;
+      Vector3 Fintpart = fsPart.fAcl;
+      Matrix3x3sym Stiffpart = fsPart.stiff;
 
       Fint -= Fintpart;
       Stiff -= Stiffpart;

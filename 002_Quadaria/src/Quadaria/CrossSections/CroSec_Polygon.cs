@@ -225,7 +225,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState"></param>
     /// <returns></returns>
-    public override ((double MinStrain, Point2YZ MinPoint), (double MaxStrain, Point2YZ MaxPoint)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
     {
       Point2YZ minStrainPoint = Point2YZ.Default;
       double minStrain = double.MaxValue;
@@ -260,7 +260,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState">The strainstate of the cross section</param>
     /// <returns></returns>
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetFIntStiff(Vector3 strainState)
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
     {
       List<double> strains = this.GetVertexStrains(strainState);
       // Throws on an empty outline.
@@ -284,22 +284,22 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
       var fStiff = GetFIntStiff(strainState);
-      Vector3 Fint = fStiff.Fint;
-      Matrix3x3sym Stiff = fStiff.Stiff;
+      Vector3 Fint = fStiff.fAcl;
+      Matrix3x3sym Stiff = fStiff.stiff;
 
       var fsPart = GetFIntStiffPartEcc(strainState, N, ecc);
-      Vector3 Fintpart = fsPart.Fint;
-      Matrix3x3sym Stiffpart = fsPart.Stiff;
+      Vector3 Fintpart = fsPart.fAcl;
+      Matrix3x3sym Stiffpart = fsPart.stiff;
 
       Fint -= Fintpart;
       Stiff -= Stiffpart;
       return (Fint, Stiff);
     }
 
-    public override (Vector3 Fint, Matrix3x3sym Stiff) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
     {
       Vector3 strainState = default(Vector3);
 
@@ -307,8 +307,8 @@ namespace Quadaria.CrossSections
       Matrix3x3sym Stiff = material.SigEpsRange.InitialDomain.StiffnessMatrix(strainState, this.outLine_);
 
       var fsPart = GetFIntStiffPartEcc(strainState, N, ecc);
-      Vector3 Fintpart = fsPart.Fint;
-      Matrix3x3sym Stiffpart = fsPart.Stiff;
+      Vector3 Fintpart = fsPart.fAcl;
+      Matrix3x3sym Stiffpart = fsPart.stiff;
 
       Stiff -= Stiffpart;
       Fint -= Fintpart;

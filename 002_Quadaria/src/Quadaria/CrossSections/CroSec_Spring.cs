@@ -227,8 +227,8 @@ namespace Quadaria.CrossSections
     }
 
     public override (
-      (double strain, Point2YZ location) max,
-      (double strain, Point2YZ location) min
+      (double, Point2YZ),
+      (double, Point2YZ)
       ) GetMinMaxStrain(Vector3 strainState)
     {
       // A spring has no cross-section geometry, so it reports zero strain at an unset location for

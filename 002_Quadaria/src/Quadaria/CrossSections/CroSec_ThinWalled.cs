@@ -202,8 +202,8 @@ namespace Quadaria.CrossSections
     }
 
     public override (
-      (double MinStrain, Point2YZ PointAtMinStrain) Min,
-      (double MaxStrain, Point2YZ PointAtMaxStrain) Max) GetMinMaxStrain(Vector3 strainState)
+      (double, Point2YZ),
+      (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
     {
       // With no hull points, the sentinels MaxValue and MinValue are returned together with
       // default points.
@@ -233,7 +233,7 @@ namespace Quadaria.CrossSections
 
     protected override IEnumerable<Point2YZ> GetHullPoints() => Point2YZ.ConvexHull(points_);
 
-    public override (Vector3 FInt, Matrix3x3sym Stiff) GetFIntStiff(
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(
       Vector3 strainState)
     {
       Vector3 zero = new Vector3(0.0, 0.0, 0.0);
@@ -247,7 +247,7 @@ namespace Quadaria.CrossSections
       return (zero, matrix3x3Sym);
     }
 
-    public override (Vector3 FInt, Matrix3x3sym Stiff) GetFIntStiff(
+    public override (Vector3, Matrix3x3sym) GetFIntStiff(
       Vector3 strainState,
       double N,
       Vector2 ecc)
@@ -261,7 +261,7 @@ namespace Quadaria.CrossSections
       return (fInt, stiff);
     }
 
-    public override (Vector3 FInt, Matrix3x3sym Stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default (Vector2))
+    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default (Vector2))
     {
       Vector3 FInt = new Vector3(0.0, 0.0, 0.0);
       Vector3 FIntPartEcc = new Vector3();

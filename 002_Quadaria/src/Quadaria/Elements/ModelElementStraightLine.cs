@@ -10,6 +10,7 @@ using Quadaria.Utilities;
 
 using Model = Quadaria.Models.Model;
 using Node = Quadaria.Nodes.Node;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 namespace Quadaria.Elements
 {
@@ -111,6 +112,18 @@ namespace Quadaria.Elements
       if (node2.x() == node1.x() && node2.y() == node1.y() && node2.z() == node1.z())
         return new Vector3(1, 0, 0);
       return new Vector3(node2.x() - node1.x(), node2.y() - node1.y(), node2.z() - node1.z());
+    }
+
+    /// <summary>
+    /// The state at the position along the element that the selector chooses (e.g. of one
+    /// load-case or the extreme over several).
+    /// </summary>
+    public States.IStateElement1D GetState1D(double position, Model model,
+      States.Selectors.IStateElement1DSelector stateSelector, bool isCurveReparametrized,
+      out LoadCase leadingLoadCase, out int leadingLoadCaseInd)
+    {
+      return stateSelector.GetState(position, this, model, isCurveReparametrized,
+        out leadingLoadCase, out leadingLoadCaseInd);
     }
 
     /// <summary>

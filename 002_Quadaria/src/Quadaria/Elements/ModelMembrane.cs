@@ -54,6 +54,11 @@ namespace Quadaria.Elements
     /// </summary>
     public IMesh mesh => ((BuilderShell)builder_element).mesh;
 
+    /// <summary>
+    /// The shell mesh in the fe model that holds this element's triangles.
+    /// </summary>
+    public ShellMesh feMesh(feb.Model febmodel) => febmodel.triMesh(fe_id);
+
     public override int fe_ind_begin => fe_ind_begin_;
 
     public override int fe_ind_end => fe_ind_begin_ + mesh.Faces.Count;

@@ -1,13 +1,10 @@
 using Quadaria.CrossSections;
 using Quadaria.Elements;
-using Quadaria.Elements.ModelSections;
 using Quadaria.Elements.States.Selectors;
-using Quadaria.Fasteners;
 using Quadaria.Geometry;
 using Quadaria.Loads;
 using Quadaria.Loads.Beam;
 using Quadaria.Loads.Combination;
-using Quadaria.Loads.Surface;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Utilities;

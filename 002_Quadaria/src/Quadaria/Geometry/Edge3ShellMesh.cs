@@ -1,4 +1,3 @@
-using feb = Quadaria.GH.FEBridge;
 
 
 namespace Quadaria.Geometry {

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 
 using Newtonsoft.Json;
 
-using feb = Feb.Public;
 
 namespace Quadaria.Geometry
 {

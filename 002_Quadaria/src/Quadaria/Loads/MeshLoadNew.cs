@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Quadaria.Geometry;
 using Quadaria.Models;
-using Quadaria.Loads.AbsLoadHolders;
 using static Quadaria.report.ErrorTextResource;
 using static Quadaria.Utilities.MessageManager;
 using Quadaria.Utilities;

@@ -4,10 +4,10 @@ using System.Linq;
 using System.Runtime.Serialization;
 using feb;
 using Quadaria.Elements;
-using Quadaria.GH;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads
 {

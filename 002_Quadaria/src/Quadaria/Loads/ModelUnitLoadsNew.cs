@@ -1,7 +1,6 @@
 using feb;
 using Quadaria.Elements;
 using Quadaria.Geometry;
-using Quadaria.Loads.AbsLoadHolders;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Nodes;
@@ -11,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads
 {

@@ -1,6 +1,4 @@
-using Quadaria.Displays;
 using Quadaria.Elements;
-using Quadaria.Elements.Params;
 using Quadaria.Elements.States;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;

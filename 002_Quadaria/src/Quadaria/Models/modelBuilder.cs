@@ -17,7 +17,9 @@ using Quadaria.Utilities;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
-using static Quadaria.Loads.LoadUtil;
+using Joint = Quadaria.Joints.Joint;
+using Load = Quadaria.Loads.Load;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Models {
     public class ModelBuilder {

@@ -4,10 +4,9 @@ using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
-using feb = Quadaria.Elements.FiniteElement;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Results
 {

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using feb = Quadaria.Elements.FiniteElement;
 using Quadaria.Elements;
 using Quadaria.Elements.States;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Results
 {

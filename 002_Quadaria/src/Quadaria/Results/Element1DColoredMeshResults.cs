@@ -2,7 +2,6 @@ namespace Quadaria.Results;
 
 using System.Collections.Generic;
 using System.Linq;
-using CoordinateSystem;
 using CrossSections;
 using CrossSections.Geometry;
 using Elements;

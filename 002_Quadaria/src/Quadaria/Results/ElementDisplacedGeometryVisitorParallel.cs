@@ -2,8 +2,6 @@ using Quadaria.Elements.States.Selectors;
 
 namespace Quadaria.Results;
 
-using CoordinateSystem;
-using Discretization;
 using Elements;
 using Elements.Geometry;
 using Elements.States;

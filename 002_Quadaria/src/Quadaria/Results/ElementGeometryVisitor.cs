@@ -3,7 +3,6 @@ using Quadaria.Loads;
 namespace Quadaria.Results;
 
 using System.Collections.Generic;
-using CoordinateSystem;
 using Elements;
 using Elements.Geometry;
 using Geometry;

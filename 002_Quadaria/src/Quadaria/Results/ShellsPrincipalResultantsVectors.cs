@@ -3,7 +3,6 @@ using Quadaria.Geometry;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using System;
-using feb = feb_cs_wrapper;
 using String = System.String;
 
 namespace Quadaria.Results

@@ -9,7 +9,6 @@ using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using feb = feb_cs_wrapper;
 using String = System.String;
 
 namespace Quadaria.Results

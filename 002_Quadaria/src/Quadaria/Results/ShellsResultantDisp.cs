@@ -4,7 +4,6 @@ using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Elements.States;
-using feb = feb_cs_wrapper;
 using System;
 using System.Collections.Generic;
 using String=System.String;

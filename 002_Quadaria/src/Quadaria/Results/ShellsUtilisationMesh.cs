@@ -7,7 +7,6 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Utilities;
 using System;
-using feb = feb_cs_wrapper;
 using String = System.String;
 
 namespace Quadaria.Results

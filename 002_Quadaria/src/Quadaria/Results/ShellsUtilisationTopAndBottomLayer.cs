@@ -7,7 +7,6 @@ using Quadaria.Results;
 using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
-using feb = feb_cs_wrapper;
 using String = System.String;
 using Quadaria.Elements.States.Selectors;
 

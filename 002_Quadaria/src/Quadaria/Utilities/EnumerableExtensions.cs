@@ -5,6 +5,11 @@ using System.Linq;
 
 namespace Quadaria.Utilities
 {
+  /// <summary>
+  /// A function that tells whether it has a result for its argument, and gives it.
+  /// </summary>
+  public delegate (bool, TResult) TryFunc<in TSource, TResult>(TSource source);
+
   public static class EnumerableExtensions
   {
     public static IEnumerable<TResult> SelectWhere<TSource, TResult>(

@@ -251,6 +251,11 @@ namespace Quadaria.Utilities
       return _dictionary.Remove(item.Key);
     }
 
+    public void CopyTo(KeyValuePair<K, List<V>>[] array, int arrayIndex)
+    {
+      ((ICollection<KeyValuePair<K, List<V>>>)_dictionary).CopyTo(array, arrayIndex);
+    }
+
     public ILookup<K, V> ToLookup()
     {
       // Keys with empty lists produce no pairs and do not appear in the lookup.

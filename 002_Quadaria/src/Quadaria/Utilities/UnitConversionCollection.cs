@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IniConfigData;
 using Quadaria.Utilities;
 
 

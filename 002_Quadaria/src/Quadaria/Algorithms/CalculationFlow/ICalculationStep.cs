@@ -31,7 +31,7 @@ public interface ICalculationStep
 
     IEnumerable<LoadCaseCombination> LoadCaseCombinations();
 
-    IEnumerable<int> LCIndsNII(List<LoadCaseCombination> lcCombinations);
+    List<int> LCIndsNII(List<LoadCaseCombination> lcCombinations);
 
     feb.CalculationStep febCalculationStep(feb.Model febModel, LoadCaseActivation loadActivation,
         int nInteriorMaxDisplacementSamples);

@@ -3,7 +3,6 @@ using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Licenses;
 using Quadaria.Loads;
-using Quadaria.Loads.CaseManager;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using System;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using Quadaria.Geometry;
 using Quadaria.Models;
+using Quadaria.Utilities;
 
 namespace Quadaria.Elements.States
 {
@@ -121,6 +122,35 @@ namespace Quadaria.Elements.States
                 // UtilAbs is listed as a vertex and layer result but has no surface tag, so
                 // requesting it ends here.
                 throw new InvalidEnumArgumentException("Invalid result option: " + stateElement2DResultsPosition.ResultOption);
+            }
+        }
+
+        public override IEnumerable<Force2D> LocalStressResultants() => NodalStressResultants(v => v);
+
+        public override IEnumerable<Force2D> PrincipalStressResultants() => NodalStressResultants(v => v.princ());
+
+        /// <summary>
+        /// Stress resultants per mesh vertex, chosen among the leading load cases of each vertex
+        /// like the elemental ones; normal forces and moments pass through the given form (local
+        /// or principal), shear stays in local axes.
+        /// </summary>
+        private IEnumerable<Force2D> NodalStressResultants(Func<feb.Vec3d, feb.Vec3d> form)
+        {
+            feb.ShellMesh feMesh = _model.febmodel.triMesh(_membrane.fe_id);
+            List<feb.VectVec3d> Results(feb.SurfaceResultTag tag) =>
+                _febLoadCaseInds.Select(lcInd => feMesh.nodalVectorResult(_model.febmodel, tag, lcInd, 1.0)).ToList();
+            var normals = Results(feb.SurfaceResultTag.nRes);
+            var shears = Results(feb.SurfaceResultTag.vRes);
+            var moments = Results(feb.SurfaceResultTag.mRes);
+            int nodeInd = 0;
+            foreach (IReadOnlyList<int> leadingLCInds in _leadingLoadCaseInds)
+            {
+                IReadOnlyList<int> inds = normals.Count == 1 ? new[] { 0 } : leadingLCInds;
+                var normal = inds.Select(i => form(normals[i][nodeInd]).Convert()).Optimized(_minimize, _maximize, out int _);
+                var shear = inds.Select(i => shears[i][nodeInd].Convert()).Optimized(_minimize, _maximize, out int _);
+                var moment = inds.Select(i => form(moments[i][nodeInd]).Convert()).Optimized(_minimize, _maximize, out int _);
+                yield return new Force2D(normal, moment, shear);
+                nodeInd++;
             }
         }
     }

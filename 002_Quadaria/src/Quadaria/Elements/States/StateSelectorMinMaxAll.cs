@@ -1,5 +1,4 @@
 using Quadaria.Elements.States.Selectors;
-using Quadaria.Loads.Results;
 using Quadaria.Models;
 using Quadaria.Loads.Combination;
 using System;

@@ -11,7 +11,6 @@ using Quadaria.Loads.ModalLoads;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Nodes;
-using Quadaria.Sections;
 using Quadaria.Supports;
 using Xbim.Common;
 using Xbim.Ifc;

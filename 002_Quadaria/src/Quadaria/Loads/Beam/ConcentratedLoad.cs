@@ -2,7 +2,6 @@ using feb;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
-using ObjectDumping;
 using System;
 using System.Collections.Generic;
 using System.Linq;

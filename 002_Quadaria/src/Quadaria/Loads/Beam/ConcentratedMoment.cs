@@ -3,7 +3,6 @@ using Quadaria.Elements.States;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
-using ObjectDumping;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

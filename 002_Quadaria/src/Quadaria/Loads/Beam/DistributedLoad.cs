@@ -7,7 +7,6 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
-using Quadaria.Elements.ModelImport;
 
 
 namespace Quadaria.Loads.Beam

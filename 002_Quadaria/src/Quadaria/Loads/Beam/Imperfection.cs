@@ -8,7 +8,6 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
-using Quadaria.Elements.ModelImport;
 
 namespace Quadaria.Loads.Beam
 {

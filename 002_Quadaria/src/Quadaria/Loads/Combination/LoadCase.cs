@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using Quadaria.Loads.Combinations;
 using Quadaria.Utilities;
 
 namespace Quadaria.Loads.Combination

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.Serialization;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
-using ObjectDumping;
 
 namespace Quadaria.Loads.ModalLoads
 {

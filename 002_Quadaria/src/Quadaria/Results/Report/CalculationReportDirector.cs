@@ -1,5 +1,4 @@
 using Quadaria.Models;
-using Quadaria.Results.Report.Commands;
 using Quadaria.Utilities;
 
 using System.Collections.Generic;

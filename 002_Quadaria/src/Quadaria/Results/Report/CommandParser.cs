@@ -1,4 +1,3 @@
-using Quadaria.Results.Report.Commands;
 using Quadaria.Utilities;
 
 using CommandLine;

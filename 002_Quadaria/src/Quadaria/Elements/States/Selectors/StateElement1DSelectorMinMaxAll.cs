@@ -2,7 +2,6 @@ using System.Linq;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using System.Collections.Generic;
-using Quadaria.Elements.States.StateResults;
 using Quadaria.Loads.Combination;
 
 namespace Quadaria.Elements.States.Selectors {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Quadaria.Elements.States.StateResults;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Utilities;
