@@ -14,6 +14,7 @@ using Quadaria.Licenses;
 using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms
 {

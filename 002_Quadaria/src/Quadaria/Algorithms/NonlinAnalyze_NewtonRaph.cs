@@ -6,6 +6,7 @@ using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms {
     /// <summary>

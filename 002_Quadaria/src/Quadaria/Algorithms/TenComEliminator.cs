@@ -9,6 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms {
     public static class TenComEliminator {

@@ -10,6 +10,8 @@ using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.CroSecChecker
 {

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.CrossSections
 {

@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using feb;
 using System.Runtime.Serialization;
 using static Quadaria.CrossSections.CroSec_Beam;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.CrossSections
 {

@@ -3,6 +3,7 @@ using feb;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Elements
 {

@@ -8,6 +8,7 @@ using Quadaria.Utilities;
 using Plane = System.Numerics.Plane;
 using Quadaria.CrossSections;
 using feb;
+using Joint = Quadaria.Joints.Joint;
 
 namespace Quadaria.Elements
 {

@@ -7,7 +7,6 @@ using Quadaria.Geometry;
 using Quadaria.Utilities;
 using Quadaria.Models;
 using feb;
-using Quadaria.Underlying;
 using System.Runtime.Serialization;
 
 namespace Quadaria.Elements

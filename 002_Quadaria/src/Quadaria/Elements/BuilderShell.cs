@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Quadaria.Utilities;
-using Quadaria.Underlying;
 using Quadaria.Geometry;
 using Quadaria.CrossSections;
 using System.Runtime.Serialization;

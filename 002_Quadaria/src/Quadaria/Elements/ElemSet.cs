@@ -7,6 +7,7 @@ using Quadaria.Utilities;
 using Quadaria.Models;
 using feb;
 using System.Drawing;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Elements
 {
@@ -427,12 +428,12 @@ namespace Quadaria.Elements
         public ElementEccentricity()
         {
             // Zero offsets together with the fixed guid make isDefault true.
-            loc_ = new Geometry.Vector3();
-            glo_ = new Geometry.Vector3();
+            loc_ = new Quadaria.Geometry.Vector3();
+            glo_ = new Quadaria.Geometry.Vector3();
             guid_ = defaultGuid();
         }
 
-        public ElementEccentricity(Geometry.Vector3 ecce_loc, Geometry.Vector3 ecce_glo)
+        public ElementEccentricity(Quadaria.Geometry.Vector3 ecce_loc, Quadaria.Geometry.Vector3 ecce_glo)
         {
             loc_ = ecce_loc;
             glo_ = ecce_glo;
@@ -449,8 +450,8 @@ namespace Quadaria.Elements
         {
             fe_ind_ = (int)info.GetValue("FeInd", typeof(int));
             guid_ = (Guid)info.GetValue("Guid", typeof(Guid));
-            loc_ = (Geometry.Vector3)info.GetValue("Local", typeof(Geometry.Vector3));
-            glo_ = (Geometry.Vector3)info.GetValue("Global", typeof(Geometry.Vector3));
+            loc_ = (Quadaria.Geometry.Vector3)info.GetValue("Local", typeof(Quadaria.Geometry.Vector3));
+            glo_ = (Quadaria.Geometry.Vector3)info.GetValue("Global", typeof(Quadaria.Geometry.Vector3));
         }
         #endregion
 
@@ -490,7 +491,7 @@ namespace Quadaria.Elements
         /// be distorted for non-planar MembranQuads. 
         /// </para>
         /// </summary>
-        public Geometry.Vector3 loc
+        public Quadaria.Geometry.Vector3 loc
         {
             get { return loc_; }
             set
@@ -509,7 +510,7 @@ namespace Quadaria.Elements
         /// The Eccentricity-vector is oriented in the globals coord-system,
         /// the element's local origin .
         /// </summary>
-        public Geometry.Vector3 glo
+        public Quadaria.Geometry.Vector3 glo
         {
             get { return glo_; }
             set
@@ -559,13 +560,13 @@ namespace Quadaria.Elements
         protected int fe_ind_;
 
         [System.Runtime.Serialization.DataMember]
-        private Geometry.Vector3 glo_;
+        private Quadaria.Geometry.Vector3 glo_;
 
         [System.Runtime.Serialization.DataMember]
         protected Guid guid_ = Guid.NewGuid();
 
         [System.Runtime.Serialization.DataMember]
-        private Geometry.Vector3 loc_;
+        private Quadaria.Geometry.Vector3 loc_;
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {

@@ -10,6 +10,7 @@ using Quadaria.Loads.Combination;
 
 using LC = Quadaria.Loads.Combination.LoadCase;
 using feb;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads
 {

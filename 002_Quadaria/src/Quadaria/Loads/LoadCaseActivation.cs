@@ -4,7 +4,6 @@ using System.Linq;
 using Quadaria.Algorithms.CalculationFlow;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Loads.Combination;
-using Quadaria.Loads.Combinations;
 using Quadaria.Models;
 
 namespace Quadaria.Loads

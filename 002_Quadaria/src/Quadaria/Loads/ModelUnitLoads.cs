@@ -8,6 +8,7 @@ using Quadaria.GH;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads
 {

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Loads
 {

@@ -15,6 +15,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.Results;
 
 using feb;
+using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Models
 {

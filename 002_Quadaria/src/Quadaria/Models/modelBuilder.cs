@@ -12,6 +12,9 @@ using Quadaria.Materials;
 using Quadaria.Nodes;
 using Quadaria.Supports;
 using Quadaria.Joints;
+using Joint = Quadaria.Joints.Joint;
+using Load = Quadaria.Loads.Load;
+using Node = Quadaria.Nodes.Node;
 
 using Quadaria.Utilities;
 using System.Collections.Concurrent;

@@ -9,6 +9,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using feb;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results
 {

@@ -8,6 +8,7 @@ using Quadaria.Elements;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Models;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results;
 

@@ -10,6 +10,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Utilities;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results
 {

@@ -10,6 +10,7 @@ using Quadaria.Utilities;
 using System.Runtime.Serialization;
 using feb;
 using System.Security.AccessControl;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 namespace Quadaria.Supports
 {

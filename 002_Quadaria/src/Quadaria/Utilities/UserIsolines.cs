@@ -5,6 +5,8 @@ using Quadaria.Geometry;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Results;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using Model = Quadaria.Models.Model;
 
 
 namespace Quadaria.Utilities

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using feb;
+using CroSecVisitor = Quadaria.CrossSections.CroSecVisitor;
 
 namespace Quadaria.Algorithms.CroSecOpti
 {

@@ -8,6 +8,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Results;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.CroSecOpti;
 

@@ -7,6 +7,8 @@ using Quadaria.Elements.States;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using FebModel = feb.Model;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.CroSecOpti;
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using feb;
 using Quadaria.CrossSections;
 using Quadaria.Models;
+using CroSecVisitor = Quadaria.CrossSections.CroSecVisitor;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.Deprecated {
   /// <summary>

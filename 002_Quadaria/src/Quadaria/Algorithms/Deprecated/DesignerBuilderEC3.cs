@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using feb;
 using Quadaria.Elements;
 using Quadaria.Models;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.Deprecated {
   /// <summary>

@@ -3,6 +3,7 @@ using feb;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Models;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.Deprecated {
   /// <summary>

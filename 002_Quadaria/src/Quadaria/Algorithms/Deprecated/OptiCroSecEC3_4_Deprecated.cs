@@ -5,6 +5,7 @@ using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Models;
 using Quadaria.Utilities;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.Deprecated
 {

@@ -8,6 +8,7 @@ using Quadaria.Elements;
 using System;
 using System.Collections.Generic;
 using feb;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Algorithms.Deprecated {
   /// <summary>

@@ -7,6 +7,7 @@ using Quadaria.Geometry;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Utilities;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results.Writer
 {

@@ -6,6 +6,7 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using feb;
 using Quadaria.Loads.Combination;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results.Writer
 {

@@ -7,6 +7,7 @@ using Quadaria.Elements.States.Selectors;
 using Quadaria.Models;
 using System.Linq;
 using Quadaria.Loads.Combination;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results.Writer
 {
