@@ -67,7 +67,7 @@ namespace Quadaria.Elements
     /// <param name="id_num">iteration number in the displacement solver</param>
     public override void addTo(
       feb.Model fe_model, 
-      Quadaria.Loads.LoadCaseActivation lcActivation,
+      Quadaria.Loads.Combination.LoadCaseActivation lcActivation,
       int id_num)
     {
       // Only the first two node indices are used, so this is a two-node element.

@@ -5,7 +5,7 @@ namespace Quadaria.Exporters
     /// </summary>
     public class BuilderDSTV_EnglishRobot : BuilderDSTV
     {
-        public BuilderDSTV_EnglishRobot(string _version, Loads.LoadCaseActivation lcActivation)
+        public BuilderDSTV_EnglishRobot(string _version, Loads.Combination.LoadCaseActivation lcActivation)
             : base(lcActivation)
         {
             version = _version;

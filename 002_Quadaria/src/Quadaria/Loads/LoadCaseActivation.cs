@@ -6,7 +6,7 @@ using Quadaria.Elements.States.Selectors;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 
-namespace Quadaria.Loads
+namespace Quadaria.Loads.Combination
 {
     /// <summary>
     /// Represents the list of load-case combinations that need to be calculated 

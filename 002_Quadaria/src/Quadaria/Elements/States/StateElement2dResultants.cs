@@ -5,14 +5,14 @@ namespace Quadaria.Elements.States
 	/// </summary>
 	public struct StateElement2DResultants
 	{
-		public Geometry.Vector3 N;
-		public Geometry.Vector3 M;
-		public Geometry.Vector3 V;
+		public Quadaria.Geometry.Vector3 N;
+		public Quadaria.Geometry.Vector3 M;
+		public Quadaria.Geometry.Vector3 V;
 
 		public StateElement2DResultants(
-			Geometry.Vector3 _N,
-			Geometry.Vector3 _M,
-			Geometry.Vector3 _V
+			Quadaria.Geometry.Vector3 _N,
+			Quadaria.Geometry.Vector3 _M,
+			Quadaria.Geometry.Vector3 _V
 			)
 		{
 			N = _N; M = _M; V = _V;

@@ -963,10 +963,10 @@ namespace Quadaria.Exporters.Ifc
             // Local coordinates take precedence. Otherwise a projected length marks the load as
             // projected, else the load is global.
             LoadOrientation orientation = action.GlobalOrLocal == IfcGlobalOrLocalEnum.LOCAL_COORDS
-                ? LoadOrientation.Local
+                ? LoadOrientation.local
                 : action.ProjectedOrTrue == IfcProjectedOrTrueLengthEnum.PROJECTED_LENGTH
-                    ? LoadOrientation.Projected
-                    : LoadOrientation.Global;
+                    ? LoadOrientation.proj
+                    : LoadOrientation.global;
 
             switch (action.AppliedLoad)
             {
@@ -1101,7 +1101,7 @@ namespace Quadaria.Exporters.Ifc
                 location = Math.Min(Math.Max(Math.Sqrt((loc - start).SquaredLength) / length, 0.0), 1.0);
             }
 
-            var orientation = local ? LoadOrientation.Local : LoadOrientation.Global;
+            var orientation = local ? LoadOrientation.local : LoadOrientation.global;
 
             var guids = new List<Guid> {beam.guid};
             var noIds = new List<string>();

@@ -29,7 +29,7 @@ namespace Quadaria.Loads.Beam
     {
       // Only constand ones and when the resolution in element local coordinates are possible, they'll be allowed.
       if (Math.Abs(direction.Y) < TOLERANCE && Math.Abs(direction.Z) < TOLERANCE && 
-          loadOrientation == LoadOrientation.Local) return;
+          loadOrientation == LoadOrientation.local) return;
 
       // If the above condition isn't met, but the distributed moment is constant, 
       // the resulting moment will also be constant. So we are allowing that case as well  
@@ -48,7 +48,7 @@ namespace Quadaria.Loads.Beam
     {
       // Only constand ones and when the resolution in element local coordinates are possible, they'll be allowed.
       if (Math.Abs(direction.Y) < TOLERANCE && Math.Abs(direction.Z) < TOLERANCE && 
-          loadOrientation == LoadOrientation.Local) return;
+          loadOrientation == LoadOrientation.local) return;
 
       // If the above condition isn't met, but the distributed moment is constant, 
       // the resulting moment will also be constant. So we are allowing that case as well  

@@ -51,7 +51,7 @@ namespace Quadaria.Elements.States.Selectors
         loadCaseCombination, loadCaseIndex);
     }
 
-    public IEnumerable<int> GetFebLoadCaseIndices(Loads.LoadCaseActivation loadCaseActivation)
+    public IEnumerable<int> GetFebLoadCaseIndices(Loads.Combination.LoadCaseActivation loadCaseActivation)
     {
       return Array.Empty<int>();
     }

@@ -54,7 +54,7 @@ namespace Quadaria.Elements.States.Selectors
       this._lccLoadCaseIndex = indexOffset;
     }
 
-    public IEnumerable<int> GetFebLoadCaseIndices(Quadaria.Loads.LoadCaseActivation loadCaseActivation)
+    public IEnumerable<int> GetFebLoadCaseIndices(Quadaria.Loads.Combination.LoadCaseActivation loadCaseActivation)
     {
       if (this._febLoadCaseInd.HasValue)
         return new int[] { this._febLoadCaseInd.Value };
