@@ -7,6 +7,11 @@ namespace Quadaria.Utilities
   /// </summary>
   public static partial class Utils
   {
+    /// <summary>
+    /// An element counts as vertical when the z part of its unit direction is at least 1 / verticality_tol.
+    /// </summary>
+    public static double verticality_tol = 1.000000005;
+
     public static double ToRad(double degrees)
     {
       return degrees * Math.PI / 180.0;
