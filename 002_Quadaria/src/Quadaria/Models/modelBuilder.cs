@@ -12,14 +12,14 @@ using Quadaria.Materials;
 using Quadaria.Nodes;
 using Quadaria.Supports;
 using Quadaria.Joints;
+using Joint = Quadaria.Joints.Joint;
+using Load = Quadaria.Loads.Load;
+using Node = Quadaria.Nodes.Node;
 
 using Quadaria.Utilities;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
-using Joint = Quadaria.Joints.Joint;
-using Load = Quadaria.Loads.Load;
-using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Models {
     public class ModelBuilder {
