@@ -230,7 +230,7 @@ namespace Quadaria.CrossSections
       for (int i = 0; i < conv_dims.Length; i++)
       {
         // Empty or unparsable cells stay null and are not scaled.
-        _dims[i] = row[i + c].ToDouble();
+        _dims[i] = CSVReader.ToDouble(row[i + c]);
         if (_dims[i] != null)
           _dims[i] *= conv_dims[i];
       }
@@ -246,7 +246,7 @@ namespace Quadaria.CrossSections
       _props = new double?[conv_props.Length];
       for (int i = 0; i < conv_props.Length; i++)
       {
-        _props[i] = row[i + c].ToDouble();
+        _props[i] = CSVReader.ToDouble(row[i + c]);
         if (_props[i] != null)
           _props[i] *= conv_props[i];
       }
@@ -254,7 +254,7 @@ namespace Quadaria.CrossSections
       c += conv_props.Length;
 
       // Product is read after all dimension and property columns, at index 6 + dims + props.
-      product = (int?)row[c].ToLong();
+      product = (int?)CSVReader.ToLong(row[c]);
 
       return true;
     }

@@ -553,23 +553,20 @@ namespace Quadaria.CrossSections
             return Array.Empty<Point2YZ>();
         }
 
-        public override (
-                (double, Point2YZ), 
-                (double, Point2YZ))
-            GetMinMaxStrain(Vector3 strainState) 
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState) 
             => ((0, Point2YZ.Unset), (0, Point2YZ.Unset));
 
-        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
         {
             return default;
         }
 
-        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
         {
             return default;
         }
 
-        public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
         {
             return default;
         }

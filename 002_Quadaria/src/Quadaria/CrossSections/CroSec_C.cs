@@ -701,9 +701,7 @@ namespace Quadaria.CrossSections {
         /// Calculate the extreme cross-section strain states.
         /// </summary>
         /// <param name="strainState">The cross-section generalized strain state</param>
-        public override (
-          (double, Point2YZ),
-          (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState) {
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState) {
 
             Point2YZ minEcc = Point2YZ.Default;
             double minStrainValue = double.MaxValue;
@@ -732,9 +730,7 @@ namespace Quadaria.CrossSections {
         /// </summary>
         /// <param name="strainState">The cross-section generalized strain state</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (
-          Vector3,
-          Matrix3x3sym) GetFIntStiff(Vector3 strainState) {
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState) {
             return GetInitialStiff();
         }
 
@@ -746,9 +742,7 @@ namespace Quadaria.CrossSections {
         /// <param name="N">Prestressing values</param>
         /// <param name="ecc">Excentrities of applied prestressings</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (
-          Vector3,
-          Matrix3x3sym) GetFIntStiff(
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
           Vector3 strainState,
           double N, Vector2 ecc) {
             return GetInitialStiff();
@@ -759,7 +753,7 @@ namespace Quadaria.CrossSections {
         /// Cross-sectional material is assumed to be elastic.
         /// </summary>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (Vector3, Matrix3x3sym) GetInitialStiff(
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(
           double N = 0, Vector2 ecc = default(Vector2)) {
 
             // Axial stiffness is decoupled from bending. Iyz is entered with a negative sign,

@@ -292,7 +292,7 @@ namespace Quadaria.CrossSections
     Returns the minimal and maximal strain together with the points on the
     outer perimeter where they occur.
     </summary>*/
-    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strain)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strain)
     {
       // The length of the curvature vector (Y, Z) gives the largest bending strain. On a circle
       // that strain occurs at radius height / 2, whatever the bending direction.
@@ -495,18 +495,18 @@ namespace Quadaria.CrossSections
     /// </summary>
     private bool filled() => this.thick >= this.height / 2.0;
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
       // The response is linear-elastic, so the stiffness does not depend on the strain state.
       return this.GetInitialStiff();
     }
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
       return this.GetInitialStiff();
     }
 
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
     {
       var stress = new Vector3();
 

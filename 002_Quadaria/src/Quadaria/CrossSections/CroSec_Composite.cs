@@ -148,7 +148,7 @@ namespace Quadaria.CrossSections
         /// <summary>
         /// The smallest and largest strain over all elements, with their locations.
         /// </summary>
-        public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
         {
             var min = (double.MaxValue, Point2YZ.Default);
             var max = (double.MinValue, Point2YZ.Default);
@@ -161,7 +161,7 @@ namespace Quadaria.CrossSections
             return (min, max);
         }
 
-        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
         {
             var f = new Vector3();
             var stiff = new Matrix3x3sym();
@@ -177,14 +177,14 @@ namespace Quadaria.CrossSections
         /// <summary>
         /// The eccentric normal-force part is subtracted from both forces and stiffness.
         /// </summary>
-        public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
         {
             var fs = GetFIntStiff(strainState);
             var part = GetFIntStiffPartEcc(strainState, N, ecc);
             return (fs.fAcl - part.fAcl, fs.stiff - part.stiff);
         }
 
-        public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = default)
         {
             var f = new Vector3();
             var stiff = new Matrix3x3sym();

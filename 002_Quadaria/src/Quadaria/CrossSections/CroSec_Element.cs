@@ -281,10 +281,7 @@ namespace Quadaria.CrossSections
         /// <returns>Returns the cross section's compression and tension stress as well as their locations.</returns>
         /// <param name="strainState">strainState[0] is compatible
         /// strain, strainState[1] and strainState[2] are curvatures.</param>
-        public override (
-            (double, Point2YZ),
-            (double, Point2YZ))
-            GetMinMaxStrain(Vector3 strainState)
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
         {
             Vector3 localStrain = GetStateElementPri(strainState);
             // get max stress and its location respectively
@@ -299,8 +296,7 @@ namespace Quadaria.CrossSections
                     (strainten.strain, strainTenPosTran));
         }
         
-        public override (Vector3, Matrix3x3sym) 
-            GetFIntStiff(Vector3 strainState)
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
         {
             Vector3 f = new Vector3();
             Matrix3x3sym stiff = new Matrix3x3sym();
@@ -329,8 +325,7 @@ namespace Quadaria.CrossSections
             return (f, stiff);
         }
 
-        public override (Vector3, Matrix3x3sym) 
-          GetFIntStiff(
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
             Vector3 strainState,
             double N,
             Vector2 ecc)
@@ -354,8 +349,7 @@ namespace Quadaria.CrossSections
         }
 
 
-        public override (Vector3, Matrix3x3sym) 
-          GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())
         {
             Vector3 f = new Vector3();
             Matrix3x3sym stiff = new Matrix3x3sym();

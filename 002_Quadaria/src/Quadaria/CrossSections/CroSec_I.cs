@@ -1008,7 +1008,7 @@ namespace Quadaria.CrossSections
       return base.ToString() + shapeParameters;
     }
 
-    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       Point2YZ pMin = Point2YZ.Default;
       double valMin = double.MaxValue;
@@ -1054,18 +1054,18 @@ namespace Quadaria.CrossSections
     /// <param name="strainState">The strain state vector [epsilon, kappa_y, kappa_z]</param>
     /// <returns>A tuple of the [epsilon_int, kappa_y_int,  kappa_z_int] 
     /// and 3x3 ABC matrix.</returns>
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
       // Both overloads ignore the strain state and return the linear-elastic stiffness.
       return GetInitialStiff();
     }
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
       return GetInitialStiff();
     }
 
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())
     {
       // stress resultants initial guess
       Vector3 fInt = new Vector3();

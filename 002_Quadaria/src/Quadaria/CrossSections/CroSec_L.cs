@@ -254,7 +254,7 @@ namespace Quadaria.CrossSections
     /// strain at the nodes of the hull points.
     /// </summary>
     /// <param name="strainState">is the strain state at the 0th node. Meaning it is: exx, -kzz, kyy</param>
-    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       Point2YZ minPoint = Quadaria.Geometry.Point2YZ.Default;
       // With no hull points the sentinels are returned unchanged, paired with Point2YZ.Default.
@@ -279,7 +279,7 @@ namespace Quadaria.CrossSections
       }
       return ((minStrain, minPoint), (maxStrain, maxPoint));
     }
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
       // The response is linear elastic whatever the strain state. The internal force is zero and
       // the stiffness is the initial one.
@@ -288,11 +288,11 @@ namespace Quadaria.CrossSections
     /// <summary>
     /// Returns the internal forces and stiffness matrix at a given strain and axial force.
     /// </summary>
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
       return GetInitialStiff(0, default(Vector2));
     }
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
     {
       double E = this.material.E(0);
       // E is taken at zero strain. The Iyz coupling enters with a negative sign to match the -kzz

@@ -194,7 +194,7 @@ namespace Quadaria.CrossSections
       return false;
     }
 
-    public override (( double, Point2YZ), ( double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       // With no points, the defaults are returned with min = MaxValue and max = MinValue.
       Point2YZ minStrainPoint = Point2YZ.Default;
@@ -231,7 +231,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState">The strainstate of the cross section</param>
     /// <returns>Returns a tuple with one part being the forces and the other one beeing the spring matrix.</returns>
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
       List<double> strains = this.GetStrains(strainState);
 
@@ -251,7 +251,7 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N = 0, Vector2 ecc = default(Vector2))
     {
       var fStiff = GetFIntStiff(strainState);
       Vector3 Fint = fStiff.fAcl;
@@ -267,7 +267,7 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
     {
       // Zero strain state: stiffness comes from the initial material domain only, and Fint ends up
       // as just the negated eccentric part.

@@ -225,7 +225,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState"></param>
     /// <returns></returns>
-    public override ((double, Point2YZ), (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       Point2YZ minStrainPoint = Point2YZ.Default;
       double minStrain = double.MaxValue;
@@ -260,7 +260,7 @@ namespace Quadaria.CrossSections
     /// </summary>
     /// <param name="strainState">The strainstate of the cross section</param>
     /// <returns></returns>
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
       List<double> strains = this.GetVertexStrains(strainState);
       // Throws on an empty outline.
@@ -284,7 +284,7 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
       var fStiff = GetFIntStiff(strainState);
       Vector3 Fint = fStiff.fAcl;
@@ -299,7 +299,7 @@ namespace Quadaria.CrossSections
       return (Fint, Stiff);
     }
 
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = default(Vector2))
     {
       Vector3 strainState = default(Vector3);
 

@@ -517,10 +517,7 @@ namespace Quadaria.CrossSections
             id_ = defaultGuid();
         }
 
-        public override (
-            (double, Point2YZ),
-            (double, Point2YZ)
-            ) GetMinMaxStrain(Vector3 strainState)
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
         {
             return ((0, Point2YZ.Unset), (0, Point2YZ.Unset));
         }

@@ -226,10 +226,7 @@ namespace Quadaria.CrossSections
       this.id_ = this.defaultGuid();
     }
 
-    public override (
-      (double, Point2YZ),
-      (double, Point2YZ)
-      ) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       // A spring has no cross-section geometry, so it reports zero strain at an unset location for
       // both extremes.

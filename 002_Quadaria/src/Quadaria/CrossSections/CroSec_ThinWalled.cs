@@ -201,9 +201,7 @@ namespace Quadaria.CrossSections
       return BeamStateCalculation.ArcLengthMaterialStrain(clone, new Vector3(0.0, vector2YZ.Y, vector2YZ.Z), maxIter, accuracy, out k).M.Length();
     }
 
-    public override (
-      (double, Point2YZ),
-      (double, Point2YZ)) GetMinMaxStrain(Vector3 strainState)
+    public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
       // With no hull points, the sentinels MaxValue and MinValue are returned together with
       // default points.
@@ -233,7 +231,7 @@ namespace Quadaria.CrossSections
 
     protected override IEnumerable<Point2YZ> GetHullPoints() => Point2YZ.ConvexHull(points_);
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
       Vector3 strainState)
     {
       Vector3 zero = new Vector3(0.0, 0.0, 0.0);
@@ -247,7 +245,7 @@ namespace Quadaria.CrossSections
       return (zero, matrix3x3Sym);
     }
 
-    public override (Vector3, Matrix3x3sym) GetFIntStiff(
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
       Vector3 strainState,
       double N,
       Vector2 ecc)
@@ -261,7 +259,7 @@ namespace Quadaria.CrossSections
       return (fInt, stiff);
     }
 
-    public override (Vector3, Matrix3x3sym) GetInitialStiff(double N = 0.0, Vector2 ecc = default (Vector2))
+    public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default (Vector2))
     {
       Vector3 FInt = new Vector3(0.0, 0.0, 0.0);
       Vector3 FIntPartEcc = new Vector3();

@@ -5,7 +5,6 @@ using Quadaria.Geometry;
 using feb;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using SynoRo.Utilities;
 using SynoRo;
 using System.Runtime.Serialization;
 

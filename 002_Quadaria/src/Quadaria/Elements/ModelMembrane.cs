@@ -59,6 +59,11 @@ namespace Quadaria.Elements
     /// </summary>
     public ShellMesh feMesh(feb.Model febmodel) => febmodel.triMesh(fe_id);
 
+    /// <summary>
+    /// True if only some of the mesh's faces are to be shown.
+    /// </summary>
+    public bool partialVisibility => visibleSubelementIds?.Any() == true;
+
     public override int fe_ind_begin => fe_ind_begin_;
 
     public override int fe_ind_end => fe_ind_begin_ + mesh.Faces.Count;
@@ -208,6 +213,39 @@ namespace Quadaria.Elements
       }
       Vector3 c = weight > 0 ? sumW / weight : area > 0 ? sumA / area : new Vector3();
       cog = new Point3(c.X, c.Y, c.Z);
+    }
+
+    /// <summary>
+    /// Area of the undeformed mesh, or of one of its faces.
+    /// </summary>
+    public double area() => Enumerable.Range(0, mesh.Faces.Count).Sum(i => area(i));
+
+    public double area(int faceInd) => mesh.faceArea(faceInd, out _);
+
+    /// <summary>
+    /// Unit normal at every mesh vertex: the mean of the normals of the faces around it.
+    /// </summary>
+    public IReadOnlyList<Vector3> normalVectors()
+    {
+      var normals = new Vector3[mesh.Vertices.Count];
+      foreach (Face3 face in mesh.Faces)
+      {
+        Vector3 n = mesh.faceNormal(face);
+        foreach (int v in face.IsQuad ? new[] { face.A, face.B, face.C, face.D } : new[] { face.A, face.B, face.C })
+          normals[v] += n;
+      }
+      return normals.Select(n => n.Unitized).ToList();
+    }
+
+    /// <summary>
+    /// The mean displacement of a triangle's three nodes.
+    /// </summary>
+    public Vector3 meanDisp(TriMembrane3D tri, Model model)
+    {
+      var disp = new Vector3();
+      for (int node_id = 0; node_id < 3; ++node_id)
+        disp += model.nodes[tri.node(node_id).ind()].disp;
+      return disp / 3.0;
     }
 
     private double FaceArea(IReadOnlyList<Node> nodes, int faceInd)

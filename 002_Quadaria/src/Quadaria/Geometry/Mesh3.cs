@@ -593,6 +593,50 @@ namespace Quadaria.Geometry {
         }
 
         //Gets the vertex at the specified index valid index range is [0, Vertices.Count).
+        /// <summary>
+        /// The point of the mesh's faces (quads as two triangles) closest to the test point;
+        /// Point3.Unset if none lies within the maximum distance (not checked if it is 0 or less).
+        /// </summary>
+        public Point3 ClosestMeshPoint(Point3 testPoint, double maximumDistance) {
+            Point3 best = Point3.Unset;
+            double bestDist = maximumDistance > 0 ? maximumDistance : double.MaxValue;
+            foreach (var f in this.Faces) {
+                var triangles = f.IsQuad
+                    ? new[] { (f.A, f.B, f.C), (f.A, f.C, f.D) }
+                    : new[] { (f.A, f.B, f.C) };
+                foreach (var (a, b, c) in triangles) {
+                    Point3 p = ClosestTrianglePoint(testPoint, Vertices[a], Vertices[b], Vertices[c]);
+                    double d = p.DistanceTo(testPoint);
+                    if (d <= bestDist) { bestDist = d; best = p; }
+                }
+            }
+            return best;
+        }
+
+        /// <summary>
+        /// Closest point of triangle abc to p, by the regions of the triangle's vertices, edges and
+        /// face.
+        /// </summary>
+        private static Point3 ClosestTrianglePoint(Point3 p, Point3 a, Point3 b, Point3 c) {
+            Vector3 ab = b - a, ac = c - a, ap = p - a;
+            double d1 = ab * ap, d2 = ac * ap;
+            if (d1 <= 0 && d2 <= 0) return a;
+            Vector3 bp = p - b;
+            double d3 = ab * bp, d4 = ac * bp;
+            if (d3 >= 0 && d4 <= d3) return b;
+            double vc = d1 * d4 - d3 * d2;
+            if (vc <= 0 && d1 >= 0 && d3 <= 0) return a + d1 / (d1 - d3) * ab;
+            Vector3 cp = p - c;
+            double d5 = ab * cp, d6 = ac * cp;
+            if (d6 >= 0 && d5 <= d6) return c;
+            double vb = d5 * d2 - d1 * d6;
+            if (vb <= 0 && d2 >= 0 && d6 <= 0) return a + d2 / (d2 - d6) * ac;
+            double va = d3 * d6 - d5 * d4;
+            if (va <= 0 && (d4 - d3) >= 0 && (d5 - d6) >= 0) return b + (d4 - d3) / ((d4 - d3) + (d5 - d6)) * (c - b);
+            double denom = 1.0 / (va + vb + vc);
+            return a + vb * denom * ab + vc * denom * ac;
+        }
+
         public Point3 GetVertex (int idx) {
             return _vertices[idx];
         }

@@ -171,6 +171,15 @@ namespace Quadaria.Joints
             }
         }
 
+        /// <summary>
+        /// For each of the six DOFs of a beam end: true if the joint sets a condition (spring or
+        /// release) for it.
+        /// </summary>
+        public List<bool> condition(int node_ind)
+        {
+            return c_condition(node_ind).Select(c => c.HasValue).ToList();
+        }
+
         public List<double?> c_condition(int node_ind)
         {
             List<double?> joint_def = new List<double?>();

@@ -18,7 +18,7 @@ namespace Quadaria.Loads
     /// Parameterless constructor for serializers; node index stays -1 and neither the index flag
     /// nor the position flag is set.
     /// </summary>
-    public PointMass() : base(null)
+    public PointMass() : base((string)null)
     {
     }
 
@@ -26,7 +26,7 @@ namespace Quadaria.Loads
     /// Copies every field, including both "set" flags, so the copy keeps the same node-index or
     /// position mode as the original.
     /// </summary>
-    public PointMass(PointMass other) : base(null)
+    public PointMass(PointMass other) : base((string)null)
     {
       _node_ind=other._node_ind;
       _position=other._position;
@@ -42,7 +42,7 @@ namespace Quadaria.Loads
     /// (1,1,1).
     /// </summary>
     public PointMass(int ID, double m, double rho,Vector3? massDirection = null) 
-      : base(null)
+      : base((string)null)
     {
       // Goes through the property so the node-index flag is set and the position flag is cleared.
       node_ind=ID;
@@ -56,7 +56,7 @@ namespace Quadaria.Loads
     /// three axes.
     /// </summary>
     public PointMass(Point3 pos, double m, double rho,Vector3? massDirection = null) 
-      : base(null)
+      : base((string)null)
     {
       // Goes through the property so the position flag is set; the node-index flag is left as it
       // is.

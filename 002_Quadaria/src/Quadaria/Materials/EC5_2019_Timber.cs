@@ -133,7 +133,7 @@ namespace Quadaria.Materials
               -_fc90k,
               _fvk,
               0.0,
-              FemMaterial.FlowHypothesis.Rankine,
+              FemMaterial.FlowHypothesis.rankine,
               _alphaT,
               _alphaT,
               _color ?? DefaultMaterialColor,

@@ -444,7 +444,7 @@ namespace Quadaria.Models
 
 		public void deepCloneFEModel()
 		{
-			_febModel = _febModel.deepclone();
+			_febModel = (feb.Model)_febModel.deepclone();
 			// The deep clone is owned on the managed side, so its native memory is freed when it
 			// is collected.
 			_febModel.swigCMemOwn = true;
@@ -850,7 +850,7 @@ namespace Quadaria.Models
 			var vectorOfFebVecs = ToFeb.ConvertToFebVecVec3d(deformedNodePositions, true);
 			// The clone needs its own solver model, since its node positions are changed below and
 			// must not move this model's nodes.
-			deformedModel.febmodel = febmodel.deepclone();
+			deformedModel.febmodel = (feb.Model)febmodel.deepclone();
 			// The deep clone is owned on the managed side, so its native memory is freed when it
 			// is collected.
 			deformedModel.febmodel.swigCMemOwn = true;

@@ -15,6 +15,7 @@ using Quadaria.Joints;
 using Joint = Quadaria.Joints.Joint;
 using Load = Quadaria.Loads.Load;
 using Node = Quadaria.Nodes.Node;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 using Quadaria.Utilities;
 using System.Collections.Concurrent;

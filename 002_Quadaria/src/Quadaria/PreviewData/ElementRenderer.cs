@@ -126,9 +126,9 @@ namespace Quadaria.PreviewData {
             var vec3d = localSys.axis(index2);
             vec3d.scale(renderArgs.Display.basic.LocalAxesScale);
             if (renderArgs.Props.Coordinate_system_with_lines)
-              previewData.AddLine(origin, origin + vec3d.ToSynoRo(), colorArray[index2]);
+              previewData.AddLine(origin, origin + vec3d.Convert(), colorArray[index2]);
             else
-              previewData.AddArrow(origin, origin + vec3d.ToSynoRo(), colorArray[index2]);
+              previewData.AddArrow(origin, origin + vec3d.Convert(), colorArray[index2]);
           }
         }
       }

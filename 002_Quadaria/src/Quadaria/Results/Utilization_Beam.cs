@@ -257,7 +257,7 @@ namespace Quadaria.Results
 
                 // create and apply visitation
                 /** create visitor **/
-                UtilChecker uc = elastDesign
+                feb.UtilChecker uc = elastDesign
                     ? (beam1.canBuckle
                         ? new UtilChecker_EC3_Elastic(bklLen, gammaM0, gammaM1, swayFrame, false)
                         : new UtilChecker_EC3_Elastic(null, gammaM0, gammaM1, swayFrame, false))

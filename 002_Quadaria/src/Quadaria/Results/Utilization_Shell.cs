@@ -161,7 +161,7 @@ namespace Quadaria.Results
             foreach (CSForceCollection myActions in actions)
             {
                 /** create visitor **/
-                UtilChecker uc = membrane.canBuckle ?
+                feb.UtilChecker uc = membrane.canBuckle ?
                     new UtilChecker_EC3_Simple_Elastic(bklLen, false) : new UtilChecker_EC3_Simple_Elastic(null, false);
 
                 // The face counter is reset for each load case so every face list grows by exactly

@@ -44,6 +44,14 @@ namespace Quadaria.Utilities
         kv => kv.Value.ToList());
     }
 
+    /// <summary>
+    /// A copy with value lists of its own.
+    /// </summary>
+    public MultiMap(MultiMap<K, V> other)
+    {
+      _dictionary = other._dictionary.ToDictionary(kv => kv.Key, kv => kv.Value.ToList());
+    }
+
     public MultiMap(IEnumerable<KeyValuePair<K, V>> lookup)
     {
       // Groups pairs by key, keeping the values in their input order, duplicates included.

@@ -22,7 +22,7 @@ namespace Quadaria.Utilities
         /// depending of which parameter is set to False.
         /// </summary>
         public static Vector3 Optimized(
-            IEnumerable<Vector3> vectors, bool minimize,
+            this IEnumerable<Vector3> vectors, bool minimize,
             bool maximize, out int selectedInd)
         {
             /* handle 1-item-lists */
@@ -95,7 +95,7 @@ namespace Quadaria.Utilities
         /// however, if minimize=False and maximize=False then simply the lists is flattened.
         /// </summary>
         public static List<double> Optimized(
-            IEnumerable<IEnumerable<double>> items, bool minimize, bool maximize,
+            this IEnumerable<IEnumerable<double>> items, bool minimize, bool maximize,
             out List<int> selectedInds)
         {
             // Indices refer to the outer list, not to the position inside the inner list. An empty
@@ -209,7 +209,7 @@ namespace Quadaria.Utilities
         /// so the output list may have a length of two, otherwise it has a length of one.
         /// </summary>
         public static IEnumerable<double> Optimized(
-            IEnumerable<double> items, bool minimize, bool maximize, out List<int> selectedInds)
+            this IEnumerable<double> items, bool minimize, bool maximize, out List<int> selectedInds)
         {
             /* handle 1-item-lists */
 

@@ -295,7 +295,7 @@ namespace Quadaria.Utilities {
       // This builds a name-to-type map from the "## type" tags in the reference text. Lines
       // without a tag, such as the font names and commented-out lines, are left out. Leading
       // whitespace is trimmed first so the indented default text matches the anchored pattern.
-      var lines = Regex.Split(refContent, IniGrammar.line_break);
+      var lines = Regex.Split(refContent, IniGrammar.nl);
       var iNameRe = new Regex($@"^{IniGrammar.hspaces}{IniGrammar.Keyval()}
                                   {IniGrammar.dot}*[#][#]
                                   {IniGrammar.hspaces}(?<type>[\w\[\]?]+)

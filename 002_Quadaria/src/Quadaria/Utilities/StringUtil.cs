@@ -60,7 +60,7 @@ namespace Quadaria.Utilities
     /// Parses a value as T (numbers with the invariant culture, enums by name or number, colors
     /// by name, "#rrggbb" or "r,g,b[,a]"); an auto or empty value gives the fallback.
     /// </summary>
-    public static T ParseAs<T>(string value, T fallback = default)
+    public static T ParseAs<T>(this string value, T fallback = default)
     {
       if (value == null) return fallback;
       if (typeof(T) != typeof(string) && IniValueIsAuto(value)) return fallback;
@@ -233,7 +233,7 @@ namespace Quadaria.Utilities
     /// <summary>
     /// Puts the separator before (or after) a non-empty text that lacks it there.
     /// </summary>
-    public static string AddSeparator(string text, string separator, bool atStart)
+    public static string AddSeparator(this string text, string separator, bool atStart = false)
     {
       if (string.IsNullOrEmpty(text)) return text ?? string.Empty;
       if (atStart) return text.StartsWith(separator) ? text : separator + text;

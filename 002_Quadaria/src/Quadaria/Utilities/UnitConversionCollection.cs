@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Quadaria.Utilities;
+using static Quadaria.Utilities.IniConfigData;
 
 
 namespace Quadaria.Utilities

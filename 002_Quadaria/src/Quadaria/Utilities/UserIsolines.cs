@@ -6,6 +6,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Results;
 using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
 using Model = Quadaria.Models.Model;
 
 

@@ -75,10 +75,10 @@ namespace Quadaria.Loads.Beam
       var converted_load_orientation = ToFeb.ToFebLoadOrientation(LoadOrientation);
       return
         new LoadTranslationalLine(
-          force: force,
+          q: force,
           vals: values,
-          loadorientation: converted_load_orientation,
-          position: position) { swigCMemOwn = false };
+          q_orient: converted_load_orientation,
+          pos: position) { swigCMemOwn = false };
     }
 
     /// <summary>

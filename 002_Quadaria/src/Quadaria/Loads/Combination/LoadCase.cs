@@ -54,6 +54,11 @@ namespace Quadaria.Loads.Combination
         }
 
         /// <summary>
+        /// A load case without a name.
+        /// </summary>
+        public LoadCase() : this(string.Empty) { }
+
+        /// <summary>
         /// creates an empty load-case
         /// </summary>
         /// <param name="name"></param>

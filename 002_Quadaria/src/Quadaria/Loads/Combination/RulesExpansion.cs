@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quadaria.Utilities;
-using SynoRo.Utilities;
 
 namespace Quadaria.Loads.Combination
 {
@@ -47,7 +46,7 @@ namespace Quadaria.Loads.Combination
         public override CombinationLoadCases VisitAND(CombinationAND combi)
         {
             var casesList = new List<CombinationLoadCases>();
-            foreach (var comb in combi.LoadCaseCombinations)
+            foreach (var comb in combi.CombinationExpressions)
                 casesList.Add(comb.accept(this));
 
             // Operands are folded together with LoadCase.And, each contributing the union of its
@@ -58,7 +57,7 @@ namespace Quadaria.Loads.Combination
         public override CombinationLoadCases VisitANDLF(CombinationANDLF combi)
         {
             var casesList = new List<CombinationLoadCases>();
-            foreach (var comb in combi.LoadCaseCombinations)
+            foreach (var comb in combi.CombinationExpressions)
                 casesList.Add(comb.accept(this));
 
             if (casesList.Count == 0) return new CombinationLoadCases();
@@ -114,7 +113,7 @@ namespace Quadaria.Loads.Combination
         public override CombinationLoadCases VisitOR(CombinationOR combi)
         {
             var res = new CombinationLoadCases();
-            foreach (var comb in combi.LoadCaseCombinations) res.Or(comb.accept(this));
+            foreach (var comb in combi.CombinationExpressions) res.Or(comb.accept(this));
             return res;
         }
 
