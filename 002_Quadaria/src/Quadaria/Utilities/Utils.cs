@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Quadaria.Utilities
 {
@@ -11,6 +12,21 @@ namespace Quadaria.Utilities
     /// An element counts as vertical when the z part of its unit direction is at least 1 / verticality_tol.
     /// </summary>
     public static double verticality_tol = 1.000000005;
+
+    /// <summary>
+    /// Pads l up to length s by repeating its last element, so a short per-item input list can be
+    /// indexed up to s-1. A list already of length s or more is left unchanged; an empty list with
+    /// s &gt; 0 throws.
+    /// </summary>
+    public static void blowUp<T>(List<T> l, int s)
+    {
+      if (l.Count < s)
+      {
+        T lastElem = l[l.Count - 1];
+        for (int i = l.Count; i < s; i++)
+          l.Add(lastElem);
+      }
+    }
 
     public static double ToRad(double degrees)
     {
