@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model = Quadaria.Models.Model;
+using License = Quadaria.Licenses.License;
 
 namespace Quadaria.Algorithms {
     /// <summary>

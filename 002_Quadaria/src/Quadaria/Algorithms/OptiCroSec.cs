@@ -272,21 +272,21 @@ namespace Quadaria.Algorithms
                 calculationFlowULS.TryMerge(CalculationStepFactory.Instance().CreateCalculationStep(lCase));
             }
 
-            var febCalcflowULS = calculationFlowULS.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
+            var febCalcflowULS = (feb.CalculationFlow)calculationFlowULS.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
 
             // CalculationFlows related to displacements
             var calculationFlowSLS = new CalculationFlow.CalculationFlow();
             foreach (var lCase in lCasesSlsLoadCaseCombinations) {
                 calculationFlowSLS.TryMerge(CalculationStepFactory.Instance().CreateCalculationStep(lCase));
             }
-            var febCalcflowSLS = calculationFlowSLS.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
+            var febCalcflowSLS = (feb.CalculationFlow)calculationFlowSLS.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
 
             // CalculationFlow for virtual work
             var calculationFlowVirt = new CalculationFlow.CalculationFlow();
             foreach (var lCase in lCasesVirtLoadCaseCombinations) {
                 calculationFlowVirt.TryMerge(CalculationStepFactory.Instance().CreateCalculationStep(lCase));
             }
-            var febCalcflowVirt = calculationFlowVirt.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
+            var febCalcflowVirt = (feb.CalculationFlow)calculationFlowVirt.febCalculationStep(model.febmodel, model.lcActivation, nSamples);
 
             // This counts only ULS and SLS indices. Virtual-work cases alone cannot run an
             // optimization.

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Threading;
 using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
 using Model = Quadaria.Models.Model;
+using License = Quadaria.Licenses.License;
 
 namespace Quadaria.Algorithms {
     public static class TenComEliminator {
@@ -183,7 +184,7 @@ namespace Quadaria.Algorithms {
             Response responseTh2 = new Response(deformTh2);
             Quadaria.Utilities.Utils.handleError(responseTh2.update(), deformTh2);
             max_disp = responseTh2.maxDisplacement(1);
-            model.dp.SetDisplayLoadCase(model, null);
+            model.dp.SetDisplayLoadCase(model, (string)null);
 
             GC.KeepAlive(deformTh2);
             GC.KeepAlive(responseTh2);

@@ -537,9 +537,9 @@ namespace Quadaria.CrossSections {
 
             if (FlangesEqual) {
                 // equal flanges: the principal axes coincide with the local axes
-                AngleFromPrincipalToLocalCordinateSystem = 0.0;
-                CosAlpha = 1;
-                SinAlpha = 0;
+                aif = 0.0;
+                aig = 1;
+                aih = 0;
 
                 // section moduli with respect to the centroid (Zs_, CentroidFromWeb)
                 mechanicalProperties_.Wely_z_pos = Iyy / Zs_;
@@ -559,14 +559,14 @@ namespace Quadaria.CrossSections {
                 var maxY = rect.max.Y;
 
                 // rotate of the local coordinate system
-                AngleFromPrincipalToLocalCordinateSystem = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-                CosAlpha = Math.Cos(AngleFromPrincipalToLocalCordinateSystem);
-                SinAlpha = Math.Sin(AngleFromPrincipalToLocalCordinateSystem);
+                aif = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+                aig = Math.Cos(aif);
+                aih = Math.Sin(aif);
 
                 // The outline's extreme fibres are taken in the principal axes, so the moduli
                 // below pair I1 and I2 with distances in the same axes.
                 rect = Point2YZ.Bounds(HullPoints.
-                    Select(p => p.rotate(SinAlpha, CosAlpha)).ToList());
+                    Select(p => p.rotate(aih, aig)).ToList());
                 minZ = rect.min.Z;
                 maxZ = rect.max.Z;
                 minY = rect.min.Y;

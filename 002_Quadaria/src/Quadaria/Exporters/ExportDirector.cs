@@ -3,6 +3,7 @@ using Quadaria.Elements;
 using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Models;
+using Quadaria.Supports;
 using System;
 using System.Collections.Generic;
 

@@ -492,7 +492,7 @@ namespace Quadaria.Geometry
     /// axises are Y Z
     /// </summary>
     /// <returns>value tuple of two points</returns>
-    public static (Point2YZ, Point2YZ) Bounds(IEnumerable<Point2YZ> points)
+    public static (Point2YZ min, Point2YZ max) Bounds(IEnumerable<Point2YZ> points)
     {
       // Starting from the extreme sentinels means empty input returns min=(MaxValue,MaxValue) and
       // max=(MinValue,MinValue), an inverted box.

@@ -1,4 +1,5 @@
 using Quadaria.Elements;
+using Quadaria.Elements.States;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Loads.Combination;

@@ -94,7 +94,7 @@ namespace Quadaria.Results
           // One state can give several normal stresses, so the inner list grows by that number for
           // each selector and is not one entry per selector.
           var stress = element.GetState1D(position, model, selector,
-              forceUnitConvFactor: true,
+              true,
               out LoadCase lc,
               out _)
               .NormalStress(out List<int> _);

@@ -137,7 +137,7 @@ namespace Quadaria.Results
             timeStart,
             model,
             StateElement1DSelector,
-            storeCombination: true,
+            true,
             out var loadCase,
             out var numberOfOutputVariables
           );

@@ -73,7 +73,7 @@ namespace Quadaria.Results
       if (LayerInd < 0 || LayerInd >= ((CroSec_Shell)shell.crosec).elem_crosecs[0].Layers.Count)
         return;
 
-      ValueDistributionT vtype =
+      feb.ValueDistributionType vtype =
         Utils.valueDistributionType(IniConfigData.IniConfig.NodalMeshResultsFromElements);
 
       // Layer eccentricity per node is the average over the faces touching it; nodes with no faces

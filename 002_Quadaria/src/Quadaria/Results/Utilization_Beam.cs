@@ -11,6 +11,7 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Utilities;
 using Model = Quadaria.Models.Model;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 namespace Quadaria.Results
 {

@@ -73,7 +73,7 @@ namespace Quadaria.Results
 
             StateSelectorSet stateSelectorSet = StateSelectorFactory.Instance().Selectors(resultSelection, model);
             
-            List<string> loadCases = model?.lcActivation.LoadCaseCombinationNames;
+            List<string> loadCases = model?.lcActivation.LoadCaseCombinationNames.ToList();
             // Unlike the beam path, the indices come from the combination name or index rather
             // than from the selector set's own load-case filter.
             var febLoadCaseInds = model.lcActivation.FebLoadCaseInds(stateSelectorSet.LoadCaseCombiNameOrIndex);

@@ -55,7 +55,7 @@ namespace Quadaria.Supports
     [DataMember] private int _nodeInd = -1;
     public IReadOnlyList<double> Stiffness { get => _stiffness; }
 
-    public enum SupportType { Rigid, Free, Flexible };
+    public enum SupportType { Rigid, Free, Flexible, Locked = Rigid };
 
     public Support()
     {

@@ -6,7 +6,6 @@ using Quadaria.Loads.Combination;
 using Quadaria.Models;
 using Quadaria.Results;
 using LoadCase = Quadaria.Loads.Combination.LoadCase;
-using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
 using Model = Quadaria.Models.Model;
 
 
@@ -69,7 +68,7 @@ namespace Quadaria.Utilities
 
       // The combination is handed to the native model without managed ownership, so the native
       // model is relied on to release it.
-      var lcc = new LoadCaseCombination(0, 1) {swigCMemOwn = false};
+      var lcc = new feb.LoadCaseCombination(0, 1) {swigCMemOwn = false};
       model1.febmodel.add(lcc);
 
       // Positions are read for combination index 0, the single combination just added, and scaled

@@ -69,6 +69,16 @@ namespace Quadaria.CrossSections.Geometry
             public double UpperFlangeBottomRightInner { get; }
         }
 
+        /// <summary>
+        /// Maximum edge counts for coarse, default and fine section shapes.
+        /// </summary>
+        public static class Resolution
+        {
+            public const int Low = 1;
+            public const int Medium = 2;
+            public const int High = 4;
+        }
+
         private readonly SectionShape.Topology _emptyTopology;
         private readonly int _maxEdgeCount = 2;
 

@@ -57,12 +57,12 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
             {
                 // With explicit cap panels, the start cap reads the first section, which begins at
                 // vertex 0.
-                CapWithTopology(mesh, 0, cumulativePointCount, startFace: true);
+                CapWithTopology(mesh, 0, cumulativePointCount, flipNormals: false);
             }
 
             if (endCap)
             {
-                CapWithTopology(mesh, endJPt, cumulativePointCount, startFace: false);
+                CapWithTopology(mesh, endJPt, cumulativePointCount, flipNormals: true);
             }
 
             return;
@@ -361,12 +361,12 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
 
     public IReadOnlyList<Point3> GetPointsA(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
     {
-        return GetPoints(UvCoordinatesA, origin, uDir, vDir);
+        return GetPoints(UvCoordinatesA, origin, uDir, vDir, false);
     }
 
     public IReadOnlyList<Point3> GetPointsB(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
     {
-        return GetPoints(UvCoordinatesB, origin, uDir, vDir);
+        return GetPoints(UvCoordinatesB, origin, uDir, vDir, false);
     }
 
     /// <summary>

@@ -98,7 +98,7 @@ public abstract class SectionShape
         Point2[] uvCoordinates,
         bool isClosed)
     {
-        return PolygonalStrip(maxEdgeCount, uvCoordinates, new(uvCoordinates), isClosed);
+        return PolygonalStrip(maxEdgeCount, uvCoordinates, new Topology(uvCoordinates), isClosed);
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeCount,
@@ -106,7 +106,7 @@ public abstract class SectionShape
         Point2[] uvCoordinatesB)
     {
         Point2[] merge = MergeStripCoords(uvCoordinatesA, uvCoordinatesB);
-        return PolygonalStrip(maxEdgeCount, merge, new(merge), IsClosed(merge));
+        return PolygonalStrip(maxEdgeCount, merge, new Topology(merge), IsClosed(merge));
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeCount,
@@ -115,7 +115,7 @@ public abstract class SectionShape
         bool isClosed)
     {
         Point2[] merge = MergeStripCoords(uvCoordinatesA, uvCoordinatesB);
-        return PolygonalStrip(maxEdgeCount, merge, new(merge), isClosed);
+        return PolygonalStrip(maxEdgeCount, merge, new Topology(merge), isClosed);
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeLength,
