@@ -5,6 +5,11 @@ using System.Linq;
 
 namespace Quadaria.Utilities
 {
+  /// <summary>
+  /// A function that may give no result: valid tells whether result holds one.
+  /// </summary>
+  public delegate (bool valid, TResult result) TryFunc<in TSource, TResult>(TSource source);
+
   public static class EnumerableExtensions
   {
     public static IEnumerable<TResult> SelectWhere<TSource, TResult>(

@@ -1,0 +1,13 @@
+namespace Quadaria.Models
+{
+  /// <summary>
+  /// Where the colour of the structure display comes from.
+  /// </summary>
+  public enum StructureColorType
+  {
+    ColorNone,
+    ColorElements,
+    ColorCrossSection,
+    ColorMaterials
+  }
+}
