@@ -36,7 +36,12 @@ namespace Quadaria.CroSecChecker
             [EnumMember]
             flangeLocalBuckling,
             [EnumMember]
-            WarningGeometryOrLoadingLimits
+            WarningGeometryOrLoadingLimits,
+
+            // Names under which checks of single profiles use the limit states above.
+            plasticMoment = yielding,
+            formaterialyield = yielding,
+            compressionflange_lateralTorsionalBuckling = lateralTorsionalBuckling
         }
 
         [Serializable]

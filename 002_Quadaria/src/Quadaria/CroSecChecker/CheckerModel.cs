@@ -368,7 +368,7 @@ namespace Quadaria.CroSecChecker
       // Create a checker info
       int fe_id = elem1D.fe_id;
 
-      var elem = new StructureElement1D(model, elemIdx, new List<ModelElementStraightLine> { elem1D }, bklLengthY: bklLen.bklLengthY(fe_id), bklLengthZ: bklLen.bklLengthZ(fe_id), bklLengthLT: bklLen.bklLengthLT(fe_id));
+      var elem = new StructureElement1D(model, elemIdx, new List<ModelElementStraightLine> { elem1D }, bklLen.bklLengthY(fe_id), bklLen.bklLengthZ(fe_id), bklLen.bklLengthLT(fe_id));
       var positions = DiscontinuityEnhancedPoint1D.GetParametrizedPositions(model, elem1D, DiscontinuityOptions, minDist, iters, Epsilon).ToList();
       CheckerModelInfo1D info = new CheckerModelInfo1D(elem, elemCheckerBuilders1D, positions);
       _checkerModel1DInfos.Add(info);
