@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Quadaria.Models;
+
+namespace Quadaria.Utilities
+{
+  public static partial class Utils
+  {
+    /// <summary>
+    /// Turns the error code of a solution of the finite element engine into an exception; 0 (no
+    /// error) returns.
+    /// </summary>
+    public static void handleError(int error_flg, feb.Deform analysis = null)
+    {
+      string message;
+      switch (error_flg)
+      {
+        case 0: // no error
+          return;
+
+        case (int)feb.ERROR_CODE.SINGULAR_STIFF_MAT:
+          message =
+            "Singular Stiffness-matrix: Can not solve static system.\n" +
+            "Make sure that boundary conditions are set so that the structure can not move in rigid body modes.\n" +
+            "When you analyze a flat shell structure lock the rotation perpendicular to the plate in at least one node.\n" +
+            "Use the 'Eigen Modes'-component and activate the display of local coordinate axes: The first eigenmode will be the rigid body motion.";
+          throw new Exception(message);
+
+        case (int)feb.ERROR_CODE.MEM_ALLOC:
+          message = "Memory allocation error. The equations for solving the static system do not fit into your computer. " +
+            (analysis != null ? "The system has " + analysis.stiffness_numequ() + " equations." : string.Empty);
+          throw new Exception(message);
+
+        case (int)feb.ERROR_CODE.NO_ACTIVE_ELEMS:
+          throw new Exception("There are no active elements in the system.");
+
+        case (int)feb.ERROR_CODE.BUCKLING:
+          throw new Exception("The structural system buckles under the given loads.");
+      }
+
+      throw new Exception("Unknown error occurred while solving for the structural response of the system.");
+    }
+
+    /// <summary>
+    /// Turns the codes a calculation step of the engine reports into an exception; a step that
+    /// reports none gives the unknown error.
+    /// </summary>
+    public static void handleError(feb.CalculationStep step)
+    {
+      foreach (int code in step.message_info())
+        handleError(code);
+      handleError(-1);
+    }
+
+    /// <summary>
+    /// True if the id is part of one of the ids in the list (an empty id is part of every id).
+    /// </summary>
+    public static bool Match(string id, IEnumerable<string> ids)
+    {
+      return id != null && ids != null && ids.Any(i => i != null && i.Contains(id));
+    }
+
+    /// <summary>
+    /// True if one of the given ids matches the list.
+    /// </summary>
+    public static bool Match(this IEnumerable<string> ids, IEnumerable<string> otherIds)
+    {
+      return otherIds != null && otherIds.Any(id => Match(id, ids));
+    }
+
+    /// <summary>
+    /// Checks that all parameters lie within [min, max]; a parameter outside throws if asked,
+    /// else gives false.
+    /// </summary>
+    public static bool CheckTRange(IEnumerable<double> ts, double min, double max, bool throwIfOutside)
+    {
+      foreach (double t in ts)
+      {
+        if (t >= min && t <= max) continue;
+        if (throwIfOutside)
+          throw new ArgumentOutOfRangeException(nameof(ts), t,
+            "Parameters have to lie within [" + min + ", " + max + "].");
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// The way nodal values are obtained from the values of the adjacent elements, by its name in
+    /// the configuration (averaged if the name is unknown).
+    /// </summary>
+    public static feb.ValueDistributionType valueDistributionType(string name)
+    {
+      return Enum.TryParse(name?.Trim(), true, out feb.ValueDistributionType type)
+        ? type
+        : feb.ValueDistributionType.average;
+    }
+
+    /// <summary>
+    /// A combination of the finite element model of all load cases of the named load-case
+    /// combinations (names the model's activation does not know are skipped).
+    /// </summary>
+    public static feb.LoadCaseCombination GetFebLoadCaseCombination(IEnumerable<string> lCaseCombiNames, Model model)
+    {
+      var inds = new List<int>();
+      foreach (string name in lCaseCombiNames ?? Enumerable.Empty<string>())
+        if (model.lcActivation.TryGetFebLoadCaseInds(name, out var lcInds))
+          inds.AddRange(lcInds.Where(i => !inds.Contains(i)));
+      return new feb.LoadCaseCombination(new feb.VectIndexes(inds)) { swigCMemOwn = false };
+    }
+
+    public static IEnumerable<R> ZipThree<A, B, C, R>(IEnumerable<A> a, IEnumerable<B> b, IEnumerable<C> c,
+      Func<A, B, C, R> select)
+    {
+      return a.Zip(b, (x, y) => (x, y)).Zip(c, (xy, z) => select(xy.x, xy.y, z));
+    }
+
+    /// <summary>
+    /// Pads l up to the number of branches of the data tree.
+    /// </summary>
+    public static void blowUp<T>(List<T> l, DataTreeStructure dt)
+    {
+      blowUp(l, dt.Count());
+    }
+
+    /// <summary>
+    /// One item a leaf of the nested structure: items given for every leaf are kept, else the
+    /// item of a branch (the last one for branches beyond the items) is repeated for its leaves.
+    /// </summary>
+    public static List<T> blowUp<T, S>(this List<T> items, IEnumerable<IEnumerable<S>> structure)
+    {
+      var branches = structure.Select(b => b.Count()).ToList();
+      if (items == null || items.Count == 0 || items.Count == branches.Sum())
+        return items == null ? new List<T>() : new List<T>(items);
+      var result = new List<T>();
+      for (int b = 0; b < branches.Count; b++)
+        result.AddRange(Enumerable.Repeat(items[Math.Min(b, items.Count - 1)], branches[b]));
+      return result;
+    }
+  }
+}
