@@ -596,6 +596,50 @@ namespace Quadaria.Geometry {
         public Point3 GetVertex (int idx) {
             return _vertices[idx];
         }
+        /// <summary>
+        /// The point of the mesh's faces nearest to testPoint; Point3.Unset when it lies farther than
+        /// maximumDistance (a maximumDistance of zero or less sets no limit) or the mesh has no faces.
+        /// </summary>
+        public Point3 ClosestMeshPoint(Point3 testPoint, double maximumDistance) {
+            Point3 closest = Point3.Unset;
+            double best = double.MaxValue;
+            void Test(int a, int b, int c) {
+                Point3 p = ClosestPointOnTriangle(testPoint, _vertices[a], _vertices[b], _vertices[c]);
+                double d = p.DistanceToSquared(testPoint);
+                if (d < best) { best = d; closest = p; }
+            }
+            foreach (Face3 face in _faces) {
+                Test(face.A, face.B, face.C);
+                if (face.IsQuad) Test(face.A, face.C, face.D);
+            }
+            if (maximumDistance > 0.0 && best > maximumDistance * maximumDistance)
+                return Point3.Unset;
+            return closest;
+        }
+
+        private static Point3 ClosestPointOnTriangle(Point3 p, Point3 a, Point3 b, Point3 c) {
+            // Regions of the triangle's Voronoi diagram: corners, edges, then the inside.
+            Vector3 ab = b - a, ac = c - a, ap = p - a;
+            double d1 = ab * ap, d2 = ac * ap;
+            if (d1 <= 0.0 && d2 <= 0.0) return a;
+            Vector3 bp = p - b;
+            double d3 = ab * bp, d4 = ac * bp;
+            if (d3 >= 0.0 && d4 <= d3) return b;
+            double vc = d1 * d4 - d3 * d2;
+            if (vc <= 0.0 && d1 >= 0.0 && d3 <= 0.0) return a + d1 / (d1 - d3) * ab;
+            Vector3 cp = p - c;
+            double d5 = ab * cp, d6 = ac * cp;
+            if (d6 >= 0.0 && d5 <= d6) return c;
+            double vb = d5 * d2 - d1 * d6;
+            if (vb <= 0.0 && d2 >= 0.0 && d6 <= 0.0) return a + d2 / (d2 - d6) * ac;
+            double va = d3 * d6 - d5 * d4;
+            if (va <= 0.0 && d4 - d3 >= 0.0 && d5 - d6 >= 0.0)
+                return b + (d4 - d3) / ((d4 - d3) + (d5 - d6)) * (c - b);
+            double denom = va + vb + vc;
+            if (denom == 0.0) return a;
+            return a + vb / denom * ab + vc / denom * ac;
+        }
+
         public Point3 faceCOG(int face_ind) {
             Face3 face = this._faces[face_ind];
             Point3 center = this._vertices[face.A];

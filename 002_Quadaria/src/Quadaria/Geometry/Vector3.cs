@@ -127,6 +127,13 @@ namespace Quadaria.Geometry
             Z = -Z;
         }
 
+        public void Add(Vector3 other)
+        {
+            X += other.X;
+            Y += other.Y;
+            Z += other.Z;
+        }
+
         public void DivideBy(double divisor)
         {
             X /= divisor;

@@ -9,7 +9,7 @@ using Quadaria.Elements;
 using Quadaria.Loads;
 using Quadaria.Results;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Models
 {

@@ -7,7 +7,7 @@ using Quadaria.Geometry;
 using feb = Quadaria.Elements.FiniteElement;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Results
 {

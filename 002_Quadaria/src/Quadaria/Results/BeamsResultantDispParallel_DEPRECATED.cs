@@ -6,7 +6,7 @@ using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Results
 {

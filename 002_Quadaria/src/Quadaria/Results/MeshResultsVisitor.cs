@@ -6,7 +6,7 @@ using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using feb = Quadaria.Elements.FiniteElement;
 
 namespace Quadaria.Results

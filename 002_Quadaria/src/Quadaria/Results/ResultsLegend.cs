@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Results
 {

@@ -7,7 +7,7 @@ using Quadaria.Models;
 using Quadaria.Nodes;
 using Quadaria.Utilities;
 using System.Runtime.Serialization;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.Supports
 {

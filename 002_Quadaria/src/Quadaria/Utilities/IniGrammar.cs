@@ -50,6 +50,11 @@ namespace Quadaria.Utilities
     /// </summary>
     public static readonly string linestart = "(?<!"+dot+")";
     public const string nl = @"(?>\r\n?|\n|\u0085|\u2029|\z)";
+
+    /// <summary>
+    /// A line break alone (nl without the end of text), to split a text into lines.
+    /// </summary>
+    public const string line_break = @"(?>\r\n?|\n|\u0085|\u2029)";
     /// <summary>
     /// One or more newlines, or the end of input, taken atomically.
     /// </summary>

@@ -245,6 +245,11 @@ namespace Quadaria.Utilities
       return _dictionary.ContainsKey(item.Key);
     }
 
+    public void CopyTo(KeyValuePair<K, List<V>>[] array, int arrayIndex)
+    {
+      ((ICollection<KeyValuePair<K, List<V>>>)_dictionary).CopyTo(array, arrayIndex);
+    }
+
     public bool Remove(KeyValuePair<K, List<V>> item)
     {
       // Removes the key and all its values whatever list item carries.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Quadaria.Utilities;
 
 

@@ -184,7 +184,7 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
     /// Emits vertices interleaved as A, B pairs. Every segment repeats its start and end pair, so
     /// shared corners are duplicated and can have their own normals.
     /// </summary>
-    public override void EmitVertices(ElementMesh mesh, in Point3 origin, in Vector3 uDir, in Vector3 vDir, double minEdgelength = 1.0)
+    public override void EmitVertices(ElementMesh mesh, Point3 origin, Vector3 uDir, Vector3 vDir, double minEdgelength = 1.0)
     {
         Point3? nextPtA = null;
         Point3? nextPtB = null;
@@ -340,7 +340,7 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
         }
     }
 
-    public override IEnumerable<ICurveGeometry> GetOutlines(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
+    public override IEnumerable<ICurveGeometry> GetOutlines(Point3 origin, Vector3 uDir, Vector3 vDir)
     {
         if (IsClosed)
         {
@@ -354,7 +354,7 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
         yield return pl;
     }
 
-    public override IReadOnlyList<Point3> GetPoints(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
+    public override IReadOnlyList<Point3> GetPoints(Point3 origin, Vector3 uDir, Vector3 vDir)
     {
         return GetPoints(UvCoordinates, origin, uDir, vDir, true);
     }

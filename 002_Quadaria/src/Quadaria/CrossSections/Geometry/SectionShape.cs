@@ -15,7 +15,7 @@ public abstract class SectionShape
     protected double _minEdgeLengthLocal;
     protected double _maxSectionLengthLocal;
 
-    public abstract IEnumerable<ICurveGeometry> GetOutlines(in Point3 origin, in Vector3 uDir, in Vector3 vDir);
+    public abstract IEnumerable<ICurveGeometry> GetOutlines(Point3 origin, Vector3 uDir, Vector3 vDir);
 
     public abstract void Transform(Vector2 translation, double rotation);
 

@@ -84,7 +84,7 @@ namespace Quadaria.Geometry.Intersection
 		private static IIntersectableCurve IntersectAndSplit(IIntersectableCurve target, IList<IIntersectableCurve> cutters, AABBTree tree, double limitDistance = DEFAULT_LIMIT_DISTANCE)
 		{
 			BoundingBox3 bbox = target.GetBoundingBox().Inflate(limitDistance);
-			IList<int> indices = tree.Intersect(bbox);
+			IList<int> indices = tree.QueryIndices(bbox);
 
 			// Parameters are rounded to 10 decimals before being added, so hits found twice from
 			// adjacent segments collapse into one split parameter.
@@ -112,6 +112,22 @@ namespace Quadaria.Geometry.Intersection
 			}
 
 			return target.Split(parameters, ToleranceSplit);
+		}
+
+		// Computes intersection between `curveA` and `curveB` when `curveA` is a line or a polyline;
+		// other curve types bring no intersection of their own here.
+		public static IEnumerable<ICurveIntersectionResult> Intersect(this IIntersectableCurve curveA, IIntersectableCurve curveB)
+		{
+			switch (curveA)
+			{
+				case Line3 line:
+					return Line(line, curveB);
+				case PolyLine3 polyline:
+					return Polyline(polyline, curveB);
+				default:
+					throw new NotImplementedException("Intersecting " + curveA.GetType().Name + " with "
+						+ curveB.GetType().Name + " is not implemented.");
+			}
 		}
 
 		// Computes intersection between a `Line` and an `IIntersectableCurve`.
@@ -457,7 +473,7 @@ namespace Quadaria.Geometry.Intersection
 			for (int indexA = 0; indexA < segmentCountA; ++indexA)
 			{
 				var currentBB = segmentsA[indexA].GetBoundingBox();
-				var intersections = tree.Intersect(currentBB.Inflate(limitDistance));
+				var intersections = tree.QueryIndices(currentBB.Inflate(limitDistance));
 
 				foreach (int indexB in intersections)
 				{
