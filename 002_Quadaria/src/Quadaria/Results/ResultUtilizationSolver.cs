@@ -130,11 +130,11 @@ namespace Quadaria.Results
                     feb.CroSecState cs_state;
 
                     if (elast_design)
-                        cs_state = new feb.ElasticCroSecState_EC3(eVec: eVec, canBuckle: canBuckle, beta_t : 1.0, gamma_m0: gamma_m0, 
-                            gamma_m1: gamma_m1, lcr: lcr, steelDensityEfectiveness_new: steelDensityEfektiveNew);
+                        cs_state = new feb.ElasticCroSecState_EC3(eVec, canBuckle, 1.0, gamma_m0, 
+                            gamma_m1, lcr, steelDensityEfektiveNew);
                     else
-                        cs_state = new feb.PlasticCroSecState_EC3(eVec: eVec, canBuckle: canBuckle, beta_t: 1.0, gamma_m0: gamma_m0,
-                            gamma_m1: gamma_m1, lcr: lcr, steelDensityEfectiveness_new: steelDensityEfektiveNew);
+                        cs_state = new feb.PlasticCroSecState_EC3(eVec, canBuckle, 1.0, gamma_m0,
+                            gamma_m1, lcr, steelDensityEfektiveNew);
                     
                     var u = cs_state.utilization(act, lb, crosec);
 

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Numerics;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -168,6 +169,18 @@ namespace Quadaria.Utilities {
           },
           sha1
         );
+    }
+
+    /// <summary>
+    /// The public key of the certificate the running assembly is signed with (Authenticode) and
+    /// the hex SHA-1 of it; an assembly that is not signed has none, so this throws.
+    /// </summary>
+    public static (RSAParameters, string) AuthenticodePublicKey() {
+      var cert = new X509Certificate2(
+        X509Certificate.CreateFromSignedFile(typeof(LicenseUtil).Assembly.Location));
+      var key = cert.GetRSAPublicKey().ExportParameters(false);
+      var fingerprint = StringUtil.AsHex(SHA1.Create().ComputeHash(cert.PublicKey.EncodedKeyValue.RawData));
+      return (key, fingerprint);
     }
 
     public static RSA ProvideRSA() {
