@@ -1,0 +1,421 @@
+// Stand-in of the native finite-element engine (libquadaria): the object model shared by every source file.
+#pragma once
+
+#include <Eigen/Dense>
+#include <Eigen/Sparse>
+#include <cmath>
+#include <map>
+#include <memory>
+#include <set>
+#include <string>
+#include <vector>
+
+namespace feb {
+
+using Vec3 = Eigen::Vector3d;
+using Mat3 = Eigen::Matrix3d;
+using VecX = Eigen::VectorXd;
+using MatX = Eigen::MatrixXd;
+using VectReal = std::vector<double>;
+using VectIndexes = std::vector<int>;
+
+class Model;
+class Node;
+class Element;
+
+// Base of every object that the C# side handles as DeepCloneable.
+class DeepCloneable {
+public:
+  virtual ~DeepCloneable() = default;
+  virtual DeepCloneable* clone() const = 0;
+};
+
+// ---------------------------------------------------------------- materials, cross sections
+
+enum StrengthCriteria { Mises = 0, Tresca = 1, Rankine = 2 };
+
+class Material : public DeepCloneable {
+public:
+  // direction 0 and 1 (1 only differs for orthotropic materials)
+  double E[2] = {0, 0}, Gtr[2] = {0, 0}, ft[2] = {0, 0}, fc[2] = {0, 0}, alphaT_[2] = {0, 0}, eps_[2] = {1, 1};
+  double Gip = 0, nue = 0, gamma = 0, t12 = 0, f12 = 0, phi = 0, c = 0;
+  int strengthCrit = 0;
+  bool ortho = false;
+  int ind = -1;
+  DeepCloneable* clone() const override { return new Material(*this); }
+  double young(int i = 0) const { return E[ortho ? i : 0]; }
+  double alphaT() const { return alphaT_[0]; }
+  // Poisson's ratio in the plane (isotropic: from E and G)
+  double nu() const { return ortho ? nue : (Gip > 0 ? E[0] / (2 * Gip) - 1 : 0.0); }
+  // plane-stress elasticity matrix in the material's own axes
+  Mat3 planeStress() const;
+};
+
+class ElementCroSec : public DeepCloneable {
+public:
+  std::shared_ptr<Material> mat;
+  Vec3 ecc = Vec3::Zero();
+  int family = 0;
+  int ind = -1;
+  Material* material() const { return mat.get(); }
+};
+
+// Cross sections of trusses and beams (the section values come from the caller).
+class Beam3DCroSec : public ElementCroSec {
+public:
+  double A = 0, Iyy = 0, Izz = 0, Iyz = 0, Ipp = 0, zpos = 1, zneg = 1, Ay = 0, Az = 0, Cw = 0;
+  DeepCloneable* clone() const override { return new Beam3DCroSec(*this); }
+};
+
+struct ShellLayer {
+  std::shared_ptr<Material> mat;
+  double height = 0, eccent = 0, direct = 0;
+  bool bending = true;
+};
+
+class Surface3DCroSec : public ElementCroSec {
+public:
+  std::vector<ShellLayer> layers;
+  DeepCloneable* clone() const override { return new Surface3DCroSec(*this); }
+  double thickness() const;
+  bool bending() const;
+  // membrane (A), bending (D) stiffness in element axes rotated by alpha from the material axes
+  void stiffness(double alpha, Mat3& A, Mat3& D) const;
+};
+
+class Surface3DCroSecLayer : public DeepCloneable {
+public:
+  ShellLayer layer;
+  DeepCloneable* clone() const override { return new Surface3DCroSecLayer(*this); }
+};
+
+class Spring3DCroSec : public ElementCroSec {
+public:
+  double c[6] = {0, 0, 0, 0, 0, 0};
+  DeepCloneable* clone() const override { return new Spring3DCroSec(*this); }
+};
+
+class Eccentricity : public DeepCloneable {
+public:
+  Vec3 global = Vec3::Zero(), local = Vec3::Zero();
+  int ind = -1;
+  DeepCloneable* clone() const override { return new Eccentricity(*this); }
+};
+
+// ---------------------------------------------------------------- loads
+
+enum LoadOrientation { LocalOri = 0, GlobalOri = 1, ProjOri = 2 };
+
+class Load : public DeepCloneable {
+public:
+  int orient = GlobalOri;
+};
+
+class LoadPoint : public Load {
+public:
+  Vec3 f = Vec3::Zero(), m = Vec3::Zero();
+  DeepCloneable* clone() const override { return new LoadPoint(*this); }
+};
+
+// A load on a line element that starts at 'pos' (length along the element) and runs to its end.
+// Line loads have the intensity dir * sum(vals[k] * (x - pos)^k); point loads act at pos with dir.
+class LoadOnLine : public Load {
+public:
+  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain };
+  Kind kind = TransLine;
+  Vec3 dir = Vec3::Zero();
+  VectReal vals;
+  double pos = 0;
+  // initial strain: eps0 (axial / membrane) and kapa0 (curvatures)
+  Vec3 eps0 = Vec3::Zero(), kapa0 = Vec3::Zero();
+  bool scalarEps = false;
+  DeepCloneable* clone() const override { return new LoadOnLine(*this); }
+  double value(double x) const;
+};
+
+struct AppliedLoad {
+  std::shared_ptr<Load> load;
+  int lc;
+  double fac;
+};
+
+// ---------------------------------------------------------------- nodes, supports
+
+class Vertex : public DeepCloneable {
+public:
+  Vec3 p = Vec3::Zero();
+  int ind = -1;
+  DeepCloneable* clone() const override { return new Vertex(*this); }
+};
+
+class Node : public Vertex {
+public:
+  std::vector<AppliedLoad> loads;
+  double mass_ = 0;
+  Vec3 massDir = Vec3(1, 1, 1);
+  bool active = true;
+  DeepCloneable* clone() const override { return new Node(*this); }
+};
+
+class BoundaryCondition : public DeepCloneable {
+public:
+  enum Type { disp = 0, stiffness = 1 };
+  int node = 0, dof = 0, type = disp, lc = -1, ind = -1;
+  double val = 0;
+  Model* model = nullptr;
+  // reaction force or moment of the support in load case lcInd
+  double reaction(int lcInd) const;
+  DeepCloneable* clone() const override { return new BoundaryCondition(*this); }
+  bool appliesTo(int lcInd) const { return lc < 0 || lc == lcInd; }
+};
+
+class LoadCaseCombination : public DeepCloneable {
+public:
+  VectIndexes lcs;
+  DeepCloneable* clone() const override { return new LoadCaseCombination(*this); }
+};
+
+// ---------------------------------------------------------------- results of a point
+
+// State of a point of an element (or a node) in one load case: position, displacements and
+// section forces (N, Vy, Vz, Mt, My, Mz) in the local axes, which here are the principal ones.
+class PointState : public DeepCloneable {
+public:
+  Vec3 p = Vec3::Zero();
+  Vec3 ex = Vec3::UnitX(), ey = Vec3::UnitY(), ez = Vec3::UnitZ();
+  Vec3 dt = Vec3::Zero(), dr = Vec3::Zero();
+  double f[6] = {0, 0, 0, 0, 0, 0};
+  DeepCloneable* clone() const override { return new PointState(*this); }
+};
+
+class NodeState : public DeepCloneable {
+public:
+  Vec3 dt = Vec3::Zero(), dr = Vec3::Zero();
+  DeepCloneable* clone() const override { return new NodeState(*this); }
+};
+
+// Resultants of a shell element in one load case: forces nx, ny, nxy, moments mx, my, mxy,
+// transverse shears vx, vy, in the element's local axes (per unit length).
+class Surface3DResultants : public DeepCloneable {
+public:
+  double n[3] = {0, 0, 0}, m[3] = {0, 0, 0}, v[2] = {0, 0};
+  Vec3 ex = Vec3::UnitX(), ey = Vec3::UnitY(), ez = Vec3::UnitZ(), center = Vec3::Zero();
+  DeepCloneable* clone() const override { return new Surface3DResultants(*this); }
+};
+
+// ---------------------------------------------------------------- elements
+
+class Element : public DeepCloneable {
+public:
+  Model* model = nullptr;
+  std::vector<int> nodes;     // model node indexes
+  int cs = 0;                 // model cross section index
+  int ind_ = -1, id = -1;
+  bool active_ = true, softkilled = false;
+  std::vector<AppliedLoad> loads;
+  VectReal nII0;
+
+  Node* node(int i) const;
+  ElementCroSec* crosec() const;
+  Vec3 pos(int i) const;
+  bool counts() const { return active_ && !softkilled; }
+
+  virtual int dofsPerNode() const { return 6; }
+  virtual bool isLine() const { return false; }
+  virtual double volume() const = 0;
+  virtual double weight() const;
+  // global stiffness (6 dofs per node, nodes() order)
+  virtual MatX stiffness() const = 0;
+  // global equivalent nodal loads of the element loads and gravity of load case lc
+  virtual VecX nodalLoads(int lc, const Vec3& gravity) const = 0;
+  // global element displacement vector of load case lc
+  VecX displacements(int lc) const;
+};
+
+class ElementStraightLine : public Element {
+public:
+  double theta = 0;
+  Vec3 xdir = Vec3::Zero();   // springs: given local x direction
+  int ecc[2] = {0, 0};
+  double bkl[3] = {0, 0, 0};
+  bool isLine() const override { return true; }
+  double length() const { return (pos(1) - pos(0)).norm(); }
+  // rows: local x, y, z axes in global coordinates
+  Mat3 axes() const;
+  virtual bool bending() const { return true; }
+  Beam3DCroSec* beamcs() const;
+  double volume() const override;
+  MatX stiffness() const override;
+  VecX nodalLoads(int lc, const Vec3& gravity) const override;
+  virtual MatX localStiffness() const;
+  // local end forces acting on the element at both ends (12), load case lc
+  VecX endForces(int lc) const;
+  // local line loads of load case lc, gravity included
+  std::vector<LoadOnLine> localLoads(int lc, const Vec3& gravity) const;
+  PointState state(int lc, double x) const;
+};
+
+class Truss3D : public ElementStraightLine {
+public:
+  DeepCloneable* clone() const override { return new Truss3D(*this); }
+  bool bending() const override { return false; }
+};
+
+class Beam3D : public Truss3D {
+public:
+  DeepCloneable* clone() const override { return new Beam3D(*this); }
+  bool bending() const override { return true; }
+};
+
+class Spring3D : public ElementStraightLine {
+public:
+  DeepCloneable* clone() const override { return new Spring3D(*this); }
+  double volume() const override { return 0; }
+  double weight() const override { return 0; }
+  MatX localStiffness() const override;
+  VecX nodalLoads(int lc, const Vec3& gravity) const override;
+};
+
+class TriMembrane3D : public Element {
+public:
+  Vec3 xori = Vec3::UnitX(), zori = Vec3::Zero();
+  DeepCloneable* clone() const override { return new TriMembrane3D(*this); }
+  virtual bool bending() const { return false; }
+  Surface3DCroSec* surfcs() const;
+  Mat3 axes() const;                 // rows: local x, y, z
+  double area() const;
+  double volume() const override;
+  MatX stiffness() const override;
+  VecX nodalLoads(int lc, const Vec3& gravity) const override;
+  Surface3DResultants resultants(int lc) const;
+};
+
+class TriShell3D : public TriMembrane3D {
+public:
+  DeepCloneable* clone() const override { return new TriShell3D(*this); }
+  bool bending() const override;
+};
+
+class ShellMesh : public DeepCloneable {
+public:
+  std::vector<int> elems;  // model element indexes
+  std::vector<TriMembrane3D*> pending;  // elements added before they got their model index
+  int ind = -1;
+  Model* model = nullptr;
+  TriMembrane3D* elem(int i) const;
+  DeepCloneable* clone() const override { return new ShellMesh(*this); }
+};
+
+class Joint : public DeepCloneable {
+public:
+  DeepCloneable* clone() const override { return new Joint(*this); }
+};
+
+// ---------------------------------------------------------------- the model
+
+struct LCResult {
+  VecX u;      // displacements, 6 per node
+  VecX r;      // reactions, 6 per node
+  VecX f;      // applied nodal loads (equivalent), 6 per node
+  double compliance = 0, deadWeight = 0;
+  Vec3 resultant = Vec3::Zero();
+  bool ready = false;
+};
+
+class Model : public DeepCloneable {
+public:
+  std::vector<std::unique_ptr<Node>> nodes;
+  std::vector<std::unique_ptr<Element>> elems;
+  std::vector<std::unique_ptr<Material>> materials;
+  std::vector<std::unique_ptr<ElementCroSec>> crosecs;
+  std::vector<std::unique_ptr<BoundaryCondition>> bcs;
+  std::vector<std::unique_ptr<Eccentricity>> eccs;
+  std::vector<std::unique_ptr<ShellMesh>> meshes;
+  std::vector<std::unique_ptr<Joint>> joints;
+  std::vector<std::unique_ptr<LoadCaseCombination>> lccs;
+  std::vector<Vec3> gravity;        // per load case
+  std::vector<LCResult> results;    // per load case
+  int numLC = 0;
+  double forceToMass = 1;
+  int kinematicModes = 0;
+
+  Model() = default;
+  Model(const Model& o);
+  DeepCloneable* clone() const override { return new Model(*this); }
+
+  void setNumberOfLoadCases(int n);
+  int add(Node* n);
+  int add(Element* e);
+  bool displacementsReady() const;
+  void clearResults();
+  double lineElementLength() const;
+  // solves the load cases lcs (linear elastic, first order); returns the number of kinematic modes
+  int solve(const VectIndexes& lcs);
+  double maxDisplacement(int lc, int nInteriorSamples) const;
+};
+
+// ---------------------------------------------------------------- calculation
+
+class CalculationContext {
+public:
+  Model* model = nullptr;
+};
+
+class CalculationStep {
+public:
+  virtual ~CalculationStep() = default;
+  VectIndexes lccInds;            // model load case combination indexes
+  int nSamples = 1;
+  std::vector<VectReal> maxDisp;  // per projector, per load case
+  std::vector<Vec3> resultants;   // per load case
+  VectReal compliances;           // per load case
+  VectIndexes messages;
+  virtual bool tryMerge(CalculationStep* other);
+  virtual bool tryExecute(CalculationContext* ctx, size_t nProjectors);
+  virtual VectIndexes loadCaseInds(const Model& m) const;
+};
+
+class DeformThIStep : public CalculationStep {
+public:
+  bool useInitialNII = false;
+};
+
+class CalculationFlow : public CalculationStep {
+public:
+  std::vector<std::unique_ptr<CalculationStep>> steps;
+  bool tryMerge(CalculationStep* other) override;
+  bool tryExecute(CalculationContext* ctx, size_t nProjectors) override;
+  VectIndexes loadCaseInds(const Model& m) const override;
+};
+
+class Deform {
+public:
+  Model* model = nullptr;
+  int modes = 0;
+};
+
+class Response {
+public:
+  Deform* deform = nullptr;
+};
+
+// point search tree that keeps duplicates; order() merges points into nodes
+class NKDTree : public DeepCloneable {
+public:
+  std::vector<Vec3> pts;
+  std::vector<Vec3> nodesPos;       // snapped node positions after order()
+  std::vector<int> snap;            // point -> node
+  std::vector<int> connections;     // per node
+  double limit = 0;
+  DeepCloneable* clone() const override { return new NKDTree(*this); }
+  virtual VectIndexes order(double limitDist, int doNotSnapFirstN);
+  int nearestNode(const Vec3& x, double* dist) const;
+};
+
+class NKDTreeDupli : public NKDTree {
+public:
+  DeepCloneable* clone() const override { return new NKDTreeDupli(*this); }
+  int snapMinConnect(const Vec3& x, double limitDist);
+};
+
+}  // namespace feb
