@@ -63,7 +63,6 @@ UPCAST(TriShell3D, TriShell3D, TriMembrane3D)
 UPCAST(ShellMesh, ShellMesh, DeepCloneable)
 UPCAST(PointState, PointState, DeepCloneable)
 UPCAST(NodeState, NodeState, DeepCloneable)
-UPCAST(Surface3DResultants, Surface3DResultants, DeepCloneable)
 UPCAST(Joint, Joint, DeepCloneable)
 UPCAST(Joint0D, Joint, Joint)
 
@@ -270,6 +269,29 @@ API void* CSharp_new_Spring3DCroSec__SWIG_1(void* v) {
   auto& c = *P<VectReal>(v);
   for (size_t i = 0; i < 6 && i < c.size(); i++) s->c[i] = c[i];
   return s;
+}
+
+// ---------------------------------------------------------------- coordinate systems
+
+UPCAST(CooSys, CooSys, DeepCloneable)
+DELETE(CooSys, CooSys)
+API void* CSharp_new_CooSys__SWIG_0() { return new CooSys(); }
+API void* CSharp_new_CooSys__SWIG_2(void* v0, void* v1) {
+  CooSys* c = new CooSys();
+  Vec3 x = P<Vec3>(v0)->normalized();
+  Vec3 y = (*P<Vec3>(v1) - P<Vec3>(v1)->dot(x) * x).normalized();
+  c->R.row(0) = x;
+  c->R.row(1) = y;
+  c->R.row(2) = x.cross(y);
+  return c;
+}
+API void* CSharp_CooSys_axis(void* p, int i) { GUARD(if (i < 0 || i > 2) throw std::out_of_range("axis"); return new Vec3(P<CooSys>(p)->R.row(i).transpose()), nullptr) }
+API void* CSharp_Vertex_coosys__SWIG_0(void* p) { return &P<Vertex>(p)->cs; }
+API void CSharp_Vertex_coosys__SWIG_1(void* p, void* cs) {
+  // the node takes over the coordinate system
+  std::unique_ptr<CooSys> c(P<CooSys>(cs));
+  P<Vertex>(p)->cs = *c;
+  P<Vertex>(p)->hasCs = true;
 }
 
 // ---------------------------------------------------------------- eccentricities, supports, load case combinations
@@ -602,9 +624,34 @@ public:
   virtual ~Vec3dProjector() = default;
   virtual Vec3 dir(const Vec3& v) const { return v; }
 };
+
+class Vec3DProjectorOnPlane : public Vec3dProjector {
+public:
+  Vec3 n;
+  Vec3 dir(const Vec3& v) const override { return v - v.dot(n) * n; }
+};
+class Vec3DProjectorOnVec3d : public Vec3dProjector {
+public:
+  Vec3 d;
+  Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
+};
 }  // namespace feb
 
 API void* CSharp_new_Vec3dProjector__SWIG_0() { return new Vec3dProjector(); }
+API void* CSharp_new_Vec3DProjectorOnPlane__SWIG_0(void* v) {
+  auto* p = new Vec3DProjectorOnPlane();
+  p->n = P<Vec3>(v)->normalized();
+  return p;
+}
+API void* CSharp_new_Vec3DProjectorOnVec3d__SWIG_0(void* v) {
+  auto* p = new Vec3DProjectorOnVec3d();
+  p->d = P<Vec3>(v)->normalized();
+  return p;
+}
+API void* CSharp_Vec3DProjectorOnPlane_SWIGUpcast(void* p) { return static_cast<Vec3dProjector*>(P<Vec3DProjectorOnPlane>(p)); }
+API void* CSharp_Vec3DProjectorOnVec3d_SWIGUpcast(void* p) { return static_cast<Vec3dProjector*>(P<Vec3DProjectorOnVec3d>(p)); }
+API void CSharp_delete_Vec3DProjectorOnPlane(void* p) { delete P<Vec3dProjector>(p); }
+API void CSharp_delete_Vec3DProjectorOnVec3d(void* p) { delete P<Vec3dProjector>(p); }
 API void CSharp_delete_Vec3dProjector(void* p) { delete P<Vec3dProjector>(p); }
 API void* CSharp_Vec3dProjector_dir(void* p, void* v) { return new Vec3(P<Vec3dProjector>(p)->dir(*P<Vec3>(v))); }
 API double CSharp_Vec3dProjector_length(void* p, void* v) { return P<Vec3dProjector>(p)->dir(*P<Vec3>(v)).norm(); }

@@ -141,10 +141,19 @@ struct AppliedLoad {
 
 // ---------------------------------------------------------------- nodes, supports
 
+// coordinate system: rows of R are the local x, y, z axes
+class CooSys : public DeepCloneable {
+public:
+  Mat3 R = Mat3::Identity();
+  DeepCloneable* clone() const override { return new CooSys(*this); }
+};
+
 class Vertex : public DeepCloneable {
 public:
   Vec3 p = Vec3::Zero();
   int ind = -1;
+  CooSys cs;            // the node's axes; supports at the node act along them
+  bool hasCs = false;
   DeepCloneable* clone() const override { return new Vertex(*this); }
 };
 

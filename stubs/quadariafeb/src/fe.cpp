@@ -678,11 +678,29 @@ int Model::solve(const VectIndexes& lcs) {
             if (v != 0) trip.emplace_back(6 * e->nodes[a] + i, 6 * e->nodes[b] + j, v);
           }
   }
-  for (const auto& bc : bcs)
-    if (bc->type == BoundaryCondition::stiffness && bc->node < (int)nodes.size())
-      trip.emplace_back(6 * bc->node + bc->dof, 6 * bc->node + bc->dof, bc->val);
   Eigen::SparseMatrix<double> K(nd, nd);
   K.setFromTriplets(trip.begin(), trip.end());
+  // nodes with their own axes: the system is solved for displacements along them (u = T u_local)
+  bool local = false;
+  std::vector<Eigen::Triplet<double>> tt;
+  for (const auto& n : nodes) {
+    Mat3 Rt = n->hasCs ? Mat3(n->cs.R.transpose()) : Mat3::Identity();
+    local = local || n->hasCs;
+    for (int b = 0; b < 2; b++)
+      for (int i = 0; i < 3; i++)
+        for (int j = 0; j < 3; j++)
+          if (Rt(i, j) != 0) tt.emplace_back(6 * n->ind + 3 * b + i, 6 * n->ind + 3 * b + j, Rt(i, j));
+  }
+  Eigen::SparseMatrix<double> T(nd, nd);
+  T.setFromTriplets(tt.begin(), tt.end());
+  if (local) K = Eigen::SparseMatrix<double>(T.transpose() * K * T);
+  std::vector<Eigen::Triplet<double>> ts;
+  for (const auto& bc : bcs)
+    if (bc->type == BoundaryCondition::stiffness && bc->node < (int)nodes.size())
+      ts.emplace_back(6 * bc->node + bc->dof, 6 * bc->node + bc->dof, bc->val);
+  Eigen::SparseMatrix<double> S(nd, nd);
+  S.setFromTriplets(ts.begin(), ts.end());
+  K += S;
   for (int k = 0; k < K.outerSize(); k++)
     for (Eigen::SparseMatrix<double>::InnerIterator it(K, k); it; ++it)
       if (it.row() == it.col()) diag[it.row()] = it.value();
@@ -754,6 +772,7 @@ int Model::solve(const VectIndexes& lcs) {
         for (size_t a = 0; a < e->nodes.size(); a++) fg.segment<3>(6 * e->nodes[a]) += w / e->nodes.size();
       }
     }
+    if (local) res.f = T.transpose() * res.f;
     res.u = VecX::Zero(nd);
     for (auto& p : prescribed) res.u[p.first] = p.second;
     VecX rhs(freeDofs.size());
@@ -770,6 +789,10 @@ int Model::solve(const VectIndexes& lcs) {
       if (bc->type == BoundaryCondition::stiffness && bc->node < (int)nodes.size() && !prescribed.count(6 * bc->node + bc->dof))
         res.r[6 * bc->node + bc->dof] -= bc->val * res.u[6 * bc->node + bc->dof];
     res.compliance = res.u.dot(Ku);
+    if (local) {
+      res.u = T * res.u;
+      res.f = T * res.f;
+    }
     for (const auto& n : nodes) res.resultant += res.f.segment<3>(6 * n->ind);
     Vec3 gsum = Vec3::Zero();
     for (const auto& n : nodes) gsum += fg.segment<3>(6 * n->ind);
