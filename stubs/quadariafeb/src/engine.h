@@ -248,9 +248,15 @@ public:
   int ecc[2] = {0, 0};
   double bkl[3] = {0, 0, 0};
   bool isLine() const override { return true; }
-  double length() const { return (pos(1) - pos(0)).norm(); }
+  // rigid offset of end i from its node (eccentricities of the element and of its section)
+  Vec3 offset(int i) const;
+  Vec3 endPos(int i) const { return pos(i) + offset(i); }
+  double length() const { return (endPos(1) - endPos(0)).norm(); }
   // rows: local x, y, z axes in global coordinates
   Mat3 axes() const;
+  Mat3 axesBetween(const Vec3& a, const Vec3& b) const;
+  // end displacements from node displacements (12 x 12)
+  MatX offsetMatrix() const;
   virtual bool bending() const { return true; }
   Beam3DCroSec* beamcs() const;
   double volume() const override;

@@ -108,8 +108,32 @@ VecX Element::displacements(int lc) const {
 
 // ---------------------------------------------------------------- line elements
 
-Mat3 ElementStraightLine::axes() const {
-  Vec3 x = pos(1) - pos(0);
+Vec3 ElementStraightLine::offset(int i) const {
+  Vec3 local = crosec()->ecc, global = Vec3::Zero();
+  int e = ecc[i];
+  if (e >= 0 && e < (int)model->eccs.size()) {
+    global = model->eccs[e]->global;
+    local += model->eccs[e]->local;
+  }
+  if (local.norm() > 0) global += axesBetween(pos(0), pos(1)).transpose() * local;
+  return global;
+}
+
+MatX ElementStraightLine::offsetMatrix() const {
+  MatX A = MatX::Identity(12, 12);
+  for (int i = 0; i < 2; i++) {
+    Vec3 e = offset(i);
+    Mat3 ex;
+    ex << 0, -e.z(), e.y(), e.z(), 0, -e.x(), -e.y(), e.x(), 0;
+    A.block<3, 3>(6 * i, 6 * i + 3) = -ex;
+  }
+  return A;
+}
+
+Mat3 ElementStraightLine::axes() const { return axesBetween(endPos(0), endPos(1)); }
+
+Mat3 ElementStraightLine::axesBetween(const Vec3& a, const Vec3& b) const {
+  Vec3 x = b - a;
   if (x.norm() < 1e-12 || xdir.norm() > 0) x = xdir;
   x.normalize();
   Vec3 y0, z0;
@@ -173,7 +197,7 @@ MatX ElementStraightLine::localStiffness() const {
 }
 
 MatX ElementStraightLine::stiffness() const {
-  MatX T = blockRotation(axes(), 2);
+  MatX T = blockRotation(axes(), 2) * offsetMatrix();
   return T.transpose() * localStiffness() * T;
 }
 
@@ -281,12 +305,12 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
 
 VecX ElementStraightLine::nodalLoads(int lc, const Vec3& gravity) const {
   VecX f = equivalentLoads(localLoads(lc, gravity), length(), bending(), beamcs());
-  MatX T = blockRotation(axes(), 2);
+  MatX T = blockRotation(axes(), 2) * offsetMatrix();
   return T.transpose() * f;
 }
 
 VecX ElementStraightLine::endForces(int lc) const {
-  MatX T = blockRotation(axes(), 2);
+  MatX T = blockRotation(axes(), 2) * offsetMatrix();
   VecX u = T * displacements(lc);
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
   return localStiffness() * u - feq;
@@ -339,12 +363,12 @@ PointState ElementStraightLine::state(int lc, double x) const {
   Mat3 R = axes();
   double L = length();
   x = std::min(std::max(x, 0.0), L);
-  ps.p = pos(0) + R.row(0).transpose() * x;
+  ps.p = endPos(0) + R.row(0).transpose() * x;
   ps.ex = R.row(0).transpose();
   ps.ey = R.row(1).transpose();
   ps.ez = R.row(2).transpose();
   if (lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return ps;
-  MatX T = blockRotation(R, 2);
+  MatX T = blockRotation(R, 2) * offsetMatrix();
   VecX u = T * displacements(lc);
   VecX F = endForces(lc);
   std::vector<LoadOnLine> loads = localLoads(lc, model->gravity[lc]);
