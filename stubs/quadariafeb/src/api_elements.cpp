@@ -294,6 +294,33 @@ API void CSharp_Vertex_coosys__SWIG_1(void* p, void* cs) {
   P<Vertex>(p)->hasCs = true;
 }
 
+UPCAST(VertexSet, DeepCloneable, DeepCloneable)
+UPCAST(Edge, Edge, DeepCloneable)
+DELETE(Edge, Edge)
+API void* CSharp_new_Edge__SWIG_1(void* v0, void* v1, double theta) {
+  Edge* e = new Edge();
+  e->a = P<Vertex>(v0)->p;
+  e->b = P<Vertex>(v1)->p;
+  e->theta = theta;
+  e->cs.R = lineAxes(e->a, e->b, Vec3::Zero(), theta);
+  return e;
+}
+API void CSharp_Edge_updateCooSys__SWIG_0(void* p) {
+  Edge* e = P<Edge>(p);
+  e->cs.R = lineAxes(e->a, e->b, Vec3::Zero(), e->theta);
+}
+API void* CSharp_Edge_coosys(void* p) { return &P<Edge>(p)->cs; }
+
+static void* localAxes(void* p) {
+  Element* e = E(p);
+  if (auto* l = dynamic_cast<ElementStraightLine*>(e)) e->csLoc.R = l->axes();
+  else if (auto* t = dynamic_cast<TriMembrane3D*>(e)) e->csLoc.R = t->axes();
+  return &e->csLoc;
+}
+API void* CSharp_Element_coosys_loc(void* p) { GUARD(return localAxes(p), nullptr) }
+API void* CSharp_ElementStraightLine_coosys_loc(void* p) { GUARD(return localAxes(p), nullptr) }
+API void* CSharp_TriMembrane3D_coosys_loc(void* p) { GUARD(return localAxes(p), nullptr) }
+
 // ---------------------------------------------------------------- eccentricities, supports, load case combinations
 
 API void* CSharp_new_Eccentricity__SWIG_0(double xg, double yg, double zg, double xl, double yl, double zl) {

@@ -148,6 +148,9 @@ public:
   DeepCloneable* clone() const override { return new CooSys(*this); }
 };
 
+// axes of a line from a to b turned by theta (radians) about its x axis; xdir replaces b - a if given
+Mat3 lineAxes(const Vec3& a, const Vec3& b, const Vec3& xdir, double theta);
+
 class Vertex : public DeepCloneable {
 public:
   Vec3 p = Vec3::Zero();
@@ -224,6 +227,7 @@ public:
   std::vector<AppliedLoad> loads;
   VectReal nII0;
 
+  mutable CooSys csLoc;       // local axes, as last handed out
   Node* node(int i) const;
   ElementCroSec* crosec() const;
   Vec3 pos(int i) const;
@@ -319,6 +323,14 @@ public:
   Model* model = nullptr;
   TriMembrane3D* elem(int i) const;
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
+};
+
+class Edge : public DeepCloneable {
+public:
+  Vec3 a = Vec3::Zero(), b = Vec3::UnitX();
+  double theta = 0;
+  CooSys cs;
+  DeepCloneable* clone() const override { return new Edge(*this); }
 };
 
 class Joint : public DeepCloneable {

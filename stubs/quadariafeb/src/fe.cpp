@@ -132,10 +132,14 @@ MatX ElementStraightLine::offsetMatrix() const {
 
 Mat3 ElementStraightLine::axes() const { return axesBetween(endPos(0), endPos(1)); }
 
-Mat3 ElementStraightLine::axesBetween(const Vec3& a, const Vec3& b) const {
+Mat3 ElementStraightLine::axesBetween(const Vec3& a, const Vec3& b) const { return lineAxes(a, b, xdir, theta); }
+
+Mat3 lineAxes(const Vec3& a, const Vec3& b, const Vec3& xdir, double theta) {
   Vec3 x = b - a;
   if (x.norm() < 1e-12 || xdir.norm() > 0) x = xdir;
+  if (x.norm() < 1e-300) x = Vec3::UnitX();
   x.normalize();
+  // reference: local z in the vertical plane through x, pointing up; vertical lines take global X
   Vec3 y0, z0;
   if (std::abs(x.z()) < 1 - 1e-9) {
     z0 = (Vec3::UnitZ() - x.z() * x).normalized();
@@ -145,11 +149,10 @@ Mat3 ElementStraightLine::axesBetween(const Vec3& a, const Vec3& b) const {
     y0 = z0.cross(x);
   }
   double c = std::cos(theta), s = std::sin(theta);
-  Vec3 y = c * y0 + s * z0, z = -s * y0 + c * z0;
   Mat3 R;
   R.row(0) = x;
-  R.row(1) = y;
-  R.row(2) = z;
+  R.row(1) = c * y0 + s * z0;
+  R.row(2) = -s * y0 + c * z0;
   return R;
 }
 
