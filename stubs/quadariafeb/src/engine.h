@@ -307,6 +307,8 @@ public:
   MatX stiffness() const override;
   VecX nodalLoads(int lc, const Vec3& gravity) const override;
   Surface3DResultants resultants(int lc) const;
+  // strains and stresses (x, y, xy in local axes) at height z over the middle surface
+  void sigEps(int lc, double z, Vec3& eps, Vec3& sig) const;
 };
 
 class TriShell3D : public TriMembrane3D {
@@ -322,6 +324,8 @@ public:
   int ind = -1;
   Model* model = nullptr;
   TriMembrane3D* elem(int i) const;
+  // model node indexes of the mesh's vertexes, in ascending order
+  std::vector<int> vertexes() const;
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
 };
 

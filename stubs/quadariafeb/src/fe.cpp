@@ -623,6 +623,38 @@ Surface3DResultants TriMembrane3D::resultants(int lc) const {
   return r;
 }
 
+void TriMembrane3D::sigEps(int lc, double z, Vec3& eps, Vec3& sig) const {
+  eps.setZero();
+  sig.setZero();
+  Surface3DCroSec* s = surfcs();
+  if (!s || s->layers.empty() || !s->layers[0].mat || lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready)
+    return;
+  Mat3 R = axes();
+  TriGeom g = localGeom(*this, R);
+  VecX u = blockRotation(R, 3) * displacements(lc);
+  Eigen::Matrix<double, 6, 1> um;
+  for (int i = 0; i < 6; i++) um[i] = u[MEM[i]];
+  Vec3 eps0, kap0;
+  initialStrains(*this, lc, eps0, kap0);
+  eps = cstB(g) * um;
+  Vec3 kap = Vec3::Zero();
+  if (bending()) {
+    Eigen::Matrix<double, 9, 1> ub;
+    for (int i = 0; i < 9; i++) ub[i] = u[PLATE[i]];
+    kap = dktB(g, 1.0 / 3, 1.0 / 3) * ub;
+  }
+  eps += z * kap;
+  Mat3 Q = rotateQ(s->layers[0].mat->planeStress(), s->layers[0].direct);
+  sig = Q * (eps - eps0 - z * kap0);
+}
+
+std::vector<int> ShellMesh::vertexes() const {
+  std::set<int> v;
+  for (int i = 0; i < (int)(pending.empty() ? elems.size() : pending.size()); i++)
+    for (int n : elem(i)->nodes) v.insert(n);
+  return std::vector<int>(v.begin(), v.end());
+}
+
 // ---------------------------------------------------------------- model
 
 Model::Model(const Model& o)

@@ -1,0 +1,128 @@
+// Stand-in of the native finite-element engine (libquadaria): entry points of the results of shell meshes.
+#include <algorithm>
+#include <stdexcept>
+
+#include "swig.h"
+
+using namespace feb;
+using swig::P;
+
+namespace {
+
+// the tags of SurfaceResultTag that the stand-in computes
+enum Tag { eps1, eps2, sig1, sig2, sigV, epsPrinc, sigPrinc, disp, util, m1, m2, thickness, nRes, mRes, vRes,
+           displaced_position, sigV_signed, util_signed };
+
+// principal values of a plane tensor (xx, yy, xy)
+std::pair<double, double> principal(double a, double b, double c) {
+  double m = (a + b) / 2, r = std::sqrt((a - b) * (a - b) / 4 + c * c);
+  return {m + r, m - r};
+}
+
+double mises(const Vec3& s) {
+  auto p = principal(s.x(), s.y(), s.z());
+  return std::sqrt(p.first * p.first - p.first * p.second + p.second * p.second);
+}
+
+double elementValue(const TriMembrane3D& e, int tag, double zRel, int lc, double fac) {
+  Surface3DCroSec* cs = e.surfcs();
+  double t = cs ? cs->thickness() : 0;
+  Vec3 eps, sig;
+  e.sigEps(lc, zRel * t / 2, eps, sig);
+  eps *= fac;
+  sig *= fac;
+  Surface3DResultants r = e.resultants(lc);
+  double ft = cs && cs->mat && cs->mat->ft[0] > 0 ? cs->mat->ft[0] : 1;
+  auto pe = principal(eps.x(), eps.y(), eps.z() / 2);
+  auto ps = principal(sig.x(), sig.y(), sig.z());
+  auto pm = principal(r.m[0], r.m[1], r.m[2]);
+  auto pn = principal(r.n[0], r.n[1], r.n[2]);
+  double sign = std::abs(ps.first) >= std::abs(ps.second) ? (ps.first >= 0 ? 1 : -1) : (ps.second >= 0 ? 1 : -1);
+  switch (tag) {
+    case eps1: return pe.first;
+    case eps2: return pe.second;
+    case sig1: return ps.first;
+    case sig2: return ps.second;
+    case sigV: return mises(sig);
+    case sigV_signed: return sign * mises(sig);
+    case util: return mises(sig) / ft;
+    case util_signed: return sign * mises(sig) / ft;
+    case m1: return fac * pm.first;
+    case m2: return fac * pm.second;
+    case thickness: return t;
+    case nRes: return fac * std::max(std::abs(pn.first), std::abs(pn.second));
+    case mRes: return fac * std::max(std::abs(pm.first), std::abs(pm.second));
+    case vRes: return fac * std::hypot(r.v[0], r.v[1]);
+    case disp: {
+      double d = 0;
+      for (int n : e.nodes) d += e.model->results[lc].ready ? e.model->results[lc].u.segment<3>(6 * n).norm() : 0;
+      return fac * d / e.nodes.size();
+    }
+    default: throw std::invalid_argument("result tag not available");
+  }
+}
+
+VectReal* elementValues(void* p, void* model, int tag, double z, int lc, double fac) {
+  ShellMesh* s = P<ShellMesh>(p);
+  (void)model;
+  auto* out = new VectReal();
+  for (int i = 0; i < (int)s->elems.size(); i++) out->push_back(elementValue(*s->elem(i), tag, z, lc, fac));
+  return out;
+}
+
+// element values averaged at the vertexes
+VectReal* nodalValues(void* p, void* model, int tag, double z, int lc, double fac) {
+  ShellMesh* s = P<ShellMesh>(p);
+  std::vector<int> v = s->vertexes();
+  std::map<int, std::pair<double, int>> sum;
+  std::unique_ptr<VectReal> ev(elementValues(p, model, tag, z, lc, fac));
+  for (int i = 0; i < (int)s->elems.size(); i++)
+    for (int n : s->elem(i)->nodes) {
+      sum[n].first += (*ev)[i];
+      sum[n].second++;
+    }
+  auto* out = new VectReal();
+  for (int n : v) out->push_back(sum[n].first / std::max(sum[n].second, 1));
+  return out;
+}
+
+}  // namespace
+
+API void* CSharp_ShellMesh_elementScalarResult__SWIG_0(void* p, void* m, int tag, double z, int lc, double fac, int) {
+  GUARD(return elementValues(p, m, tag, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_elementScalarResult__SWIG_1(void* p, void* m, int tag, double z, int lc, double fac) {
+  GUARD(return elementValues(p, m, tag, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_nodalScalarResult__SWIG_0(void* p, void* m, int tag, double z, int lc, double fac, int, int) {
+  GUARD(return nodalValues(p, m, tag, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_nodalScalarResult__SWIG_1(void* p, void* m, int tag, double z, int lc, double fac, int) {
+  GUARD(return nodalValues(p, m, tag, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_nodalScalarResult__SWIG_2(void* p, void* m, int tag, double z, int lc, double fac) {
+  GUARD(return nodalValues(p, m, tag, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_nodalVectorResult__SWIG_1(void* p, void* model, int tag, int lc, double fac) {
+  GUARD(Model* m = swig::ref<Model>(model, "Model"); auto* out = new std::vector<Vec3>();
+        for (int n : P<ShellMesh>(p)->vertexes()) {
+          Vec3 d = lc >= 0 && lc < (int)m->results.size() && m->results[lc].ready ? Vec3(m->results[lc].u.segment<3>(6 * n)) : Vec3::Zero();
+          if (tag == disp) out->push_back(fac * d);
+          else if (tag == displaced_position) out->push_back(m->nodes.at(n)->p + fac * d);
+          else throw std::invalid_argument("result tag not available");
+        } return out,
+        nullptr)
+}
+API int CSharp_ShellMesh_numberOfVertexes(void* p) { GUARD(return (int)P<ShellMesh>(p)->vertexes().size(), 0) }
+API void* CSharp_ShellMesh_vertex__SWIG_0(void* p, int i) {
+  GUARD(ShellMesh* s = P<ShellMesh>(p); return static_cast<Vertex*>(s->model->nodes.at(s->vertexes().at(i)).get()), nullptr)
+}
+API int CSharp_ShellMesh_meshInd__SWIG_1(void* p, int node) {
+  GUARD(auto v = P<ShellMesh>(p)->vertexes(); auto it = std::lower_bound(v.begin(), v.end(), node);
+        return it != v.end() && *it == node ? (int)(it - v.begin()) : -1, -1)
+}
+API void* CSharp_ShellMesh_vertexIndexesOfFace(void* p, int f) {
+  GUARD(ShellMesh* s = P<ShellMesh>(p); auto v = s->vertexes(); auto* out = new VectIndexes();
+        for (int n : s->elem(f)->nodes) out->push_back((int)(std::lower_bound(v.begin(), v.end(), n) - v.begin()));
+        return out, nullptr)
+}
