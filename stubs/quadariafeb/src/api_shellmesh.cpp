@@ -62,17 +62,18 @@ Mesh& topology(feb::ShellMesh* s) {
   if (t.elems == elems && t.mesh.faces.size() == elems.size()) return t.mesh;
   t.elems = elems;
   t.mesh = Mesh();
+  // the vertexes in the engine's order: ascending node indexes
+  t.mesh.nodes = s->vertexes();
+  for (int n : t.mesh.nodes) {
+    t.mesh.vertOfNode[n] = (int)t.mesh.verts.size();
+    t.mesh.verts.push_back(s->model ? s->model->nodes.at(n).get() : nullptr);
+  }
   for (feb::TriMembrane3D* e : elems) {
     if (!e->model) throw std::invalid_argument("the shell element belongs to no model");
     std::array<int, 3> face;
     for (int k = 0; k < 3; k++) {
-      auto it = t.mesh.vertOfNode.find(e->nodes[k]);
-      if (it == t.mesh.vertOfNode.end()) {
-        it = t.mesh.vertOfNode.emplace(e->nodes[k], (int)t.mesh.verts.size()).first;
-        t.mesh.verts.push_back(e->node(k));
-        t.mesh.nodes.push_back(e->nodes[k]);
-      }
-      face[k] = it->second;
+      face[k] = t.mesh.vertOfNode.at(e->nodes[k]);
+      t.mesh.verts[face[k]] = e->node(k);
     }
     t.mesh.faces.push_back(face);
   }
@@ -502,19 +503,9 @@ API int CSharp_ShellMesh_add__SWIG_1(void* p, void* o) {
         return (int)s->pending.size() - 1, -1)
 }
 API void* CSharp_ShellMesh_mesh__SWIG_0(void* p) { GUARD(return &topology(S(p)), nullptr) }
-API int CSharp_ShellMesh_numberOfVertexes(void* p) { GUARD(return (int)topology(S(p)).verts.size(), 0) }
-API void* CSharp_ShellMesh_vertex__SWIG_0(void* p, int i) {
-  GUARD(return static_cast<feb::Vertex*>(topology(S(p)).verts.at(i)), nullptr)
-}
-API void* CSharp_ShellMesh_vertexIndexesOfFace(void* p, int f) {
-  GUARD(auto& face = topology(S(p)).faces.at(f); return new VectIndexes(face.begin(), face.end()), nullptr)
-}
 API void* CSharp_ShellMesh_facesOfVertex(void* p, int v) { GUARD(return &topology(S(p)).vertFaces.at(v), nullptr) }
 API void* CSharp_ShellMesh_facesOfEdge(void* p, int a, int b) {
   GUARD(return new VectIndexes(topology(S(p)).facesOfEdge(a, b)), nullptr)
-}
-API int CSharp_ShellMesh_meshInd__SWIG_1(void* p, int node) {
-  GUARD(auto& m = topology(S(p)).vertOfNode; auto it = m.find(node); return it == m.end() ? -1 : it->second, -1)
 }
 API int CSharp_ShellMesh_meshInd__SWIG_0(void* p, void* v) {
   GUARD(auto& verts = topology(S(p)).verts; auto it = std::find(verts.begin(), verts.end(), ref<feb::Vertex>(v, "Vertex"));
@@ -522,9 +513,6 @@ API int CSharp_ShellMesh_meshInd__SWIG_0(void* p, void* v) {
 }
 API void* CSharp_ShellMesh_nodalVectorResult__SWIG_0(void* p, void* model, int tag, void* lcFac) {
   GUARD(return vectorResult(p, model, tag, *ref<VectReal>(lcFac, "VectReal")), nullptr)
-}
-API void* CSharp_ShellMesh_nodalVectorResult__SWIG_1(void* p, void* model, int tag, int lc, double fac) {
-  GUARD(return vectorResult(p, model, tag, oneLC(lc, fac)), nullptr)
 }
 API void* CSharp_ShellMesh_nodalPrincipalResult__SWIG_0(void* p, void* model, void* strat, int lc, double fac) {
   GUARD(return principalResult(p, model, strat, oneLC(lc, fac)), nullptr)
