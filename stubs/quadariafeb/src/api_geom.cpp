@@ -200,6 +200,28 @@ int AABBTree::build(int first, int count) {
 
 using namespace geom;
 
+// ---------------------------------------------------------------- constants of the engine (read once when the C#
+// class quadariafeb is first used)
+
+namespace geom {
+const double VERY_SMALL_NUM = 1e-12, SMALL_NUM = 1e-8, SMALL_NUM3 = 1e-3;
+// split tolerance of intersections (relative position along an element) and limits of beam lengths
+const double DEFAULT_SPLIT_TOLERANCE = 1e-6, ABS_BEAM_LENGTH_LIMIT = 1e-8, REL_BEAM_LENGTH_LIMIT = 1e-6;
+}  // namespace geom
+
+API double CSharp_M_PI_get() { return 3.14159265358979323846; }
+API int CSharp_N_DIMS_get() { return 3; }
+API double CSharp_K_LIMIT_BJ_REAL_get() { return SMALL_NUM; }
+API double CSharp_VERY_SMALL_NUM_get() { return VERY_SMALL_NUM; }
+API double CSharp_SMALL_NUM_get() { return SMALL_NUM; }
+API double CSharp_SMALL_NUM3_get() { return SMALL_NUM3; }
+API double CSharp_DEFAULT_SPLIT_TOLERANCE_get() { return DEFAULT_SPLIT_TOLERANCE; }
+API double CSharp_ABS_BEAM_LENGTH_LIMIT_get() { return ABS_BEAM_LENGTH_LIMIT; }
+API double CSharp_REL_BEAM_LENGTH_LIMIT_get() { return REL_BEAM_LENGTH_LIMIT; }
+// no trial allowance: the stand-in grants no licence of any kind
+API int CSharp_TRIALVERSION_MAX_BEAMS_get() { return 0; }
+API int CSharp_TRIALVERSION_MAX_SHELLS_get() { return 0; }
+
 // ---------------------------------------------------------------- point trees (the queries that the engine's
 // NKDTree entry points leave out)
 

@@ -398,12 +398,11 @@ Vec3 curvatures(TriMembrane3D* e, const Surface3DResultants& r) {
   return lu.solve(Vec3(r.m[0], r.m[1], r.m[2]));
 }
 
-// the principal value times its direction (global) of a symmetric tensor (xx, yy, xy) in the element axes
+// the first (larger) or second principal direction (global, unit) of a symmetric tensor (xx, yy, xy) in the element
+// axes
 Vec3 principal(const Vec3& t, const Surface3DResultants& r, bool first) {
-  double c = 0.5 * (t[0] + t[1]), R = std::hypot(0.5 * (t[0] - t[1]), t[2]);
   double a = 0.5 * std::atan2(2 * t[2], t[0] - t[1]);
-  Vec3 d1 = std::cos(a) * r.ex + std::sin(a) * r.ey, d2 = -std::sin(a) * r.ex + std::cos(a) * r.ey;
-  return first ? Vec3((c + R) * d1) : Vec3((c - R) * d2);
+  return first ? Vec3(std::cos(a) * r.ex + std::sin(a) * r.ey) : Vec3(-std::sin(a) * r.ex + std::cos(a) * r.ey);
 }
 
 Vec3 evaluate(const VecEval& ev, const feb::Model* m, TriMembrane3D* e, const VectReal& lcFac) {
@@ -502,6 +501,8 @@ API int CSharp_ShellMesh_add__SWIG_1(void* p, void* o) {
   GUARD(feb::ShellMesh* s = S(p); for (auto* e : elemsOf(S(o))) s->pending.push_back(e);
         return (int)s->pending.size() - 1, -1)
 }
+API void* CSharp_Mesh_SWIGUpcast(void* p) { return static_cast<feb::DeepCloneable*>(P<Mesh>(p)); }
+API void CSharp_delete_Mesh(void* p) { delete P<Mesh>(p); }
 API void* CSharp_ShellMesh_mesh__SWIG_0(void* p) { GUARD(return &topology(S(p)), nullptr) }
 API void* CSharp_ShellMesh_facesOfVertex(void* p, int v) { GUARD(return &topology(S(p)).vertFaces.at(v), nullptr) }
 API void* CSharp_ShellMesh_facesOfEdge(void* p, int a, int b) {

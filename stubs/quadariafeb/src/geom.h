@@ -160,8 +160,9 @@ template <class F> void AABBTree::query(const AABox& box, F f) const {
 // ---------------------------------------------------------------- triangle meshes
 
 // topology of triangles over vertices (the vertices are the model's nodes)
-class Mesh {
+class Mesh : public feb::DeepCloneable {
 public:
+  feb::DeepCloneable* clone() const override { return new Mesh(*this); }
   std::vector<feb::Vertex*> verts;
   std::vector<std::array<int, 3>> faces;
   std::vector<VectIndexes> vertFaces;
