@@ -40,8 +40,9 @@ API void CSharp_delete_CalculationFlow(void* p) { delete P<CalculationStep>(p); 
 #define STEP_MEMBERS(C)                                                                                           \
   API unsigned CSharp_##C##_try_merge(void* p, void* o) { return B(P<CalculationStep>(p)->tryMerge(P<CalculationStep>(o))); } \
   API unsigned CSharp_##C##_try_execute(void* p, void* ctx, void* projectors) {                                  \
-    GUARD(size_t n = projectors ? P<std::vector<void*>>(projectors)->size() : 1;                                 \
-          return B(P<CalculationStep>(p)->tryExecute(swig::ref<CalculationContext>(ctx, "CalculationContext"), n)), \
+    GUARD(std::vector<Vec3dProjector*> none;                                                                      \
+          return B(P<CalculationStep>(p)->tryExecute(swig::ref<CalculationContext>(ctx, "CalculationContext"),     \
+                                                     projectors ? *P<std::vector<Vec3dProjector*>>(projectors) : none)), \
           0)                                                                                                      \
   }                                                                                                               \
   API void* CSharp_##C##_message_info(void* p) { return new VectIndexes(P<CalculationStep>(p)->messages); }      \

@@ -644,26 +644,6 @@ API void* CSharp_Surface3DResultants_V(void* p) {
 
 // ---------------------------------------------------------------- point states
 
-namespace feb {
-// projection of displacements: all components (the default) or those along a direction
-class Vec3dProjector {
-public:
-  virtual ~Vec3dProjector() = default;
-  virtual Vec3 dir(const Vec3& v) const { return v; }
-};
-
-class Vec3DProjectorOnPlane : public Vec3dProjector {
-public:
-  Vec3 n;
-  Vec3 dir(const Vec3& v) const override { return v - v.dot(n) * n; }
-};
-class Vec3DProjectorOnVec3d : public Vec3dProjector {
-public:
-  Vec3 d;
-  Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
-};
-}  // namespace feb
-
 API void* CSharp_new_Vec3dProjector__SWIG_0() { return new Vec3dProjector(); }
 API void* CSharp_new_Vec3DProjectorOnPlane__SWIG_0(void* v) {
   auto* p = new Vec3DProjectorOnPlane();

@@ -24,6 +24,7 @@ API void* CSharp_new_Vec3d__SWIG_0() { return new Vec3(Vec3::Zero()); }
 API void* CSharp_new_Vec3d__SWIG_1(void* o) { return new Vec3(*P<Vec3>(o)); }
 API void* CSharp_new_Vec3d__SWIG_4(double x, double y, double z) { return new Vec3(x, y, z); }
 API void CSharp_delete_Vec3d(void* p) { delete P<Vec3>(p); }
+API unsigned CSharp_Vec3d_size_get() { return 3; }
 API double CSharp_Vec3d_x__SWIG_0(void* p) { return P<Vec3>(p)->x(); }
 API double CSharp_Vec3d_y__SWIG_0(void* p) { return P<Vec3>(p)->y(); }
 API double CSharp_Vec3d_z__SWIG_0(void* p) { return P<Vec3>(p)->z(); }
@@ -92,8 +93,9 @@ API unsigned CSharp_Node_isActive(void* p) { return B(P<Node>(p)->active); }
 
 namespace feb {
 // the state of a whole model in one load case, as handed to C#
-class ModelState {
+class ModelState : public DeepCloneable {
 public:
+  DeepCloneable* clone() const override { return nullptr; }
   Model* model = nullptr;
   int lc = 0;
   std::map<int, std::unique_ptr<NodeState>> nodeStates;
@@ -108,8 +110,9 @@ public:
     return s.get();
   }
 };
-class ModelStateCollection {
+class ModelStateCollection : public DeepCloneable {
 public:
+  DeepCloneable* clone() const override { return nullptr; }
   Model* model = nullptr;
 };
 }  // namespace feb
@@ -131,6 +134,8 @@ ModelState* stateOf(Model* m, int lc) {
 }
 }  // namespace
 
+API void* CSharp_ModelState_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<ModelState>(p)); }
+API void* CSharp_ModelStateCollection_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<ModelStateCollection>(p)); }
 API void* CSharp_Model_state(void* p, int lc) { GUARD(return stateOf(M(p), lc), nullptr) }
 API void* CSharp_Model_const_state(void* p, int lc) { GUARD(return stateOf(M(p), lc), nullptr) }
 API void* CSharp_ModelState_nodeState(void* p, int n) { GUARD(return P<ModelState>(p)->nodeState(n), nullptr) }
@@ -178,8 +183,14 @@ API void CSharp_delete_Model(void* p) {
   delete P<Model>(p);
 }
 API int CSharp_Model_numberOfLoadCases__SWIG_0(void* p) { return M(p)->numLC; }
+// sets the number of load cases and starts them afresh: no loads, no gravity, no results
 API int CSharp_Model_numberOfLoadCases__SWIG_1(void* p, int n) {
-  M(p)->setNumberOfLoadCases(n);
+  Model* m = M(p);
+  for (auto& node : m->nodes) node->loads.clear();
+  for (auto& e : m->elems) e->loads.clear();
+  m->gravity.clear();
+  m->results.clear();
+  m->setNumberOfLoadCases(n);
   return n;
 }
 API int CSharp_Model_numberOfLoadCaseCombinations(void* p) { return (int)M(p)->lccs.size(); }

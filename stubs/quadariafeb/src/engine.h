@@ -171,7 +171,7 @@ public:
 
 class BoundaryCondition : public DeepCloneable {
 public:
-  enum Type { disp = 0, stiffness = 1 };
+  enum Type { force = 0, disp = 1, stiffness = 2 };
   int node = 0, dof = 0, type = disp, lc = -1, ind = -1;
   double val = 0;
   Model* model = nullptr;
@@ -213,6 +213,25 @@ public:
   double n[3] = {0, 0, 0}, m[3] = {0, 0, 0}, v[2] = {0, 0};
   Vec3 ex = Vec3::UnitX(), ey = Vec3::UnitY(), ez = Vec3::UnitZ(), center = Vec3::Zero();
   DeepCloneable* clone() const override { return new Surface3DResultants(*this); }
+};
+
+// projection of displacements: all components (the default) or those on a plane or along a direction
+class Vec3dProjector {
+public:
+  virtual ~Vec3dProjector() = default;
+  virtual Vec3 dir(const Vec3& v) const { return v; }
+};
+
+class Vec3DProjectorOnPlane : public Vec3dProjector {
+public:
+  Vec3 n = Vec3::UnitZ();
+  Vec3 dir(const Vec3& v) const override { return v - v.dot(n) * n; }
+};
+
+class Vec3DProjectorOnVec3d : public Vec3dProjector {
+public:
+  Vec3 d = Vec3::UnitZ();
+  Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
 };
 
 // ---------------------------------------------------------------- elements
@@ -382,7 +401,7 @@ public:
   double lineElementLength() const;
   // solves the load cases lcs (linear elastic, first order); returns the number of kinematic modes
   int solve(const VectIndexes& lcs);
-  double maxDisplacement(int lc, int nInteriorSamples) const;
+  double maxDisplacement(int lc, int nInteriorSamples, const Vec3dProjector* projector = nullptr) const;
 };
 
 // ---------------------------------------------------------------- calculation
@@ -397,12 +416,12 @@ public:
   virtual ~CalculationStep() = default;
   VectIndexes lccInds;            // model load case combination indexes
   int nSamples = 1;
-  std::vector<VectReal> maxDisp;  // per projector, per load case
+  std::vector<VectReal> maxDisp;  // per projector (or one without), per load case
   std::vector<Vec3> resultants;   // per load case
   VectReal compliances;           // per load case
   VectIndexes messages;
   virtual bool tryMerge(CalculationStep* other);
-  virtual bool tryExecute(CalculationContext* ctx, size_t nProjectors);
+  virtual bool tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors);
   virtual VectIndexes loadCaseInds(const Model& m) const;
 };
 
@@ -415,7 +434,7 @@ class CalculationFlow : public CalculationStep {
 public:
   std::vector<std::unique_ptr<CalculationStep>> steps;
   bool tryMerge(CalculationStep* other) override;
-  bool tryExecute(CalculationContext* ctx, size_t nProjectors) override;
+  bool tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors) override;
   VectIndexes loadCaseInds(const Model& m) const override;
 };
 

@@ -822,6 +822,9 @@ int Model::solve(const VectIndexes& lcs) {
         res.f.segment<3>(6 * n->ind) += al.fac * lp->f;
         res.f.segment<3>(6 * n->ind + 3) += al.fac * lp->m;
       }
+    for (const auto& bc : bcs)
+      if (bc->type == BoundaryCondition::force && bc->appliesTo(lc) && bc->node < (int)nodes.size())
+        res.f[6 * bc->node + bc->dof] += bc->val;
     for (const auto& e : elems) {
       if (!e->counts()) continue;
       VecX fe = e->nodalLoads(lc, gravity[lc]);
@@ -861,7 +864,9 @@ int Model::solve(const VectIndexes& lcs) {
   return kinematicModes;
 }
 
-double Model::maxDisplacement(int lc, int nInteriorSamples) const {
+double Model::maxDisplacement(int lc, int nInteriorSamples, const Vec3dProjector* projector) const {
+  Vec3dProjector all;
+  const Vec3dProjector& pr = projector ? *projector : all;
   if (lc < 0 || lc >= (int)results.size() || !results[lc].ready) return 0;
   double m = 0;
   std::vector<bool> used(nodes.size(), false);
@@ -870,10 +875,10 @@ double Model::maxDisplacement(int lc, int nInteriorSamples) const {
     for (int n : e->nodes) used[n] = true;
     auto* l = dynamic_cast<ElementStraightLine*>(e.get());
     if (l && nInteriorSamples > 1)
-      for (int k = 1; k < nInteriorSamples; k++) m = std::max(m, l->state(lc, l->length() * k / nInteriorSamples).dt.norm());
+      for (int k = 1; k < nInteriorSamples; k++) m = std::max(m, pr.dir(l->state(lc, l->length() * k / nInteriorSamples).dt).norm());
   }
   for (size_t i = 0; i < nodes.size(); i++)
-    if (used[i]) m = std::max(m, results[lc].u.segment<3>(6 * i).norm());
+    if (used[i]) m = std::max(m, pr.dir(results[lc].u.segment<3>(6 * i)).norm());
   return m;
 }
 
@@ -912,17 +917,18 @@ bool CalculationStep::tryMerge(CalculationStep* other) {
   return true;
 }
 
-bool CalculationStep::tryExecute(CalculationContext* ctx, size_t nProjectors) {
+bool CalculationStep::tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors) {
   Model& m = *ctx->model;
   VectIndexes lcs = loadCaseInds(m);
   int modes = m.solve(lcs);
   messages.clear();
   if (modes > 0) messages.push_back(modes);
-  maxDisp.assign(std::max<size_t>(nProjectors, 1), VectReal());
+  maxDisp.assign(std::max<size_t>(projectors.size(), 1), VectReal());
   resultants.clear();
   compliances.clear();
   for (int lc : lcs) {
-    for (auto& v : maxDisp) v.push_back(m.maxDisplacement(lc, nSamples));
+    for (size_t p = 0; p < maxDisp.size(); p++)
+      maxDisp[p].push_back(m.maxDisplacement(lc, nSamples, p < projectors.size() ? projectors[p] : nullptr));
     resultants.push_back(m.results[lc].resultant);
     compliances.push_back(m.results[lc].compliance);
   }
@@ -940,14 +946,14 @@ bool CalculationFlow::tryMerge(CalculationStep* other) {
   return true;
 }
 
-bool CalculationFlow::tryExecute(CalculationContext* ctx, size_t nProjectors) {
+bool CalculationFlow::tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors) {
   bool ok = true;
-  maxDisp.assign(std::max<size_t>(nProjectors, 1), VectReal());
+  maxDisp.assign(std::max<size_t>(projectors.size(), 1), VectReal());
   resultants.clear();
   compliances.clear();
   messages.clear();
   for (auto& s : steps) {
-    ok = s->tryExecute(ctx, nProjectors) && ok;
+    ok = s->tryExecute(ctx, projectors) && ok;
     for (size_t p = 0; p < maxDisp.size(); p++) maxDisp[p].insert(maxDisp[p].end(), s->maxDisp[p].begin(), s->maxDisp[p].end());
     resultants.insert(resultants.end(), s->resultants.begin(), s->resultants.end());
     compliances.insert(compliances.end(), s->compliances.begin(), s->compliances.end());

@@ -164,3 +164,5 @@ SWIG_VECTOR(VectPointState, PointState*, void*, PTR_IN(PointState), PTR_OUT, PTR
 SWIG_VECTOR(VectVec3d, Vec3, void*, OBJ_IN(Vec3), OBJ_COPY(Vec3), OBJ_REF(Vec3))
 SWIG_VECTOR(VectSurface3DResultants, Surface3DResultants, void*, OBJ_IN(Surface3DResultants),
             OBJ_COPY(Surface3DResultants), OBJ_REF(Surface3DResultants))
+SWIG_VECTOR(VectVec3dProjector, Vec3dProjector*, void*, PTR_IN(Vec3dProjector), PTR_OUT, PTR_OUT)
+SWIG_VECTOR_SEARCH(VectVec3dProjector, void*)
