@@ -190,7 +190,8 @@ public:
 // ---------------------------------------------------------------- results of a point
 
 // State of a point of an element (or a node) in one load case: position, displacements and
-// section forces (N, Vy, Vz, Mt, My, Mz) in the local axes, which here are the principal ones.
+// section forces (N, Vy, Vz, Mt, My, Mz) in the local axes, which here are the principal ones:
+// N > 0 in tension, My > 0 stretches the fibres at +z, Mz > 0 those at +y.
 class PointState : public DeepCloneable {
 public:
   Vec3 p = Vec3::Zero();

@@ -377,6 +377,8 @@ PointState ElementStraightLine::state(int lc, double x) const {
   std::vector<LoadOnLine> loads = localLoads(lc, model->gravity[lc]);
   Eigen::Matrix<double, 6, 1> sf = sectionForces(F, loads, x);
   for (int i = 0; i < 6; i++) ps.f[i] = sf[i];
+  // Mz > 0 stretches the fibres at +y (sigma = N/A + My z/Iyy + Mz y/Izz)
+  ps.f[5] = -sf[5];
   double s = L > 0 ? x / L : 0;
   Vec3 dt = (1 - s) * u.segment<3>(0) + s * u.segment<3>(6);
   Vec3 dr = (1 - s) * u.segment<3>(3) + s * u.segment<3>(9);
