@@ -706,3 +706,21 @@ API void CSharp_PointState_add(void* p, void* o) {
   s->dr += t->dr;
   for (int i = 0; i < 6; i++) s->f[i] += t->f[i];
 }
+
+// ---------------------------------------------------------------- lengths and overridden projections
+
+static double characteristicLength(Element* e) {
+  if (auto* l = dynamic_cast<ElementStraightLine*>(e)) return l->length();
+  double m = 0;
+  for (size_t i = 0; i < e->nodes.size(); i++) m = std::max(m, (e->pos((int)i) - e->pos((int)((i + 1) % e->nodes.size()))).norm());
+  return m;
+}
+API double CSharp_Element_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_ElementStraightLine_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_TriMembrane3D_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_ElementStraightLine_length(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_Beam3DCroSecYZSymm_phi_x_pri_to_loc(void*) { return 0; }
+API void* CSharp_Vec3DProjectorOnPlane_dir(void* p, void* v) { return CSharp_Vec3dProjector_dir(p, v); }
+API void* CSharp_Vec3DProjectorOnVec3d_dir(void* p, void* v) { return CSharp_Vec3dProjector_dir(p, v); }
+API double CSharp_Vec3DProjectorOnPlane_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }
+API double CSharp_Vec3DProjectorOnVec3d_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }
