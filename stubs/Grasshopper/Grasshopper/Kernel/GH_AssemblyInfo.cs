@@ -60,18 +60,18 @@ namespace Grasshopper.Kernel
   {
     readonly List<GH_AssemblyInfo> libraries = new List<GH_AssemblyInfo>();
     readonly List<IGH_ObjectProxy> proxies = new List<IGH_ObjectProxy>();
-    static readonly Dictionary<string, Bitmap> categoryIcons = new Dictionary<string, Bitmap>();
-    static readonly Dictionary<string, char> categorySymbols = new Dictionary<string, char>();
+    readonly Dictionary<string, Bitmap> categoryIcons = new Dictionary<string, Bitmap>();
+    readonly Dictionary<string, char> categorySymbols = new Dictionary<string, char>();
 
     public List<GH_AssemblyInfo> Libraries => libraries;
     public List<IGH_ObjectProxy> ObjectProxies => proxies;
     /// <summary>Messages of the objects that failed to load.</summary>
     public List<string> LoadingExceptions { get; } = new List<string>();
 
-    public static void AddCategoryIcon(string category, Bitmap icon) => categoryIcons[category] = icon;
-    public static void AddCategorySymbolName(string category, char symbol) => categorySymbols[category] = symbol;
-    public static Bitmap GetCategoryIcon(string category) => categoryIcons.TryGetValue(category, out var b) ? b : null;
-    public static char GetCategorySymbolName(string category) => categorySymbols.TryGetValue(category, out var c) ? c : '\0';
+    public void AddCategoryIcon(string category, Bitmap icon) => categoryIcons[category] = icon;
+    public void AddCategorySymbolName(string category, char symbol) => categorySymbols[category] = symbol;
+    public Bitmap GetCategoryIcon(string category) => categoryIcons.TryGetValue(category, out var b) ? b : null;
+    public char GetCategorySymbolName(string category) => categorySymbols.TryGetValue(category, out var c) ? c : '\0';
 
     /// <summary>Loads a plug-in as the host does: its assembly info, every priority load, then every object type.</summary>
     public bool LoadLibrary(string path) => LoadAssembly(Assembly.LoadFrom(path));

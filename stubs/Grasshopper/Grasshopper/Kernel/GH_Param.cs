@@ -203,6 +203,17 @@ namespace Grasshopper.Kernel
 
     public override void ComputeData() => Phase = GH_SolutionPhase.Computed;
 
+    /// <summary>An input of a component expires its component; other parameters expire their recipients.</summary>
+    public override void ExpireDownStreamObjects()
+    {
+      if (Attributes?.Parent?.DocObject is IGH_Component owner && owner.Params.Input.Contains(this))
+      {
+        owner.ExpireDownStreamObjects();
+        return;
+      }
+      base.ExpireDownStreamObjects();
+    }
+
     internal override IEnumerable<IGH_ActiveObject> DownstreamObjects()
     {
       foreach (var r in recipients)
