@@ -19,7 +19,7 @@ namespace Grasshopper.Kernel
     public List<IGH_Param> Output { get; } = new List<IGH_Param>();
     public IGH_Component Owner => owner;
 
-    internal void Adopt(IGH_Param p) => p.Attributes = new GH_LinkedParamAttributes(p, owner.Attributes);
+    internal void Adopt(IGH_Param p) => p.Attributes = new GH_LinkedParamAttributes(p, (IGH_DocumentObject)owner);
 
     public bool RegisterInputParam(IGH_Param p) => RegisterInputParam(p, Input.Count);
     public bool RegisterInputParam(IGH_Param p, int index)

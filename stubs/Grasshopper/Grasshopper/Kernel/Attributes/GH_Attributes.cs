@@ -37,7 +37,10 @@ namespace Grasshopper.Kernel.Attributes
     protected GH_Attributes(T owner) { Owner = owner; }
     public T Owner { get; }
     public IGH_DocumentObject DocObject => Owner;
-    public IGH_Attributes Parent { get; set; }
+    IGH_Attributes parent;
+    /// <summary>The object whose attributes are the parent, read when first asked for (after construction).</summary>
+    internal IGH_DocumentObject parentObject;
+    public IGH_Attributes Parent { get => parent ?? parentObject?.Attributes; set => parent = value; }
     public IGH_Attributes GetTopLevel => Parent?.GetTopLevel ?? this;
     public bool IsTopLevel => Parent == null;
     public PointF Pivot { get; set; }
@@ -84,5 +87,6 @@ namespace Grasshopper.Kernel.Attributes
   public class GH_LinkedParamAttributes : GH_Attributes<IGH_Param>
   {
     public GH_LinkedParamAttributes(IGH_Param owner, IGH_Attributes parent) : base(owner) { Parent = parent; }
+    internal GH_LinkedParamAttributes(IGH_Param owner, IGH_DocumentObject parentObject) : base(owner) { this.parentObject = parentObject; }
   }
 }
