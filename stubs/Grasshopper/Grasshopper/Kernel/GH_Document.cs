@@ -110,9 +110,31 @@ namespace Grasshopper.Kernel
     public void CreateDefaultAttributes() { foreach (var o in objects) if (o.Attributes == null) o.CreateAttributes(); }
 
     /// <summary>Solves every expired object, each after the objects it reads from.</summary>
+    bool solving, expiredWhileSolving;
+
+    /// <summary>
+    /// Solves the expired objects. Asked for while a solution runs (an object expiring itself), it runs
+    /// again once the current one ends.
+    /// </summary>
     public void NewSolution(bool expireAllObjects)
     {
       if (!Enabled) return;
+      if (solving) { expiredWhileSolving = true; return; }
+      solving = true;
+      try
+      {
+        for (int pass = 0; pass < 10; pass++)
+        {
+          expiredWhileSolving = false;
+          Solve(expireAllObjects && pass == 0);
+          if (!expiredWhileSolving) break;
+        }
+      }
+      finally { solving = false; }
+    }
+
+    void Solve(bool expireAllObjects)
+    {
       if (expireAllObjects) foreach (var o in ActiveObjects()) o.ClearData();
       SolutionState = GH_ProcessStep.Prepare;
       SolutionStart?.Invoke(this, new GH_SolutionEventArgs(this, 0));

@@ -158,8 +158,8 @@ namespace Grasshopper.Kernel
 
     public void AddVolatileData(GH_Path path, int index, object data)
     {
-      var t = Convert(data);
-      if (index < 0) m_data.Append(t, path); else m_data.Insert(t, path, index);
+      if (index < 0) { AppendConverted(path, data); return; }
+      m_data.Insert(Convert(data), path, index);
     }
     public void AddVolatileDataList(GH_Path path, IEnumerable list)
     {
