@@ -11,7 +11,7 @@ namespace Grasshopper
     public static GH_ComponentServer ComponentServer { get; } = new GH_ComponentServer();
     public static GH_DocumentServer DocumentServer { get; } = new GH_DocumentServer();
     public static GH_Canvas ActiveCanvas { get; set; }
-    public static GH_DocumentEditor DocumentEditor { get; set; }
+    public static GH_DocumentEditor DocumentEditor { get; set; } = new GH_DocumentEditor();
     public static GH_SettingsServer Settings { get; } = new GH_SettingsServer("grasshopper_kernel");
     public static event GH_Canvas.CanvasCreatedEventHandler CanvasCreated;
     internal static void OnCanvasCreated(GH_Canvas canvas) => CanvasCreated?.Invoke(canvas);

@@ -9,6 +9,12 @@ namespace Grasshopper.GUI.Canvas
   public class GH_Canvas
   {
     public delegate void CanvasCreatedEventHandler(GH_Canvas canvas);
+    /// <summary>A new canvas becomes the active one and announces itself, as the host's editor does.</summary>
+    public GH_Canvas()
+    {
+      Instances.ActiveCanvas = this;
+      Instances.OnCanvasCreated(this);
+    }
     public GH_Document Document { get; set; }
     public bool IsDocument => Document != null;
     public GH_Viewport Viewport { get; } = new GH_Viewport();
