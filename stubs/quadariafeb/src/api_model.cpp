@@ -1,4 +1,5 @@
 // Stand-in of the native finite-element engine (libquadaria): entry points of vectors, nodes, the model and its states.
+#include <mutex>
 #include <stdexcept>
 
 #include "swig.h"
@@ -99,16 +100,7 @@ public:
   Model* model = nullptr;
   int lc = 0;
   std::map<int, std::unique_ptr<NodeState>> nodeStates;
-  NodeState* nodeState(int n) {
-    auto& s = nodeStates[n];
-    if (!s) s.reset(new NodeState());
-    const LCResult& r = model->results.at(lc);
-    if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
-      s->dt = r.u.segment<3>(6 * n);
-      s->dr = r.u.segment<3>(6 * n + 3);
-    }
-    return s.get();
-  }
+  NodeState* nodeState(int n);
 };
 class ModelStateCollection : public DeepCloneable {
 public:
@@ -118,11 +110,31 @@ public:
 }  // namespace feb
 
 namespace {
+// the results classes ask for states from several threads
+std::recursive_mutex viewsLock;
+}  // namespace
+
+namespace feb {
+NodeState* ModelState::nodeState(int n) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
+  auto& s = nodeStates[n];
+  if (!s) s.reset(new NodeState());
+  const LCResult& r = model->results.at(lc);
+  if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
+    s->dt = r.u.segment<3>(6 * n);
+    s->dr = r.u.segment<3>(6 * n + 3);
+  }
+  return s.get();
+}
+}  // namespace feb
+
+namespace {
 // state views of the models, keyed by model
 std::map<const Model*, std::map<int, std::unique_ptr<ModelState>>> stateViews;
 std::map<const Model*, std::unique_ptr<ModelStateCollection>> collectionViews;
 
 ModelState* stateOf(Model* m, int lc) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   if (lc < 0 || lc >= (int)m->results.size()) throw std::out_of_range("load case index out of range");
   auto& s = stateViews[m][lc];
   if (!s) {
@@ -146,6 +158,7 @@ API void* CSharp_Node_nodeState(void* p, void* model, int lc) {
   GUARD(return stateOf(M(model), lc)->nodeState(P<Node>(p)->ind), nullptr)
 }
 API void* CSharp_Model_states_collection(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   auto& c = collectionViews[M(p)];
   if (!c) {
     c.reset(new ModelStateCollection());
@@ -178,6 +191,7 @@ API void* CSharp_new_Model__SWIG_1(int lc) {
   return m;
 }
 API void CSharp_delete_Model(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   stateViews.erase(P<Model>(p));
   collectionViews.erase(P<Model>(p));
   delete P<Model>(p);

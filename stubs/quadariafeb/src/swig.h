@@ -1,6 +1,7 @@
 // Stand-in of the native finite-element engine (libquadaria): helpers of the C entry points that the P/Invoke class calls.
 #pragma once
 
+#include <stdexcept>
 #include <string>
 
 #include "engine.h"
