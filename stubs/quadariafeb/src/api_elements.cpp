@@ -644,26 +644,6 @@ API void* CSharp_Surface3DResultants_V(void* p) {
 
 // ---------------------------------------------------------------- point states
 
-namespace feb {
-// projection of displacements: all components (the default) or those along a direction
-class Vec3dProjector {
-public:
-  virtual ~Vec3dProjector() = default;
-  virtual Vec3 dir(const Vec3& v) const { return v; }
-};
-
-class Vec3DProjectorOnPlane : public Vec3dProjector {
-public:
-  Vec3 n;
-  Vec3 dir(const Vec3& v) const override { return v - v.dot(n) * n; }
-};
-class Vec3DProjectorOnVec3d : public Vec3dProjector {
-public:
-  Vec3 d;
-  Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
-};
-}  // namespace feb
-
 API void* CSharp_new_Vec3dProjector__SWIG_0() { return new Vec3dProjector(); }
 API void* CSharp_new_Vec3DProjectorOnPlane__SWIG_0(void* v) {
   auto* p = new Vec3DProjectorOnPlane();
@@ -726,3 +706,21 @@ API void CSharp_PointState_add(void* p, void* o) {
   s->dr += t->dr;
   for (int i = 0; i < 6; i++) s->f[i] += t->f[i];
 }
+
+// ---------------------------------------------------------------- lengths and overridden projections
+
+static double characteristicLength(Element* e) {
+  if (auto* l = dynamic_cast<ElementStraightLine*>(e)) return l->length();
+  double m = 0;
+  for (size_t i = 0; i < e->nodes.size(); i++) m = std::max(m, (e->pos((int)i) - e->pos((int)((i + 1) % e->nodes.size()))).norm());
+  return m;
+}
+API double CSharp_Element_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_ElementStraightLine_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_TriMembrane3D_characteristicLength(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_ElementStraightLine_length(void* p) { GUARD(return characteristicLength(E(p)), 0.0) }
+API double CSharp_Beam3DCroSecYZSymm_phi_x_pri_to_loc(void*) { return 0; }
+API void* CSharp_Vec3DProjectorOnPlane_dir(void* p, void* v) { return CSharp_Vec3dProjector_dir(p, v); }
+API void* CSharp_Vec3DProjectorOnVec3d_dir(void* p, void* v) { return CSharp_Vec3dProjector_dir(p, v); }
+API double CSharp_Vec3DProjectorOnPlane_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }
+API double CSharp_Vec3DProjectorOnVec3d_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }

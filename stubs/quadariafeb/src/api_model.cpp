@@ -1,4 +1,5 @@
 // Stand-in of the native finite-element engine (libquadaria): entry points of vectors, nodes, the model and its states.
+#include <mutex>
 #include <stdexcept>
 
 #include "swig.h"
@@ -24,6 +25,7 @@ API void* CSharp_new_Vec3d__SWIG_0() { return new Vec3(Vec3::Zero()); }
 API void* CSharp_new_Vec3d__SWIG_1(void* o) { return new Vec3(*P<Vec3>(o)); }
 API void* CSharp_new_Vec3d__SWIG_4(double x, double y, double z) { return new Vec3(x, y, z); }
 API void CSharp_delete_Vec3d(void* p) { delete P<Vec3>(p); }
+API unsigned CSharp_Vec3d_size_get() { return 3; }
 API double CSharp_Vec3d_x__SWIG_0(void* p) { return P<Vec3>(p)->x(); }
 API double CSharp_Vec3d_y__SWIG_0(void* p) { return P<Vec3>(p)->y(); }
 API double CSharp_Vec3d_z__SWIG_0(void* p) { return P<Vec3>(p)->z(); }
@@ -92,26 +94,38 @@ API unsigned CSharp_Node_isActive(void* p) { return B(P<Node>(p)->active); }
 
 namespace feb {
 // the state of a whole model in one load case, as handed to C#
-class ModelState {
+class ModelState : public DeepCloneable {
 public:
+  DeepCloneable* clone() const override { return nullptr; }
   Model* model = nullptr;
   int lc = 0;
   std::map<int, std::unique_ptr<NodeState>> nodeStates;
-  NodeState* nodeState(int n) {
-    auto& s = nodeStates[n];
-    if (!s) s.reset(new NodeState());
-    const LCResult& r = model->results.at(lc);
-    if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
-      s->dt = r.u.segment<3>(6 * n);
-      s->dr = r.u.segment<3>(6 * n + 3);
-    }
-    return s.get();
-  }
+  NodeState* nodeState(int n);
 };
-class ModelStateCollection {
+class ModelStateCollection : public DeepCloneable {
 public:
+  DeepCloneable* clone() const override { return nullptr; }
   Model* model = nullptr;
 };
+}  // namespace feb
+
+namespace {
+// the results classes ask for states from several threads
+std::recursive_mutex viewsLock;
+}  // namespace
+
+namespace feb {
+NodeState* ModelState::nodeState(int n) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
+  auto& s = nodeStates[n];
+  if (!s) s.reset(new NodeState());
+  const LCResult& r = model->results.at(lc);
+  if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
+    s->dt = r.u.segment<3>(6 * n);
+    s->dr = r.u.segment<3>(6 * n + 3);
+  }
+  return s.get();
+}
 }  // namespace feb
 
 namespace {
@@ -120,6 +134,7 @@ std::map<const Model*, std::map<int, std::unique_ptr<ModelState>>> stateViews;
 std::map<const Model*, std::unique_ptr<ModelStateCollection>> collectionViews;
 
 ModelState* stateOf(Model* m, int lc) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   if (lc < 0 || lc >= (int)m->results.size()) throw std::out_of_range("load case index out of range");
   auto& s = stateViews[m][lc];
   if (!s) {
@@ -131,6 +146,8 @@ ModelState* stateOf(Model* m, int lc) {
 }
 }  // namespace
 
+API void* CSharp_ModelState_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<ModelState>(p)); }
+API void* CSharp_ModelStateCollection_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<ModelStateCollection>(p)); }
 API void* CSharp_Model_state(void* p, int lc) { GUARD(return stateOf(M(p), lc), nullptr) }
 API void* CSharp_Model_const_state(void* p, int lc) { GUARD(return stateOf(M(p), lc), nullptr) }
 API void* CSharp_ModelState_nodeState(void* p, int n) { GUARD(return P<ModelState>(p)->nodeState(n), nullptr) }
@@ -141,6 +158,7 @@ API void* CSharp_Node_nodeState(void* p, void* model, int lc) {
   GUARD(return stateOf(M(model), lc)->nodeState(P<Node>(p)->ind), nullptr)
 }
 API void* CSharp_Model_states_collection(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   auto& c = collectionViews[M(p)];
   if (!c) {
     c.reset(new ModelStateCollection());
@@ -173,13 +191,20 @@ API void* CSharp_new_Model__SWIG_1(int lc) {
   return m;
 }
 API void CSharp_delete_Model(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   stateViews.erase(P<Model>(p));
   collectionViews.erase(P<Model>(p));
   delete P<Model>(p);
 }
 API int CSharp_Model_numberOfLoadCases__SWIG_0(void* p) { return M(p)->numLC; }
+// sets the number of load cases and starts them afresh: no loads, no gravity, no results
 API int CSharp_Model_numberOfLoadCases__SWIG_1(void* p, int n) {
-  M(p)->setNumberOfLoadCases(n);
+  Model* m = M(p);
+  for (auto& node : m->nodes) node->loads.clear();
+  for (auto& e : m->elems) e->loads.clear();
+  m->gravity.clear();
+  m->results.clear();
+  m->setNumberOfLoadCases(n);
   return n;
 }
 API int CSharp_Model_numberOfLoadCaseCombinations(void* p) { return (int)M(p)->lccs.size(); }
