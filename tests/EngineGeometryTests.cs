@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using feb;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The engine's geometry as the utility and result jobs reach it through the feb wrappers: the
+  // point trees of the closest-point and duplicate components, intersections, the collision
+  // component's analysis and the principal stress lines traced on a shell.
+  public class EngineGeometryTests
+  {
+    static readonly double[][] Points =
+    {
+      new[] { 0.0, 0, 0 }, new[] { 1.0, 0, 0 }, new[] { 1.0005, 0, 0 }, new[] { 0, 2.0, 0 },
+      new[] { 3.0, 3, 1 }, new[] { 0.0002, 0, 0 }, new[] { 5.0, -1, 2 }, new[] { 3.0, 3.0003, 1 },
+    };
+
+    static double Dist(double[] a, double[] b) =>
+      Math.Sqrt(a.Zip(b, (x, y) => (x - y) * (x - y)).Sum());
+
+    static NKDTree Tree()
+    {
+      var tree = new NKDTree(Points.Length);
+      foreach (var p in Points)
+        tree.insert(p[0], p[1], p[2]);
+      return tree;
+    }
+
+    // Component_ClosestPoints: order() without snapping, then the n nearest and those within a
+    // distance, closest first.
+    [Fact]
+    public void ClosestPointsAreTheNearestByCountAndByDistance()
+    {
+      var tree = Tree();
+      tree.order();
+      var q = new[] { 0.9, 0.1, 0 };
+      var byDistance = Enumerable.Range(0, Points.Length).OrderBy(i => Dist(q, Points[i])).ToList();
+      Assert.Equal(byDistance.Take(3), tree.nNearest(q[0], q[1], q[2], 3).ToList());
+      var within = byDistance.Where(i => Dist(q, Points[i]) <= 1.0).ToList();
+      Assert.Equal(new[] { 1, 2, 5, 0 }, within);
+      Assert.Equal(within, tree.rNearest(q[0], q[1], q[2], 1.0).ToList());
+      Assert.Equal(1, tree.nearest(q[0], q[1], q[2]));
+      Assert.Equal(-1, tree.isNear(q[0], q[1], q[2], 0.001));
+    }
+
+    // Component_RemoveDuplicatePoints and _RemoveDuplicateLines: order(limit) keeps the first point
+    // of each cluster; the ends of a line snap to the kept points.
+    [Fact]
+    public void DuplicatePointsWithinTheLimitAreRemoved()
+    {
+      var tree = Tree();
+      Assert.Equal(new[] { 0, 1, 3, 4, 6 }, tree.order(0.001).ToList());
+      Assert.Equal(tree.snapIndex_nearest(1.0002, 0, 0), tree.snapIndex(2));
+      Assert.Equal(tree.snapIndex(0), tree.snapIndex(5));
+      Assert.NotEqual(tree.snapIndex(0), tree.snapIndex(1));
+    }
+
+    // Component_ClosestPointsMultiDim: points of any dimension.
+    [Fact]
+    public void MultiDimensionalTreeFindsTheNearestPoints()
+    {
+      var pts = new[] { new[] { 0.0, 0, 0, 0 }, new[] { 1.0, 1, 1, 1 }, new[] { 0.0, 0, 0, 3 }, new[] { 0.5, 0.4, 0.6, 0.5 } };
+      var tree = new KDTreeMultiDim();
+      foreach (var p in pts)
+        tree.insert(new VectReal(p));
+      tree.order();
+      Assert.Equal(new[] { 1, 3 }, tree.nNearest(new VectReal(new[] { 0.8, 0.8, 0.8, 0.8 }), 2).ToList());
+      Assert.Throws<ApplicationException>(() => tree.nNearest(new VectReal(new[] { 1.0, 1 }), 1));
+    }
+
+    [Fact]
+    public void LineMeetsTriangleInsideAndSegmentStopsShort()
+    {
+      var tri = new Triangle3d(new Vec3d(0, 0, 1), new Vec3d(4, 0, 1), new Vec3d(0, 4, 1));
+      var hit = quadariafeb.intersect(new Line3d(new Vec3d(1, 1, -5), new Vec3d(0.2, 0.1, 1)), tri);
+      Assert.NotNull(hit);
+      Assert.Equal(new[] { 2.2, 1.6, 1.0 }, new[] { hit.x(), hit.y(), hit.z() }.Select(v => Math.Round(v, 9)));
+      Assert.Null(quadariafeb.intersect(new Line3d(new Vec3d(3, 3, 0), new Vec3d(0, 0, 1)), tri));
+      Assert.Null(quadariafeb.intersect(new Seg3d(new Vec3d(1, 1, -5), new Vec3d(1, 1, 0)), tri));
+      Assert.NotNull(quadariafeb.intersect(tri, new Seg3d(new Vec3d(1, 1, 0), new Vec3d(1, 1, 2))));
+    }
+
+    // ---------------------------------------------------------------- models
+
+    static Node AddNode(Model model, double x, double y, double z)
+    {
+      var n = new Node(x, y, z);
+      model.add(n);
+      n.swigCMemOwn = false;
+      return n;
+    }
+
+    static Material Steel() => new IsoMaterial(1000, 500, 500, 0, 1, 1, Material.StrengthCriteria.mises, 1, 0);
+
+    // a beam along the axis from a to b, as the box mesh that the collision component gets
+    static CollisionItem BeamMesh(double[] a, double[] b, double w)
+    {
+      var item = new CollisionItem();
+      var corners = new List<double[]>();
+      foreach (var e in new[] { a, b })
+        foreach (var (dy, dz) in new[] { (-w, -w), (w, -w), (w, w), (-w, w) })
+          corners.Add(new[] { e[0], e[1] + dy, e[2] + dz });
+      void Quad(int i, int j, int k, int l)
+      {
+        foreach (var (p, q, r) in new[] { (i, j, k), (i, k, l) })
+          item.addTriangle(corners[p][0], corners[p][1], corners[p][2], corners[q][0], corners[q][1], corners[q][2],
+                           corners[r][0], corners[r][1], corners[r][2]);
+      }
+      for (int s = 0; s < 4; s++)
+        Quad(s, (s + 1) % 4, 4 + (s + 1) % 4, 4 + s);
+      return item;
+    }
+
+    // Component_Collision: the beams of the model from the start index on that a mesh meets.
+    [Fact]
+    public void CrossingBeamsCollide()
+    {
+      var model = new Model(1);
+      var cs = new Beam3DCroSec(Steel(), 0.01, 1e-5, 1e-5, 0, 2e-5, 0, 0, 0, 0, 0, 0);
+      int csInd = model.add(cs);
+      cs.swigCMemOwn = false;
+      var nodes = new[] { AddNode(model, 0, 0, 0), AddNode(model, 10, 0, 0), AddNode(model, 0, 0, 3), AddNode(model, 10, 0, 3) };
+      foreach (var (i, k) in new[] { (0, 1), (2, 3) })
+      {
+        var beam = new Beam3D(model, nodes[i], nodes[k], csInd, 0, 1, null, null, 0, 0, 0);
+        model.add(beam);
+        beam.swigCMemOwn = false;
+      }
+      // a beam along y at x = 5 crossing the first one, and one passing above both
+      var crossing = BeamMesh(new[] { 5.0, -4, 0 }, new[] { 5.0, 4, 0 }, 0.1);
+      var above = BeamMesh(new[] { 5.0, -4, 1.5 }, new[] { 5.0, 4, 1.5 }, 0.1);
+      Assert.Equal(1, new CollisionAnalysis(model, 0).nCollisions(crossing));
+      Assert.Equal(0, new CollisionAnalysis(model, 1).nCollisions(crossing));
+      Assert.Equal(0, new CollisionAnalysis(model, 0).nCollisions(above));
+    }
+
+    // A plate of 4 x 2 turned by 30 degrees about z, clamped at one short edge, pulled along its
+    // length at the other (no Poisson effect): uniaxial stress along the plate everywhere.
+    const double Angle = Math.PI / 6, L = 4, B = 2;
+    static readonly double[] U = { Math.Cos(Angle), Math.Sin(Angle), 0 }, V = { -Math.Sin(Angle), Math.Cos(Angle), 0 };
+
+    static double[] At(double s, double t) => new[] { s * U[0] + t * V[0], s * U[1] + t * V[1], 0 };
+
+    static Model Plate()
+    {
+      const int nx = 4, ny = 2;
+      var model = new Model(1);
+      var cs = new Surface3DCroSec();
+      var layer = new Surface3DCroSecLayer(Steel(), 0.1, false, 0, 0);
+      cs.addLayer(layer);
+      layer.swigCMemOwn = false;
+      int csInd = model.add(cs);
+      cs.swigCMemOwn = false;
+      var nodes = new Node[nx + 1, ny + 1];
+      for (int i = 0; i <= nx; i++)
+        for (int j = 0; j <= ny; j++)
+        {
+          var p = At(L * i / nx, B * j / ny);
+          var n = nodes[i, j] = AddNode(model, p[0], p[1], p[2]);
+          int ind = model.numberOfNodes() - 1;
+          var fixedDofs = new List<Node.DOF> { Node.DOF.z_t, Node.DOF.x_r, Node.DOF.y_r, Node.DOF.z_r };
+          if (i == 0)
+            fixedDofs.AddRange(new[] { Node.DOF.x_t, Node.DOF.y_t });
+          foreach (var dof in fixedDofs)
+          {
+            var bc = new BoundaryCondition(ind, dof, BoundaryCondition.BCType.disp, 0);
+            model.add(bc);
+            bc.swigCMemOwn = false;
+          }
+          if (i == nx)
+          {
+            double f = j == 0 || j == ny ? 0.5 / ny : 1.0 / ny;
+            var load = new LoadPoint(new Vec3d(f * U[0], f * U[1], 0));
+            n.add(load, 0);
+            load.swigCMemOwn = false;
+          }
+        }
+      var mesh = new ShellMesh();
+      for (int i = 0; i < nx; i++)
+        for (int j = 0; j < ny; j++)
+          foreach (var (a, b, c) in new[] { (nodes[i, j], nodes[i + 1, j], nodes[i + 1, j + 1]), (nodes[i, j], nodes[i + 1, j + 1], nodes[i, j + 1]) })
+          {
+            var e = new TriMembrane3D(model, a, b, c, csInd, new Vec3d(1, 0, 0));
+            model.add(e);
+            e.swigCMemOwn = false;
+            mesh.add(e);
+          }
+      model.add(mesh);
+      mesh.swigCMemOwn = false;
+      Assert.Equal(0, new Deform(model).analyze());
+      return model;
+    }
+
+    // the principal lines traced as PrincipalStressLines / PrincipalMomentLines.principal_lines do
+    static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed)
+    {
+      var shellMesh = new ShellMesh();
+      for (int i = 0; i < model.numberOfTriMeshes(); i++)
+        shellMesh.add(model.triMesh(i));
+      shellMesh.finalizeConstruction();
+      var displaced = shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0);
+      var stream = new TriStream(shellMesh.mesh(), displaced, 500, 1e-10, 0.1);
+      stream.addNodalVecs(shellMesh.nodalPrincipalResult(model, strategy, 0, 1));
+      stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, 200, true);
+      var lines = new List<List<double[]>>();
+      for (int i = 0; i < stream.numberOfFlowPaths(); i++)
+        lines.Add(stream.flowpath(i).Select(p => new[] { p.pos_disp.x(), p.pos_disp.y(), p.pos_disp.z() }).ToList());
+      GC.KeepAlive(shellMesh);
+      return lines;
+    }
+
+    static double Dot(double[] a, double[] b) => a.Zip(b, (x, y) => x * y).Sum();
+
+    [Fact]
+    public void StressLinesFollowThePrincipalDirectionsOfAPulledPlate()
+    {
+      var model = Plate();
+      var seed = At(1.3, 0.7);
+      // first principal stress: along the plate, from the clamped edge to the pulled one
+      var first = Assert.Single(PrincipalLines(model, new Surface3dFirstPrincipalStress(0, 0), seed));
+      Assert.All(first, p => Assert.Equal(0.7, Dot(p, V), 6));
+      var s = first.Select(p => Dot(p, U)).ToList();
+      Assert.Equal(0, s.Min(), 6);
+      Assert.Equal(L, s.Max(), 6);
+      // second: across it
+      var second = Assert.Single(PrincipalLines(model, new Surface3dSecondPrincipalStress(0, 0), seed));
+      Assert.All(second, p => Assert.Equal(1.3, Dot(p, U), 6));
+      var t = second.Select(p => Dot(p, V)).ToList();
+      Assert.Equal(0, t.Min(), 6);
+      Assert.Equal(B, t.Max(), 6);
+    }
+  }
+}
