@@ -203,12 +203,6 @@ using namespace geom;
 // ---------------------------------------------------------------- constants of the engine (read once when the C#
 // class quadariafeb is first used)
 
-namespace geom {
-const double VERY_SMALL_NUM = 1e-12, SMALL_NUM = 1e-8, SMALL_NUM3 = 1e-3;
-// split tolerance of intersections (relative position along an element) and limits of beam lengths
-const double DEFAULT_SPLIT_TOLERANCE = 1e-6, ABS_BEAM_LENGTH_LIMIT = 1e-8, REL_BEAM_LENGTH_LIMIT = 1e-6;
-}  // namespace geom
-
 API double CSharp_M_PI_get() { return 3.14159265358979323846; }
 API int CSharp_N_DIMS_get() { return 3; }
 API double CSharp_K_LIMIT_BJ_REAL_get() { return SMALL_NUM; }

@@ -13,6 +13,11 @@ namespace geom {
 using feb::Vec3;
 using feb::VectIndexes;
 
+// constants of the engine (the C# class quadariafeb reads them once)
+inline constexpr double VERY_SMALL_NUM = 1e-12, SMALL_NUM = 1e-8, SMALL_NUM3 = 1e-3;
+// split tolerance of intersections (relative position along an element) and limits of beam lengths
+inline constexpr double DEFAULT_SPLIT_TOLERANCE = 1e-6, ABS_BEAM_LENGTH_LIMIT = 1e-8, REL_BEAM_LENGTH_LIMIT = 1e-6;
+
 // ---------------------------------------------------------------- point search
 
 // kd-tree over points of any dimension (stored row by row in x); build() after the last insert
