@@ -136,6 +136,114 @@ namespace Quadaria.Tests
       Assert.Equal(0, new CollisionAnalysis(model, 0).nCollisions(above));
     }
 
+    static Model Beams(int csInd, params double[][] ends)
+    {
+      var model = new Model(1);
+      var cs = new Beam3DCroSec(Steel(), 0.01, 1e-5, 1e-5, 0, 2e-5, 0, 0, 0, 0, 0, 0);
+      model.add(cs);
+      cs.swigCMemOwn = false;
+      for (int i = 0; i < ends.Length; i += 2)
+      {
+        var a = AddNode(model, ends[i][0], ends[i][1], ends[i][2]);
+        var b = AddNode(model, ends[i + 1][0], ends[i + 1][1], ends[i + 1][2]);
+        var beam = new Beam3D(model, a, b, csInd, 0, 1, null, null, 0, 0, 0);
+        model.add(beam);
+        beam.swigCMemOwn = false;
+      }
+      return model;
+    }
+
+    // the prototype of connecting elements, tied to node 0 as the felting and stitch components make it
+    static ElementStraightLine Prototype(Model model) =>
+      new Beam3D(model, model.node(0), model.node(0), 0, 0, 1, null, null, 0, 0, 0);
+
+    static List<double> Lengths(Model model) =>
+      Enumerable.Range(0, model.numberOfElements())
+        .Select(i => Math.Round(model.element(i).characteristicLength(), 9)).ToList();
+
+    static double[] Pos(Model model, int node)
+    {
+      var n = model.node(node);
+      return new[] { n.x(), n.y(), n.z() }.Select(v => Math.Round(v, 9)).ToArray();
+    }
+
+    // Component_ElementFelting: crossing beams are split at a common node; with a prototype, skew
+    // beams are joined by a copy of it between their closest points.
+    [Fact]
+    public void FeltingJoinsCrossingAndNeighbouringBeams()
+    {
+      var crossing = Beams(0, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, new[] { 2.0, -2, 0 }, new[] { 2.0, 2, 0 });
+      new IntersectionAnalysis().intersect(crossing, 0, 0.01, 0.001, 0, -1);
+      Assert.Equal(5, crossing.numberOfNodes());
+      Assert.Equal(new[] { 2.0, 0, 0 }, Pos(crossing, 4));
+      Assert.Equal(new[] { 2.0, 2, 2, 2 }, Lengths(crossing));
+
+      var skew = Beams(0, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, new[] { 3.0, -2, 0.5 }, new[] { 3.0, 2, 0.5 },
+                       new[] { 0.0, 5, 0 }, new[] { 4.0, 5, 0 });
+      new IntersectionAnalysis(Prototype(skew)).intersect(skew, 0, 1.0, 0.001, 0, -1);
+      Assert.Equal(new[] { 3.0, 0, 0 }, Pos(skew, 6));
+      Assert.Equal(new[] { 3.0, 0, 0.5 }, Pos(skew, 7));
+      Assert.Equal(new[] { 3.0, 2, 4, 0.5, 1, 2 }, Lengths(skew));
+    }
+
+    static PolyElement Edge(params int[] elems)
+    {
+      var edge = new PolyElement(0.01) { swigCMemOwn = false };
+      foreach (int e in elems)
+        edge.AddElem(e);
+      return edge;
+    }
+
+    // Mapper.mappedModel: the mappings take their parameters in order from one list and change a
+    // copy of the model that is then handed over.
+    [Fact]
+    public void MapperMovesNodesTowardsShapesAndStitchesEdges()
+    {
+      var model = Beams(0, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, new[] { 0.0, 0, 1 }, new[] { 4.0, 0, 1 });
+      var shape = Beams(0, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, new[] { 0.0, 0, 3 }, new[] { 4.0, 0, 3 });
+      var interShape = new InterShape { swigCMemOwn = false };
+      interShape.add(shape);
+      var stitch = new Stitch(1, Prototype(model)) { swigCMemOwn = false };
+      stitch.addEdge(Edge(0));
+      stitch.addEdge(Edge(1));
+      var mapper = new GeMapper();
+      mapper.add(interShape);
+      mapper.add(stitch);
+      Assert.Equal(3, mapper.numberOfParameters());
+      var geomodel = new GeModel(model);
+      mapper.map(geomodel, new VectReal(new[] { 0.5, 0.25, 0.75 }));
+      var mapped = geomodel.handOverFEModel();
+      mapped.swigCMemOwn = true;
+      Assert.Equal(new[] { 0.0, 0, 2 }, Pos(mapped, 2));
+      Assert.Equal(new[] { 1.0, 0, 0 }, Pos(mapped, 4));
+      Assert.Equal(new[] { 3.0, 0, 2 }, Pos(mapped, 5));
+      Assert.Equal(new[] { 1.0, 3, 3, 1, Math.Round(Math.Sqrt(8), 9) }, Lengths(mapped));
+      // the reference model stays as it was
+      Assert.Equal(new[] { 4.0, 4 }, Lengths(model));
+      GC.KeepAlive(mapper);
+    }
+
+    // StackedStitch: the connections take the positions on every edge in ascending order, so they
+    // do not cross.
+    [Fact]
+    public void StackedStitchesDoNotCross()
+    {
+      var model = Beams(0, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, new[] { 0.0, 0, 1 }, new[] { 4.0, 0, 1 });
+      var stitch = new StackedStitch(2, Prototype(model)) { swigCMemOwn = false };
+      stitch.addEdge(Edge(0));
+      stitch.addEdge(Edge(1));
+      var mapper = new GeMapper();
+      mapper.add(stitch);
+      var geomodel = new GeModel(model);
+      mapper.map(geomodel, new VectReal(new[] { 0.75, 0.25, 0.25, 0.75 }));
+      var mapped = geomodel.handOverFEModel();
+      mapped.swigCMemOwn = true;
+      var lengths = Lengths(mapped);
+      Assert.Equal(8, lengths.Count);
+      Assert.Equal(new[] { 1.0, 1 }, new[] { lengths[4], lengths[7] });
+      GC.KeepAlive(mapper);
+    }
+
     // A plate of 4 x 2 turned by 30 degrees about z, clamped at one short edge, pulled along its
     // length at the other (no Poisson effect): uniaxial stress along the plate everywhere.
     const double Angle = Math.PI / 6, L = 4, B = 2;
