@@ -586,9 +586,31 @@ ELEMENT_STATES_AT_T(Element)
 ELEMENT_STATES_AT_T(ElementStraightLine)
 ELEMENT_STATES_AT_T(TriMembrane3D)
 
-API void CSharp_Element_addJoint(void*, void*) {}
-API void CSharp_ElementStraightLine_addJoint(void*, void*) {}
+// the joint's released dofs become those of the element end at the joint's node
+static void addJoint(void* p, void* joint) {
+  auto* l = dynamic_cast<ElementStraightLine*>(E(p));
+  Joint* j = P<Joint>(joint);
+  if (!l) return;
+  for (int end = 0; end < 2; end++)
+    if (l->nodes[end] == j->node)
+      for (JointDOF d : j->dofs) {
+        d.dof += 6 * end;
+        l->releases.push_back(d);
+      }
+}
+API void CSharp_Element_addJoint(void* p, void* j) { GUARD(addJoint(p, j), ) }
+API void CSharp_ElementStraightLine_addJoint(void* p, void* j) { GUARD(addJoint(p, j), ) }
 API void CSharp_TriMembrane3D_addJoint(void*, void*) {}
+API void* CSharp_new_JointDOF__SWIG_0(int dof, double c, double gap) { return new JointDOF{dof, c, gap}; }
+API void* CSharp_new_JointDOF__SWIG_1(int dof, double c) { return new JointDOF{dof, c, 0}; }
+API void* CSharp_new_JointDOF__SWIG_2(int dof) { return new JointDOF{dof, 0, 0}; }
+API void CSharp_delete_JointDOF(void* p) { delete P<JointDOF>(p); }
+API void* CSharp_new_Joint0D__SWIG_0(void* vertex, void* dofs) {
+  Joint* j = new Joint();
+  j->node = P<Vertex>(vertex)->ind;
+  j->dofs = *P<std::vector<JointDOF>>(dofs);
+  return j;
+}
 API double CSharp_TriMembrane3D_area(void* p) { GUARD(return P<TriMembrane3D>(p)->area(), 0.0) }
 
 // ---------------------------------------------------------------- shell meshes

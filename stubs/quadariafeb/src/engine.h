@@ -187,6 +187,14 @@ public:
   DeepCloneable* clone() const override { return new LoadCaseCombination(*this); }
 };
 
+// released degree of freedom of a joint: index (0..5, in the element's axes) and the stiffness of
+// the spring that still couples it (0: free)
+struct JointDOF {
+  int dof = 0;
+  double c = 0, gap = 0;
+};
+
+// joint of an element end at a node
 // ---------------------------------------------------------------- results of a point
 
 // State of a point of an element (or a node) in one load case: position, displacements and
@@ -271,6 +279,7 @@ public:
   Vec3 xdir = Vec3::Zero();   // springs: given local x direction
   int ecc[2] = {0, 0};
   double bkl[3] = {0, 0, 0};
+  std::vector<JointDOF> releases;   // released local dofs of the element's ends (0..11)
   bool isLine() const override { return true; }
   // rigid offset of end i from its node (eccentricities of the element and of its section)
   Vec3 offset(int i) const;
@@ -287,6 +296,10 @@ public:
   MatX stiffness() const override;
   VecX nodalLoads(int lc, const Vec3& gravity) const override;
   virtual MatX localStiffness() const;
+  // local stiffness K and loads f condensed over the released dofs (between node and element end)
+  void condensed(MatX& K, VecX& f) const;
+  // local displacements of the element's ends from those of its nodes (un), loads f
+  VecX endDisplacements(const VecX& un, const VecX& f) const;
   // local end forces acting on the element at both ends (12), load case lc
   VecX endForces(int lc) const;
   // local line loads of load case lc, gravity included
@@ -359,6 +372,8 @@ public:
 
 class Joint : public DeepCloneable {
 public:
+  int node = -1;
+  std::vector<JointDOF> dofs;
   DeepCloneable* clone() const override { return new Joint(*this); }
 };
 

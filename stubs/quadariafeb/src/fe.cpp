@@ -199,9 +199,65 @@ MatX ElementStraightLine::localStiffness() const {
   return K;
 }
 
+namespace {
+
+// released dofs as internal dofs 12.. of an extended system, coupled to the node dofs by springs
+void extended(const ElementStraightLine& e, const MatX& K, const VecX& f, MatX& Ke, VecX& fe) {
+  int m = (int)e.releases.size();
+  std::vector<int> map(12);
+  for (int j = 0; j < 12; j++) map[j] = j;
+  for (int t = 0; t < m; t++) map[e.releases[t].dof] = 12 + t;
+  Ke = MatX::Zero(12 + m, 12 + m);
+  fe = VecX::Zero(12 + m);
+  for (int i = 0; i < 12; i++) {
+    fe[map[i]] += f[i];
+    for (int j = 0; j < 12; j++) Ke(map[i], map[j]) += K(i, j);
+  }
+  for (int t = 0; t < m; t++) {
+    int r = e.releases[t].dof;
+    double c = e.releases[t].c;
+    Ke(r, r) += c;
+    Ke(12 + t, 12 + t) += c;
+    Ke(r, 12 + t) -= c;
+    Ke(12 + t, r) -= c;
+  }
+  // a dof released at both ends leaves the element free to turn or slide: hold it weakly
+  double d = Ke.diagonal().cwiseAbs().maxCoeff();
+  for (int t = 0; t < m; t++) Ke(12 + t, 12 + t) += 1e-12 * d;
+}
+
+}  // namespace
+
+void ElementStraightLine::condensed(MatX& K, VecX& f) const {
+  if (releases.empty()) return;
+  MatX Ke;
+  VecX fe;
+  extended(*this, K, f, Ke, fe);
+  int m = (int)releases.size();
+  Eigen::LDLT<MatX> kii(Ke.bottomRightCorner(m, m));
+  MatX Kin = Ke.bottomLeftCorner(m, 12);
+  K = Ke.topLeftCorner(12, 12) - Kin.transpose() * kii.solve(Kin);
+  f = fe.head(12) - Kin.transpose() * kii.solve(fe.tail(m));
+}
+
+VecX ElementStraightLine::endDisplacements(const VecX& un, const VecX& f) const {
+  if (releases.empty()) return un;
+  MatX Ke;
+  VecX fe;
+  extended(*this, localStiffness(), f, Ke, fe);
+  int m = (int)releases.size();
+  VecX ui = Ke.bottomRightCorner(m, m).ldlt().solve(fe.tail(m) - Ke.bottomLeftCorner(m, 12) * un);
+  VecX u = un;
+  for (int t = 0; t < m; t++) u[releases[t].dof] = ui[t];
+  return u;
+}
+
 MatX ElementStraightLine::stiffness() const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
-  return T.transpose() * localStiffness() * T;
+  MatX K = localStiffness();
+  VecX f = VecX::Zero(12);
+  condensed(K, f);
+  return T.transpose() * K * T;
 }
 
 std::vector<LoadOnLine> ElementStraightLine::localLoads(int lc, const Vec3& gravity) const {
@@ -308,14 +364,16 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
 
 VecX ElementStraightLine::nodalLoads(int lc, const Vec3& gravity) const {
   VecX f = equivalentLoads(localLoads(lc, gravity), length(), bending(), beamcs());
+  MatX K = localStiffness();
+  condensed(K, f);
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   return T.transpose() * f;
 }
 
 VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
-  VecX u = T * displacements(lc);
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
+  VecX u = endDisplacements(T * displacements(lc), feq);
   return localStiffness() * u - feq;
 }
 
@@ -372,9 +430,9 @@ PointState ElementStraightLine::state(int lc, double x) const {
   ps.ez = R.row(2).transpose();
   if (lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return ps;
   MatX T = blockRotation(R, 2) * offsetMatrix();
-  VecX u = T * displacements(lc);
-  VecX F = endForces(lc);
   std::vector<LoadOnLine> loads = localLoads(lc, model->gravity[lc]);
+  VecX u = endDisplacements(T * displacements(lc), equivalentLoads(loads, L, bending(), beamcs()));
+  VecX F = endForces(lc);
   Eigen::Matrix<double, 6, 1> sf = sectionForces(F, loads, x);
   for (int i = 0; i < 6; i++) ps.f[i] = sf[i];
   // Mz > 0 stretches the fibres at +y (sigma = N/A + My z/Iyy + Mz y/Izz)
