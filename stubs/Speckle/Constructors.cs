@@ -1,5 +1,7 @@
 // Replacement of the Speckle Objects kit (Objects.*): the constructors the connector builds its objects with.
+using System;
 using System.Collections.Generic;
+using Objects.Primitive;
 using Speckle.Core.Models;
 using Objects.Geometry;
 using Objects.Structural;
@@ -66,8 +68,116 @@ namespace Objects.Geometry
     }
 }
 
+namespace Objects.Geometry
+{
+    public partial class Polyline
+    {
+        public Polyline() { }
+        public Polyline(List<double> coordinates, string units = null, string applicationId = null)
+        {
+            value = coordinates; this.units = units; this.applicationId = applicationId;
+        }
+        public List<double> value { get; set; } = new List<double>();
+        public string units { get; set; }
+
+        /// <summary>The vertices, read from the flat coordinate list (x, y, z per point).</summary>
+        public List<Point> GetPoints() => Points(value, units);
+
+        internal static List<Point> Points(List<double> coordinates, string units)
+        {
+            var points = new List<Point>();
+            for (int i = 0; i + 2 < coordinates.Count; i += 3)
+                points.Add(new Point(coordinates[i], coordinates[i + 1], coordinates[i + 2], units));
+            return points;
+        }
+    }
+
+    public partial class Mesh
+    {
+        public Mesh() { }
+        public Mesh(List<double> vertices, List<int> faces, List<int> colors = null, List<double> textureCoordinates = null, string units = null, string applicationId = null)
+        {
+            this.vertices = vertices; this.faces = faces; this.colors = colors ?? new List<int>();
+            this.textureCoordinates = textureCoordinates ?? new List<double>(); this.units = units; this.applicationId = applicationId;
+        }
+        public List<double> vertices { get; set; }
+        public List<int> colors { get; set; }
+        public List<double> textureCoordinates { get; set; }
+        public string units { get; set; }
+
+        public List<Point> GetPoints() => Polyline.Points(vertices, units);
+    }
+
+    public partial class Circle
+    {
+        public Circle() { }
+        public Circle(Plane plane, double radius, string units = null, string applicationId = null)
+        {
+            this.plane = plane; this.radius = radius; this.units = units; this.applicationId = applicationId;
+        }
+        public Plane plane { get; set; }
+        public double radius { get; set; }
+        public string units { get; set; }
+    }
+
+    public partial class Box
+    {
+        public Box() { }
+        public Box(Plane basePlane, Interval xSize, Interval ySize, Interval zSize, string units = null)
+        {
+            this.basePlane = basePlane; this.xSize = xSize; this.ySize = ySize; this.zSize = zSize; this.units = units;
+        }
+        public Plane basePlane { get; set; }
+        public Interval xSize { get; set; }
+        public Interval ySize { get; set; }
+        public Interval zSize { get; set; }
+        public string units { get; set; }
+    }
+
+    public partial class ControlPoint
+    {
+        public ControlPoint() { }
+        public ControlPoint(double x, double y, double z, double weight, string units = null) : base(x, y, z, units) { this.weight = weight; }
+        public double weight { get; set; }
+    }
+
+    public partial class Polycurve
+    {
+        public Polycurve() { }
+        public Polycurve(string units, string applicationId = null) { this.units = units; this.applicationId = applicationId; }
+        public string units { get; set; }
+    }
+
+    public partial class Surface
+    {
+        public Surface() { }
+        public Surface(string units, string applicationId = null) { this.units = units; this.applicationId = applicationId; }
+        public string units { get; set; }
+        public List<List<ControlPoint>> controlPoints { get; private set; }
+        public void SetControlPoints(List<List<ControlPoint>> points) { controlPoints = points; }
+    }
+}
+
 namespace Objects.Structural.Geometry
 {
+    public partial class Element1D
+    {
+        public Element1D() { }
+        public Element1D(Line baseLine, Property1D property, ElementType1D type, string name, Restraint end1Releases, Restraint end2Releases, Vector end1Offset, Vector end2Offset, Plane localAxis)
+        {
+            this.baseLine = baseLine; this.property = property; this.type = type; this.name = name;
+            this.end1Releases = end1Releases; this.end2Releases = end2Releases;
+            this.end1Offset = end1Offset; this.end2Offset = end2Offset; this.localAxis = localAxis;
+        }
+        public Vector end2Offset { get; set; }
+    }
+
+    public partial class Element2D
+    {
+        public Element2D() { }
+        public Element2D(List<Node> nodes, Property2D property) { topology = nodes; this.property = property; }
+    }
+
     public partial class Axis
     {
         public Axis() { }
@@ -130,8 +240,116 @@ namespace Objects.Structural.Loading
     }
 }
 
+namespace Objects.Structural.Loading
+{
+    public partial class Load
+    {
+        public string name { get; set; }
+    }
+
+    public partial class LoadGravity
+    {
+        public LoadGravity() { }
+        public LoadGravity(LoadCase loadCase, Vector gravityFactors, string name = null)
+        {
+            this.loadCase = loadCase; this.gravityFactors = gravityFactors; this.name = name;
+        }
+    }
+
+    public partial class LoadNode
+    {
+        public LoadNode() { }
+        public LoadNode(LoadCase loadCase, List<Node> nodes, Axis loadAxis, LoadDirection direction, double value, string name = null)
+        {
+            this.loadCase = loadCase; this.nodes = nodes; this.loadAxis = loadAxis; this.direction = direction; this.value = value; this.name = name;
+        }
+        public Axis loadAxis { get; set; }
+    }
+
+    public partial class LoadBeam
+    {
+        public LoadBeam() { }
+        public LoadBeam(LoadCase loadCase, List<Base> elements, BeamLoadType loadType, LoadDirection direction, LoadAxisType loadAxisType, List<double> values, List<double> positions, bool isProjected, string name = null)
+        {
+            this.loadCase = loadCase; this.elements = elements; this.loadType = loadType; this.direction = direction;
+            this.loadAxisType = loadAxisType; this.values = values; this.positions = positions; this.isProjected = isProjected; this.name = name;
+        }
+    }
+}
+
+namespace Objects.Structural.Materials
+{
+    public partial class StructuralMaterial
+    {
+        public StructuralMaterial() { }
+        protected StructuralMaterial(MaterialType materialType, string name, string grade, string family, string designCode, double elasticModulus, double strength,
+            double poissonsRatio, double shearModulus, double density, double thermalExpansivity, double dampingRatio)
+        {
+            this.materialType = materialType; this.name = name; this.grade = grade; this.family = family; this.designCode = designCode;
+            this.elasticModulus = elasticModulus; this.strength = strength; this.poissonsRatio = poissonsRatio; this.shearModulus = shearModulus;
+            this.density = density; this.thermalExpansivity = thermalExpansivity; this.dampingRatio = dampingRatio;
+        }
+        public MaterialType materialType { get; set; }
+        public string grade { get; set; }
+        public string family { get; set; }
+        public double poissonsRatio { get; set; }
+    }
+
+    public partial class Steel
+    {
+        public Steel() { }
+        public Steel(string name, string grade, string family, string designCode, double elasticModulus, double yieldStrength, double ultimateStrength,
+            double maxStrain, double poissonsRatio, double shearModulus, double density, double thermalExpansivity, double dampingRatio)
+            : base(MaterialType.Steel, name, grade, family, designCode, elasticModulus, yieldStrength, poissonsRatio, shearModulus, density, thermalExpansivity, dampingRatio)
+        {
+            this.yieldStrength = yieldStrength; this.ultimateStrength = ultimateStrength; this.maxStrain = maxStrain;
+        }
+        public double ultimateStrength { get; set; }
+        public double maxStrain { get; set; }
+    }
+
+    public partial class Concrete
+    {
+        public Concrete() { }
+        public Concrete(string name, string grade, string family, string designCode, double elasticModulus, double compressiveStrength, double tensileStrength,
+            double flexuralStrength, double maxCompressiveStrain, double maxTensileStrain, double maxAggregateSize, bool lightweight,
+            double poissonsRatio, double shearModulus, double density, double thermalExpansivity, double dampingRatio)
+            : base(MaterialType.Concrete, name, grade, family, designCode, elasticModulus, compressiveStrength, poissonsRatio, shearModulus, density, thermalExpansivity, dampingRatio)
+        {
+            this.compressiveStrength = compressiveStrength; this.tensileStrength = tensileStrength; this.flexuralStrength = flexuralStrength;
+            this.maxCompressiveStrain = maxCompressiveStrain; this.maxTensileStrain = maxTensileStrain; this.maxAggregateSize = maxAggregateSize; this.lightweight = lightweight;
+        }
+        public double flexuralStrength { get; set; }
+        public double maxCompressiveStrain { get; set; }
+        public double maxTensileStrain { get; set; }
+        public double maxAggregateSize { get; set; }
+        public bool lightweight { get; set; }
+    }
+
+    public partial class Timber
+    {
+        public Timber() { }
+        public Timber(string name, string grade, string species, string family, string designCode, double strength, double elasticModulus,
+            double poissonsRatio, double shearModulus, double density, double thermalExpansivity, double dampingRatio)
+            : base(MaterialType.Timber, name, grade, family, designCode, elasticModulus, strength, poissonsRatio, shearModulus, density, thermalExpansivity, dampingRatio)
+        {
+            this.species = species;
+        }
+        public string species { get; set; }
+    }
+}
+
 namespace Objects.Structural.Properties
 {
+    public partial class Property2D
+    {
+        public Property2D() { }
+        public Property2D(string name, StructuralMaterial material, PropertyType2D propertyType, double thickness)
+        {
+            this.name = name; this.material = material; type = propertyType; this.thickness = thickness;
+        }
+    }
+
     public partial class Property1D
     {
         public Property1D() { }
@@ -144,6 +362,56 @@ namespace Objects.Structural.Properties
 
 namespace Objects.Structural.Analysis
 {
+    public partial class ModelInfo
+    {
+        public ModelInfo() { }
+        public ModelInfo(string name, string description, string projectNumber, string projectName, ModelSettings settings, string initials, string application)
+        {
+            this.name = name; this.description = description; this.projectNumber = projectNumber; this.projectName = projectName;
+            this.settings = settings; this.initials = initials; this.application = application;
+        }
+        public string name { get; set; }
+        public string description { get; set; }
+        public string projectNumber { get; set; }
+        public string projectName { get; set; }
+        public string initials { get; set; }
+        public string application { get; set; }
+    }
+
+    public partial class ModelSettings
+    {
+        public ModelSettings() { }
+        public ModelSettings(ModelUnits modelUnits, string designCode, string coordinateSystem, double tolerance)
+        {
+            this.modelUnits = modelUnits; this.designCode = designCode; this.coordinateSystem = coordinateSystem; this.tolerance = tolerance;
+        }
+        public string designCode { get; set; }
+        public string coordinateSystem { get; set; }
+        public double tolerance { get; set; }
+    }
+
+    /// <summary>The unit names of a model; a unit system named "imperial" gives feet and kips, any other SI units.</summary>
+    public partial class ModelUnits
+    {
+        public ModelUnits() { }
+        public ModelUnits(Enum unitSystem)
+        {
+            bool imperial = string.Equals(unitSystem?.ToString(), "imperial", StringComparison.OrdinalIgnoreCase);
+            length = sections = displacements = imperial ? "ft" : "m";
+            force = imperial ? "kip" : "kN";
+            mass = imperial ? "lb" : "kg";
+            temperature = imperial ? "F" : "C";
+            angle = "rad";
+        }
+        public string length { get; set; }
+        public string sections { get; set; }
+        public string displacements { get; set; }
+        public string force { get; set; }
+        public string mass { get; set; }
+        public string temperature { get; set; }
+        public string angle { get; set; }
+    }
+
     public partial class Model
     {
         public Model() { }

@@ -109,7 +109,7 @@ namespace Objects.Geometry
         public List<double> knotsV { get; set; }
         public bool rational { get; set; }
     }
-    public partial class ControlPoint : Base
+    public partial class ControlPoint : Point
     {
     }
 }
