@@ -11,6 +11,7 @@ using Objects.Structural.Analysis;
 using Objects.Structural.Materials;
 using Objects.Structural.Properties;
 using Objects.Structural.Properties.Profiles;
+using Objects.Structural.Results;
 
 namespace Objects.Primitive
 {
@@ -145,6 +146,18 @@ namespace Objects.Geometry
     {
         public Polycurve() { }
         public Polycurve(string units, string applicationId = null) { this.units = units; this.applicationId = applicationId; }
+        public string units { get; set; }
+    }
+
+    /// <summary>A NURBS curve: control point coordinates (x, y, z per point), knots and weights.</summary>
+    public class Curve : Base, ICurve
+    {
+        public int degree { get; set; }
+        public bool periodic { get; set; }
+        public List<double> points { get; set; } = new List<double>();
+        public List<double> knots { get; set; } = new List<double>();
+        public List<double> weights { get; set; } = new List<double>();
+        public Polyline displayValue { get; set; }
         public string units { get; set; }
     }
 
@@ -423,5 +436,52 @@ namespace Objects.Structural.Analysis
         public ModelInfo specs { get; set; }
         public List<Base> properties { get; set; }
         public List<Base> materials { get; set; }
+    }
+}
+
+namespace Objects.Structural.Results
+{
+    /// <summary>The results at one position of a 1D element for one load case or combination.</summary>
+    public partial class Result1D
+    {
+        public Result1D() { }
+        public Result1D(Element1D element, Base resultCase, float position,
+            float dispX, float dispY, float dispZ, float rotXX, float rotYY, float rotZZ,
+            float forceX, float forceY, float forceZ, float momentXX, float momentYY, float momentZZ,
+            float axialStress, float shearStressY, float shearStressZ, float bendingStressYPos, float bendingStressYNeg,
+            float bendingStressZPos, float bendingStressZNeg, float combinedStressMax, float combinedStressMin)
+        {
+            this.element = element; this.resultCase = resultCase; this.position = position;
+            this.dispX = dispX; this.dispY = dispY; this.dispZ = dispZ; this.rotXX = rotXX; this.rotYY = rotYY; this.rotZZ = rotZZ;
+            this.forceX = forceX; this.forceY = forceY; this.forceZ = forceZ; this.momentXX = momentXX; this.momentYY = momentYY; this.momentZZ = momentZZ;
+            this.axialStress = axialStress; this.shearStressY = shearStressY; this.shearStressZ = shearStressZ;
+            this.bendingStressYPos = bendingStressYPos; this.bendingStressYNeg = bendingStressYNeg;
+            this.bendingStressZPos = bendingStressZPos; this.bendingStressZNeg = bendingStressZNeg;
+            this.combinedStressMax = combinedStressMax; this.combinedStressMin = combinedStressMin;
+        }
+        public Element1D element { get; set; }
+        public Base resultCase { get; set; }
+        public float position { get; set; }
+        public float dispX { get; set; }
+        public float dispY { get; set; }
+        public float dispZ { get; set; }
+        public float rotXX { get; set; }
+        public float rotYY { get; set; }
+        public float rotZZ { get; set; }
+        public float forceX { get; set; }
+        public float forceY { get; set; }
+        public float forceZ { get; set; }
+        public float momentXX { get; set; }
+        public float momentYY { get; set; }
+        public float momentZZ { get; set; }
+        public float axialStress { get; set; }
+        public float shearStressY { get; set; }
+        public float shearStressZ { get; set; }
+        public float bendingStressYPos { get; set; }
+        public float bendingStressYNeg { get; set; }
+        public float bendingStressZPos { get; set; }
+        public float bendingStressZNeg { get; set; }
+        public float combinedStressMax { get; set; }
+        public float combinedStressMin { get; set; }
     }
 }

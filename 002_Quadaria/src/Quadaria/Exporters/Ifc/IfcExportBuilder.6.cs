@@ -382,7 +382,7 @@ namespace Quadaria.Exporters.Ifc
             var props = new List<IIfcProperty>();
             void realValue(string pname, double value)
             {
-                props.Add(this.New<IfcPropertySingleValue>(p =>
+                props.Add(this.New<IIfcPropertySingleValue>(p =>
                 {
                     p.Name = pname;
                     p.NominalValue = new IfcReal(value);
