@@ -47,9 +47,22 @@ namespace Xbim.Ifc2x3.StructuralLoadResource
 {
     using Xbim.Ifc2x3.MeasureResource;
 
-    /// <summary>IFC2x3 keeps the stiffnesses as plain measures (-1 rigid, 0 free) in the places of the IFC4 selects.</summary>
-    public class IfcBoundaryNodeCondition : Xbim.Ifc4.StructuralLoadResource.IfcBoundaryNodeCondition
+    /// <summary>
+    /// IFC2x3 keeps the stiffnesses as plain measures (-1 rigid, 0 free) in the places of the IFC4
+    /// selects; read through the IFC4 interface they are those measures.
+    /// </summary>
+    public class IfcBoundaryNodeCondition : Xbim.Ifc4.StructuralLoadResource.IfcBoundaryNodeCondition, IIfcBoundaryNodeCondition
     {
+        static double? Stiffness(IExpressValueType value)
+            => value == null ? (double?)null : value.Value is bool rigid ? (rigid ? -1 : 0) : Convert.ToDouble(value.Value, CultureInfo.InvariantCulture);
+
+        IfcTranslationalStiffnessSelect IIfcBoundaryNodeCondition.TranslationalStiffnessX { get => LinearStiffnessX; set => LinearStiffnessX = Stiffness(value); }
+        IfcTranslationalStiffnessSelect IIfcBoundaryNodeCondition.TranslationalStiffnessY { get => LinearStiffnessY; set => LinearStiffnessY = Stiffness(value); }
+        IfcTranslationalStiffnessSelect IIfcBoundaryNodeCondition.TranslationalStiffnessZ { get => LinearStiffnessZ; set => LinearStiffnessZ = Stiffness(value); }
+        IfcRotationalStiffnessSelect IIfcBoundaryNodeCondition.RotationalStiffnessX { get => RotationalStiffnessX; set => RotationalStiffnessX = Stiffness(value); }
+        IfcRotationalStiffnessSelect IIfcBoundaryNodeCondition.RotationalStiffnessY { get => RotationalStiffnessY; set => RotationalStiffnessY = Stiffness(value); }
+        IfcRotationalStiffnessSelect IIfcBoundaryNodeCondition.RotationalStiffnessZ { get => RotationalStiffnessZ; set => RotationalStiffnessZ = Stiffness(value); }
+
         public IfcLinearStiffnessMeasure? LinearStiffnessX { get => Get<IfcLinearStiffnessMeasure?>(1); set => Set(1, value); }
         public IfcLinearStiffnessMeasure? LinearStiffnessY { get => Get<IfcLinearStiffnessMeasure?>(2); set => Set(2, value); }
         public IfcLinearStiffnessMeasure? LinearStiffnessZ { get => Get<IfcLinearStiffnessMeasure?>(3); set => Set(3, value); }
