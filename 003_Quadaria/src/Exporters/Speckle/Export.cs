@@ -29,6 +29,8 @@ using Point = Objects.Geometry.Point;
 using Node = Objects.Structural.Geometry.Node;
 using LoadCase = Objects.Structural.Loading.LoadCase;
 using LoadType = Objects.Structural.Loading.LoadType;
+using Model = Quadaria.Models.Model;
+using ActionType = Objects.Structural.Loading.ActionType;
 using UnitSystem = Rhino.UnitSystem;
 using Speckle.Core.Models;
 using Speckle.Core.Models.Extensions;
@@ -43,6 +45,9 @@ using Objects.Structural.Results;
 
 namespace Quadaria.Exporters.Speckle
 {
+  // Inside the namespace, so that the loads' directions are Speckle's and not Quadaria.Exporters.LoadDirection.
+  using LoadDirection = Objects.Structural.Loading.LoadDirection;
+
   public static class Export
   {
     #region convert factors

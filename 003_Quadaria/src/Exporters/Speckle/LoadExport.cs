@@ -14,6 +14,7 @@ using Objects.Structural.Loading;
 using Objects.Structural.Geometry;
 using Objects.Structural.Properties;
 using Objects.Structural.Materials;
+using Objects.Structural;
 using Speckle;
 using Speckle.Core;
 using Speckle.Core.Kits;
@@ -32,10 +33,16 @@ using Quadaria.GHopper.Loads;
 using Vector = Objects.Geometry.Vector;
 using Point = Objects.Geometry.Point;
 using Line = Objects.Geometry.Line;
+using Load = Objects.Structural.Loading.Load;
+using LoadCase = Objects.Structural.Loading.LoadCase;
+using Node = Objects.Structural.Geometry.Node;
 using Quadaria.Exporters.Speckle;
 
 namespace Quadaria.Exporters.Speckle
 {
+    // Inside the namespace, so that the loads' directions are Speckle's and not Quadaria.Exporters.LoadDirection.
+    using LoadDirection = Objects.Structural.Loading.LoadDirection;
+
     public static class LoadExport
     {
         #region Loads

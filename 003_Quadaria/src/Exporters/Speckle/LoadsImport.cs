@@ -16,6 +16,9 @@ using Load = Quadaria.Loads.Load;
 
 namespace Quadaria.Exporters.Speckle
 {
+	// Inside the namespace, so that the loads' directions are Speckle's and not Quadaria.Exporters.LoadDirection.
+	using LoadDirection = Objects.Structural.Loading.LoadDirection;
+
 	/// <summary>
 	/// Converters from Speckle structural load objects to Quadaria loads; every load keeps the name
 	/// of its Speckle load case.

@@ -4,6 +4,7 @@ using Quadaria.Nodes;
 using Objects.Geometry;
 using Objects.Structural.Geometry;
 using Objects.Structural.Materials;
+using Objects.Structural;
 using Speckle.Core.Models;
 using System;
 using System.Net.Mime;

@@ -12,6 +12,7 @@ using Quadaria.Exporters.Speckle;
 
 using Point = Objects.Geometry.Point;
 using Vector = Objects.Geometry.Vector;
+using Node = Objects.Structural.Geometry.Node;
 
 namespace Quadaria.Exporters.Speckle
 {
