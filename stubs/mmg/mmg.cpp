@@ -3,10 +3,16 @@
 
 #include <CGAL/Surface_mesh.h>
 #include <CGAL/Polygon_mesh_processing/remesh.h>
+#include <CGAL/Polygon_mesh_processing/tangential_relaxation.h>
 #include <CGAL/Polygon_mesh_processing/repair.h>
 #include <CGAL/Polygon_mesh_processing/orient_polygon_soup.h>
 #include <CGAL/Polygon_mesh_processing/polygon_soup_to_polygon_mesh.h>
 #include <CGAL/Polygon_mesh_processing/border.h>
+
+#include <CGAL/Search_traits_3.h>
+#include <CGAL/Search_traits_adapter.h>
+#include <CGAL/Orthogonal_k_neighbor_search.h>
+#include <CGAL/property_map.h>
 
 #include <array>
 #include <cstdint>
@@ -251,6 +257,24 @@ static int remesh3D(SurfaceMesher* self, const std::vector<double>& xyz, const s
       split = true;
     }
   }
+  // Flips every inner edge whose opposite angles add up to more than pi (the Delaunay condition).
+  auto angle = [&](Surface::Vertex_index at, Surface::Vertex_index p, Surface::Vertex_index q) {
+    return CGAL::approximate_angle(mesh.point(p), mesh.point(at), mesh.point(q)) * CGAL_PI / 180;
+  };
+  for (int pass = 0, flipped = 1; flipped && pass < 10; pass++) {
+    flipped = 0;
+    for (Surface::Edge_index e : mesh.edges()) {
+      Surface::Halfedge_index h = mesh.halfedge(e), o = mesh.opposite(h);
+      if (mesh.is_border(h) || mesh.is_border(o)) continue;
+      Surface::Vertex_index a = mesh.source(h), b = mesh.target(h), c = mesh.target(mesh.next(h)), d = mesh.target(mesh.next(o));
+      if (mesh.halfedge(c, d) != Surface::null_halfedge() || angle(c, a, b) + angle(d, a, b) <= CGAL_PI + 1e-9) continue;
+      CGAL::Euler::flip_edge(h, mesh);
+      flipped++;
+    }
+  }
+  for (Surface::Halfedge_index h : mesh.halfedges())
+    if (mesh.is_border(h)) fixed[mesh.target(h)] = true;
+  PMP::tangential_relaxation(mesh.vertices(), mesh, PMP::parameters::number_of_iterations(3).vertex_is_constrained_map(fixed));
   std::map<Surface::Vertex_index, int> index;
   self->vertices.clear();
   for (Surface::Vertex_index v : mesh.vertices()) {
@@ -285,13 +309,17 @@ SWIGEXPORT int CSharp_SurfaceMesher3D_ScalarRemesh3D(void* self, std::vector<dou
     argumentCallback("one scalar per vertex expected", "solutionScalars");
     return -1;
   }
+  typedef CGAL::Search_traits_adapter<std::size_t, const mesh2d::K::Point_3*, CGAL::Search_traits_3<mesh2d::K>> Traits;
+  typedef CGAL::Orthogonal_k_neighbor_search<Traits> Search;
   std::vector<mesh2d::K::Point_3> points;
   for (size_t i = 0; i < n; i++) points.push_back(mesh2d::K::Point_3((*vertices)[3 * i], (*vertices)[3 * i + 1], (*vertices)[3 * i + 2]));
+  std::vector<std::size_t> indices(n);
+  for (size_t i = 0; i < n; i++) indices[i] = i;
+  Search::Tree tree(indices.begin(), indices.end(), Search::Splitter(), Traits(points.data()));
+  Search::Distance distance(points.data());
   auto size = [&](const mesh2d::K::Point_3& p) {
-    size_t best = 0;
-    for (size_t i = 1; i < n; i++)
-      if (CGAL::squared_distance(p, points[i]) < CGAL::squared_distance(p, points[best])) best = i;
-    return (*scalars)[best];
+    Search search(tree, p, 1, 0, true, distance);
+    return (*scalars)[search.begin()->first];
   };
   return remesh3D((SurfaceMesher*)self, *vertices, *faces, size);
 }
