@@ -5,7 +5,7 @@ using Grasshopper.Kernel;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Models;
-using Quadaria.Grasshopper.Attributes;
+using Quadaria.GHopper.Utilities;
 using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Algorithms;
