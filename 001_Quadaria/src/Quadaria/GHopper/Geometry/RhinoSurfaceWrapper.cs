@@ -16,10 +16,10 @@ namespace Quadaria.GHopper.Geometry
     public class RhinoSurfaceWrapper : ISurface, ICurveCutter, IHasBoundingBox
     {
         /// <summary>
-        /// This field is skipped by binary and System.Text.Json serialization.
+        /// This field is skipped by binary and JSON serialization.
         /// </summary>
         [NonSerialized]
-        [System.Text.Json.Serialization.JsonIgnore]
+        [JsonIgnore]
         readonly Rhino.Geometry.Surface _surface;
 
         public RhinoSurfaceWrapper(

@@ -10,7 +10,6 @@ using Quadaria.CrossSections;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using Quadaria.Grasshopper.Attributes;
 using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Elements;

@@ -8,7 +8,6 @@ using Quadaria.Algorithms;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using Quadaria.Grasshopper.Attributes;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using Quadaria.Licenses;
