@@ -679,6 +679,15 @@ Surface3DResultants TriMembrane3D::resultants(int lc) const {
     for (int i = 0; i < 9; i++) ub[i] = u[PLATE[i]];
     Vec3 m = D * (dktB(g, 1.0 / 3, 1.0 / 3) * ub - kap0);
     for (int i = 0; i < 3; i++) r.m[i] = m[i];
+    // transverse shear from the moment gradients (the moments vary linearly over the element)
+    Vec3 mq[3];
+    for (int q = 0; q < 3; q++) mq[q] = D * (dktB(g, TX[q], TE[q]) * ub - kap0);
+    // m = a + b xi + c eta through the three points (xi, eta) = (1/6,1/6), (2/3,1/6), (1/6,2/3)
+    Vec3 dxi = (mq[1] - mq[0]) / 0.5, deta = (mq[2] - mq[0]) / 0.5;
+    double x31 = g.x[2] - g.x[0], x12 = g.x[0] - g.x[1], y31 = g.y[2] - g.y[0], y12 = g.y[0] - g.y[1];
+    Vec3 dx = (y31 * dxi + y12 * deta) / g.A2, dy = (-x31 * dxi - x12 * deta) / g.A2;
+    r.v[0] = dx[0] + dy[2];
+    r.v[1] = dx[2] + dy[1];
   }
   return r;
 }
@@ -879,8 +888,10 @@ int Model::solve(const VectIndexes& lcs) {
       for (const AppliedLoad& al : n->loads) {
         auto* lp = dynamic_cast<LoadPoint*>(al.load.get());
         if (al.lc != lc || !lp) continue;
-        res.f.segment<3>(6 * n->ind) += al.fac * lp->f;
-        res.f.segment<3>(6 * n->ind + 3) += al.fac * lp->m;
+        // local loads act along the node's axes
+        Mat3 Rt = lp->orient == LocalOri && n->hasCs ? Mat3(n->cs.R.transpose()) : Mat3::Identity();
+        res.f.segment<3>(6 * n->ind) += al.fac * Rt * lp->f;
+        res.f.segment<3>(6 * n->ind + 3) += al.fac * Rt * lp->m;
       }
     for (const auto& bc : bcs)
       if (bc->type == BoundaryCondition::force && bc->appliesTo(lc) && bc->node < (int)nodes.size())
