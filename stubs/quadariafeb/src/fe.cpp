@@ -849,7 +849,7 @@ int Model::solve(const VectIndexes& lcs) {
     if (it == cache.end()) {
       std::vector<int> map(nd, -1), freeDofs;
       for (int i = 0; i < nd; i++)
-        if (std::abs(diag[i]) > 1e-14 * dmax && !prescribed.count(i)) {
+        if (diag[i] > 0 && !prescribed.count(i)) {
           map[i] = (int)freeDofs.size();
           freeDofs.push_back(i);
         }
