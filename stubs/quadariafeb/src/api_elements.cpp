@@ -746,3 +746,38 @@ API void* CSharp_Vec3DProjectorOnPlane_dir(void* p, void* v) { return CSharp_Vec
 API void* CSharp_Vec3DProjectorOnVec3d_dir(void* p, void* v) { return CSharp_Vec3dProjector_dir(p, v); }
 API double CSharp_Vec3DProjectorOnPlane_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }
 API double CSharp_Vec3DProjectorOnVec3d_length(void* p, void* v) { return CSharp_Vec3dProjector_length(p, v); }
+
+// ---------------------------------------------------------------- axes of points, points on axes
+
+// axes of the state, turned by fac times its rotation
+static void* stateAxes(void* p, double fac) {
+  PointState* s = P<PointState>(p);
+  CooSys* c = new CooSys();
+  Mat3 rot = Mat3::Identity();
+  if (fac * s->dr.norm() > 0) rot = Eigen::AngleAxisd(fac * s->dr.norm(), s->dr.normalized()).toRotationMatrix();
+  c->R.row(0) = (rot * s->ex).transpose();
+  c->R.row(1) = (rot * s->ey).transpose();
+  c->R.row(2) = (rot * s->ez).transpose();
+  return c;
+}
+API void* CSharp_PointState_coosys_pri__SWIG_0(void* p) { return stateAxes(p, 0); }
+API void* CSharp_PointState_coosys_pri__SWIG_1(void* p, double fac) { return stateAxes(p, fac); }
+API void* CSharp_PointState_coosys_loc__SWIG_0(void* p) { return stateAxes(p, 0); }
+API void* CSharp_PointState_coosys_loc__SWIG_1(void* p, double fac) { return stateAxes(p, fac); }
+
+// n points evenly along the element's axis
+static void* pointsOnAxis(void* p, int n) {
+  auto* out = new std::vector<Vec3>();
+  auto* l = dynamic_cast<ElementStraightLine*>(E(p));
+  if (!l) {
+    Element* e = E(p);
+    for (size_t i = 0; i < e->nodes.size(); i++) out->push_back(e->pos((int)i));
+    return out;
+  }
+  for (int i = 0; i < n; i++) out->push_back(l->endPos(0) + (l->endPos(1) - l->endPos(0)) * (n > 1 ? double(i) / (n - 1) : 0.5));
+  return out;
+}
+API void* CSharp_Element_pointsOnAxis__SWIG_0(void* p, int n, unsigned) { GUARD(return pointsOnAxis(p, n), nullptr) }
+API void* CSharp_Element_pointsOnAxis__SWIG_1(void* p, int n) { GUARD(return pointsOnAxis(p, n), nullptr) }
+API void* CSharp_ElementStraightLine_pointsOnAxis__SWIG_0(void* p, int n, unsigned) { GUARD(return pointsOnAxis(p, n), nullptr) }
+API void* CSharp_ElementStraightLine_pointsOnAxis__SWIG_1(void* p, int n) { GUARD(return pointsOnAxis(p, n), nullptr) }
