@@ -352,3 +352,28 @@ API void CSharp_Model_updatePosition__SWIG_4(void* p, void* v) {
         for (size_t i = 0; i < pos.size() && i < M(p)->nodes.size(); i++) M(p)->nodes[i]->p = pos[i];
         M(p)->clearResults(), )
 }
+
+// ---------------------------------------------------------------- rotations of nodes
+
+namespace feb {
+class Quaternion : public DeepCloneable {
+public:
+  Eigen::Quaterniond q = Eigen::Quaterniond::Identity();
+  DeepCloneable* clone() const override { return new Quaternion(*this); }
+};
+}  // namespace feb
+
+// the rotation by the rotation vector r
+static Quaternion* rotationOf(const Vec3& r) {
+  Quaternion* q = new Quaternion();
+  if (r.norm() > 0) q->q = Eigen::Quaterniond(Eigen::AngleAxisd(r.norm(), r.normalized()));
+  return q;
+}
+API void* CSharp_Quaternion_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<Quaternion>(p)); }
+API void CSharp_delete_Quaternion(void* p) { delete P<Quaternion>(p); }
+API void* CSharp_Quaternion_rotatedVector(void* p, void* v) { return new Vec3(P<Quaternion>(p)->q * *P<Vec3>(v)); }
+API void* CSharp_NodeState_rotation__SWIG_1(void* p, double fac) { return rotationOf(fac * P<NodeState>(p)->dr); }
+API void* CSharp_Node_rotation__SWIG_1(void* p, void* model, int lc, double fac) {
+  GUARD(const LCResult& r = M(model)->results.at(lc);
+        return rotationOf(r.ready ? Vec3(fac * r.u.segment<3>(6 * P<Node>(p)->ind + 3)) : Vec3::Zero()), nullptr)
+}
