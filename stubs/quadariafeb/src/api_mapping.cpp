@@ -67,6 +67,10 @@ int splitLine(Model& m, int ei, int n) {
   auto* b = static_cast<ElementStraightLine*>(e->clone());
   b->nodes = {n, e->nodes[1]};
   b->ecc[0] = 0;
+  // the released dofs of the old end go with the piece that keeps it
+  b->releases.clear();
+  for (auto d : e->releases)
+    if (d.dof >= 6) b->releases.push_back(d);
   b->loads = loadsOfPiece(e->loads, a, L, true);
   for (auto& al : b->loads)
     if (auto* l = dynamic_cast<feb::LoadOnLine*>(al.load.get())) l->pos = std::max(l->pos, 0.0);
@@ -74,6 +78,8 @@ int splitLine(Model& m, int ei, int n) {
   e->loads = first;
   e->nodes[1] = n;
   e->ecc[1] = 0;
+  e->releases.erase(std::remove_if(e->releases.begin(), e->releases.end(), [](auto& d) { return d.dof >= 6; }),
+                    e->releases.end());
   return m.add(b);
 }
 
