@@ -301,6 +301,85 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // A cantilever plate (x from 0 to 2, y from 0 to 1) clamped at x = 0 and pulled down by 1 at
+    // x = 2, with a line joint along x = 1 as ModelBuilderFEB.buildLineJoints makes it; returns the
+    // deflection at the tip.
+    static double HingedPlateTip(double[] hingeStiffness)
+    {
+      const int nx = 4, ny = 2;
+      var model = new Model(1);
+      var cs = new Surface3DCroSec();
+      var layer = new Surface3DCroSecLayer(new IsoMaterial(2.1e4, 1.05e4, 1.05e4, 0, 1, 1, Material.StrengthCriteria.mises, 1, 0), 0.1, true, 0, 0);
+      cs.addLayer(layer);
+      layer.swigCMemOwn = false;
+      int csInd = model.add(cs);
+      cs.swigCMemOwn = false;
+      var nodes = new Node[nx + 1, ny + 1];
+      for (int i = 0; i <= nx; i++)
+        for (int j = 0; j <= ny; j++)
+        {
+          var n = nodes[i, j] = AddNode(model, 2.0 * i / nx, 1.0 * j / ny, 0);
+          if (i == 0)
+            foreach (Node.DOF dof in Enum.GetValues(typeof(Node.DOF)))
+            {
+              var bc = new BoundaryCondition(model.numberOfNodes() - 1, dof, BoundaryCondition.BCType.disp, 0);
+              model.add(bc);
+              bc.swigCMemOwn = false;
+            }
+          if (i == nx)
+          {
+            var load = new LoadPoint(new Vec3d(0, 0, j == 0 || j == ny ? -0.5 / ny : -1.0 / ny));
+            n.add(load, 0);
+            load.swigCMemOwn = false;
+          }
+        }
+      var elems = new ShellMesh();
+      for (int i = 0; i < nx; i++)
+        for (int j = 0; j < ny; j++)
+          foreach (var (a, b, c) in new[] { (nodes[i, j], nodes[i + 1, j], nodes[i + 1, j + 1]), (nodes[i, j], nodes[i + 1, j + 1], nodes[i, j + 1]) })
+          {
+            var e = new TriShell3D(model, a, b, c, csInd, new Vec3d(1, 0, 0));
+            model.add(e);
+            e.swigCMemOwn = false;
+            elems.add(e);
+          }
+      model.add(elems);
+      elems.swigCMemOwn = false;
+      if (hingeStiffness != null)
+      {
+        var mesh = new ShellMesh();
+        mesh.add(model.triMesh(0));
+        mesh.finalizeConstruction();
+        var line = new VertexSet();
+        for (int j = 0; j <= ny; j++)
+          line.addVertex(nodes[nx / 2, j]);
+        var dofs = new VectJointDof();
+        for (int k = 0; k < hingeStiffness.Length; k++)
+          if (!double.IsNaN(hingeStiffness[k]))
+            dofs.Add(new JointDOF(k, hingeStiffness[k]));
+        var refs = new VectIndexes();
+        var joints = new JointGeneratorLine(mesh).addJoints(line, dofs, new Vec3d(1, 0, 0), new Vec3d(0, 0, 1), 0.1, refs);
+        foreach (Joint joint in joints)
+          joint.swigCMemOwn = false;
+        model.add(joints);
+        Assert.Equal(ny + 1, refs.Count);
+      }
+      Assert.Equal(0, new Deform(model).analyze());
+      return model.state(0).nodeState(model.numberOfNodes() - 1 - (hingeStiffness == null ? 0 : ny + 1)).disp_trans_global().z();
+    }
+
+    // a hinge whose rotation about the line has the stiffness c per length adds F * a / (c * B)
+    // (lever arm a = 1, width B = 1) to the tip's deflection; rigid dofs leave the plate as it was
+    [Fact]
+    public void LineJointOfAShellRotatesWithItsStiffness()
+    {
+      double plain = HingedPlateTip(null);
+      Assert.True(plain < 0);
+      Assert.Equal(plain, HingedPlateTip(new double[0]), 4);
+      double nan = double.NaN;
+      Assert.Equal(plain - 1 / 2.0, HingedPlateTip(new[] { nan, nan, nan, 2.0 }), 2);
+    }
+
     // the principal lines traced as PrincipalStressLines / PrincipalMomentLines.principal_lines do
     static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed)
     {

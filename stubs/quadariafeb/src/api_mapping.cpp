@@ -440,6 +440,101 @@ public:
   }
 };
 
+// ---------------------------------------------------------------- line joints of shells
+
+// vertexes in order (the nodes of a joint line)
+class VertexSet : public feb::DeepCloneable {
+public:
+  std::vector<feb::Vertex*> verts;
+  feb::DeepCloneable* clone() const override { return new VertexSet(*this); }
+};
+
+// Hinges along a line of nodes in a shell mesh: the elements on one side of the line (the side that y points to)
+// get new nodes there, joined to the old ones by springs whose axes are the line (x), y and z. The joint's dofs
+// (local, 0..5) get their stiffness per length times the length that the node stands for; the other dofs stay
+// rigid.
+class JointGeneratorLine {
+public:
+  std::vector<feb::TriMembrane3D*> elems;
+  explicit JointGeneratorLine(feb::ShellMesh* s) {
+    size_t n = s->pending.empty() ? s->elems.size() : s->pending.size();
+    for (size_t i = 0; i < n; i++) elems.push_back(s->elem((int)i));
+    if (elems.empty() || !elems[0]->model) throw std::invalid_argument("the shell mesh belongs to no model");
+  }
+
+  std::vector<feb::Joint*> addJoints(const VertexSet& line, const std::vector<feb::JointDOF>& dofs, Vec3 ydir, Vec3 zdir,
+                                     double dalpha, VectIndexes& refNodes) {
+    (void)dalpha;
+    Model& m = *elems[0]->model;
+    std::vector<int> ln;
+    for (feb::Vertex* v : line.verts) ln.push_back(v->ind);
+    std::vector<feb::Joint*> out;
+    if (ln.size() < 2) return out;
+    // a rigid spring: far stiffer than the shells around
+    double rigid = 0;
+    for (feb::TriMembrane3D* e : elems) {
+      auto* cs = e->surfcs();
+      if (cs && cs->material()) rigid = std::max(rigid, cs->material()->young() * std::max(cs->thickness(), 1e-3));
+    }
+    rigid = 1e6 * std::max(rigid, 1.0);
+    std::vector<int> dup(ln.size());
+    for (size_t i = 0; i < ln.size(); i++) {
+      const Vec3 x = m.nodes[ln[i]]->p;
+      Vec3 t = m.nodes[ln[std::min(i + 1, ln.size() - 1)]]->p - m.nodes[ln[i > 0 ? i - 1 : 0]]->p;
+      t.normalize();
+      Vec3 z = zdir - zdir.dot(t) * t;
+      if (z.norm() < 1e-12) z = t.unitOrthogonal();
+      z.normalize();
+      Vec3 y = z.cross(t);
+      if (ydir.norm() > 0 && y.dot(ydir) < 0) {
+        y = -y;
+        z = -z;
+      }
+      double trib = 0;
+      if (i > 0) trib += 0.5 * (x - m.nodes[ln[i - 1]]->p).norm();
+      if (i + 1 < ln.size()) trib += 0.5 * (m.nodes[ln[i + 1]]->p - x).norm();
+      dup[i] = addNode(m, x);
+      refNodes.push_back(dup[i]);
+      // the spring between the old node and the new one
+      auto* cs = new feb::Spring3DCroSec();
+      for (int k = 0; k < 6; k++) cs->c[k] = rigid;
+      for (const feb::JointDOF& d : dofs)
+        if (d.dof >= 0 && d.dof < 6) cs->c[d.dof] = d.c * trib;
+      cs->ind = (int)m.crosecs.size();
+      m.crosecs.emplace_back(cs);
+      auto* sp = new feb::Spring3D();
+      sp->nodes = {ln[i], dup[i]};
+      sp->cs = cs->ind;
+      sp->xdir = t;
+      // theta turns the reference axes of the line (feb::lineAxes) onto y
+      Vec3 z0 = std::abs(t.z()) < 1 - 1e-9 ? Vec3((Vec3::UnitZ() - t.z() * t).normalized()) : Vec3(Vec3::UnitX());
+      Vec3 y0 = z0.cross(t);
+      sp->theta = std::atan2(y.dot(z0), y.dot(y0));
+      m.add(sp);
+      auto* j = new feb::Joint();
+      j->node = dup[i];
+      j->dofs = dofs;
+      out.push_back(j);
+    }
+    // the elements beside the line on the side of y take the new nodes
+    for (feb::TriMembrane3D* e : elems) {
+      Vec3 c = (e->pos(0) + e->pos(1) + e->pos(2)) / 3;
+      for (int& n : e->nodes) {
+        auto it = std::find(ln.begin(), ln.end(), n);
+        if (it == ln.end()) continue;
+        size_t i = it - ln.begin();
+        const Vec3 x = m.nodes[ln[i]]->p;
+        Vec3 t = m.nodes[ln[std::min(i + 1, ln.size() - 1)]]->p - m.nodes[ln[i > 0 ? i - 1 : 0]]->p;
+        Vec3 side = zdir.cross(t);
+        if (ydir.norm() > 0 && side.dot(ydir) < 0) side = -side;
+        if ((c - x).dot(side) > 0) n = dup[i];
+      }
+    }
+    m.clearResults();
+    return out;
+  }
+};
+
 }  // namespace geom
 
 using namespace geom;
@@ -534,3 +629,19 @@ INTERSECT_MODEL(6, (void* p, void* m, int s, double d, double l), (*ref<Model>(m
 INTERSECT_MODEL(7, (void* p, void* m, int s, double d), (*ref<Model>(m, "Model"), s, d, DEFAULT_SPLIT_TOLERANCE, 0, 0))
 INTERSECT_MODEL(8, (void* p, void* m, int s), (*ref<Model>(m, "Model"), s, SMALL_NUM3, DEFAULT_SPLIT_TOLERANCE, 0, 0))
 INTERSECT_MODEL(9, (void* p, void* m), (*ref<Model>(m, "Model"), 0, SMALL_NUM3, DEFAULT_SPLIT_TOLERANCE, 0, 0))
+
+API void* CSharp_new_VertexSet__SWIG_0() { return new VertexSet(); }
+API void CSharp_delete_VertexSet(void* p) { delete P<VertexSet>(p); }
+API void CSharp_VertexSet_addVertex(void* p, void* v) { P<VertexSet>(p)->verts.push_back(ref<feb::Vertex>(v, "Vertex")); }
+API int CSharp_VertexSet_nVertexes(void* p) { return (int)P<VertexSet>(p)->verts.size(); }
+
+API void* CSharp_new_JointGeneratorLine(void* mesh) {
+  GUARD(return new JointGeneratorLine(ref<feb::ShellMesh>(mesh, "ShellMesh")), nullptr)
+}
+API void CSharp_delete_JointGeneratorLine(void* p) { delete P<JointGeneratorLine>(p); }
+API void* CSharp_JointGeneratorLine_addJoints(void* p, void* line, void* dofs, void* y, void* z, double dalpha, void* refs) {
+  GUARD(return new std::vector<feb::Joint*>(P<JointGeneratorLine>(p)->addJoints(
+            *ref<VertexSet>(line, "VertexSet"), *ref<std::vector<feb::JointDOF>>(dofs, "VectJointDof"), *ref<Vec3>(y, "Vec3d"),
+            *ref<Vec3>(z, "Vec3d"), dalpha, *ref<VectIndexes>(refs, "VectIndexes"))),
+        nullptr)
+}

@@ -44,6 +44,7 @@ int Mesh::neighbour(int f, int k) const {
 namespace {
 struct Topology {
   std::vector<feb::TriMembrane3D*> elems;
+  std::vector<int> nodes;  // the elements' nodes when the mesh was built
   Mesh mesh;
 };
 std::unordered_map<const feb::ShellMesh*, Topology> topologies;
@@ -58,9 +59,12 @@ std::vector<feb::TriMembrane3D*> elemsOf(feb::ShellMesh* s) {
 
 Mesh& topology(feb::ShellMesh* s) {
   std::vector<feb::TriMembrane3D*> elems = elemsOf(s);
+  std::vector<int> nodes;
+  for (feb::TriMembrane3D* e : elems) nodes.insert(nodes.end(), e->nodes.begin(), e->nodes.end());
   Topology& t = topologies[s];
-  if (t.elems == elems && t.mesh.faces.size() == elems.size()) return t.mesh;
+  if (t.elems == elems && t.nodes == nodes && t.mesh.faces.size() == elems.size()) return t.mesh;
   t.elems = elems;
+  t.nodes = nodes;
   t.mesh = Mesh();
   // the vertexes in the engine's order: ascending node indexes
   t.mesh.nodes = s->vertexes();
