@@ -442,13 +442,6 @@ public:
 
 // ---------------------------------------------------------------- line joints of shells
 
-// vertexes in order (the nodes of a joint line)
-class VertexSet : public feb::DeepCloneable {
-public:
-  std::vector<feb::Vertex*> verts;
-  feb::DeepCloneable* clone() const override { return new VertexSet(*this); }
-};
-
 // Hinges along a line of nodes in a shell mesh: the elements on one side of the line (the side that y points to)
 // get new nodes there, joined to the old ones by springs whose axes are the line (x), y and z. The joint's dofs
 // (local, 0..5) get their stiffness per length times the length that the node stands for; the other dofs stay

@@ -21,8 +21,10 @@ namespace geom {
 void Mesh::finalize() {
   vertFaces.assign(verts.size(), VectIndexes());
   edgeFaces.clear();
+  faceSets.assign(faces.size(), VertexSet());
   for (size_t f = 0; f < faces.size(); f++)
     for (int k = 0; k < 3; k++) {
+      faceSets[f].verts.push_back(verts[faces[f][k]]);
       int a = faces[f][k], b = faces[f][(k + 1) % 3];
       vertFaces[a].push_back((int)f);
       edgeFaces[{std::min(a, b), std::max(a, b)}].push_back((int)f);
@@ -507,7 +509,31 @@ API int CSharp_ShellMesh_add__SWIG_1(void* p, void* o) {
 }
 API void* CSharp_Mesh_SWIGUpcast(void* p) { return static_cast<feb::DeepCloneable*>(P<Mesh>(p)); }
 API void CSharp_delete_Mesh(void* p) { delete P<Mesh>(p); }
+namespace {
+Mesh* ME(void* p) { return ref<Mesh>(p, "Mesh"); }
+}  // namespace
+API int CSharp_Mesh_numberOfFaces(void* p) { return (int)ME(p)->faces.size(); }
+API int CSharp_Mesh_numberOfVertexes(void* p) { return (int)ME(p)->verts.size(); }
+API void* CSharp_Mesh_vertex__SWIG_0(void* p, int i) { GUARD(return ME(p)->verts.at(i), nullptr) }
+API void* CSharp_Mesh_face__SWIG_0(void* p, int f) { GUARD(return &ME(p)->faceSets.at(f), nullptr) }
+API void* CSharp_Mesh_vertexIndexesOfFace(void* p, int f) {
+  GUARD(auto& face = ME(p)->faces.at(f); return new VectIndexes(face.begin(), face.end()), nullptr)
+}
+API void* CSharp_Mesh_facesOfVertex(void* p, int v) { GUARD(return &ME(p)->vertFaces.at(v), nullptr) }
+API void* CSharp_Mesh_facesOfEdge(void* p, int a, int b) { GUARD(return new VectIndexes(ME(p)->facesOfEdge(a, b)), nullptr) }
+API int CSharp_Mesh_meshInd__SWIG_1(void* p, int node) {
+  auto& m = ME(p)->vertOfNode;
+  auto it = m.find(node);
+  return it == m.end() ? -1 : it->second;
+}
+API void* CSharp_VertexSet_vertex__SWIG_0(void* p, int i) { GUARD(return ref<VertexSet>(p, "VertexSet")->verts.at(i), nullptr) }
 API void* CSharp_ShellMesh_mesh__SWIG_0(void* p) { GUARD(return &topology(S(p)), nullptr) }
+// the elements in the order of the faces
+API void* CSharp_ShellMesh_elems__SWIG_0(void* p) { GUARD(topology(S(p)); return &topologies.at(S(p)).elems, nullptr) }
+using Elems = std::vector<feb::TriMembrane3D*>;
+API unsigned CSharp_VectTriMembrane3D_size(void* p) { return (unsigned)P<Elems>(p)->size(); }
+API void* CSharp_VectTriMembrane3D_getitem(void* p, int i) { GUARD(return P<Elems>(p)->at(i), nullptr) }
+API void* CSharp_VectTriMembrane3D_getitemcopy(void* p, int i) { GUARD(return P<Elems>(p)->at(i), nullptr) }
 API void* CSharp_ShellMesh_facesOfVertex(void* p, int v) { GUARD(return &topology(S(p)).vertFaces.at(v), nullptr) }
 API void* CSharp_ShellMesh_facesOfEdge(void* p, int a, int b) {
   GUARD(return new VectIndexes(topology(S(p)).facesOfEdge(a, b)), nullptr)

@@ -164,12 +164,20 @@ template <class F> void AABBTree::query(const AABox& box, F f) const {
 
 // ---------------------------------------------------------------- triangle meshes
 
+// vertexes in order (a face, the nodes of a joint line)
+class VertexSet : public feb::DeepCloneable {
+public:
+  std::vector<feb::Vertex*> verts;
+  feb::DeepCloneable* clone() const override { return new VertexSet(*this); }
+};
+
 // topology of triangles over vertices (the vertices are the model's nodes)
 class Mesh : public feb::DeepCloneable {
 public:
   feb::DeepCloneable* clone() const override { return new Mesh(*this); }
   std::vector<feb::Vertex*> verts;
   std::vector<std::array<int, 3>> faces;
+  std::vector<VertexSet> faceSets;  // the faces' vertexes
   std::vector<VectIndexes> vertFaces;
   std::map<std::pair<int, int>, VectIndexes> edgeFaces;
   std::vector<int> nodes;         // mesh vertex -> model node index
