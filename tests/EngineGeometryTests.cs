@@ -301,6 +301,43 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // IsoLines: the stream takes nodal values; an iso line runs through the value where a line
+    // meets the mesh, or through a given value, open from edge to edge or closed around.
+    [Fact]
+    public void IsoLinesFollowTheValueAcrossAndAroundThePlate()
+    {
+      var model = Plate();
+      var shellMesh = new ShellMesh();
+      shellMesh.add(model.triMesh(0));
+      shellMesh.finalizeConstruction();
+      var mesh = shellMesh.mesh();
+      var stream = new TriStream(mesh, shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0));
+      var along = new VectReal();
+      var round = new VectReal();
+      for (int v = 0; v < mesh.numberOfVertexes(); v++)
+      {
+        var p = new[] { mesh.vertex(v).x(), mesh.vertex(v).y(), 0 };
+        along.Add(Dot(p, U));
+        round.Add(Math.Pow(Dot(p, U) - 2, 2) + Math.Pow(Dot(p, V) - 1, 2));
+      }
+      Assert.Equal(0, stream.addNodalScals(along));
+      Assert.Equal(1, stream.addNodalScals(round));
+      var seed = At(1.3, 0.7);
+      Assert.Equal(new[] { 1.3 }, stream.traceIsoLine(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1)).Select(v => Math.Round(v, 9)));
+      var across = Assert.Single(Paths(stream));
+      Assert.All(across, p => Assert.Equal(1.3, Dot(p, U), 9));
+      Assert.Equal(B, across.Max(p => Dot(p, V)) - across.Min(p => Dot(p, V)), 9);
+      Assert.Equal(new[] { 0.64 }, stream.traceIsoLine(1, 0.64).ToList());
+      var loop = Assert.Single(Paths(stream));
+      Assert.True(loop.Count > 6);
+      Assert.Equal(loop.First(), loop.Last());
+      Assert.All(loop, p => Assert.InRange(Math.Sqrt(Math.Pow(Dot(p, U) - 2, 2) + Math.Pow(Dot(p, V) - 1, 2)), 0.45, 0.8 + 1e-9));
+    }
+
+    static List<List<double[]>> Paths(TriStream stream) =>
+      Enumerable.Range(0, stream.numberOfFlowPaths())
+        .Select(i => stream.flowpath(i).Select(p => new[] { p.pos.x(), p.pos.y(), p.pos.z() }).ToList()).ToList();
+
     // A cantilever plate (x from 0 to 2, y from 0 to 1) clamped at x = 0 and pulled down by 1 at
     // x = 2, with a line joint along x = 1 as ModelBuilderFEB.buildLineJoints makes it; returns the
     // deflection at the tip.
