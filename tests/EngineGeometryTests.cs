@@ -301,6 +301,57 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // ForceFlowLines: the stresses on cuts normal to the given direction, turned by theta, make
+    // the field that the flow lines follow.
+    [Fact]
+    public void ForceFlowFollowsTheLoadAndTurnsByTheta()
+    {
+      var model = Plate();
+      var seed = At(1.3, 0.7);
+      foreach (var (theta, axis, other, span) in new[] { (0.0, U, V, L), (Math.PI / 2, V, U, B) })
+      {
+        var shellMesh = new ShellMesh();
+        shellMesh.add(model.triMesh(0));
+        shellMesh.finalizeConstruction();
+        var dirs = new VectVec3d { new Vec3d(U[0], U[1], 0) };
+        var dirPos = new VectVec3d { new Vec3d(seed[0], seed[1], 0) };
+        var stream = new TriStream(shellMesh.mesh(), shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0), 200, 1e-10, 0.1);
+        stream.addNodalVecs(shellMesh.nodalFlowDirResult(model, dirs, dirPos, 0, 0, 1.0, theta));
+        stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, 200, false);
+        var line = Assert.Single(Paths(stream));
+        Assert.All(line, p => Assert.Equal(Dot(seed, other), Dot(p, other), 6));
+        Assert.Equal(span, line.Max(p => Dot(p, axis)) - line.Min(p => Dot(p, axis)), 6);
+      }
+    }
+
+    // ShellSectionGeometry: rays and points are looked up in an AABB tree of the shells' faces.
+    [Fact]
+    public void AabbTreeFindsTheFacesThatARayAndAPointMeet()
+    {
+      var model = Plate();
+      var shellMesh = new ShellMesh();
+      shellMesh.add(model.triMesh(0));
+      shellMesh.finalizeConstruction();
+      var tree = new AABBTree();
+      tree.add(shellMesh.mesh());
+      tree.build();
+      var p = At(1.3, 0.7);
+      var hits = new VectVec3dpoi();
+      var faces = new VectIndexes();
+      tree.intersect(new Seg3d(new Vec3d(p[0], p[1], 5), new Vec3d(p[0], p[1], -5)), hits, faces);
+      int face = Assert.Single(faces);
+      Assert.Equal(new[] { p[0], p[1], 0 }.Select(v => Math.Round(v, 9)), new[] { hits[0].x(), hits[0].y(), hits[0].z() }.Select(v => Math.Round(v, 9)));
+      // the face's corners surround the point
+      var corners = shellMesh.vertexIndexesOfFace(face).Select(v => shellMesh.vertex(v)).Select(v => new[] { v.x(), v.y(), 0 }).ToList();
+      Assert.InRange(Dot(p, U), corners.Min(c => Dot(c, U)), corners.Max(c => Dot(c, U)));
+      var near = new VectIndexes();
+      tree.intersect(new Point3d(new Vec3d(p[0], p[1], 0.01), 0.02), near);
+      Assert.Contains(face, near);
+      var none = new VectIndexes();
+      tree.intersect(new Seg3d(new Vec3d(p[0], p[1], 5), new Vec3d(p[0], p[1], 1)), hits, none);
+      Assert.Empty(none);
+    }
+
     // IsoLines: the stream takes nodal values; an iso line runs through the value where a line
     // meets the mesh, or through a given value, open from edge to edge or closed around.
     [Fact]
