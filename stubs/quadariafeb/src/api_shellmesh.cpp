@@ -133,15 +133,16 @@ std::vector<std::pair<int, Vec3>> TriStream::seeds(const Vec3& p1, const Vec3& p
 
 // follows the field from x in face f, starting along prev; steps end at the edges of the faces and after secLength
 std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, double secLength, int maxIter,
-                                          bool inertia, bool& closed) const {
+                                          bool inertia, double sign, bool& closed) const {
   std::vector<FlowPathPos> path{at(f, x, false)};
   const Vec3 start = x;
   double travelled = 0;
   closed = false;
   auto direction = [&](int face, const Vec3& at, const Vec3& before) {
-    Vec3 d = field(res, face, at);
+    Vec3 d = sign * field(res, face, at);
     if (d.norm() < 1e-300) return Vec3(Vec3::Zero());
     d.normalize();
+    // with inertia the field is taken as directions without sense: the line goes on the way it came
     if (inertia && d.dot(before) < 0) d = -d;
     return d;
   };
@@ -228,15 +229,14 @@ void TriStream::traceDirections(int res, const Vec3& p1, const Vec3& p2, double 
     if (d0.norm() < 1e-300) continue;
     d0.normalize();
     bool closed = false;
-    std::vector<FlowPathPos> fwd = trace(res, s.first, s.second, d0, secLength, maxIter, true, closed);
+    std::vector<FlowPathPos> fwd = trace(res, s.first, s.second, d0, secLength, maxIter, inertia, 1, closed);
     if (!closed) {
       bool back = false;
-      std::vector<FlowPathPos> bwd = trace(res, s.first, s.second, -d0, secLength, maxIter, true, back);
+      std::vector<FlowPathPos> bwd = trace(res, s.first, s.second, -d0, secLength, maxIter, inertia, -1, back);
       std::reverse(bwd.begin(), bwd.end());
       bwd.insert(bwd.end(), fwd.begin() + 1, fwd.end());
       fwd.swap(bwd);
     }
-    (void)inertia;
     paths.push_back(fwd);
   }
 }

@@ -211,7 +211,8 @@ public:
   std::vector<std::vector<FlowPathPos>> paths;
 
   TriStream(const Mesh* m, const std::vector<Vec3>& d) : mesh(m), disp(d) {}
-  // stream lines of field res through the points where segment p1-p2 meets the mesh
+  // stream lines of field res through the points where segment p1-p2 meets the mesh, both ways; with inertia the
+  // field gives directions without sense
   void traceDirections(int res, const Vec3& p1, const Vec3& p2, double secLength, int maxIter, bool inertia);
   // iso lines of the scalar field res through the points where segment p1-p2 meets the mesh; their values
   feb::VectReal traceIso(int res, const Vec3& p1, const Vec3& p2);
@@ -223,7 +224,7 @@ private:
   Vec3 field(int res, int f, const Vec3& x) const;
   std::vector<std::pair<int, Vec3>> seeds(const Vec3& p1, const Vec3& p2) const;
   std::vector<FlowPathPos> trace(int res, int f, Vec3 x, Vec3 prev, double secLength, int maxIter, bool inertia,
-                                 bool& closed) const;
+                                 double sign, bool& closed) const;
   std::vector<std::vector<FlowPathPos>> isoLines(int res, double val, int onlyFace) const;
 };
 
