@@ -285,6 +285,12 @@ API void* CSharp_new_CooSys__SWIG_2(void* v0, void* v1) {
   c->R.row(2) = x.cross(y);
   return c;
 }
+API void* CSharp_CooSys_rotated__SWIG_0(void* p, void* rotLocal) {
+  CooSys* c = new CooSys(*P<CooSys>(p));
+  Vec3 r = c->R.transpose() * *P<Vec3>(rotLocal);
+  if (r.norm() > 0) c->R = c->R * Eigen::AngleAxisd(r.norm(), r.normalized()).toRotationMatrix().transpose();
+  return c;
+}
 API void* CSharp_CooSys_axis(void* p, int i) { GUARD(if (i < 0 || i > 2) throw std::out_of_range("axis"); return new Vec3(P<CooSys>(p)->R.row(i).transpose()), nullptr) }
 API void* CSharp_Vertex_coosys__SWIG_0(void* p) { return &P<Vertex>(p)->cs; }
 API void CSharp_Vertex_coosys__SWIG_1(void* p, void* cs) {

@@ -88,6 +88,76 @@ VectReal* nodalValues(void* p, void* model, int tag, double z, int lc, double fa
 
 }  // namespace
 
+// ---------------------------------------------------------------- stresses and strains of elements
+
+
+namespace {
+
+// principal values and the angle of the first principal direction from the local x axis
+Vec3 principalWithAngle(double a, double b, double c) {
+  auto p = principal(a, b, c);
+  return Vec3(p.first, p.second, 0.5 * std::atan2(2 * c, a - b));
+}
+
+double signOfLarger(const Vec3& s) {
+  auto p = principal(s.x(), s.y(), s.z());
+  double v = std::abs(p.first) >= std::abs(p.second) ? p.first : p.second;
+  return v >= 0 ? 1 : -1;
+}
+
+std::vector<Surface3DSigEps>* sigEps(void* p, double zRel, int lc, double fac) {
+  ShellMesh* s = P<ShellMesh>(p);
+  auto* out = new std::vector<Surface3DSigEps>();
+  for (int i = 0; i < (int)s->elems.size(); i++) {
+    TriMembrane3D* e = s->elem(i);
+    Surface3DCroSec* cs = e->surfcs();
+    Surface3DSigEps r;
+    e->sigEps(lc, zRel * (cs ? cs->thickness() : 0) / 2, r.eps, r.sig);
+    r.eps *= fac;
+    r.sig *= fac;
+    if (cs && cs->mat && cs->mat->ft[0] > 0) r.ft = cs->mat->ft[0];
+    out->push_back(r);
+  }
+  return out;
+}
+
+}  // namespace
+
+API void* CSharp_ShellMesh_elementSigEps__SWIG_0(void* p, void*, double z, int lc, double fac, int) {
+  GUARD(return sigEps(p, z, lc, fac), nullptr)
+}
+API void* CSharp_ShellMesh_elementSigEps__SWIG_1(void* p, void*, double z, int lc, double fac) {
+  GUARD(return sigEps(p, z, lc, fac), nullptr)
+}
+API void* CSharp_new_Surface3DSigEps__SWIG_0() { return new Surface3DSigEps(); }
+API void CSharp_delete_Surface3DSigEps(void* p) { delete P<Surface3DSigEps>(p); }
+API void* CSharp_Surface3DSigEps_eps(void* p) { return new Vec3(P<Surface3DSigEps>(p)->eps); }
+API void* CSharp_Surface3DSigEps_sig(void* p) { return new Vec3(P<Surface3DSigEps>(p)->sig); }
+API void* CSharp_Surface3DSigEps_eps_princ(void* p) {
+  const Vec3& e = P<Surface3DSigEps>(p)->eps;
+  return new Vec3(principalWithAngle(e.x(), e.y(), e.z() / 2));
+}
+API void* CSharp_Surface3DSigEps_sig_princ(void* p) {
+  const Vec3& s = P<Surface3DSigEps>(p)->sig;
+  return new Vec3(principalWithAngle(s.x(), s.y(), s.z()));
+}
+API double CSharp_Surface3DSigEps_sigma_V(void* p) { return mises(P<Surface3DSigEps>(p)->sig); }
+API double CSharp_Surface3DSigEps_sigma_V_signed(void* p) {
+  return signOfLarger(P<Surface3DSigEps>(p)->sig) * mises(P<Surface3DSigEps>(p)->sig);
+}
+API double CSharp_Surface3DSigEps_utilization(void* p) { return mises(P<Surface3DSigEps>(p)->sig) / P<Surface3DSigEps>(p)->ft; }
+API double CSharp_Surface3DSigEps_utilization_signed(void* p) {
+  return CSharp_Surface3DSigEps_sigma_V_signed(p) / P<Surface3DSigEps>(p)->ft;
+}
+API void CSharp_Surface3DSigEps_add(void* p, void* o) {
+  P<Surface3DSigEps>(p)->eps += P<Surface3DSigEps>(o)->eps;
+  P<Surface3DSigEps>(p)->sig += P<Surface3DSigEps>(o)->sig;
+}
+API void CSharp_Surface3DSigEps_scale(void* p, double f) {
+  P<Surface3DSigEps>(p)->eps *= f;
+  P<Surface3DSigEps>(p)->sig *= f;
+}
+
 API void* CSharp_ShellMesh_elementScalarResult__SWIG_0(void* p, void* m, int tag, double z, int lc, double fac, int) {
   GUARD(return elementValues(p, m, tag, z, lc, fac), nullptr)
 }

@@ -243,6 +243,13 @@ public:
   Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
 };
 
+// strains and stresses (x, y, xy) at one height of a shell element, and the strength they are measured by
+class Surface3DSigEps {
+public:
+  Vec3 eps = Vec3::Zero(), sig = Vec3::Zero();
+  double ft = 1;
+};
+
 // ---------------------------------------------------------------- elements
 
 class Element : public DeepCloneable {

@@ -167,3 +167,5 @@ SWIG_VECTOR(VectSurface3DResultants, Surface3DResultants, void*, OBJ_IN(Surface3
 SWIG_VECTOR(VectVec3dProjector, Vec3dProjector*, void*, PTR_IN(Vec3dProjector), PTR_OUT, PTR_OUT)
 SWIG_VECTOR_SEARCH(VectVec3dProjector, void*)
 SWIG_VECTOR(VectJointDof, JointDOF, void*, OBJ_IN(JointDOF), OBJ_COPY(JointDOF), OBJ_REF(JointDOF))
+SWIG_VECTOR(VectSurface3DSigEps, Surface3DSigEps, void*, OBJ_IN(Surface3DSigEps), OBJ_COPY(Surface3DSigEps),
+            OBJ_REF(Surface3DSigEps))
