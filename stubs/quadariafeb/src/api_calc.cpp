@@ -204,3 +204,5 @@ API char* CSharp_LicenseInfo_user_name(void*) { return swig::str(""); }
 API char* CSharp_LicenseInfo_user_email(void*) { return swig::str(""); }
 API char* CSharp_LicenseInfo_issue_date_as_string(void*) { return swig::str(""); }
 API char* CSharp_LicenseInfo_expir_date_as_string(void*) { return swig::str(""); }
+API void* CSharp_LicenseInfo_bluser_name(void*) { return new std::vector<unsigned char>(); }
+API void CSharp_delete_vecbytes(void* p) { delete P<std::vector<unsigned char>>(p); }
