@@ -1,4 +1,11 @@
 // Stand-in of the native finite-element engine (libquadaria): the object model shared by every source file.
+//
+// The C# wrappers hold pointers to these objects; the entry points (api_*.cpp, swig.cpp) cast them
+// back. Everything a model owns lives in the Model's vectors and is referred to by index, so a deep
+// clone is a plain copy. Every node has 6 dofs (translations, rotations); each element gives its
+// global stiffness and equivalent nodal loads (fe.cpp), Model::solve assembles them and stores the
+// displacements and reactions of each load case in Model::results, from which all results are read.
+// Further analyses add their own .cpp files and reuse Element::stiffness() and the results.
 #pragma once
 
 #include <Eigen/Dense>
@@ -194,7 +201,6 @@ struct JointDOF {
   double c = 0, gap = 0;
 };
 
-// joint of an element end at a node
 // ---------------------------------------------------------------- results of a point
 
 // State of a point of an element (or a node) in one load case: position, displacements and
@@ -268,8 +274,6 @@ public:
   Vec3 pos(int i) const;
   bool counts() const { return active_ && !softkilled; }
 
-  virtual int dofsPerNode() const { return 6; }
-  virtual bool isLine() const { return false; }
   virtual double volume() const = 0;
   virtual double weight() const;
   // global stiffness (6 dofs per node, nodes() order)
@@ -287,7 +291,6 @@ public:
   int ecc[2] = {0, 0};
   double bkl[3] = {0, 0, 0};
   std::vector<JointDOF> releases;   // released local dofs of the element's ends (0..11)
-  bool isLine() const override { return true; }
   // rigid offset of end i from its node (eccentricities of the element and of its section)
   Vec3 offset(int i) const;
   Vec3 endPos(int i) const { return pos(i) + offset(i); }
@@ -377,6 +380,7 @@ public:
   DeepCloneable* clone() const override { return new Edge(*this); }
 };
 
+// joint of an element end at a node
 class Joint : public DeepCloneable {
 public:
   int node = -1;
