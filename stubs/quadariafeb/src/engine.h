@@ -274,6 +274,7 @@ public:
   Vec3 pos(int i) const;
   bool counts() const { return active_ && !softkilled; }
 
+  virtual bool isLine() const { return false; }
   virtual double volume() const = 0;
   virtual double weight() const;
   // global stiffness (6 dofs per node, nodes() order)
@@ -291,6 +292,7 @@ public:
   int ecc[2] = {0, 0};
   double bkl[3] = {0, 0, 0};
   std::vector<JointDOF> releases;   // released local dofs of the element's ends (0..11)
+  bool isLine() const override { return true; }
   // rigid offset of end i from its node (eccentricities of the element and of its section)
   Vec3 offset(int i) const;
   Vec3 endPos(int i) const { return pos(i) + offset(i); }
