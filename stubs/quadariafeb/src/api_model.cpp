@@ -377,3 +377,25 @@ API void* CSharp_Node_rotation__SWIG_1(void* p, void* model, int lc, double fac)
   GUARD(const LCResult& r = M(model)->results.at(lc);
         return rotationOf(r.ready ? Vec3(fac * r.u.segment<3>(6 * P<Node>(p)->ind + 3)) : Vec3::Zero()), nullptr)
 }
+
+// ---------------------------------------------------------------- displaced positions
+
+// nodes move to those of the other model displaced by fac times the (projected) displacements of load case lc
+static void updatePosition(Model* m, Model* other, double fac, const Vec3dProjector* projector, int lc) {
+  const LCResult& r = other->results.at(lc);
+  for (size_t i = 0; i < m->nodes.size() && i < other->nodes.size(); i++) {
+    Vec3 d = r.ready ? Vec3(r.u.segment<3>(6 * i)) : Vec3::Zero();
+    m->nodes[i]->p = other->nodes[i]->p + fac * (projector ? projector->dir(d) : d);
+  }
+  m->clearResults();
+}
+API void CSharp_Model_updatePosition__SWIG_0(void* p, void* o, double fac, int lc) {
+  GUARD(updatePosition(M(p), M(o), fac, nullptr, lc), )
+}
+API void CSharp_Model_updatePosition__SWIG_1(void* p, void* o, double fac) { GUARD(updatePosition(M(p), M(o), fac, nullptr, 0), ) }
+API void CSharp_Model_updatePosition__SWIG_2(void* p, void* o, double fac, void* pr, int lc) {
+  GUARD(updatePosition(M(p), M(o), fac, P<Vec3dProjector>(pr), lc), )
+}
+API void CSharp_Model_updatePosition__SWIG_3(void* p, void* o, double fac, void* pr) {
+  GUARD(updatePosition(M(p), M(o), fac, P<Vec3dProjector>(pr), 0), )
+}
