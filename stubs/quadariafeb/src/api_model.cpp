@@ -349,8 +349,7 @@ API void CSharp_Model_touch(void* p) { M(p)->clearResults(); }
 API void CSharp_Model_updateReactions(void*) {}
 API void CSharp_Model_updatePosition__SWIG_4(void* p, void* v) {
   GUARD(auto& pos = *P<std::vector<Vec3>>(v);
-        for (size_t i = 0; i < pos.size() && i < M(p)->nodes.size(); i++) M(p)->nodes[i]->p = pos[i];
-        M(p)->clearResults(), )
+        for (size_t i = 0; i < pos.size() && i < M(p)->nodes.size(); i++) M(p)->nodes[i]->p = pos[i], )
 }
 
 // ---------------------------------------------------------------- rotations of nodes
@@ -387,7 +386,6 @@ static void updatePosition(Model* m, Model* other, double fac, const Vec3dProjec
     Vec3 d = r.ready ? Vec3(r.u.segment<3>(6 * i)) : Vec3::Zero();
     m->nodes[i]->p = other->nodes[i]->p + fac * (projector ? projector->dir(d) : d);
   }
-  m->clearResults();
 }
 API void CSharp_Model_updatePosition__SWIG_0(void* p, void* o, double fac, int lc) {
   GUARD(updatePosition(M(p), M(o), fac, nullptr, lc), )
