@@ -188,11 +188,11 @@ API void* CSharp_ShellMesh_vertex__SWIG_0(void* p, int i) {
   GUARD(ShellMesh* s = P<ShellMesh>(p); return static_cast<Vertex*>(s->model->nodes.at(s->vertexes().at(i)).get()), nullptr)
 }
 API int CSharp_ShellMesh_meshInd__SWIG_1(void* p, int node) {
-  GUARD(auto v = P<ShellMesh>(p)->vertexes(); auto it = std::lower_bound(v.begin(), v.end(), node);
-        return it != v.end() && *it == node ? (int)(it - v.begin()) : -1, -1)
+  GUARD(auto v = P<ShellMesh>(p)->vertexes(); auto it = std::find(v.begin(), v.end(), node);
+        return it != v.end() ? (int)(it - v.begin()) : -1, -1)
 }
 API void* CSharp_ShellMesh_vertexIndexesOfFace(void* p, int f) {
   GUARD(ShellMesh* s = P<ShellMesh>(p); auto v = s->vertexes(); auto* out = new VectIndexes();
-        for (int n : s->elem(f)->nodes) out->push_back((int)(std::lower_bound(v.begin(), v.end(), n) - v.begin()));
+        for (int n : s->elem(f)->nodes) out->push_back((int)(std::find(v.begin(), v.end(), n) - v.begin()));
         return out, nullptr)
 }

@@ -62,7 +62,7 @@ Mesh& topology(feb::ShellMesh* s) {
   if (t.elems == elems && t.mesh.faces.size() == elems.size()) return t.mesh;
   t.elems = elems;
   t.mesh = Mesh();
-  // the vertexes in the engine's order: ascending node indexes
+  // the vertexes in the engine's order
   t.mesh.nodes = s->vertexes();
   for (int n : t.mesh.nodes) {
     t.mesh.vertOfNode[n] = (int)t.mesh.verts.size();

@@ -369,7 +369,8 @@ public:
   int ind = -1;
   Model* model = nullptr;
   TriMembrane3D* elem(int i) const;
-  // model node indexes of the mesh's vertexes, in ascending order
+  // model node indexes of the mesh's vertexes, in the order the elements first name them (the
+  // order in which the model numbers the vertexes of a shell's mesh)
   std::vector<int> vertexes() const;
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
 };

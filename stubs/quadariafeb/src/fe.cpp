@@ -718,10 +718,12 @@ void TriMembrane3D::sigEps(int lc, double z, Vec3& eps, Vec3& sig) const {
 }
 
 std::vector<int> ShellMesh::vertexes() const {
-  std::set<int> v;
+  std::set<int> seen;
+  std::vector<int> v;
   for (int i = 0; i < (int)(pending.empty() ? elems.size() : pending.size()); i++)
-    for (int n : elem(i)->nodes) v.insert(n);
-  return std::vector<int>(v.begin(), v.end());
+    for (int n : elem(i)->nodes)
+      if (seen.insert(n).second) v.push_back(n);
+  return v;
 }
 
 // ---------------------------------------------------------------- model
