@@ -68,7 +68,7 @@ Mesh& topology(feb::ShellMesh* s) {
   t.elems = elems;
   t.nodes = nodes;
   t.mesh = Mesh();
-  // the vertexes in the engine's order: ascending node indexes
+  // the vertexes in the engine's order
   t.mesh.nodes = s->vertexes();
   for (int n : t.mesh.nodes) {
     t.mesh.vertOfNode[n] = (int)t.mesh.verts.size();

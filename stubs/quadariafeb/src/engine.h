@@ -1,4 +1,11 @@
 // Stand-in of the native finite-element engine (libquadaria): the object model shared by every source file.
+//
+// The C# wrappers hold pointers to these objects; the entry points (api_*.cpp, swig.cpp) cast them
+// back. Everything a model owns lives in the Model's vectors and is referred to by index, so a deep
+// clone is a plain copy. Every node has 6 dofs (translations, rotations); each element gives its
+// global stiffness and equivalent nodal loads (fe.cpp), Model::solve assembles them and stores the
+// displacements and reactions of each load case in Model::results, from which all results are read.
+// Further analyses add their own .cpp files and reuse Element::stiffness() and the results.
 #pragma once
 
 #include <Eigen/Dense>
@@ -194,7 +201,6 @@ struct JointDOF {
   double c = 0, gap = 0;
 };
 
-// joint of an element end at a node
 // ---------------------------------------------------------------- results of a point
 
 // State of a point of an element (or a node) in one load case: position, displacements and
@@ -243,6 +249,13 @@ public:
   Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
 };
 
+// strains and stresses (x, y, xy) at one height of a shell element, and the strength they are measured by
+class Surface3DSigEps {
+public:
+  Vec3 eps = Vec3::Zero(), sig = Vec3::Zero();
+  double ft = 1;
+};
+
 // ---------------------------------------------------------------- elements
 
 class Element : public DeepCloneable {
@@ -261,7 +274,6 @@ public:
   Vec3 pos(int i) const;
   bool counts() const { return active_ && !softkilled; }
 
-  virtual int dofsPerNode() const { return 6; }
   virtual bool isLine() const { return false; }
   virtual double volume() const = 0;
   virtual double weight() const;
@@ -357,7 +369,8 @@ public:
   int ind = -1;
   Model* model = nullptr;
   TriMembrane3D* elem(int i) const;
-  // model node indexes of the mesh's vertexes, in ascending order
+  // model node indexes of the mesh's vertexes, in the order the elements first name them (the
+  // order in which the model numbers the vertexes of a shell's mesh)
   std::vector<int> vertexes() const;
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
 };
@@ -370,6 +383,7 @@ public:
   DeepCloneable* clone() const override { return new Edge(*this); }
 };
 
+// joint of an element end at a node
 class Joint : public DeepCloneable {
 public:
   int node = -1;
