@@ -6,6 +6,4 @@ namespace Speckle.Core.Kits { internal static class NamespaceDoc { } }
 namespace Speckle.Core.Logging { internal static class NamespaceDoc { } }
 namespace Speckle.Core.Models.Extensions { internal static class NamespaceDoc { } }
 namespace Speckle.Core.Transports { internal static class NamespaceDoc { } }
-namespace Objects.Converter.RhinoGh { internal static class NamespaceDoc { } }
 namespace Objects.Other { internal static class NamespaceDoc { } }
-namespace ConnectorGrasshopper.Extras { internal static class NamespaceDoc { } }
