@@ -401,6 +401,26 @@ namespace Quadaria.Exporters.Ifc
         void RegisterElementMember(ModelElementStraightLine element, IIfcStructuralCurveMember member) =>
             _elementMemberMap[element.ind] = member;
 
+        void RegisterFaceMember(int elementInd, IIfcStructuralSurfaceMember member, IEnumerable<int> nodeIndices)
+        {
+            if (!_shellFaceMembers.TryGetValue(elementInd, out var members))
+                _shellFaceMembers[elementInd] = members = new List<(IIfcStructuralSurfaceMember, int[])>();
+            members.Add((member, nodeIndices.ToArray()));
+        }
+
+        /// <summary>
+        /// The eccentricity of a member in its local axes, or null if it has none.
+        /// </summary>
+        Vector3? GetMemberEccentricity(ModelElementStraightLine element)
+        {
+            if (!element.hasEccent)
+                return null;
+            Vector3 global = element.totalEccentricity(_model);
+            Vector3[] cos = element.localCoSys(_nodes);
+            var local = new Vector3(global * cos[0].Unitized, global * cos[1].Unitized, global * cos[2].Unitized);
+            return local.Length <= PositionTolerance ? (Vector3?)null : local;
+        }
+
         void RegisterCroSecMember(CroSec croSec, IIfcObjectDefinition member)
         {
             if (croSec is null)

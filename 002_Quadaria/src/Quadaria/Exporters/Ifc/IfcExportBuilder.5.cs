@@ -11,7 +11,6 @@ using Quadaria.Loads.ModalLoads;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Nodes;
-using Quadaria.Sections;
 using Quadaria.Supports;
 using Xbim.Common;
 using Xbim.Ifc;
@@ -33,6 +32,31 @@ namespace Quadaria.Exporters.Ifc
 
         // The following load types have no IFC counterpart in this export. They are reported as
         // model warnings and not exported.
+
+        public void VisitConcentratedForce(ConcentratedForce load, double f, ModelElement element)
+        {
+            BuildConcentratedAction(load, element, true);
+        }
+
+        public void VisitConcentratedMoment(ConcentratedMoment load, double f, ModelElement element)
+        {
+            BuildConcentratedAction(load, element, false);
+        }
+
+        // Gravity is written with its load case (BuildLoadCase), and load case combinations are
+        // built from the model's combination collection, so visiting them adds nothing.
+        public void VisitGravityLoad(GravityLoad l, double f, ModelElement e) { }
+
+        public void VisitLoadCaseCombination(BuilderLoadCaseCombination l, double f, ModelElement e) { }
+
+        public void VisitLoadCaseCombinationOptions(BuilderLoadCaseOptions l, double f, ModelElement e) { }
+
+        public void VisitLoadCaseCombinationProperties(BuilderLoadCaseProperties l, double f, ModelElement e) { }
+
+        public void VisitImperfectionLoad(Imperfection l, double f, ModelElement e)
+        {
+            WarnNotSupportedLoad(l);
+        }
 
         public void VisitMeshLoad(MeshLoad l, double f, ModelElement e)
         {
@@ -176,6 +200,22 @@ namespace Quadaria.Exporters.Ifc
             IfcGlobalOrLocalEnum orientation = load.LoadOrientation == LoadOrientation.local ? IfcGlobalOrLocalEnum.LOCAL_COORDS : IfcGlobalOrLocalEnum.GLOBAL_COORDS;
             IfcProjectedOrTrueLengthEnum projected = load.LoadOrientation == LoadOrientation.proj ? IfcProjectedOrTrueLengthEnum.PROJECTED_LENGTH : IfcProjectedOrTrueLengthEnum.TRUE_LENGTH;
 
+            // One curve action on the member's edge, in the load's case.
+            void AddAction(IIfcStructuralLoad loadValue, IfcStructuralCurveActivityTypeEnum type)
+            {
+                IIfcStructuralCurveAction action = CurveAction(a =>
+                {
+                    a.AppliedLoad = loadValue;
+                    a.GlobalOrLocal = orientation;
+                    a.ProjectedOrTrue = projected;
+                    a.DestabilizingLoad = new IfcBoolean(false);
+                    a.Representation = EdgeShape(line);
+                    if (IsIfc4) a.PredefinedType = type;
+                });
+                ConnectActivity(member, action);
+                RegisterAction(load.LcName, action);
+            }
+
             // A curve that spans the whole element (0 to 1) with one value throughout becomes a
             // single CONST action. This holds for both schemas, so IFC2x3 gets no linearization
             // warning in that case.
@@ -252,7 +292,7 @@ namespace Quadaria.Exporters.Ifc
             var buckets = new Dictionary<double, List<IIfcStructuralLoadGroup>>();
             // The contributions are leaf load cases with factors scaled from 1.0. A load case with
             // no group yet is created here via GetOrAddLoadCase.
-            foreach (Tuple<LoadComponent, double> contribution in combination.GetLoadLeafContributions(1.0))
+            foreach (Tuple<Loads.Combination.LoadComponent, double> contribution in combination.GetLoadLeafContributions(1.0))
             {
                 IIfcStructuralLoadGroup leafGroup = GetOrAddLoadCase(contribution.Item1.Name, null);
                 // Exact double keys group contributions by factor. Factors that differ only by

@@ -3,7 +3,6 @@ namespace Quadaria.Exporters.Ifc
 	using System;
 	using Elements;
 	using Geometry;
-	using JetBrains.Annotations;
 	using Loads;
 	using Utilities;
 	using Xbim.Ifc;

@@ -29,7 +29,7 @@ namespace Quadaria.Exporters.Ifc
         /// model assembly.
         /// </summary>
         private const string LogPrefix = "IFC Import";
-        private readonly IfcImportSettings _settings;
+        private readonly Quadaria.Exporters.IfcImportSettings _settings;
         private readonly MessageLogger _logger;
 
         private IfcStore _ifcStore;
@@ -66,11 +66,11 @@ namespace Quadaria.Exporters.Ifc
         /// </summary>
         private Dictionary<int, MaterialProperties> _materialProps;
 
-        public IfcImportBuilder(IfcImportSettings settings, MessageLogger logger = null)
+        public IfcImportBuilder(Quadaria.Exporters.IfcImportSettings settings, MessageLogger logger = null)
         {
             // A null settings argument falls back to the defaults, so the rest of the class never
             // checks _settings for null.
-            _settings = settings ?? new IfcImportSettings();
+            _settings = settings ?? new Quadaria.Exporters.IfcImportSettings();
             // The logger may be null; every log call goes through ?. and is then silently dropped.
             _logger = logger;
         }

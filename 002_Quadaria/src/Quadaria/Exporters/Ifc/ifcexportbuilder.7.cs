@@ -10,7 +10,6 @@ using Xbim.Ifc4.MaterialResource;
 using Xbim.Ifc4.MeasureResource;
 using Xbim.Ifc4.PropertyResource;
 using Material = Quadaria.Materials.FemMaterial;
-using static Quadaria.Exporters.Ifc.IfcUtility;
 
 namespace Quadaria.Exporters.Ifc
 {
