@@ -1,5 +1,6 @@
 using Quadaria.Elements;
 using Quadaria.Geometry;
+using Quadaria.Utilities;
 using SAF.DataAccess.Models.Enums;
 using SAF.DataAccess.Models.Interfaces;
 using SAF.DataAccess.Models.StructuralElements;

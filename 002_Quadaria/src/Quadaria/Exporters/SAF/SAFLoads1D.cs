@@ -220,7 +220,7 @@ namespace Quadaria.Exporters.SAF
 
         private void _VisitPolylinearForce(DistributedForce load, double factor, ModelElement element)
         {
-            IEnumerable<LoadComponent> loadComponents = ExportUtilities.DeconstructLoad(load, factor, simplify: true);
+            IEnumerable<LoadComponent> loadComponents = ExportUtilities.DeconstructLoad(load, factor, includeAll: false);
             // Extent is guessed from the number of components after simplification: fewer than 6
             // counts as Full, otherwise Partial.
             ExcelExtentOfForceOnBeam extent = loadComponents.Count() < 6 ? ExcelExtentOfForceOnBeam.Full : ExcelExtentOfForceOnBeam.Partial;

@@ -112,7 +112,7 @@ namespace Quadaria.Exporters.SAF
         /// <summary>
         /// Same scheme as Element1DName with a "Surf" prefix.
         /// </summary>
-        public static string Element2DName(ModelElement element)
+        public static string Element2DName(this ModelElement element)
         {
             string result = $"Surf{element.ind}";
             if (element.id != string.Empty)
@@ -196,7 +196,7 @@ namespace Quadaria.Exporters.SAF
         /// <summary>
         /// Get Color.ToHex in a nullsafe manner. Returns string.Empty if null.
         /// </summary>
-        public static string ToHex(Color? c)
+        public static string ToHex(this Color? c)
         {
             // Alpha is dropped; only RGB is written as six hex digits.
             if (c != null) return $"#{c.Value.R:X2}{c.Value.G:X2}{c.Value.B:X2}";
