@@ -555,6 +555,121 @@ namespace Quadaria.Exporters.Ifc
       return total;
     }
 
+    /// <summary>
+    /// A planar mesh bounded by one loop of naked edges becomes its outline extruded along the
+    /// mesh normal from bottom to top. Returns false for a curved mesh or one with openings.
+    /// </summary>
+    private bool TryBuildShellExtrusion(IMesh mesh, double top, double bottom,
+      out IIfcExtrudedAreaSolid solid, out Plane3 plane)
+    {
+      solid = null;
+      plane = null;
+      List<List<int>> loops = ChainNakedEdgeLoops(mesh);
+      Vector3 normal = GetMeanNormal(mesh);
+      if (loops == null || loops.Count != 1 || normal.Length <= PositionTolerance)
+        return false;
+      normal = normal.Unitized;
+      Point3 origin = mesh.Vertices[loops[0][0]];
+      if (mesh.Vertices.Any(v => Math.Abs((v - origin) * normal) > PositionTolerance))
+        return false;
+
+      // The extrusion starts at the bottom of the shell and runs along the normal by its thickness.
+      plane = new Plane3(origin + normal * bottom, normal);
+      Plane3 basePlane = plane;
+      List<Point2> outline = loops[0]
+        .Select(i => mesh.Vertices[i] - basePlane.Origin)
+        .Select(d => new Point2(d * basePlane.XAxis, d * basePlane.YAxis))
+        .ToList();
+      IIfcArbitraryClosedProfileDef profile = New<IIfcArbitraryClosedProfileDef>(p =>
+      {
+        p.ProfileType = IfcProfileTypeEnum.AREA;
+        p.OuterCurve = ClosedPolyline(outline);
+      });
+      solid = Extrusion(profile, top - bottom);
+      return true;
+    }
+
+    /// <summary>
+    /// The shell as a closed triangle mesh: every vertex is offset along its (area-weighted)
+    /// normal to the top and to the bottom of the faces around it, and the naked edges are closed
+    /// by side faces. Returns false if the result is not closed (e.g. T-junctions on the boundary).
+    /// </summary>
+    private bool TryBuildClosedShellMesh(ModelMembrane membrane, out List<Point3> vertices, out List<int[]> faces)
+    {
+      vertices = null;
+      faces = null;
+      IMesh mesh = membrane.mesh;
+      List<List<int>> loops = ChainNakedEdgeLoops(mesh);
+      if (loops == null)
+        return false;
+      CroSec_Shell shellSection = membrane.crosec as CroSec_Shell;
+      double defaultThickness = membrane.crosec != null ? membrane.crosec.getHeight() : 0.0;
+
+      int n = mesh.Vertices.Count;
+      var normals = new Vector3[n];
+      var tops = new double[n];
+      var bottoms = new double[n];
+      var counts = new int[n];
+      var corners = new List<int[]>(mesh.Faces.Count);
+      IReadOnlyList<Vector3> areas = mesh.faceAreas(false);
+      for (int f = 0; f < mesh.Faces.Count; f++)
+      {
+        Face3 face = mesh.Faces[f];
+        int[] c = face.IsQuad ? new[] { face.A, face.B, face.C, face.D } : new[] { face.A, face.B, face.C };
+        corners.Add(c);
+        GetFaceHeights(shellSection, f, defaultThickness, out double t, out double b);
+        foreach (int v in c)
+        {
+          normals[v] += areas[f];
+          tops[v] += t;
+          bottoms[v] += b;
+          counts[v]++;
+        }
+      }
+
+      vertices = new List<Point3>(2 * n);
+      for (int v = 0; v < n; v++)
+      {
+        if (counts[v] == 0 || normals[v].Length <= 0.0)
+          return false;
+        vertices.Add(mesh.Vertices[v] + normals[v].Unitized * (tops[v] / counts[v]));
+      }
+      for (int v = 0; v < n; v++)
+        vertices.Add(mesh.Vertices[v] + normals[v].Unitized * (bottoms[v] / counts[v]));
+
+      // Top faces keep the mesh orientation, bottom faces are reversed; both are fanned into
+      // triangles.
+      faces = new List<int[]>();
+      var directedEdges = new HashSet<(int, int)>();
+      foreach (int[] c in corners)
+      {
+        for (int k = 1; k + 1 < c.Length; k++)
+        {
+          faces.Add(new[] { c[0], c[k], c[k + 1] });
+          faces.Add(new[] { n + c[0], n + c[k + 1], n + c[k] });
+        }
+        for (int k = 0; k < c.Length; k++)
+          directedEdges.Add((c[k], c[(k + 1) % c.Length]));
+      }
+
+      // Each naked edge gets a side quad turned against the top face that runs along it.
+      foreach (List<int> loop in loops)
+      {
+        for (int k = 0; k < loop.Count; k++)
+        {
+          int a = loop[k];
+          int b = loop[(k + 1) % loop.Count];
+          if (!directedEdges.Contains((a, b)))
+            (a, b) = (b, a);
+          faces.Add(new[] { b, a, n + a });
+          faces.Add(new[] { b, n + a, n + b });
+        }
+      }
+
+      // Closed means every edge is shared by exactly two triangles.
+      return GetFacesAtEdges(faces).Values.All(list => list.Count == 2);
+    }
+
     /// <summary>Area-weighted mean of the face normals of a mesh.</summary>
     private static Vector3 GetMeanNormal(IMesh mesh)
     {

@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 
 using Quadaria.Elements;
+using Quadaria.Joints;
 using Quadaria.Loads;
 using Quadaria.Utilities;
 
 using Xbim.Ifc;
 using Xbim.Ifc4.Interfaces;
 using Xbim.Ifc4.MeasureResource;
+using Xbim.Ifc4.StructuralLoadResource;
 
 namespace Quadaria.Exporters.Ifc {
 
@@ -182,6 +184,79 @@ namespace Quadaria.Exporters.Ifc {
         #endregion
 
         #region Joints and Supports
+        /// <summary>
+        /// Each joint line of the model becomes a structural curve connection along its nodes (a
+        /// path of edges), with its stiffnesses as edge condition and its target elements and
+        /// directions in a Quadaria_JointLine property set.
+        /// </summary>
+        void BuildJointLines() {
+            if (_model?.jointLines == null) {
+                return;
+            }
+            foreach (JointLine jointLine in _model.jointLines) {
+                IReadOnlyList<int> nodeInds = jointLine.Pos.Indexes();
+                if (nodeInds.Count < 2) {
+                    AddWarning($"{LogPrefix} a joint line without at least two nodes was skipped.");
+                    continue;
+                }
+                IIfcPath path = New<IIfcPath>(p => {
+                    for (int i = 1; i < nodeInds.Count; i++) {
+                        NodeRef start = EnsureNode(nodeInds[i - 1]);
+                        NodeRef end = EnsureNode(nodeInds[i]);
+                        p.EdgeList.Add(New<IIfcOrientedEdge>(o => {
+                            o.EdgeElement = New<IIfcEdge>(e => {
+                                e.EdgeStart = start.Vertex;
+                                e.EdgeEnd = end.Vertex;
+                            });
+                            o.Orientation = true;
+                        }));
+                    }
+                });
+                IIfcStructuralCurveConnection connection = New<IIfcStructuralCurveConnection>(c => {
+                    c.Name = string.IsNullOrEmpty(jointLine.name) ? "JointLine" : jointLine.name;
+                    c.Representation = ProductShape(TopologyRepresentation("Path", path));
+                    c.AppliedCondition = JointLineCondition(jointLine.c);
+                });
+                _analyticalItems.Add(connection);
+
+                IIfcPropertySet pset = New<IIfcPropertySet>(p => {
+                    p.Name = JointLinePsetName;
+                    p.HasProperties.Add(SingleValue("ElementIds", Text(string.Join("|", jointLine.ElementIds))));
+                    // The exported plane angle unit is the radian.
+                    p.HasProperties.Add(SingleValue("DAlpha", new IfcReal(jointLine.DAlpha)));
+                    p.HasProperties.Add(SingleValue("YDir", Text(FormatVector(jointLine.Ydir))));
+                    p.HasProperties.Add(SingleValue("ZDir", Text(FormatVector(jointLine.Zdir))));
+                });
+                New<IIfcRelDefinesByProperties>(r => {
+                    r.RelatedObjects.Add(connection);
+                    r.RelatingPropertyDefinition = pset;
+                });
+            }
+        }
+
+        /// <summary>
+        /// Null stiffness is rigid and stays unset, zero is free and a positive value is a spring
+        /// per length.
+        /// </summary>
+        IIfcBoundaryEdgeCondition JointLineCondition(double?[] c) {
+            IfcModulusOfTranslationalSubgradeReactionSelect Translational(int i)
+                => c == null || i >= c.Length || c[i] == null ? null
+                : c[i] > 0 ? new IfcModulusOfLinearSubgradeReactionMeasure(c[i].Value * _toForceLenLen)
+                : (IfcModulusOfTranslationalSubgradeReactionSelect)new IfcBoolean(false);
+            IfcModulusOfRotationalSubgradeReactionSelect Rotational(int i)
+                => c == null || i >= c.Length || c[i] == null ? null
+                : c[i] > 0 ? new IfcModulusOfRotationalSubgradeReactionMeasure(c[i].Value * _toMomentRadLen)
+                : (IfcModulusOfRotationalSubgradeReactionSelect)new IfcBoolean(false);
+            return New<IIfcBoundaryEdgeCondition>(b => {
+                b.TranslationalStiffnessByLengthX = Translational(0);
+                b.TranslationalStiffnessByLengthY = Translational(1);
+                b.TranslationalStiffnessByLengthZ = Translational(2);
+                b.RotationalStiffnessByLengthX = Rotational(3);
+                b.RotationalStiffnessByLengthY = Rotational(4);
+                b.RotationalStiffnessByLengthZ = Rotational(5);
+            });
+        }
+
         /// <summary>
         /// Maps an entity name to the one used in its place when writing IFC2x3.
         /// </summary>
