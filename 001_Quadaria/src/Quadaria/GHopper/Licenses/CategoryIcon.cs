@@ -1,4 +1,4 @@
-using static Grasshopper.Instances;
+using ComponentServer = Grasshopper.Kernel.GH_ComponentServer;
 using Grasshopper.Kernel;
 
 namespace Quadaria.GHopper.Licenses
