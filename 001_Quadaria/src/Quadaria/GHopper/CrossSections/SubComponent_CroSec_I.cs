@@ -46,7 +46,7 @@ namespace Quadaria.GHopper.CrossSections
       // shown default matches the user's unit system; if the display unit is mm, 9.6 cm appears as
       // 96.
       double[] defaults = conv1.toUnit(conv2.toBase(default_values));
-      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), Resources._CreatesRectangularTrapezoidAndTriangularHollowCrossSections, (Grasshopper.Kernel.IGH_Component) null)
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), Resources._CreatesRectangularTrapezoidAndTriangularHollowCrossSections, null)
       {
         Icon = Resources.IProfile
       };

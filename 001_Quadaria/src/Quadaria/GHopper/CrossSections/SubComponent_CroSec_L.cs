@@ -44,7 +44,7 @@ namespace Quadaria.GHopper.CrossSections
       // Converted from centimetres via base units to the display unit so the shown default matches
       // the active unit system.
       double[] defaults = conv1.toUnit(conv2.toBase(default_values));
-      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), "Creates angle (L-) cross sections.", (Grasshopper.Kernel.IGH_Component) null)
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), "Creates angle (L-) cross sections.", null)
       {
         Icon = Resources.IProfile
       };

@@ -39,7 +39,7 @@ namespace Quadaria.GHopper.CrossSections
     public override void registerEvaluationUnits(EvaluationUnitManager manager)
     {
       UnitConversion conv = UnitsConversionFactory.Conv().cm();
-      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), (string) null, (Grasshopper.Kernel.IGH_Component) null);
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), (string) null, null);
       manager.RegisterUnit(eval_unit);
       eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, (IGH_Goo) null);
       eval_unit.Inputs[0].Parameter.Optional = true;

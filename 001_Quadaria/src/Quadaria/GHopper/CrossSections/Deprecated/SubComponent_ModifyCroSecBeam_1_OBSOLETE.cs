@@ -44,7 +44,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       UnitConversion unitConversion5 = unitsConversionFactory.cm6();
       // The unit is registered before its inputs are added. Inputs are then addressed by position,
       // so the Inputs[n] indices below depend on this registration order.
-      EvaluationUnit unit = new EvaluationUnit(this.name(), this.display_name(), "Modifies the properties of a given beam cross section on the fly. If no cross section is given it modifies cross sections defined via cross section name when the model is assembled. Regular expressions (they start with '&') can be used to specify more than one cross section to be modified.", (string[]) null);
+      EvaluationUnit unit = new EvaluationUnit(this.name(), this.display_name(), "Modifies the properties of a given beam cross section on the fly. If no cross section is given it modifies cross sections defined via cross section name when the model is assembled. Regular expressions (they start with '&') can be used to specify more than one cross section to be modified.", null);
       unit.Icon = Quadaria.Properties.Resources.ModifyCrossSection;
       mngr.RegisterUnit(unit);
       unit.RegisterInputParam((IGH_Param) new Param_CrossSection(), "CroSec", "CroSec", "Cross section to modify on the fly or no input if modification shall take place in the model based on the name of the cross section.");

@@ -11,11 +11,13 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     /// </summary>
     public class EvaluationUnit
     {
-        public EvaluationUnit(string name, string display_name, string description = null, IGH_Component subSubCategory = null)
+        public EvaluationUnit(string name, string display_name, string description = null, Bitmap icon = null,
+            string key = null, string subSubCategory = null)
         {
             Name = name;
             DisplayName = display_name;
             Description = description;
+            Icon = icon;
         }
 
         public string Name { get; set; }

@@ -9,7 +9,7 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     {
         double value;
 
-        public MenuSlider(int index, string id, double minValue, double maxValue, double DefaultValue, int decimals)
+        public MenuSlider(int index, string id, double minValue, double maxValue, double DefaultValue, int decimals = 2)
             : base(index, id)
         {
             MinValue = minValue;
