@@ -158,8 +158,8 @@ namespace Grasshopper.Kernel
 
     public void AddVolatileData(GH_Path path, int index, object data)
     {
-      var t = Convert(data);
-      if (index < 0) m_data.Append(t, path); else m_data.Insert(t, path, index);
+      if (index < 0) { AppendConverted(path, data); return; }
+      m_data.Insert(Convert(data), path, index);
     }
     public void AddVolatileDataList(GH_Path path, IEnumerable list)
     {
@@ -202,6 +202,17 @@ namespace Grasshopper.Kernel
     }
 
     public override void ComputeData() => Phase = GH_SolutionPhase.Computed;
+
+    /// <summary>An input of a component expires its component; other parameters expire their recipients.</summary>
+    public override void ExpireDownStreamObjects()
+    {
+      if (Attributes?.Parent?.DocObject is IGH_Component owner && owner.Params.Input.Contains(this))
+      {
+        owner.ExpireDownStreamObjects();
+        return;
+      }
+      base.ExpireDownStreamObjects();
+    }
 
     internal override IEnumerable<IGH_ActiveObject> DownstreamObjects()
     {
