@@ -1,4 +1,4 @@
-using ComponentServer = Grasshopper.Kernel.GH_ComponentServer;
+using static Grasshopper.Instances;
 using Grasshopper.Kernel;
 
 namespace Quadaria.GHopper.Licenses
