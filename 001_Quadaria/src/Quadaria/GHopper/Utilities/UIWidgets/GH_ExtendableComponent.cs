@@ -9,7 +9,8 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
     /// <summary>
     /// A component with menus of controls (built in Setup) whose values its solution reads, and,
     /// when it holds a BaseWorker, a solution run by a copy of that worker. The controls' values
-    /// are stored with the component and restored before OnComponentLoaded.
+    /// are stored with the component, each under its kind and position, and restored before
+    /// OnComponentLoaded.
     /// </summary>
     public abstract class GH_ExtendableComponent : GH_Component
     {
@@ -112,7 +113,7 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
             int i = 0;
             foreach (var control in MenuControls())
             {
-                string key = "MenuControl" + i++;
+                string key = control.GetType().Name + i++;
                 switch (control)
                 {
                     case MenuCheckBox checkBox: writer.SetBoolean(key, checkBox.Active); break;
@@ -131,7 +132,7 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
             int i = 0;
             foreach (var control in MenuControls())
             {
-                string key = "MenuControl" + i++;
+                string key = control.GetType().Name + i++;
                 if (!reader.ItemExists(key))
                     continue;
                 switch (control)
