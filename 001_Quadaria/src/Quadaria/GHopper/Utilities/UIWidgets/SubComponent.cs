@@ -39,5 +39,13 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
         public virtual void BeforeSolveInstance(GH_Component component) { }
 
         public virtual void DrawViewportWires(IGH_PreviewArgs args) { }
+
+        /// <summary>
+        /// The message goes to the host component.
+        /// </summary>
+        protected void AddRuntimeMessage(GH_RuntimeMessageLevel level, string text)
+        {
+            BaseComponent.AddRuntimeMessage(level, text);
+        }
     }
 }
