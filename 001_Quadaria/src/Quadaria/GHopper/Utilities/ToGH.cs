@@ -1,3 +1,4 @@
+using Grasshopper;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
