@@ -3,6 +3,7 @@ using Quadaria.Geometry;
 using Quadaria.Geometry.Intersection;
 using Rhino.Geometry;
 using Rhino.Geometry.Intersect;
+using CurveIntersections = Rhino.Geometry.Intersect.CurveIntersections;
 using ThirdParty;
 
 namespace Quadaria.GHopper.Geometry {

@@ -8,6 +8,8 @@ using Grasshopper.Kernel.Geometry.Delaunay;
 using Quadaria.GHopper.Geometry;
 using Rhino.Geometry;
 using Rhino.Geometry.Intersect;
+using Mesh = Rhino.Geometry.Mesh;
+using Point3d = Rhino.Geometry.Point3d;
 
 namespace Quadaria.GHopper.Utilities.Mesher
 {
