@@ -1,6 +1,7 @@
 // Stand-in of the native finite-element engine (libquadaria): shell mesh topology, nodal results of shells and the stream and iso lines traced on them.
 #include <algorithm>
 #include <cmath>
+#include <mutex>
 #include <set>
 #include <stdexcept>
 #include <unordered_map>
@@ -44,12 +45,14 @@ int Mesh::neighbour(int f, int k) const {
 }
 
 namespace {
-struct Topology {
+// a shell mesh's topology and what it was built from
+struct Topology : feb::DeepCloneable {
   std::vector<feb::TriMembrane3D*> elems;
   std::vector<int> nodes;  // the elements' nodes when the mesh was built
   Mesh mesh;
+  feb::DeepCloneable* clone() const override { return new Topology(*this); }
 };
-std::unordered_map<const feb::ShellMesh*, Topology> topologies;
+std::mutex topologyLock;
 
 std::vector<feb::TriMembrane3D*> elemsOf(feb::ShellMesh* s) {
   std::vector<feb::TriMembrane3D*> out;
@@ -59,12 +62,16 @@ std::vector<feb::TriMembrane3D*> elemsOf(feb::ShellMesh* s) {
 }
 }  // namespace
 
-Mesh& topology(feb::ShellMesh* s) {
+Topology& topologyOf(feb::ShellMesh* s) {
   std::vector<feb::TriMembrane3D*> elems = elemsOf(s);
   std::vector<int> nodes;
   for (feb::TriMembrane3D* e : elems) nodes.insert(nodes.end(), e->nodes.begin(), e->nodes.end());
-  Topology& t = topologies[s];
-  if (t.elems == elems && t.nodes == nodes && t.mesh.faces.size() == elems.size()) return t.mesh;
+  std::lock_guard<std::mutex> lock(topologyLock);
+  auto* old = dynamic_cast<Topology*>(s->topology.get());
+  if (old && old->elems == elems && old->nodes == nodes) return *old;
+  // a new one: a copy of the shell mesh may still use the old
+  auto built = std::make_shared<Topology>();
+  Topology& t = *built;
   t.elems = elems;
   t.nodes = nodes;
   t.mesh = Mesh();
@@ -84,25 +91,28 @@ Mesh& topology(feb::ShellMesh* s) {
     t.mesh.faces.push_back(face);
   }
   t.mesh.finalize();
-  return t.mesh;
+  s->topology = built;
+  return t;
 }
+
+Mesh& topology(feb::ShellMesh* s) { return topologyOf(s).mesh; }
 
 // ---------------------------------------------------------------- stream lines
 
 FlowPathPos TriStream::at(int f, const Vec3& x, bool boundary) const {
-  Vec3 l = mesh->triangle(f).barycentric(x);
+  Vec3 l = mesh.triangle(f).barycentric(x);
   FlowPathPos p;
   p.pos = x;
-  for (int k = 0; k < 3; k++) p.pos_disp += l[k] * disp.at(mesh->faces[f][k]);
+  for (int k = 0; k < 3; k++) p.pos_disp += l[k] * disp.at(mesh.faces[f][k]);
   p.on_boundary = boundary;
   return p;
 }
 
 // the field in the plane of face f at x
 Vec3 TriStream::field(int res, int f, const Vec3& x) const {
-  Triangle3d tri = mesh->triangle(f);
+  Triangle3d tri = mesh.triangle(f);
   Vec3 l = tri.barycentric(x), v = Vec3::Zero();
-  for (int k = 0; k < 3; k++) v += l[k] * vecs.at(res).at(mesh->faces[f][k]);
+  for (int k = 0; k < 3; k++) v += l[k] * vecs.at(res).at(mesh.faces[f][k]);
   return v - v.dot(tri.normal) * tri.normal;
 }
 
@@ -110,18 +120,18 @@ Vec3 TriStream::field(int res, int f, const Vec3& x) const {
 std::vector<std::pair<int, Vec3>> TriStream::seeds(const Vec3& p1, const Vec3& p2) const {
   std::vector<std::pair<int, Vec3>> out;
   Seg3d seg(p1, p2);
-  for (size_t f = 0; f < mesh->faces.size(); f++) {
-    Triangle3d tri = mesh->triangle((int)f);
+  for (size_t f = 0; f < mesh.faces.size(); f++) {
+    Triangle3d tri = mesh.triangle((int)f);
     const Vec3* x = tri.intersect(seg);
     if (!x) continue;
     bool known = false;
     for (auto& s : out) known = known || (s.second - *x).norm() <= std::max(Ltol, 1e-12);
     if (!known) out.emplace_back((int)f, *x);
   }
-  if (out.empty() && !mesh->faces.empty()) {
+  if (out.empty() && !mesh.faces.empty()) {
     double best = 1e300;
-    for (size_t f = 0; f < mesh->faces.size(); f++) {
-      Vec3 x = mesh->triangle((int)f).closestPoint(p1);
+    for (size_t f = 0; f < mesh.faces.size(); f++) {
+      Vec3 x = mesh.triangle((int)f).closestPoint(p1);
       if ((x - p1).norm() < best) {
         best = (x - p1).norm();
         out.assign(1, {(int)f, x});
@@ -149,7 +159,7 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
   for (int it = 0; it < maxIter; it++) {
     Vec3 d = direction(f, x, prev);
     if (d.isZero()) break;
-    Triangle3d tri = mesh->triangle(f);
+    Triangle3d tri = mesh.triangle(f);
     // distance to the edge through which the line leaves the face
     double exit = 1e300;
     int edge = -1;
@@ -198,7 +208,7 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
     Vec3 next = x + step * d;
     travelled += step;
     if (leaves) {
-      int g = edge < 0 ? -1 : mesh->neighbour(f, edge);
+      int g = edge < 0 ? -1 : mesh.neighbour(f, edge);
       if (g < 0) {
         path.push_back(at(f, next, true));
         break;
@@ -244,7 +254,7 @@ void TriStream::traceDirections(int res, const Vec3& p1, const Vec3& p2, double 
 // iso lines: the points where the value crosses val on the edges, joined face by face
 std::vector<std::vector<FlowPathPos>> TriStream::isoLines(int res, double val, int onlyFace) const {
   const std::vector<double>& s = scals.at(res);
-  const Mesh& m = *mesh;
+  const Mesh& m = mesh;
   auto above = [&](int v) { return s.at(v) >= val; };
   auto crosses = [&](int f, int k) { return above(m.faces[f][k]) != above(m.faces[f][(k + 1) % 3]); };
   auto point = [&](int f, int k) {
@@ -308,9 +318,9 @@ VectReal TriStream::traceIso(int res, const Vec3& p1, const Vec3& p2) {
   paths.clear();
   VectReal vals;
   for (auto& s : seeds(p1, p2)) {
-    Vec3 l = mesh->triangle(s.first).barycentric(s.second);
+    Vec3 l = mesh.triangle(s.first).barycentric(s.second);
     double val = 0;
-    for (int k = 0; k < 3; k++) val += l[k] * scals[res].at(mesh->faces[s.first][k]);
+    for (int k = 0; k < 3; k++) val += l[k] * scals[res].at(mesh.faces[s.first][k]);
     for (auto& line : isoLines(res, val, s.first)) {
       paths.push_back(line);
       vals.push_back(val);
@@ -529,7 +539,7 @@ API int CSharp_Mesh_meshInd__SWIG_1(void* p, int node) {
 API void* CSharp_VertexSet_vertex__SWIG_0(void* p, int i) { GUARD(return ref<VertexSet>(p, "VertexSet")->verts.at(i), nullptr) }
 API void* CSharp_ShellMesh_mesh__SWIG_0(void* p) { GUARD(return &topology(S(p)), nullptr) }
 // the elements in the order of the faces
-API void* CSharp_ShellMesh_elems__SWIG_0(void* p) { GUARD(topology(S(p)); return &topologies.at(S(p)).elems, nullptr) }
+API void* CSharp_ShellMesh_elems__SWIG_0(void* p) { GUARD(return &topologyOf(S(p)).elems, nullptr) }
 using Elems = std::vector<feb::TriMembrane3D*>;
 API unsigned CSharp_VectTriMembrane3D_size(void* p) { return (unsigned)P<Elems>(p)->size(); }
 API void* CSharp_VectTriMembrane3D_getitem(void* p, int i) { GUARD(return P<Elems>(p)->at(i), nullptr) }
@@ -591,7 +601,7 @@ TriStream* newStream(void* mesh, void* disp, int maxits, double Ltol, double dAt
   Mesh* m = ref<Mesh>(mesh, "Mesh");
   Vecs& d = *ref<Vecs>(disp, "VectVec3d");
   if (d.size() != m->verts.size()) throw std::invalid_argument("one displaced position per vertex is needed");
-  auto* s = new TriStream(m, d);
+  auto* s = new TriStream(*m, d);
   s->maxits = maxits;
   s->Ltol = Ltol;
   s->dAtol = dAtol;
@@ -615,12 +625,12 @@ API void* CSharp_new_TriStream__SWIG_3(void* mesh, void* disp) {
 API void CSharp_delete_TriStream(void* p) { delete P<TriStream>(p); }
 API int CSharp_TriStream_addNodalScals(void* p, void* v) {
   GUARD(TriStream* s = TS(p); auto& x = *ref<VectReal>(v, "VectReal");
-        if (x.size() != s->mesh->verts.size()) throw std::invalid_argument("one value per vertex is needed");
+        if (x.size() != s->mesh.verts.size()) throw std::invalid_argument("one value per vertex is needed");
         s->scals.push_back(x); return (int)s->scals.size() - 1, -1)
 }
 API int CSharp_TriStream_addNodalVecs(void* p, void* v) {
   GUARD(TriStream* s = TS(p); auto& x = *ref<Vecs>(v, "VectVec3d");
-        if (x.size() != s->mesh->verts.size()) throw std::invalid_argument("one vector per vertex is needed");
+        if (x.size() != s->mesh.verts.size()) throw std::invalid_argument("one vector per vertex is needed");
         s->vecs.push_back(x); return (int)s->vecs.size() - 1, -1)
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_2(void* p, int res, void* p1, void* p2, double sec, int maxIter,

@@ -372,6 +372,7 @@ public:
   // model node indexes of the mesh's vertexes, in the order the elements first name them (the
   // order in which the model numbers the vertexes of a shell's mesh)
   std::vector<int> vertexes() const;
+  std::shared_ptr<DeepCloneable> topology;  // faces, edges and vertexes (geom.h), built when asked for
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
 };
 

@@ -202,7 +202,7 @@ struct FlowPathPos {
 
 class TriStream {
 public:
-  const Mesh* mesh;
+  const Mesh mesh;         // a copy: the stream may outlive the shell mesh
   std::vector<Vec3> disp;  // displaced vertex positions
   int maxits = 1000;
   double Ltol = 1e-10, dAtol = 0.1;
@@ -210,7 +210,7 @@ public:
   std::vector<std::vector<double>> scals; // nodal scalar fields
   std::vector<std::vector<FlowPathPos>> paths;
 
-  TriStream(const Mesh* m, const std::vector<Vec3>& d) : mesh(m), disp(d) {}
+  TriStream(const Mesh& m, const std::vector<Vec3>& d) : mesh(m), disp(d) {}
   // stream lines of field res through the points where segment p1-p2 meets the mesh, both ways; with inertia the
   // field gives directions without sense
   void traceDirections(int res, const Vec3& p1, const Vec3& p2, double secLength, int maxIter, bool inertia);
