@@ -593,8 +593,10 @@ const ElementStraightLine& protoOf(void* e) {
 API void* CSharp_new_Stitch__SWIG_1(int n, void* e) { GUARD(return new Stitch(n, protoOf(e)), nullptr) }
 API void CSharp_delete_Stitch(void* p) { delete P<Stitch>(p); }
 API void* CSharp_Stitch_SWIGUpcast(void* p) { return static_cast<GeMapping*>(P<Stitch>(p)); }
-// the stitch keeps a copy of the edge
-API void CSharp_Stitch_addEdge(void* p, void* edge) { P<Stitch>(p)->edges.push_back(*ref<PolyElement>(edge, "PolyElement")); }
+// the stitch takes over the edge (C# gave up its ownership)
+API void CSharp_Stitch_addEdge(void* p, void* edge) {
+  GUARD(std::unique_ptr<PolyElement> e(ref<PolyElement>(edge, "PolyElement")); P<Stitch>(p)->edges.push_back(*e), )
+}
 API int CSharp_Stitch_edgesCount(void* p) { return (int)P<Stitch>(p)->edges.size(); }
 API int CSharp_Stitch_numberOfParameters(void* p) { return P<Stitch>(p)->numberOfParameters(); }
 API int CSharp_Stitch_parametersPerConnection(void* p) { return P<Stitch>(p)->parametersPerConnection(); }
