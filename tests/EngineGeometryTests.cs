@@ -301,6 +301,21 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // PrincipalMomentLines.solve: the curvature lines of the bent cantilever plate run along it and
+    // across it.
+    [Fact]
+    public void CurvatureLinesRunAlongAndAcrossABentPlate()
+    {
+      var model = CantileverPlate(null);
+      var seed = new[] { 0.7, 0.4, 0 };
+      var lines = new[] { new Surface3dFirstPrincipalKapa(0), (Surface3DVecEvalStrategy)new Surface3dSecondPrincipalKapa(0) }
+        .Select(k => Assert.Single(PrincipalLines(model, k, seed))).ToList();
+      var along = Assert.Single(lines, l => l.All(p => Math.Abs(p[1] - 0.4) < 0.02));
+      Assert.Equal(2, along.Max(p => p[0]) - along.Min(p => p[0]), 6);
+      var across = Assert.Single(lines, l => l.All(p => Math.Abs(p[0] - 0.7) < 0.02));
+      Assert.Equal(1, across.Max(p => p[1]) - across.Min(p => p[1]), 6);
+    }
+
     // ForceFlowLines: the stresses on cuts normal to the given direction, turned by theta, make
     // the field that the flow lines follow.
     [Fact]
@@ -394,6 +409,12 @@ namespace Quadaria.Tests
     // deflection at the tip.
     static double HingedPlateTip(double[] hingeStiffness)
     {
+      var model = CantileverPlate(hingeStiffness);
+      return model.state(0).nodeState(model.numberOfNodes() - 1 - (hingeStiffness == null ? 0 : 3)).disp_trans_global().z();
+    }
+
+    static Model CantileverPlate(double[] hingeStiffness)
+    {
       const int nx = 4, ny = 2;
       var model = new Model(1);
       var cs = new Surface3DCroSec();
@@ -453,7 +474,7 @@ namespace Quadaria.Tests
         Assert.Equal(ny + 1, refs.Count);
       }
       Assert.Equal(0, new Deform(model).analyze());
-      return model.state(0).nodeState(model.numberOfNodes() - 1 - (hingeStiffness == null ? 0 : ny + 1)).disp_trans_global().z();
+      return model;
     }
 
     // a hinge whose rotation about the line has the stiffness c per length adds F * a / (c * B)
