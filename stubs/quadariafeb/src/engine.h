@@ -371,8 +371,12 @@ public:
   TriMembrane3D* elem(int i) const;
   // model node indexes of the mesh's vertexes, in the order the elements first name them (the
   // order in which the model numbers the vertexes of a shell's mesh)
-  std::vector<int> vertexes() const;
+  const std::vector<int>& vertexes() const;
   DeepCloneable* clone() const override { return new ShellMesh(*this); }
+
+private:
+  mutable std::vector<int> vertexes_;
+  mutable size_t vertexesOf_ = 0;   // number of elements the vertexes were collected from
 };
 
 class Edge : public DeepCloneable {

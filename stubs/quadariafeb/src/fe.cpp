@@ -2,6 +2,7 @@
 #include "engine.h"
 
 #include <algorithm>
+#include <mutex>
 #include <stdexcept>
 #include <unordered_map>
 
@@ -717,13 +718,19 @@ void TriMembrane3D::sigEps(int lc, double z, Vec3& eps, Vec3& sig) const {
   sig = Q * (eps - eps0 - z * kap0);
 }
 
-std::vector<int> ShellMesh::vertexes() const {
+const std::vector<int>& ShellMesh::vertexes() const {
+  // the results classes ask from several threads
+  static std::mutex lock;
+  std::lock_guard<std::mutex> guard(lock);
+  size_t n = pending.empty() ? elems.size() : pending.size();
+  if (n == vertexesOf_ && pending.empty()) return vertexes_;
   std::set<int> seen;
-  std::vector<int> v;
-  for (int i = 0; i < (int)(pending.empty() ? elems.size() : pending.size()); i++)
-    for (int n : elem(i)->nodes)
-      if (seen.insert(n).second) v.push_back(n);
-  return v;
+  vertexes_.clear();
+  for (int i = 0; i < (int)n; i++)
+    for (int k : elem(i)->nodes)
+      if (seen.insert(k).second) vertexes_.push_back(k);
+  vertexesOf_ = n;
+  return vertexes_;
 }
 
 // ---------------------------------------------------------------- model
