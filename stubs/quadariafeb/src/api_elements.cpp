@@ -1,5 +1,6 @@
 // Stand-in of the native finite-element engine (libquadaria): entry points of materials, cross sections, loads, supports and elements.
 #include <algorithm>
+#include <mutex>
 #include <stdexcept>
 
 #include "swig.h"
@@ -318,6 +319,9 @@ API void CSharp_Edge_updateCooSys__SWIG_0(void* p) {
 API void* CSharp_Edge_coosys(void* p) { return &P<Edge>(p)->cs; }
 
 static void* localAxes(void* p) {
+  // the results classes ask from several threads
+  static std::mutex lock;
+  std::lock_guard<std::mutex> guard(lock);
   Element* e = E(p);
   if (auto* l = dynamic_cast<ElementStraightLine*>(e)) e->csLoc.R = l->axes();
   else if (auto* t = dynamic_cast<TriMembrane3D*>(e)) e->csLoc.R = t->axes();
