@@ -2,153 +2,245 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-
 using Quadaria.CrossSections;
+using Quadaria.Elements.States;
+using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Loads.Combination;
+using Quadaria.Nodes;
 using Quadaria.Utilities;
-
 using Model = Quadaria.Models.Model;
 using Node = Quadaria.Nodes.Node;
 
 namespace Quadaria.Elements
 {
   /// <summary>
-  /// Abstract class for all straight line based elements like trusses, beams and springs.
+  /// Abstract class for all straight line based elements (beams, trusses, springs) between two nodes.
   /// </summary>
-  [Serializable]
-  [DataContract]
-  public abstract class ModelElementStraightLine : ModelElement, ISerializable
+  [Serializable, DataContract]
+  public abstract class ModelElementStraightLine : ModelElement
   {
     /// <summary>
-    /// Local alpha angle [rad] resolved against the given y- or z-orientation vector.
+    /// Rotation of the cross section about the element axis (radians), resolved from the builder's
+    /// alpha and orientation vectors.
     /// </summary>
     [DataMember]
     private double _res_alpha;
 
-    protected ModelElementStraightLine() : base() { }
-
-    protected ModelElementStraightLine(SerializationInfo info, StreamingContext context)
-      : base(info, context)
-    {
-      _res_alpha = info.GetDouble("ResAlpha");
-    }
-
     /// <summary>
-    /// Resolves alpha for the given orientation vectors; if a given x-orientation points against
-    /// the direction from the first to the second node, the two nodes are swapped so that the
-    /// element's x-axis agrees with it.
+    /// The maximum number of cross sections to divide an element.
     /// </summary>
-    protected ModelElementStraightLine(int ind, BuilderElementStraightLine builder_element,
-      IReadOnlyList<int> node_inds, List<Node> nodes)
-      : base(ind, builder_element, node_inds)
-    {
-      if (nodes == null || node_inds == null || node_inds.Count < 2)
-      {
-        _res_alpha = builder_element.Ori.Alpha;
-        return;
-      }
+    private static int _maximum_nCroSec = 500;
 
-      if (x_ori_given && (nodes[node_inds[1]].pos - nodes[node_inds[0]].pos) * x_ori.Value < 0)
-      {
-        node_inds_ = new List<int> { node_inds[1], node_inds[0] };
-        fe_node_ind_ = new List<int>(node_inds_);
-      }
-
-      var pos = new BuilderElementPositionByPoints(
-        new List<Point3> { nodes[node_inds_[0]].pos, nodes[node_inds_[1]].pos });
-      _res_alpha = builder_element.Ori is BuilderElementStraightLineOrientation ori
-        ? ori.ResAlpha(pos, 0, new MessageLogger())
-        : builder_element.Ori.Alpha;
-    }
-
-    /// <summary>
-    /// Builds the model element of a builder beam: a spring for a spring cross section, else a
-    /// beam if it is bending stiff, else a truss.
-    /// </summary>
-    public static ModelElement build(int ind, BuilderBeam builder_beam, List<Node> nodes)
-    {
-      var node_inds = builder_beam.Pos.Indexes();
-      if (builder_beam.crosec is CroSec_Spring)
-        return new ModelSpring(ind, builder_beam, node_inds, nodes);
-      return builder_beam.bending_stiff
-        ? new ModelBeam(ind, builder_beam, node_inds, nodes)
-        : new ModelTruss(ind, builder_beam, node_inds, nodes);
-    }
-
-    #region properties
-
-    public double res_alpha
-    {
-      get => _res_alpha;
-      set => _res_alpha = value;
-    }
-
-    /// <summary>
-    /// Buckling length in the given direction as set on the builder element (0 if unset).
-    /// </summary>
-    public double buckling_length(BuilderElementStraightLine.BucklingDir dir)
-    {
-      return ((BuilderElementStraightLine)builder_element).BucklingLength(dir);
-    }
-
-    #endregion properties
+    public static int maximum_nCroSec { set { _maximum_nCroSec = value; } }
 
     public abstract double elementLength(Model model);
 
     public abstract double elementLength(feb.Element elem);
 
-    public abstract feb.Element finite_element(feb.Model fe_model, List<feb.Node> nodes,
-      int numberOfLoadCases, int id_num);
+    public abstract feb.Element finite_element(feb.Model fe_model, List<feb.Node> nodes, int numberOfLoadCases, int id_num);
 
-    /// <summary>
-    /// The local x-direction: the prescribed orientation vector if given, else the direction from
-    /// node1 to node2; coincident nodes give the global x-axis.
-    /// </summary>
-    public Vector3 x_direction(feb.Node node1, feb.Node node2)
+    protected ModelElementStraightLine() : base() { }
+
+    protected ModelElementStraightLine(SerializationInfo info, StreamingContext context) : base(info, context)
     {
-      if (x_ori_given) return x_ori.Value;
-      if (node2.x() == node1.x() && node2.y() == node1.y() && node2.z() == node1.z())
-        return new Vector3(1, 0, 0);
-      return new Vector3(node2.x() - node1.x(), node2.y() - node1.y(), node2.z() - node1.z());
+      _res_alpha = info.GetDouble("ResAlpha");
     }
 
     /// <summary>
-    /// The local coordinate system of the element's axis rotated by the resolved alpha.
+    /// With nodes given, the alpha is resolved against the builder's orientation; an x orientation
+    /// against the node order swaps the two node indices so that the element's x axis follows it.
     /// </summary>
-    public Vector3[] localCoSys(IReadOnlyList<Node> nodes)
+    protected ModelElementStraightLine(int ind, BuilderBeam builder_beam, IReadOnlyList<int> node_inds, List<Node> nodes)
+      : base(ind, builder_beam, node_inds)
     {
-      return BuilderElementStraightLineOrientation.localCoordinateSystem(
-        nodes[node_inds[1]].pos - nodes[node_inds[0]].pos, _res_alpha);
+      _res_alpha = builder_beam.Ori.Alpha;
+      if (nodes != null && node_inds != null && node_inds.Count == 2)
+        set_res_alpha(nodes);
     }
 
     /// <summary>
-    /// The global eccentricity plus the local ones of element and cross section, the latter
-    /// mapped through the local axes.
+    /// A spring section gives a spring, a bending-stiff builder a beam and any other a truss.
     /// </summary>
-    public override Vector3 totalEccentricity(Model model)
+    public static ModelElementStraightLine build(int ind, BuilderBeam builder_beam, List<Node> nodes)
     {
-      if (!hasEccent) return new Vector3();
-      Vector3 ee = ecce_loc;
-      Vector3[] lcs = localCoSys(model.nodes);
-      Vector3 ecceGlo = ecce_glo;
-      for (int dimInd = 0; dimInd < 3; dimInd++)
-        ecceGlo += ee[dimInd] * lcs[dimInd];
-      return ecceGlo;
+      var node_inds = builder_beam.Pos.Indexes();
+      if (builder_beam.crosec is CroSec_Spring)
+        return new ModelSpring(ind, builder_beam, node_inds, nodes);
+      if (builder_beam.bending_stiff)
+        return new ModelBeam(ind, builder_beam, node_inds, nodes);
+      return new ModelTruss(ind, builder_beam, node_inds, nodes);
+    }
+
+    private void set_res_alpha(List<Node> nodes)
+    {
+      var points = new List<Point3> { nodes[node_inds[0]].pos, nodes[node_inds[1]].pos };
+      Vector3[] oriented = builder_element.Ori.CooSys(new BuilderElementPositionByPoints(points));
+      // The orientation's x axis runs against the node order: the element is reversed.
+      if (Vector3.DotProduct(oriented[0], points[1] - points[0]) < 0)
+      {
+        node_inds_ = new List<int> { node_inds[1], node_inds[0] };
+        fe_node_ind_ = new List<int>(node_inds_);
+        points.Reverse();
+      }
+      // The resolved alpha turns the alpha = 0 frame of the element axis into the oriented frame.
+      Vector3[] reference = localCoSys(points, 0.0);
+      _res_alpha = Math.Atan2(oriented[1] * reference[2], oriented[1] * reference[1]);
+    }
+
+    public double res_alpha
+    {
+      get { return _res_alpha; }
+      set { _res_alpha = value; }
+    }
+
+    public double buckling_length(BuilderElementStraightLine.BucklingDir dir)
+    {
+      return ((BuilderElementStraightLine)builder_element).BucklingLength(dir);
+    }
+
+    public override bool IsActive
+    {
+      get
+      {
+        // An element whose two node indices are equal is reported inactive.
+        bool isActive = base.IsActive;
+        if (node_inds != null && node_inds.Count > 1)
+          isActive = isActive && node_inds[0] != node_inds[1];
+        return isActive;
+      }
+      set { base.IsActive = value; }
     }
 
     /// <summary>
-    /// Inactive elements stay in the finite element model: they are switched off there, or
-    /// soft-killed if asked for, so element numbering stays the same.
+    /// Switches the element; its finite element stays in the model (ids and indices keep) and is
+    /// soft-killed while the element is inactive.
     /// </summary>
     public override void set_is_active(Model model, bool flg, bool softkill = false)
     {
       IsActive = flg;
-      feb.Element fe_elem = model.febmodel.element(fe_id);
-      if (softkill)
-        fe_elem.softkill(!flg);
-      else
-        fe_elem.activate(flg);
+      model.febmodel.element(fe_id).softkill(!flg);
+    }
+
+    /// <summary>
+    /// The local x direction: the prescribed orientation vector or the direction from node1 to
+    /// node2; coincident nodes give the global x axis.
+    /// </summary>
+    public Vector3 x_direction(feb.Node node1, feb.Node node2)
+    {
+      return x_direction(new Point3(node1.x(), node1.y(), node1.z()), new Point3(node2.x(), node2.y(), node2.z()));
+    }
+
+    public Vector3 x_direction(Point3 node1, Point3 node2)
+    {
+      if (x_ori_given) return x_ori.Value;
+      if (node2 == node1) return new Vector3(1, 0, 0);
+      return node2 - node1;
+    }
+
+    /// <summary>
+    /// The unit vector of the local x axis along which the cross section is extruded.
+    /// </summary>
+    public Vector3 x_unit_vector(Model model)
+    {
+      return x_direction(model.nodes[node_inds[0]].pos, model.nodes[node_inds[1]].pos).Unitized;
+    }
+
+    /// <summary>
+    /// The global eccentricity plus the element's and the cross section's local eccentricities
+    /// mapped through the local axes rotated by res_alpha.
+    /// </summary>
+    public override Vector3 totalEccentricity(Model model)
+    {
+      if (!hasEccent) return new Vector3();
+      Vector3 local = ecce_loc;
+      if (crosec != null && crosec.hasEccent) local += crosec.ecce_loc;
+      Vector3[] axes = localCoSys(model.nodes, res_alpha);
+      Vector3 global = new Vector3(ecce_glo);
+      for (int i = 0; i < 3; i++)
+        global += local[i] * axes[i];
+      return global;
+    }
+
+    public bool is_vertical(List<Node> nodes)
+    {
+      Vector3 vec = nodes[node_inds[1]].pos - nodes[node_inds[0]].pos;
+      // Coincident nodes give NaN and count as not vertical.
+      return Math.Abs(vec.Z / vec.Length) >= 1.0 / Utils.verticality_tol;
+    }
+
+    protected Vector3[] localCoSys(List<Node> nodes, double alpha)
+    {
+      return localCoSys(new List<Point3> { nodes[node_inds[0]].pos, nodes[node_inds[1]].pos }, alpha);
+    }
+
+    public Vector3[] localCoSys(List<Node> nodes)
+    {
+      return localCoSys(nodes, _res_alpha);
+    }
+
+    public Vector3[] localCoSys(List<Point3> pos, double alpha)
+    {
+      return BuilderElementStraightLineOrientation.localCoordinateSystem(pos[1] - pos[0], alpha);
+    }
+
+    public Vector3[] localCoSys(List<Point3> pos)
+    {
+      return localCoSys(pos, _res_alpha);
+    }
+
+    /// <summary>
+    /// Point on the axis at a normalized parameter (0 to 1) or at a length from the first node.
+    /// </summary>
+    public Point3 pointOnAxis(List<Node> nodes, double position, bool isCurveReparametrized)
+    {
+      Point3 p1 = nodes[node_inds[0]].pos;
+      Point3 p2 = nodes[node_inds[1]].pos;
+      double length = p1.DistanceTo(p2);
+      double t = isCurveReparametrized ? position : length == 0.0 ? 0.0 : position / length;
+      return p1 + t * (p2 - p1);
+    }
+
+    public IStateElement1D GetState1D(double position, Model model, IStateElement1DSelector selector,
+      bool isCurveReparametrized, out LoadCase leadingLoadCase, out int leadingLoadCaseInd)
+    {
+      return selector.GetState(position, this, model, isCurveReparametrized, out leadingLoadCase, out leadingLoadCaseInd);
+    }
+
+    /// <summary>
+    /// Number of cross sections for output along the finite element: the two ends plus about one a
+    /// maximum section length, at least elementSectNumber and at most maximum_nCroSec.
+    /// </summary>
+    public int nCroSec(Model model, feb.Element elem)
+    {
+      int nCS = 2;
+      if (model.dp.basic.maxSectLength > 0)
+        nCS = (int)(elementLength(elem) / model.dp.basic.maxSectLength + 1) + 1;
+      return Math.Min(Math.Max(nCS, model.dp.beam.elementSectNumber), _maximum_nCroSec);
+    }
+
+    /// <summary>
+    /// As above from the node distance, without the upper cap.
+    /// </summary>
+    public int nCroSec(Model model)
+    {
+      int nCS = 2;
+      if (model.dp.basic.maxSectLength > 0)
+        nCS = (int)(elementLength(model) / model.dp.basic.maxSectLength + 1) + 1;
+      return Math.Max(nCS, model.dp.beam.elementSectNumber);
+    }
+
+    public override void minmaxEpsX(ref double minEpsX, ref double maxEpsX, Model model, LoadCase lcSuperImp)
+    {
+      if (!is_visible || !IsActive || crosec == null) return;
+      feb.Element elem = model.febmodel.element(fe_id);
+      int lc = model.lcActivation.FebLoadCaseInd(lcSuperImp);
+      foreach (feb.CroSecStrain strain in elem.strainsOnAxis(model.febmodel, nCroSec(model, elem), lc))
+      {
+        var (min, max) = crosec.GetMinMaxStrain(new Vector3(strain.eps_x(), strain.kapa_y(), strain.kapa_z()));
+        minEpsX = Math.Min(minEpsX, min.yieldStrain);
+        maxEpsX = Math.Max(maxEpsX, max.yieldStrain);
+      }
     }
 
     public override Point3 cog(Model model)
@@ -157,7 +249,7 @@ namespace Quadaria.Elements
     }
 
     /// <summary>
-    /// Straight line elements are snapped by their builder elements already.
+    /// Snaps nothing: the node indices of a straight line element are fixed when it is built.
     /// </summary>
     public override bool snapElement(List<Node> nodes, double limit_dist)
     {
@@ -165,45 +257,30 @@ namespace Quadaria.Elements
     }
 
     /// <summary>
-    /// Widens the range by the axial strains at the hull points of the cross section in the
-    /// element's sections for the given load-case.
-    /// </summary>
-    public override void minmaxEpsX(ref double minEpsX, ref double maxEpsX, Model model, LoadCase lcSuperImp)
-    {
-      if (!IsActive || !is_visible || fe_id < 0 || !(crosec is CroSec_Beam beamCroSec)) return;
-
-      feb.Element elem = model.febmodel.element(fe_id);
-      int nCS = Math.Max(model.dp.beam.elementSectNumber, 2);
-      feb.VectStrain strains = elem.strainsOnAxis(model.febmodel, nCS, model.lcActivation.FebLoadCaseInd(lcSuperImp));
-      foreach (feb.CroSecStrain strain in strains)
-        foreach (var p in beamCroSec.HullPoints)
-        {
-          double eps = strain.strainAt(p.Y, p.Z);
-          minEpsX = Math.Min(minEpsX, eps);
-          maxEpsX = Math.Max(maxEpsX, eps);
-        }
-    }
-
-    /// <summary>
-    /// Equidistant points on the element's axis, both ends included, so that two successive
-    /// points are at most maxDist apart; dl returns their distance. Elements shorter than minDist
-    /// give no points.
+    /// Equidistant interior points of the axis, spaced at most <paramref name="maxDist"/> apart
+    /// (<paramref name="dl"/> is the spacing). An element not longer than
+    /// <paramref name="minDist"/>, or a spacing not above <paramref name="limitDist"/>, gives none.
     /// </summary>
     public virtual List<Point3> pointsOnAxis(List<Node> nodes, double maxDist, double minDist, double limitDist, out double dl)
     {
       var points = new List<Point3>();
+      dl = 0;
       Point3 p1 = nodes[node_inds[0]].pos;
       Point3 p2 = nodes[node_inds[1]].pos;
       double length = p1.DistanceTo(p2);
-      dl = 0;
-      if (length < minDist || length == 0) return points;
-
-      int nDiv = Math.Max((int)Math.Ceiling(length / maxDist), 1);
-      dl = length / nDiv;
-      Vector3 dV = (p2 - p1) / nDiv;
-      for (int i = 0; i <= nDiv; i++)
-        points.Add(p1 + i * dV);
+      if (length <= minDist || maxDist <= 0) return points;
+      int divisions = (int)(length / maxDist) + 2;
+      dl = length / divisions;
+      if (dl <= limitDist) return points;
+      Vector3 step = dl / length * (p2 - p1);
+      for (int i = 1; i < divisions; i++)
+        points.Add(p1 + i * step);
       return points;
+    }
+
+    public List<Point3> pointsOnAxis(List<Node> nodes, double maxDist, double minDist)
+    {
+      return pointsOnAxis(nodes, maxDist, minDist, 0.0, out _);
     }
 
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
