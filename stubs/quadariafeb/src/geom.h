@@ -27,7 +27,6 @@ public:
   std::vector<double> x;
   size_t size() const { return dim ? x.size() / dim : 0; }
   void add(const double* p) { x.insert(x.end(), p, p + dim); built = false; }
-  void clear() { x.clear(); built = false; }
   void build();
   // the n nearest points, closest first
   VectIndexes nearest(const double* q, int n) const;
@@ -49,7 +48,6 @@ public:
   Vec3 min = Vec3::Constant(1e300), max = Vec3::Constant(-1e300);
   void add(const Vec3& p) { min = min.cwiseMin(p); max = max.cwiseMax(p); }
   void add(const AABox& b) { min = min.cwiseMin(b.min); max = max.cwiseMax(b.max); }
-  bool isInside(const Vec3& p) const { return (p.array() >= min.array()).all() && (p.array() <= max.array()).all(); }
   bool intersects(const AABox& b) const { return (min.array() <= b.max.array()).all() && (b.min.array() <= max.array()).all(); }
 };
 
@@ -133,7 +131,6 @@ public:
   void build();
   // the items whose box meets box, then f(item) for each
   template <class F> void query(const AABox& box, F f) const;
-  AABox box() const { return nodes.empty() ? AABox() : nodes[0].box; }
 
 private:
   struct Node {
