@@ -490,7 +490,7 @@ namespace Quadaria.Tests
     }
 
     // the principal lines traced as PrincipalStressLines / PrincipalMomentLines.principal_lines do
-    static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed)
+    static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed, int maxPerFace = 200)
     {
       var shellMesh = new ShellMesh();
       for (int i = 0; i < model.numberOfTriMeshes(); i++)
@@ -499,7 +499,7 @@ namespace Quadaria.Tests
       var displaced = shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0);
       var stream = new TriStream(shellMesh.mesh(), displaced, 500, 1e-10, 0.1);
       stream.addNodalVecs(shellMesh.nodalPrincipalResult(model, strategy, 0, 1));
-      stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, 200, true);
+      stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, maxPerFace, true);
       var lines = new List<List<double[]>>();
       for (int i = 0; i < stream.numberOfFlowPaths(); i++)
         lines.Add(stream.flowpath(i).Select(p => new[] { p.pos_disp.x(), p.pos_disp.y(), p.pos_disp.z() }).ToList());
@@ -526,6 +526,10 @@ namespace Quadaria.Tests
       var t = second.Select(p => Dot(p, V)).ToList();
       Assert.Equal(0, t.Min(), 6);
       Assert.Equal(B, t.Max(), 6);
+      // one segment a face at most: the segments end on the faces' edges only
+      var coarse = Assert.Single(PrincipalLines(model, new Surface3dFirstPrincipalStress(0, 0), seed, 1));
+      Assert.InRange(coarse.Count, 3, 12);
+      Assert.True(coarse.Count < first.Count);
     }
   }
 }

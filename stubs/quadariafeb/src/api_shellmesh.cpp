@@ -142,11 +142,13 @@ std::vector<std::pair<int, Vec3>> TriStream::seeds(const Vec3& p1, const Vec3& p
 }
 
 // follows the field from x in face f, starting along prev; steps end at the edges of the faces and after secLength
+// (none if <= 0); at most maxIter steps in one face (any number if <= 0), at most maxits in all
 std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, double secLength, int maxIter,
                                           bool inertia, double sign, bool& closed) const {
   std::vector<FlowPathPos> path{at(f, x, false)};
   const Vec3 start = x;
   double travelled = 0;
+  int inFace = 0;
   closed = false;
   auto direction = [&](int face, const Vec3& at, const Vec3& before) {
     Vec3 d = sign * field(res, face, at);
@@ -156,7 +158,7 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
     if (inertia && d.dot(before) < 0) d = -d;
     return d;
   };
-  for (int it = 0; it < maxIter; it++) {
+  for (int it = 0; it < (maxits > 0 ? maxits : 100000); it++, inFace++) {
     Vec3 d = direction(f, x, prev);
     if (d.isZero()) break;
     Triangle3d tri = mesh.triangle(f);
@@ -175,7 +177,8 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
         edge = k;
       }
     }
-    double step = std::min(secLength > 0 ? secLength : 1e300, exit);
+    // the last step allowed in the face goes to its edge
+    double step = maxIter > 0 && inFace + 1 >= maxIter ? exit : std::min(secLength > 0 ? secLength : 1e300, exit);
     // shorter steps where the direction turns by more than dAtol
     for (int h = 0; h < 8 && step < exit && step > Ltol; h++) {
       Vec3 d2 = direction(f, x + step * d, d);
@@ -215,6 +218,7 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
       }
       path.push_back(at(f, next, false));
       f = g;
+      inFace = -1;
     } else {
       path.push_back(at(f, next, false));
     }
@@ -641,10 +645,10 @@ API void CSharp_TriStream_traceNodalDirections__SWIG_3(void* p, int res, void* p
   CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, maxIter, 1);
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_4(void* p, int res, void* p1, void* p2, double sec) {
-  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, TS(p)->maxits, 1);
+  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, 0, 1);
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_5(void* p, int res, void* p1, void* p2) {
-  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, 0, TS(p)->maxits, 1);
+  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, 0, 0, 1);
 }
 API void* CSharp_TriStream_traceIsoLine__SWIG_1(void* p, int res, void* p1, void* p2, double) {
   GUARD(return new VectReal(TS(p)->traceIso(res, *ref<Vec3>(p1, "Vec3d"), *ref<Vec3>(p2, "Vec3d"))), nullptr)

@@ -201,7 +201,7 @@ class TriStream {
 public:
   const Mesh mesh;         // a copy: the stream may outlive the shell mesh
   std::vector<Vec3> disp;  // displaced vertex positions
-  int maxits = 1000;
+  int maxits = 1000;  // steps of a line at most, each way
   double Ltol = 1e-10, dAtol = 0.1;
   std::vector<std::vector<Vec3>> vecs;    // nodal vector fields
   std::vector<std::vector<double>> scals; // nodal scalar fields
