@@ -1,7 +1,7 @@
 namespace Quadaria.Algorithms
 {
   /// <summary>
-  /// How eigen shapes are scaled: normalized by the modal mass, or with unit modal deformations.
+  /// How the eigen-shapes of a natural vibration analysis are scaled.
   /// </summary>
   public enum EigenShapesScalingType
   {

@@ -58,7 +58,7 @@ namespace Quadaria.CroSecChecker
       }
 
       // Materialized with ToList so the forces are computed once and not on every enumeration.
-      forces = Force1DIterator.GetForce1DIterators(model, Element, Positions, sumLoadCaseForces: true, lcCombi).ToList();
+      forces = Force1DIterator.GetForce1DIterators(model, Element, Positions, true, lcCombi).ToList();
       lcc2Forces[lcCombi] = forces;
       return forces;
     }

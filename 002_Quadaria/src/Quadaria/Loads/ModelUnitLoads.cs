@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using feb;
 using Quadaria.Elements;
-using Quadaria.GH;
 using Quadaria.Geometry;
 using Quadaria.Nodes;
 using Quadaria.Utilities;

@@ -123,7 +123,7 @@ namespace Quadaria.Results
             new List<Element1DOption> {outputVariable},
             _maxDistance,
             _minIntervals,
-            tolerance: 1e-6
+            1e-6
           );
         var curve = new PolyLine3();
         var mesh = _drawMesh ? new Mesh3() : null;
@@ -137,7 +137,7 @@ namespace Quadaria.Results
             timeStart,
             model,
             StateElement1DSelector,
-            storeCombination: true,
+            true,
             out var loadCase,
             out var numberOfOutputVariables
           );

@@ -274,7 +274,7 @@ namespace Quadaria.Results
 
         public Loads.Combination.LoadCase loadCase { get; private set; }
 
-        public UtilizationResults_Item(int elem_ind_, bool with_details, Loads.Combination.LoadCase loadCase_)
+        public UtilizationResults_Item(int elem_ind_, bool with_details, Loads.Combination.LoadCase loadCase_ = null)
         {
             this.ElemInd = elem_ind_;
             this.loadCase = loadCase_;

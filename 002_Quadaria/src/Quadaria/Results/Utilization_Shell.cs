@@ -73,7 +73,7 @@ namespace Quadaria.Results
 
             StateSelectorSet stateSelectorSet = StateSelectorFactory.Instance().Selectors(resultSelection, model);
             
-            List<string> loadCases = model?.lcActivation.LoadCaseCombinationNames;
+            List<string> loadCases = model?.lcActivation.LoadCaseCombinationNames.ToList();
             // Unlike the beam path, the indices come from the combination name or index rather
             // than from the selector set's own load-case filter.
             var febLoadCaseInds = model.lcActivation.FebLoadCaseInds(stateSelectorSet.LoadCaseCombiNameOrIndex);
@@ -161,7 +161,7 @@ namespace Quadaria.Results
             foreach (CSForceCollection myActions in actions)
             {
                 /** create visitor **/
-                UtilChecker uc = membrane.canBuckle ?
+                feb.UtilChecker uc = membrane.canBuckle ?
                     new UtilChecker_EC3_Simple_Elastic(bklLen, false) : new UtilChecker_EC3_Simple_Elastic(null, false);
 
                 // The face counter is reset for each load case so every face list grows by exactly

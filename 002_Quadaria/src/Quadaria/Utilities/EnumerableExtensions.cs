@@ -6,9 +6,9 @@ using System.Linq;
 namespace Quadaria.Utilities
 {
   /// <summary>
-  /// A function that may give no result: valid tells whether result holds one.
+  /// A function that tells whether it has a result for its argument, and gives it.
   /// </summary>
-  public delegate (bool valid, TResult result) TryFunc<in TSource, TResult>(TSource source);
+  public delegate (bool, TResult) TryFunc<in TSource, TResult>(TSource source);
 
   public static class EnumerableExtensions
   {

@@ -1,10 +1,8 @@
-namespace Quadaria.Utilities
-{
+namespace Quadaria.Utilities {
   /// <summary>
-  /// The system of units the configuration names (setting "UnitsSystem").
+  /// System of units of the configuration; "auto" length units and gravity follow it.
   /// </summary>
-  public enum UnitSystem
-  {
+  public enum UnitSystem {
     SI,
     imperial
   }

@@ -57,12 +57,12 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
             {
                 // With explicit cap panels, the start cap reads the first section, which begins at
                 // vertex 0.
-                CapWithTopology(mesh, 0, cumulativePointCount, startFace: true);
+                CapWithTopology(mesh, 0, cumulativePointCount, flipNormals: false);
             }
 
             if (endCap)
             {
-                CapWithTopology(mesh, endJPt, cumulativePointCount, startFace: false);
+                CapWithTopology(mesh, endJPt, cumulativePointCount, flipNormals: true);
             }
 
             return;
@@ -184,7 +184,7 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
     /// Emits vertices interleaved as A, B pairs. Every segment repeats its start and end pair, so
     /// shared corners are duplicated and can have their own normals.
     /// </summary>
-    public override void EmitVertices(ElementMesh mesh, in Point3 origin, in Vector3 uDir, in Vector3 vDir, double minEdgelength = 1.0)
+    public override void EmitVertices(ElementMesh mesh, Point3 origin, Vector3 uDir, Vector3 vDir, double minEdgelength = 1.0)
     {
         Point3? nextPtA = null;
         Point3? nextPtB = null;
@@ -340,7 +340,7 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
         }
     }
 
-    public override IEnumerable<ICurveGeometry> GetOutlines(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
+    public override IEnumerable<ICurveGeometry> GetOutlines(Point3 origin, Vector3 uDir, Vector3 vDir)
     {
         if (IsClosed)
         {
@@ -354,19 +354,19 @@ public sealed class SectionPolygonalStrip : SectionPolygonal
         yield return pl;
     }
 
-    public override IReadOnlyList<Point3> GetPoints(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
+    public override IReadOnlyList<Point3> GetPoints(Point3 origin, Vector3 uDir, Vector3 vDir)
     {
         return GetPoints(UvCoordinates, origin, uDir, vDir, true);
     }
 
     public IReadOnlyList<Point3> GetPointsA(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
     {
-        return GetPoints(UvCoordinatesA, origin, uDir, vDir);
+        return GetPoints(UvCoordinatesA, origin, uDir, vDir, false);
     }
 
     public IReadOnlyList<Point3> GetPointsB(in Point3 origin, in Vector3 uDir, in Vector3 vDir)
     {
-        return GetPoints(UvCoordinatesB, origin, uDir, vDir);
+        return GetPoints(UvCoordinatesB, origin, uDir, vDir, false);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ public abstract class SectionShape
     protected double _minEdgeLengthLocal;
     protected double _maxSectionLengthLocal;
 
-    public abstract IEnumerable<ICurveGeometry> GetOutlines(in Point3 origin, in Vector3 uDir, in Vector3 vDir);
+    public abstract IEnumerable<ICurveGeometry> GetOutlines(Point3 origin, Vector3 uDir, Vector3 vDir);
 
     public abstract void Transform(Vector2 translation, double rotation);
 
@@ -98,7 +98,7 @@ public abstract class SectionShape
         Point2[] uvCoordinates,
         bool isClosed)
     {
-        return PolygonalStrip(maxEdgeCount, uvCoordinates, new(uvCoordinates), isClosed);
+        return PolygonalStrip(maxEdgeCount, uvCoordinates, new Topology(uvCoordinates), isClosed);
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeCount,
@@ -106,7 +106,7 @@ public abstract class SectionShape
         Point2[] uvCoordinatesB)
     {
         Point2[] merge = MergeStripCoords(uvCoordinatesA, uvCoordinatesB);
-        return PolygonalStrip(maxEdgeCount, merge, new(merge), IsClosed(merge));
+        return PolygonalStrip(maxEdgeCount, merge, new Topology(merge), IsClosed(merge));
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeCount,
@@ -115,7 +115,7 @@ public abstract class SectionShape
         bool isClosed)
     {
         Point2[] merge = MergeStripCoords(uvCoordinatesA, uvCoordinatesB);
-        return PolygonalStrip(maxEdgeCount, merge, new(merge), isClosed);
+        return PolygonalStrip(maxEdgeCount, merge, new Topology(merge), isClosed);
     }
 
     internal static SectionPolygonalStrip PolygonalStrip(int maxEdgeLength,

@@ -244,7 +244,7 @@ namespace Quadaria.Exporters.SAP2000
             double conversionFactor = load is DistributedForce ? to_kN_m : to_kNm;
             // One row set is written per global or local axis component whose magnitude exceeds
             // loadDirTol. A direction with no such component writes nothing.
-            foreach ((LoadDirection dir, double magnitude) in ExportUtilities.DeconstructVector(load.Direction, falseValues: false, threshold: loadDirTol))
+            foreach ((LoadDirection dir, double magnitude) in ExportUtilities.DeconstructVector(load.Direction, includeAll: false, loadDirectionTolerance: loadDirTol))
             {
                 // Positions and Values are read in pairs (i, i+1), each pair giving one
                 // trapezoidal segment from start A to end B. An odd trailing position is ignored
@@ -297,7 +297,7 @@ namespace Quadaria.Exporters.SAP2000
             };
 
             double conversionFactor = load is ConcentratedForce ? to_kN : to_kNm;
-            foreach ((LoadDirection dir, double magnitude) in ExportUtilities.DeconstructVector(load.Values, falseValues: false, threshold: loadDirTol))
+            foreach ((LoadDirection dir, double magnitude) in ExportUtilities.DeconstructVector(load.Values, includeAll: false, loadDirectionTolerance: loadDirTol))
             {
                 string projection = load.LoadOrientation == LoadOrientation.proj ? "Proj" : "";
 
@@ -321,7 +321,7 @@ namespace Quadaria.Exporters.SAP2000
             var table = GetOrAddTable("FRAME LOADS - STRAIN");
 
             string key = null;
-            foreach ((LoadDirection dir, double strain) in ExportUtilities.DeconstructVector(load.Eps0, falseValues: false, threshold: loadDirTol))
+            foreach ((LoadDirection dir, double strain) in ExportUtilities.DeconstructVector(load.Eps0, includeAll: false, loadDirectionTolerance: loadDirTol))
             {
                 // Any component other than X or Y maps to the third key. DeconstructVector's
                 // threshold drops near-zero components.
@@ -338,7 +338,7 @@ namespace Quadaria.Exporters.SAP2000
             }
 
             // Curvatures are multiplied by to_m just like strains.
-            foreach ((LoadDirection dir, double curvature) in ExportUtilities.DeconstructVector(load.Kappa0, falseValues: false, threshold: loadDirTol))
+            foreach ((LoadDirection dir, double curvature) in ExportUtilities.DeconstructVector(load.Kappa0, includeAll: false, loadDirectionTolerance: loadDirTol))
             {
                 key = dir == LoadDirection.X ? "Curvature1"
                     : dir == LoadDirection.Y ? "Curvature2"
@@ -498,7 +498,7 @@ namespace Quadaria.Exporters.SAP2000
             (key: "Version", value: "26.2.0"),
             (key: "CurrUnits", value: $"\"{IniConfigData.IniConfig.UnitForce}, " +
                                                         $"{IniConfigData.IniConfig.UnitLength}, " +
-                                                        $"{(IniConfigData.IniConfig.UnitSystem == IniConfigData.ModelUnitSystem.metric_Newton ? "C" : "F")}\"")));
+                                                        $"{(IniConfigData.IniConfig.UnitSystem == UnitSystem.SI ? "C" : "F")}\"")));
         }
 
         public void AddJointCoordinates(Node node)

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using Quadaria.Loads.Combinations;
 using Quadaria.Utilities;
 
 namespace Quadaria.Loads.Combination
@@ -53,6 +52,11 @@ namespace Quadaria.Loads.Combination
             _factors = new Dictionary<string, double>(other._factors);
             _components = new Dictionary<string, LoadComponent>(other._components);
         }
+
+        /// <summary>
+        /// A load case without a name.
+        /// </summary>
+        public LoadCase() : this(string.Empty) { }
 
         /// <summary>
         /// creates an empty load-case
