@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Models;
 using Quadaria.Models;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
