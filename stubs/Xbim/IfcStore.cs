@@ -35,7 +35,8 @@ namespace Xbim.Ifc
         IfcStore(XbimSchemaVersion schema)
         {
             SchemaVersion = schema;
-            Metadata = ExpressMetaData.GetMetadata(schema);
+            // A schema this store does not know is read with the IFC4 entity classes.
+            Metadata = ExpressMetaData.GetMetadata(schema == XbimSchemaVersion.Ifc2X3 ? schema : XbimSchemaVersion.Ifc4);
             _instances = new EntityCollection(this);
         }
 
@@ -69,7 +70,7 @@ namespace Xbim.Ifc
             string schemaName = header.FileSchema.Schemas.FirstOrDefault() ?? "IFC4";
             XbimSchemaVersion schema = schemaName.StartsWith("IFC2X3", StringComparison.OrdinalIgnoreCase) ? XbimSchemaVersion.Ifc2X3
                 : schemaName.StartsWith("IFC4", StringComparison.OrdinalIgnoreCase) ? XbimSchemaVersion.Ifc4 : XbimSchemaVersion.Unsupported;
-            var store = new IfcStore(schema == XbimSchemaVersion.Unsupported ? XbimSchemaVersion.Ifc4 : schema);
+            var store = new IfcStore(schema);
             store._header.FileDescription.Description.Clear();
             foreach (string d in header.FileDescription.Description) store._header.FileDescription.Description.Add(d);
             store._header.FileName.Name = header.FileName.Name;
