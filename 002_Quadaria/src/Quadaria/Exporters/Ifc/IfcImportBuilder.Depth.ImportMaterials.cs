@@ -189,11 +189,11 @@ namespace Quadaria.Exporters.Ifc
             // otherwise; this family string then chooses the flow hypothesis.
             string family = p.Family ?? (p.CompressiveStrength != null ? _defFamily : "Steel");
 
-            // The concrete flow hypothesis applies only when the family contains "Concrete" in any
-            // letter case.
+            // The concrete flow hypothesis (Rankine, as for the core's concrete materials) applies
+            // only when the family contains "Concrete" in any letter case; others get von Mises.
             FemMaterial.FlowHypothesis flowHypothesis = family.IndexOf("Concrete", StringComparison.OrdinalIgnoreCase) >= 0
-                ? FemMaterial.FlowHypothesis.concrete
-                : FemMaterial.FlowHypothesis.isotropic;
+                ? FemMaterial.FlowHypothesis.rankine
+                : FemMaterial.FlowHypothesis.mises;
 
             // G is passed twice, for both shear moduli of the isotropic material. Stresses and
             // strengths are converted with the stress factor, and density is converted to unit
