@@ -111,7 +111,7 @@ namespace Quadaria.Exporters.SAF
                     int sectionInd = 1;
                     foreach(var param in posParameters)
                     {
-                        IStateElement1D state1d = el.GetState1D(param, model, stateSelectorItem.selector, loadElementsOnLCC: true, out var _, out var _);
+                        IStateElement1D state1d = el.GetState1D(param, model, stateSelectorItem.selector, true, out var _, out var _);
 
                         // order of all forces results
                         var forces = Enumerable.Range(0, state1d.NumberOfStates).Select(i => new double[6]).ToList();
