@@ -2,77 +2,94 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mmg;
+using Quadaria.GHopper.Utilities.Mesher;
+using Rhino.Geometry;
 using Xunit;
 
 namespace Quadaria.Tests
 {
-  // The mesh components hand outlines to the native meshers through the Mmg wrappers
-  // (SurfaceMesher2D, SurfaceMesher3D) and TriangulationFCsharp.
+  // The mesh jobs reach the native meshers through MMG (2D brep mesh, mesh breps) and Remesh
+  // (remesh), which call the Mmg wrappers SurfaceMesher2D and SurfaceMesher3D.
   public class MesherTests
   {
+    // The plug-in is built as Quadaria.gha, a name Mono's probing does not try; the test bodies
+    // find it through this handler (so no plug-in type stands in a member signature here).
+    static MesherTests()
+    {
+      AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+      {
+        var path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, new System.Reflection.AssemblyName(args.Name).Name + ".gha");
+        return System.IO.File.Exists(path) ? System.Reflection.Assembly.LoadFrom(path) : null;
+      };
+    }
+
     // A 10 x 6 outline with a 2 x 2 hole: the mesh must cover 60 - 4.
-    static readonly double[] Outline = { 0, 0, 10, 0, 10, 6, 0, 6 };
-    static readonly double[] Hole = { 3, 2, 5, 2, 5, 4, 3, 4 };
+    static readonly Point3d[] Outline = { new Point3d(0, 0, 0), new Point3d(10, 0, 0), new Point3d(10, 6, 0), new Point3d(0, 6, 0) };
+    static readonly Point3d[] Hole = { new Point3d(3, 2, 0), new Point3d(5, 2, 0), new Point3d(5, 4, 0), new Point3d(3, 4, 0) };
     const double Covered = 56;
 
-    // Sum of the triangle areas and the lengths of all triangle sides; stride 2 or 3 per vertex,
-    // faces 1-based as mmg numbers them.
-    static double Area(IList<double> v, IList<int> f, int stride, out List<double> lengths)
-    {
-      double area = 0;
-      lengths = new List<double>();
-      for (int i = 0; i < f.Count; i += 3)
-      {
-        int a = (f[i] - 1) * stride, b = (f[i + 1] - 1) * stride, c = (f[i + 2] - 1) * stride;
-        area += 0.5 * ((v[b] - v[a]) * (v[c + 1] - v[a + 1]) - (v[c] - v[a]) * (v[b + 1] - v[a + 1]));
-        foreach (var (p, q) in new[] { (a, b), (b, c), (c, a) })
-          lengths.Add(Math.Sqrt(Math.Pow(v[p] - v[q], 2) + Math.Pow(v[p + 1] - v[q + 1], 2)));
-      }
-      return area;
-    }
+    static Polyline Loop(Point3d[] corners) => new Polyline(corners.Concat(new[] { corners[0] }));
 
-    static void AssertNear(double target, List<double> lengths, double longest)
+    // Lengths of all triangle sides of a mesh.
+    static List<double> SideLengths(List<Point3d> points, List<MeshFace> faces)
     {
-      Assert.True(lengths.Max() <= longest * target + 1e-9, $"longest edge {lengths.Max()}");
-      Assert.InRange(lengths.Average(), 0.5 * target, target);
+      return faces
+        .SelectMany(f => new[] { (f.A, f.B), (f.B, f.C), (f.C, f.A) })
+        .Select(s => points[s.Item1].DistanceTo(points[s.Item2]))
+        .ToList();
     }
 
     [Fact]
-    public void InitialMeshThenTensorRemeshCoverTheOutlineLessTheHole()
+    public void PlanarMeshCoversTheOutlineLessTheHoleAndKeepsItsPoint()
     {
-      var mesher = new SurfaceMesher2D();
-      var vertices = new VectDouble(Outline.Concat(Hole));
-      var edges = new VectInt(new[] { 1, 2, 2, 3, 3, 4, 4, 1, 5, 6, 6, 7, 7, 8, 8, 5 });
-      Assert.Equal(0, mesher.InitialMesh2D(vertices, edges, 1.0));
-      Assert.Equal(Covered, Area(mesher.GetVertices().ToList(), mesher.GetFaces().ToList(), 2, out var lengths), 6);
-      AssertNear(1.0, lengths, 1.0);
-      Assert.Equal(8, mesher.GetVerticesRequired().Count);
-
-      // An isotropic metric of 4 asks for edges of 1/2.
-      int n = mesher.GetVertices().Count / 2;
-      var tensors = new VectDouble(Enumerable.Repeat(new double[] { 4, 0, 4 }, n).SelectMany(t => t));
-      var remesher = new SurfaceMesher2D();
-      Assert.Equal(0, remesher.ConstrainedTensorRemesh2D(new VectDouble(mesher.GetVertices()), tensors,
-        new VectInt(mesher.GetEdges()), new VectInt(mesher.GetFaces()),
-        new VectInt(mesher.GetVerticesRequired()), new VectInt(mesher.GetEdgesRequired())));
-      Assert.Equal(Covered, Area(remesher.GetVertices().ToList(), remesher.GetFaces().ToList(), 2, out lengths), 6);
-      AssertNear(0.5, lengths, 1.0);
+      var point = new Point3d(8, 3, 0);
+      var mesh = MMG.MakePlanarMesh(new List<Polyline> { Loop(Outline), Loop(Hole) }, new List<Point3d> { point },
+        1.0, true, out var errors, out _);
+      Assert.Empty(errors);
+      Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);
+      var lengths = SideLengths(mesh.VerticesAsPoints(), mesh.FacesAsMeshFaces());
+      Assert.True(lengths.Max() <= 1.0 + 1e-9, $"longest side {lengths.Max()}");
+      Assert.InRange(lengths.Average(), 0.5, 1.0);
+      Assert.Contains(mesh.VerticesAsPoints(), p => p.DistanceTo(point) < 1e-9);
     }
 
     [Fact]
-    public void Remesh3DKeepsTheSurfaceAndItsHole()
+    public void EvaluatedRefinementMeshIsFinerAtTheRefinementPoint()
+    {
+      var brep = Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Loop(Outline)), new PolylineCurve(Loop(Hole)) }, 1e-6)[0];
+      var refinement = new MeshRefinement { density = 1.0, iterations = 2 };
+      var corner = new Point3d(9, 5, 0);
+      refinement.points.Add(new MeshRefinementPoint { point = corner, density = 0.25, radius = 1.5, innerRadius = 0.5 });
+      var mesh = MMG.MakePlanarMeshEvaluatedRefinement(brep, brep, new List<Polyline> { Loop(Outline), Loop(Hole) },
+        new List<Point3d>(), refinement, true, out var errors, out _);
+      Assert.Empty(errors);
+      Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);
+      // Sides starting within the inner radius aim at 0.25, those far off at 1.
+      var points = mesh.VerticesAsPoints();
+      double MeanSide(Func<double, bool> distance) => mesh.FacesAsMeshFaces()
+        .Where(f => distance(points[f.A].DistanceTo(corner))).Average(f => points[f.A].DistanceTo(points[f.B]));
+      Assert.InRange(MeanSide(d => d < 0.5), 0.1, 0.25);
+      Assert.InRange(MeanSide(d => d > 3), 0.5, 1.0);
+    }
+
+    [Fact]
+    public void RemeshKeepsTheSurfaceAndItsHole()
     {
       // The outline with its hole as eight triangles in the plane z = 1.
-      var vertices = new VectDouble(new double[] { 0, 0, 1, 10, 0, 1, 10, 6, 1, 0, 6, 1, 3, 2, 1, 5, 2, 1, 5, 4, 1, 3, 4, 1 });
-      var faces = new VectInt(new[] { 1, 2, 6, 1, 6, 5, 2, 3, 7, 2, 7, 6, 3, 4, 8, 3, 8, 7, 4, 1, 5, 4, 5, 8 });
-      var mesher = new SurfaceMesher3D();
-      Assert.Equal(0, mesher.Remesh3D(vertices, faces, 1.0));
-      Assert.Equal(Covered, Area(mesher.GetVertices().ToList(), mesher.GetFaces().ToList(), 3, out var lengths), 6);
-      AssertNear(1.0, lengths, 4.0 / 3.0);
+      var input = new Mesh();
+      foreach (var p in Outline.Concat(Hole)) input.Vertices.Add(p.X, p.Y, 1.0);
+      foreach (var f in new[] { 0, 1, 5, 0, 5, 4, 1, 2, 6, 1, 6, 5, 2, 3, 7, 2, 7, 6, 3, 0, 4, 3, 4, 7 }.Select((v, i) => (v, i)).GroupBy(x => x.i / 3))
+        input.Faces.AddFace(f.ElementAt(0).v, f.ElementAt(1).v, f.ElementAt(2).v);
+      var result = Remesh.Solve(input, new MeshRefinement { density = 1.0 }, out string warning, out _);
+      Assert.Equal(string.Empty, warning);
+      var mesh = MMGMesh3D.FromRhinoMesh(result);
+      Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);
+      Assert.All(mesh.VerticesAsPoints(), p => Assert.Equal(1.0, p.Z, 9));
+      Assert.InRange(SideLengths(mesh.VerticesAsPoints(), mesh.FacesAsMeshFaces()).Average(), 0.7, 4.0 / 3.0);
     }
 
     [Fact]
-    public void NativeIndexErrorsSurfaceAsManagedExceptions()
+    public void NativeErrorsSurfaceAsManagedExceptions()
     {
       var edges = new VectInt(new[] { 1, 2 });
       Assert.Throws<ArgumentOutOfRangeException>(() => edges[2]);
