@@ -1,4 +1,11 @@
 // Stand-in of the native finite-element engine (libquadaria): the object model shared by every source file.
+//
+// The C# wrappers hold pointers to these objects; the entry points (api_*.cpp, swig.cpp) cast them
+// back. Everything a model owns lives in the Model's vectors and is referred to by index, so a deep
+// clone is a plain copy. Every node has 6 dofs (translations, rotations); each element gives its
+// global stiffness and equivalent nodal loads (fe.cpp), Model::solve assembles them and stores the
+// displacements and reactions of each load case in Model::results, from which all results are read.
+// Further analyses add their own .cpp files and reuse Element::stiffness() and the results.
 #pragma once
 
 #include <Eigen/Dense>
@@ -187,10 +194,18 @@ public:
   DeepCloneable* clone() const override { return new LoadCaseCombination(*this); }
 };
 
+// released degree of freedom of a joint: index (0..5, in the element's axes) and the stiffness of
+// the spring that still couples it (0: free)
+struct JointDOF {
+  int dof = 0;
+  double c = 0, gap = 0;
+};
+
 // ---------------------------------------------------------------- results of a point
 
 // State of a point of an element (or a node) in one load case: position, displacements and
-// section forces (N, Vy, Vz, Mt, My, Mz) in the local axes, which here are the principal ones.
+// section forces (N, Vy, Vz, Mt, My, Mz) in the local axes, which here are the principal ones:
+// N > 0 in tension, My > 0 stretches the fibres at +z, Mz > 0 those at +y.
 class PointState : public DeepCloneable {
 public:
   Vec3 p = Vec3::Zero();
@@ -234,6 +249,13 @@ public:
   Vec3 dir(const Vec3& v) const override { return v.dot(d) * d; }
 };
 
+// strains and stresses (x, y, xy) at one height of a shell element, and the strength they are measured by
+class Surface3DSigEps {
+public:
+  Vec3 eps = Vec3::Zero(), sig = Vec3::Zero();
+  double ft = 1;
+};
+
 // ---------------------------------------------------------------- elements
 
 class Element : public DeepCloneable {
@@ -252,7 +274,6 @@ public:
   Vec3 pos(int i) const;
   bool counts() const { return active_ && !softkilled; }
 
-  virtual int dofsPerNode() const { return 6; }
   virtual bool isLine() const { return false; }
   virtual double volume() const = 0;
   virtual double weight() const;
@@ -270,6 +291,7 @@ public:
   Vec3 xdir = Vec3::Zero();   // springs: given local x direction
   int ecc[2] = {0, 0};
   double bkl[3] = {0, 0, 0};
+  std::vector<JointDOF> releases;   // released local dofs of the element's ends (0..11)
   bool isLine() const override { return true; }
   // rigid offset of end i from its node (eccentricities of the element and of its section)
   Vec3 offset(int i) const;
@@ -286,6 +308,10 @@ public:
   MatX stiffness() const override;
   VecX nodalLoads(int lc, const Vec3& gravity) const override;
   virtual MatX localStiffness() const;
+  // local stiffness K and loads f condensed over the released dofs (between node and element end)
+  void condensed(MatX& K, VecX& f) const;
+  // local displacements of the element's ends from those of its nodes (un), loads f
+  VecX endDisplacements(const VecX& un, const VecX& f) const;
   // local end forces acting on the element at both ends (12), load case lc
   VecX endForces(int lc) const;
   // local line loads of load case lc, gravity included
@@ -356,8 +382,11 @@ public:
   DeepCloneable* clone() const override { return new Edge(*this); }
 };
 
+// joint of an element end at a node
 class Joint : public DeepCloneable {
 public:
+  int node = -1;
+  std::vector<JointDOF> dofs;
   DeepCloneable* clone() const override { return new Joint(*this); }
 };
 
