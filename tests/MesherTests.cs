@@ -12,16 +12,7 @@ namespace Quadaria.Tests
   // (remesh), which call the Mmg wrappers SurfaceMesher2D and SurfaceMesher3D.
   public class MesherTests
   {
-    // The plug-in is built as Quadaria.gha, a name Mono's probing does not try; the test bodies
-    // find it through this handler (so no plug-in type stands in a member signature here).
-    static MesherTests()
-    {
-      AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-      {
-        var path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, new System.Reflection.AssemblyName(args.Name).Name + ".gha");
-        return System.IO.File.Exists(path) ? System.Reflection.Assembly.LoadFrom(path) : null;
-      };
-    }
+    public MesherTests() => PluginAssembly.Resolve();
 
     // A 10 x 6 outline with a 2 x 2 hole: the mesh must cover 60 - 4.
     static readonly Point3d[] Outline = { new Point3d(0, 0, 0), new Point3d(10, 0, 0), new Point3d(10, 6, 0), new Point3d(0, 6, 0) };
