@@ -92,7 +92,11 @@ EXPORT int triangulatetriangulationF(TriangulationF* a, double desiredDistance) 
   a->promoted = false;
   mesh2d::SizeField size;
   if (desiredDistance > 0) size = [desiredDistance](double, double) { return desiredDistance; };
-  a->mesh = mesh2d::mesh(a->input, desiredDistance, size);
+  try {
+    a->mesh = mesh2d::mesh(a->input, desiredDistance, size);
+  } catch (const std::exception&) {
+    return 1;
+  }
   idsOnSides(a);
   return a->mesh.triangles.empty() ? 101 : 0;
 }
@@ -117,7 +121,7 @@ EXPORT int getvertexidstriangulationF(TriangulationF* a, int* buffer) {
 /// Meshes the domain anew to a metric given at each vertex: dimension 3 gives (E, F, G) of the
 /// first fundamental form, dimension 1 one scalar m standing for (m, 0, m). Edges come out near
 /// desiredDistance measured in the metric times scalarFactor. The domain's sides and required
-/// points stay.
+/// points stay. 100: no mesh or another dimension, 102: no length to aim at, 1: the remesh failed.
 EXPORT int refinewithmetrictriangulationF(TriangulationF* a, const double* solution, int dimension, double scalarFactor) {
   size_t n = a->mesh.xy.size() / 2;
   if (n == 0 || (dimension != 1 && dimension != 3)) return 100;
@@ -143,8 +147,12 @@ EXPORT int refinewithmetrictriangulationF(TriangulationF* a, const double* solut
   std::vector<int> required;
   for (int r : a->required)
     if (a->mesh.inputVertex[r] >= 0) required.push_back(a->mesh.inputVertex[r]);
-  mesh2d::Output remeshed = mesh2d::remesh(a->mesh.xy, a->mesh.ids, a->mesh.triangles, a->mesh.edges, required,
-                                           mesh2d::nearest(points, sizes));
+  mesh2d::Output remeshed;
+  try {
+    remeshed = mesh2d::remesh(a->mesh.xy, a->mesh.ids, a->mesh.triangles, a->mesh.edges, required, mesh2d::nearest(points, sizes));
+  } catch (const std::exception&) {
+    return 1;
+  }
   for (int& v : a->mesh.inputVertex)
     if (v >= 0) v = remeshed.inputVertex[v];
   remeshed.inputVertex = a->mesh.inputVertex;

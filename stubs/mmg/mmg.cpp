@@ -7,12 +7,10 @@
 #include <CGAL/Polygon_mesh_processing/repair.h>
 #include <CGAL/Polygon_mesh_processing/orient_polygon_soup.h>
 #include <CGAL/Polygon_mesh_processing/polygon_soup_to_polygon_mesh.h>
-#include <CGAL/Polygon_mesh_processing/border.h>
 
 #include <CGAL/Search_traits_3.h>
 #include <CGAL/Search_traits_adapter.h>
 #include <CGAL/Orthogonal_k_neighbor_search.h>
-#include <CGAL/property_map.h>
 
 #include <array>
 #include <cstdint>
@@ -22,18 +20,11 @@
 typedef void (*SWIG_CSharpExceptionCallback_t)(const char*);
 typedef void (*SWIG_CSharpExceptionArgumentCallback_t)(const char*, const char*);
 
-static SWIG_CSharpExceptionCallback_t applicationCallback, indexOutOfRangeCallback, invalidOperationCallback, ioCallback, systemCallback;
+static SWIG_CSharpExceptionCallback_t applicationCallback;
 static SWIG_CSharpExceptionArgumentCallback_t argumentCallback, argumentNullCallback, argumentOutOfRangeCallback;
 
-SWIGEXPORT void SWIGRegisterExceptionCallbacks_mmgwrapper(
-    SWIG_CSharpExceptionCallback_t application, SWIG_CSharpExceptionCallback_t indexOutOfRange,
-    SWIG_CSharpExceptionCallback_t invalidOperation, SWIG_CSharpExceptionCallback_t io,
-    SWIG_CSharpExceptionCallback_t system) {
+SWIGEXPORT void SWIGRegisterExceptionCallbacks_mmgwrapper(SWIG_CSharpExceptionCallback_t application) {
   applicationCallback = application;
-  indexOutOfRangeCallback = indexOutOfRange;
-  invalidOperationCallback = invalidOperation;
-  ioCallback = io;
-  systemCallback = system;
 }
 
 SWIGEXPORT void SWIGRegisterExceptionArgumentCallbacks_mmgwrapper(
@@ -91,6 +82,17 @@ SWIGEXPORT double CSharp_VectDouble_getitemcopy(void* self, int index) { return 
 SWIGEXPORT void CSharp_VectDouble_Clear(void* self) { ((std::vector<double>*)self)->clear(); }
 
 // ---- the meshers ----
+
+/// Runs a meshing step; a failure inside it (CGAL raises exceptions) reaches the caller as an
+/// ApplicationException, and the step returns -1.
+template <class F> static int guarded(F step) {
+  try {
+    return step();
+  } catch (const std::exception& e) {
+    applicationCallback(e.what());
+    return -1;
+  }
+}
 
 /// Result arrays of the last meshing call, in mmg's numbering: vertex, edge and face indices are 1-based.
 struct SurfaceMesher {
@@ -159,7 +161,7 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_InitialMesh2D__SWIG_0(void* self, std::vec
   addSegments(in, *edges, true);
   std::vector<int> all(in.points.size());
   for (size_t i = 0; i < all.size(); i++) all[i] = (int)i;
-  return store((SurfaceMesher*)self, mesh2d::mesh(in, density, [density](double, double) { return density; }), all);
+  return guarded([&] { return store((SurfaceMesher*)self, mesh2d::mesh(in, density, [density](double, double) { return density; }), all); });
 }
 
 /// Meshes the convex hull of the points, all points kept, no edge longer than density.
@@ -169,7 +171,7 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_InitialMeshFlexible2D__SWIG_0(void* self, 
   in.hull = true;
   std::vector<int> all(in.points.size());
   for (size_t i = 0; i < all.size(); i++) all[i] = (int)i;
-  return store((SurfaceMesher*)self, mesh2d::mesh(in, 0, [density](double, double) { return density; }), all);
+  return guarded([&] { return store((SurfaceMesher*)self, mesh2d::mesh(in, 0, [density](double, double) { return density; }), all); });
 }
 
 /// Remeshes the region covered by the faces to the metric tensors (xx, xy, yy per vertex): the
@@ -192,9 +194,11 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_ConstrainedTensorRemesh2D(void* self, std:
     return r;
   };
   std::vector<int> required = zeroBased(*requiredVertices);
-  return store((SurfaceMesher*)self,
-               mesh2d::remesh(*vertices, in.ids, zeroBased(*faces), zeroBased(*edges), required, mesh2d::nearest(in.points, sizes)),
-               required);
+  return guarded([&] {
+    return store((SurfaceMesher*)self,
+                 mesh2d::remesh(*vertices, in.ids, zeroBased(*faces), zeroBased(*edges), required, mesh2d::nearest(in.points, sizes)),
+                 required);
+  });
 }
 
 SWIGEXPORT void* CSharp_SurfaceMesher2D_GetVertices(void* self) { return &((SurfaceMesher*)self)->vertices; }
@@ -298,7 +302,7 @@ SWIGEXPORT void CSharp_delete_SurfaceMesher3D(void* self) { delete (SurfaceMeshe
 
 SWIGEXPORT int CSharp_SurfaceMesher3D_Remesh3D__SWIG_0(void* self, std::vector<double>* vertices, std::vector<int>* faces, double density) {
   if (!given({vertices, faces})) return -1;
-  return remesh3D((SurfaceMesher*)self, *vertices, *faces, [density](const mesh2d::K::Point_3&) { return density; });
+  return guarded([&] { return remesh3D((SurfaceMesher*)self, *vertices, *faces, [density](const mesh2d::K::Point_3&) { return density; }); });
 }
 
 /// One size per input vertex; a point takes the size of the nearest input vertex.
@@ -321,7 +325,7 @@ SWIGEXPORT int CSharp_SurfaceMesher3D_ScalarRemesh3D(void* self, std::vector<dou
     Search search(tree, p, 1, 0, true, distance);
     return (*scalars)[search.begin()->first];
   };
-  return remesh3D((SurfaceMesher*)self, *vertices, *faces, size);
+  return guarded([&] { return remesh3D((SurfaceMesher*)self, *vertices, *faces, size); });
 }
 
 SWIGEXPORT void* CSharp_SurfaceMesher3D_GetVertices(void* self) { return &((SurfaceMesher*)self)->vertices; }

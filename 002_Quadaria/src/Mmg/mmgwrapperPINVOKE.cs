@@ -25,10 +25,6 @@ class mmgwrapperPINVOKE {
     /// their function pointers.
     /// </summary>
     static SWIGExceptionDelegate applicationDelegate = new SWIGExceptionDelegate(SetPendingApplicationException);
-    static SWIGExceptionDelegate indexOutOfRangeDelegate = new SWIGExceptionDelegate(SetPendingIndexOutOfRangeException);
-    static SWIGExceptionDelegate invalidOperationDelegate = new SWIGExceptionDelegate(SetPendingInvalidOperationException);
-    static SWIGExceptionDelegate ioDelegate = new SWIGExceptionDelegate(SetPendingIOException);
-    static SWIGExceptionDelegate systemDelegate = new SWIGExceptionDelegate(SetPendingSystemException);
 
     static SWIGExceptionArgumentDelegate argumentDelegate = new SWIGExceptionArgumentDelegate(SetPendingArgumentException);
     static SWIGExceptionArgumentDelegate argumentNullDelegate = new SWIGExceptionArgumentDelegate(SetPendingArgumentNullException);
@@ -40,11 +36,7 @@ class mmgwrapperPINVOKE {
     /// </summary>
     [DllImport("libmmg", EntryPoint="SWIGRegisterExceptionCallbacks_mmgwrapper")]
     public static extern void SWIGRegisterExceptionCallbacks_mmgwrapper(
-      SWIGExceptionDelegate applicationDelegate,
-      SWIGExceptionDelegate indexOutOfRangeDelegate,
-      SWIGExceptionDelegate invalidOperationDelegate,
-      SWIGExceptionDelegate ioDelegate,
-      SWIGExceptionDelegate systemExceptionDelegate);
+      SWIGExceptionDelegate applicationDelegate);
 
     [DllImport("libmmg", EntryPoint="SWIGRegisterExceptionArgumentCallbacks_mmgwrapper")]
     public static extern void SWIGRegisterExceptionCallbacksArgument_mmgwrapper(
@@ -54,18 +46,6 @@ class mmgwrapperPINVOKE {
 
     static void SetPendingApplicationException(string message) {
       SWIGPendingException.Set(new System.ApplicationException(message, SWIGPendingException.Retrieve()));
-    }
-    static void SetPendingIndexOutOfRangeException(string message) {
-      SWIGPendingException.Set(new System.IndexOutOfRangeException(message, SWIGPendingException.Retrieve()));
-    }
-    static void SetPendingInvalidOperationException(string message) {
-      SWIGPendingException.Set(new System.InvalidOperationException(message, SWIGPendingException.Retrieve()));
-    }
-    static void SetPendingIOException(string message) {
-      SWIGPendingException.Set(new System.IO.IOException(message, SWIGPendingException.Retrieve()));
-    }
-    static void SetPendingSystemException(string message) {
-      SWIGPendingException.Set(new System.SystemException(message, SWIGPendingException.Retrieve()));
     }
 
     static void SetPendingArgumentException(string message, string paramName) {
@@ -90,12 +70,7 @@ class mmgwrapperPINVOKE {
     /// Registers all handlers with the native side before any native call can report an error.
     /// </summary>
     static SWIGExceptionHelper() {
-      SWIGRegisterExceptionCallbacks_mmgwrapper(
-        applicationDelegate,
-        indexOutOfRangeDelegate,
-        invalidOperationDelegate,
-        ioDelegate,
-        systemDelegate);
+      SWIGRegisterExceptionCallbacks_mmgwrapper(applicationDelegate);
 
       SWIGRegisterExceptionCallbacksArgument_mmgwrapper(argumentDelegate, argumentNullDelegate, argumentOutOfRangeDelegate);
     }
