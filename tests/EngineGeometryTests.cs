@@ -301,10 +301,119 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // PrincipalMomentLines.solve: the curvature lines of the bent cantilever plate run along it and
+    // across it.
+    [Fact]
+    public void CurvatureLinesRunAlongAndAcrossABentPlate()
+    {
+      var model = CantileverPlate(null);
+      var seed = new[] { 0.7, 0.4, 0 };
+      var lines = new[] { new Surface3dFirstPrincipalKapa(0), (Surface3DVecEvalStrategy)new Surface3dSecondPrincipalKapa(0) }
+        .Select(k => Assert.Single(PrincipalLines(model, k, seed))).ToList();
+      var along = Assert.Single(lines, l => l.All(p => Math.Abs(p[1] - 0.4) < 0.02));
+      Assert.Equal(2, along.Max(p => p[0]) - along.Min(p => p[0]), 6);
+      var across = Assert.Single(lines, l => l.All(p => Math.Abs(p[0] - 0.7) < 0.02));
+      Assert.Equal(1, across.Max(p => p[1]) - across.Min(p => p[1]), 6);
+    }
+
+    // ForceFlowLines: the stresses on cuts normal to the given direction, turned by theta, make
+    // the field that the flow lines follow.
+    [Fact]
+    public void ForceFlowFollowsTheLoadAndTurnsByTheta()
+    {
+      var model = Plate();
+      var seed = At(1.3, 0.7);
+      foreach (var (theta, axis, other, span) in new[] { (0.0, U, V, L), (Math.PI / 2, V, U, B) })
+      {
+        var shellMesh = new ShellMesh();
+        shellMesh.add(model.triMesh(0));
+        shellMesh.finalizeConstruction();
+        var dirs = new VectVec3d { new Vec3d(U[0], U[1], 0) };
+        var dirPos = new VectVec3d { new Vec3d(seed[0], seed[1], 0) };
+        var stream = new TriStream(shellMesh.mesh(), shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0), 200, 1e-10, 0.1);
+        stream.addNodalVecs(shellMesh.nodalFlowDirResult(model, dirs, dirPos, 0, 0, 1.0, theta));
+        stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, 200, false);
+        var line = Assert.Single(Paths(stream));
+        Assert.All(line, p => Assert.Equal(Dot(seed, other), Dot(p, other), 6));
+        Assert.Equal(span, line.Max(p => Dot(p, axis)) - line.Min(p => Dot(p, axis)), 6);
+      }
+    }
+
+    // ShellSectionGeometry: rays and points are looked up in an AABB tree of the shells' faces.
+    [Fact]
+    public void AabbTreeFindsTheFacesThatARayAndAPointMeet()
+    {
+      var model = Plate();
+      var shellMesh = new ShellMesh();
+      shellMesh.add(model.triMesh(0));
+      shellMesh.finalizeConstruction();
+      var tree = new AABBTree();
+      tree.add(shellMesh.mesh());
+      tree.build();
+      var p = At(1.3, 0.7);
+      var hits = new VectVec3dpoi();
+      var faces = new VectIndexes();
+      tree.intersect(new Seg3d(new Vec3d(p[0], p[1], 5), new Vec3d(p[0], p[1], -5)), hits, faces);
+      int face = Assert.Single(faces);
+      Assert.Equal(new[] { p[0], p[1], 0 }.Select(v => Math.Round(v, 9)), new[] { hits[0].x(), hits[0].y(), hits[0].z() }.Select(v => Math.Round(v, 9)));
+      // the face's corners surround the point
+      var corners = shellMesh.vertexIndexesOfFace(face).Select(v => shellMesh.vertex(v)).Select(v => new[] { v.x(), v.y(), 0 }).ToList();
+      Assert.InRange(Dot(p, U), corners.Min(c => Dot(c, U)), corners.Max(c => Dot(c, U)));
+      var near = new VectIndexes();
+      tree.intersect(new Point3d(new Vec3d(p[0], p[1], 0.01), 0.02), near);
+      Assert.Contains(face, near);
+      var none = new VectIndexes();
+      tree.intersect(new Seg3d(new Vec3d(p[0], p[1], 5), new Vec3d(p[0], p[1], 1)), hits, none);
+      Assert.Empty(none);
+    }
+
+    // IsoLines: the stream takes nodal values; an iso line runs through the value where a line
+    // meets the mesh, or through a given value, open from edge to edge or closed around.
+    [Fact]
+    public void IsoLinesFollowTheValueAcrossAndAroundThePlate()
+    {
+      var model = Plate();
+      var shellMesh = new ShellMesh();
+      shellMesh.add(model.triMesh(0));
+      shellMesh.finalizeConstruction();
+      var mesh = shellMesh.mesh();
+      var stream = new TriStream(mesh, shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0));
+      var along = new VectReal();
+      var round = new VectReal();
+      for (int v = 0; v < mesh.numberOfVertexes(); v++)
+      {
+        var p = new[] { mesh.vertex(v).x(), mesh.vertex(v).y(), 0 };
+        along.Add(Dot(p, U));
+        round.Add(Math.Pow(Dot(p, U) - 2, 2) + Math.Pow(Dot(p, V) - 1, 2));
+      }
+      Assert.Equal(0, stream.addNodalScals(along));
+      Assert.Equal(1, stream.addNodalScals(round));
+      var seed = At(1.3, 0.7);
+      Assert.Equal(new[] { 1.3 }, stream.traceIsoLine(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1)).Select(v => Math.Round(v, 9)));
+      var across = Assert.Single(Paths(stream));
+      Assert.All(across, p => Assert.Equal(1.3, Dot(p, U), 9));
+      Assert.Equal(B, across.Max(p => Dot(p, V)) - across.Min(p => Dot(p, V)), 9);
+      Assert.Equal(new[] { 0.64 }, stream.traceIsoLine(1, 0.64).ToList());
+      var loop = Assert.Single(Paths(stream));
+      Assert.True(loop.Count > 6);
+      Assert.Equal(loop.First(), loop.Last());
+      Assert.All(loop, p => Assert.InRange(Math.Sqrt(Math.Pow(Dot(p, U) - 2, 2) + Math.Pow(Dot(p, V) - 1, 2)), 0.45, 0.8 + 1e-9));
+    }
+
+    static List<List<double[]>> Paths(TriStream stream) =>
+      Enumerable.Range(0, stream.numberOfFlowPaths())
+        .Select(i => stream.flowpath(i).Select(p => new[] { p.pos.x(), p.pos.y(), p.pos.z() }).ToList()).ToList();
+
     // A cantilever plate (x from 0 to 2, y from 0 to 1) clamped at x = 0 and pulled down by 1 at
     // x = 2, with a line joint along x = 1 as ModelBuilderFEB.buildLineJoints makes it; returns the
     // deflection at the tip.
     static double HingedPlateTip(double[] hingeStiffness)
+    {
+      var model = CantileverPlate(hingeStiffness);
+      return model.state(0).nodeState(model.numberOfNodes() - 1 - (hingeStiffness == null ? 0 : 3)).disp_trans_global().z();
+    }
+
+    static Model CantileverPlate(double[] hingeStiffness)
     {
       const int nx = 4, ny = 2;
       var model = new Model(1);
@@ -365,7 +474,7 @@ namespace Quadaria.Tests
         Assert.Equal(ny + 1, refs.Count);
       }
       Assert.Equal(0, new Deform(model).analyze());
-      return model.state(0).nodeState(model.numberOfNodes() - 1 - (hingeStiffness == null ? 0 : ny + 1)).disp_trans_global().z();
+      return model;
     }
 
     // a hinge whose rotation about the line has the stiffness c per length adds F * a / (c * B)
@@ -381,7 +490,7 @@ namespace Quadaria.Tests
     }
 
     // the principal lines traced as PrincipalStressLines / PrincipalMomentLines.principal_lines do
-    static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed)
+    static List<List<double[]>> PrincipalLines(Model model, Surface3DVecEvalStrategy strategy, double[] seed, int maxPerFace = 200)
     {
       var shellMesh = new ShellMesh();
       for (int i = 0; i < model.numberOfTriMeshes(); i++)
@@ -390,7 +499,7 @@ namespace Quadaria.Tests
       var displaced = shellMesh.nodalVectorResult(model, SurfaceResultTag.displaced_position, 0, 0.0);
       var stream = new TriStream(shellMesh.mesh(), displaced, 500, 1e-10, 0.1);
       stream.addNodalVecs(shellMesh.nodalPrincipalResult(model, strategy, 0, 1));
-      stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, 200, true);
+      stream.traceNodalDirections(0, new Vec3d(seed[0], seed[1], 1), new Vec3d(seed[0], seed[1], -1), 0.3, maxPerFace, true);
       var lines = new List<List<double[]>>();
       for (int i = 0; i < stream.numberOfFlowPaths(); i++)
         lines.Add(stream.flowpath(i).Select(p => new[] { p.pos_disp.x(), p.pos_disp.y(), p.pos_disp.z() }).ToList());
@@ -417,6 +526,10 @@ namespace Quadaria.Tests
       var t = second.Select(p => Dot(p, V)).ToList();
       Assert.Equal(0, t.Min(), 6);
       Assert.Equal(B, t.Max(), 6);
+      // one segment a face at most: the segments end on the faces' edges only
+      var coarse = Assert.Single(PrincipalLines(model, new Surface3dFirstPrincipalStress(0, 0), seed, 1));
+      Assert.InRange(coarse.Count, 3, 12);
+      Assert.True(coarse.Count < first.Count);
     }
   }
 }

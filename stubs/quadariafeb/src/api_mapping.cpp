@@ -442,13 +442,6 @@ public:
 
 // ---------------------------------------------------------------- line joints of shells
 
-// vertexes in order (the nodes of a joint line)
-class VertexSet : public feb::DeepCloneable {
-public:
-  std::vector<feb::Vertex*> verts;
-  feb::DeepCloneable* clone() const override { return new VertexSet(*this); }
-};
-
 // Hinges along a line of nodes in a shell mesh: the elements on one side of the line (the side that y points to)
 // get new nodes there, joined to the old ones by springs whose axes are the line (x), y and z. The joint's dofs
 // (local, 0..5) get their stiffness per length times the length that the node stands for; the other dofs stay
@@ -600,8 +593,10 @@ const ElementStraightLine& protoOf(void* e) {
 API void* CSharp_new_Stitch__SWIG_1(int n, void* e) { GUARD(return new Stitch(n, protoOf(e)), nullptr) }
 API void CSharp_delete_Stitch(void* p) { delete P<Stitch>(p); }
 API void* CSharp_Stitch_SWIGUpcast(void* p) { return static_cast<GeMapping*>(P<Stitch>(p)); }
-// the stitch keeps a copy of the edge
-API void CSharp_Stitch_addEdge(void* p, void* edge) { P<Stitch>(p)->edges.push_back(*ref<PolyElement>(edge, "PolyElement")); }
+// the stitch takes over the edge (C# gave up its ownership)
+API void CSharp_Stitch_addEdge(void* p, void* edge) {
+  GUARD(std::unique_ptr<PolyElement> e(ref<PolyElement>(edge, "PolyElement")); P<Stitch>(p)->edges.push_back(*e), )
+}
 API int CSharp_Stitch_edgesCount(void* p) { return (int)P<Stitch>(p)->edges.size(); }
 API int CSharp_Stitch_numberOfParameters(void* p) { return P<Stitch>(p)->numberOfParameters(); }
 API int CSharp_Stitch_parametersPerConnection(void* p) { return P<Stitch>(p)->parametersPerConnection(); }

@@ -1,6 +1,7 @@
 // Stand-in of the native finite-element engine (libquadaria): shell mesh topology, nodal results of shells and the stream and iso lines traced on them.
 #include <algorithm>
 #include <cmath>
+#include <mutex>
 #include <set>
 #include <stdexcept>
 #include <unordered_map>
@@ -21,8 +22,10 @@ namespace geom {
 void Mesh::finalize() {
   vertFaces.assign(verts.size(), VectIndexes());
   edgeFaces.clear();
+  faceSets.assign(faces.size(), VertexSet());
   for (size_t f = 0; f < faces.size(); f++)
     for (int k = 0; k < 3; k++) {
+      faceSets[f].verts.push_back(verts[faces[f][k]]);
       int a = faces[f][k], b = faces[f][(k + 1) % 3];
       vertFaces[a].push_back((int)f);
       edgeFaces[{std::min(a, b), std::max(a, b)}].push_back((int)f);
@@ -42,12 +45,14 @@ int Mesh::neighbour(int f, int k) const {
 }
 
 namespace {
-struct Topology {
+// a shell mesh's topology and what it was built from
+struct Topology : feb::DeepCloneable {
   std::vector<feb::TriMembrane3D*> elems;
   std::vector<int> nodes;  // the elements' nodes when the mesh was built
   Mesh mesh;
+  feb::DeepCloneable* clone() const override { return new Topology(*this); }
 };
-std::unordered_map<const feb::ShellMesh*, Topology> topologies;
+std::mutex topologyLock;
 
 std::vector<feb::TriMembrane3D*> elemsOf(feb::ShellMesh* s) {
   std::vector<feb::TriMembrane3D*> out;
@@ -57,16 +62,20 @@ std::vector<feb::TriMembrane3D*> elemsOf(feb::ShellMesh* s) {
 }
 }  // namespace
 
-Mesh& topology(feb::ShellMesh* s) {
+Topology& topologyOf(feb::ShellMesh* s) {
   std::vector<feb::TriMembrane3D*> elems = elemsOf(s);
   std::vector<int> nodes;
   for (feb::TriMembrane3D* e : elems) nodes.insert(nodes.end(), e->nodes.begin(), e->nodes.end());
-  Topology& t = topologies[s];
-  if (t.elems == elems && t.nodes == nodes && t.mesh.faces.size() == elems.size()) return t.mesh;
+  std::lock_guard<std::mutex> lock(topologyLock);
+  auto* old = dynamic_cast<Topology*>(s->topology.get());
+  if (old && old->elems == elems && old->nodes == nodes) return *old;
+  // a new one: a copy of the shell mesh may still use the old
+  auto built = std::make_shared<Topology>();
+  Topology& t = *built;
   t.elems = elems;
   t.nodes = nodes;
   t.mesh = Mesh();
-  // the vertexes in the engine's order: ascending node indexes
+  // the vertexes in the engine's order
   t.mesh.nodes = s->vertexes();
   for (int n : t.mesh.nodes) {
     t.mesh.vertOfNode[n] = (int)t.mesh.verts.size();
@@ -82,25 +91,28 @@ Mesh& topology(feb::ShellMesh* s) {
     t.mesh.faces.push_back(face);
   }
   t.mesh.finalize();
-  return t.mesh;
+  s->topology = built;
+  return t;
 }
+
+Mesh& topology(feb::ShellMesh* s) { return topologyOf(s).mesh; }
 
 // ---------------------------------------------------------------- stream lines
 
 FlowPathPos TriStream::at(int f, const Vec3& x, bool boundary) const {
-  Vec3 l = mesh->triangle(f).barycentric(x);
+  Vec3 l = mesh.triangle(f).barycentric(x);
   FlowPathPos p;
   p.pos = x;
-  for (int k = 0; k < 3; k++) p.pos_disp += l[k] * disp.at(mesh->faces[f][k]);
+  for (int k = 0; k < 3; k++) p.pos_disp += l[k] * disp.at(mesh.faces[f][k]);
   p.on_boundary = boundary;
   return p;
 }
 
 // the field in the plane of face f at x
 Vec3 TriStream::field(int res, int f, const Vec3& x) const {
-  Triangle3d tri = mesh->triangle(f);
+  Triangle3d tri = mesh.triangle(f);
   Vec3 l = tri.barycentric(x), v = Vec3::Zero();
-  for (int k = 0; k < 3; k++) v += l[k] * vecs.at(res).at(mesh->faces[f][k]);
+  for (int k = 0; k < 3; k++) v += l[k] * vecs.at(res).at(mesh.faces[f][k]);
   return v - v.dot(tri.normal) * tri.normal;
 }
 
@@ -108,18 +120,18 @@ Vec3 TriStream::field(int res, int f, const Vec3& x) const {
 std::vector<std::pair<int, Vec3>> TriStream::seeds(const Vec3& p1, const Vec3& p2) const {
   std::vector<std::pair<int, Vec3>> out;
   Seg3d seg(p1, p2);
-  for (size_t f = 0; f < mesh->faces.size(); f++) {
-    Triangle3d tri = mesh->triangle((int)f);
+  for (size_t f = 0; f < mesh.faces.size(); f++) {
+    Triangle3d tri = mesh.triangle((int)f);
     const Vec3* x = tri.intersect(seg);
     if (!x) continue;
     bool known = false;
     for (auto& s : out) known = known || (s.second - *x).norm() <= std::max(Ltol, 1e-12);
     if (!known) out.emplace_back((int)f, *x);
   }
-  if (out.empty() && !mesh->faces.empty()) {
+  if (out.empty() && !mesh.faces.empty()) {
     double best = 1e300;
-    for (size_t f = 0; f < mesh->faces.size(); f++) {
-      Vec3 x = mesh->triangle((int)f).closestPoint(p1);
+    for (size_t f = 0; f < mesh.faces.size(); f++) {
+      Vec3 x = mesh.triangle((int)f).closestPoint(p1);
       if ((x - p1).norm() < best) {
         best = (x - p1).norm();
         out.assign(1, {(int)f, x});
@@ -130,23 +142,26 @@ std::vector<std::pair<int, Vec3>> TriStream::seeds(const Vec3& p1, const Vec3& p
 }
 
 // follows the field from x in face f, starting along prev; steps end at the edges of the faces and after secLength
+// (none if <= 0); at most maxIter steps in one face (any number if <= 0), at most maxits in all
 std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, double secLength, int maxIter,
-                                          bool inertia, bool& closed) const {
+                                          bool inertia, double sign, bool& closed) const {
   std::vector<FlowPathPos> path{at(f, x, false)};
   const Vec3 start = x;
   double travelled = 0;
+  int inFace = 0;
   closed = false;
   auto direction = [&](int face, const Vec3& at, const Vec3& before) {
-    Vec3 d = field(res, face, at);
+    Vec3 d = sign * field(res, face, at);
     if (d.norm() < 1e-300) return Vec3(Vec3::Zero());
     d.normalize();
+    // with inertia the field is taken as directions without sense: the line goes on the way it came
     if (inertia && d.dot(before) < 0) d = -d;
     return d;
   };
-  for (int it = 0; it < maxIter; it++) {
+  for (int it = 0; it < (maxits > 0 ? maxits : 100000); it++, inFace++) {
     Vec3 d = direction(f, x, prev);
     if (d.isZero()) break;
-    Triangle3d tri = mesh->triangle(f);
+    Triangle3d tri = mesh.triangle(f);
     // distance to the edge through which the line leaves the face
     double exit = 1e300;
     int edge = -1;
@@ -162,7 +177,8 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
         edge = k;
       }
     }
-    double step = std::min(secLength > 0 ? secLength : 1e300, exit);
+    // the last step allowed in the face goes to its edge
+    double step = maxIter > 0 && inFace + 1 >= maxIter ? exit : std::min(secLength > 0 ? secLength : 1e300, exit);
     // shorter steps where the direction turns by more than dAtol
     for (int h = 0; h < 8 && step < exit && step > Ltol; h++) {
       Vec3 d2 = direction(f, x + step * d, d);
@@ -195,13 +211,14 @@ std::vector<FlowPathPos> TriStream::trace(int res, int f, Vec3 x, Vec3 prev, dou
     Vec3 next = x + step * d;
     travelled += step;
     if (leaves) {
-      int g = edge < 0 ? -1 : mesh->neighbour(f, edge);
+      int g = edge < 0 ? -1 : mesh.neighbour(f, edge);
       if (g < 0) {
         path.push_back(at(f, next, true));
         break;
       }
       path.push_back(at(f, next, false));
       f = g;
+      inFace = -1;
     } else {
       path.push_back(at(f, next, false));
     }
@@ -226,15 +243,14 @@ void TriStream::traceDirections(int res, const Vec3& p1, const Vec3& p2, double 
     if (d0.norm() < 1e-300) continue;
     d0.normalize();
     bool closed = false;
-    std::vector<FlowPathPos> fwd = trace(res, s.first, s.second, d0, secLength, maxIter, true, closed);
+    std::vector<FlowPathPos> fwd = trace(res, s.first, s.second, d0, secLength, maxIter, inertia, 1, closed);
     if (!closed) {
       bool back = false;
-      std::vector<FlowPathPos> bwd = trace(res, s.first, s.second, -d0, secLength, maxIter, true, back);
+      std::vector<FlowPathPos> bwd = trace(res, s.first, s.second, -d0, secLength, maxIter, inertia, -1, back);
       std::reverse(bwd.begin(), bwd.end());
       bwd.insert(bwd.end(), fwd.begin() + 1, fwd.end());
       fwd.swap(bwd);
     }
-    (void)inertia;
     paths.push_back(fwd);
   }
 }
@@ -242,7 +258,7 @@ void TriStream::traceDirections(int res, const Vec3& p1, const Vec3& p2, double 
 // iso lines: the points where the value crosses val on the edges, joined face by face
 std::vector<std::vector<FlowPathPos>> TriStream::isoLines(int res, double val, int onlyFace) const {
   const std::vector<double>& s = scals.at(res);
-  const Mesh& m = *mesh;
+  const Mesh& m = mesh;
   auto above = [&](int v) { return s.at(v) >= val; };
   auto crosses = [&](int f, int k) { return above(m.faces[f][k]) != above(m.faces[f][(k + 1) % 3]); };
   auto point = [&](int f, int k) {
@@ -306,9 +322,9 @@ VectReal TriStream::traceIso(int res, const Vec3& p1, const Vec3& p2) {
   paths.clear();
   VectReal vals;
   for (auto& s : seeds(p1, p2)) {
-    Vec3 l = mesh->triangle(s.first).barycentric(s.second);
+    Vec3 l = mesh.triangle(s.first).barycentric(s.second);
     double val = 0;
-    for (int k = 0; k < 3; k++) val += l[k] * scals[res].at(mesh->faces[s.first][k]);
+    for (int k = 0; k < 3; k++) val += l[k] * scals[res].at(mesh.faces[s.first][k]);
     for (auto& line : isoLines(res, val, s.first)) {
       paths.push_back(line);
       vals.push_back(val);
@@ -507,7 +523,31 @@ API int CSharp_ShellMesh_add__SWIG_1(void* p, void* o) {
 }
 API void* CSharp_Mesh_SWIGUpcast(void* p) { return static_cast<feb::DeepCloneable*>(P<Mesh>(p)); }
 API void CSharp_delete_Mesh(void* p) { delete P<Mesh>(p); }
+namespace {
+Mesh* ME(void* p) { return ref<Mesh>(p, "Mesh"); }
+}  // namespace
+API int CSharp_Mesh_numberOfFaces(void* p) { return (int)ME(p)->faces.size(); }
+API int CSharp_Mesh_numberOfVertexes(void* p) { return (int)ME(p)->verts.size(); }
+API void* CSharp_Mesh_vertex__SWIG_0(void* p, int i) { GUARD(return ME(p)->verts.at(i), nullptr) }
+API void* CSharp_Mesh_face__SWIG_0(void* p, int f) { GUARD(return &ME(p)->faceSets.at(f), nullptr) }
+API void* CSharp_Mesh_vertexIndexesOfFace(void* p, int f) {
+  GUARD(auto& face = ME(p)->faces.at(f); return new VectIndexes(face.begin(), face.end()), nullptr)
+}
+API void* CSharp_Mesh_facesOfVertex(void* p, int v) { GUARD(return &ME(p)->vertFaces.at(v), nullptr) }
+API void* CSharp_Mesh_facesOfEdge(void* p, int a, int b) { GUARD(return new VectIndexes(ME(p)->facesOfEdge(a, b)), nullptr) }
+API int CSharp_Mesh_meshInd__SWIG_1(void* p, int node) {
+  auto& m = ME(p)->vertOfNode;
+  auto it = m.find(node);
+  return it == m.end() ? -1 : it->second;
+}
+API void* CSharp_VertexSet_vertex__SWIG_0(void* p, int i) { GUARD(return ref<VertexSet>(p, "VertexSet")->verts.at(i), nullptr) }
 API void* CSharp_ShellMesh_mesh__SWIG_0(void* p) { GUARD(return &topology(S(p)), nullptr) }
+// the elements in the order of the faces
+API void* CSharp_ShellMesh_elems__SWIG_0(void* p) { GUARD(return &topologyOf(S(p)).elems, nullptr) }
+using Elems = std::vector<feb::TriMembrane3D*>;
+API unsigned CSharp_VectTriMembrane3D_size(void* p) { return (unsigned)P<Elems>(p)->size(); }
+API void* CSharp_VectTriMembrane3D_getitem(void* p, int i) { GUARD(return P<Elems>(p)->at(i), nullptr) }
+API void* CSharp_VectTriMembrane3D_getitemcopy(void* p, int i) { GUARD(return P<Elems>(p)->at(i), nullptr) }
 API void* CSharp_ShellMesh_facesOfVertex(void* p, int v) { GUARD(return &topology(S(p)).vertFaces.at(v), nullptr) }
 API void* CSharp_ShellMesh_facesOfEdge(void* p, int a, int b) {
   GUARD(return new VectIndexes(topology(S(p)).facesOfEdge(a, b)), nullptr)
@@ -565,7 +605,7 @@ TriStream* newStream(void* mesh, void* disp, int maxits, double Ltol, double dAt
   Mesh* m = ref<Mesh>(mesh, "Mesh");
   Vecs& d = *ref<Vecs>(disp, "VectVec3d");
   if (d.size() != m->verts.size()) throw std::invalid_argument("one displaced position per vertex is needed");
-  auto* s = new TriStream(m, d);
+  auto* s = new TriStream(*m, d);
   s->maxits = maxits;
   s->Ltol = Ltol;
   s->dAtol = dAtol;
@@ -589,12 +629,12 @@ API void* CSharp_new_TriStream__SWIG_3(void* mesh, void* disp) {
 API void CSharp_delete_TriStream(void* p) { delete P<TriStream>(p); }
 API int CSharp_TriStream_addNodalScals(void* p, void* v) {
   GUARD(TriStream* s = TS(p); auto& x = *ref<VectReal>(v, "VectReal");
-        if (x.size() != s->mesh->verts.size()) throw std::invalid_argument("one value per vertex is needed");
+        if (x.size() != s->mesh.verts.size()) throw std::invalid_argument("one value per vertex is needed");
         s->scals.push_back(x); return (int)s->scals.size() - 1, -1)
 }
 API int CSharp_TriStream_addNodalVecs(void* p, void* v) {
   GUARD(TriStream* s = TS(p); auto& x = *ref<Vecs>(v, "VectVec3d");
-        if (x.size() != s->mesh->verts.size()) throw std::invalid_argument("one vector per vertex is needed");
+        if (x.size() != s->mesh.verts.size()) throw std::invalid_argument("one vector per vertex is needed");
         s->vecs.push_back(x); return (int)s->vecs.size() - 1, -1)
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_2(void* p, int res, void* p1, void* p2, double sec, int maxIter,
@@ -605,10 +645,10 @@ API void CSharp_TriStream_traceNodalDirections__SWIG_3(void* p, int res, void* p
   CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, maxIter, 1);
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_4(void* p, int res, void* p1, void* p2, double sec) {
-  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, TS(p)->maxits, 1);
+  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, sec, 0, 1);
 }
 API void CSharp_TriStream_traceNodalDirections__SWIG_5(void* p, int res, void* p1, void* p2) {
-  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, 0, TS(p)->maxits, 1);
+  CSharp_TriStream_traceNodalDirections__SWIG_2(p, res, p1, p2, 0, 0, 1);
 }
 API void* CSharp_TriStream_traceIsoLine__SWIG_1(void* p, int res, void* p1, void* p2, double) {
   GUARD(return new VectReal(TS(p)->traceIso(res, *ref<Vec3>(p1, "Vec3d"), *ref<Vec3>(p2, "Vec3d"))), nullptr)
