@@ -3,10 +3,14 @@
 
 #include <CGAL/Surface_mesh.h>
 #include <CGAL/Polygon_mesh_processing/remesh.h>
+#include <CGAL/Polygon_mesh_processing/tangential_relaxation.h>
 #include <CGAL/Polygon_mesh_processing/repair.h>
 #include <CGAL/Polygon_mesh_processing/orient_polygon_soup.h>
 #include <CGAL/Polygon_mesh_processing/polygon_soup_to_polygon_mesh.h>
-#include <CGAL/Polygon_mesh_processing/border.h>
+
+#include <CGAL/Search_traits_3.h>
+#include <CGAL/Search_traits_adapter.h>
+#include <CGAL/Orthogonal_k_neighbor_search.h>
 
 #include <array>
 #include <cstdint>
@@ -16,18 +20,11 @@
 typedef void (*SWIG_CSharpExceptionCallback_t)(const char*);
 typedef void (*SWIG_CSharpExceptionArgumentCallback_t)(const char*, const char*);
 
-static SWIG_CSharpExceptionCallback_t applicationCallback, indexOutOfRangeCallback, invalidOperationCallback, ioCallback, systemCallback;
+static SWIG_CSharpExceptionCallback_t applicationCallback;
 static SWIG_CSharpExceptionArgumentCallback_t argumentCallback, argumentNullCallback, argumentOutOfRangeCallback;
 
-SWIGEXPORT void SWIGRegisterExceptionCallbacks_mmgwrapper(
-    SWIG_CSharpExceptionCallback_t application, SWIG_CSharpExceptionCallback_t indexOutOfRange,
-    SWIG_CSharpExceptionCallback_t invalidOperation, SWIG_CSharpExceptionCallback_t io,
-    SWIG_CSharpExceptionCallback_t system) {
+SWIGEXPORT void SWIGRegisterExceptionCallbacks_mmgwrapper(SWIG_CSharpExceptionCallback_t application) {
   applicationCallback = application;
-  indexOutOfRangeCallback = indexOutOfRange;
-  invalidOperationCallback = invalidOperation;
-  ioCallback = io;
-  systemCallback = system;
 }
 
 SWIGEXPORT void SWIGRegisterExceptionArgumentCallbacks_mmgwrapper(
@@ -85,6 +82,17 @@ SWIGEXPORT double CSharp_VectDouble_getitemcopy(void* self, int index) { return 
 SWIGEXPORT void CSharp_VectDouble_Clear(void* self) { ((std::vector<double>*)self)->clear(); }
 
 // ---- the meshers ----
+
+/// Runs a meshing step; a failure inside it (CGAL raises exceptions) reaches the caller as an
+/// ApplicationException, and the step returns -1.
+template <class F> static int guarded(F step) {
+  try {
+    return step();
+  } catch (const std::exception& e) {
+    applicationCallback(e.what());
+    return -1;
+  }
+}
 
 /// Result arrays of the last meshing call, in mmg's numbering: vertex, edge and face indices are 1-based.
 struct SurfaceMesher {
@@ -153,7 +161,7 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_InitialMesh2D__SWIG_0(void* self, std::vec
   addSegments(in, *edges, true);
   std::vector<int> all(in.points.size());
   for (size_t i = 0; i < all.size(); i++) all[i] = (int)i;
-  return store((SurfaceMesher*)self, mesh2d::mesh(in, density, [density](double, double) { return density; }), all);
+  return guarded([&] { return store((SurfaceMesher*)self, mesh2d::mesh(in, density, [density](double, double) { return density; }), all); });
 }
 
 /// Meshes the convex hull of the points, all points kept, no edge longer than density.
@@ -163,7 +171,7 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_InitialMeshFlexible2D__SWIG_0(void* self, 
   in.hull = true;
   std::vector<int> all(in.points.size());
   for (size_t i = 0; i < all.size(); i++) all[i] = (int)i;
-  return store((SurfaceMesher*)self, mesh2d::mesh(in, 0, [density](double, double) { return density; }), all);
+  return guarded([&] { return store((SurfaceMesher*)self, mesh2d::mesh(in, 0, [density](double, double) { return density; }), all); });
 }
 
 /// Remeshes the region covered by the faces to the metric tensors (xx, xy, yy per vertex): the
@@ -186,9 +194,11 @@ SWIGEXPORT int CSharp_SurfaceMesher2D_ConstrainedTensorRemesh2D(void* self, std:
     return r;
   };
   std::vector<int> required = zeroBased(*requiredVertices);
-  return store((SurfaceMesher*)self,
-               mesh2d::remesh(*vertices, in.ids, zeroBased(*faces), zeroBased(*edges), required, mesh2d::nearest(in.points, sizes)),
-               required);
+  return guarded([&] {
+    return store((SurfaceMesher*)self,
+                 mesh2d::remesh(*vertices, in.ids, zeroBased(*faces), zeroBased(*edges), required, mesh2d::nearest(in.points, sizes)),
+                 required);
+  });
 }
 
 SWIGEXPORT void* CSharp_SurfaceMesher2D_GetVertices(void* self) { return &((SurfaceMesher*)self)->vertices; }
@@ -251,6 +261,24 @@ static int remesh3D(SurfaceMesher* self, const std::vector<double>& xyz, const s
       split = true;
     }
   }
+  // Flips every inner edge whose opposite angles add up to more than pi (the Delaunay condition).
+  auto angle = [&](Surface::Vertex_index at, Surface::Vertex_index p, Surface::Vertex_index q) {
+    return CGAL::approximate_angle(mesh.point(p), mesh.point(at), mesh.point(q)) * CGAL_PI / 180;
+  };
+  for (int pass = 0, flipped = 1; flipped && pass < 10; pass++) {
+    flipped = 0;
+    for (Surface::Edge_index e : mesh.edges()) {
+      Surface::Halfedge_index h = mesh.halfedge(e), o = mesh.opposite(h);
+      if (mesh.is_border(h) || mesh.is_border(o)) continue;
+      Surface::Vertex_index a = mesh.source(h), b = mesh.target(h), c = mesh.target(mesh.next(h)), d = mesh.target(mesh.next(o));
+      if (mesh.halfedge(c, d) != Surface::null_halfedge() || angle(c, a, b) + angle(d, a, b) <= CGAL_PI + 1e-9) continue;
+      CGAL::Euler::flip_edge(h, mesh);
+      flipped++;
+    }
+  }
+  for (Surface::Halfedge_index h : mesh.halfedges())
+    if (mesh.is_border(h)) fixed[mesh.target(h)] = true;
+  PMP::tangential_relaxation(mesh.vertices(), mesh, PMP::parameters::number_of_iterations(3).vertex_is_constrained_map(fixed));
   std::map<Surface::Vertex_index, int> index;
   self->vertices.clear();
   for (Surface::Vertex_index v : mesh.vertices()) {
@@ -274,7 +302,7 @@ SWIGEXPORT void CSharp_delete_SurfaceMesher3D(void* self) { delete (SurfaceMeshe
 
 SWIGEXPORT int CSharp_SurfaceMesher3D_Remesh3D__SWIG_0(void* self, std::vector<double>* vertices, std::vector<int>* faces, double density) {
   if (!given({vertices, faces})) return -1;
-  return remesh3D((SurfaceMesher*)self, *vertices, *faces, [density](const mesh2d::K::Point_3&) { return density; });
+  return guarded([&] { return remesh3D((SurfaceMesher*)self, *vertices, *faces, [density](const mesh2d::K::Point_3&) { return density; }); });
 }
 
 /// One size per input vertex; a point takes the size of the nearest input vertex.
@@ -285,15 +313,19 @@ SWIGEXPORT int CSharp_SurfaceMesher3D_ScalarRemesh3D(void* self, std::vector<dou
     argumentCallback("one scalar per vertex expected", "solutionScalars");
     return -1;
   }
+  typedef CGAL::Search_traits_adapter<std::size_t, const mesh2d::K::Point_3*, CGAL::Search_traits_3<mesh2d::K>> Traits;
+  typedef CGAL::Orthogonal_k_neighbor_search<Traits> Search;
   std::vector<mesh2d::K::Point_3> points;
   for (size_t i = 0; i < n; i++) points.push_back(mesh2d::K::Point_3((*vertices)[3 * i], (*vertices)[3 * i + 1], (*vertices)[3 * i + 2]));
+  std::vector<std::size_t> indices(n);
+  for (size_t i = 0; i < n; i++) indices[i] = i;
+  Search::Tree tree(indices.begin(), indices.end(), Search::Splitter(), Traits(points.data()));
+  Search::Distance distance(points.data());
   auto size = [&](const mesh2d::K::Point_3& p) {
-    size_t best = 0;
-    for (size_t i = 1; i < n; i++)
-      if (CGAL::squared_distance(p, points[i]) < CGAL::squared_distance(p, points[best])) best = i;
-    return (*scalars)[best];
+    Search search(tree, p, 1, 0, true, distance);
+    return (*scalars)[search.begin()->first];
   };
-  return remesh3D((SurfaceMesher*)self, *vertices, *faces, size);
+  return guarded([&] { return remesh3D((SurfaceMesher*)self, *vertices, *faces, size); });
 }
 
 SWIGEXPORT void* CSharp_SurfaceMesher3D_GetVertices(void* self) { return &((SurfaceMesher*)self)->vertices; }
