@@ -172,14 +172,14 @@ namespace Quadaria.Utilities
         return;
       }
 
-      Type container = typeof(MiniUtil).ContainerType(dyn);
+      Type container = MiniUtil.ContainerType((object)dyn);
       var source = (dynamic) dyn;
 
       if (container != null)
       {
         if (c.TryGetValue(container.GetElementType().Name, out var f))
         {
-          Values.ReplaceEntries(f(source));
+          Values.ReplaceEntries((IEnumerable<string>)f(source));
         }
         else
         {
