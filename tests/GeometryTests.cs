@@ -101,5 +101,22 @@ namespace Quadaria.Tests
       p.Transform(Transform3.Rotation(Math.PI / 2, Vector3.UnitZ, new Point3(1, 1, 0)));
       Near(new Point3(2, 1, 0), p);
     }
-  }
+      [Fact]
+    public void IntersectorSplitsCurvesAtACuttingPlane()
+    {
+      // Beams and polylines are cut where a plane (a fan of large triangles) crosses them.
+      var intersector = new CurveIntersector();
+      intersector.AddCurve(new Line3(new Point3(0, 0, 0), new Point3(10, 0, 0)));
+      intersector.AddCurve(new PolyLine3(new Point3(0, 1, 0), new Point3(2, 1, 0), new Point3(6, 1, 0)));
+      intersector.AddCutterGeometry(new Plane3(new Point3(4, 0, 0), Vector3.UnitX));
+      var results = intersector.IntersectAndSplit();
+
+      var line = (PolyLine3)results[0].Curve;
+      Assert.Equal(new[] { 0.0, 4.0, 10.0 }, line.Points.Select(p => Math.Round(p.X, 6)));
+      Near(new Point3(4, 0, 0), results[0].Points.Single());
+
+      var polyline = (PolyLine3)results[1].Curve;
+      Assert.Equal(new[] { 0.0, 2.0, 4.0, 6.0 }, polyline.Points.Select(p => Math.Round(p.X, 6)));
+    }
+}
 }
