@@ -1,4 +1,5 @@
 // Stand-in of the native finite-element engine (libquadaria): entry points of vectors, nodes, the model and its states.
+#include <mutex>
 #include <stdexcept>
 
 #include "swig.h"
@@ -99,16 +100,7 @@ public:
   Model* model = nullptr;
   int lc = 0;
   std::map<int, std::unique_ptr<NodeState>> nodeStates;
-  NodeState* nodeState(int n) {
-    auto& s = nodeStates[n];
-    if (!s) s.reset(new NodeState());
-    const LCResult& r = model->results.at(lc);
-    if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
-      s->dt = r.u.segment<3>(6 * n);
-      s->dr = r.u.segment<3>(6 * n + 3);
-    }
-    return s.get();
-  }
+  NodeState* nodeState(int n);
 };
 class ModelStateCollection : public DeepCloneable {
 public:
@@ -118,11 +110,31 @@ public:
 }  // namespace feb
 
 namespace {
+// the results classes ask for states from several threads
+std::recursive_mutex viewsLock;
+}  // namespace
+
+namespace feb {
+NodeState* ModelState::nodeState(int n) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
+  auto& s = nodeStates[n];
+  if (!s) s.reset(new NodeState());
+  const LCResult& r = model->results.at(lc);
+  if (r.ready && n >= 0 && 6 * n + 5 < r.u.size()) {
+    s->dt = r.u.segment<3>(6 * n);
+    s->dr = r.u.segment<3>(6 * n + 3);
+  }
+  return s.get();
+}
+}  // namespace feb
+
+namespace {
 // state views of the models, keyed by model
 std::map<const Model*, std::map<int, std::unique_ptr<ModelState>>> stateViews;
 std::map<const Model*, std::unique_ptr<ModelStateCollection>> collectionViews;
 
 ModelState* stateOf(Model* m, int lc) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   if (lc < 0 || lc >= (int)m->results.size()) throw std::out_of_range("load case index out of range");
   auto& s = stateViews[m][lc];
   if (!s) {
@@ -146,6 +158,7 @@ API void* CSharp_Node_nodeState(void* p, void* model, int lc) {
   GUARD(return stateOf(M(model), lc)->nodeState(P<Node>(p)->ind), nullptr)
 }
 API void* CSharp_Model_states_collection(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   auto& c = collectionViews[M(p)];
   if (!c) {
     c.reset(new ModelStateCollection());
@@ -178,6 +191,7 @@ API void* CSharp_new_Model__SWIG_1(int lc) {
   return m;
 }
 API void CSharp_delete_Model(void* p) {
+  std::lock_guard<std::recursive_mutex> guard(viewsLock);
   stateViews.erase(P<Model>(p));
   collectionViews.erase(P<Model>(p));
   delete P<Model>(p);
@@ -335,6 +349,51 @@ API void CSharp_Model_touch(void* p) { M(p)->clearResults(); }
 API void CSharp_Model_updateReactions(void*) {}
 API void CSharp_Model_updatePosition__SWIG_4(void* p, void* v) {
   GUARD(auto& pos = *P<std::vector<Vec3>>(v);
-        for (size_t i = 0; i < pos.size() && i < M(p)->nodes.size(); i++) M(p)->nodes[i]->p = pos[i];
-        M(p)->clearResults(), )
+        for (size_t i = 0; i < pos.size() && i < M(p)->nodes.size(); i++) M(p)->nodes[i]->p = pos[i], )
+}
+
+// ---------------------------------------------------------------- rotations of nodes
+
+namespace feb {
+class Quaternion : public DeepCloneable {
+public:
+  Eigen::Quaterniond q = Eigen::Quaterniond::Identity();
+  DeepCloneable* clone() const override { return new Quaternion(*this); }
+};
+}  // namespace feb
+
+// the rotation by the rotation vector r
+static Quaternion* rotationOf(const Vec3& r) {
+  Quaternion* q = new Quaternion();
+  if (r.norm() > 0) q->q = Eigen::Quaterniond(Eigen::AngleAxisd(r.norm(), r.normalized()));
+  return q;
+}
+API void* CSharp_Quaternion_SWIGUpcast(void* p) { return static_cast<DeepCloneable*>(P<Quaternion>(p)); }
+API void CSharp_delete_Quaternion(void* p) { delete P<Quaternion>(p); }
+API void* CSharp_Quaternion_rotatedVector(void* p, void* v) { return new Vec3(P<Quaternion>(p)->q * *P<Vec3>(v)); }
+API void* CSharp_NodeState_rotation__SWIG_1(void* p, double fac) { return rotationOf(fac * P<NodeState>(p)->dr); }
+API void* CSharp_Node_rotation__SWIG_1(void* p, void* model, int lc, double fac) {
+  GUARD(const LCResult& r = M(model)->results.at(lc);
+        return rotationOf(r.ready ? Vec3(fac * r.u.segment<3>(6 * P<Node>(p)->ind + 3)) : Vec3::Zero()), nullptr)
+}
+
+// ---------------------------------------------------------------- displaced positions
+
+// nodes move to those of the other model displaced by fac times the (projected) displacements of load case lc
+static void updatePosition(Model* m, Model* other, double fac, const Vec3dProjector* projector, int lc) {
+  const LCResult& r = other->results.at(lc);
+  for (size_t i = 0; i < m->nodes.size() && i < other->nodes.size(); i++) {
+    Vec3 d = r.ready ? Vec3(r.u.segment<3>(6 * i)) : Vec3::Zero();
+    m->nodes[i]->p = other->nodes[i]->p + fac * (projector ? projector->dir(d) : d);
+  }
+}
+API void CSharp_Model_updatePosition__SWIG_0(void* p, void* o, double fac, int lc) {
+  GUARD(updatePosition(M(p), M(o), fac, nullptr, lc), )
+}
+API void CSharp_Model_updatePosition__SWIG_1(void* p, void* o, double fac) { GUARD(updatePosition(M(p), M(o), fac, nullptr, 0), ) }
+API void CSharp_Model_updatePosition__SWIG_2(void* p, void* o, double fac, void* pr, int lc) {
+  GUARD(updatePosition(M(p), M(o), fac, P<Vec3dProjector>(pr), lc), )
+}
+API void CSharp_Model_updatePosition__SWIG_3(void* p, void* o, double fac, void* pr) {
+  GUARD(updatePosition(M(p), M(o), fac, P<Vec3dProjector>(pr), 0), )
 }

@@ -2,6 +2,7 @@
 #include "engine.h"
 
 #include <algorithm>
+#include <mutex>
 #include <stdexcept>
 #include <unordered_map>
 
@@ -199,9 +200,65 @@ MatX ElementStraightLine::localStiffness() const {
   return K;
 }
 
+namespace {
+
+// released dofs as internal dofs 12.. of an extended system, coupled to the node dofs by springs
+void extended(const ElementStraightLine& e, const MatX& K, const VecX& f, MatX& Ke, VecX& fe) {
+  int m = (int)e.releases.size();
+  std::vector<int> map(12);
+  for (int j = 0; j < 12; j++) map[j] = j;
+  for (int t = 0; t < m; t++) map[e.releases[t].dof] = 12 + t;
+  Ke = MatX::Zero(12 + m, 12 + m);
+  fe = VecX::Zero(12 + m);
+  for (int i = 0; i < 12; i++) {
+    fe[map[i]] += f[i];
+    for (int j = 0; j < 12; j++) Ke(map[i], map[j]) += K(i, j);
+  }
+  for (int t = 0; t < m; t++) {
+    int r = e.releases[t].dof;
+    double c = e.releases[t].c;
+    Ke(r, r) += c;
+    Ke(12 + t, 12 + t) += c;
+    Ke(r, 12 + t) -= c;
+    Ke(12 + t, r) -= c;
+  }
+  // a dof released at both ends leaves the element free to turn or slide: hold it weakly
+  double d = Ke.diagonal().cwiseAbs().maxCoeff();
+  for (int t = 0; t < m; t++) Ke(12 + t, 12 + t) += 1e-12 * d;
+}
+
+}  // namespace
+
+void ElementStraightLine::condensed(MatX& K, VecX& f) const {
+  if (releases.empty()) return;
+  MatX Ke;
+  VecX fe;
+  extended(*this, K, f, Ke, fe);
+  int m = (int)releases.size();
+  Eigen::LDLT<MatX> kii(Ke.bottomRightCorner(m, m));
+  MatX Kin = Ke.bottomLeftCorner(m, 12);
+  K = Ke.topLeftCorner(12, 12) - Kin.transpose() * kii.solve(Kin);
+  f = fe.head(12) - Kin.transpose() * kii.solve(fe.tail(m));
+}
+
+VecX ElementStraightLine::endDisplacements(const VecX& un, const VecX& f) const {
+  if (releases.empty()) return un;
+  MatX Ke;
+  VecX fe;
+  extended(*this, localStiffness(), f, Ke, fe);
+  int m = (int)releases.size();
+  VecX ui = Ke.bottomRightCorner(m, m).ldlt().solve(fe.tail(m) - Ke.bottomLeftCorner(m, 12) * un);
+  VecX u = un;
+  for (int t = 0; t < m; t++) u[releases[t].dof] = ui[t];
+  return u;
+}
+
 MatX ElementStraightLine::stiffness() const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
-  return T.transpose() * localStiffness() * T;
+  MatX K = localStiffness();
+  VecX f = VecX::Zero(12);
+  condensed(K, f);
+  return T.transpose() * K * T;
 }
 
 std::vector<LoadOnLine> ElementStraightLine::localLoads(int lc, const Vec3& gravity) const {
@@ -308,14 +365,16 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
 
 VecX ElementStraightLine::nodalLoads(int lc, const Vec3& gravity) const {
   VecX f = equivalentLoads(localLoads(lc, gravity), length(), bending(), beamcs());
+  MatX K = localStiffness();
+  condensed(K, f);
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   return T.transpose() * f;
 }
 
 VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
-  VecX u = T * displacements(lc);
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
+  VecX u = endDisplacements(T * displacements(lc), feq);
   return localStiffness() * u - feq;
 }
 
@@ -372,11 +431,13 @@ PointState ElementStraightLine::state(int lc, double x) const {
   ps.ez = R.row(2).transpose();
   if (lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return ps;
   MatX T = blockRotation(R, 2) * offsetMatrix();
-  VecX u = T * displacements(lc);
-  VecX F = endForces(lc);
   std::vector<LoadOnLine> loads = localLoads(lc, model->gravity[lc]);
+  VecX u = endDisplacements(T * displacements(lc), equivalentLoads(loads, L, bending(), beamcs()));
+  VecX F = endForces(lc);
   Eigen::Matrix<double, 6, 1> sf = sectionForces(F, loads, x);
   for (int i = 0; i < 6; i++) ps.f[i] = sf[i];
+  // Mz > 0 stretches the fibres at +y (sigma = N/A + My z/Iyy + Mz y/Izz)
+  ps.f[5] = -sf[5];
   double s = L > 0 ? x / L : 0;
   Vec3 dt = (1 - s) * u.segment<3>(0) + s * u.segment<3>(6);
   Vec3 dr = (1 - s) * u.segment<3>(3) + s * u.segment<3>(9);
@@ -619,6 +680,15 @@ Surface3DResultants TriMembrane3D::resultants(int lc) const {
     for (int i = 0; i < 9; i++) ub[i] = u[PLATE[i]];
     Vec3 m = D * (dktB(g, 1.0 / 3, 1.0 / 3) * ub - kap0);
     for (int i = 0; i < 3; i++) r.m[i] = m[i];
+    // transverse shear from the moment gradients (the moments vary linearly over the element)
+    Vec3 mq[3];
+    for (int q = 0; q < 3; q++) mq[q] = D * (dktB(g, TX[q], TE[q]) * ub - kap0);
+    // m = a + b xi + c eta through the three points (xi, eta) = (1/6,1/6), (2/3,1/6), (1/6,2/3)
+    Vec3 dxi = (mq[1] - mq[0]) / 0.5, deta = (mq[2] - mq[0]) / 0.5;
+    double x31 = g.x[2] - g.x[0], x12 = g.x[0] - g.x[1], y31 = g.y[2] - g.y[0], y12 = g.y[0] - g.y[1];
+    Vec3 dx = (y31 * dxi + y12 * deta) / g.A2, dy = (-x31 * dxi - x12 * deta) / g.A2;
+    r.v[0] = dx[0] + dy[2];
+    r.v[1] = dx[2] + dy[1];
   }
   return r;
 }
@@ -648,11 +718,19 @@ void TriMembrane3D::sigEps(int lc, double z, Vec3& eps, Vec3& sig) const {
   sig = Q * (eps - eps0 - z * kap0);
 }
 
-std::vector<int> ShellMesh::vertexes() const {
-  std::set<int> v;
-  for (int i = 0; i < (int)(pending.empty() ? elems.size() : pending.size()); i++)
-    for (int n : elem(i)->nodes) v.insert(n);
-  return std::vector<int>(v.begin(), v.end());
+const std::vector<int>& ShellMesh::vertexes() const {
+  // the results classes ask from several threads
+  static std::mutex lock;
+  std::lock_guard<std::mutex> guard(lock);
+  size_t n = pending.empty() ? elems.size() : pending.size();
+  if (n == vertexesOf_ && pending.empty()) return vertexes_;
+  std::set<int> seen;
+  vertexes_.clear();
+  for (int i = 0; i < (int)n; i++)
+    for (int k : elem(i)->nodes)
+      if (seen.insert(k).second) vertexes_.push_back(k);
+  vertexesOf_ = n;
+  return vertexes_;
 }
 
 // ---------------------------------------------------------------- model
@@ -780,7 +858,7 @@ int Model::solve(const VectIndexes& lcs) {
     if (it == cache.end()) {
       std::vector<int> map(nd, -1), freeDofs;
       for (int i = 0; i < nd; i++)
-        if (std::abs(diag[i]) > 1e-14 * dmax && !prescribed.count(i)) {
+        if (diag[i] > 0 && !prescribed.count(i)) {
           map[i] = (int)freeDofs.size();
           freeDofs.push_back(i);
         }
@@ -819,8 +897,10 @@ int Model::solve(const VectIndexes& lcs) {
       for (const AppliedLoad& al : n->loads) {
         auto* lp = dynamic_cast<LoadPoint*>(al.load.get());
         if (al.lc != lc || !lp) continue;
-        res.f.segment<3>(6 * n->ind) += al.fac * lp->f;
-        res.f.segment<3>(6 * n->ind + 3) += al.fac * lp->m;
+        // local loads act along the node's axes
+        Mat3 Rt = lp->orient == LocalOri && n->hasCs ? Mat3(n->cs.R.transpose()) : Mat3::Identity();
+        res.f.segment<3>(6 * n->ind) += al.fac * Rt * lp->f;
+        res.f.segment<3>(6 * n->ind + 3) += al.fac * Rt * lp->m;
       }
     for (const auto& bc : bcs)
       if (bc->type == BoundaryCondition::force && bc->appliesTo(lc) && bc->node < (int)nodes.size())

@@ -13,6 +13,11 @@ namespace geom {
 using feb::Vec3;
 using feb::VectIndexes;
 
+// constants of the engine (the C# class quadariafeb reads them once)
+inline constexpr double VERY_SMALL_NUM = 1e-12, SMALL_NUM = 1e-8, SMALL_NUM3 = 1e-3;
+// split tolerance of intersections (relative position along an element) and limits of beam lengths
+inline constexpr double DEFAULT_SPLIT_TOLERANCE = 1e-6, ABS_BEAM_LENGTH_LIMIT = 1e-8, REL_BEAM_LENGTH_LIMIT = 1e-6;
+
 // ---------------------------------------------------------------- point search
 
 // kd-tree over points of any dimension (stored row by row in x); build() after the last insert
@@ -22,7 +27,6 @@ public:
   std::vector<double> x;
   size_t size() const { return dim ? x.size() / dim : 0; }
   void add(const double* p) { x.insert(x.end(), p, p + dim); built = false; }
-  void clear() { x.clear(); built = false; }
   void build();
   // the n nearest points, closest first
   VectIndexes nearest(const double* q, int n) const;
@@ -44,7 +48,6 @@ public:
   Vec3 min = Vec3::Constant(1e300), max = Vec3::Constant(-1e300);
   void add(const Vec3& p) { min = min.cwiseMin(p); max = max.cwiseMax(p); }
   void add(const AABox& b) { min = min.cwiseMin(b.min); max = max.cwiseMax(b.max); }
-  bool isInside(const Vec3& p) const { return (p.array() >= min.array()).all() && (p.array() <= max.array()).all(); }
   bool intersects(const AABox& b) const { return (min.array() <= b.max.array()).all() && (b.min.array() <= max.array()).all(); }
 };
 
@@ -128,7 +131,6 @@ public:
   void build();
   // the items whose box meets box, then f(item) for each
   template <class F> void query(const AABox& box, F f) const;
-  AABox box() const { return nodes.empty() ? AABox() : nodes[0].box; }
 
 private:
   struct Node {
@@ -159,11 +161,20 @@ template <class F> void AABBTree::query(const AABox& box, F f) const {
 
 // ---------------------------------------------------------------- triangle meshes
 
-// topology of triangles over vertices (the vertices are the model's nodes)
-class Mesh {
+// vertexes in order (a face, the nodes of a joint line)
+class VertexSet : public feb::DeepCloneable {
 public:
   std::vector<feb::Vertex*> verts;
+  feb::DeepCloneable* clone() const override { return new VertexSet(*this); }
+};
+
+// topology of triangles over vertices (the vertices are the model's nodes)
+class Mesh : public feb::DeepCloneable {
+public:
+  feb::DeepCloneable* clone() const override { return new Mesh(*this); }
+  std::vector<feb::Vertex*> verts;
   std::vector<std::array<int, 3>> faces;
+  std::vector<VertexSet> faceSets;  // the faces' vertexes
   std::vector<VectIndexes> vertFaces;
   std::map<std::pair<int, int>, VectIndexes> edgeFaces;
   std::vector<int> nodes;         // mesh vertex -> model node index
@@ -188,16 +199,17 @@ struct FlowPathPos {
 
 class TriStream {
 public:
-  const Mesh* mesh;
+  const Mesh mesh;         // a copy: the stream may outlive the shell mesh
   std::vector<Vec3> disp;  // displaced vertex positions
-  int maxits = 1000;
+  int maxits = 1000;  // steps of a line at most, each way
   double Ltol = 1e-10, dAtol = 0.1;
   std::vector<std::vector<Vec3>> vecs;    // nodal vector fields
   std::vector<std::vector<double>> scals; // nodal scalar fields
   std::vector<std::vector<FlowPathPos>> paths;
 
-  TriStream(const Mesh* m, const std::vector<Vec3>& d) : mesh(m), disp(d) {}
-  // stream lines of field res through the points where segment p1-p2 meets the mesh
+  TriStream(const Mesh& m, const std::vector<Vec3>& d) : mesh(m), disp(d) {}
+  // stream lines of field res through the points where segment p1-p2 meets the mesh, both ways; with inertia the
+  // field gives directions without sense
   void traceDirections(int res, const Vec3& p1, const Vec3& p2, double secLength, int maxIter, bool inertia);
   // iso lines of the scalar field res through the points where segment p1-p2 meets the mesh; their values
   feb::VectReal traceIso(int res, const Vec3& p1, const Vec3& p2);
@@ -209,7 +221,7 @@ private:
   Vec3 field(int res, int f, const Vec3& x) const;
   std::vector<std::pair<int, Vec3>> seeds(const Vec3& p1, const Vec3& p2) const;
   std::vector<FlowPathPos> trace(int res, int f, Vec3 x, Vec3 prev, double secLength, int maxIter, bool inertia,
-                                 bool& closed) const;
+                                 double sign, bool& closed) const;
   std::vector<std::vector<FlowPathPos>> isoLines(int res, double val, int onlyFace) const;
 };
 
