@@ -59,7 +59,6 @@ namespace Grasshopper
         for (int i = 0; i < kv.Value.Count; i++) Add(kv.Value[i], kv.Key.AppendElement(i));
       }
     }
-    public void MergeTree(DataTree<T> other) { foreach (var kv in other.data) AddRange(kv.Value, kv.Key); }
     public IEnumerator<T> GetEnumerator() => AllData().GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     public override string ToString() => $"Tree (Branches={BranchCount}, Items={DataCount})";

@@ -15,14 +15,11 @@ namespace Grasshopper
     public static GH_SettingsServer Settings { get; } = new GH_SettingsServer("grasshopper_kernel");
     public static event GH_Canvas.CanvasCreatedEventHandler CanvasCreated;
     internal static void OnCanvasCreated(GH_Canvas canvas) => CanvasCreated?.Invoke(canvas);
-    public static void RedrawCanvas() => ActiveCanvas?.Refresh();
-    public static void InvalidateCanvas() => ActiveCanvas?.Invalidate();
   }
 
   public static class CentralSettings
   {
     public static bool CanvasFullNames { get; set; } = true;
-    public static bool PreviewMeshEdges { get; set; } = true;
   }
 }
 
@@ -36,7 +33,6 @@ namespace Grasshopper.Kernel
     public GH_SettingsServer(string name, bool load) : this(name) { }
     public string Name { get; }
     public bool ConstainsEntry(string key) => values.ContainsKey(key);
-    public bool ContainsEntry(string key) => values.ContainsKey(key);
     public void SetValue(string key, object value) => values[key] = value;
     public bool GetValue(string key, bool @default) => values.TryGetValue(key, out var v) && v is bool b ? b : @default;
     public int GetValue(string key, int @default) => values.TryGetValue(key, out var v) && v is int i ? i : @default;
@@ -44,6 +40,5 @@ namespace Grasshopper.Kernel
     public string GetValue(string key, string @default) => values.TryGetValue(key, out var v) && v is string s ? s : @default;
     public void DeleteValue(string key) => values.Remove(key);
     public System.Collections.Generic.List<string> EntryNames() => new System.Collections.Generic.List<string>(values.Keys);
-    public void WritePersistentSettings() { }
   }
 }

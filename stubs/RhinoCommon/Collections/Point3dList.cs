@@ -24,7 +24,6 @@ namespace Rhino.Collections
     public Point3dList(params Point3d[] initialPoints) : base(initialPoints) { }
     public BoundingBox BoundingBox => new BoundingBox(this);
     public void Add(double x, double y, double z) => Add(new Point3d(x, y, z));
-    public int ClosestIndex(Point3d p) => ClosestIndexInList(this, p);
     public static int ClosestIndexInList(IList<Point3d> list, Point3d p)
     {
       int best = -1; double d = double.MaxValue;
@@ -35,7 +34,6 @@ namespace Rhino.Collections
       }
       return best;
     }
-    public static Point3d ClosestPointInList(IList<Point3d> list, Point3d p) => list[ClosestIndexInList(list, p)];
     public void Transform(Transform xf) { for (int i = 0; i < Count; i++) this[i] = xf * this[i]; }
   }
 

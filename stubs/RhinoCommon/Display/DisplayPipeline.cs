@@ -15,33 +15,22 @@ namespace Rhino.Display
     public DisplayMaterial(Color diffuse, double transparency) { Diffuse = diffuse; Transparency = transparency; }
     public DisplayMaterial(DisplayMaterial other) { Diffuse = other.Diffuse; Transparency = other.Transparency; }
     public Color Diffuse { get; set; }
-    public Color Specular { get; set; }
-    public Color Emission { get; set; }
     public double Transparency { get; set; }
-    public double Shine { get; set; }
-    public bool IsTwoSided { get; set; }
   }
 
   public class RhinoViewport
   {
     public string Name { get; set; } = "Perspective";
-    public bool GetCameraFrame(out Plane frame) { frame = Plane.WorldXY; return true; }
-    public Vector3d CameraDirection => -Vector3d.ZAxis;
     public Point3d CameraLocation => new Point3d(0, 0, 100);
-    public Vector3d CameraUp => Vector3d.YAxis;
     public Vector3d CameraX => Vector3d.XAxis;
     public Vector3d CameraY => Vector3d.YAxis;
-    public Vector3d CameraZ => Vector3d.ZAxis;
-    public bool GetWorldToScreenScale(Point3d pointInFrustum, out double pixelsPerUnit) { pixelsPerUnit = 1; return true; }
     public Transform GetTransform(DocObjects.CoordinateSystem sourceSystem, DocObjects.CoordinateSystem destinationSystem) => Transform.Identity;
-    public Point2d WorldToClient(Point3d worldPoint) => new Point2d(worldPoint.X, worldPoint.Y);
     public Rectangle Bounds => new Rectangle(0, 0, 800, 600);
   }
 
   public class DisplayPipeline
   {
     public RhinoViewport Viewport { get; } = new RhinoViewport();
-    public bool IsDynamicDisplay => false;
     public int DefaultCurveThickness => 1;
     public void DrawLine(Line line, Color color) { }
     public void DrawLine(Line line, Color color, int thickness) { }
@@ -64,23 +53,18 @@ namespace Rhino.Display
     public void DrawSphere(Sphere sphere, Color color, int thickness) { }
     public void DrawCylinder(Cylinder cylinder, Color color) { }
     public void DrawCylinder(Cylinder cylinder, Color color, int thickness) { }
-    public void DrawCone(Cone cone, Color color) { }
     public void DrawPoint(Point3d point) { }
     public void DrawPoint(Point3d point, Color color) { }
     public void DrawPoint(Point3d point, PointStyle style, int radius, Color color) { }
     public void DrawPoint(Point3d point, PointStyle style, Color strokeColor, Color fillColor, float radius, float strokeWidth, float secondarySize, float rotationRadians, bool diameterIsInPixels, bool autoScaleForDpi) { }
-    public void DrawPoints(IEnumerable<Point3d> points, PointStyle style, int radius, Color color) { }
     public void DrawMeshShaded(Mesh mesh, DisplayMaterial material) { }
     public void DrawMeshShaded(Mesh mesh, DisplayMaterial material, int[] faceIndices) { }
-    public void DrawMeshFalseColors(Mesh mesh) { }
     public void DrawMeshWires(Mesh mesh, Color color) { }
     public void DrawMeshWires(Mesh mesh, Color color, int thickness) { }
-    public void DrawBrepShaded(Brep brep, DisplayMaterial material) { }
     public void DrawBrepWires(Brep brep, Color color) { }
     public void DrawBrepWires(Brep brep, Color color, int wireDensity) { }
     public void DrawCurve(Curve curve, Color color) { }
     public void DrawCurve(Curve curve, Color color, int thickness) { }
-    public void DrawBox(BoundingBox box, Color color) { }
     public void Draw2dText(string text, Color color, Point2d screenCoordinate, bool middleJustified) { }
     public void Draw2dText(string text, Color color, Point2d screenCoordinate, bool middleJustified, int height) { }
     public void Draw2dText(string text, Color color, Point3d worldCoordinate, bool middleJustified, int height) { }
@@ -91,10 +75,6 @@ namespace Rhino.Display
     public void DrawDot(Point3d worldPosition, string text, Color dotColor, Color textColor) { }
     public void Draw2dRectangle(Rectangle rectangle, Color strokeColor, int thickness, Color fillColor) { }
     public void Draw2dLine(PointF from, PointF to, Color color, float thickness) { }
-    public void PushModelTransform(Transform xform) { }
-    public void PopModelTransform() { }
-    public void PushDepthTesting(bool enable) { }
-    public void PopDepthTesting() { }
     public Rectangle Measure2dText(string text, Point2d definitionPoint, bool middleJustified, double rotationRadians, int height, string fontFace) => Rectangle.Empty;
   }
 
@@ -109,7 +89,6 @@ namespace Rhino.Display
   public class CalculateBoundingBoxEventArgs : DrawEventArgs
   {
     public CalculateBoundingBoxEventArgs(DisplayPipeline display) : base(display) { }
-    public void IncludeBoundingBox(BoundingBox box) { }
   }
 
   /// <summary>A drawing hook into the viewports; enabling it only records the state.</summary>

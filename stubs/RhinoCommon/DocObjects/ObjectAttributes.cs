@@ -61,7 +61,6 @@ namespace Rhino.DocObjects.Tables
     public Guid AddPoint(Rhino.Geometry.Point3d point, ObjectAttributes attributes) => Store(new Rhino.Geometry.Point(point));
     public Guid AddBrep(Rhino.Geometry.Brep brep) => Store(brep);
     public Guid AddBrep(Rhino.Geometry.Brep brep, ObjectAttributes attributes) => Store(brep);
-    public Guid AddTextDot(string text, Rhino.Geometry.Point3d location) => Store(new Rhino.Geometry.Point(location));
     public RhinoObject Find(Guid id) { int i = FindIndex(o => o.id == id); return i < 0 ? null : new RhinoObject(id, this[i].geometry); }
   }
 }

@@ -31,7 +31,6 @@ namespace Rhino.Geometry
     public override bool IsValid => faces.Count > 0;
     public bool IsSolid => edges.Count > 0 && edges.All(e => e.Valence == EdgeAdjacency.Interior);
     public bool IsSurface => faces.Count == 1;
-    public bool IsManifold => true;
     public BrepSolidOrientation SolidOrientation => IsSolid ? BrepSolidOrientation.Outward : BrepSolidOrientation.None;
 
     /// <summary>Adds a face and its loop edges, sharing edges with existing faces where they coincide.</summary>
@@ -115,9 +114,7 @@ namespace Rhino.Geometry
       return true;
     }
     public void Append(Brep other) => Join(other, 0, false);
-    public bool MergeCoplanarFaces(double tolerance) => false;
     public void Compact() { }
-    public void Standardize() { }
 
     public Curve[] DuplicateEdgeCurves() => DuplicateEdgeCurves(false);
     public Curve[] DuplicateEdgeCurves(bool nakedOnly) => edges.Where(e => !nakedOnly || e.Valence == EdgeAdjacency.Naked).Select(e => e.EdgeCurve.DuplicateCurve()).ToArray();
@@ -311,7 +308,6 @@ namespace Rhino.Geometry
         if (Curve.JoinCurves(l.Curves(Brep))[0].Contains(p, pl, 1e-9) == PointContainment.Inside) return PointFaceRelation.Exterior;
       return PointFaceRelation.Interior;
     }
-    public Mesh GetMesh(MeshType meshType) => CreateMesh(MeshingParameters.Default);
 
     /// <summary>Untrimmed faces mesh over their parameter grid; trimmed planar faces are triangulated inside their loops.</summary>
     internal override Mesh CreateMesh(MeshingParameters mp)
@@ -388,7 +384,6 @@ namespace Rhino.Geometry
     internal BrepVertex(Brep brep, int index, Point3d location) : base(location) { Brep = brep; VertexIndex = index; }
     public Brep Brep { get; }
     public int VertexIndex { get; }
-    public int[] EdgeIndices() => Brep.edges.Where(e => e.PointAtStart.DistanceTo(Location) < 1e-9 || e.PointAtEnd.DistanceTo(Location) < 1e-9).Select(e => e.EdgeIndex).ToArray();
   }
 
   /// <summary>An edge as used by one loop, as a curve in the face's (u, v) parameter space (z = 0).</summary>
@@ -468,7 +463,6 @@ namespace Rhino.Geometry.Collections
     internal BrepFaceList(Brep b) { this.b = b; }
     public int Count => b.faces.Count;
     public BrepFace this[int index] => b.faces[index];
-    public Brep ExtractFace(int index) => b.faces[index].DuplicateFace(false);
     public void Flip(bool onlyReversedFaces) { foreach (var f in b.faces) if (!onlyReversedFaces || f.OrientationIsReversed) f.OrientationIsReversed = !f.OrientationIsReversed; }
     public IEnumerator<BrepFace> GetEnumerator() => b.faces.GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -25,7 +25,6 @@ namespace Rhino.Geometry
     public Point3d Center { get => Plane.Origin; set => Plane.Origin = value; }
     public Vector3d Normal => Plane.ZAxis;
     public double Diameter => 2 * Radius;
-    public double Circumference => 2 * Math.PI * Radius;
     public bool IsValid => Radius > 0 && Plane.IsValid;
     public BoundingBox BoundingBox
     {
@@ -70,8 +69,6 @@ namespace Rhino.Geometry
     public Point3d Center { get => Plane.Origin; set => Plane.Origin = value; }
     public Interval AngleDomain { get => angle; set => angle = value; }
     public double Angle => angle.Length;
-    public double AngleDegrees => RhinoMath.ToDegrees(Angle);
-    public double StartAngle => angle.T0;
     public double EndAngle => angle.T1;
     public double Length => Radius * Math.Abs(Angle);
     public bool IsValid => Radius > 0 && Angle != 0;
@@ -120,7 +117,6 @@ namespace Rhino.Geometry
     public Vector3d Axis => BasePlaneCircle.Normal;
     public double Radius => BasePlaneCircle.Radius;
     public double TotalHeight => Height2 - Height1;
-    public bool IsFinite => Height1 != Height2;
     public bool IsValid => BasePlaneCircle.IsValid;
     public Point3d Center => BasePlaneCircle.Center;
     public Circle CircleAt(double height) { var c = BasePlaneCircle; c.Center = c.Center + Axis * height; return c; }
@@ -134,7 +130,6 @@ namespace Rhino.Geometry
     public double Height, Radius;
     public Cone(Plane plane, double height, double radius) { Plane = plane; Height = height; Radius = radius; }
     public Point3d BasePoint => Plane.Origin + Plane.ZAxis * Height;
-    public Point3d ApexPoint => Plane.Origin;
     public Vector3d Axis => Plane.ZAxis;
     public bool IsValid => Radius > 0 && Height != 0;
     public Brep ToBrep(bool capBottom) => Brep.CreateFromMesh(Mesh.CreateFromCone(this, 1, 16, capBottom), false);

@@ -33,7 +33,6 @@ namespace Rhino.Geometry
     public Point3d PointAtEnd => PointAt(Domain.T1);
     public Point3d PointAtMid => PointAt(Domain.Mid);
     public bool IsClosed => PointAtStart.DistanceTo(PointAtEnd) <= RhinoMath.SqrtEpsilon && GetLength() > 0;
-    public virtual bool IsPeriodic => false;
     public override bool IsValid => Domain.IsValid && Domain.Length != 0;
 
     public virtual Vector3d TangentAt(double t)
@@ -343,9 +342,6 @@ namespace Rhino.Geometry
       return new Curve[] { new PolylineCurve(pts) };
     }
     public override BoundingBox GetBoundingBox(bool accurate) { var (ts, _) = LengthTable(); return new BoundingBox(ts.Select(PointAt)); }
-    public bool SetStartPoint(Point3d point) => false;
-    public bool SetEndPoint(Point3d point) => false;
-    public bool ChangeClosedCurveSeam(double t) => false;
     public bool GetNextDiscontinuity(Continuity continuityType, double t0, double t1, out double t)
     {
       t = SpanBreaks().FirstOrDefault(b => b > t0 && b < t1);

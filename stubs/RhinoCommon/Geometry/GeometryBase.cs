@@ -21,7 +21,6 @@ namespace Rhino.Geometry
     readonly Dictionary<string, string> userStrings = new Dictionary<string, string>();
     public abstract ObjectType ObjectType { get; }
     public abstract GeometryBase Duplicate();
-    public GeometryBase DuplicateShallow() => Duplicate();
     public abstract BoundingBox GetBoundingBox(bool accurate);
     public abstract bool Transform(Transform xform);
     public BoundingBox GetBoundingBox(Transform xform)
@@ -42,7 +41,6 @@ namespace Rhino.Geometry
     public bool Scale(double factor) => Transform(Geometry.Transform.Scale(Point3d.Origin, factor));
     public bool SetUserString(string key, string value) { userStrings[key] = value; return true; }
     public string GetUserString(string key) => userStrings.TryGetValue(key, out var v) ? v : null;
-    public int UserStringCount => userStrings.Count;
     public System.Collections.Specialized.NameValueCollection GetUserStrings()
     {
       var r = new System.Collections.Specialized.NameValueCollection();
@@ -51,8 +49,6 @@ namespace Rhino.Geometry
     }
     /// <summary>Custom data objects attached to the geometry.</summary>
     public List<object> UserData { get; } = new List<object>();
-    public bool IsDeformable => true;
-    public bool MakeDeformable() => true;
   }
 
   /// <summary>A point as geometry (a point object).</summary>
@@ -88,8 +84,6 @@ namespace Rhino.Geometry
   {
     public abstract Point3d MorphPoint(Point3d point);
     public double Tolerance { get; set; }
-    public bool QuickPreview { get; set; }
-    public bool PreserveStructure { get; set; }
     public bool Morph(GeometryBase geometry)
     {
       switch (geometry)
@@ -114,8 +108,6 @@ namespace Rhino.Collections
     public void Set(string key, object value) => this[key] = value;
     public bool TryGetString(string key, out string value) { value = TryGetValue(key, out var v) ? v as string : null; return value != null; }
     public bool TryGetDouble(string key, out double value) { value = 0; if (TryGetValue(key, out var v) && v is double d) { value = d; return true; } return false; }
-    public bool TryGetInteger(string key, out int value) { value = 0; if (TryGetValue(key, out var v) && v is int i) { value = i; return true; } return false; }
-    public bool TryGetBool(string key, out bool value) { value = false; if (TryGetValue(key, out var v) && v is bool b) { value = b; return true; } return false; }
     public string GetString(string key) => TryGetValue(key, out var v) ? v as string : null;
   }
 }

@@ -17,16 +17,12 @@ namespace Rhino.Geometry
     public double Length => T1 - T0;
     public bool IsValid => RhinoMath.IsValidDouble(T0) && RhinoMath.IsValidDouble(T1);
     public bool IsIncreasing => T0 < T1;
-    public bool IsDecreasing => T0 > T1;
     public bool IsSingleton => T0 == T1;
     public double ParameterAt(double normalized) => T0 + normalized * (T1 - T0);
     public double NormalizedParameterAt(double t) => T1 == T0 ? 0 : (t - T0) / (T1 - T0);
     public bool IncludesParameter(double t) => t >= Min && t <= Max;
     public bool IncludesParameter(double t, bool strict) => strict ? t > Min && t < Max : IncludesParameter(t);
-    public void MakeIncreasing() { if (T0 > T1) Swap(); }
     public void Swap() { var t = T0; T0 = T1; T1 = t; }
-    public void Grow(double value) { if (value < Min) { if (T0 <= T1) T0 = value; else T1 = value; } if (value > Max) { if (T0 <= T1) T1 = value; else T0 = value; } }
-    public static Interval FromUnion(Interval a, Interval b) => new Interval(Math.Min(a.Min, b.Min), Math.Max(a.Max, b.Max));
     public static bool operator ==(Interval a, Interval b) => a.T0 == b.T0 && a.T1 == b.T1;
     public static bool operator !=(Interval a, Interval b) => !(a == b);
     public bool Equals(Interval o) => this == o;

@@ -37,23 +37,13 @@ namespace Rhino.Geometry
     public MeshingParameters(double density) { RelativeTolerance = density; }
     public MeshingParameters(double density, double minimumEdgeLength) { RelativeTolerance = density; MinimumEdgeLength = minimumEdgeLength; }
     public static MeshingParameters Default => new MeshingParameters();
-    public static MeshingParameters Coarse => new MeshingParameters { GridMaxCount = 4 };
     public static MeshingParameters Smooth => new MeshingParameters { GridMinCount = 16 };
-    public static MeshingParameters FastRenderMesh => new MeshingParameters();
-    public static MeshingParameters QualityRenderMesh => new MeshingParameters { GridMinCount = 16 };
-    public static MeshingParameters Minimal => new MeshingParameters { GridMaxCount = 1 };
     public double GridAngle { get; set; } = RhinoMath.ToRadians(20);
-    public double GridAspectRatio { get; set; } = 6;
     public int GridMinCount { get; set; } = 0;
     public int GridMaxCount { get; set; } = 0;
-    public double MaximumEdgeLength { get; set; }
     public double MinimumEdgeLength { get; set; } = 0.0001;
-    public double RefineAngle { get; set; }
     public double RelativeTolerance { get; set; }
     public double Tolerance { get; set; }
-    public bool JaggedSeams { get; set; }
-    public bool RefineGrid { get; set; } = true;
-    public bool SimplePlanes { get; set; }
   }
 
   [Serializable]
@@ -75,7 +65,6 @@ namespace Rhino.Geometry
     public MeshTopologyVertexList TopologyVertices => new MeshTopologyVertexList(this);
     public MeshTopologyEdgeList TopologyEdges => new MeshTopologyEdgeList(this);
     public override bool IsValid => vertices.Count > 0 && faces.Count > 0 && faces.All(f => f.IsValid(vertices.Count));
-    public bool IsValidWithLog(out string log) { log = IsValid ? string.Empty : "Mesh has no faces or a face refers to a missing vertex"; return IsValid; }
     public bool IsClosed => TopologyEdges.Count > 0 && Enumerable.Range(0, TopologyEdges.Count).All(i => TopologyEdges.GetConnectedFaces(i).Length == 2);
 
     public override GeometryBase Duplicate() => DuplicateMesh();
@@ -141,9 +130,7 @@ namespace Rhino.Geometry
     }
     /// <summary>Merges vertices at the same place, then drops the unused ones.</summary>
     public void Weld(double angleToleranceRadians) => Vertices.CombineIdentical(true, true);
-    public bool UnifyNormals() => true;
     public bool RebuildNormals() { Normals.ComputeNormals(); FaceNormals.ComputeFaceNormals(); return true; }
-    public bool Unweld(double angleToleranceRadians, bool modifyNormals) => true;
 
     public Point3d ClosestPoint(Point3d testPoint) { ClosestPoint(testPoint, out Point3d p, 0); return p; }
     public int ClosestPoint(Point3d testPoint, out Point3d pointOnMesh, double maximumDistance)
@@ -221,7 +208,6 @@ namespace Rhino.Geometry
       return naked;
     }
     public Polyline[] GetOutlines(Plane plane) => GetNakedEdges();
-    public Mesh[] SplitDisjointPieces() => new[] { DuplicateMesh() };
 
     public static Mesh CreateFromPlane(Plane plane, Interval xInterval, Interval yInterval, int xCount, int yCount)
     {
@@ -389,9 +375,7 @@ namespace Rhino.Geometry.Collections
     public bool SetVertex(int index, double x, double y, double z) => SetVertex(index, new Point3d(x, y, z));
     public bool SetVertex(int index, Point3f p) { m.vertices[index] = p; return true; }
     public void Clear() => m.vertices.Clear();
-    public Point3d Point3dAt(int index) => m.vertices[index];
     public Point3d[] ToPoint3dArray() => m.vertices.Select(v => (Point3d)v).ToArray();
-    public Point3f[] ToPoint3fArray() => m.vertices.ToArray();
     public float[] ToFloatArray() => m.vertices.SelectMany(v => new[] { v.X, v.Y, v.Z }).ToArray();
     /// <summary>The vertices that share a face edge with the given one.</summary>
     public int[] GetConnectedVertices(int vertexIndex)
@@ -405,7 +389,6 @@ namespace Rhino.Geometry.Collections
       }
       return r.ToArray();
     }
-    public int[] GetVertexFaces(int vertexIndex) => Enumerable.Range(0, m.faces.Count).Where(i => { var f = m.faces[i]; return f.A == vertexIndex || f.B == vertexIndex || f.C == vertexIndex || f.D == vertexIndex; }).ToArray();
     public bool CombineIdentical(bool ignoreNormals, bool ignoreAdditional)
     {
       var map = new int[m.vertices.Count];
@@ -428,7 +411,6 @@ namespace Rhino.Geometry.Collections
       for (int i = 0; i < m.faces.Count; i++) { var f = m.faces[i]; m.faces[i] = new MeshFace(map[f.A], map[f.B], map[f.C], map[f.D]); }
       return changed;
     }
-    public int CullUnused() { int n = m.vertices.Count; m.Compact(); return n - m.vertices.Count; }
     public IEnumerator<Point3f> GetEnumerator() => m.vertices.GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
   }
@@ -438,10 +420,7 @@ namespace Rhino.Geometry.Collections
     readonly Mesh m;
     internal MeshFaceList(Mesh m) { this.m = m; }
     public int Count { get => m.faces.Count; set { while (m.faces.Count > value) m.faces.RemoveAt(m.faces.Count - 1); } }
-    public int QuadCount => m.faces.Count(f => f.IsQuad);
-    public int TriangleCount => m.faces.Count(f => f.IsTriangle);
     public MeshFace this[int index] { get => m.faces[index]; set => m.faces[index] = value; }
-    public MeshFace GetFace(int index) => m.faces[index];
     public int AddFace(int a, int b, int c) { m.faces.Add(new MeshFace(a, b, c)); return m.faces.Count - 1; }
     public int AddFace(int a, int b, int c, int d) { m.faces.Add(new MeshFace(a, b, c, d)); return m.faces.Count - 1; }
     public int AddFace(MeshFace face) { m.faces.Add(face); return m.faces.Count - 1; }
@@ -450,7 +429,6 @@ namespace Rhino.Geometry.Collections
     public bool SetFace(int index, int a, int b, int c, int d) { m.faces[index] = new MeshFace(a, b, c, d); return true; }
     public bool SetFace(int index, MeshFace face) { m.faces[index] = face; return true; }
     public void RemoveAt(int index) => m.faces.RemoveAt(index);
-    public int DeleteFaces(IEnumerable<int> indices) { var s = new HashSet<int>(indices); int n = m.faces.Count; var keep = m.faces.Where((f, i) => !s.Contains(i)).ToList(); m.faces.Clear(); m.faces.AddRange(keep); return n - keep.Count; }
     public void Clear() => m.faces.Clear();
     public Point3d GetFaceCenter(int index)
     {
@@ -531,8 +509,6 @@ namespace Rhino.Geometry.Collections
     public Color this[int index] { get => m.colors[index]; set => m.colors[index] = value; }
     public int Add(Color c) { m.colors.Add(c); return m.colors.Count - 1; }
     public int Add(int r, int g, int b) => Add(Color.FromArgb(r, g, b));
-    public bool SetColor(int index, Color c) { m.colors[index] = c; return true; }
-    public bool SetColors(Color[] colors) { m.colors.Clear(); m.colors.AddRange(colors); return true; }
     public void Clear() => m.colors.Clear();
     public IEnumerator<Color> GetEnumerator() => m.colors.GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -100,8 +100,6 @@ namespace Rhino.Geometry
       c.knots.AddRange(new[] { 0, 0, line.Length, line.Length });
       return c;
     }
-    public static NurbsCurve CreateFromCircle(Circle circle) => new ArcCurve(circle).ToNurbsCurve();
-    public static NurbsCurve CreateFromArc(Arc arc) => new ArcCurve(arc).ToNurbsCurve();
 
     /// <summary>A degree-1 curve through the points; with parameters given, they become its knots.</summary>
     internal static NurbsCurve CreatePolyline(IList<Point3d> pts, IList<double> parameters)
@@ -194,7 +192,6 @@ namespace Rhino.Geometry.Collections
     public ControlPoint this[int index] { get => curve.points[index]; set => curve.points[index] = value; }
     public bool SetPoint(int index, Point3d point) { curve.points[index] = new ControlPoint(point, curve.points[index].Weight); return true; }
     public bool SetPoint(int index, Point3d point, double weight) { curve.points[index] = new ControlPoint(point, weight); return true; }
-    public bool SetWeight(int index, double weight) { curve.points[index] = new ControlPoint(curve.points[index].Location, weight); return true; }
     public IEnumerator<ControlPoint> GetEnumerator() => curve.points.GetEnumerator();
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
   }

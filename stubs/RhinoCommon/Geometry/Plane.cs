@@ -28,14 +28,10 @@ namespace Rhino.Geometry
 
     public static Plane WorldXY => new Plane { Origin = Point3d.Origin, XAxis = Vector3d.XAxis, YAxis = Vector3d.YAxis, ZAxis = Vector3d.ZAxis };
     public static Plane WorldYZ => new Plane { Origin = Point3d.Origin, XAxis = Vector3d.YAxis, YAxis = Vector3d.ZAxis, ZAxis = Vector3d.XAxis };
-    public static Plane WorldZX => new Plane { Origin = Point3d.Origin, XAxis = Vector3d.ZAxis, YAxis = Vector3d.XAxis, ZAxis = Vector3d.YAxis };
     public static Plane Unset => new Plane { Origin = Point3d.Unset, XAxis = Vector3d.Unset, YAxis = Vector3d.Unset, ZAxis = Vector3d.Unset };
 
     public Vector3d Normal => ZAxis;
     public bool IsValid => Origin.IsValid && ZAxis.IsValid && !ZAxis.IsZero;
-    public double OriginX { get => Origin.X; set => Origin.X = value; }
-    public double OriginY { get => Origin.Y; set => Origin.Y = value; }
-    public double OriginZ { get => Origin.Z; set => Origin.Z = value; }
 
     public Point3d PointAt(double u, double v) => Origin + XAxis * u + YAxis * v;
     public Point3d PointAt(double u, double v, double w) => Origin + XAxis * u + YAxis * v + ZAxis * w;
@@ -53,7 +49,6 @@ namespace Rhino.Geometry
       mapped = new Point3d(d * XAxis, d * YAxis, d * ZAxis);
       return true;
     }
-    public double[] GetPlaneEquation() => new[] { ZAxis.X, ZAxis.Y, ZAxis.Z, -(ZAxis * (Vector3d)Origin) };
     public bool Flip() { var x = XAxis; XAxis = YAxis; YAxis = x; ZAxis = -ZAxis; return true; }
     public bool Rotate(double angle, Vector3d axis) => Transform(Geometry.Transform.Rotation(angle, axis, Origin));
     public bool Rotate(double angle, Vector3d axis, Point3d center) => Transform(Geometry.Transform.Rotation(angle, axis, center));

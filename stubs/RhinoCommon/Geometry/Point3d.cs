@@ -80,7 +80,6 @@ namespace Rhino.Geometry
     public double SquareLength => X * X + Y * Y + Z * Z;
     public bool IsValid => RhinoMath.IsValidDouble(X) && RhinoMath.IsValidDouble(Y) && RhinoMath.IsValidDouble(Z);
     public bool IsZero => X == 0 && Y == 0 && Z == 0;
-    public bool IsUnitVector => Math.Abs(Length - 1) <= RhinoMath.SqrtEpsilon;
     public bool IsTiny(double tol = RhinoMath.ZeroTolerance) => Math.Abs(X) <= tol && Math.Abs(Y) <= tol && Math.Abs(Z) <= tol;
 
     public bool Unitize()
@@ -148,7 +147,6 @@ namespace Rhino.Geometry
     public static double Multiply(Vector3d a, Vector3d b) => a * b;
     public static Vector3d Add(Vector3d a, Vector3d b) => a + b;
     public static Vector3d Subtract(Vector3d a, Vector3d b) => a - b;
-    public static Vector3d Negate(Vector3d a) => -a;
     public static Vector3d Divide(Vector3d v, double t) => v / t;
 
     public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);

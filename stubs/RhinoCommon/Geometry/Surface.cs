@@ -204,7 +204,6 @@ namespace Rhino.Geometry
       for (int i = 0; i <= 8; i++) for (int j = 0; j <= 8; j++) bb.Union(PointAt(U.ParameterAt(i / 8.0), V.ParameterAt(j / 8.0)));
       return bb;
     }
-    public static Surface CreateExtrusion(Curve profile, Vector3d direction) => new ExtrusionSurface(profile, direction);
   }
 
   /// <summary>A plane over a rectangle of its (x, y) coordinates.</summary>
@@ -295,7 +294,6 @@ namespace Rhino.Geometry.Collections
     public int CountV => rows[0].Points.Count;
     public int Count => CountU * CountV;
     public ControlPoint GetControlPoint(int u, int v) => rows[u].Points[v];
-    public bool SetControlPoint(int u, int v, ControlPoint cp) { rows[u].Points[v] = cp; return true; }
     public bool SetPoint(int u, int v, Point3d p) => rows[u].Points.SetPoint(v, p);
     public IEnumerator<ControlPoint> GetEnumerator() => rows.SelectMany(r => r.Points).GetEnumerator();
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();

@@ -39,8 +39,6 @@ namespace GH_IO.Serialization
       try { root = GH_Chunk.FromXml(XDocument.Parse(xml).Root); root.archive = this; return true; }
       catch (Exception) { return false; }
     }
-    public byte[] Serialize_Binary() => System.Text.Encoding.UTF8.GetBytes(Serialize_Xml());
-    public bool Deserialize_Binary(byte[] data) => Deserialize_Xml(System.Text.Encoding.UTF8.GetString(data));
 
     public bool WriteToFile(string path, bool overwrite, bool createBackup)
     {

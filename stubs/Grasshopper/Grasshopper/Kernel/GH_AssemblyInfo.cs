@@ -19,7 +19,6 @@ namespace Grasshopper.Kernel
     public virtual string AuthorName => null;
     public virtual string AuthorContact => null;
     public virtual string Version => null;
-    public virtual string AssemblyVersion => Version;
     public virtual GH_LibraryLicense License => GH_LibraryLicense.unset;
     public Assembly Assembly { get; internal set; }
     public string Location => Assembly?.Location;
@@ -113,7 +112,6 @@ namespace Grasshopper.Kernel
     public IGH_DocumentObject EmitObject(Guid id) => EmitObjectProxy(id)?.CreateInstance();
     public IGH_ObjectProxy FindObjectByName(string name, bool ignoreWhiteSpace, bool ignoreCapitalization) =>
       proxies.FirstOrDefault(p => string.Equals(p.Desc.Name, name, ignoreCapitalization ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
-    public GH_AssemblyInfo FindAssembly(Guid id) => libraries.FirstOrDefault(l => l.Id == id);
   }
 
   public class GH_DocumentServer : IEnumerable<GH_Document>

@@ -35,7 +35,6 @@ namespace Grasshopper.Kernel
 
     public GH_ComponentParamServer Params { get; }
     public static double DocumentTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAbsoluteTolerance ?? 0.001;
-    public static double DocumentAngleTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAngleToleranceRadians ?? Rhino.RhinoMath.ToRadians(1);
     public string Message { get; set; }
     public virtual bool IsPreviewCapable => Params.Output.Any(p => p.IsPreviewCapable);
     public virtual bool IsBakeCapable => IsPreviewCapable;

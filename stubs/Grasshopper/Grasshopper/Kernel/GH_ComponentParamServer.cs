@@ -55,11 +55,7 @@ namespace Grasshopper.Kernel
     public int IndexOfOutputParam(string name) => Output.FindIndex(p => p.Name == name);
     public int IndexOfInputParam(Guid id) => Input.FindIndex(p => p.InstanceGuid == id);
     public int IndexOfOutputParam(Guid id) => Output.FindIndex(p => p.InstanceGuid == id);
-    public bool IsInputParam(IGH_Param p) => Input.Contains(p);
-    public bool IsOutputParam(IGH_Param p) => Output.Contains(p);
     public void OnParametersChanged() { }
-    public void ParameterChanged(object sender, GH_ObjectChangedEventArgs e) { }
-    public void RepairParamAssociations() { foreach (var p in this) Adopt(p); }
 
     public IEnumerator<IGH_Param> GetEnumerator()
     {
@@ -77,7 +73,6 @@ namespace Grasshopper.Kernel
     protected abstract List<IGH_Param> List { get; }
     public int ParamCount => List.Count;
     public IGH_Param this[int index] => List[index];
-    public void HideParameter(int index) { if (List[index] is IGH_ActiveObject a) a.Hidden = true; }
 
     protected int Add(IGH_Param p, string name, string nickname, string description, GH_ParamAccess access)
     {
@@ -132,8 +127,6 @@ namespace Grasshopper.Kernel
       public int AddMeshParameter(string name, string nickname, string description, GH_ParamAccess access) => Add(new Param_Mesh(), name, nickname, description, access);
       public int AddBrepParameter(string name, string nickname, string description, GH_ParamAccess access) => Add(new Param_Brep(), name, nickname, description, access);
       public int AddSurfaceParameter(string name, string nickname, string description, GH_ParamAccess access) => Add(new Param_Surface(), name, nickname, description, access);
-      public int AddBoxParameter(string name, string nickname, string description, GH_ParamAccess access) => Add(new Param_Box(), name, nickname, description, access);
-      public int AddCircleParameter(string name, string nickname, string description, GH_ParamAccess access) => Add(new Param_Circle(), name, nickname, description, access);
 
       static object[] ToArray<Q>(IEnumerable<Q> values) { var l = new List<object>(); if (values != null) foreach (var v in values) l.Add(v); return l.ToArray(); }
     }

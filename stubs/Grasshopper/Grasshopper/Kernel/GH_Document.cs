@@ -46,9 +46,7 @@ namespace Grasshopper.Kernel
 
     public IList<IGH_DocumentObject> Objects => objects;
     public int ObjectCount => objects.Count;
-    public Guid DocumentID { get; } = Guid.NewGuid();
     public string FilePath { get; set; }
-    public bool IsFilePathDefined => !string.IsNullOrEmpty(FilePath);
     public bool Enabled { get; set; } = true;
     public GH_ProcessStep SolutionState { get; private set; } = GH_ProcessStep.PostProcess;
     public GH_DocumentContext Context { get; private set; } = GH_DocumentContext.None;
@@ -105,7 +103,6 @@ namespace Grasshopper.Kernel
       }
       return null;
     }
-    public IGH_Component FindComponent(Guid id) => FindObject(id, true) as IGH_Component;
     public IEnumerable<IGH_ActiveObject> ActiveObjects() => objects.OfType<IGH_ActiveObject>();
     public void CreateDefaultAttributes() { foreach (var o in objects) if (o.Attributes == null) o.CreateAttributes(); }
 

@@ -111,7 +111,6 @@ namespace Grasshopper.Kernel
     public void OnObjectChanged(GH_ObjectEventType type) => ObjectChanged?.Invoke(this, new GH_ObjectChangedEventArgs(this, type));
     public void OnObjectChanged(GH_ObjectChangedEventArgs e) => ObjectChanged?.Invoke(this, e);
     public void OnDisplayExpired(bool redraw) { }
-    public void OnAttributesChanged() { }
 
     /// <summary>The document this object (or the object that owns it) belongs to.</summary>
     public virtual GH_Document OnPingDocument() => document ?? (Attributes?.Parent?.DocObject as GH_DocumentObject)?.OnPingDocument();
@@ -126,7 +125,6 @@ namespace Grasshopper.Kernel
 
     public virtual void AddedToDocument(GH_Document document) { }
     public virtual void RemovedFromDocument(GH_Document document) { }
-    public virtual void MovedBetweenDocuments(GH_Document oldDocument, GH_Document newDocument) { }
     public virtual void DocumentContextChanged(GH_Document document, GH_DocumentContext context) { }
 
     protected virtual string HtmlHelp_Source() => Description;

@@ -171,7 +171,6 @@ namespace Grasshopper.Kernel
       foreach (var p in tree.Paths) AddVolatileDataList(p, tree.get_Branch(p));
     }
     public void AddVolatileDataTree<Q>(GH_Structure<Q> tree) where Q : IGH_Goo => AddVolatileDataTree((IGH_Structure)tree);
-    public void SetVolatileData(GH_Path path, IEnumerable list) { m_data.RemovePath(path); AddVolatileDataList(path, list); }
 
     /// <summary>Collects data from the sources (or the persistent data), then applies the data mapping.</summary>
     public override void CollectData()

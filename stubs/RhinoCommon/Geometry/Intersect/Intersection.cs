@@ -33,7 +33,6 @@ namespace Rhino.Geometry.Intersect
     public double ParameterB { get; internal set; }
     public Interval OverlapA { get; internal set; }
     public Interval OverlapB { get; internal set; }
-    public void SurfacePointParameter(out double u, out double v) { u = surfaceU; v = surfaceV; }
     internal double surfaceU, surfaceV;
   }
 
@@ -122,7 +121,6 @@ namespace Rhino.Geometry.Intersect
       return new CurveIntersections(events.OrderBy(e => e.ParameterA).ToList());
     }
 
-    public static CurveIntersections CurveSelf(Curve curve, double tolerance) => new CurveIntersections(new List<IntersectionEvent>());
 
     /// <summary>Points where the curve crosses the surface (against the surface's mesh, refined by closest point).</summary>
     public static CurveIntersections CurveSurface(Curve curve, Surface surface, double tolerance, double overlapTolerance)
@@ -232,7 +230,6 @@ namespace Rhino.Geometry.Intersect
       overlapsMeshResult = null;
       return true;
     }
-    public static Line[] MeshMeshFast(Mesh meshA, Mesh meshB) => MeshMeshSegments(meshA, meshB).ToArray();
 
     static IEnumerable<Line> MeshMeshSegments(Mesh ma, Mesh mb)
     {

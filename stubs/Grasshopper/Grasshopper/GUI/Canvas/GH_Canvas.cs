@@ -16,16 +16,13 @@ namespace Grasshopper.GUI.Canvas
       Instances.OnCanvasCreated(this);
     }
     public GH_Document Document { get; set; }
-    public bool IsDocument => Document != null;
     public GH_Viewport Viewport { get; } = new GH_Viewport();
     public void Refresh() { }
     public void Invalidate() { }
-    public void ScheduleRegen(int delay) { }
   }
 
   public class GH_Viewport
   {
-    public float Zoom { get; set; } = 1;
     public PointF MidPoint { get; set; }
   }
 }

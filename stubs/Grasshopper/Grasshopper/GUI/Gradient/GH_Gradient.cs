@@ -15,8 +15,6 @@ namespace Grasshopper.GUI.Gradient
     {
       grips.AddRange(parameters.Zip(colours, (t, c) => (t, c)).OrderBy(g => g.t));
     }
-    public int GripCount => grips.Count;
-    public void AddGrip(double t, Color colour) { grips.Add((t, colour)); grips.Sort((a, b) => a.t.CompareTo(b.t)); }
     /// <summary>The colour at t, mixed linearly between the two stops around it.</summary>
     public Color ColourAt(double t)
     {

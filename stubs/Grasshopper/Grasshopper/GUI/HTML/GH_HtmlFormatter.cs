@@ -16,7 +16,6 @@ namespace Grasshopper.GUI.HTML
     public string Title { get; set; }
     public string Description { get; set; }
     public string ContactURI { get; set; }
-    public string WebPageURI { get; set; }
     public void AddRemark(string remark) => remarks.Append("<p>").Append(remark).Append("</p>");
     public void AddRemark(string remark, GH_HtmlFormatterPalette background, GH_HtmlFormatterPalette foreground) => AddRemark(remark);
     public string HtmlFormat() => $"<html><head><title>{Title}</title></head><body><h1>{Title}</h1><p>{Description}</p>{remarks}<p>{ContactURI}</p></body></html>";

@@ -52,7 +52,6 @@ namespace Grasshopper.Kernel.Attributes
     public virtual PointF OutputGrip => new PointF(Bounds.Right, Bounds.Top + Bounds.Height / 2);
     public Guid InstanceGuid => Owner.InstanceGuid;
     public string PathName => Owner.Name;
-    public virtual bool AllowMessageBalloon => true;
     public virtual void ExpireLayout() { }
     public virtual void PerformLayout() => Layout();
     protected virtual void Layout() { }
@@ -73,8 +72,6 @@ namespace Grasshopper.Kernel.Attributes
   public class GH_ComponentAttributes : GH_Attributes<IGH_Component>
   {
     public GH_ComponentAttributes(IGH_Component owner) : base(owner) { }
-    public static void LayoutInputParams(IGH_Component owner, RectangleF componentBox) { }
-    public static void LayoutOutputParams(IGH_Component owner, RectangleF componentBox) { }
     public static RectangleF LayoutComponentBox(IGH_Component owner) => new RectangleF(0, 0, 100, 20 * Math.Max(1, Math.Max(owner.Params.Input.Count, owner.Params.Output.Count)));
     protected override void Layout() { Bounds = LayoutComponentBox(Owner); }
   }

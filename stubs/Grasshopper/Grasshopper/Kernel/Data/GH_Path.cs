@@ -23,9 +23,6 @@ namespace Grasshopper.Kernel.Data
     public int this[int index] { get => indices[index]; set => indices[index] = value; }
 
     public GH_Path AppendElement(int element) => new GH_Path(this, element);
-    public GH_Path PrependElement(int element) => new GH_Path(new[] { element }.Concat(indices).ToArray());
-    public GH_Path CullElement() => new GH_Path(indices.Take(Math.Max(0, indices.Length - 1)).ToArray());
-    public GH_Path CullFirstElement() => new GH_Path(indices.Skip(1).ToArray());
     public GH_Path Increment(int index) => Increment(index, 1);
     public GH_Path Increment(int index, int offset) { var p = new GH_Path(this); p.indices[index] += offset; return p; }
     public bool IsAncestor(GH_Path path, ref int generation)

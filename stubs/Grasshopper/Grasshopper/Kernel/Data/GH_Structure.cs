@@ -47,7 +47,6 @@ namespace Grasshopper.Kernel.Data
     public int PathCount => data.Count;
     public int DataCount => data.Values.Sum(b => b.Count);
     public bool IsEmpty => DataCount == 0;
-    public T get_FirstItem(bool skipNulls) => AllData(skipNulls).Cast<T>().FirstOrDefault();
     public List<T> this[GH_Path path] => get_Branch(path) as List<T>;
 
     public IList get_Branch(GH_Path path) => data.TryGetValue(path, out var b) ? b : null;
@@ -122,7 +121,6 @@ namespace Grasshopper.Kernel.Data
       foreach (var kv in old) AppendRange(kv.Value, new GH_Path(kv.Key.Indices.Skip(common).ToArray()));
     }
     public GH_Structure<T> Duplicate() => new GH_Structure<T>(this, false);
-    public GH_Structure<T> ShallowDuplicate() => new GH_Structure<T>(this, true);
     public void ReplacePath(GH_Path find, GH_Path replace)
     {
       if (!data.TryGetValue(find, out var b)) return;

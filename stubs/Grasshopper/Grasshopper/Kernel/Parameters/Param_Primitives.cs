@@ -23,13 +23,10 @@ namespace Grasshopper.Kernel.Parameters
   public class Param_Number : GH_StandardParam<GH_Number>
   {
     public Param_Number() : base("Number", "Num", "Contains a collection of floating point numbers", "9c7e0a6c-7e1f-4c62-8bb5-0b5e1f3c8a01") { }
-    public bool AngleParameter { get; set; }
-    public bool UseDegrees { get; set; }
   }
   public class Param_Integer : GH_StandardParam<GH_Integer>
   {
     public Param_Integer() : base("Integer", "Int", "Contains a collection of integer numbers", "9c7e0a6c-7e1f-4c62-8bb5-0b5e1f3c8a02") { }
-    public void AddNamedValue(string name, int value) { }
   }
   public class Param_String : GH_StandardParam<GH_String>
   {

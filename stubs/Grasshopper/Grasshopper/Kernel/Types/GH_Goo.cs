@@ -131,6 +131,5 @@ namespace Grasshopper.Kernel.Types
     public virtual void Construct() { }
     public virtual bool FromString(string @in) => Owner != null && Owner.CastFrom(@in);
     void IGH_GooProxy.FromString(string @in) => FromString(@in);
-    public virtual string FormatInstance() => Owner?.ToString();
   }
 }
