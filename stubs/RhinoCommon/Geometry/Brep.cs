@@ -153,14 +153,6 @@ namespace Rhino.Geometry
       return hits % 2 == 1;
     }
     public double GetArea() => Mesh.CreateFromBrep(this, MeshingParameters.Default).Sum(m => m.Area());
-    public double GetVolume()
-    {
-      double v = 0;
-      foreach (var m in Mesh.CreateFromBrep(this, MeshingParameters.Default))
-        for (int i = 0; i < m.faces.Count; i++)
-          foreach (var (a, b, c, _) in m.Triangles(i)) v += new Vector3d(a) * Vector3d.CrossProduct(new Vector3d(b), new Vector3d(c)) / 6;
-      return Math.Abs(v);
-    }
 
     public static Brep CreateFromSurface(Surface surface)
     {

@@ -111,12 +111,6 @@ namespace Rhino.Geometry
       return true;
     }
     public bool NormalizedLengthParameter(double s, out double t) => LengthParameter(s * GetLength(), out t);
-    public double[] NormalizedLengthParameters(double[] s, double absoluteTolerance)
-    {
-      var r = new double[s.Length];
-      for (int i = 0; i < s.Length; i++) NormalizedLengthParameter(s[i], out r[i]);
-      return r;
-    }
     public Point3d PointAtLength(double length) { LengthParameter(length, out double t); return PointAt(t); }
     public Point3d PointAtNormalizedLength(double length) { NormalizedLengthParameter(length, out double t); return PointAt(t); }
 
@@ -159,13 +153,6 @@ namespace Rhino.Geometry
       points = t?.Select(PointAt).ToArray();
       return t;
     }
-    public Point3d[] DivideEquidistant(double distance)
-    {
-      var pts = new List<Point3d> { PointAtStart };
-      var t = DivideByLength(distance, true);
-      if (t != null) pts = t.Select(PointAt).ToList();
-      return pts.ToArray();
-    }
 
     public virtual bool ClosestPoint(Point3d testPoint, out double t)
     {
@@ -187,19 +174,6 @@ namespace Rhino.Geometry
     {
       ClosestPoint(testPoint, out t);
       return maximumDistance <= 0 || PointAt(t).DistanceTo(testPoint) <= maximumDistance;
-    }
-    public bool ClosestPoints(Curve other, out Point3d pointOnThis, out Point3d pointOnOther)
-    {
-      var (ts, _) = LengthTable();
-      double best = double.MaxValue; pointOnThis = pointOnOther = Point3d.Unset;
-      foreach (var t in ts)
-      {
-        var p = PointAt(t);
-        other.ClosestPoint(p, out double u);
-        var q = other.PointAt(u);
-        if (p.DistanceTo(q) < best) { best = p.DistanceTo(q); pointOnThis = p; pointOnOther = q; }
-      }
-      return true;
     }
 
     public virtual bool IsLinear() => IsLinear(RhinoMath.ZeroTolerance * 1e4);
@@ -329,12 +303,6 @@ namespace Rhino.Geometry
       return inside ? PointContainment.Inside : PointContainment.Outside;
     }
     public PointContainment Contains(Point3d testPoint) => TryGetPlane(out Plane p) ? Contains(testPoint, p, 1e-6) : PointContainment.Unset;
-    public static RegionContainment PlanarClosedCurveRelationship(Curve curveA, Curve curveB, Plane testPlane, double tolerance)
-    {
-      bool aInB = curveB.Contains(curveA.PointAtStart, testPlane, tolerance) == PointContainment.Inside;
-      bool bInA = curveA.Contains(curveB.PointAtStart, testPlane, tolerance) == PointContainment.Inside;
-      return aInB ? RegionContainment.AInsideB : bInA ? RegionContainment.BInsideA : RegionContainment.Disjoint;
-    }
     public Curve[] Offset(Plane plane, double distance, double tolerance, CurveOffsetCornerStyle cornerStyle)
     {
       var (ts, _) = LengthTable();

@@ -209,21 +209,6 @@ namespace Rhino.Geometry
     }
     public Polyline[] GetOutlines(Plane plane) => GetNakedEdges();
 
-    public static Mesh CreateFromPlane(Plane plane, Interval xInterval, Interval yInterval, int xCount, int yCount)
-    {
-      var m = new Mesh();
-      for (int j = 0; j <= yCount; j++)
-        for (int i = 0; i <= xCount; i++)
-          m.Vertices.Add(plane.PointAt(xInterval.ParameterAt((double)i / xCount), yInterval.ParameterAt((double)j / yCount)));
-      for (int j = 0; j < yCount; j++)
-        for (int i = 0; i < xCount; i++)
-        {
-          int a = j * (xCount + 1) + i;
-          m.Faces.AddFace(a, a + 1, a + xCount + 2, a + xCount + 1);
-        }
-      m.Normals.ComputeNormals();
-      return m;
-    }
 
     /// <summary>A mesh over a surface's parameter grid.</summary>
     internal static Mesh CreateFromSurfaceGrid(Func<double, double, Point3d> at, int uCount, int vCount)
@@ -306,11 +291,6 @@ namespace Rhino.Geometry
       m.Faces.AddFace(0, 1, 5, 4); m.Faces.AddFace(1, 2, 6, 5); m.Faces.AddFace(2, 3, 7, 6); m.Faces.AddFace(3, 0, 4, 7);
       m.Normals.ComputeNormals();
       return m;
-    }
-    public static Mesh CreateFromClosedPolyline(Polyline polyline)
-    {
-      var pts = polyline.IsClosed ? polyline.Take(polyline.Count - 1).ToList() : polyline.ToList();
-      return Triangulation.Polygon(pts, new List<List<Point3d>>());
     }
     /// <summary>A tube mesh around the curve.</summary>
     public static Mesh CreateFromCurvePipe(Curve curve, double radius, int segments, int accuracy, MeshPipeCapStyle capType, bool faceted, IEnumerable<Interval> intervals = null)
@@ -430,26 +410,6 @@ namespace Rhino.Geometry.Collections
     public bool SetFace(int index, MeshFace face) { m.faces[index] = face; return true; }
     public void RemoveAt(int index) => m.faces.RemoveAt(index);
     public void Clear() => m.faces.Clear();
-    public Point3d GetFaceCenter(int index)
-    {
-      var f = m.faces[index];
-      return f.IsQuad ? ((Point3d)m.vertices[f.A] + (Point3d)m.vertices[f.B] + (Point3d)m.vertices[f.C] + (Point3d)m.vertices[f.D]) / 4
-                      : ((Point3d)m.vertices[f.A] + (Point3d)m.vertices[f.B] + (Point3d)m.vertices[f.C]) / 3;
-    }
-    public bool GetFaceVertices(int index, out Point3f a, out Point3f b, out Point3f c, out Point3f d)
-    {
-      var f = m.faces[index];
-      a = m.vertices[f.A]; b = m.vertices[f.B]; c = m.vertices[f.C]; d = m.vertices[f.D];
-      return true;
-    }
-    public int ConvertQuadsToTriangles()
-    {
-      int n = 0;
-      var r = new List<MeshFace>();
-      foreach (var f in m.faces) { if (f.IsQuad) { r.Add(new MeshFace(f.A, f.B, f.C)); r.Add(new MeshFace(f.A, f.C, f.D)); n++; } else r.Add(f); }
-      m.faces.Clear(); m.faces.AddRange(r);
-      return n;
-    }
     public int CullDegenerateFaces() { int n = m.faces.Count; m.faces.RemoveAll(f => !f.IsValid()); return n - m.faces.Count; }
     public IEnumerator<MeshFace> GetEnumerator() => m.faces.GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -520,11 +480,6 @@ namespace Rhino.Geometry.Collections
     readonly Mesh m;
     internal MeshTopologyVertexList(Mesh m) { this.m = m; }
     public int Count => m.vertices.Select(v => (v.X, v.Y, v.Z)).Distinct().Count();
-    public int TopologyVertexIndex(int vertexIndex)
-    {
-      var v = m.vertices[vertexIndex];
-      return m.vertices.Select(p => (p.X, p.Y, p.Z)).Distinct().ToList().IndexOf((v.X, v.Y, v.Z));
-    }
   }
 
   /// <summary>Edges shared by faces, between vertices at distinct places.</summary>

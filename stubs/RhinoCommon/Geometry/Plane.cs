@@ -43,12 +43,6 @@ namespace Rhino.Geometry
     }
     public Point3d ClosestPoint(Point3d p) { ClosestParameter(p, out double s, out double t); return PointAt(s, t); }
     public double DistanceTo(Point3d p) => (p - Origin) * ZAxis;
-    public bool RemapToPlaneSpace(Point3d p, out Point3d mapped)
-    {
-      var d = p - Origin;
-      mapped = new Point3d(d * XAxis, d * YAxis, d * ZAxis);
-      return true;
-    }
     public bool Flip() { var x = XAxis; XAxis = YAxis; YAxis = x; ZAxis = -ZAxis; return true; }
     public bool Rotate(double angle, Vector3d axis) => Transform(Geometry.Transform.Rotation(angle, axis, Origin));
     public bool Rotate(double angle, Vector3d axis, Point3d center) => Transform(Geometry.Transform.Rotation(angle, axis, center));

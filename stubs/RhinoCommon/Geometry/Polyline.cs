@@ -44,32 +44,8 @@ namespace Rhino.Geometry
       return best;
     }
     public Point3d ClosestPoint(Point3d p) => PointAt(ClosestParameter(p));
-    public Point3d CenterPoint()
-    {
-      var c = new Point3d(); int n = IsClosed ? Count - 1 : Count;
-      for (int i = 0; i < n; i++) c += this[i];
-      return n > 0 ? c / n : Point3d.Unset;
-    }
-    public int DeleteShortSegments(double tolerance)
-    {
-      int removed = 0;
-      for (int i = Count - 1; i > 0; i--)
-        if (this[i].DistanceTo(this[i - 1]) <= tolerance) { RemoveAt(i); removed++; }
-      return removed;
-    }
     public PolylineCurve ToPolylineCurve() => new PolylineCurve(this);
     public NurbsCurve ToNurbsCurve() => new PolylineCurve(this).ToNurbsCurve();
     public Polyline Duplicate() => new Polyline(this);
-    public static Polyline CreateByJoiningLines(IEnumerable<Line> lines, double tolerance, bool splitAtIntersections)
-    {
-      var pl = new Polyline();
-      foreach (var l in lines)
-      {
-        if (pl.Count == 0) { pl.Add(l.From); pl.Add(l.To); }
-        else if (pl[pl.Count - 1].DistanceTo(l.From) <= tolerance) pl.Add(l.To);
-        else if (pl[pl.Count - 1].DistanceTo(l.To) <= tolerance) pl.Add(l.From);
-      }
-      return pl;
-    }
   }
 }

@@ -94,15 +94,6 @@ namespace Grasshopper.Kernel
     static IEnumerable<IGH_Param> Params(IGH_DocumentObject obj) =>
       obj is IGH_Component c ? c.Params : obj is IGH_Param p ? new[] { p } : Enumerable.Empty<IGH_Param>();
 
-    public IGH_DocumentObject FindObject(Guid id, bool topLevelOnly)
-    {
-      foreach (var o in objects)
-      {
-        if (o.InstanceGuid == id) return o;
-        if (!topLevelOnly) foreach (var p in Params(o)) if (p.InstanceGuid == id) return p;
-      }
-      return null;
-    }
     public IEnumerable<IGH_ActiveObject> ActiveObjects() => objects.OfType<IGH_ActiveObject>();
     public void CreateDefaultAttributes() { foreach (var o in objects) if (o.Attributes == null) o.CreateAttributes(); }
 

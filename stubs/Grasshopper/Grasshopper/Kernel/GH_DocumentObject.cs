@@ -158,11 +158,6 @@ namespace Grasshopper.Kernel
       menu?.Items.Add(s);
       return s;
     }
-    public static bool Menu_AppendTextItem(System.Windows.Forms.ToolStrip menu, string text, System.Windows.Forms.KeyEventHandler keydown, System.Windows.Forms.KeyEventHandler textchanged, bool lockOnFocus)
-    {
-      menu?.Items.Add(new System.Windows.Forms.ToolStripTextBox { Text = text });
-      return true;
-    }
 
     public virtual bool Write(GH_IWriter writer)
     {

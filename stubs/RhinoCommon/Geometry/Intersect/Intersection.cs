@@ -190,11 +190,6 @@ namespace Rhino.Geometry.Intersect
       return e2 * q / det;
     }
 
-    public static double MeshRay(Mesh mesh, Ray3d ray)
-    {
-      var hits = MeshRayAll(mesh, ray).ToList();
-      return hits.Count == 0 ? -1 : hits.Min();
-    }
     internal static IEnumerable<double> MeshRayAll(Mesh mesh, Ray3d ray)
     {
       for (int i = 0; i < mesh.faces.Count; i++)
@@ -203,18 +198,6 @@ namespace Rhino.Geometry.Intersect
           var t = RayTriangle(ray.Position, ray.Direction, a, b, c);
           if (t.HasValue && t.Value > 1e-12) yield return t.Value;
         }
-    }
-    public static Point3d[] MeshLine(Mesh mesh, Line line, out int[] faceIds)
-    {
-      var ids = new List<int>(); var pts = new List<Point3d>();
-      for (int i = 0; i < mesh.faces.Count; i++)
-        foreach (var (a, b, c, _) in mesh.Triangles(i))
-        {
-          var t = RayTriangle(line.From, line.Direction, a, b, c);
-          if (t.HasValue && t.Value >= 0 && t.Value <= 1) { ids.Add(i); pts.Add(line.PointAt(t.Value)); }
-        }
-      faceIds = ids.ToArray();
-      return pts.ToArray();
     }
 
     /// <summary>Polylines where the meshes cut each other (triangle against triangle, segments joined).</summary>

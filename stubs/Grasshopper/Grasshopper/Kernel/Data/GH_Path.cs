@@ -25,13 +25,6 @@ namespace Grasshopper.Kernel.Data
     public GH_Path AppendElement(int element) => new GH_Path(this, element);
     public GH_Path Increment(int index) => Increment(index, 1);
     public GH_Path Increment(int index, int offset) { var p = new GH_Path(this); p.indices[index] += offset; return p; }
-    public bool IsAncestor(GH_Path path, ref int generation)
-    {
-      if (path.Length <= Length) return false;
-      for (int i = 0; i < Length; i++) if (indices[i] != path.indices[i]) return false;
-      generation = path.Length - Length;
-      return true;
-    }
 
     public override string ToString() => "{" + string.Join(";", indices) + "}";
     public string ToString(bool includeBrackets) => includeBrackets ? ToString() : string.Join(";", indices);

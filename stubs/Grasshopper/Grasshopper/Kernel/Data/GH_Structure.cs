@@ -77,10 +77,6 @@ namespace Grasshopper.Kernel.Data
     }
     public bool RemovePath(GH_Path path) => data.Remove(path);
     public void Clear() => data.Clear();
-    public void MergeStructure(GH_Structure<T> other)
-    {
-      foreach (var kv in other.data) AppendRange(kv.Value, kv.Key);
-    }
 
     public IEnumerable<IGH_Goo> AllData(bool skipNulls)
     {
@@ -121,12 +117,6 @@ namespace Grasshopper.Kernel.Data
       foreach (var kv in old) AppendRange(kv.Value, new GH_Path(kv.Key.Indices.Skip(common).ToArray()));
     }
     public GH_Structure<T> Duplicate() => new GH_Structure<T>(this, false);
-    public void ReplacePath(GH_Path find, GH_Path replace)
-    {
-      if (!data.TryGetValue(find, out var b)) return;
-      data.Remove(find);
-      EnsurePath(replace).AddRange(b);
-    }
     public IEnumerator<T> GetEnumerator() => AllData(false).Cast<T>().GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 

@@ -38,11 +38,6 @@ namespace Grasshopper.Kernel.Special
     public GH_ValueListMode ListMode { get; set; } = GH_ValueListMode.DropDown;
     public List<GH_ValueListItem> SelectedItems => ListItems.Where(i => i.Selected).ToList();
     public GH_ValueListItem FirstSelectedItem => ListItems.FirstOrDefault(i => i.Selected) ?? ListItems.FirstOrDefault();
-    public void SelectItem(int index)
-    {
-      if (ListMode != GH_ValueListMode.CheckList) foreach (var i in ListItems) i.Selected = false;
-      if (index >= 0 && index < ListItems.Count) ListItems[index].Selected = true;
-    }
     public void ToggleItem(int index) { if (index >= 0 && index < ListItems.Count) ListItems[index].Selected = !ListItems[index].Selected; }
 
     protected override void CollectLocalData()
