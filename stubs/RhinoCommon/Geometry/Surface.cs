@@ -228,18 +228,6 @@ namespace Rhino.Geometry
     public override bool Transform(Transform xform) { plane.Transform(xform); return true; }
   }
 
-  /// <summary>A profile curve swept along a vector.</summary>
-  [Serializable]
-  class ExtrusionSurface : Surface
-  {
-    readonly Curve profile; Vector3d dir;
-    public ExtrusionSurface(Curve profile, Vector3d direction) { this.profile = profile.DuplicateCurve(); dir = direction; }
-    public override Interval Domain(int direction) => direction == 0 ? profile.Domain : new Interval(0, dir.Length);
-    public override Point3d PointAt(double u, double v) { var d = dir; d.Unitize(); return profile.PointAt(u) + d * v; }
-    public override GeometryBase Duplicate() => new ExtrusionSurface(profile, dir);
-    public override bool Transform(Transform xform) { profile.Transform(xform); dir = xform * dir; return true; }
-  }
-
   [Serializable]
   public class NurbsSurface : Surface
   {
