@@ -206,3 +206,75 @@ API char* CSharp_LicenseInfo_issue_date_as_string(void*) { return swig::str("");
 API char* CSharp_LicenseInfo_expir_date_as_string(void*) { return swig::str(""); }
 API void* CSharp_LicenseInfo_bluser_name(void*) { return new std::vector<unsigned char>(); }
 API void CSharp_delete_vecbytes(void* p) { delete P<std::vector<unsigned char>>(p); }
+
+// ---------------------------------------------------------------- elastic energies of the elements
+
+namespace feb {
+class ElementVisitor {
+public:
+  virtual ~ElementVisitor() = default;
+};
+// energies of every element of a model in one load case, split into the part of the normal
+// forces (membrane forces of shells) and the rest
+class EnergyVisitor : public ElementVisitor {
+public:
+  Model* model = nullptr;
+  int lc = 0;
+  VectReal axial, bending;
+  void visit(Model* m) {
+    model = m;
+    axial.assign(m->elems.size(), 0);
+    bending.assign(m->elems.size(), 0);
+    for (size_t i = 0; i < m->elems.size(); i++) {
+      Element* e = m->elems[i].get();
+      if (!e->counts()) continue;
+      if (auto* l = dynamic_cast<ElementStraightLine*>(e)) l->energies(lc, axial[i], bending[i]);
+      else if (auto* t = dynamic_cast<TriMembrane3D*>(e)) t->energies(lc, axial[i], bending[i]);
+    }
+  }
+};
+}  // namespace feb
+
+static void* energyVisitor(void* model, int lc) {
+  EnergyVisitor* v = new EnergyVisitor();
+  v->model = M(model);
+  v->lc = lc;
+  return v;
+}
+static double energyOf(void* p, const VectReal EnergyVisitor::*part, int i) {
+  const VectReal& v = P<EnergyVisitor>(p)->*part;
+  if (i < 0 || i >= (int)v.size()) {
+    swig::raiseArg(swig::ArgumentOutOfRange, "element index out of range", "elem_ind");
+    return 0;
+  }
+  return v[i];
+}
+API void* CSharp_new_EnergyVisitor__SWIG_1(void* model, void*, int lc) { return energyVisitor(model, lc); }
+API void* CSharp_new_EnergyNumericIntegrationVisitor__SWIG_1(void* model, int, void*, int lc) { return energyVisitor(model, lc); }
+API void* CSharp_EnergyVisitor_SWIGUpcast(void* p) { return static_cast<ElementVisitor*>(P<EnergyVisitor>(p)); }
+API void* CSharp_ParallelElementVisitor_SWIGUpcast(void* p) { return p; }
+API void* CSharp_EnergyNumericIntegrationVisitor_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_EnergyVisitor(void* p) { delete P<EnergyVisitor>(p); }
+API void CSharp_delete_EnergyNumericIntegrationVisitor(void* p) { delete P<EnergyVisitor>(p); }
+API void CSharp_delete_ParallelElementVisitor(void* p) { delete P<ElementVisitor>(p); }
+API void CSharp_delete_ElementVisitor(void* p) { delete P<ElementVisitor>(p); }
+API void CSharp_EnergyVisitor_visit__SWIG_0(void* p, void* m) { GUARD(P<EnergyVisitor>(p)->visit(M(m)), ) }
+API void CSharp_EnergyNumericIntegrationVisitor_visit__SWIG_0(void* p, void* m) { GUARD(P<EnergyVisitor>(p)->visit(M(m)), ) }
+API double CSharp_EnergyVisitor_axialEnergy__SWIG_0(void* p, int i) { return energyOf(p, &EnergyVisitor::axial, i); }
+API double CSharp_EnergyVisitor_bendingEnergy__SWIG_0(void* p, int i) { return energyOf(p, &EnergyVisitor::bending, i); }
+API double CSharp_EnergyVisitor_elasticEnergy__SWIG_0(void* p, int i) {
+  return energyOf(p, &EnergyVisitor::axial, i) + energyOf(p, &EnergyVisitor::bending, i);
+}
+API double CSharp_EnergyVisitor_axialEnergy__SWIG_1(void* p) {
+  double s = 0;
+  for (double v : P<EnergyVisitor>(p)->axial) s += v;
+  return s;
+}
+API double CSharp_EnergyVisitor_bendingEnergy__SWIG_1(void* p) {
+  double s = 0;
+  for (double v : P<EnergyVisitor>(p)->bending) s += v;
+  return s;
+}
+API double CSharp_EnergyVisitor_elasticEnergy__SWIG_1(void* p) {
+  return CSharp_EnergyVisitor_axialEnergy__SWIG_1(p) + CSharp_EnergyVisitor_bendingEnergy__SWIG_1(p);
+}

@@ -317,6 +317,8 @@ public:
   // local line loads of load case lc, gravity included
   std::vector<LoadOnLine> localLoads(int lc, const Vec3& gravity) const;
   PointState state(int lc, double x) const;
+  // elastic energy of load case lc stored by the normal force (axial) and by the other section forces
+  virtual void energies(int lc, double& axial, double& bend) const;
 };
 
 class Truss3D : public ElementStraightLine {
@@ -338,6 +340,7 @@ public:
   double weight() const override { return 0; }
   MatX localStiffness() const override;
   VecX nodalLoads(int lc, const Vec3& gravity) const override;
+  void energies(int lc, double& axial, double& bend) const override;
 };
 
 class TriMembrane3D : public Element {
@@ -354,6 +357,8 @@ public:
   Surface3DResultants resultants(int lc) const;
   // strains and stresses (x, y, xy in local axes) at height z over the middle surface
   void sigEps(int lc, double z, Vec3& eps, Vec3& sig) const;
+  // elastic energy of load case lc stored by the membrane forces (axial) and by bending
+  void energies(int lc, double& axial, double& bend) const;
 };
 
 class TriShell3D : public TriMembrane3D {

@@ -474,6 +474,36 @@ PointState ElementStraightLine::state(int lc, double x) const {
   return ps;
 }
 
+void ElementStraightLine::energies(int lc, double& axial, double& bend) const {
+  axial = bend = 0;
+  Beam3DCroSec* b = beamcs();
+  if (!b || !b->mat || lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return;
+  double L = length(), E = b->mat->young(), G = b->mat->Gip > 0 ? b->mat->Gip : E / 2.6;
+  VecX F = endForces(lc);
+  std::vector<LoadOnLine> loads = localLoads(lc, model->gravity[lc]);
+  // integral of N^2/2EA and of the other section forces over their stiffnesses
+  const int nseg = 8;
+  for (int k = 0; k < nseg; k++)
+    for (int g = 0; g < 5; g++) {
+      double x = L * (k + GX[g]) / nseg, w = GW[g] * L / nseg;
+      Eigen::Matrix<double, 6, 1> f = sectionForces(F, loads, x);
+      axial += w * f[0] * f[0] / (2 * E * b->A);
+      if (!bending()) continue;
+      bend += w * (f[4] * f[4] / (2 * E * b->Iyy) + f[5] * f[5] / (2 * E * b->Izz) +
+                      (b->Ipp > 0 ? f[3] * f[3] / (2 * G * b->Ipp) : 0) + (b->Ay > 0 ? f[1] * f[1] / (2 * G * b->Ay) : 0) +
+                      (b->Az > 0 ? f[2] * f[2] / (2 * G * b->Az) : 0));
+    }
+}
+
+void Spring3D::energies(int lc, double& axial, double& bend) const {
+  axial = bend = 0;
+  auto* sc = dynamic_cast<Spring3DCroSec*>(crosec());
+  if (!sc || lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return;
+  VecX F = endForces(lc);
+  for (int i = 0; i < 6; i++)
+    if (sc->c[i] > 0) (i == 0 ? axial : bend) += F[i] * F[i] / (2 * sc->c[i]);
+}
+
 MatX Spring3D::localStiffness() const {
   MatX K = MatX::Zero(12, 12);
   auto* sc = dynamic_cast<Spring3DCroSec*>(crosec());
@@ -716,6 +746,30 @@ void TriMembrane3D::sigEps(int lc, double z, Vec3& eps, Vec3& sig) const {
   eps += z * kap;
   Mat3 Q = rotateQ(s->layers[0].mat->planeStress(), s->layers[0].direct);
   sig = Q * (eps - eps0 - z * kap0);
+}
+
+void TriMembrane3D::energies(int lc, double& axial, double& bend) const {
+  axial = bend = 0;
+  Surface3DCroSec* s = surfcs();
+  if (!s || lc < 0 || lc >= (int)model->results.size() || !model->results[lc].ready) return;
+  Mat3 R = axes();
+  TriGeom g = localGeom(*this, R);
+  VecX u = blockRotation(R, 3) * displacements(lc);
+  Mat3 A, D;
+  s->stiffness(0, A, D);
+  Vec3 eps0, kap0;
+  initialStrains(*this, lc, eps0, kap0);
+  Eigen::Matrix<double, 6, 1> um;
+  for (int i = 0; i < 6; i++) um[i] = u[MEM[i]];
+  Vec3 e = cstB(g) * um - eps0;
+  axial = 0.5 * e.dot(A * e) * 0.5 * g.A2;
+  if (!bending()) return;
+  Eigen::Matrix<double, 9, 1> ub;
+  for (int i = 0; i < 9; i++) ub[i] = u[PLATE[i]];
+  for (int q = 0; q < 3; q++) {
+    Vec3 k = dktB(g, TX[q], TE[q]) * ub - kap0;
+    bend += 0.5 * k.dot(D * k) * g.A2 / 6;
+  }
 }
 
 const std::vector<int>& ShellMesh::vertexes() const {
