@@ -791,3 +791,17 @@ API void* CSharp_Element_pointsOnAxis__SWIG_0(void* p, int n, unsigned) { GUARD(
 API void* CSharp_Element_pointsOnAxis__SWIG_1(void* p, int n) { GUARD(return pointsOnAxis(p, n), nullptr) }
 API void* CSharp_ElementStraightLine_pointsOnAxis__SWIG_0(void* p, int n, unsigned) { GUARD(return pointsOnAxis(p, n), nullptr) }
 API void* CSharp_ElementStraightLine_pointsOnAxis__SWIG_1(void* p, int n) { GUARD(return pointsOnAxis(p, n), nullptr) }
+
+// mean displacement of the element's nodes in load case lc
+static void* meanDisp(void* p, void* model, int lc) {
+  Element* e = E(p);
+  const LCResult& r = swig::ref<Model>(model, "Model")->results.at(lc);
+  Vec3 d = Vec3::Zero();
+  if (r.ready)
+    for (int n : e->nodes) d += r.u.segment<3>(6 * n);
+  return new Vec3(d / (double)std::max<size_t>(e->nodes.size(), 1));
+}
+API void* CSharp_Element_meanDisp__SWIG_0(void* p, void* m, int lc) { GUARD(return meanDisp(p, m, lc), nullptr) }
+API void* CSharp_Element_meanDisp__SWIG_1(void* p, void* m) { GUARD(return meanDisp(p, m, 0), nullptr) }
+API void* CSharp_Element_Impl_meanDisp__SWIG_0(void* p, void* m, int lc) { GUARD(return meanDisp(p, m, lc), nullptr) }
+API void* CSharp_Element_Impl_meanDisp__SWIG_1(void* p, void* m) { GUARD(return meanDisp(p, m, 0), nullptr) }
