@@ -155,7 +155,7 @@ namespace Quadaria.Exporters.SAF
                 // Decides whether the identifier is written as a load case or as a combination;
                 // exactly one of the two fields is set.
                 var resultFor = exporter.LoadCaseAndCombinations.GetOrCreate(x.selectionIdentifier);
-                var combinationKey = x.loadCase == null ? null : x.loadCase.CombinationKey(unitSuffix: false, floatRoundMode:true, roundForces: true);
+                var combinationKey = x.loadCase == null ? null : x.loadCase.CombinationKey();
                 ExcelResultInternalForce1D result1D = new()
                 {
                     ResultOn = ExcelResultOn.Member,
