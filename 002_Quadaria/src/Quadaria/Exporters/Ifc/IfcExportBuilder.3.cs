@@ -13,6 +13,7 @@ using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Nodes;
 using Quadaria.Results;
+using Quadaria.Utilities;
 using Xbim.Common;
 using Xbim.Ifc;
 using Xbim.Ifc2x3.GeometricModelResource;

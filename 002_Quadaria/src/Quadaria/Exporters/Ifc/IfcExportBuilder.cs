@@ -11,6 +11,7 @@ using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Loads;
 using Quadaria.Models;
+using Quadaria.Utilities;
 
 namespace Quadaria.Exporters.Ifc {
     internal sealed partial class IfcExportBuilder : ExportBuilder<IfcStore>,

@@ -11,6 +11,7 @@ using Quadaria.Loads;
 using Quadaria.Loads.Beam;
 using Quadaria.Materials;
 using Quadaria.Supports;
+using Quadaria.Utilities;
 using Xbim.Common;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ProfilePropertyResource;
