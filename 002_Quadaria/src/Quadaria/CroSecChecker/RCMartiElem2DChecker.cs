@@ -71,7 +71,7 @@ namespace Quadaria.CroSecChecker {
       CroSec_Shell_ElemData elemdat = initialCroSec.elem_crosecs.DefaultItem;
       // This relies on the five-layer layout that Accept enforces: layer 0 is skipped and layers 1
       // to 4 are the reinforcement layers.
-      CroSec_Shell_MaterialLayer[] reinf_layers = elemdat.Layers.Skip(1).Take(4).ToArray();
+      ShellLayer[] reinf_layers = elemdat.Layers.Skip(1).Take(4).ToArray();
       foreach ((Force2D force, LoadCase loadCase) in forceLoadCases) {
         
         // Marti method for calculation of required reinforcement

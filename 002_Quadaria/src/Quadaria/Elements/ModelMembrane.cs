@@ -74,6 +74,14 @@ namespace Quadaria.Elements
     }
 
     /// <summary>
+    /// The area of one face of the undeformed membrane.
+    /// </summary>
+    public double area(int faceInd)
+    {
+      return mesh.faceArea(faceInd, out _);
+    }
+
+    /// <summary>
     /// The vertex normals of the undeformed mesh, in the order of its vertices.
     /// </summary>
     public IReadOnlyList<Vector3> normalVectors()

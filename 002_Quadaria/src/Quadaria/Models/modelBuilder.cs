@@ -15,12 +15,12 @@ using Quadaria.Joints;
 using Joint = Quadaria.Joints.Joint;
 using Load = Quadaria.Loads.Load;
 using Node = Quadaria.Nodes.Node;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 using Quadaria.Utilities;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
-using static Quadaria.Loads.LoadUtil;
 
 namespace Quadaria.Models {
     public class ModelBuilder {

@@ -23,10 +23,10 @@ public class ElementsResultantDisp : ColoredMeshResultsVisitor
         ResultsRenderLimits renderLims) : base(
             model,
             layer_ind,
-            legendFactor: Conv().cm().toUnit(1),
-            legendHeader: "|Disp|" + Conv().cm().unitB,
-            legendNumberFmt: IniConfig["legend_resdisp_number_fmt"].AsFormat("{0,9:0.00e+00}"),
-            renderLims: renderLims)
+            Conv().cm().toUnit(1),
+            "|Disp|" + Conv().cm().unitB,
+            IniConfig["legend_resdisp_number_fmt"].AsFormat("{0,9:0.00e+00}"),
+            renderLims)
     {
         Legend.ColorSchemeName = "resultant_disp_legend_colors";
     }
@@ -48,9 +48,9 @@ public class ElementsResultantDispParallel : ColoredMeshResultsVisitorParallel
        : base(
             model,
             layer_ind,
-            legendFactor: Conv().cm().toUnit(1),
-            legendHeader: "res.disp." + Conv().cm().unitB,
-            legendNumberFmt: IniConfig["legend_resdisp_number_fmt"].AsFormat("{0,9:0.00e+00}"),
+            Conv().cm().toUnit(1),
+            "res.disp." + Conv().cm().unitB,
+            IniConfig["legend_resdisp_number_fmt"].AsFormat("{0,9:0.00e+00}"),
             render_lims)
     {
         Legend.ColorSchemeName = "resultant_disp_legend_colors";

@@ -11,6 +11,7 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Utilities;
 using Model = Quadaria.Models.Model;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
 
 namespace Quadaria.Results
 {
@@ -257,7 +258,7 @@ namespace Quadaria.Results
 
                 // create and apply visitation
                 /** create visitor **/
-                UtilChecker uc = elastDesign
+                feb.UtilChecker uc = elastDesign
                     ? (beam1.canBuckle
                         ? new UtilChecker_EC3_Elastic(bklLen, gammaM0, gammaM1, swayFrame, false)
                         : new UtilChecker_EC3_Elastic(null, gammaM0, gammaM1, swayFrame, false))

@@ -812,7 +812,7 @@ namespace Quadaria.Exporters.DSTV
 			}
 		}
 
-		protected string croSecDataLine(int crosec_num, string typ, string designation, string name, double?[] data)
+		protected string croSecDataLine(int crosec_num, string typ, string designation, string name, params double?[] data)
 		{
 			string ret = "CROSS_SECTION(" + crosec_num + "," + typ + ",$,'" + designation + "','" + name + "'";
 
@@ -833,7 +833,7 @@ namespace Quadaria.Exporters.DSTV
 			return ret;
 		}
 
-		protected string croSecDesignation(string tag, double[] data)
+		protected string croSecDesignation(string tag, params double[] data)
 		{
 			// Builds a name such as tag + "200X100" from dimensions in mm; data must not be empty.
 			string ret = tag + (data[0] * to_mm).ToStringInv();
