@@ -45,6 +45,16 @@ namespace Quadaria.Tests
     }
 
     [Fact]
+    public void PlanarMeshOfPointsAloneCoversTheirHull()
+    {
+      var mesh = MMG.MakePlanarMesh(new List<Polyline> { Loop(Outline), Loop(Hole) }, new List<Point3d>(),
+        1.0, false, out var errors, out _);
+      Assert.Empty(errors);
+      Assert.Equal(60, mesh.FacesAreas().Sum(), 6);
+      Assert.True(SideLengths(mesh.VerticesAsPoints(), mesh.FacesAsMeshFaces()).Max() <= 1.0 + 1e-9);
+    }
+
+    [Fact]
     public void EvaluatedRefinementMeshIsFinerAtTheRefinementPoint()
     {
       var brep = Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Loop(Outline)), new PolylineCurve(Loop(Hole)) }, 1e-6)[0];
