@@ -67,12 +67,7 @@ API void* CSharp_new_Deform__SWIG_1(void* ctx) {
   return d;
 }
 API void CSharp_delete_Deform(void* p) { delete P<Deform>(p); }
-static int analyzeAll(Deform* d) {
-  VectIndexes lcs;
-  for (int i = 0; i < d->model->numLC; i++) lcs.push_back(i);
-  d->modes = d->model->solve(lcs);
-  return 0;
-}
+static int analyzeAll(Deform* d) { return d->analyze(-1); }
 API int CSharp_Deform_analyze__SWIG_2(void* p) { GUARD(return analyzeAll(P<Deform>(p)), 1) }
 API int CSharp_Deform_nKinematicModes(void* p) { return P<Deform>(p)->model->kinematicModes; }
 API double CSharp_Deform_compliance__SWIG_1(void* p, int lc) {

@@ -11,6 +11,7 @@
 #include <Eigen/Dense>
 #include <Eigen/Sparse>
 #include <cmath>
+#include <functional>
 #include <map>
 #include <memory>
 #include <set>
@@ -423,6 +424,8 @@ public:
   int numLC = 0;
   double forceToMass = 1;
   int kinematicModes = 0;
+  // further global stiffness of an element that solve() adds to Element::stiffness() (dyn.cpp: geometric stiffness)
+  std::function<MatX(const Element&)> extraStiffness;
 
   Model() = default;
   Model(const Model& o);
@@ -458,6 +461,8 @@ public:
   virtual bool tryMerge(CalculationStep* other);
   virtual bool tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors);
   virtual VectIndexes loadCaseInds(const Model& m) const;
+  // the analysis of the load cases lcs (first order here); returns the number of kinematic modes
+  virtual int solve(Model& m, const VectIndexes& lcs) { return m.solve(lcs); }
 };
 
 class DeformThIStep : public CalculationStep {
@@ -477,6 +482,9 @@ class Deform {
 public:
   Model* model = nullptr;
   int modes = 0;
+  virtual ~Deform() = default;
+  // analyses the load cases of load case combination lcc (all load cases if lcc < 0); dyn.cpp
+  virtual int analyze(int lcc);
 };
 
 class Response {

@@ -806,6 +806,7 @@ int Model::solve(const VectIndexes& lcs) {
   for (const auto& e : elems) {
     if (!e->counts()) continue;
     MatX k = e->stiffness();
+    if (extraStiffness) k += extraStiffness(*e);
     int nn = (int)e->nodes.size();
     for (int a = 0; a < nn; a++)
       for (int i = 0; i < 6; i++)
@@ -1000,8 +1001,8 @@ bool CalculationStep::tryMerge(CalculationStep* other) {
 bool CalculationStep::tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors) {
   Model& m = *ctx->model;
   VectIndexes lcs = loadCaseInds(m);
-  int modes = m.solve(lcs);
   messages.clear();
+  int modes = solve(m, lcs);
   if (modes > 0) messages.push_back(modes);
   maxDisp.assign(std::max<size_t>(projectors.size(), 1), VectReal());
   resultants.clear();

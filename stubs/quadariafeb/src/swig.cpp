@@ -1,5 +1,6 @@
 // Stand-in of the native finite-element engine (libquadaria): SWIG callback registration and the std::vector wrappers.
 #include "swig.h"
+#include "dyn.h"
 
 #include <algorithm>
 #include <stdexcept>
@@ -169,3 +170,4 @@ SWIG_VECTOR_SEARCH(VectVec3dProjector, void*)
 SWIG_VECTOR(VectJointDof, JointDOF, void*, OBJ_IN(JointDOF), OBJ_COPY(JointDOF), OBJ_REF(JointDOF))
 SWIG_VECTOR(VectSurface3DSigEps, Surface3DSigEps, void*, OBJ_IN(Surface3DSigEps), OBJ_COPY(Surface3DSigEps),
             OBJ_REF(Surface3DSigEps))
+SWIG_VECTOR(VectSolutionInfo, SolutionInfo, void*, OBJ_IN(SolutionInfo), OBJ_COPY(SolutionInfo), OBJ_REF(SolutionInfo))

@@ -1,0 +1,172 @@
+using System;
+using System.Linq;
+using feb;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The engine's analyses beyond first order as the core's Buckling, AnalyzeThII, NaturalVibes and
+  // NonlinAnalyze_NewtonRaph reach them (through the feb wrappers: those core classes don't compile
+  // yet): buckling factors, natural frequencies, second order theory and load steps in large
+  // displacements, against closed-form results.
+  public class EngineDynamicsTests
+  {
+    const double E = 2.1e8, A = 0.01, Iyy = 2e-5, Izz = 5e-6, Gamma = 78.5, G = 9.81;
+
+    // a straight line of beams (or trusses) from 'from' to 'to' in n elements; supports
+    // (dof lists per node index, -1 for the last node) are fixed
+    static Model Line(int nLC, double[] from, double[] to, int n, bool truss = false)
+    {
+      var model = new Model(nLC);
+      var mat = new IsoMaterial(E, E / 2.6, E / 2.6, Gamma, 235e3, 235e3, Material.StrengthCriteria.mises, 1, 1.2e-5);
+      model.add(new Beam3DCroSec(mat, A, Iyy, Izz, 0, Iyy + Izz, 0, 0, 0, 0, 0, 0) { swigCMemOwn = false });
+      for (int i = 0; i <= n; i++)
+      {
+        double s = (double)i / n;
+        model.add(new Node(from[0] + s * (to[0] - from[0]), from[1] + s * (to[1] - from[1]), from[2] + s * (to[2] - from[2])) { swigCMemOwn = false });
+      }
+      for (int i = 0; i < n; i++)
+      {
+        Element e = truss
+          ? (Element)new Truss3D(model, model.node(i), model.node(i + 1), 0, 0, nLC, 0, 0, 0)
+          : new Beam3D(model, model.node(i), model.node(i + 1), 0, 0, nLC, null, null, 0, 0, 0);
+        e.swigCMemOwn = false;
+        model.add(e);
+      }
+      return model;
+    }
+
+    static void Fix(Model model, int node, params Node.DOF[] dofs)
+    {
+      foreach (var d in dofs)
+        model.add(new BoundaryCondition(node, d, BoundaryCondition.BCType.disp, 0) { swigCMemOwn = false });
+    }
+
+    static readonly Node.DOF[] All = { Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t, Node.DOF.x_r, Node.DOF.y_r, Node.DOF.z_r };
+
+    static void Load(Model model, int node, double fx, double fy, double fz, int lc = 0) =>
+      model.node(node).add(new LoadPoint(new Vec3d(fx, fy, fz)) { swigCMemOwn = false }, lc);
+
+    static double[] Disp(Model model, int node, int lc)
+    {
+      var d = model.node(node).nodeState(model, lc).disp_trans_global();
+      return new[] { d.x(), d.y(), d.z() };
+    }
+
+    // Buckling.solve: the factors of the axial load on a pinned column, weak axis first, and the
+    // first mode as the displacements of the buckling load case combination.
+    [Fact]
+    public void PinnedColumnBucklesAtEulersLoad()
+    {
+      const double L = 5;
+      var model = Line(3, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 10);
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t, Node.DOF.x_r);
+      Fix(model, 10, Node.DOF.y_t, Node.DOF.z_t);
+      Load(model, 10, -1, 0, 0);
+      int work = model.add(new LoadCaseCombination(0, 1) { swigCMemOwn = false });
+      int modes = model.add(new LoadCaseCombination(1, 3) { swigCMemOwn = false });
+
+      var buck = new Buckling(model, 1, 2, 100, 1e-8, 1, 1.0, work);
+      var response = new Response(buck);
+      Assert.Equal(0, response.update(modes));
+      var factors = buck.loadFactors().ToList();
+
+      double euler = Math.PI * Math.PI * E * Izz / (L * L);
+      Assert.Equal(2, factors.Count);
+      Assert.InRange(factors[0] / euler, 0.999, 1.005);
+      Assert.InRange(factors[1] / (4 * euler), 0.999, 1.01);
+      var mid = Disp(model, 5, 1);
+      Assert.InRange(Math.Abs(mid[1]), 0.999, 1.001);
+      Assert.InRange(Math.Abs(mid[2]), 0, 1e-6);
+      GC.KeepAlive(response);
+    }
+
+    // NaturalVibes.solve: masses from the material's weight and the force to mass factor; the
+    // first bending frequency of a cantilever.
+    [Fact]
+    public void CantileverVibratesAtItsFirstBendingFrequency()
+    {
+      const double L = 4;
+      var model = Line(2, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 20);
+      model.force_to_mass_conversion_factor(1 / G);
+      Fix(model, 0, All);
+      int modes = model.add(new LoadCaseCombination(0, 2) { swigCMemOwn = false });
+
+      var vibe = new NaturalVibe(model, 1, 2, 100, 1e-8, 1, 1.0);
+      var response = new Response(vibe);
+      Assert.Equal(0, response.update(modes));
+      var f = vibe.naturalFrequencies().ToList();
+
+      double m = Gamma * A / G;
+      double f1 = 1.875104 * 1.875104 * Math.Sqrt(E * Izz / (m * Math.Pow(L, 4))) / (2 * Math.PI);
+      Assert.Equal(2, f.Count);
+      Assert.InRange(f[0] / f1, 0.99, 1.01);
+      Assert.InRange(f[1] / (f1 * Math.Sqrt(Iyy / Izz)), 0.99, 1.01);
+      // the first mode bends about the weak axis: its tip moves along y
+      Assert.InRange(Math.Abs(Disp(model, 20, 0)[1]), 0.999, 1.001);
+      GC.KeepAlive(response);
+    }
+
+    // AnalyzeThII.solve: a cantilever under compression and a lateral tip load; the moment at its
+    // foot grows from H L to H tan(kL) / k, about 1 / (1 - N / N_cr) times the first order one.
+    // Past the critical load the iteration reports the structure's negative eigenvalues.
+    [Fact]
+    public void SecondOrderTheoryAmplifiesTheMomentOfACompressedCantilever()
+    {
+      const double L = 3, H = 1;
+      double ncr = Math.PI * Math.PI * E * Izz / (4 * L * L);
+      Func<double, Tuple<double, DeformThII>> footMoment = n =>
+      {
+        var model = Line(1, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 10);
+        Fix(model, 0, All);
+        Load(model, 10, -n, H, 0);
+        var deform = new DeformThII(model, 0, 1e-12, 100);
+        Assert.Equal(0, new Response(deform).update());
+        return Tuple.Create(Math.Abs(model.boundaryCondition(5).reaction(0)), deform);
+      };
+
+      double n1 = 0.3 * ncr, k = Math.Sqrt(n1 / (E * Izz));
+      var first = footMoment(0);
+      var second = footMoment(n1);
+      Assert.Equal(H * L, first.Item1, 6);
+      Assert.True(second.Item2.converged());
+      Assert.Equal(0, second.Item2.nNegEigenvalues());
+      Assert.InRange(second.Item1 / (H * Math.Tan(k * L) / k), 0.995, 1.005);
+      Assert.InRange(second.Item1 / first.Item1, 1.3, 1 / (1 - 0.3));
+
+      var beyond = footMoment(1.5 * ncr).Item2;
+      Assert.True(beyond.nNegEigenvalues() > 0);
+    }
+
+    // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
+    // load steps; every step converges and the final sag satisfies P = 2 N h / l with
+    // N = EA (l - L0) / L0 in the displaced geometry.
+    [Fact]
+    public void CableInLargeDisplacementsConvergesInLoadSteps()
+    {
+      const double a = 1, h0 = 0.01, P = 100, tol = 1e-9;
+      var model = Line(1, new[] { -a, 0, 0 }, new[] { a, 0, 0 }, 2, truss: true);
+      model.node(1).pos(new Vec3d(0, 0, -h0));
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 2, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 1, Node.DOF.y_t);
+      Load(model, 1, 0, 0, -P);
+
+      var deform = new DeformBisec(model, 5, tol, 30, 10, 1e-3, 10, true, false);
+      Assert.Equal(0, new Response(deform).update());
+      var steps = deform.solutionInfo().ToList();
+      Assert.Equal(5, steps.Count);
+      Assert.Equal(new[] { 0.2, 0.4, 0.6, 0.8, 1.0 }, steps.Select(s => Math.Round(s.load_fac, 12)));
+      Assert.All(steps, s => Assert.True(s.overall_err < tol && s.n_iter > 0));
+
+      double L0 = Math.Sqrt(a * a + h0 * h0), lo = h0, hi = 1;
+      for (int i = 0; i < 200; i++)
+      {
+        double h = (lo + hi) / 2, l = Math.Sqrt(a * a + h * h);
+        if (2 * E * A * (l - L0) / L0 * h / l < P) lo = h; else hi = h;
+      }
+      Assert.Equal(-(lo - h0), Disp(model, 1, 0)[2], 8);
+      Assert.True(deform.converged());
+    }
+  }
+}
