@@ -168,5 +168,45 @@ namespace Quadaria.Tests
       Assert.Equal(-(lo - h0), Disp(model, 1, 0)[2], 8);
       Assert.True(deform.converged());
     }
+  
+    // Imperfection (Loads.Beam): a bow imperfection of a pinned column acts only in second order
+    // theory, where the column bends out by about e0 N / (N_cr - N).
+    [Fact]
+    public void BowImperfectionBendsACompressedColumnInSecondOrderOnly()
+    {
+      const double L = 4, e0 = L / 300;
+      double ncr = Math.PI * Math.PI * E * Izz / (L * L), n = 0.5 * ncr;
+      var model = Line(1, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 8);
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t, Node.DOF.x_r);
+      Fix(model, 8, Node.DOF.y_t, Node.DOF.z_t);
+      Load(model, 8, -n, 0, 0);
+      for (int i = 0; i < 8; i++)
+      {
+        // each element carries the curvature of a parabolic bow of the whole column (8 e0 / L^2)
+        var bow = new GeometricImperfection(0, 0, 8 * e0 / (L * L), 0) { swigCMemOwn = false };
+        model.element(i).add(bow, new VectIndexes(new[] { 0 }), new VectReal(new[] { 1.0 }));
+      }
+
+      new Response(new Deform(model)).update();
+      Assert.Equal(0, Disp(model, 4, 0)[1], 12);
+      new Response(new DeformThII(model, 0, 1e-12, 100)).update();
+      Assert.InRange(Math.Abs(Disp(model, 4, 0)[1]) / (e0 * n / (ncr - n)), 0.97, 1.05);
+    }
+
+    // BucklingLength: the chain of straight elements between supports and kinks, unless the
+    // element has its own.
+    [Fact]
+    public void BucklingLengthsSpanStraightChainsBetweenSupports()
+    {
+      var model = Line(1, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, 4);
+      model.add(new Node(4, 0, 3) { swigCMemOwn = false });
+      model.add(new Beam3D(model, model.node(4), model.node(5), 0, 0, 1, null, null, 2.5, 0, 0) { swigCMemOwn = false });
+      Fix(model, 0, All);
+      Fix(model, 2, Node.DOF.y_t);
+
+      var bkl = new BucklingLength(model);
+      Assert.Equal(new[] { 2.0, 2.0, 2.0, 2.0, 2.5 }, bkl.bklLengthY().Select(v => Math.Round(v, 9)));
+      Assert.Equal(3.0, bkl.bklLengthZ(4), 9);
+    }
   }
 }

@@ -385,3 +385,53 @@ SI_MEMBER(double, force_err_rel)
 SI_MEMBER(double, disp_abs)
 SI_MEMBER(double, disp_err)
 SI_MEMBER(double, disp_err_rel)
+
+// ---------------------------------------------------------------- buckling lengths
+
+API void* CSharp_new_BucklingLength__SWIG_1(void* m) { GUARD(return new BucklingLength(*M(m)), nullptr) }
+API void CSharp_delete_BucklingLength(void* p) { delete P<BucklingLength>(p); }
+API void* CSharp_BucklingLength_bklLengthY__SWIG_0(void* p) { return &P<BucklingLength>(p)->y; }
+API void* CSharp_BucklingLength_bklLengthZ__SWIG_0(void* p) { return &P<BucklingLength>(p)->z; }
+API void* CSharp_BucklingLength_bklLengthLT__SWIG_0(void* p) { return &P<BucklingLength>(p)->lt; }
+API double CSharp_BucklingLength_bklLengthY__SWIG_1(void* p, int i) { GUARD(return P<BucklingLength>(p)->y.at(i), 0.0) }
+API double CSharp_BucklingLength_bklLengthZ__SWIG_1(void* p, int i) { GUARD(return P<BucklingLength>(p)->z.at(i), 0.0) }
+API double CSharp_BucklingLength_bklLengthLT__SWIG_1(void* p, int i) { GUARD(return P<BucklingLength>(p)->lt.at(i), 0.0) }
+API void CSharp_BucklingLength_zeroElementBucklingLength(void* p, int i) {
+  GUARD(BucklingLength* b = P<BucklingLength>(p); b->y.at(i) = b->z.at(i) = b->lt.at(i) = 0, )
+}
+
+// ---------------------------------------------------------------- geometric imperfections
+// a LoadOnLine of kind Imperfection: inclination psi0 in eps0, bow curvature in kapa0 (local y, z)
+
+static LoadOnLine* imperfection(const Vec3& psi0, const Vec3& kapa0) {
+  LoadOnLine* l = new LoadOnLine();
+  l->kind = LoadOnLine::Imperfection;
+  l->orient = LocalOri;
+  l->eps0 = psi0;
+  l->kapa0 = kapa0;
+  return l;
+}
+API void* CSharp_new_GeometricImperfection__SWIG_1(double psiY, double psiZ, double kapY, double kapZ) {
+  return imperfection(Vec3(0, psiY, psiZ), Vec3(0, kapY, kapZ));
+}
+API void* CSharp_new_GeometricImperfection__SWIG_2(void* psi0, void* kapa0) {
+  GUARD(return imperfection(*swig::ref<Vec3>(psi0, "Vec3d"), *swig::ref<Vec3>(kapa0, "Vec3d")), nullptr)
+}
+API void* CSharp_new_GeometricImperfection__SWIG_3(void* o) { GUARD(return new LoadOnLine(*swig::ref<LoadOnLine>(o, "GeometricImperfection")), nullptr) }
+API void* CSharp_GeometricImperfection_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_GeometricImperfection(void* p) { delete P<LoadOnLine>(p); }
+API void* CSharp_GeometricImperfection_assign(void* p, void* o) {
+  GUARD(*P<LoadOnLine>(p) = *swig::ref<LoadOnLine>(o, "GeometricImperfection"); return p, nullptr)
+}
+API void* CSharp_GeometricImperfection_clone__SWIG_0(void* p, void*) { return P<LoadOnLine>(p)->clone(); }
+API void* CSharp_GeometricImperfection_clone__SWIG_1(void* p) { return P<LoadOnLine>(p)->clone(); }
+API void CSharp_GeometricImperfection_copy(void* p, void* o) {
+  GUARD(auto* l = dynamic_cast<LoadOnLine*>(swig::ref<Load>(o, "Load")); if (l) *P<LoadOnLine>(p) = *l, )
+}
+API void CSharp_GeometricImperfection_update(void*, void*) {}
+API void* CSharp_GeometricImperfection_psi0(void* p) { return &P<LoadOnLine>(p)->eps0; }
+API void* CSharp_GeometricImperfection_kapa0(void* p) { return &P<LoadOnLine>(p)->kapa0; }
+API void CSharp_GeometricImperfection_scale(void* p, double f) {
+  P<LoadOnLine>(p)->eps0 *= f;
+  P<LoadOnLine>(p)->kapa0 *= f;
+}

@@ -113,6 +113,33 @@ MatX geometricStiffness(const Element& e, double n) {
   return T.transpose() * condensedGeometric(*l, n, l->length()) * T;
 }
 
+VecX imperfectionLoads(const Element& e, int lc, double n) {
+  VecX f = VecX::Zero(6 * e.nodes.size());
+  auto* l = dynamic_cast<const ElementStraightLine*>(&e);
+  if (!l || dynamic_cast<const Spring3D*>(&e) || n == 0) return f;
+  double L = l->length();
+  VecX fl = VecX::Zero(12);
+  for (const AppliedLoad& al : e.loads) {
+    auto* g = dynamic_cast<const LoadOnLine*>(al.load.get());
+    if (al.lc != lc || !g || g->kind != LoadOnLine::Imperfection) continue;
+    // v0(x) = psi_y x + kapa_y x (L - x) / 2 (w0 likewise): the normal force turns the bow into the
+    // load q = -n v0'' = n kapa along the element and the inclination into the forces -+ n psi at its ends
+    Vec3 psi = al.fac * g->eps0, q = n * al.fac * g->kapa0;
+    fl[1] += q.y() * L / 2 + n * psi.y();
+    fl[7] += q.y() * L / 2 - n * psi.y();
+    fl[5] += q.y() * L * L / 12;
+    fl[11] -= q.y() * L * L / 12;
+    fl[2] += q.z() * L / 2 + n * psi.z();
+    fl[8] += q.z() * L / 2 - n * psi.z();
+    fl[4] -= q.z() * L * L / 12;
+    fl[10] += q.z() * L * L / 12;
+  }
+  if (fl.isZero()) return f;
+  MatX K = l->localStiffness();
+  l->condensed(K, fl);
+  return (blockRotation(l->axes(), 2) * l->offsetMatrix()).transpose() * fl;
+}
+
 double normalForce(const Element& e, int lc) {
   auto* l = dynamic_cast<const ElementStraightLine*>(&e);
   if (!l || dynamic_cast<const Spring3D*>(&e) || !e.model->results[lc].ready) return 0;
@@ -220,6 +247,7 @@ int DeformThII::analyzeLoadCases(const VectIndexes& lcs) {
     double err = 0;
     int it = 0;
     m.extraStiffness = [&n](const Element& e) { return geometricStiffness(e, n[e.ind_]); };
+    m.extraLoads = [&n](const Element& e, int l) { return imperfectionLoads(e, l, n[e.ind_]); };
     for (it = 1; it <= std::max(maxEquiIter, 1); it++) {
       modes = std::max(modes, m.solve({lc}));
       err = (m.results[lc].u - prev).norm();
@@ -229,6 +257,7 @@ int DeformThII::analyzeLoadCases(const VectIndexes& lcs) {
     }
     nNeg = std::max(nNeg, negativePivots(assemble(m, [&m](const Element& e) -> MatX { return e.stiffness() + m.extraStiffness(e); }, true), lc));
     m.extraStiffness = nullptr;
+    m.extraLoads = nullptr;
     SolutionInfo si;
     si.load_fac = 1;
     si.n_iter = it;
@@ -776,6 +805,51 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
   }
   u = d.T * ul;
   return true;
+}
+
+// ---------------------------------------------------------------- buckling lengths
+
+BucklingLength::BucklingLength(const Model& m) {
+  size_t ne = m.elems.size(), nn = m.nodes.size();
+  y.assign(ne, 0.0);
+  z.assign(ne, 0.0);
+  lt.assign(ne, 0.0);
+  std::vector<std::vector<int>> at(nn);  // line elements at each node
+  std::vector<bool> branch(nn, false);   // supports and other elements end a chain
+  for (const auto& bc : m.bcs)
+    if (bc->type != BoundaryCondition::force && bc->node < (int)nn) branch[bc->node] = true;
+  auto line = [&m](int i) -> const ElementStraightLine* {
+    auto* l = dynamic_cast<const ElementStraightLine*>(m.elems[i].get());
+    return l && !dynamic_cast<const Spring3D*>(l) && l->counts() ? l : nullptr;
+  };
+  for (size_t i = 0; i < ne; i++) {
+    if (!m.elems[i]->counts()) continue;
+    for (int k : m.elems[i]->nodes) {
+      if (line((int)i)) at[k].push_back((int)i);
+      else branch[k] = true;
+    }
+  }
+  auto dir = [](const ElementStraightLine* l) { return Vec3((l->pos(1) - l->pos(0)).normalized()); };
+  for (size_t i = 0; i < ne; i++) {
+    const ElementStraightLine* l = line((int)i);
+    if (!l) continue;
+    double len = l->length();
+    for (int end = 0; end < 2; end++) {
+      int cur = (int)i, node = l->nodes[end];
+      for (size_t guard = 0; guard < ne; guard++) {
+        if (branch[node] || at[node].size() != 2) break;
+        int next = at[node][0] == cur ? at[node][1] : at[node][0];
+        if (next == (int)i || std::abs(dir(line(cur)).dot(dir(line(next)))) < 1 - 1e-6) break;
+        const ElementStraightLine* n = line(next);
+        len += n->length();
+        node = n->nodes[0] == node ? n->nodes[1] : n->nodes[0];
+        cur = next;
+      }
+    }
+    y[i] = l->bkl[0] > 0 ? l->bkl[0] : len;
+    z[i] = l->bkl[1] > 0 ? l->bkl[1] : len;
+    lt[i] = l->bkl[2] > 0 ? l->bkl[2] : len;
+  }
 }
 
 }  // namespace feb

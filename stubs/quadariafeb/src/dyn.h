@@ -27,6 +27,9 @@ struct NIIFilter {
 MatX localGeometricStiffness(double n, double L, bool bending);
 // global geometric stiffness of a line element (zero for other elements)
 MatX geometricStiffness(const Element& e, double n);
+// equivalent global nodal loads of the imperfections (inclination, bow) of a line element in load
+// case lc under the normal force n
+VecX imperfectionLoads(const Element& e, int lc, double n);
 // normal force of a line element in load case lc (mean of both ends, tension positive)
 double normalForce(const Element& e, int lc);
 
@@ -156,6 +159,14 @@ class DynamicRelax : public DeformBisec {
 public:
   double timeStep = 1, massFac = 1;
   bool solveLoadCase(int lc, const VecX& f, const std::map<int, double>& prescribed, VecX& u) override;
+};
+
+// buckling lengths of the line elements (y, z, lateral torsional): the user's where given (> 0), else
+// the length of the straight chain of elements between supports, branches and kinks
+class BucklingLength {
+public:
+  VectReal y, z, lt;
+  explicit BucklingLength(const Model& m);
 };
 
 }  // namespace feb

@@ -129,7 +129,8 @@ public:
 // Line loads have the intensity dir * sum(vals[k] * (x - pos)^k); point loads act at pos with dir.
 class LoadOnLine : public Load {
 public:
-  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain };
+  // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
+  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection };
   Kind kind = TransLine;
   Vec3 dir = Vec3::Zero();
   VectReal vals;
@@ -426,6 +427,8 @@ public:
   int kinematicModes = 0;
   // further global stiffness of an element that solve() adds to Element::stiffness() (dyn.cpp: geometric stiffness)
   std::function<MatX(const Element&)> extraStiffness;
+  // further global nodal loads of an element in a load case that solve() adds (dyn.cpp: imperfections)
+  std::function<VecX(const Element&, int)> extraLoads;
 
   Model() = default;
   Model(const Model& o);

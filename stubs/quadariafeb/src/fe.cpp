@@ -342,6 +342,7 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
         }
         break;
       }
+      case LoadOnLine::Imperfection: break;
       case LoadOnLine::Strain: {
         if (!b || !b->mat) break;
         double E = b->mat->young();
@@ -410,7 +411,8 @@ Eigen::Matrix<double, 6, 1> sectionForces(const VecX& F, const std::vector<LoadO
         }
         break;
       }
-      case LoadOnLine::Strain: break;
+      case LoadOnLine::Strain:
+      case LoadOnLine::Imperfection: break;
     }
   }
   Eigen::Matrix<double, 6, 1> r;
@@ -909,6 +911,7 @@ int Model::solve(const VectIndexes& lcs) {
     for (const auto& e : elems) {
       if (!e->counts()) continue;
       VecX fe = e->nodalLoads(lc, gravity[lc]);
+      if (extraLoads) fe += extraLoads(*e, lc);
       for (size_t a = 0; a < e->nodes.size(); a++) res.f.segment<6>(6 * e->nodes[a]) += fe.segment<6>(6 * a);
       if (gravity[lc].norm() > 0) {
         Vec3 w = gravity[lc] * e->weight();
