@@ -291,13 +291,7 @@ int DeformThIIStep::solve(Model& m, const VectIndexes& lcs) {
 
 // ---------------------------------------------------------------- eigen problems
 
-void Eigenform::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
-  K = assemble(*model, [](const Element& e) { return e.stiffness(); }, true);
-  d = new DofMap(*model, lc, K);
-  B = SpMat();
-}
-
-void Buckling::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
+VectReal Eigenform::niiForces() {
   Model& m = *model;
   VectIndexes lcsN;
   for (int c : niiLccs)
@@ -308,11 +302,28 @@ void Buckling::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
   for (const auto& e : m.elems) {
     double s = 0;
     for (int l : lcsN) s += e->counts() ? normalForce(*e, l) : 0.0;
-    n[e->ind_] = nii(s);
+    n[e->ind_] = nii(useInitialNII && !e->nII0.empty() ? e->nII0[0] : s);
   }
-  K = assemble(m, [](const Element& e) { return e.stiffness(); }, true);
-  d = new DofMap(m, lc, K);
-  B = -assemble(m, [&n](const Element& e) { return geometricStiffness(e, n[e.ind_]); }, false);
+  return n;
+}
+
+// K with the geometric stiffness of the normal forces of niiLccs if given
+void Eigenform::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
+  if (niiLccs.empty()) {
+    K = assemble(*model, [](const Element& e) { return e.stiffness(); }, true);
+  } else {
+    VectReal n = niiForces();
+    K = assemble(*model, [&n](const Element& e) -> MatX { return e.stiffness() + geometricStiffness(e, n[e.ind_]); }, true);
+  }
+  d = new DofMap(*model, lc, K);
+  B = SpMat();
+}
+
+void Buckling::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
+  VectReal n = niiForces();
+  K = assemble(*model, [](const Element& e) { return e.stiffness(); }, true);
+  d = new DofMap(*model, lc, K);
+  B = -assemble(*model, [&n](const Element& e) { return geometricStiffness(e, n[e.ind_]); }, false);
 }
 
 VecX NaturalVibe::lumpedMass() const {
@@ -330,13 +341,25 @@ VecX NaturalVibe::lumpedMass() const {
 }
 
 void NaturalVibe::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
-  K = assemble(*model, [](const Element& e) { return e.stiffness(); }, true);
-  d = new DofMap(*model, lc, K);
+  Eigenform::matrices(lc, K, B, d);
   VecX M = lumpedMass();
   SpMat Md(M.size(), M.size());
   for (int i = 0; i < M.size(); i++)
     if (M[i] != 0) Md.insert(i, i) = M[i];
   B = SpMat(d->T.transpose() * Md * d->T);
+}
+
+double Eigenform::scale(const VecX& u) const {
+  double s = 0;
+  for (size_t k = 0; k < model->nodes.size(); k++) s = std::max(s, u.segment<3>(6 * k).norm());
+  if (scaling == 1 || s == 0) return u.norm() > 0 ? 1 / u.norm() : 1.0;
+  return (eigenFac > 0 ? eigenFac : 1.0) / s;
+}
+
+double NaturalVibe::scale(const VecX& u) const {
+  if (scaling != 0) return Eigenform::scale(u);
+  double mm = u.dot(lumpedMass().cwiseProduct(u));
+  return mm > 0 ? 1 / std::sqrt(mm) : 1.0;
 }
 
 int Eigenform::analyze(int lcc) {
@@ -399,10 +422,7 @@ void Eigenform::store(int lcc, const MatX& phi, const DofMap& d, const SpMat*) {
       VecX ul = VecX::Zero(d.nd);
       for (size_t k = 0; k < d.freeDofs.size(); k++) ul[d.freeDofs[k]] = phi(k, i);
       r.u = d.T * ul;
-      double s = 0;
-      for (size_t k = 0; k < m.nodes.size(); k++) s = std::max(s, r.u.segment<3>(6 * k).norm());
-      if (scaling == NormScaling || s == 0) s = r.u.norm();
-      if (s > 0) r.u *= (eigenFac > 0 ? eigenFac : 1.0) / s;
+      r.u *= scale(r.u);
     }
     r.ready = true;
   }

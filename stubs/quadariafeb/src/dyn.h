@@ -11,15 +11,15 @@ namespace feb {
 
 using SpMat = Eigen::SparseMatrix<double>;
 
-// which normal forces enter the geometric stiffness: with lt0 only those below lt0Limit
-// (compression), with gt0 only those above gt0Limit (tension)
+// which normal forces enter the geometric stiffness: with lt0 the compressive ones (beyond
+// lt0Limit), with gt0 the tensile ones (beyond gt0Limit); with neither flag all of them
 struct NIIFilter {
   bool lt0 = false, gt0 = false;
   double lt0Limit = 0, gt0Limit = 0;
   double operator()(double n) const {
-    if (lt0 && n > lt0Limit) return 0;
-    if (gt0 && n < gt0Limit) return 0;
-    return n;
+    bool com = lt0 || !gt0, ten = gt0 || !lt0;
+    if (n < 0) return com && (!lt0 || n <= -std::abs(lt0Limit)) ? n : 0;
+    return ten && (!gt0 || n >= std::abs(gt0Limit)) ? n : 0;
   }
 };
 
@@ -84,12 +84,12 @@ public:
   VectReal normalForces(int lc) const;
 };
 
-enum ResultScaling { MaxDisplacementScaling = 0, NormScaling = 1 };
-
-// eigenmodes of the stiffness matrix: K phi = lambda phi
+// eigenmodes of the stiffness matrix (with the geometric one of the normal forces of niiLccs if
+// given): K phi = lambda phi. Modes are scaled to a largest displacement of eigenFac, or (scaling
+// 1) to a unit norm
 class Eigenform : public DeformThII {
 public:
-  int il = 1, iu = 1, maxIter = 100, sign = 1, scaling = MaxDisplacementScaling, nIter = 0;
+  int il = 1, iu = 1, maxIter = 100, sign = 1, scaling = -1, nIter = 0;
   double eps = 1e-8, eigenFac = 1;
   VectIndexes niiLccs;
   VectReal values;  // eigenvalues of the modes il..iu
@@ -98,6 +98,10 @@ public:
   void store(int lcc, const MatX& phi, const DofMap& d, const SpMat* M);
   // K and B on the free dofs of load case lc; the problem K phi = mu B phi
   virtual void matrices(int lc, SpMat& K, SpMat& B, DofMap*& d);
+  // factor that scales the mode u
+  virtual double scale(const VecX& u) const;
+  // normal forces per element of the load cases of niiLccs (load case 0 if none)
+  VectReal niiForces();
   // eigenvalue of the generalised problem from mu (the eigenvalue of L^-1 B L^-T, K = L L^T)
   virtual bool accept(double mu) const { return mu > 0; }
   virtual double value(double mu) const { return 1 / mu; }
@@ -110,9 +114,11 @@ public:
   bool accept(double mu) const override { return sign < 0 ? mu < 0 : mu > 0; }
 };
 
-// natural vibrations: K phi = omega^2 M phi with lumped masses of the elements and point masses
+// natural vibrations: K phi = omega^2 M phi with lumped masses of the elements and point masses;
+// scaling 0: mass normalised modes, else a largest displacement of eigenFac
 class NaturalVibe : public Eigenform {
 public:
+  double scale(const VecX& u) const override;
   VectReal frequencies, modalMasses, R, partR;
   std::vector<Vec3> partCoeffs, lumped;
   void matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) override;
