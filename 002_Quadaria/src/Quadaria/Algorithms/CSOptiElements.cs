@@ -97,7 +97,7 @@ namespace Quadaria.Algorithms
             // Runs after all elements are updated, because the material, section and FE model
             // rebuild must see the final sections.
             model.initMaterialCroSecLists();
-            model.buildFEModel(initLoads: true);
+            model.buildFEModel();
             ModelBuilderFEB.AddLoadsAndSupports(model, model.lcActivation);
         }
 

@@ -537,9 +537,9 @@ namespace Quadaria.CrossSections {
 
             if (FlangesEqual) {
                 // equal flanges: the principal axes coincide with the local axes
-                AngleFromPrincipalToLocalCordinateSystem = 0.0;
-                CosAlpha = 1;
-                SinAlpha = 0;
+                aif = 0.0;
+                aig = 1;
+                aih = 0;
 
                 // section moduli with respect to the centroid (Zs_, CentroidFromWeb)
                 mechanicalProperties_.Wely_z_pos = Iyy / Zs_;
@@ -559,14 +559,14 @@ namespace Quadaria.CrossSections {
                 var maxY = rect.max.Y;
 
                 // rotate of the local coordinate system
-                AngleFromPrincipalToLocalCordinateSystem = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-                CosAlpha = Math.Cos(AngleFromPrincipalToLocalCordinateSystem);
-                SinAlpha = Math.Sin(AngleFromPrincipalToLocalCordinateSystem);
+                aif = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+                aig = Math.Cos(aif);
+                aih = Math.Sin(aif);
 
                 // The outline's extreme fibres are taken in the principal axes, so the moduli
                 // below pair I1 and I2 with distances in the same axes.
                 rect = Point2YZ.Bounds(HullPoints.
-                    Select(p => p.rotate(SinAlpha, CosAlpha)).ToList());
+                    Select(p => p.rotate(aih, aig)).ToList());
                 minZ = rect.min.Z;
                 maxZ = rect.max.Z;
                 minY = rect.min.Y;
@@ -701,9 +701,7 @@ namespace Quadaria.CrossSections {
         /// Calculate the extreme cross-section strain states.
         /// </summary>
         /// <param name="strainState">The cross-section generalized strain state</param>
-        public override (
-          (double, Point2YZ) MinStrain,
-          (double, Point2YZ) MaxStrain) GetMinMaxStrain(Vector3 strainState) {
+        public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState) {
 
             Point2YZ minEcc = Point2YZ.Default;
             double minStrainValue = double.MaxValue;
@@ -732,9 +730,7 @@ namespace Quadaria.CrossSections {
         /// </summary>
         /// <param name="strainState">The cross-section generalized strain state</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (
-          Vector3 forceIntern,
-          Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState) {
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState) {
             return GetInitialStiff();
         }
 
@@ -746,9 +742,7 @@ namespace Quadaria.CrossSections {
         /// <param name="N">Prestressing values</param>
         /// <param name="ecc">Excentrities of applied prestressings</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (
-          Vector3 forceIntern,
-          Matrix3x3sym stiff) GetFIntStiff(
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
           Vector3 strainState,
           double N, Vector2 ecc) {
             return GetInitialStiff();
@@ -759,7 +753,7 @@ namespace Quadaria.CrossSections {
         /// Cross-sectional material is assumed to be elastic.
         /// </summary>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
-        public override (Vector3, Matrix3x3sym) GetInitialStiff(
+        public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(
           double N = 0, Vector2 ecc = default(Vector2)) {
 
             // Axial stiffness is decoupled from bending. Iyz is entered with a negative sign,

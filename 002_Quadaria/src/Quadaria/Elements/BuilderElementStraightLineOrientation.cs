@@ -131,7 +131,7 @@ namespace Quadaria.Elements
       return ret;
     }
 
-    internal double ResAlpha
+    private double ResAlpha
     (
       IBuilderElementPosition elemPos,
       int                     segmentInd,

@@ -238,8 +238,8 @@ namespace Quadaria.Elements
       foreach (feb.CroSecStrain strain in elem.strainsOnAxis(model.febmodel, nCroSec(model, elem), lc))
       {
         var (min, max) = crosec.GetMinMaxStrain(new Vector3(strain.eps_x(), strain.kapa_y(), strain.kapa_z()));
-        minEpsX = Math.Min(minEpsX, min.yieldStrain);
-        maxEpsX = Math.Max(maxEpsX, max.yieldStrain);
+        minEpsX = Math.Min(minEpsX, min.strain);
+        maxEpsX = Math.Max(maxEpsX, max.strain);
       }
     }
 

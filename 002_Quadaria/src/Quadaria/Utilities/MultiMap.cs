@@ -44,6 +44,14 @@ namespace Quadaria.Utilities
         kv => kv.Value.ToList());
     }
 
+    /// <summary>
+    /// A copy with value lists of its own.
+    /// </summary>
+    public MultiMap(MultiMap<K, V> other)
+    {
+      _dictionary = other._dictionary.ToDictionary(kv => kv.Key, kv => kv.Value.ToList());
+    }
+
     public MultiMap(IEnumerable<KeyValuePair<K, V>> lookup)
     {
       // Groups pairs by key, keeping the values in their input order, duplicates included.
@@ -249,6 +257,11 @@ namespace Quadaria.Utilities
     {
       // Removes the key and all its values whatever list item carries.
       return _dictionary.Remove(item.Key);
+    }
+
+    public void CopyTo(KeyValuePair<K, List<V>>[] array, int arrayIndex)
+    {
+      ((ICollection<KeyValuePair<K, List<V>>>)_dictionary).CopyTo(array, arrayIndex);
     }
 
     public ILookup<K, V> ToLookup()
