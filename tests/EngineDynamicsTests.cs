@@ -122,7 +122,10 @@ namespace Quadaria.Tests
         Load(model, 10, -n, H, 0);
         var deform = new DeformThII(model, 0, 1e-12, 100);
         Assert.Equal(0, new Response(deform).update());
-        return Tuple.Create(Math.Abs(model.boundaryCondition(5).reaction(0)), deform);
+        double reaction = Math.Abs(model.boundaryCondition(5).reaction(0));
+        // the section forces at the foot hold the reaction
+        Assert.Equal(reaction, Math.Abs(model.element(0).interiorState(model, 0, 0).force_pri(5)), 6);
+        return Tuple.Create(reaction, deform);
       };
 
       double n1 = 0.3 * ncr, k = Math.Sqrt(n1 / (E * Izz));

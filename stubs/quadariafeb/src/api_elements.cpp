@@ -539,7 +539,7 @@ std::vector<PointState*>* statesAt(Element* e, void* model, void* lcs, void* pos
   }                                                                                                                 \
   API void CSharp_##C##_nII_initial__SWIG_0(void* p, double n) { E(p)->nII0 = {n}; }                                \
   API void CSharp_##C##_nII_initial__SWIG_1(void* p, void* v) { E(p)->nII0 = *P<VectReal>(v); }                    \
-  API double CSharp_##C##_SWIG_NII_value(void*) { return 0; }                                                       \
+  API double CSharp_##C##_SWIG_NII_value(void* p) { return E(p)->nII; }                                                       \
   API void* CSharp_##C##_asElementStraightLine(void* p) { return dynamic_cast<ElementStraightLine*>(E(p)); }        \
   API void* CSharp_##C##_asTriMembrane3D(void* p) { return dynamic_cast<TriMembrane3D*>(E(p)); }
 ELEMENT_MEMBERS(Element)

@@ -258,6 +258,9 @@ int DeformThII::analyzeLoadCases(const VectIndexes& lcs) {
     nNeg = std::max(nNeg, negativePivots(assemble(m, [&m](const Element& e) -> MatX { return e.stiffness() + m.extraStiffness(e); }, true), lc));
     m.extraStiffness = nullptr;
     m.extraLoads = nullptr;
+    m.results[lc].nII = n;
+    for (const auto& e : m.elems)
+      if (lc == lcThII || lc == lcs.back()) e->nII = n[e->ind_];
     SolutionInfo si;
     si.load_fac = 1;
     si.n_iter = it;

@@ -23,8 +23,6 @@ struct NIIFilter {
   }
 };
 
-// local (12 x 12) geometric stiffness of a line element of length L under the normal force n
-MatX localGeometricStiffness(double n, double L, bool bending);
 // global geometric stiffness of a line element (zero for other elements)
 MatX geometricStiffness(const Element& e, double n);
 // equivalent global nodal loads of the imperfections (inclination, bow) of a line element in load

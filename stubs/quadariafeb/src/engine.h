@@ -269,6 +269,7 @@ public:
   bool active_ = true, softkilled = false;
   std::vector<AppliedLoad> loads;
   VectReal nII0;
+  double nII = 0;             // normal force of the last second order analysis (dyn.cpp)
 
   mutable CooSys csLoc;       // local axes, as last handed out
   Node* node(int i) const;
@@ -412,7 +413,11 @@ struct LCResult {
   double compliance = 0, deadWeight = 0;
   Vec3 resultant = Vec3::Zero();
   bool ready = false;
+  VectReal nII;  // second order theory: normal force per element that the end forces take in (dyn.cpp)
 };
+
+// local (12 x 12) geometric stiffness of a line element of length L under the normal force n (dyn.cpp)
+MatX localGeometricStiffness(double n, double L, bool bending);
 
 class Model : public DeepCloneable {
 public:

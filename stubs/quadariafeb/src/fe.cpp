@@ -376,6 +376,8 @@ VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
   VecX u = endDisplacements(T * displacements(lc), feq);
+  const VectReal& nII = model->results[lc].nII;
+  if (ind_ >= 0 && ind_ < (int)nII.size()) return (localStiffness() + localGeometricStiffness(nII[ind_], length(), bending())) * u - feq;
   return localStiffness() * u - feq;
 }
 
