@@ -172,6 +172,49 @@ namespace Quadaria.Tests
       Assert.True(deform.converged());
     }
   
+    // NonlinAnalyze_ArcLength.solve and _NewtonRaph: a shallow two-bar arch loaded beyond its
+    // limit load. Load steps stop at the limit point and say so; the arc length follows the path
+    // through the snap and ends on the inverted branch at the full load.
+    [Fact]
+    public void ArcLengthFollowsAShallowArchThroughItsSnap()
+    {
+      const double h0 = 0.1, tol = 1e-8;
+      double L0 = Math.Sqrt(1 + h0 * h0);
+      // load that holds the apex at height h: P = -2 N h / l
+      Func<double, double> load = h => { double l = Math.Sqrt(1 + h * h); return -2 * E * A * (l - L0) / L0 * h / l; };
+      double pmax = Enumerable.Range(1, 999).Select(i => load(h0 * i / 1000)).Max(), P = 1.2 * pmax;
+      Func<Model> arch = () =>
+      {
+        var model = Line(1, new[] { -1.0, 0, 0 }, new[] { 1.0, 0, 0 }, 2, truss: true);
+        model.node(1).pos(new Vec3d(0, 0, h0));
+        Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+        Fix(model, 2, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+        Fix(model, 1, Node.DOF.y_t);
+        Load(model, 1, 0, 0, -P);
+        return model;
+      };
+
+      var stepped = new DeformBisec(arch(), 4, tol, 30, 10, 1e-3, 10, true, false);
+      new Response(stepped).update();
+      Assert.False(stepped.converged());
+      Assert.True(stepped.loadFactors().Last() < pmax / P);
+
+      var model2 = arch();
+      var arc = new ArcLength(model2, 500, tol, 30, 5, 10, 0.05, true);
+      Assert.Equal(0, new Response(arc).update());
+      Assert.True(arc.converged());
+      var factors = arc.loadFactors().ToList();
+      Assert.Equal(1.0, factors.Last(), 12);
+      Assert.Contains(factors, f => f < 0);
+      double lo = -1, hi = -h0;
+      for (int i = 0; i < 200; i++)
+      {
+        double h = (lo + hi) / 2;
+        if (load(h) > P) lo = h; else hi = h;
+      }
+      Assert.Equal(lo - h0, Disp(model2, 1, 0)[2], 6);
+    }
+
     // Imperfection (Loads.Beam): a bow imperfection of a pinned column acts only in second order
     // theory, where the column bends out by about e0 N / (N_cr - N).
     [Fact]
