@@ -342,6 +342,7 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
         }
         break;
       }
+      case LoadOnLine::Imperfection: break;
       case LoadOnLine::Strain: {
         if (!b || !b->mat) break;
         double E = b->mat->young();
@@ -375,6 +376,8 @@ VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
   VecX u = endDisplacements(T * displacements(lc), feq);
+  const VectReal& nII = model->results[lc].nII;
+  if (ind_ >= 0 && ind_ < (int)nII.size()) return (localStiffness() + localGeometricStiffness(nII[ind_], length(), bending())) * u - feq;
   return localStiffness() * u - feq;
 }
 
@@ -410,7 +413,8 @@ Eigen::Matrix<double, 6, 1> sectionForces(const VecX& F, const std::vector<LoadO
         }
         break;
       }
-      case LoadOnLine::Strain: break;
+      case LoadOnLine::Strain:
+      case LoadOnLine::Imperfection: break;
     }
   }
   Eigen::Matrix<double, 6, 1> r;
@@ -860,6 +864,7 @@ int Model::solve(const VectIndexes& lcs) {
   for (const auto& e : elems) {
     if (!e->counts()) continue;
     MatX k = e->stiffness();
+    if (extraStiffness) k += extraStiffness(*e);
     int nn = (int)e->nodes.size();
     for (int a = 0; a < nn; a++)
       for (int i = 0; i < 6; i++)
@@ -962,6 +967,7 @@ int Model::solve(const VectIndexes& lcs) {
     for (const auto& e : elems) {
       if (!e->counts()) continue;
       VecX fe = e->nodalLoads(lc, gravity[lc]);
+      if (extraLoads) fe += extraLoads(*e, lc);
       for (size_t a = 0; a < e->nodes.size(); a++) res.f.segment<6>(6 * e->nodes[a]) += fe.segment<6>(6 * a);
       if (gravity[lc].norm() > 0) {
         Vec3 w = gravity[lc] * e->weight();
@@ -1054,8 +1060,8 @@ bool CalculationStep::tryMerge(CalculationStep* other) {
 bool CalculationStep::tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors) {
   Model& m = *ctx->model;
   VectIndexes lcs = loadCaseInds(m);
-  int modes = m.solve(lcs);
   messages.clear();
+  int modes = solve(m, lcs);
   if (modes > 0) messages.push_back(modes);
   maxDisp.assign(std::max<size_t>(projectors.size(), 1), VectReal());
   resultants.clear();
