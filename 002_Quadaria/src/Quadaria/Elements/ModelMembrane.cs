@@ -82,6 +82,21 @@ namespace Quadaria.Elements
     }
 
     /// <summary>
+    /// The utilization of each triangle in FE load case lc: the larger of the two values at the
+    /// upper (z = +1) and lower (z = -1) face of the membrane.
+    /// </summary>
+    public List<double> utilization(Model model, int lc)
+    {
+      VectReal plus = feMesh(model).elementScalarResult(model.febmodel, SurfaceResultTag.util, 1, lc, 1);
+      VectReal minus = feMesh(model).elementScalarResult(model.febmodel, SurfaceResultTag.util, -1, lc, 1);
+
+      List<double> result = new List<double>(plus.Count);
+      for (int i = 0; i < plus.Count; ++i)
+        result.Add(plus[i] > minus[i] ? plus[i] : minus[i]);
+      return result;
+    }
+
+    /// <summary>
     /// The vertex normals of the undeformed mesh, in the order of its vertices.
     /// </summary>
     public IReadOnlyList<Vector3> normalVectors()

@@ -114,13 +114,13 @@ namespace Quadaria.Results
             if (elementIndices.Count == 0)
                 return;
             
-            List<List<List<List<double>>>> axialDefEnergyAll = new List<List<List<List<double>>>>();
-            List<List<List<List<double>>>> bendingDefEnergyAll = new List<List<List<List<double>>>>();
+            List<List<List<double>>> axialDefEnergyAll = new List<List<List<double>>>();
+            List<List<List<double>>> bendingDefEnergyAll = new List<List<List<double>>>();
 
             foreach (LoadCase loadCase in selectors.StateLoadCaseSelector.LoadCases)
             {
-                List<List<List<double>>> axialDefEnergyLC;
-                List<List<List<double>>> bendingDefEnergyLC;
+                List<List<double>> axialDefEnergyLC;
+                List<List<double>> bendingDefEnergyLC;
                 DeformEnergy.solve(model, loadCase, elementIndices, nIntervals,
                     out axialDefEnergyLC, out bendingDefEnergyLC);
 

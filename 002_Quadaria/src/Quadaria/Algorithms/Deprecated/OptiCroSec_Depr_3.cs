@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using feb;
+using License = Quadaria.Licenses.License;
 
 namespace Quadaria.Algorithms.Deprecated
 {

@@ -141,32 +141,6 @@ namespace Quadaria.Exporters.Ifc
             WarnNotSupportedLoad(l);
         }
 
-        public void VisitConcentratedForce(ConcentratedForce load, double f, ModelElement element)
-        {
-            BuildConcentratedAction(load, element, true);
-        }
-
-        public void VisitConcentratedMoment(ConcentratedMoment load, double f, ModelElement element)
-        {
-            BuildConcentratedAction(load, element, false);
-        }
-
-        public void VisitImperfectionLoad(Imperfection l, double f, ModelElement e)
-        {
-            WarnNotSupportedLoad(l);
-        }
-
-        // Self-weight is exported with its load case and combinations with BuildLoadCase, so the
-        // loads that carry them add nothing here.
-
-        public void VisitGravityLoad(GravityLoad l, double f, ModelElement e) { }
-
-        public void VisitLoadCaseCombination(BuilderLoadCaseCombination l, double f, ModelElement e) { }
-
-        public void VisitLoadCaseCombinationOptions(BuilderLoadCaseOptions l, double f, ModelElement e) { }
-
-        public void VisitLoadCaseCombinationProperties(BuilderLoadCaseProperties l, double f, ModelElement e) { }
-
         #endregion
 
         #region Loads
