@@ -11,7 +11,6 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using Quadaria.Licenses;
-using Quadaria.Utilities.Hashing;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
 using Model = Quadaria.Models.Model;

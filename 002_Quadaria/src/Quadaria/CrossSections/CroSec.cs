@@ -96,8 +96,8 @@ namespace Quadaria.CrossSections
         public abstract IEnumerable<FemMaterial> Materials { get;}
 
         public abstract (
-            (double yieldStrain, Point2YZ locLoc) minStrain,
-            (double yieldStrain, Point2YZ locLoc) maxStrain) GetMinMaxStrain(Vector3 strainState);
+            (double strain, Point2YZ pos) strainCom,
+            (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState);
 
         public bool user_defined
         {

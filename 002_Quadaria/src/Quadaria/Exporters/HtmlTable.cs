@@ -67,6 +67,14 @@ namespace Quadaria.Exporters
             return this;
         }
         /// <summary>
+        /// Adds an item that has only a value.
+        /// </summary>
+        public TableRow Add(object value)
+        {
+            return Add(new TableRowItem(null, value));
+        }
+
+        /// <summary>
         /// Adds an item to the table row.
         /// </summary>
         public TableRow Add(TableRowItem item)

@@ -1,14 +1,15 @@
 namespace Quadaria.Loads {
   /// <summary>
-  /// Load duration class (e.g. for kmod of timber). Unspecified is zero; the classes follow from
-  /// the longest to the shortest, so combining load components keeps the shortest duration.
+  /// Load duration of a load-case; the numbers 0 to 4 are those the load-case properties component
+  /// offers. Unspecified is zero; later durations follow in order, so append at the end.
   /// </summary>
   public enum LoadDuration {
     Unspecified = 0,
-    Permanent,
     Long,
     Medium,
     Short,
-    Instantaneous
+    Instantaneous,
+
+    Permanent
   }
 }

@@ -1,6 +1,7 @@
 namespace Quadaria.Loads {
   /// <summary>
-  /// Kind of a load case's loads. Unspecified is zero; combining load components keeps the larger value.
+  /// Load type of a load-case; the numbers 0 to 12 are those the load-case properties component
+  /// offers. Unspecified is zero; later types follow in order, so append at the end.
   /// </summary>
   public enum LoadType {
     Unspecified = 0,
@@ -16,6 +17,7 @@ namespace Quadaria.Loads {
     Moving,
     Seismic,
     Standard,
+
     Domestic,
     Offices,
     Congregation,

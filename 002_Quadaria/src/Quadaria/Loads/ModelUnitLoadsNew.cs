@@ -1,7 +1,6 @@
 using feb;
 using Quadaria.Elements;
 using Quadaria.Geometry;
-using Quadaria.Loads.AbsLoadHolders;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Nodes;

@@ -89,6 +89,14 @@ namespace Quadaria.Materials
         }
 
         /// <summary>
+        /// The design tensile yield strength with the material's own gammaM0.
+        /// </summary>
+        public double fyd()
+        {
+            return fyd(gammaM0);
+        }
+
+        /// <summary>
         /// The dependend on the partial safety factor design ultimate tensile strength.
         /// </summary>
         public double fud(double gammaM)

@@ -4,7 +4,6 @@ using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
-using feb = Quadaria.Elements.FiniteElement;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using static Quadaria.Utilities.IniConfigData;

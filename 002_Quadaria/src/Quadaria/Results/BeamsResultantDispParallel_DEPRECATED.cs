@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using feb = Quadaria.Elements.FiniteElement;
 using Quadaria.Elements;
 using Quadaria.Elements.States;
 using Quadaria.Elements.States.Selectors;

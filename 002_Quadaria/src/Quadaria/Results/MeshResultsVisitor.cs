@@ -7,7 +7,6 @@ using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Utilities;
 using static Quadaria.Utilities.IniConfigData;
-using feb = Quadaria.Elements.FiniteElement;
 
 namespace Quadaria.Results
 {

@@ -2,13 +2,12 @@ using System.Collections.Generic;
 
 namespace Quadaria.Utilities {
   /// <summary>
-  /// Configuration entries stored with the host document; they take precedence over the ini values
-  /// (see DocConfigType).
+  /// Configuration values kept in the host's document; they take precedence over the ini values.
   /// </summary>
   public interface IDocConfigTable {
     SimpleIniFileEntry GetValueFromDoc(string key);
     IEnumerable<SimpleIniFileEntry> GetValuesFromDoc();
-    bool SetValueToDoc(string key, SimpleIniFileEntry entry, bool overwrite);
+    bool SetValueToDoc(string key, SimpleIniFileEntry entry, bool overwrite = true);
     void DeleteValuesFromDoc();
   }
 }

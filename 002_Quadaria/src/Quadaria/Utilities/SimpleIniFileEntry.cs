@@ -172,7 +172,7 @@ namespace Quadaria.Utilities
         return;
       }
 
-      Type container = MiniUtil.ContainerType((object)dyn);
+      Type container = ((object)dyn).ContainerType();
       var source = (dynamic) dyn;
 
       if (container != null)

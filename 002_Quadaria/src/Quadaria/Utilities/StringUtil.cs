@@ -10,226 +10,284 @@ using System.Text.RegularExpressions;
 namespace Quadaria.Utilities
 {
   /// <summary>
-  /// String helpers of the configuration, the messages and the command lines.
+  /// String helpers of the configuration, the cross-section parsers and the message texts.
   /// </summary>
   public static class StringUtil
   {
+    #region ini values
+
     /// <summary>
-    /// Shortens <paramref name="s"/> to <paramref name="maxLength"/> characters: the head, the
-    /// ellipsis ("…" by default) and the last <paramref name="tail"/> characters.
+    /// An empty value or "auto" (any case) leaves the choice to the program.
     /// </summary>
-    public static string Shorten(this string s, int maxLength, string ellipsis = null, int tail = 0)
+    public static bool IniValueIsAuto(this string value) =>
+      value == null || Regex.IsMatch(value, @"^\s*(auto)?\s*$", RegexOptions.IgnoreCase);
+
+    /// <summary>
+    /// "auto" for an auto value, else the trimmed value.
+    /// </summary>
+    public static string NormalizeAuto(this string value) => IniValueIsAuto(value) ? "auto" : value.Trim();
+
+    /// <summary>
+    /// Canonical spelling of a unit name: trimmed, spaces removed if asked, the micro prefix
+    /// written as 'µ' (also for a leading 'u' or Greek mu).
+    /// </summary>
+    public static string NormalizeUnit(string name, bool deleteSpace = false)
     {
-      if (s == null || s.Length <= maxLength) return s;
+      if (name == null) return null;
+      var n = name.Trim().Replace('\u03bc', 'µ');
+      if (deleteSpace) n = Regex.Replace(n, @"\s+", string.Empty);
+      if (Regex.IsMatch(n, @"^u(m|in)\b")) n = "µ" + n.Substring(1);
+      return n;
+    }
+
+    public static string NormalizeUnit(ref string name, bool deleteSpace = false) =>
+      name = NormalizeUnit(name, deleteSpace);
+
+    /// <summary>
+    /// Turns an ini format value into a .NET format string: surrounding quotes are removed and
+    /// the escapes \n and \t become line break and tab.
+    /// </summary>
+    public static string ToFormat(this string value)
+    {
+      if (value == null) return null;
+      var v = value.Trim();
+      if (v.Length >= 2 && (v[0] == '"' || v[0] == '\'') && v[v.Length - 1] == v[0])
+        v = v.Substring(1, v.Length - 2);
+      return v.Replace("\\n", "\n").Replace("\\t", "\t");
+    }
+
+    /// <summary>
+    /// Parses a value as T (numbers with the invariant culture, enums by name or number, colors
+    /// by name, "#rrggbb" or "r,g,b[,a]"); an auto or empty value gives the fallback.
+    /// </summary>
+    public static T ParseAs<T>(this string value, T fallback = default)
+    {
+      if (value == null) return fallback;
+      if (typeof(T) != typeof(string) && IniValueIsAuto(value)) return fallback;
+      return (T)ParseAs(value, typeof(T));
+    }
+
+    public static IEnumerable<T> ParseAs<T>(IEnumerable<string> values) =>
+      values?.Select(v => (T)ParseAs(v, typeof(T))).ToList();
+
+    /// <summary>
+    /// Parses a value as the type an ini default names: int, double, bool, string or color.
+    /// </summary>
+    public static object ParseAs(string value, string typeName)
+    {
+      switch (typeName.Trim().ToLowerInvariant())
+      {
+        case "int": return ParseAs(value, typeof(int));
+        case "double": case "real": case "float": return ParseAs(value, typeof(double));
+        case "bool": case "boolean": return ParseAs(value, typeof(bool));
+        case "color": return ParseAs(value, typeof(Color));
+        default: return value;
+      }
+    }
+
+    private static object ParseAs(string value, Type type)
+    {
+      var v = value.Trim();
+      var t = Nullable.GetUnderlyingType(type) ?? type;
+      if (t == typeof(string)) return value;
+      if (t == typeof(double)) return double.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture);
+      if (t == typeof(float)) return float.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture);
+      if (t == typeof(int)) return int.Parse(v, NumberStyles.Integer, CultureInfo.InvariantCulture);
+      if (t == typeof(bool))
+      {
+        if (Regex.IsMatch(v, @"^(true|yes|on|1)$", RegexOptions.IgnoreCase)) return true;
+        if (Regex.IsMatch(v, @"^(false|no|off|0)$", RegexOptions.IgnoreCase)) return false;
+        throw new FormatException("'" + value + "' is not a boolean.");
+      }
+      if (t.IsEnum) return Enum.Parse(t, v, true);
+      if (t == typeof(Color)) return ParseColor(v);
+      return TypeDescriptor.GetConverter(t).ConvertFromInvariantString(v);
+    }
+
+    private static Color ParseColor(string v)
+    {
+      var m = Regex.Match(v, @"^#([0-9a-fA-F]{6}|[0-9a-fA-F]{8})$");
+      if (m.Success)
+      {
+        var argb = Convert.ToUInt32(m.Groups[1].Value, 16);
+        return Color.FromArgb((int)(m.Groups[1].Value.Length == 6 ? 0xFF000000u | argb : argb));
+      }
+      var parts = v.Trim('(', ')', '[', ']', '{', '}').Split(',', ';').Select(p => p.Trim()).ToArray();
+      if (parts.Length == 3 || parts.Length == 4)
+      {
+        var c = parts.Select(p => int.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+        return c.Length == 3 ? Color.FromArgb(c[0], c[1], c[2]) : Color.FromArgb(c[3], c[0], c[1], c[2]);
+      }
+      var named = Color.FromName(v);
+      if (!named.IsKnownColor) throw new FormatException("'" + v + "' is not a color.");
+      return named;
+    }
+
+    /// <summary>
+    /// Text of a color that <see cref="ParseAs{T}(string, T)"/> reads back: its name if it is a
+    /// named color, else "r,g,b" or "r,g,b,a".
+    /// </summary>
+    public static string FromColor(Color color)
+    {
+      if (color.IsNamedColor) return color.Name;
+      return color.A == 255 ? $"{color.R},{color.G},{color.B}" : $"{color.R},{color.G},{color.B},{color.A}";
+    }
+
+    #endregion
+
+    #region cleaning
+
+    /// <summary>
+    /// Removes control and format characters (e.g. zero-width spaces, byte order marks) and
+    /// trims the result.
+    /// </summary>
+    public static string RemoveInvisibleChars(this string text) =>
+      text == null ? null : new string(text.Where(c => !char.IsControl(c)
+        && CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.Format).ToArray()).Trim();
+
+    /// <summary>
+    /// Removes '#'-comments up to the end of each line; lines left empty are dropped if asked.
+    /// </summary>
+    public static string RemoveComments(string text, bool removeEmptyLines = true)
+    {
+      if (text == null) return null;
+      var lines = SplitLines(text).Select(l => { int i = l.IndexOf('#'); return i < 0 ? l : l.Substring(0, i); });
+      if (removeEmptyLines) lines = lines.Where(l => l.Trim().Length > 0);
+      return string.Join("\n", lines);
+    }
+
+    /// <summary>
+    /// Trims every line; empty lines are dropped if asked, and the lines are joined by a line
+    /// break or, if line breaks are not kept, by a space.
+    /// </summary>
+    public static string LineTrim(this string text, bool removeEmptyLines = true, bool keepLineBreaks = true)
+    {
+      if (text == null) return null;
+      var lines = SplitLines(text).Select(l => l.Trim());
+      if (removeEmptyLines) lines = lines.Where(l => l.Length > 0);
+      return string.Join(keepLineBreaks ? "\n" : " ", lines).Trim();
+    }
+
+    public static string WithoutBlankLines(this string text) =>
+      text == null ? null : string.Join("\n", SplitLines(text).Where(l => l.Trim().Length > 0));
+
+    /// <summary>
+    /// Replaces every character that is no letter, digit or underscore by an underscore.
+    /// </summary>
+    public static string regularizeName(string name) =>
+      name == null ? null : Regex.Replace(name.Trim(), @"[^\p{L}\p{Nd}_]", "_");
+
+    private static IEnumerable<string> SplitLines(string text) => text.Replace("\r\n", "\n").Split('\n');
+
+    #endregion
+
+    #region layout
+
+    /// <summary>
+    /// Shortens a text longer than maxLength: it keeps the start and the last keepEnd characters
+    /// and puts the ellipsis between them.
+    /// </summary>
+    public static string Shorten(this string text, int maxLength, string ellipsis = null, int keepEnd = 0)
+    {
       ellipsis = ellipsis ?? "…";
-      int head = Math.Max(0, maxLength - ellipsis.Length - tail);
-      return s.Substring(0, head) + ellipsis + s.Substring(s.Length - Math.Min(tail, s.Length - head));
+      if (text == null || text.Length <= maxLength) return text;
+      keepEnd = Math.Max(0, Math.Min(keepEnd, maxLength - ellipsis.Length));
+      int keepStart = Math.Max(0, maxLength - ellipsis.Length - keepEnd);
+      return text.Substring(0, keepStart) + ellipsis + text.Substring(text.Length - keepEnd);
     }
 
     /// <summary>
-    /// A configured format text as a format string: surrounding quotes are removed; null stays null.
+    /// Puts the prefix and indent spaces before every line.
     /// </summary>
-    public static string ToFormat(this string s)
-    {
-      if (s == null) return null;
-      var t = s.Trim();
-      if (t.Length >= 2 && (t[0] == '"' || t[0] == '\'') && t[t.Length - 1] == t[0])
-        t = t.Substring(1, t.Length - 2);
-      return t;
-    }
-
-    public static string WithoutBlankLines(this string s)
-    {
-      return string.Join("\n", Regex.Split(s ?? string.Empty, IniGrammar.line_break)
-        .Where(line => !string.IsNullOrWhiteSpace(line)));
-    }
+    public static string PrefixLines(this string text, string prefix, int indent = 0) =>
+      text == null ? null : string.Join("\n", SplitLines(text).Select(l => new string(' ', indent) + prefix + l));
 
     /// <summary>
-    /// A non-empty text with the separator appended (or put in front); an empty text stays empty.
-    /// </summary>
-    public static string AddSeparator(this string s, string separator, bool before = false)
-    {
-      if (string.IsNullOrEmpty(s)) return s ?? string.Empty;
-      return before ? separator + s : s + separator;
-    }
-
-    /// <summary>
-    /// Command-line arguments joined by spaces; an argument with spaces or quotes is quoted.
-    /// </summary>
-    public static string ArgumentsAsString(IEnumerable<string> args)
-    {
-      return string.Join(" ", args.Select(a =>
-        a.Length > 0 && a.IndexOfAny(new[] { ' ', '\t', '"' }) < 0 ? a : "\"" + a.Replace("\"", "\\\"") + "\""));
-    }
-
-    /// <summary>
-    /// One bulleted line an item, at most <paramref name="maxItems"/>; a last line tells how many more there are.
+    /// One line per item, each starting with the bullet; more than maxItems items are cut and
+    /// the number left out is told.
     /// </summary>
     public static string AsBulletString(IEnumerable<string> items, int maxItems, string bullet)
     {
       var list = items.ToList();
       var lines = list.Take(maxItems).Select(i => bullet + " " + i).ToList();
-      if (list.Count > maxItems)
-        lines.Add(bullet + " … " + (list.Count - maxItems) + " more");
+      if (list.Count > maxItems) lines.Add(bullet + " … (" + (list.Count - maxItems) + " more)");
       return string.Join("\n", lines);
     }
 
     /// <summary>
-    /// Letters and digits in the mathematical bold characters, for texts that cannot be formatted.
+    /// Imitates bold text with the mathematical bold letters and digits of Unicode.
     /// </summary>
-    public static string BoldSham(string s)
+    public static string BoldSham(string text)
     {
-      var text = new StringBuilder();
-      foreach (char c in s ?? string.Empty)
+      var sb = new StringBuilder();
+      foreach (char c in text)
       {
-        if (c >= 'A' && c <= 'Z') text.Append(char.ConvertFromUtf32(0x1D400 + c - 'A'));
-        else if (c >= 'a' && c <= 'z') text.Append(char.ConvertFromUtf32(0x1D41A + c - 'a'));
-        else if (c >= '0' && c <= '9') text.Append(char.ConvertFromUtf32(0x1D7CE + c - '0'));
-        else text.Append(c);
+        if (c >= 'A' && c <= 'Z') sb.Append(char.ConvertFromUtf32(0x1D400 + c - 'A'));
+        else if (c >= 'a' && c <= 'z') sb.Append(char.ConvertFromUtf32(0x1D41A + c - 'a'));
+        else if (c >= '0' && c <= '9') sb.Append(char.ConvertFromUtf32(0x1D7CE + c - '0'));
+        else sb.Append(c);
       }
-      return text.ToString();
-    }
-
-    public static string PrefixLines(string text, string prefix)
-    {
-      return string.Join("\n", Regex.Split(text ?? string.Empty, IniGrammar.line_break).Select(l => prefix + l));
+      return sb.ToString();
     }
 
     /// <summary>
-    /// Trims every line of the text.
+    /// Puts the separator before (or after) a non-empty text that lacks it there.
     /// </summary>
-    public static string LineTrim(string text)
+    public static string AddSeparator(this string text, string separator, bool atStart = false)
     {
-      return string.Join("\n", Regex.Split(text ?? string.Empty, IniGrammar.line_break).Select(l => l.Trim()));
+      if (string.IsNullOrEmpty(text)) return text ?? string.Empty;
+      if (atStart) return text.StartsWith(separator) ? text : separator + text;
+      return text.EndsWith(separator) ? text : text + separator;
     }
+
+    public static string AsHex(this byte[] bytes) =>
+      string.Concat(bytes.Select(b => b.ToString("x2", CultureInfo.InvariantCulture)));
 
     /// <summary>
-    /// Removes control and zero-width characters (line breaks and tabs stay).
+    /// A command line of the arguments; those with spaces or quotes are quoted.
     /// </summary>
-    public static string RemoveInvisibleChars(string s)
-    {
-      if (s == null) return null;
-      return new string(s.Where(c =>
-        c == '\n' || c == '\r' || c == '\t' ||
-        !(char.IsControl(c) || c == '\u200B' || c == '\u200C' || c == '\u200D' || c == '\u2060' || c == '\uFEFF')).ToArray());
-    }
+    public static string ArgumentsAsString(IEnumerable<string> args) =>
+      string.Join(" ", args.Select(a => a.Length > 0 && !Regex.IsMatch(a, @"[\s""]") ? a : "\"" + a.Replace("\"", "\\\"") + "\""));
+
+    #endregion
+
+    #region brackets
 
     /// <summary>
-    /// An empty, missing or "auto" value means: resolve automatically.
+    /// The contents of the outermost bracket pairs in the text, e.g. "(1,2)(3,(4))" gives "1,2"
+    /// and "3,(4)".
     /// </summary>
-    public static bool IniValueIsAuto(string value)
+    public static IEnumerable<string> SplitNestedBrackets(char open, char close, string text)
     {
-      return string.IsNullOrWhiteSpace(value) || value.Trim().Equals("auto", StringComparison.OrdinalIgnoreCase);
-    }
-
-    public static string NormalizeAuto(string value)
-    {
-      return IniValueIsAuto(value) ? "auto" : value.Trim();
-    }
-
-    /// <summary>
-    /// A unit in its canonical spelling: trimmed, the Greek mu as the micro sign, "u" before a
-    /// unit letter as micro; with <paramref name="deleteSpace"/> without any spaces.
-    /// </summary>
-    public static string NormalizeUnit(string unit, bool deleteSpace = false)
-    {
-      if (unit == null) return null;
-      var u = unit.Trim().Replace('\u03BC', '\u00B5');
-      u = Regex.Replace(u, @"^u(?=[mN]\b|in\b)", "\u00B5");
-      return deleteSpace ? Regex.Replace(u, @"\s+", string.Empty) : u;
-    }
-
-    public static string NormalizeUnit(ref string unit, bool deleteSpace = false)
-    {
-      return unit = NormalizeUnit(unit, deleteSpace);
-    }
-
-    /// <summary>
-    /// "rgb(r, g, b)", or the name of a known colour.
-    /// </summary>
-    public static string FromColor(Color color)
-    {
-      if (color.IsNamedColor) return color.Name;
-      if (color.A != 255) return $"rgba({color.R}, {color.G}, {color.B}, {color.A})";
-      return $"rgb({color.R}, {color.G}, {color.B})";
-    }
-
-    /// <summary>
-    /// A colour from a name, "#rgb", "#rrggbb", "#aarrggbb", "rgb(r, g, b)", "rgba(r, g, b, a)" or
-    /// "r, g, b"; components may be numbers, percentages or "#hh".
-    /// </summary>
-    public static Color ParseColor(string text)
-    {
-      var s = text.Trim();
-      var m = Regex.Match(s, @"^(?:rgba?\s*\()?\s*([^,|()\s]+)\s*[,\s]\s*([^,|()\s]+)\s*[,\s]\s*([^,|()\s]+)(?:\s*[,\s]\s*([^,|()\s]+))?\s*\)?$");
-      if (m.Success)
+      int depth = 0, start = 0;
+      for (int i = 0; i < text.Length; i++)
       {
-        int Component(string c) =>
-          c.EndsWith("%") ? (int)Math.Round(255 * double.Parse(c.TrimEnd('%'), CultureInfo.InvariantCulture) / 100)
-          : c.StartsWith("#") ? int.Parse(c.Substring(1), NumberStyles.HexNumber)
-          : int.Parse(c, CultureInfo.InvariantCulture);
-        int r = Component(m.Groups[1].Value), g = Component(m.Groups[2].Value), b = Component(m.Groups[3].Value);
-        return m.Groups[4].Success ? Color.FromArgb(Component(m.Groups[4].Value), r, g, b) : Color.FromArgb(r, g, b);
+        if (text[i] == open && depth++ == 0) start = i + 1;
+        else if (text[i] == close && depth > 0 && --depth == 0) yield return text.Substring(start, i - start);
       }
-      var hex = Regex.Match(s, @"^#([0-9a-fA-F]{3,8})$");
-      if (hex.Success)
-      {
-        var h = hex.Groups[1].Value;
-        if (h.Length == 3 || h.Length == 4) h = string.Concat(h.Select(c => new string(c, 2)));
-        if (h.Length == 6) h = "FF" + h;
-        if (h.Length == 8) return Color.FromArgb(int.Parse(h, NumberStyles.HexNumber));
-      }
-      var named = Color.FromName(s);
-      if (named.IsKnownColor) return named;
-      throw new FormatException("'" + text + "' is no colour.");
+      if (depth != 0) throw new FormatException("unbalanced '" + open + "' in '" + text + "'.");
     }
 
     /// <summary>
-    /// The value as a <typeparamref name="T"/> (numbers in the invariant culture, enums by name,
-    /// colours as in ParseColor); throws when it is none. The second argument only names the type.
+    /// Splits the text at the separators that lie outside of all bracket pairs; parts are
+    /// trimmed.
     /// </summary>
-    public static T ParseAs<T>(this string value, T typeWitness = default)
+    public static IEnumerable<string> SplitBySeparatorOutsideOfBrackets(char open, char close, char separator, string text)
     {
-      return (T)Parse(value, typeof(T));
-    }
-
-    public static IEnumerable<T> ParseAs<T>(IEnumerable<string> values)
-    {
-      return values.Select(v => v.ParseAs<T>()).ToList();
-    }
-
-    /// <summary>
-    /// Parses a value of the configuration type named <paramref name="typeName"/> (bool, int,
-    /// double, culture, an enum of this library); other type names take any text.
-    /// </summary>
-    public static object ParseAs(string value, string typeName)
-    {
-      switch (typeName)
+      int depth = 0, start = 0;
+      for (int i = 0; i < text.Length; i++)
       {
-        case "bool": return Parse(value, typeof(bool));
-        case "int": return Parse(value, typeof(int));
-        case "double": return Parse(value, typeof(double));
-        case "color": return ParseColor(value);
-        case "culture": return CultureInfo.GetCultureInfo(value.Trim());
+        if (text[i] == open) depth++;
+        else if (text[i] == close) depth--;
+        else if (text[i] == separator && depth == 0)
+        {
+          yield return text.Substring(start, i - start).Trim();
+          start = i + 1;
+        }
       }
-      var enumType = typeof(StringUtil).Assembly.GetTypes().FirstOrDefault(t => t.IsEnum && t.Name == typeName);
-      return enumType != null ? Parse(value, enumType) : value;
+      yield return text.Substring(start).Trim();
     }
 
-    private static object Parse(string value, Type type)
-    {
-      if (value == null) throw new ArgumentNullException(nameof(value));
-      var s = value.Trim();
-      var target = Nullable.GetUnderlyingType(type) ?? type;
-      if (target == typeof(string)) return value;
-      if (target == typeof(Color)) return ParseColor(s);
-      if (target.IsEnum) return Enum.Parse(target, s, true);
-      if (target == typeof(bool)) return bool.Parse(s);
-      if (target == typeof(double)) return double.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture);
-      if (target == typeof(float)) return float.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture);
-      if (target == typeof(int)) return int.Parse(s, NumberStyles.Integer, CultureInfo.InvariantCulture);
-      if (target == typeof(long)) return long.Parse(s, NumberStyles.Integer, CultureInfo.InvariantCulture);
-      return TypeDescriptor.GetConverter(target).ConvertFromInvariantString(s);
-    }
+    #endregion
   }
 }

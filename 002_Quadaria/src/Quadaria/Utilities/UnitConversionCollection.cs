@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using static Quadaria.Utilities.IniConfigData;
 using Quadaria.Utilities;
+using static Quadaria.Utilities.IniConfigData;
 
 
 namespace Quadaria.Utilities

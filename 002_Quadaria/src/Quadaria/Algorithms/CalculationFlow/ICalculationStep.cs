@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using Quadaria.Loads;
 using Quadaria.Loads.Combination;
 using Quadaria.Models;
 
 namespace Quadaria.Algorithms.CalculationFlow;
 
 /// <summary>
-/// One step of a calculation flow: the load-case combinations it computes, the engine step it
-/// hands to the solver and the results per load case after it ran.
+/// One step of a calculation flow: computes the load-case combinations it holds and provides their
+/// results in the order of its feb load-case indices.
 /// </summary>
 public interface ICalculationStep
 {
@@ -16,16 +17,20 @@ public interface ICalculationStep
     List<int> FebLoadCaseInds { get; }
 
     /// <summary>
-    /// Takes over <paramref name="other"/> when both can run as one; false leaves it separate.
+    /// Takes over the combinations of the other step if both can be calculated together.
     /// </summary>
     bool TryMerge(ICalculationStep other);
 
-    void Prepare(Model model, LoadCaseActivation loadActivation);
     void Solve(Model model, LoadCaseActivation loadActivation, out List<string> warnings);
+
+    void Prepare(Model model, LoadCaseActivation loadActivation);
+
     void Resolve(Model model, out List<string> warnings);
 
     int NumberOfLoadCases();
+
     IEnumerable<LoadCaseCombination> LoadCaseCombinations();
+
     List<int> LCIndsNII(List<LoadCaseCombination> lcCombinations);
 
     feb.CalculationStep febCalculationStep(feb.Model febModel, LoadCaseActivation loadActivation,

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
-using Quadaria.Elements.States;
 using Quadaria.Geometry;
+using Quadaria.Elements.States;
 
 namespace Quadaria.Loads.Beam
 {
   /// <summary>
-  /// A beam load that makes a result jump or kink at its positions, so result curves are sampled there.
+  /// An element load whose result of the given kind jumps or kinks at certain points along the
+  /// element; result sampling adds these points.
   /// </summary>
   public interface IDiscontinuityCapableLoad
   {

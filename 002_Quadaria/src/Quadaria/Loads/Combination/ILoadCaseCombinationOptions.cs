@@ -1,7 +1,7 @@
 namespace Quadaria.Loads.Combination
 {
   /// <summary>
-  /// The kind of calculation a load-case combination asks for.
+  /// The kind of analysis a load-case combination is calculated with.
   /// </summary>
   public enum CalculationType
   {
@@ -11,7 +11,8 @@ namespace Quadaria.Loads.Combination
   }
 
   /// <summary>
-  /// Calculation options of a load-case combination (see LoadCaseCombinationOptionsThI and its kin).
+  /// Options by which a load-case combination is calculated; the calculation type selects the
+  /// calculation step that computes it.
   /// </summary>
   public interface ILoadCaseCombinationOptions
   {

@@ -5,13 +5,18 @@ using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Results.Writer
 {
-  /// <summary>
-  /// Writes one cross-section ring of a 1D element's result mesh at a parameter along the
-  /// element (see ElementMesher).
-  /// </summary>
-  public interface IElement1DResultWriter
-  {
-    void WriteSection(Model model, ModelElementStraightLine element, ISweepableShape sweepProfile,
-      ElementMesh mesh, double parameter, double minEdgelength);
-  }
+    /// <summary>
+    /// Writes the ring of vertices of one section of a 1D element's result mesh: the swept
+    /// profile placed at the parameter along the element, with the writer's result as values.
+    /// </summary>
+    public interface IElement1DResultWriter
+    {
+        void WriteSection(
+            Model model,
+            ModelElementStraightLine element1D,
+            ISweepableShape sweepProfile,
+            ElementMesh mesh,
+            double parameter,
+            double minEdgeLength);
+    }
 }
