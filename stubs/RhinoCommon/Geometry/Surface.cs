@@ -204,7 +204,6 @@ namespace Rhino.Geometry
       for (int i = 0; i <= 8; i++) for (int j = 0; j <= 8; j++) bb.Union(PointAt(U.ParameterAt(i / 8.0), V.ParameterAt(j / 8.0)));
       return bb;
     }
-    public static Surface CreateExtrusion(Curve profile, Vector3d direction) => new ExtrusionSurface(profile, direction);
   }
 
   /// <summary>A plane over a rectangle of its (x, y) coordinates.</summary>
@@ -227,18 +226,6 @@ namespace Rhino.Geometry
     public override bool TryGetPlane(out Plane p, double tolerance) { p = plane; return true; }
     public override GeometryBase Duplicate() => new PlaneSurface(plane, x, y);
     public override bool Transform(Transform xform) { plane.Transform(xform); return true; }
-  }
-
-  /// <summary>A profile curve swept along a vector.</summary>
-  [Serializable]
-  class ExtrusionSurface : Surface
-  {
-    readonly Curve profile; Vector3d dir;
-    public ExtrusionSurface(Curve profile, Vector3d direction) { this.profile = profile.DuplicateCurve(); dir = direction; }
-    public override Interval Domain(int direction) => direction == 0 ? profile.Domain : new Interval(0, dir.Length);
-    public override Point3d PointAt(double u, double v) { var d = dir; d.Unitize(); return profile.PointAt(u) + d * v; }
-    public override GeometryBase Duplicate() => new ExtrusionSurface(profile, dir);
-    public override bool Transform(Transform xform) { profile.Transform(xform); dir = xform * dir; return true; }
   }
 
   [Serializable]
@@ -295,7 +282,6 @@ namespace Rhino.Geometry.Collections
     public int CountV => rows[0].Points.Count;
     public int Count => CountU * CountV;
     public ControlPoint GetControlPoint(int u, int v) => rows[u].Points[v];
-    public bool SetControlPoint(int u, int v, ControlPoint cp) { rows[u].Points[v] = cp; return true; }
     public bool SetPoint(int u, int v, Point3d p) => rows[u].Points.SetPoint(v, p);
     public IEnumerator<ControlPoint> GetEnumerator() => rows.SelectMany(r => r.Points).GetEnumerator();
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
