@@ -435,7 +435,6 @@ API double CSharp_LoadTranslationalPoint_pos(void* p) { return P<LoadOnLine>(p)-
 namespace {
 
 template <class T> T* lineElement(T* e, void* model, void* ni, void* nk, int cs, double theta) {
-  (void)model;
   e->nodes = {P<Node>(ni)->ind, P<Node>(nk)->ind};
   e->cs = cs;
   e->theta = theta;
@@ -490,7 +489,14 @@ void addLoad(Element* e, void* load, const VectIndexes& lcs, const VectReal& fac
   for (size_t i = 0; i < lcs.size() && i < facs.size(); i++) e->loads.push_back({l, lcs[i], facs[i]});
 }
 
+// the element of the same index in the given model (whose results are read), if it has one
+Element* in(Element* e, void* model) {
+  Model* m = P<Model>(model);
+  return m && m != e->model && e->ind_ >= 0 && e->ind_ < (int)m->elems.size() ? m->elems[e->ind_].get() : e;
+}
+
 PointState* stateAt(Element* e, void* model, int lc, double pos, bool atT) {
+  e = in(e, model);
   auto* l = dynamic_cast<ElementStraightLine*>(e);
   if (!l) {
     // triangles: the state of their center
@@ -509,7 +515,6 @@ PointState* stateAt(Element* e, void* model, int lc, double pos, bool atT) {
     s->dr = r / n;
     return s;
   }
-  (void)model;
   return new PointState(l->state(lc, atT ? pos * l->length() : pos));
 }
 

@@ -62,11 +62,19 @@ double elementValue(const TriMembrane3D& e, int tag, double zRel, int lc, double
   }
 }
 
+// element i of the mesh, as the element of the given model (whose results are read)
+TriMembrane3D* elemIn(ShellMesh* s, int i, void* model) {
+  Model* m = P<Model>(model);
+  TriMembrane3D* e = s->elem(i);
+  return m && m != e->model && e->ind_ >= 0 && e->ind_ < (int)m->elems.size()
+             ? static_cast<TriMembrane3D*>(m->elems[e->ind_].get())
+             : e;
+}
+
 VectReal* elementValues(void* p, void* model, int tag, double z, int lc, double fac) {
   ShellMesh* s = P<ShellMesh>(p);
-  (void)model;
   auto* out = new VectReal();
-  for (int i = 0; i < (int)s->elems.size(); i++) out->push_back(elementValue(*s->elem(i), tag, z, lc, fac));
+  for (int i = 0; i < (int)s->elems.size(); i++) out->push_back(elementValue(*elemIn(s, i, model), tag, z, lc, fac));
   return out;
 }
 
@@ -105,11 +113,11 @@ double signOfLarger(const Vec3& s) {
   return v >= 0 ? 1 : -1;
 }
 
-std::vector<Surface3DSigEps>* sigEps(void* p, double zRel, int lc, double fac) {
+std::vector<Surface3DSigEps>* sigEps(void* p, void* model, double zRel, int lc, double fac) {
   ShellMesh* s = P<ShellMesh>(p);
   auto* out = new std::vector<Surface3DSigEps>();
   for (int i = 0; i < (int)s->elems.size(); i++) {
-    TriMembrane3D* e = s->elem(i);
+    TriMembrane3D* e = elemIn(s, i, model);
     Surface3DCroSec* cs = e->surfcs();
     Surface3DSigEps r;
     e->sigEps(lc, zRel * (cs ? cs->thickness() : 0) / 2, r.eps, r.sig);
@@ -123,11 +131,11 @@ std::vector<Surface3DSigEps>* sigEps(void* p, double zRel, int lc, double fac) {
 
 }  // namespace
 
-API void* CSharp_ShellMesh_elementSigEps__SWIG_0(void* p, void*, double z, int lc, double fac, int) {
-  GUARD(return sigEps(p, z, lc, fac), nullptr)
+API void* CSharp_ShellMesh_elementSigEps__SWIG_0(void* p, void* m, double z, int lc, double fac, int) {
+  GUARD(return sigEps(p, m, z, lc, fac), nullptr)
 }
-API void* CSharp_ShellMesh_elementSigEps__SWIG_1(void* p, void*, double z, int lc, double fac) {
-  GUARD(return sigEps(p, z, lc, fac), nullptr)
+API void* CSharp_ShellMesh_elementSigEps__SWIG_1(void* p, void* m, double z, int lc, double fac) {
+  GUARD(return sigEps(p, m, z, lc, fac), nullptr)
 }
 API void* CSharp_new_Surface3DSigEps__SWIG_0() { return new Surface3DSigEps(); }
 API void CSharp_delete_Surface3DSigEps(void* p) { delete P<Surface3DSigEps>(p); }
