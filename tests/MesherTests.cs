@@ -9,7 +9,8 @@ using Xunit;
 namespace Quadaria.Tests
 {
   // The mesh jobs reach the native meshers through MMG (2D brep mesh, mesh breps) and Remesh
-  // (remesh), which call the Mmg wrappers SurfaceMesher2D and SurfaceMesher3D.
+  // (remesh), which call the Mmg wrappers SurfaceMesher2D and SurfaceMesher3D, and through the
+  // core's Mesh2, which calls TriangulationFCsharp.
   public class MesherTests
   {
     public MesherTests() => PluginAssembly.Resolve();
@@ -87,6 +88,45 @@ namespace Quadaria.Tests
       Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);
       Assert.All(mesh.VerticesAsPoints(), p => Assert.Equal(1.0, p.Z, 9));
       Assert.InRange(SideLengths(mesh.VerticesAsPoints(), mesh.FacesAsMeshFaces()).Average(), 0.7, 4.0 / 3.0);
+    }
+
+    [Fact]
+    public void TriangulationCoversTheOutlineLessTheHoleAndRefinesToTheMetric()
+    {
+      double[] Flat(Point3d[] corners) => corners.SelectMany(p => new[] { p.X, p.Y }).ToArray();
+      var triangulation = new TriangulationFCsharp();
+      triangulation.setBoundary(Flat(Outline), new[] { 0, 1, 2, 3 });
+      triangulation.addHole(Flat(Hole), new[] { 4, 5, 6, 7 });
+      triangulation.requireVertex(8, 3, 8);
+      Assert.Equal(0, triangulation.Triangulate(1.0));
+      AssertCovers(triangulation, 1.0);
+      var vertices = triangulation.vertices();
+      int required = Enumerable.Range(0, vertices.Length / 2).Single(i => vertices[2 * i] == 8 && vertices[2 * i + 1] == 3);
+      Assert.Equal(8, triangulation.getVertexIds()[required]);
+
+      // A first fundamental form of 4 (a surface stretched twice) asks for uv edges of 1/2.
+      var metric = Enumerable.Repeat(new[] { 4.0, 0.0, 4.0 }, triangulation.nvertices()).SelectMany(m => m).ToArray();
+      Assert.Equal(0, triangulation.refineWithMetric(metric, 3, 1.0));
+      AssertCovers(triangulation, 0.5);
+    }
+
+    // The 2D triangles cover the outline less the hole with sides of at most the target length.
+    static void AssertCovers(TriangulationFCsharp triangulation, double target)
+    {
+      var v = triangulation.vertices();
+      var t = triangulation.triangles();
+      double area = 0;
+      var sides = new List<double>();
+      for (int i = 0; i < t.Length; i += 3)
+      {
+        int a = 2 * t[i], b = 2 * t[i + 1], c = 2 * t[i + 2];
+        area += 0.5 * ((v[b] - v[a]) * (v[c + 1] - v[a + 1]) - (v[c] - v[a]) * (v[b + 1] - v[a + 1]));
+        foreach (var (p, q) in new[] { (a, b), (b, c), (c, a) })
+          sides.Add(Math.Sqrt(Math.Pow(v[p] - v[q], 2) + Math.Pow(v[p + 1] - v[q + 1], 2)));
+      }
+      Assert.Equal(Covered, area, 6);
+      Assert.True(sides.Max() <= target + 1e-9, $"longest side {sides.Max()}");
+      Assert.InRange(sides.Average(), 0.5 * target, target);
     }
 
     [Fact]
