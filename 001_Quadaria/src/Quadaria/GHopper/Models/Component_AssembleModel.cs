@@ -25,7 +25,7 @@ using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Supports;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Rhino.Geometry;
 
 namespace Quadaria.GHopper.Models

@@ -12,7 +12,7 @@ using Quadaria.Loads.Combination;
 using Quadaria.GHopper.Models;
 using Quadaria.Elements.States.Selectors;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Quadaria.GHopper.Geometry;
 using Quadaria.Geometry;
 using Quadaria.Models;

@@ -17,7 +17,7 @@ using Quadaria.Elements.States.Selectors;
 using Quadaria.Geometry;
 using Quadaria.Models;
 using Quadaria.Results;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Quadaria.GHopper.Elements;
 
 namespace Quadaria.GHopper.Results

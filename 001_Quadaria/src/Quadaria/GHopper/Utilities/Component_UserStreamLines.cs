@@ -9,7 +9,7 @@ using Quadaria.GHopper.Models;
 using Quadaria.Models;
 using Quadaria.Properties;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.GHopper.Utilities
 {

@@ -15,7 +15,7 @@ using Quadaria.Loads;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 
 namespace Quadaria.GHopper.Utilities
 {

@@ -9,7 +9,7 @@ using Quadaria.GHopper.Supports;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Models;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.Models;
 using Quadaria.Properties;
 using Quadaria.Utilities;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

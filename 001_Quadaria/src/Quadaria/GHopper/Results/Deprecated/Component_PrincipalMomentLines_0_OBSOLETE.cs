@@ -20,7 +20,7 @@ using Grasshopper.Kernel.Types;
 using System.Threading;
 using static Quadaria.GHopper.Utilities.GHUtils;
 using Quadaria.Properties;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Quadaria.Utilities.ExceptionHelpers;
 using Quadaria.GHopper.Diagrams;
 using Quadaria.Utilities.ExceptionHelpers.ItemExceptionTypes;

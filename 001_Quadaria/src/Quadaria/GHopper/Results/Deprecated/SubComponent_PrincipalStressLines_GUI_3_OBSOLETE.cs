@@ -20,7 +20,7 @@ using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Loads.Combination;
 using Quadaria.Properties;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Rhino.Geometry;
 using Utils = Quadaria.Utilities.Utils;
 
