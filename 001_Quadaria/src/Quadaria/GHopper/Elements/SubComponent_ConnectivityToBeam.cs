@@ -2,7 +2,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Quadaria.Collections;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;

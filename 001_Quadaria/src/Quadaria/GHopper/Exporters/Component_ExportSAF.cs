@@ -12,7 +12,6 @@ using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
-using Quadaria.Exporters.Quadaria;
 using Quadaria.Exporters.SAF;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;

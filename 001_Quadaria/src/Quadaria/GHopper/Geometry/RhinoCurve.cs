@@ -9,7 +9,6 @@ using Quadaria.Models;
 using Quadaria.Utilities;
 using Rhino.Geometry;
 using Rhino.Geometry.Intersect;
-using ThirdParty;
 
 namespace Quadaria.GHopper.Geometry {
   /// <summary>

@@ -4,7 +4,6 @@ using Quadaria.Geometry.Intersection;
 using Rhino.Geometry;
 using Rhino.Geometry.Intersect;
 using CurveIntersections = Rhino.Geometry.Intersect.CurveIntersections;
-using ThirdParty;
 
 namespace Quadaria.GHopper.Geometry {
   /// <summary>

@@ -3,7 +3,6 @@ using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
-using Quadaria.GHopper.Utilities.Attributes;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Loads;
 using Quadaria.Utilities;

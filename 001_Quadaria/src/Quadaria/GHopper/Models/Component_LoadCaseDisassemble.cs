@@ -7,7 +7,6 @@ using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
-using Quadaria.GHopper.KGoo;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Licenses;
 using Quadaria.Loads.Combination;

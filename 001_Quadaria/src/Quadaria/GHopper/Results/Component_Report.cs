@@ -8,7 +8,6 @@ using Quadaria.Models;
 using Grasshopper.Kernel.Types;
 using Quadaria.Results;
 using Quadaria.Results.Report;
-using Quadaria.Results.Report.Commands;
 using Quadaria.Utilities;
 using Rhino;
 using System.Windows.Forms;

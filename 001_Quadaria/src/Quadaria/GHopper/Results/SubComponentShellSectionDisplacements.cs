@@ -7,7 +7,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Quadaria.Continuum;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;

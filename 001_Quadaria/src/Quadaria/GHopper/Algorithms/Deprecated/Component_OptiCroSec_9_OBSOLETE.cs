@@ -9,7 +9,6 @@ using Quadaria.Geometry;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
-using Quadaria.GHopper.Utilities.DebugAssist;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Licenses;
 using Quadaria.Models;

@@ -12,7 +12,6 @@ using Quadaria.Models;
 using Quadaria.Utilities;
 using Quadaria.Licenses;
 using Quadaria.Geometry;
-using Quadaria.Collections;
 using GH_IO.Types;
 using Rhino.Geometry;
 using Quadaria.Elements;

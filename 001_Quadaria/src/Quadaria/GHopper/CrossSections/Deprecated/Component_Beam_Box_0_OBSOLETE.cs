@@ -12,8 +12,6 @@ using Quadaria.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Elements;
 
-using SynoRo.Beams;
-using SynoRo.Materials;
 
 using System;
 using System.Linq;

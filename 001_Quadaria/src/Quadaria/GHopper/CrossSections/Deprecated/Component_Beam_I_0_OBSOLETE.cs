@@ -11,8 +11,6 @@ using Quadaria.Results;
 using Quadaria.Models;
 using Quadaria.GHopper.Elements;
 
-using SynoRo.Beams;
-using SynoRo.Materials;
 
 using System;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
-using Quadaria.GHopper.Elements.Properties;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;

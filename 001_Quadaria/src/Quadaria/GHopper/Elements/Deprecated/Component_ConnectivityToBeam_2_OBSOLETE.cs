@@ -8,7 +8,6 @@ using Quadaria.GHopper;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Materials;
-using Quadaria.GHopper.Services;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Properties;
 using Quadaria.Utilities;

@@ -5,7 +5,6 @@ using Quadaria.Elements;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Materials;
-using Quadaria.GHopper.Services;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
 using Rhino.Geometry;

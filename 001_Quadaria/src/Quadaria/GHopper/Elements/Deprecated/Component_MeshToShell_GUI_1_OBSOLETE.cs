@@ -11,7 +11,6 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
-using Quadaria.GHopper.Extensions;
 
 namespace Quadaria.GHopper.Elements.Deprecated
 {

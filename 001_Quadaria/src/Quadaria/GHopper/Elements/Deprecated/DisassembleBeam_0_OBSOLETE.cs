@@ -2,7 +2,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Materials;
-using Quadaria.GHopper.Services;
 using Quadaria.Geometry;
 using Rhino.Geometry;
 using System;

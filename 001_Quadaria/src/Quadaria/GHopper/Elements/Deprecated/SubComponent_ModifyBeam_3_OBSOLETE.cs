@@ -10,7 +10,6 @@ using Quadaria.Utilities;
 using Grasshopper.Kernel.Parameters;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.Extensions;
 
 namespace Quadaria.GHopper.Elements.Deprecated
 {

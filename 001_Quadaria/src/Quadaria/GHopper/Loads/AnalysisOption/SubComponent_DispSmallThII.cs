@@ -6,7 +6,6 @@ using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Loads;
 using Quadaria.Models;
-using Quadaria.Support;
 using Point3d = Rhino.Geometry.Point3d;
 using Quadaria.Utilities;
 

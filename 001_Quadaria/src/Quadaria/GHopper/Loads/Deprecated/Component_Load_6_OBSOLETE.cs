@@ -7,7 +7,6 @@ using Quadaria.Loads;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Loads.Beam.Deprecated;
-using Quadaria.GHopper.Loads.Shell;
 using Quadaria.GHopper.Loads.Deprecated;
 
 namespace Quadaria.GHopper.Loads.Deprecated

@@ -6,13 +6,9 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.Loads;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using SynoRo.Loads;
 using Quadaria.GHopper.Loads.Beam;
 using Quadaria.GHopper.Loads.Beam.Deprecated;
-using Quadaria.GHopper.Loads.Shell;
 using Quadaria.GHopper.Loads.Deprecated;
-using Quadaria.GHopper.Loads.PointDisplacements;
-using Quadaria.Utilities.Interop;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {

@@ -6,11 +6,8 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.Loads;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
-using SynoRo.Loads;
 using Quadaria.GHopper.Loads.Beam;
 using Quadaria.GHopper.Loads.Beam.Deprecated;
-using Quadaria.GHopper.Loads.Shell;
-using Quadaria.GHopper.Loads.PointDisplacements;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {

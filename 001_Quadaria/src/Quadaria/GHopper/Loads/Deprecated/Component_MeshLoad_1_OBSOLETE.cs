@@ -13,7 +13,6 @@ using Quadaria.GHopper.CrossSections;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Supports;
-using Quadaria.StrainLoads;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 // This component is obsoleted.

@@ -15,8 +15,6 @@ using Quadaria.Models;
 using Quadaria.CrossSections;
 using Quadaria.Supports;
 using Quadaria.Materials;
-using Quadaria.Utilities.MaterialSpreadsheets;
-using Quadaria.Attributes;
 using Rhino.Collections;
 using GH_IO.Serialization;
 using Quadaria.Algorithms;
@@ -24,7 +22,6 @@ using Rhino.Display;
 using Quadaria.GHopper.Models;
 using Quadaria.Results;
 using System.Linq;
-using Quadaria.Geometry.Operations;
 
 namespace Quadaria.GHopper.Loads.Deprecated
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Quadaria.Elements;
 using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Elements;
-using Quadaria.GHopper.IO.UI;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Materials;
 using Quadaria.Models;

@@ -5,7 +5,6 @@ using Grasshopper.Kernel;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Utilities;
-using Quadaria.Results.BeamForces;
 
 namespace Quadaria.GHopper.Results.Deprecated
 {

@@ -24,13 +24,7 @@ using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Utilities;
 using GH_IO.Serialization;
-using Quadaria.Diagrams;
-using Quadaria.Utilities.ExceptionHelpers;
-using Quadaria.GHopper.Geometry.Kinematics;
-using Quadaria.GHopper.Geometry.MeshAtts;
-using Quadaria.GHopper.Diagrams;
 using Quadaria.Properties;
-using Quadaria.CrossSections.KamCrossSectionParser;
 
 namespace Quadaria.GHopper.Results.Deprecated
 {

@@ -5,7 +5,6 @@ using Quadaria.CrossSections;
 using Quadaria.GHopper.Models;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.Geometry.Kinematics;
 using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Models;
@@ -21,9 +20,6 @@ using System.Threading;
 using static Quadaria.GHopper.Utilities.GHUtils;
 using Quadaria.Properties;
 using static Quadaria.Utilities.IniConfigData;
-using Quadaria.Utilities.ExceptionHelpers;
-using Quadaria.GHopper.Diagrams;
-using Quadaria.Utilities.ExceptionHelpers.ItemExceptionTypes;
 using Quadaria.GHopper.Utilities.UIWidgets;
 
 namespace Quadaria.GHopper.Results.Deprecated

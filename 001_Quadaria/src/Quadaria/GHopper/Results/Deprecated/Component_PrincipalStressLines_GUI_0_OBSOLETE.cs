@@ -15,7 +15,6 @@ using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Algorithms;
 using Quadaria.GHopper.Utilities;
-using Quadaria.GHopper.IO;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Models;
 

@@ -11,7 +11,6 @@ using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Loads;
 using Quadaria.GHopper.Utilities;
-using Quadaria.GHopper.Opt;
 
 using Rhino.Geometry;
 

@@ -14,7 +14,6 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.GHopper.Models;
 using Quadaria.CrossSections;
-using Quadaria.GHopper.Serialization;
 
 namespace Quadaria.GHopper.Results.Deprecated
 {

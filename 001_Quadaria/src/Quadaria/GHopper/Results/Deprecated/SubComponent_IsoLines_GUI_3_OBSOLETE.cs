@@ -3,7 +3,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Quadaria.Cloning;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Models;

@@ -6,7 +6,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Quadaria.Cloning;
 using Quadaria.Geometry;
 using Quadaria.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;

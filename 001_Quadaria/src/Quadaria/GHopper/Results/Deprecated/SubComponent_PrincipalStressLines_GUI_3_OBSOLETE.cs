@@ -18,7 +18,6 @@ using Grasshopper.Kernel.Types;
 using Quadaria.Loads.Combination;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.Loads.Combination;
 using Quadaria.Properties;
 using static Quadaria.Utilities.IniConfigData;
 using Rhino.Geometry;

@@ -5,7 +5,6 @@ using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Loads.Combination;
-using Quadaria.MaterialProperties;
 using Quadaria.Models;
 using Quadaria.Properties;
 using Quadaria.Results;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
-using Quadaria.CrossSection;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Supports;
 using Quadaria.GHopper.Utilities;

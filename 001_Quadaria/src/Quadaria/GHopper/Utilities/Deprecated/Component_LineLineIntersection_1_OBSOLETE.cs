@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using Quadaria.Skewer;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
 using Quadaria.Utilities;

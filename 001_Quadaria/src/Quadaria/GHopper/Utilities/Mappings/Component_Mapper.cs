@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
-using Quadaria.GHopper.IO;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Models;

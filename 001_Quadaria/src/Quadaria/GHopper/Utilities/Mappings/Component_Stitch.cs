@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
-using Quadaria.GHopper.IO;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Elements;

@@ -5,7 +5,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Elements;
-using Quadaria.GHopper.IO;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Elements;

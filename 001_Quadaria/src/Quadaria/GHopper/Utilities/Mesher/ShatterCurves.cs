@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.Utilities.MeshUtils;
 using Quadaria.Utilities;
 using Rhino.Collections;
 using Rhino.Geometry;

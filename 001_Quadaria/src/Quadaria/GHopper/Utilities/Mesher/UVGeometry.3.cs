@@ -4,12 +4,7 @@ using System.Linq;
 using Rd=Rhino.Display;
 using Rg = Rhino.Geometry;
 using Grasshopper.Kernel;
-using Quadaria.GHopper.Utilities.Mesher.GH;
-using Quadaria.GHopper.Utilities.Mesher.Mesh.PointProjections;
-using Quadaria.GHopper.Utilities.Mesher.Mesh.PolyDraw;
-using Quadaria.GHopper.Utilities.Mesher.GH.LayerDrawer;
 using System.Linq;
-using Quadaria.GHopper.Utilities.Mesher.Mesh.PolyTools;
 
 namespace Quadaria.GHopper.Utilities.Mesher
 {

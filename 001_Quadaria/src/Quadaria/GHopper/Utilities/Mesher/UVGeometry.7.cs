@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Security.AccessControl;
 using Quadaria.GHopper.Utilities;
-using Quadaria.Structs;
 using Quadaria.Utilities;
 using Rhino.Collections;
 using Rhino.Geometry;

@@ -12,7 +12,6 @@ using Quadaria.Loads;
 using Quadaria.Loads.Beam;
 using Quadaria.Properties;
 using Quadaria.Utilities;
-using Quadaria.Utilities.Interop;
 using Rhino.Geometry;
 using Vector3 = Quadaria.Geometry.Vector3;
 
