@@ -18,9 +18,8 @@ using Grasshopper.Kernel.Types;
 using Quadaria.Loads.Combination;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
-using Quadaria.GHopper.Loads.Combination;
 using Quadaria.Properties;
-using Quadaria.Utilities.IniConfigData;
+using static Quadaria.Utilities.IniConfigData;
 using Rhino.Geometry;
 using Utils = Quadaria.Utilities.Utils;
 
