@@ -141,6 +141,17 @@ namespace Quadaria.Tests
       Assert.True(beyond.nNegEigenvalues() > 0);
     }
 
+    static Model Cable(double a, double h0, double P)
+    {
+      var model = Line(1, new[] { -a, 0, 0 }, new[] { a, 0, 0 }, 2, truss: true);
+      model.node(1).pos(new Vec3d(0, 0, -h0));
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 2, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 1, Node.DOF.y_t);
+      Load(model, 1, 0, 0, -P);
+      return model;
+    }
+
     // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
     // load steps; every step converges and the final sag satisfies P = 2 N h / l with
     // N = EA (l - L0) / L0 in the displaced geometry.
@@ -148,12 +159,7 @@ namespace Quadaria.Tests
     public void CableInLargeDisplacementsConvergesInLoadSteps()
     {
       const double a = 1, h0 = 0.01, P = 100, tol = 1e-9;
-      var model = Line(1, new[] { -a, 0, 0 }, new[] { a, 0, 0 }, 2, truss: true);
-      model.node(1).pos(new Vec3d(0, 0, -h0));
-      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
-      Fix(model, 2, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
-      Fix(model, 1, Node.DOF.y_t);
-      Load(model, 1, 0, 0, -P);
+      var model = Cable(a, h0, P);
 
       var deform = new DeformBisec(model, 5, tol, 30, 10, 1e-3, 10, true, false);
       Assert.Equal(0, new Response(deform).update());
@@ -170,6 +176,14 @@ namespace Quadaria.Tests
       }
       Assert.Equal(-(lo - h0), Disp(model, 1, 0)[2], 8);
       Assert.True(deform.converged());
+
+      // NonlinAnalyze_DynamicRelax.solve: the same state by dynamic relaxation
+      var relaxed = Cable(a, h0, P);
+      var relax = new DynamicRelax(relaxed, 5, 10, 30, tol, 10, 1e-3, true, 1.0, 1.0, false);
+      Assert.Equal(0, new Response(relax).update());
+      Assert.True(relax.converged());
+      Assert.Equal(5, relax.solutionInfo().Count);
+      Assert.Equal(-(lo - h0), Disp(relaxed, 1, 0)[2], 6);
     }
   
     // NonlinAnalyze_ArcLength.solve and _NewtonRaph: a shallow two-bar arch loaded beyond its

@@ -781,17 +781,14 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
     bool ok = false;
     int maxIt = std::max(maxEquiIter, 1) * std::max(maxLoadInc, 1) * 100;
     for (int it = 1; it <= maxIt; it++) {
-      if (it == 1 || (it % 50) == 0) {
-        internal(d.T * ul, fint, &Kt);
-        SpMat Kf = d.restrict(Kt);
-        mass.setZero();
-        for (int k = 0; k < Kf.outerSize(); k++)
-          for (SpMat::InnerIterator e(Kf, k); e; ++e) mass[e.row()] += std::abs(e.value());
-        mass *= std::max(massFac, 1.0) * dt * dt / 2 * 1.1;
-        for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], 1e-300);
-      } else {
-        internal(d.T * ul, fint, nullptr);
-      }
+      // masses of the current tangent keep the explicit steps stable as the structure stiffens
+      internal(d.T * ul, fint, &Kt);
+      SpMat Kf = d.restrict(Kt);
+      mass.setZero();
+      for (int k = 0; k < Kf.outerSize(); k++)
+        for (SpMat::InnerIterator e(Kf, k); e; ++e) mass[e.row()] += std::abs(e.value());
+      mass *= std::max(massFac, 1.0) * dt * dt / 2 * 1.1;
+      for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], 1e-300);
       VecX R = d.restrict(VecX(lam * fl - fint));
       si.n_iter = it;
       si.force_abs = std::max(d.restrict(VecX(lam * fl)).norm(), fint.norm());
