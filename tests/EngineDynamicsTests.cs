@@ -229,6 +229,23 @@ namespace Quadaria.Tests
       Assert.Equal(lo - h0, Disp(model2, 1, 0)[2], 6);
     }
 
+    // LargeDeform: form finding in increments of updated geometry, scaled to a target deflection;
+    // the found form is a model of its own.
+    [Fact]
+    public void FormFinderReachesTheTargetDeflection()
+    {
+      var model = Line(1, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, 8);
+      Fix(model, 0, All);
+      Load(model, 8, 0, 0, -1);
+      var finder = new FormFinder(model, 5);
+      finder.targetDeflection(1.0);
+      var form = finder.findForm();
+      Assert.InRange(finder.maxTotDeflection(), 0.99, 1.01);
+      Assert.Equal(0.0, model.node(8).z(), 12);
+      Assert.True(form.node(8).z() < -0.9 && form.node(8).x() < 4);
+      GC.KeepAlive(finder);
+    }
+
     // Imperfection (Loads.Beam): a bow imperfection of a pinned column acts only in second order
     // theory, where the column bends out by about e0 N / (N_cr - N).
     [Fact]

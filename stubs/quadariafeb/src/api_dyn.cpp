@@ -435,3 +435,21 @@ API void CSharp_GeometricImperfection_scale(void* p, double f) {
   P<LoadOnLine>(p)->eps0 *= f;
   P<LoadOnLine>(p)->kapa0 *= f;
 }
+
+// ---------------------------------------------------------------- form finding
+
+API void* CSharp_new_FormFinder__SWIG_0(void* m, int n) {
+  FormFinder* f = new FormFinder();
+  f->model = M(m);
+  f->nInc = std::max(n, 1);
+  return f;
+}
+API void* CSharp_new_FormFinder__SWIG_1(void* m) { return CSharp_new_FormFinder__SWIG_0(m, 1); }
+API void CSharp_delete_FormFinder(void* p) { delete P<FormFinder>(p); }
+API void CSharp_FormFinder_targetDeflection(void* p, double d) { P<FormFinder>(p)->target = d; }
+API void* CSharp_FormFinder_findForm(void* p) { GUARD(return P<FormFinder>(p)->findForm(), nullptr) }
+API double CSharp_FormFinder_maxTotDeflection(void* p) { return P<FormFinder>(p)->maxTot; }
+// a vector in the axes of node i of the model, in global axes
+API void* CSharp_FormFinder_transformToGlobal(void*, void* m, int i, double x, double y, double z) {
+  GUARD(const Node& n = *M(m)->nodes.at(i); return new Vec3(n.hasCs ? Vec3(n.cs.R.transpose() * Vec3(x, y, z)) : Vec3(x, y, z)), nullptr)
+}

@@ -872,4 +872,29 @@ BucklingLength::BucklingLength(const Model& m) {
   }
 }
 
+// ---------------------------------------------------------------- form finding
+
+Model* FormFinder::findForm() {
+  result.reset(new Model(*model));
+  Model& m = *result;
+  std::vector<Vec3> p0;
+  for (const auto& n : m.nodes) p0.push_back(n->p);
+  int steps = std::max(nInc, 1);
+  maxTot = 0;
+  for (int k = 0; k < steps; k++) {
+    m.solve({0});
+    const VecX& u = m.results[0].u;
+    double mx = 0;
+    for (size_t i = 0; i < m.nodes.size(); i++) mx = std::max(mx, u.segment<3>(6 * i).norm());
+    if (m.kinematicModes > 0 || !u.allFinite()) return nullptr;
+    // each increment takes its share of the loads or of the target deflection
+    double f = target >= 0 ? (mx > 0 ? (target - maxTot) / (steps - k) / mx : 0) : 1.0 / steps;
+    for (size_t i = 0; i < m.nodes.size(); i++) m.nodes[i]->p += f * u.segment<3>(6 * i);
+    maxTot = 0;
+    for (size_t i = 0; i < m.nodes.size(); i++) maxTot = std::max(maxTot, (m.nodes[i]->p - p0[i]).norm());
+  }
+  m.clearResults();
+  return &m;
+}
+
 }  // namespace feb

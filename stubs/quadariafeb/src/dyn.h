@@ -165,6 +165,18 @@ public:
   bool solveLoadCase(int lc, const VecX& f, const std::map<int, double>& prescribed, VecX& u) override;
 };
 
+// form finding by updated geometry: the loads of load case 0 in nInc linear increments, the nodes
+// moved by each increment's displacements (scaled so that the largest total deflection reaches
+// target, if given)
+class FormFinder {
+public:
+  Model* model = nullptr;
+  int nInc = 1;
+  double target = -1, maxTot = 0;
+  std::unique_ptr<Model> result;
+  Model* findForm();
+};
+
 // buckling lengths of the line elements (y, z, lateral torsional): the user's where given (> 0), else
 // the length of the straight chain of elements between supports, branches and kinks
 class BucklingLength {
