@@ -611,7 +611,7 @@ bool DeformBisec::solveLoadCase(int lc, const VecX& f, const std::map<int, doubl
       bool ok = newton(f, next, d, prescribed, u, si);
       incs++;
       if (ok) {
-        lam = next;
+        lam = reached = next;
         if (lam >= target - 1e-12) {
           si.load_step_ind = step;
           infos.push_back(si);
@@ -651,13 +651,14 @@ int DeformBisec::analyze(int lcc) {
       if (bc->type == BoundaryCondition::disp && bc->appliesTo(lc) && bc->node < (int)m.nodes.size())
         prescribed[6 * bc->node + bc->dof] += bc->val;
     VecX u = VecX::Zero(nd);
+    reached = 0;
     bool ok = solveLoadCase(lc, res.f, prescribed, u);
     converged_ = converged_ && ok;
     VecX fint;
     SpMat Kt;
     internal(u, fint, &Kt);
     nNeg = std::max(nNeg, negativePivots(Kt, lc));
-    double lam = ok ? 1.0 : (loadFacs.empty() ? 0.0 : loadFacs.back());
+    double lam = ok ? 1.0 : reached;
     SpMat T = nodeAxes(m);
     VecX fl = T.transpose() * res.f;
     res.u = u;
@@ -734,6 +735,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
       else {
         last = du;
         lam += dlam;
+        reached = lam;
         si.load_fac = lam;
         si.overall_err = std::max(si.disp_err_rel, si.force_err_rel);
         dl *= std::sqrt(double(std::max(targetEquiIter, 1)) / std::max(si.n_iter, 1));
@@ -822,6 +824,7 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
       return false;
     }
     loadFacs.push_back(lam);
+    reached = lam;
   }
   u = d.T * ul;
   return true;

@@ -129,7 +129,7 @@ public:
 class DeformBisec : public DeformNonLin {
 public:
   int nLoadSteps = 10, maxLimitIter = 10;
-  double limitTol = 1e-3;
+  double limitTol = 1e-3, reached = 0;  // reached: load factor of the last equilibrium found
   bool withThII = true;
   int analyze(int lcc) override;
   // internal forces (global) and tangent stiffness (node axes) at the displacements u
