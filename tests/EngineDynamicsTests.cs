@@ -152,6 +152,35 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // CalculationFlow with AnalyzeThIIStep: second order steps merge only with steps of the same
+    // options; a step that leaves out compressive normal forces stays first order under compression.
+    [Fact]
+    public void SecondOrderStepsOfOtherOptionsStayApartInAFlow()
+    {
+      const double L = 3;
+      double n = 0.3 * Math.PI * Math.PI * E * Izz / (4 * L * L);
+      var model = Line(3, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 6);
+      Fix(model, 0, All);
+      for (int lc = 0; lc < 3; lc++)
+        Load(model, 6, -n, 1, 0, lc);
+      int[] lccs = Enumerable.Range(0, 3).Select(lc => model.add(new LoadCaseCombination(lc, lc + 1) { swigCMemOwn = false })).ToArray();
+
+      var flow = new CalculationFlow { swigCMemOwn = true };
+      CalculationStep[] steps =
+      {
+        new DeformThIIStep(lccs[0], false, false, 0, false, 0, 1e-10, 50, 1),
+        new DeformThIStep(new VectIndexes(new[] { lccs[1] }), false, 1),
+        new DeformThIIStep(lccs[2], false, false, 0, true, 0, 1e-10, 50, 1),
+      };
+      foreach (var step in steps)
+        step.swigCMemOwn = !flow.try_merge(step);
+      Assert.True(flow.try_execute(new CalculationContext(model), new VectVec3dProjector()));
+
+      double[] tip = Enumerable.Range(0, 3).Select(lc => Disp(model, 6, lc)[1]).ToArray();
+      Assert.Equal(tip[1], tip[2], 12);
+      Assert.InRange(tip[0] / tip[1], 1.3, 1.5);
+    }
+
     // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
     // load steps; every step converges and the final sag satisfies P = 2 N h / l with
     // N = EA (l - L0) / L0 in the displaced geometry.
