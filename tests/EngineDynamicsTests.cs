@@ -152,6 +152,37 @@ namespace Quadaria.Tests
       return model;
     }
 
+    // Large displacements of membranes: a strip stretched by 20 % (prescribed displacements of one
+    // end) pulls with the Green strain, P = E t b (s^2 - 1) / 2 * s, not with the linear E t b (s - 1).
+    [Fact]
+    public void MembraneStripStretchesWithItsGreenStrain()
+    {
+      const double t = 0.002, b = 0.5, s = 1.2;
+      var model = new Model(1);
+      var mat = new IsoMaterial(E, E / 2, E / 2, 0, 1e9, 1e9, Material.StrengthCriteria.mises, 1, 0);
+      var cs = new Surface3DCroSec { swigCMemOwn = false };
+      cs.addLayer(new Surface3DCroSecLayer(mat, t, false, 0, 0) { swigCMemOwn = false });
+      model.add(cs);
+      foreach (var p in new[] { new[] { 0.0, 0 }, new[] { 1.0, 0 }, new[] { 1.0, b }, new[] { 0.0, b } })
+        model.add(new Node(p[0], p[1], 0) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(1), model.node(2), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(2), model.node(3), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 3, Node.DOF.x_t, Node.DOF.z_t);
+      Fix(model, 1, Node.DOF.z_t);
+      Fix(model, 2, Node.DOF.z_t);
+      foreach (int node in new[] { 1, 2 })
+        model.add(new BoundaryCondition(node, Node.DOF.x_t, BoundaryCondition.BCType.disp, s - 1) { swigCMemOwn = false });
+
+      var deform = new DeformBisec(model, 4, 1e-10, 30, 10, 1e-3, 10, true, false);
+      Assert.Equal(0, new Response(deform).update());
+      Assert.True(deform.converged());
+      double pull = Enumerable.Range(0, model.numberOfBoundaryConditions())
+        .Select(i => model.boundaryCondition(i)).Where(bc => bc.node_ind() != 0 && bc.node_ind() != 3 && bc.dof() == Node.DOF.x_t)
+        .Sum(bc => bc.reaction(0));
+      Assert.Equal(E * t * b * (s * s - 1) / 2 * s, pull, 6);
+    }
+
     // CalculationFlow with AnalyzeThIIStep: second order steps merge only with steps of the same
     // options; a step that leaves out compressive normal forces stays first order under compression.
     [Fact]

@@ -503,6 +503,49 @@ void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke)
   Ke = T.transpose() * (K + G) * T;
 }
 
+// membrane triangle in total Lagrangian form: Green strains of its deformation, the membrane forces
+// of its section from them (St. Venant-Kirchhoff)
+void membrane(const TriMembrane3D& t, const VecX& ue, VecX& fe, MatX& Ke) {
+  Mat3 R = t.axes();
+  double x[3], y[3];
+  for (int i = 0; i < 3; i++) {
+    Vec3 p = R * (t.pos(i) - t.pos(0));
+    x[i] = p.x();
+    y[i] = p.y();
+  }
+  double A2 = (x[1] - x[0]) * (y[2] - y[0]) - (x[2] - x[0]) * (y[1] - y[0]), area = std::abs(A2) / 2;
+  // gradients of the linear shape functions in the reference plane
+  double dx[3] = {(y[1] - y[2]) / A2, (y[2] - y[0]) / A2, (y[0] - y[1]) / A2};
+  double dy[3] = {(x[2] - x[1]) / A2, (x[0] - x[2]) / A2, (x[1] - x[0]) / A2};
+  Vec3 g1 = Vec3::Zero(), g2 = Vec3::Zero();  // columns of the deformation gradient
+  for (int i = 0; i < 3; i++) {
+    Vec3 xi = t.pos(i) + ue.segment<3>(6 * i);
+    g1 += dx[i] * xi;
+    g2 += dy[i] * xi;
+  }
+  Vec3 E(0.5 * (g1.dot(g1) - 1), 0.5 * (g2.dot(g2) - 1), g1.dot(g2));
+  Mat3 A, D;
+  t.surfcs()->stiffness(0, A, D);
+  Vec3 S = A * E;
+  Eigen::Matrix<double, 3, 9> B;
+  for (int i = 0; i < 3; i++) {
+    B.block<1, 3>(0, 3 * i) = dx[i] * g1.transpose();
+    B.block<1, 3>(1, 3 * i) = dy[i] * g2.transpose();
+    B.block<1, 3>(2, 3 * i) = dy[i] * g1.transpose() + dx[i] * g2.transpose();
+  }
+  Eigen::Matrix<double, 9, 1> f9 = area * B.transpose() * S;
+  Eigen::Matrix<double, 9, 9> K9 = area * B.transpose() * A * B;
+  for (int i = 0; i < 3; i++)
+    for (int j = 0; j < 3; j++)
+      K9.block<3, 3>(3 * i, 3 * j) += area * (dx[i] * S[0] * dx[j] + dy[i] * S[1] * dy[j] + S[2] * (dx[i] * dy[j] + dy[i] * dx[j])) * Mat3::Identity();
+  fe = VecX::Zero(18);
+  Ke = MatX::Zero(18, 18);
+  for (int i = 0; i < 3; i++) {
+    fe.segment<3>(6 * i) = f9.segment<3>(3 * i);
+    for (int j = 0; j < 3; j++) Ke.block<3, 3>(6 * i, 6 * j) = K9.block<3, 3>(3 * i, 3 * j);
+  }
+}
+
 }  // namespace
 
 void DeformBisec::internal(const VecX& u, VecX& fint, SpMat* Kt) const {
@@ -518,8 +561,11 @@ void DeformBisec::internal(const VecX& u, VecX& fint, SpMat* Kt) const {
     VecX fe;
     MatX Ke;
     auto* l = dynamic_cast<const ElementStraightLine*>(e.get());
+    auto* t = dynamic_cast<const TriMembrane3D*>(e.get());
     if (l && !dynamic_cast<const Spring3D*>(l) && l->length() > 0) {
       corotated(*l, ue, fe, Ke);
+    } else if (t && !t->bending() && t->surfcs()) {
+      membrane(*t, ue, fe, Ke);
     } else {
       Ke = e->stiffness();
       fe = Ke * ue;
