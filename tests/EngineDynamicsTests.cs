@@ -213,8 +213,7 @@ namespace Quadaria.Tests
     }
 
     // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
-    // load steps; every step converges and the final sag satisfies P = 2 N h / l with
-    // N = EA (l - L0) / L0 in the displaced geometry.
+    // load steps; every step converges to the sag of the displaced geometry.
     [Fact]
     public void CableInLargeDisplacementsConvergesInLoadSteps()
     {
@@ -228,22 +227,33 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { 0.2, 0.4, 0.6, 0.8, 1.0 }, steps.Select(s => Math.Round(s.load_fac, 12)));
       Assert.All(steps, s => Assert.True(s.overall_err < tol && s.n_iter > 0));
 
+      Assert.Equal(-(Sag(a, h0, P) - h0), Disp(model, 1, 0)[2], 8);
+      Assert.True(deform.converged());
+
+      // NonlinAnalyze_DynamicRelax.solve: a straight cable, which has no stiffness across to
+      // start Newton's iterations from, finds its sag by dynamic relaxation
+      var straight = new DeformBisec(Cable(a, 0, P), 5, tol, 30, 10, 1e-3, 10, true, false);
+      new Response(straight).update();
+      Assert.False(straight.converged());
+      var relaxed = Cable(a, 0, P);
+      var relax = new DynamicRelax(relaxed, 5, 10, 30, tol, 10, 1e-3, true, 1.0, 1.0, false);
+      Assert.Equal(0, new Response(relax).update());
+      Assert.True(relax.converged());
+      Assert.Equal(5, relax.solutionInfo().Count);
+      Assert.Equal(-Sag(a, 0, P), Disp(relaxed, 1, 0)[2], 6);
+    }
+
+    // the sag h of two bars of span 2 a and initial sag h0 that holds P at their joint:
+    // P = 2 N h / l with N = EA (l - L0) / L0
+    static double Sag(double a, double h0, double P)
+    {
       double L0 = Math.Sqrt(a * a + h0 * h0), lo = h0, hi = 1;
       for (int i = 0; i < 200; i++)
       {
         double h = (lo + hi) / 2, l = Math.Sqrt(a * a + h * h);
         if (2 * E * A * (l - L0) / L0 * h / l < P) lo = h; else hi = h;
       }
-      Assert.Equal(-(lo - h0), Disp(model, 1, 0)[2], 8);
-      Assert.True(deform.converged());
-
-      // NonlinAnalyze_DynamicRelax.solve: the same state by dynamic relaxation
-      var relaxed = Cable(a, h0, P);
-      var relax = new DynamicRelax(relaxed, 5, 10, 30, tol, 10, 1e-3, true, 1.0, 1.0, false);
-      Assert.Equal(0, new Response(relax).update());
-      Assert.True(relax.converged());
-      Assert.Equal(5, relax.solutionInfo().Count);
-      Assert.Equal(-(lo - h0), Disp(relaxed, 1, 0)[2], 6);
+      return lo;
     }
   
     // NonlinAnalyze_ArcLength.solve and _NewtonRaph: a shallow two-bar arch loaded beyond its

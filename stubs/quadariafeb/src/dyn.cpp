@@ -177,11 +177,17 @@ SpMat assemble(const Model& m, const std::function<MatX(const Element&)>& ke, bo
   return K;
 }
 
-DofMap::DofMap(const Model& m, int lc, const SpMat& K) : nd(6 * (int)m.nodes.size()), T(nodeAxes(m)), map(nd, -1) {
+DofMap::DofMap(const Model& m, int lc, const SpMat& K, bool translations)
+    : nd(6 * (int)m.nodes.size()), T(nodeAxes(m)), map(nd, -1) {
   for (const auto& bc : m.bcs)
     if (bc->type == BoundaryCondition::disp && bc->appliesTo(lc) && bc->node < (int)m.nodes.size())
       prescribed[6 * bc->node + bc->dof] += bc->val;
   VecX diag = K.diagonal();
+  if (translations)
+    for (const auto& e : m.elems)
+      if (e->counts())
+        for (int k : e->nodes)
+          for (int j = 0; j < 3; j++) diag[6 * k + j] = std::max(diag[6 * k + j], 1.0);
   for (int i = 0; i < nd; i++)
     if (diag[i] > 0 && !prescribed.count(i)) {
       map[i] = (int)freeDofs.size();
@@ -644,7 +650,7 @@ bool DeformBisec::solveLoadCase(int lc, const VecX& f, const std::map<int, doubl
   SpMat K0;
   VecX fint;
   internal(u, fint, &K0);
-  DofMap d(*model, lc, K0);
+  DofMap d(*model, lc, K0, true);
   int steps = std::max(nLoadSteps, 1);
   double lam = 0;
   for (int step = 0; step < steps; step++) {
@@ -723,7 +729,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
   VecX fint;
   SpMat Kt;
   internal(u, fint, &Kt);
-  DofMap d(*model, lc, Kt);
+  DofMap d(*model, lc, Kt, true);
   VecX fl = d.T.transpose() * f, ff = d.restrict(fl);
   VecX ul = d.T.transpose() * u;
   double lam = 0, dl = -1, sgn = 1;
@@ -814,7 +820,7 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
   VecX fint;
   SpMat Kt;
   internal(u, fint, &Kt);
-  DofMap d(*model, lc, Kt);
+  DofMap d(*model, lc, Kt, true);
   VecX fl = d.T.transpose() * f;
   VecX ul = d.T.transpose() * u;
   int steps = std::max(nLoadSteps, 1), n = (int)d.freeDofs.size();
@@ -836,7 +842,8 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
       for (int k = 0; k < Kf.outerSize(); k++)
         for (SpMat::InnerIterator e(Kf, k); e; ++e) mass[e.row()] += std::abs(e.value());
       mass *= std::max(massFac, 1.0) * dt * dt / 2 * 1.1;
-      for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], 1e-300);
+      double floor = std::max(1e-6 * (n ? mass.maxCoeff() : 0.0), 1e-300);
+      for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], floor);
       VecX R = d.restrict(VecX(lam * fl - fint));
       si.n_iter = it;
       si.force_abs = std::max(d.restrict(VecX(lam * fl)).norm(), fint.norm());

@@ -46,7 +46,9 @@ struct DofMap {
   SpMat T;                          // global = T * node axes
   std::map<int, double> prescribed;
   std::vector<int> freeDofs, map;   // map: dof -> free index or -1
-  DofMap(const Model& m, int lc, const SpMat& K);
+  // free: dofs with stiffness (and with translations also the translations of every node of an
+  // element, which large displacements may stiffen) that no support prescribes
+  DofMap(const Model& m, int lc, const SpMat& K, bool translations = false);
   SpMat restrict(const SpMat& K) const;  // K in node axes restricted to the free dofs
   VecX restrict(const VecX& v) const;
 };
@@ -125,7 +127,8 @@ public:
 };
 
 // incremental load steps with Newton-Raphson equilibrium iterations in large displacements
-// (co-rotated line elements); a step that fails is bisected
+// (co-rotated line elements, total Lagrangian membranes; shells stay linear); a step that fails is
+// bisected
 class DeformBisec : public DeformNonLin {
 public:
   int nLoadSteps = 10, maxLimitIter = 10;
