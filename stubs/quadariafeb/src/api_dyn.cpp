@@ -277,6 +277,7 @@ API void* CSharp_NaturalVibe_partCoeff_R(void* p) { return &P<NaturalVibe>(p)->p
 API void* CSharp_NaturalVibe_nodalLumpedTranslationalMass(void* p) { return new std::vector<Vec3>(P<NaturalVibe>(p)->lumped); }
 
 // ---------------------------------------------------------------- load stepping
+// load factors and step states are views of the analysis' own (the wrappers don't own them)
 
 static void bisecOptions(DeformBisec* d, int steps, int maxInc, double limitTol, int maxLimitIter, bool withThII) {
   d->nLoadSteps = std::max(steps, 1);
@@ -311,8 +312,8 @@ API double CSharp_DeformBisec_loadFactorTolerance__SWIG_0(void* p) { return P<De
 API void CSharp_DeformBisec_loadFactorTolerance__SWIG_1(void* p, double t) { P<DeformBisec>(p)->limitTol = t; }
 API int CSharp_DeformBisec_maxLimitIter__SWIG_0(void* p) { return P<DeformBisec>(p)->maxLimitIter; }
 API void CSharp_DeformBisec_maxLimitIter__SWIG_1(void* p, int n) { P<DeformBisec>(p)->maxLimitIter = n; }
-API void* CSharp_DeformBisec_loadFactors(void* p) { return new VectReal(P<DeformNonLin>(p)->loadFacs); }
-API void* CSharp_DeformBisec_solutionInfo(void* p) { return new std::vector<SolutionInfo>(P<DeformNonLin>(p)->infos); }
+API void* CSharp_DeformBisec_loadFactors(void* p) { return &P<DeformNonLin>(p)->loadFacs; }
+API void* CSharp_DeformBisec_solutionInfo(void* p) { return &P<DeformNonLin>(p)->infos; }
 
 // DynamicRelax: (model, steps, increments, maxEquiIter, equiTol, maxLimitIter, limitTol, withThII, alpha: time step, beta: mass factor, stiffness scaling)
 static DynamicRelax* relax(Model* m, int s, int inc, int it, double tol, int li, double lt, bool th, double a, double b) {
@@ -362,8 +363,8 @@ API void* CSharp_new_ArcLength__SWIG_6(void* m, int s) { return arc(M(m), s, 1e-
 API void* CSharp_new_ArcLength__SWIG_7(void* m) { return arc(M(m), 100, 1e-7, 50, 5, 10, 0.1, true); }
 API void* CSharp_ArcLength_SWIGUpcast(void* p) { return static_cast<DeformNonLin*>(P<ArcLength>(p)); }
 ANALYZE(ArcLength)
-API void* CSharp_ArcLength_loadFactors(void* p) { return new VectReal(P<ArcLength>(p)->loadFacs); }
-API void* CSharp_ArcLength_solutionInfo(void* p) { return new std::vector<SolutionInfo>(P<ArcLength>(p)->infos); }
+API void* CSharp_ArcLength_loadFactors(void* p) { return &P<ArcLength>(p)->loadFacs; }
+API void* CSharp_ArcLength_solutionInfo(void* p) { return &P<ArcLength>(p)->infos; }
 API double CSharp_ArcLength_initLoadFac(void* p) { return P<ArcLength>(p)->initLoadFac; }
 API int CSharp_ArcLength_target_equi_iter(void* p) { return P<ArcLength>(p)->targetEquiIter; }
 
