@@ -255,7 +255,7 @@ int DeformThII::analyzeLoadCases(const VectIndexes& lcs) {
     m.extraStiffness = [&n](const Element& e) { return geometricStiffness(e, n[e.ind_]); };
     m.extraLoads = [&n](const Element& e, int l) { return imperfectionLoads(e, l, n[e.ind_]); };
     for (it = 1; it <= std::max(maxEquiIter, 1); it++) {
-      modes = std::max(modes, m.solve({lc}));
+      m.solve({lc});  // kinematic modes are those of the first order run (pivots below zero mean buckling: nNeg)
       err = (m.results[lc].u - prev).norm();
       prev = m.results[lc].u;
       if (!useInitialNII) n = normalForces(lc);
@@ -406,9 +406,11 @@ int Eigenform::analyze(int lcc) {
       if (std::abs(mu) > 1e-12 * mmax && accept(mu)) order.emplace_back(value(mu), i);
     }
   }
-  std::sort(order.begin(), order.end(), [](const std::pair<double, int>& a, const std::pair<double, int>& b) {
-    return std::abs(a.first) < std::abs(b.first);
-  });
+  // eigenvalues of K ascending (as they come); those of the generalised problems by magnitude
+  if (B.size() != 0)
+    std::sort(order.begin(), order.end(), [](const std::pair<double, int>& a, const std::pair<double, int>& b) {
+      return std::abs(a.first) < std::abs(b.first);
+    });
   MatX sel(n, 0);
   for (int i = std::max(il, 1) - 1; i < iu && i < (int)order.size(); i++) {
     values.push_back(order[i].first);
