@@ -81,6 +81,26 @@ namespace Quadaria.Tests
       GC.KeepAlive(response);
     }
 
+    // EigenModes.solve: the eigenmodes of the stiffness show a mechanism first: a beam whose
+    // supports leave its twist free turns about its axis without resistance.
+    [Fact]
+    public void StiffnessEigenmodesShowAMechanismFirst()
+    {
+      var model = Line(2, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, 4);
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 4, Node.DOF.y_t, Node.DOF.z_t);
+      int modes = model.add(new LoadCaseCombination(0, 2) { swigCMemOwn = false });
+
+      var eigen = new Eigenform(model, 1, 2, 100, 1e-8, 1, 1.0);
+      Assert.Equal(0, new Response(eigen).update(modes));
+      var values = eigen.eigenvalues().ToList();
+      Assert.Equal(2, values.Count);
+      Assert.InRange(Math.Abs(values[0]), 0, 1e-9 * values[1]);
+      var twist = Enumerable.Range(0, 5).Select(i => model.node(i).nodeState(model, 0).disp_rotat_global().x()).ToList();
+      Assert.All(twist, r => Assert.Equal(twist[0], r, 9));
+      Assert.True(Math.Abs(twist[0]) > 0.1);
+    }
+
     // NaturalVibes.solve: masses from the material's weight and the force to mass factor; the
     // first bending frequency of a cantilever.
     [Fact]
