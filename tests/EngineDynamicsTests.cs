@@ -5,10 +5,9 @@ using Xunit;
 
 namespace Quadaria.Tests
 {
-  // The engine's analyses beyond first order as the core's Buckling, AnalyzeThII, NaturalVibes and
-  // NonlinAnalyze_NewtonRaph reach them (through the feb wrappers: those core classes don't compile
-  // yet): buckling factors, natural frequencies, second order theory and load steps in large
-  // displacements, against closed-form results.
+  // The engine's analyses beyond first order as the core's Buckling, EigenModes, NaturalVibes,
+  // AnalyzeThII, CalculationFlow, NonlinAnalyze_* and LargeDeform reach them, through the feb
+  // wrappers (those core classes don't compile yet), against closed-form results.
   public class EngineDynamicsTests
   {
     const double E = 2.1e8, A = 0.01, Iyy = 2e-5, Izz = 5e-6, Gamma = 78.5, G = 9.81;
