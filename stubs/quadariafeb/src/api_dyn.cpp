@@ -277,6 +277,7 @@ API void* CSharp_NaturalVibe_partCoeff_R(void* p) { return &P<NaturalVibe>(p)->p
 API void* CSharp_NaturalVibe_nodalLumpedTranslationalMass(void* p) { return new std::vector<Vec3>(P<NaturalVibe>(p)->lumped); }
 
 // ---------------------------------------------------------------- load stepping
+// load factors and step states are views of the analysis' own (the wrappers don't own them)
 
 static void bisecOptions(DeformBisec* d, int steps, int maxInc, double limitTol, int maxLimitIter, bool withThII) {
   d->nLoadSteps = std::max(steps, 1);
@@ -311,8 +312,8 @@ API double CSharp_DeformBisec_loadFactorTolerance__SWIG_0(void* p) { return P<De
 API void CSharp_DeformBisec_loadFactorTolerance__SWIG_1(void* p, double t) { P<DeformBisec>(p)->limitTol = t; }
 API int CSharp_DeformBisec_maxLimitIter__SWIG_0(void* p) { return P<DeformBisec>(p)->maxLimitIter; }
 API void CSharp_DeformBisec_maxLimitIter__SWIG_1(void* p, int n) { P<DeformBisec>(p)->maxLimitIter = n; }
-API void* CSharp_DeformBisec_loadFactors(void* p) { return new VectReal(P<DeformNonLin>(p)->loadFacs); }
-API void* CSharp_DeformBisec_solutionInfo(void* p) { return new std::vector<SolutionInfo>(P<DeformNonLin>(p)->infos); }
+API void* CSharp_DeformBisec_loadFactors(void* p) { return &P<DeformNonLin>(p)->loadFacs; }
+API void* CSharp_DeformBisec_solutionInfo(void* p) { return &P<DeformNonLin>(p)->infos; }
 
 // DynamicRelax: (model, steps, increments, maxEquiIter, equiTol, maxLimitIter, limitTol, withThII, alpha: time step, beta: mass factor, stiffness scaling)
 static DynamicRelax* relax(Model* m, int s, int inc, int it, double tol, int li, double lt, bool th, double a, double b) {
@@ -362,8 +363,8 @@ API void* CSharp_new_ArcLength__SWIG_6(void* m, int s) { return arc(M(m), s, 1e-
 API void* CSharp_new_ArcLength__SWIG_7(void* m) { return arc(M(m), 100, 1e-7, 50, 5, 10, 0.1, true); }
 API void* CSharp_ArcLength_SWIGUpcast(void* p) { return static_cast<DeformNonLin*>(P<ArcLength>(p)); }
 ANALYZE(ArcLength)
-API void* CSharp_ArcLength_loadFactors(void* p) { return new VectReal(P<ArcLength>(p)->loadFacs); }
-API void* CSharp_ArcLength_solutionInfo(void* p) { return new std::vector<SolutionInfo>(P<ArcLength>(p)->infos); }
+API void* CSharp_ArcLength_loadFactors(void* p) { return &P<ArcLength>(p)->loadFacs; }
+API void* CSharp_ArcLength_solutionInfo(void* p) { return &P<ArcLength>(p)->infos; }
 API double CSharp_ArcLength_initLoadFac(void* p) { return P<ArcLength>(p)->initLoadFac; }
 API int CSharp_ArcLength_target_equi_iter(void* p) { return P<ArcLength>(p)->targetEquiIter; }
 
@@ -434,4 +435,22 @@ API void* CSharp_GeometricImperfection_kapa0(void* p) { return &P<LoadOnLine>(p)
 API void CSharp_GeometricImperfection_scale(void* p, double f) {
   P<LoadOnLine>(p)->eps0 *= f;
   P<LoadOnLine>(p)->kapa0 *= f;
+}
+
+// ---------------------------------------------------------------- form finding
+
+API void* CSharp_new_FormFinder__SWIG_0(void* m, int n) {
+  FormFinder* f = new FormFinder();
+  f->model = M(m);
+  f->nInc = std::max(n, 1);
+  return f;
+}
+API void* CSharp_new_FormFinder__SWIG_1(void* m) { return CSharp_new_FormFinder__SWIG_0(m, 1); }
+API void CSharp_delete_FormFinder(void* p) { delete P<FormFinder>(p); }
+API void CSharp_FormFinder_targetDeflection(void* p, double d) { P<FormFinder>(p)->target = d; }
+API void* CSharp_FormFinder_findForm(void* p) { GUARD(return P<FormFinder>(p)->findForm(), nullptr) }
+API double CSharp_FormFinder_maxTotDeflection(void* p) { return P<FormFinder>(p)->maxTot; }
+// a vector in the axes of node i of the model, in global axes
+API void* CSharp_FormFinder_transformToGlobal(void*, void* m, int i, double x, double y, double z) {
+  GUARD(const Node& n = *M(m)->nodes.at(i); return new Vec3(n.hasCs ? Vec3(n.cs.R.transpose() * Vec3(x, y, z)) : Vec3(x, y, z)), nullptr)
 }

@@ -177,11 +177,17 @@ SpMat assemble(const Model& m, const std::function<MatX(const Element&)>& ke, bo
   return K;
 }
 
-DofMap::DofMap(const Model& m, int lc, const SpMat& K) : nd(6 * (int)m.nodes.size()), T(nodeAxes(m)), map(nd, -1) {
+DofMap::DofMap(const Model& m, int lc, const SpMat& K, bool translations)
+    : nd(6 * (int)m.nodes.size()), T(nodeAxes(m)), map(nd, -1) {
   for (const auto& bc : m.bcs)
     if (bc->type == BoundaryCondition::disp && bc->appliesTo(lc) && bc->node < (int)m.nodes.size())
       prescribed[6 * bc->node + bc->dof] += bc->val;
   VecX diag = K.diagonal();
+  if (translations)
+    for (const auto& e : m.elems)
+      if (e->counts())
+        for (int k : e->nodes)
+          for (int j = 0; j < 3; j++) diag[6 * k + j] = std::max(diag[6 * k + j], 1.0);
   for (int i = 0; i < nd; i++)
     if (diag[i] > 0 && !prescribed.count(i)) {
       map[i] = (int)freeDofs.size();
@@ -249,7 +255,7 @@ int DeformThII::analyzeLoadCases(const VectIndexes& lcs) {
     m.extraStiffness = [&n](const Element& e) { return geometricStiffness(e, n[e.ind_]); };
     m.extraLoads = [&n](const Element& e, int l) { return imperfectionLoads(e, l, n[e.ind_]); };
     for (it = 1; it <= std::max(maxEquiIter, 1); it++) {
-      modes = std::max(modes, m.solve({lc}));
+      m.solve({lc});  // kinematic modes are those of the first order run (pivots below zero mean buckling: nNeg)
       err = (m.results[lc].u - prev).norm();
       prev = m.results[lc].u;
       if (!useInitialNII) n = normalForces(lc);
@@ -400,9 +406,11 @@ int Eigenform::analyze(int lcc) {
       if (std::abs(mu) > 1e-12 * mmax && accept(mu)) order.emplace_back(value(mu), i);
     }
   }
-  std::sort(order.begin(), order.end(), [](const std::pair<double, int>& a, const std::pair<double, int>& b) {
-    return std::abs(a.first) < std::abs(b.first);
-  });
+  // eigenvalues of K ascending (as they come); those of the generalised problems by magnitude
+  if (B.size() != 0)
+    std::sort(order.begin(), order.end(), [](const std::pair<double, int>& a, const std::pair<double, int>& b) {
+      return std::abs(a.first) < std::abs(b.first);
+    });
   MatX sel(n, 0);
   for (int i = std::max(il, 1) - 1; i < iu && i < (int)order.size(); i++) {
     values.push_back(order[i].first);
@@ -503,6 +511,49 @@ void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke)
   Ke = T.transpose() * (K + G) * T;
 }
 
+// membrane triangle in total Lagrangian form: Green strains of its deformation, the membrane forces
+// of its section from them (St. Venant-Kirchhoff)
+void membrane(const TriMembrane3D& t, const VecX& ue, VecX& fe, MatX& Ke) {
+  Mat3 R = t.axes();
+  double x[3], y[3];
+  for (int i = 0; i < 3; i++) {
+    Vec3 p = R * (t.pos(i) - t.pos(0));
+    x[i] = p.x();
+    y[i] = p.y();
+  }
+  double A2 = (x[1] - x[0]) * (y[2] - y[0]) - (x[2] - x[0]) * (y[1] - y[0]), area = std::abs(A2) / 2;
+  // gradients of the linear shape functions in the reference plane
+  double dx[3] = {(y[1] - y[2]) / A2, (y[2] - y[0]) / A2, (y[0] - y[1]) / A2};
+  double dy[3] = {(x[2] - x[1]) / A2, (x[0] - x[2]) / A2, (x[1] - x[0]) / A2};
+  Vec3 g1 = Vec3::Zero(), g2 = Vec3::Zero();  // columns of the deformation gradient
+  for (int i = 0; i < 3; i++) {
+    Vec3 xi = t.pos(i) + ue.segment<3>(6 * i);
+    g1 += dx[i] * xi;
+    g2 += dy[i] * xi;
+  }
+  Vec3 E(0.5 * (g1.dot(g1) - 1), 0.5 * (g2.dot(g2) - 1), g1.dot(g2));
+  Mat3 A, D;
+  t.surfcs()->stiffness(0, A, D);
+  Vec3 S = A * E;
+  Eigen::Matrix<double, 3, 9> B;
+  for (int i = 0; i < 3; i++) {
+    B.block<1, 3>(0, 3 * i) = dx[i] * g1.transpose();
+    B.block<1, 3>(1, 3 * i) = dy[i] * g2.transpose();
+    B.block<1, 3>(2, 3 * i) = dy[i] * g1.transpose() + dx[i] * g2.transpose();
+  }
+  Eigen::Matrix<double, 9, 1> f9 = area * B.transpose() * S;
+  Eigen::Matrix<double, 9, 9> K9 = area * B.transpose() * A * B;
+  for (int i = 0; i < 3; i++)
+    for (int j = 0; j < 3; j++)
+      K9.block<3, 3>(3 * i, 3 * j) += area * (dx[i] * S[0] * dx[j] + dy[i] * S[1] * dy[j] + S[2] * (dx[i] * dy[j] + dy[i] * dx[j])) * Mat3::Identity();
+  fe = VecX::Zero(18);
+  Ke = MatX::Zero(18, 18);
+  for (int i = 0; i < 3; i++) {
+    fe.segment<3>(6 * i) = f9.segment<3>(3 * i);
+    for (int j = 0; j < 3; j++) Ke.block<3, 3>(6 * i, 6 * j) = K9.block<3, 3>(3 * i, 3 * j);
+  }
+}
+
 }  // namespace
 
 void DeformBisec::internal(const VecX& u, VecX& fint, SpMat* Kt) const {
@@ -518,8 +569,11 @@ void DeformBisec::internal(const VecX& u, VecX& fint, SpMat* Kt) const {
     VecX fe;
     MatX Ke;
     auto* l = dynamic_cast<const ElementStraightLine*>(e.get());
+    auto* t = dynamic_cast<const TriMembrane3D*>(e.get());
     if (l && !dynamic_cast<const Spring3D*>(l) && l->length() > 0) {
       corotated(*l, ue, fe, Ke);
+    } else if (t && !t->bending() && t->surfcs()) {
+      membrane(*t, ue, fe, Ke);
     } else {
       Ke = e->stiffness();
       fe = Ke * ue;
@@ -598,7 +652,7 @@ bool DeformBisec::solveLoadCase(int lc, const VecX& f, const std::map<int, doubl
   SpMat K0;
   VecX fint;
   internal(u, fint, &K0);
-  DofMap d(*model, lc, K0);
+  DofMap d(*model, lc, K0, true);
   int steps = std::max(nLoadSteps, 1);
   double lam = 0;
   for (int step = 0; step < steps; step++) {
@@ -611,7 +665,7 @@ bool DeformBisec::solveLoadCase(int lc, const VecX& f, const std::map<int, doubl
       bool ok = newton(f, next, d, prescribed, u, si);
       incs++;
       if (ok) {
-        lam = next;
+        lam = reached = next;
         if (lam >= target - 1e-12) {
           si.load_step_ind = step;
           infos.push_back(si);
@@ -651,13 +705,14 @@ int DeformBisec::analyze(int lcc) {
       if (bc->type == BoundaryCondition::disp && bc->appliesTo(lc) && bc->node < (int)m.nodes.size())
         prescribed[6 * bc->node + bc->dof] += bc->val;
     VecX u = VecX::Zero(nd);
+    reached = 0;
     bool ok = solveLoadCase(lc, res.f, prescribed, u);
     converged_ = converged_ && ok;
     VecX fint;
     SpMat Kt;
     internal(u, fint, &Kt);
     nNeg = std::max(nNeg, negativePivots(Kt, lc));
-    double lam = ok ? 1.0 : (loadFacs.empty() ? 0.0 : loadFacs.back());
+    double lam = ok ? 1.0 : reached;
     SpMat T = nodeAxes(m);
     VecX fl = T.transpose() * res.f;
     res.u = u;
@@ -676,7 +731,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
   VecX fint;
   SpMat Kt;
   internal(u, fint, &Kt);
-  DofMap d(*model, lc, Kt);
+  DofMap d(*model, lc, Kt, true);
   VecX fl = d.T.transpose() * f, ff = d.restrict(fl);
   VecX ul = d.T.transpose() * u;
   double lam = 0, dl = -1, sgn = 1;
@@ -734,6 +789,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
       else {
         last = du;
         lam += dlam;
+        reached = lam;
         si.load_fac = lam;
         si.overall_err = std::max(si.disp_err_rel, si.force_err_rel);
         dl *= std::sqrt(double(std::max(targetEquiIter, 1)) / std::max(si.n_iter, 1));
@@ -766,7 +822,7 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
   VecX fint;
   SpMat Kt;
   internal(u, fint, &Kt);
-  DofMap d(*model, lc, Kt);
+  DofMap d(*model, lc, Kt, true);
   VecX fl = d.T.transpose() * f;
   VecX ul = d.T.transpose() * u;
   int steps = std::max(nLoadSteps, 1), n = (int)d.freeDofs.size();
@@ -781,17 +837,15 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
     bool ok = false;
     int maxIt = std::max(maxEquiIter, 1) * std::max(maxLoadInc, 1) * 100;
     for (int it = 1; it <= maxIt; it++) {
-      if (it == 1 || (it % 50) == 0) {
-        internal(d.T * ul, fint, &Kt);
-        SpMat Kf = d.restrict(Kt);
-        mass.setZero();
-        for (int k = 0; k < Kf.outerSize(); k++)
-          for (SpMat::InnerIterator e(Kf, k); e; ++e) mass[e.row()] += std::abs(e.value());
-        mass *= std::max(massFac, 1.0) * dt * dt / 2 * 1.1;
-        for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], 1e-300);
-      } else {
-        internal(d.T * ul, fint, nullptr);
-      }
+      // masses of the current tangent keep the explicit steps stable as the structure stiffens
+      internal(d.T * ul, fint, &Kt);
+      SpMat Kf = d.restrict(Kt);
+      mass.setZero();
+      for (int k = 0; k < Kf.outerSize(); k++)
+        for (SpMat::InnerIterator e(Kf, k); e; ++e) mass[e.row()] += std::abs(e.value());
+      mass *= std::max(massFac, 1.0) * dt * dt / 2 * 1.1;
+      double floor = std::max(1e-6 * (n ? mass.maxCoeff() : 0.0), 1e-300);
+      for (int i = 0; i < n; i++) mass[i] = std::max(mass[i], floor);
       VecX R = d.restrict(VecX(lam * fl - fint));
       si.n_iter = it;
       si.force_abs = std::max(d.restrict(VecX(lam * fl)).norm(), fint.norm());
@@ -825,6 +879,7 @@ bool DynamicRelax::solveLoadCase(int lc, const VecX& f, const std::map<int, doub
       return false;
     }
     loadFacs.push_back(lam);
+    reached = lam;
   }
   u = d.T * ul;
   return true;
@@ -873,6 +928,31 @@ BucklingLength::BucklingLength(const Model& m) {
     z[i] = l->bkl[1] > 0 ? l->bkl[1] : len;
     lt[i] = l->bkl[2] > 0 ? l->bkl[2] : len;
   }
+}
+
+// ---------------------------------------------------------------- form finding
+
+Model* FormFinder::findForm() {
+  result.reset(new Model(*model));
+  Model& m = *result;
+  std::vector<Vec3> p0;
+  for (const auto& n : m.nodes) p0.push_back(n->p);
+  int steps = std::max(nInc, 1);
+  maxTot = 0;
+  for (int k = 0; k < steps; k++) {
+    m.solve({0});
+    const VecX& u = m.results[0].u;
+    double mx = 0;
+    for (size_t i = 0; i < m.nodes.size(); i++) mx = std::max(mx, u.segment<3>(6 * i).norm());
+    if (m.kinematicModes > 0 || !u.allFinite()) return nullptr;
+    // each increment takes its share of the loads or of the target deflection
+    double f = target >= 0 ? (mx > 0 ? (target - maxTot) / (steps - k) / mx : 0) : 1.0 / steps;
+    for (size_t i = 0; i < m.nodes.size(); i++) m.nodes[i]->p += f * u.segment<3>(6 * i);
+    maxTot = 0;
+    for (size_t i = 0; i < m.nodes.size(); i++) maxTot = std::max(maxTot, (m.nodes[i]->p - p0[i]).norm());
+  }
+  m.clearResults();
+  return &m;
 }
 
 }  // namespace feb
