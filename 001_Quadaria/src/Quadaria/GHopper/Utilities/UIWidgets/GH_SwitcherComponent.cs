@@ -48,6 +48,17 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
             SolveInstance(DA, activeUnit);
         }
 
+        public override void DrawViewportWires(IGH_PreviewArgs args)
+        {
+            base.DrawViewportWires(args);
+            DrawViewportWires(args, activeUnit);
+        }
+
+        /// <summary>
+        /// Draws what the active unit shows in the viewport.
+        /// </summary>
+        protected virtual void DrawViewportWires(IGH_PreviewArgs args, EvaluationUnit unit) { }
+
         public override void CreateAttributes()
         {
             switcherAttributes = new GH_SwitcherComponentAttributes(this);
