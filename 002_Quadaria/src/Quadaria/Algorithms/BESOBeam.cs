@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading;
-using static Quadaria.Algorithms.Buckling_SparseEigen;
 using Quadaria.Licenses;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
