@@ -11,6 +11,7 @@
 #include <Eigen/Dense>
 #include <Eigen/Sparse>
 #include <cmath>
+#include <functional>
 #include <map>
 #include <memory>
 #include <set>
@@ -128,7 +129,8 @@ public:
 // Line loads have the intensity dir * sum(vals[k] * (x - pos)^k); point loads act at pos with dir.
 class LoadOnLine : public Load {
 public:
-  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain };
+  // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
+  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection };
   Kind kind = TransLine;
   Vec3 dir = Vec3::Zero();
   VectReal vals;
@@ -267,6 +269,7 @@ public:
   bool active_ = true, softkilled = false;
   std::vector<AppliedLoad> loads;
   VectReal nII0;
+  double nII = 0;             // normal force of the last second order analysis (dyn.cpp)
 
   mutable CooSys csLoc;       // local axes, as last handed out
   Node* node(int i) const;
@@ -317,6 +320,8 @@ public:
   // local line loads of load case lc, gravity included
   std::vector<LoadOnLine> localLoads(int lc, const Vec3& gravity) const;
   PointState state(int lc, double x) const;
+  // elastic energy of load case lc stored by the normal force (axial) and by the other section forces
+  virtual void energies(int lc, double& axial, double& bend) const;
 };
 
 class Truss3D : public ElementStraightLine {
@@ -338,6 +343,7 @@ public:
   double weight() const override { return 0; }
   MatX localStiffness() const override;
   VecX nodalLoads(int lc, const Vec3& gravity) const override;
+  void energies(int lc, double& axial, double& bend) const override;
 };
 
 class TriMembrane3D : public Element {
@@ -354,6 +360,8 @@ public:
   Surface3DResultants resultants(int lc) const;
   // strains and stresses (x, y, xy in local axes) at height z over the middle surface
   void sigEps(int lc, double z, Vec3& eps, Vec3& sig) const;
+  // elastic energy of load case lc stored by the membrane forces (axial) and by bending
+  void energies(int lc, double& axial, double& bend) const;
 };
 
 class TriShell3D : public TriMembrane3D {
@@ -405,7 +413,11 @@ struct LCResult {
   double compliance = 0, deadWeight = 0;
   Vec3 resultant = Vec3::Zero();
   bool ready = false;
+  VectReal nII;  // second order theory: normal force per element that the end forces take in (dyn.cpp)
 };
+
+// local (12 x 12) geometric stiffness of a line element of length L under the normal force n (dyn.cpp)
+MatX localGeometricStiffness(double n, double L, bool bending);
 
 class Model : public DeepCloneable {
 public:
@@ -423,6 +435,10 @@ public:
   int numLC = 0;
   double forceToMass = 1;
   int kinematicModes = 0;
+  // further global stiffness of an element that solve() adds to Element::stiffness() (dyn.cpp: geometric stiffness)
+  std::function<MatX(const Element&)> extraStiffness;
+  // further global nodal loads of an element in a load case that solve() adds (dyn.cpp: imperfections)
+  std::function<VecX(const Element&, int)> extraLoads;
 
   Model() = default;
   Model(const Model& o);
@@ -458,6 +474,8 @@ public:
   virtual bool tryMerge(CalculationStep* other);
   virtual bool tryExecute(CalculationContext* ctx, const std::vector<Vec3dProjector*>& projectors);
   virtual VectIndexes loadCaseInds(const Model& m) const;
+  // the analysis of the load cases lcs (first order here); returns the number of kinematic modes
+  virtual int solve(Model& m, const VectIndexes& lcs) { return m.solve(lcs); }
 };
 
 class DeformThIStep : public CalculationStep {
@@ -477,6 +495,9 @@ class Deform {
 public:
   Model* model = nullptr;
   int modes = 0;
+  virtual ~Deform() = default;
+  // analyses the load cases of load case combination lcc (all load cases if lcc < 0); dyn.cpp
+  virtual int analyze(int lcc);
 };
 
 class Response {

@@ -46,9 +46,7 @@ namespace Grasshopper.Kernel
 
     public IList<IGH_DocumentObject> Objects => objects;
     public int ObjectCount => objects.Count;
-    public Guid DocumentID { get; } = Guid.NewGuid();
     public string FilePath { get; set; }
-    public bool IsFilePathDefined => !string.IsNullOrEmpty(FilePath);
     public bool Enabled { get; set; } = true;
     public GH_ProcessStep SolutionState { get; private set; } = GH_ProcessStep.PostProcess;
     public GH_DocumentContext Context { get; private set; } = GH_DocumentContext.None;
@@ -96,16 +94,6 @@ namespace Grasshopper.Kernel
     static IEnumerable<IGH_Param> Params(IGH_DocumentObject obj) =>
       obj is IGH_Component c ? c.Params : obj is IGH_Param p ? new[] { p } : Enumerable.Empty<IGH_Param>();
 
-    public IGH_DocumentObject FindObject(Guid id, bool topLevelOnly)
-    {
-      foreach (var o in objects)
-      {
-        if (o.InstanceGuid == id) return o;
-        if (!topLevelOnly) foreach (var p in Params(o)) if (p.InstanceGuid == id) return p;
-      }
-      return null;
-    }
-    public IGH_Component FindComponent(Guid id) => FindObject(id, true) as IGH_Component;
     public IEnumerable<IGH_ActiveObject> ActiveObjects() => objects.OfType<IGH_ActiveObject>();
     public void CreateDefaultAttributes() { foreach (var o in objects) if (o.Attributes == null) o.CreateAttributes(); }
 

@@ -33,7 +33,6 @@ namespace Rhino.Geometry.Intersect
     public double ParameterB { get; internal set; }
     public Interval OverlapA { get; internal set; }
     public Interval OverlapB { get; internal set; }
-    public void SurfacePointParameter(out double u, out double v) { u = surfaceU; v = surfaceV; }
     internal double surfaceU, surfaceV;
   }
 
@@ -122,7 +121,6 @@ namespace Rhino.Geometry.Intersect
       return new CurveIntersections(events.OrderBy(e => e.ParameterA).ToList());
     }
 
-    public static CurveIntersections CurveSelf(Curve curve, double tolerance) => new CurveIntersections(new List<IntersectionEvent>());
 
     /// <summary>Points where the curve crosses the surface (against the surface's mesh, refined by closest point).</summary>
     public static CurveIntersections CurveSurface(Curve curve, Surface surface, double tolerance, double overlapTolerance)
@@ -192,11 +190,6 @@ namespace Rhino.Geometry.Intersect
       return e2 * q / det;
     }
 
-    public static double MeshRay(Mesh mesh, Ray3d ray)
-    {
-      var hits = MeshRayAll(mesh, ray).ToList();
-      return hits.Count == 0 ? -1 : hits.Min();
-    }
     internal static IEnumerable<double> MeshRayAll(Mesh mesh, Ray3d ray)
     {
       for (int i = 0; i < mesh.faces.Count; i++)
@@ -205,18 +198,6 @@ namespace Rhino.Geometry.Intersect
           var t = RayTriangle(ray.Position, ray.Direction, a, b, c);
           if (t.HasValue && t.Value > 1e-12) yield return t.Value;
         }
-    }
-    public static Point3d[] MeshLine(Mesh mesh, Line line, out int[] faceIds)
-    {
-      var ids = new List<int>(); var pts = new List<Point3d>();
-      for (int i = 0; i < mesh.faces.Count; i++)
-        foreach (var (a, b, c, _) in mesh.Triangles(i))
-        {
-          var t = RayTriangle(line.From, line.Direction, a, b, c);
-          if (t.HasValue && t.Value >= 0 && t.Value <= 1) { ids.Add(i); pts.Add(line.PointAt(t.Value)); }
-        }
-      faceIds = ids.ToArray();
-      return pts.ToArray();
     }
 
     /// <summary>Polylines where the meshes cut each other (triangle against triangle, segments joined).</summary>
@@ -232,7 +213,6 @@ namespace Rhino.Geometry.Intersect
       overlapsMeshResult = null;
       return true;
     }
-    public static Line[] MeshMeshFast(Mesh meshA, Mesh meshB) => MeshMeshSegments(meshA, meshB).ToArray();
 
     static IEnumerable<Line> MeshMeshSegments(Mesh ma, Mesh mb)
     {
