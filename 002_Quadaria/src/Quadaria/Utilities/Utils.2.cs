@@ -110,12 +110,6 @@ namespace Quadaria.Utilities
       return new feb.LoadCaseCombination(new feb.VectIndexes(inds)) { swigCMemOwn = false };
     }
 
-    public static IEnumerable<R> ZipThree<A, B, C, R>(IEnumerable<A> a, IEnumerable<B> b, IEnumerable<C> c,
-      Func<A, B, C, R> select)
-    {
-      return a.Zip(b, (x, y) => (x, y)).Zip(c, (xy, z) => select(xy.x, xy.y, z));
-    }
-
     /// <summary>
     /// Pads l up to the number of branches of the data tree.
     /// </summary>
