@@ -5,10 +5,9 @@ using Xunit;
 
 namespace Quadaria.Tests
 {
-  // The engine's analyses beyond first order as the core's Buckling, AnalyzeThII, NaturalVibes and
-  // NonlinAnalyze_NewtonRaph reach them (through the feb wrappers: those core classes don't compile
-  // yet): buckling factors, natural frequencies, second order theory and load steps in large
-  // displacements, against closed-form results.
+  // The engine's analyses beyond first order as the core's Buckling, EigenModes, NaturalVibes,
+  // AnalyzeThII, CalculationFlow, NonlinAnalyze_* and LargeDeform reach them, through the feb
+  // wrappers (those core classes don't compile yet), against closed-form results.
   public class EngineDynamicsTests
   {
     const double E = 2.1e8, A = 0.01, Iyy = 2e-5, Izz = 5e-6, Gamma = 78.5, G = 9.81;
@@ -81,6 +80,26 @@ namespace Quadaria.Tests
       GC.KeepAlive(response);
     }
 
+    // EigenModes.solve: the eigenmodes of the stiffness show a mechanism first: a beam whose
+    // supports leave its twist free turns about its axis without resistance.
+    [Fact]
+    public void StiffnessEigenmodesShowAMechanismFirst()
+    {
+      var model = Line(2, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, 4);
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 4, Node.DOF.y_t, Node.DOF.z_t);
+      int modes = model.add(new LoadCaseCombination(0, 2) { swigCMemOwn = false });
+
+      var eigen = new Eigenform(model, 1, 2, 100, 1e-8, 1, 1.0);
+      Assert.Equal(0, new Response(eigen).update(modes));
+      var values = eigen.eigenvalues().ToList();
+      Assert.Equal(2, values.Count);
+      Assert.InRange(Math.Abs(values[0]), 0, 1e-9 * values[1]);
+      var twist = Enumerable.Range(0, 5).Select(i => model.node(i).nodeState(model, 0).disp_rotat_global().x()).ToList();
+      Assert.All(twist, r => Assert.Equal(twist[0], r, 9));
+      Assert.True(Math.Abs(twist[0]) > 0.1);
+    }
+
     // NaturalVibes.solve: masses from the material's weight and the force to mass factor; the
     // first bending frequency of a cantilever.
     [Fact]
@@ -141,19 +160,84 @@ namespace Quadaria.Tests
       Assert.True(beyond.nNegEigenvalues() > 0);
     }
 
-    // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
-    // load steps; every step converges and the final sag satisfies P = 2 N h / l with
-    // N = EA (l - L0) / L0 in the displaced geometry.
-    [Fact]
-    public void CableInLargeDisplacementsConvergesInLoadSteps()
+    static Model Cable(double a, double h0, double P)
     {
-      const double a = 1, h0 = 0.01, P = 100, tol = 1e-9;
       var model = Line(1, new[] { -a, 0, 0 }, new[] { a, 0, 0 }, 2, truss: true);
       model.node(1).pos(new Vec3d(0, 0, -h0));
       Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
       Fix(model, 2, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
       Fix(model, 1, Node.DOF.y_t);
       Load(model, 1, 0, 0, -P);
+      return model;
+    }
+
+    // Large displacements of membranes: a strip stretched by 20 % (prescribed displacements of one
+    // end) pulls with the Green strain, P = E t b (s^2 - 1) / 2 * s, not with the linear E t b (s - 1).
+    [Fact]
+    public void MembraneStripStretchesWithItsGreenStrain()
+    {
+      const double t = 0.002, b = 0.5, s = 1.2;
+      var model = new Model(1);
+      var mat = new IsoMaterial(E, E / 2, E / 2, 0, 1e9, 1e9, Material.StrengthCriteria.mises, 1, 0);
+      var cs = new Surface3DCroSec { swigCMemOwn = false };
+      cs.addLayer(new Surface3DCroSecLayer(mat, t, false, 0, 0) { swigCMemOwn = false });
+      model.add(cs);
+      foreach (var p in new[] { new[] { 0.0, 0 }, new[] { 1.0, 0 }, new[] { 1.0, b }, new[] { 0.0, b } })
+        model.add(new Node(p[0], p[1], 0) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(1), model.node(2), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(2), model.node(3), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      Fix(model, 0, Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t);
+      Fix(model, 3, Node.DOF.x_t, Node.DOF.z_t);
+      Fix(model, 1, Node.DOF.z_t);
+      Fix(model, 2, Node.DOF.z_t);
+      foreach (int node in new[] { 1, 2 })
+        model.add(new BoundaryCondition(node, Node.DOF.x_t, BoundaryCondition.BCType.disp, s - 1) { swigCMemOwn = false });
+
+      var deform = new DeformBisec(model, 4, 1e-10, 30, 10, 1e-3, 10, true, false);
+      Assert.Equal(0, new Response(deform).update());
+      Assert.True(deform.converged());
+      double pull = Enumerable.Range(0, model.numberOfBoundaryConditions())
+        .Select(i => model.boundaryCondition(i)).Where(bc => bc.node_ind() != 0 && bc.node_ind() != 3 && bc.dof() == Node.DOF.x_t)
+        .Sum(bc => bc.reaction(0));
+      Assert.Equal(E * t * b * (s * s - 1) / 2 * s, pull, 6);
+    }
+
+    // CalculationFlow with AnalyzeThIIStep: second order steps merge only with steps of the same
+    // options; a step that leaves out compressive normal forces stays first order under compression.
+    [Fact]
+    public void SecondOrderStepsOfOtherOptionsStayApartInAFlow()
+    {
+      const double L = 3;
+      double n = 0.3 * Math.PI * Math.PI * E * Izz / (4 * L * L);
+      var model = Line(3, new[] { 0.0, 0, 0 }, new[] { L, 0, 0 }, 6);
+      Fix(model, 0, All);
+      for (int lc = 0; lc < 3; lc++)
+        Load(model, 6, -n, 1, 0, lc);
+      int[] lccs = Enumerable.Range(0, 3).Select(lc => model.add(new LoadCaseCombination(lc, lc + 1) { swigCMemOwn = false })).ToArray();
+
+      var flow = new CalculationFlow { swigCMemOwn = true };
+      CalculationStep[] steps =
+      {
+        new DeformThIIStep(lccs[0], false, false, 0, false, 0, 1e-10, 50, 1),
+        new DeformThIStep(new VectIndexes(new[] { lccs[1] }), false, 1),
+        new DeformThIIStep(lccs[2], false, false, 0, true, 0, 1e-10, 50, 1),
+      };
+      foreach (var step in steps)
+        step.swigCMemOwn = !flow.try_merge(step);
+      Assert.True(flow.try_execute(new CalculationContext(model), new VectVec3dProjector()));
+
+      double[] tip = Enumerable.Range(0, 3).Select(lc => Disp(model, 6, lc)[1]).ToArray();
+      Assert.Equal(tip[1], tip[2], 12);
+      Assert.InRange(tip[0] / tip[1], 1.3, 1.5);
+    }
+
+    // NonlinAnalyze_NewtonRaph.solve: a sagging cable of two bars under a load at its middle, in
+    // load steps; every step converges to the sag of the displaced geometry.
+    [Fact]
+    public void CableInLargeDisplacementsConvergesInLoadSteps()
+    {
+      const double a = 1, h0 = 0.01, P = 100, tol = 1e-9;
+      var model = Cable(a, h0, P);
 
       var deform = new DeformBisec(model, 5, tol, 30, 10, 1e-3, 10, true, false);
       Assert.Equal(0, new Response(deform).update());
@@ -162,14 +246,33 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { 0.2, 0.4, 0.6, 0.8, 1.0 }, steps.Select(s => Math.Round(s.load_fac, 12)));
       Assert.All(steps, s => Assert.True(s.overall_err < tol && s.n_iter > 0));
 
+      Assert.Equal(-(Sag(a, h0, P) - h0), Disp(model, 1, 0)[2], 8);
+      Assert.True(deform.converged());
+
+      // NonlinAnalyze_DynamicRelax.solve: a straight cable, which has no stiffness across to
+      // start Newton's iterations from, finds its sag by dynamic relaxation
+      var straight = new DeformBisec(Cable(a, 0, P), 5, tol, 30, 10, 1e-3, 10, true, false);
+      new Response(straight).update();
+      Assert.False(straight.converged());
+      var relaxed = Cable(a, 0, P);
+      var relax = new DynamicRelax(relaxed, 5, 10, 30, tol, 10, 1e-3, true, 1.0, 1.0, false);
+      Assert.Equal(0, new Response(relax).update());
+      Assert.True(relax.converged());
+      Assert.Equal(5, relax.solutionInfo().Count);
+      Assert.Equal(-Sag(a, 0, P), Disp(relaxed, 1, 0)[2], 6);
+    }
+
+    // the sag h of two bars of span 2 a and initial sag h0 that holds P at their joint:
+    // P = 2 N h / l with N = EA (l - L0) / L0
+    static double Sag(double a, double h0, double P)
+    {
       double L0 = Math.Sqrt(a * a + h0 * h0), lo = h0, hi = 1;
       for (int i = 0; i < 200; i++)
       {
         double h = (lo + hi) / 2, l = Math.Sqrt(a * a + h * h);
         if (2 * E * A * (l - L0) / L0 * h / l < P) lo = h; else hi = h;
       }
-      Assert.Equal(-(lo - h0), Disp(model, 1, 0)[2], 8);
-      Assert.True(deform.converged());
+      return lo;
     }
   
     // NonlinAnalyze_ArcLength.solve and _NewtonRaph: a shallow two-bar arch loaded beyond its
@@ -213,6 +316,23 @@ namespace Quadaria.Tests
         if (load(h) > P) lo = h; else hi = h;
       }
       Assert.Equal(lo - h0, Disp(model2, 1, 0)[2], 6);
+    }
+
+    // LargeDeform: form finding in increments of updated geometry, scaled to a target deflection;
+    // the found form is a model of its own.
+    [Fact]
+    public void FormFinderReachesTheTargetDeflection()
+    {
+      var model = Line(1, new[] { 0.0, 0, 0 }, new[] { 4.0, 0, 0 }, 8);
+      Fix(model, 0, All);
+      Load(model, 8, 0, 0, -1);
+      var finder = new FormFinder(model, 5);
+      finder.targetDeflection(1.0);
+      var form = finder.findForm();
+      Assert.InRange(finder.maxTotDeflection(), 0.99, 1.01);
+      Assert.Equal(0.0, model.node(8).z(), 12);
+      Assert.True(form.node(8).z() < -0.9 && form.node(8).x() < 4);
+      GC.KeepAlive(finder);
     }
 
     // Imperfection (Loads.Beam): a bow imperfection of a pinned column acts only in second order

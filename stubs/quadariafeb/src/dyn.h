@@ -46,7 +46,9 @@ struct DofMap {
   SpMat T;                          // global = T * node axes
   std::map<int, double> prescribed;
   std::vector<int> freeDofs, map;   // map: dof -> free index or -1
-  DofMap(const Model& m, int lc, const SpMat& K);
+  // free: dofs with stiffness (and with translations also the translations of every node of an
+  // element, which large displacements may stiffen) that no support prescribes
+  DofMap(const Model& m, int lc, const SpMat& K, bool translations = false);
   SpMat restrict(const SpMat& K) const;  // K in node axes restricted to the free dofs
   VecX restrict(const VecX& v) const;
 };
@@ -125,11 +127,12 @@ public:
 };
 
 // incremental load steps with Newton-Raphson equilibrium iterations in large displacements
-// (co-rotated line elements); a step that fails is bisected
+// (co-rotated line elements, total Lagrangian membranes; shells stay linear); a step that fails is
+// bisected
 class DeformBisec : public DeformNonLin {
 public:
   int nLoadSteps = 10, maxLimitIter = 10;
-  double limitTol = 1e-3;
+  double limitTol = 1e-3, reached = 0;  // reached: load factor of the last equilibrium found
   bool withThII = true;
   int analyze(int lcc) override;
   // internal forces (global) and tangent stiffness (node axes) at the displacements u
@@ -163,6 +166,18 @@ class DynamicRelax : public DeformBisec {
 public:
   double timeStep = 1, massFac = 1;
   bool solveLoadCase(int lc, const VecX& f, const std::map<int, double>& prescribed, VecX& u) override;
+};
+
+// form finding by updated geometry: the loads of load case 0 in nInc linear increments, the nodes
+// moved by each increment's displacements (scaled so that the largest total deflection reaches
+// target, if given)
+class FormFinder {
+public:
+  Model* model = nullptr;
+  int nInc = 1;
+  double target = -1, maxTot = 0;
+  std::unique_ptr<Model> result;
+  Model* findForm();
 };
 
 // buckling lengths of the line elements (y, z, lateral torsional): the user's where given (> 0), else
