@@ -181,7 +181,6 @@ API void CSharp_LicenseValidation_validate_license(void*, const char*, const cha
 API unsigned CSharp_LicenseValidation_error_flg(void*) { return 1; }
 API char* CSharp_LicenseValidation_error_msg(void*) { return swig::str(NO_LICENCE); }
 API char* CSharp_LicenseValidation_test_withErrorMsg(void*, void*) { return swig::str(NO_LICENCE); }
-API void CSharp_LicenseValidation_test__SWIG_1(void*, void*) { swig::raise(swig::Application, NO_LICENCE); }
 API void CSharp_LicenseValidation_unload(void*) {}
 API void* CSharp_LicenseValidation_license_info(void* p) { return &P<LicenseValidation>(p)->info; }
 API unsigned CSharp_LicenseValidation_supportHasExpired(void*, int) { return 1; }
