@@ -51,13 +51,13 @@ namespace Quadaria.Exporters.Speckle
   public static class Export
   {
     #region convert factors
-    private static double to_m       = UnitsConversionFactory.Conv().InOutConversion["m"].toUnit(1d);
-    private static double to_m2      = UnitsConversionFactory.Conv().InOutConversion["m2"].toUnit(1d);
+    internal static double to_m       = UnitsConversionFactory.Conv().InOutConversion["m"].toUnit(1d);
+    internal static double to_m2      = UnitsConversionFactory.Conv().InOutConversion["m2"].toUnit(1d);
     private static double to_m3      = UnitsConversionFactory.Conv().InOutConversion["m3"].toUnit(1d);
-    private static double to_m4      = UnitsConversionFactory.Conv().InOutConversion["m4"].toUnit(1d);
+    internal static double to_m4      = UnitsConversionFactory.Conv().InOutConversion["m4"].toUnit(1d);
     private static double to_m6      = UnitsConversionFactory.Conv().InOutConversion["m6"].toUnit(1d);
-    private static double to_kN      = UnitsConversionFactory.Conv().InOutConversion["kN"].toUnit(1d);
-    private static double to_kNm     = UnitsConversionFactory.Conv().InOutConversion["kNm"].toUnit(1d);
+    internal static double to_kN      = UnitsConversionFactory.Conv().InOutConversion["kN"].toUnit(1d);
+    internal static double to_kNm     = UnitsConversionFactory.Conv().InOutConversion["kNm"].toUnit(1d);
     private static double to_kN_m    = UnitsConversionFactory.Conv().InOutConversion["kN/m"].toUnit(1d);
     private static double to_kN_cm2  = UnitsConversionFactory.Conv().InOutConversion["kN/cm2"].toUnit(1d);
     private static double to_1_C     = UnitsConversionFactory.Conv().InOutConversion["1/C°"].toUnit(1d);
