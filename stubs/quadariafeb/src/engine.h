@@ -435,6 +435,7 @@ public:
   int numLC = 0;
   double forceToMass = 1;
   int kinematicModes = 0;
+  double softKill = 0;              // stiffness factor of soft-killed elements (design.cpp: BESO); 0 leaves them out
   // further global stiffness of an element that solve() adds to Element::stiffness() (dyn.cpp: geometric stiffness)
   std::function<MatX(const Element&)> extraStiffness;
   // further global nodal loads of an element in a load case that solve() adds (dyn.cpp: imperfections)

@@ -794,7 +794,7 @@ const std::vector<int>& ShellMesh::vertexes() const {
 // ---------------------------------------------------------------- model
 
 Model::Model(const Model& o)
-    : gravity(o.gravity), results(o.results), numLC(o.numLC), forceToMass(o.forceToMass), kinematicModes(o.kinematicModes) {
+    : gravity(o.gravity), results(o.results), numLC(o.numLC), forceToMass(o.forceToMass), kinematicModes(o.kinematicModes), softKill(o.softKill) {
   for (const auto& n : o.nodes) nodes.emplace_back(static_cast<Node*>(n->clone()));
   for (const auto& e : o.elems) {
     elems.emplace_back(static_cast<Element*>(e->clone()));
@@ -862,9 +862,10 @@ int Model::solve(const VectIndexes& lcs) {
   std::vector<Eigen::Triplet<double>> trip;
   VecX diag = VecX::Zero(nd);
   for (const auto& e : elems) {
-    if (!e->counts()) continue;
+    if (!e->counts() && !(e->active_ && softKill > 0)) continue;  // soft-killed: kept with softKill (design.cpp)
     MatX k = e->stiffness();
     if (extraStiffness) k += extraStiffness(*e);
+    if (!e->counts()) k *= softKill;
     int nn = (int)e->nodes.size();
     for (int a = 0; a < nn; a++)
       for (int i = 0; i < 6; i++)
