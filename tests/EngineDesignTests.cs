@@ -73,5 +73,74 @@ namespace Quadaria.Tests
       var beso = new BESODesigner(model, new Response(new Deform(model)), new VectIndexes { 0 }, 1, 1, 1, 1, 0.5, 1, 1);
       Assert.Equal(51, beso.optimize());
     }
+  
+
+    // a cantilever (or, pinned, a column) along x of n beams with a symmetric section
+    static Model Column(double L, int n, bool pinned, double Fx, double Fz)
+    {
+      var model = new Model(1);
+      var mat = new IsoMaterial(E, E / 2.6, E / 2.6, 78.5, Fy, Fy, Material.StrengthCriteria.mises, 1, 1.2e-5);
+      // A, Iyy, Izz, Ipp, .., Wel_y (both sides), iy, Wel_z, iz, alpha_y, alpha_z, Wpl_y, Wpl_z, Wt, Ay, Az, Cw
+      model.add(new Beam3DCroSecZSymm(mat, A, 1e-4, 2e-5, 1e-6, 1, 1, 0, -5e-4, 5e-4, 0.1, 2e-4, 0.045, 0.21, 0.34,
+        6e-4, 3e-4, 1e-5, 0.004, 0.006, 0, 0.34, 0) { swigCMemOwn = false });
+      for (int i = 0; i <= n; i++) model.add(new Node(L * i / n, 0, 0) { swigCMemOwn = false });
+      for (int i = 0; i < n; i++)
+        model.add(new Beam3D(model, model.node(i), model.node(i + 1), 0, 0, 1, null, null, 0, 0, 0) { swigCMemOwn = false });
+      var fixedDofs = pinned
+        ? new[] { (0, Node.DOF.x_t), (0, Node.DOF.y_t), (0, Node.DOF.z_t), (0, Node.DOF.x_r), (n, Node.DOF.y_t), (n, Node.DOF.z_t) }
+        : new[] { Node.DOF.x_t, Node.DOF.y_t, Node.DOF.z_t, Node.DOF.x_r, Node.DOF.y_r, Node.DOF.z_r }.Select(d => (0, d)).ToArray();
+      foreach (var (node, dof) in fixedDofs)
+        model.add(new BoundaryCondition(node, dof, BoundaryCondition.BCType.disp, 0) { swigCMemOwn = false });
+      model.node(n).add(new LoadPoint(new Vec3d(Fx, 0, Fz)) { swigCMemOwn = false }, 0);
+      Assert.Equal(0, new Response(new Deform(model)).update());
+      return model;
+    }
+
+    // the utilisation of an element of the model as Utilization_Beam asks for it
+    static UtilCheckerVisitor_EC3 Check(Model model, int elem, UtilChecker checker)
+    {
+      var forces = new CSForceCollection(model, new VectIndexes { 0 }, 5);
+      forces.update();
+      var element = model.element(elem);
+      checker.visitForUtilization(element, element.crosec(), forces);
+      var visitor = new UtilCheckerVisitor_EC3();
+      checker.accept(visitor);
+      return visitor;
+    }
+
+    // Utilization_Beam.solve: at the root of a cantilever under tension and a tip load, the
+    // elastic utilisation is sigma/f_y = (N/A + M/W_el)/f_y; the plastic one takes W_pl.
+    [Fact]
+    public void BeamUtilisationIsStressOverYield()
+    {
+      var model = Column(2, 4, false, 100, -10);
+      double sigN = 100 / A, sigM = 10 * 2 / 5e-4;
+      var elastic = Check(model, 0, new UtilChecker_EC3_Elastic(null, 1.0, 1.0, true, false));
+      Assert.Equal((sigN + sigM) / Fy, elastic.util.util(), 6);
+      Assert.Equal(sigN / Fy, elastic.util.bending_Y.fac_N, 6);
+      Assert.Equal(sigM / Fy, elastic.util.bending_Y.fac_My, 6);
+      Assert.Equal(sigN + sigM, elastic.util.stresses.sig_xx_max, 3);
+      Assert.Equal(sigN - sigM, elastic.util.stresses.sig_xx_min, 3);
+      Assert.Equal(10 / (0.006 * Fy / Math.Sqrt(3)), elastic.util.shear.fac_Vz, 6);
+
+      var plastic = Check(model, 0, new UtilChecker_EC3_Plastic(null, 1.1, 1.0, true, false));
+      Assert.Equal((100 / (A * Fy) + 20 / (6e-4 * Fy)) * 1.1, plastic.util.util(), 6);
+    }
+
+    // Utilization_Beam.solve with buckling lengths: a pinned column in compression buckles about
+    // its weak axis (curve b), chi from EN 1993-1-1 6.3.1.2 by hand.
+    [Fact]
+    public void CompressedColumnBucklesAboutTheWeakAxis()
+    {
+      const double L = 5, N = 200;
+      var model = Column(L, 4, true, -N, 0);
+      var visitor = Check(model, 1, new UtilChecker_EC3_Elastic(new BucklingLength(model), 1.0, 1.0, true, false));
+      double lambda = Math.Sqrt(A * Fy / (Math.PI * Math.PI * E * 2e-5 / (L * L)));
+      double phi = 0.5 * (1 + 0.34 * (lambda - 0.2) + lambda * lambda);
+      double chi = 1 / (phi + Math.Sqrt(phi * phi - lambda * lambda));
+      Assert.Equal(N / (chi * A * Fy), visitor.util.util(), 6);
+      Assert.Equal(chi, visitor.calc.chi_z, 6);
+      Assert.True(visitor.util.bending_Z.util() > visitor.util.bending_Y.util());
+    }
   }
 }

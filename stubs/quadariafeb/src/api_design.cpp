@@ -54,3 +54,128 @@ API void* CSharp_BESODesigner_history(void* p, int i) {
   GUARD(return new std::vector<bool>(P<BESODesigner>(p)->histories.at(i)), nullptr)
 }
 API void* CSharp_BESODesigner_weightsDitribution(void* p) { return new VectReal(P<BESODesigner>(p)->weights); }
+
+// ---------------------------------------------------------------- EC3 checks
+// The checkers (UtilChecker, UtilChecker_EC3_Simple_Elastic, _Elastic, _Plastic) are one class, as are
+// the visitors; the upcasts keep the pointer.
+
+API void* CSharp_new_CSForceCollection__SWIG_6(void* m, void* lcs, int n, double fac) {
+  GUARD(CSForceCollection* c = new CSForceCollection(); c->model = M(m);
+        c->lcs = *swig::ref<VectIndexes>(lcs, "VectIndexes"); c->nSamples = n; c->fac = fac; return c, nullptr)
+}
+API void* CSharp_new_CSForceCollection__SWIG_7(void* m, void* lcs, int n) {
+  return CSharp_new_CSForceCollection__SWIG_6(m, lcs, n, 1.0);
+}
+API void CSharp_delete_CSForceCollection(void* p) { delete P<CSForceCollection>(p); }
+// the forces are read from the model's results when a checker visits
+API void CSharp_CSForceCollection_update(void* p) {
+  GUARD(CSForceCollection* c = P<CSForceCollection>(p); if (!c->model->displacementsReady()) c->model->solve(c->lcs), )
+}
+
+static void* checker(void* bkl, double g0, double g1, bool sway, bool unsignedValues, bool plastic) {
+  UtilCheckerEC3* c = new UtilCheckerEC3();
+  c->bkl = P<BucklingLength>(bkl);
+  c->gammaM0 = g0;
+  c->gammaM1 = g1;
+  c->sway = sway;
+  c->unsignedValues = unsignedValues;
+  c->plastic = plastic;
+  return c;
+}
+API void* CSharp_new_UtilChecker_EC3_Elastic__SWIG_1(void* bkl, double g0, double g1, unsigned sway, unsigned uns) {
+  return checker(bkl, g0, g1, sway, uns, false);
+}
+API void* CSharp_new_UtilChecker_EC3_Elastic__SWIG_2(void* bkl, double g0, double g1, unsigned sway) {
+  return checker(bkl, g0, g1, sway, false, false);
+}
+API void* CSharp_new_UtilChecker_EC3_Plastic__SWIG_0(void* bkl, double g0, double g1, unsigned sway, unsigned uns) {
+  return checker(bkl, g0, g1, sway, uns, true);
+}
+API void* CSharp_new_UtilChecker_EC3_Plastic__SWIG_1(void* bkl, double g0, double g1, unsigned sway) {
+  return checker(bkl, g0, g1, sway, false, true);
+}
+API void* CSharp_UtilChecker_SWIGUpcast(void* p) { return p; }
+API void* CSharp_UtilChecker_EC3_Simple_Elastic_SWIGUpcast(void* p) { return p; }
+API void* CSharp_UtilChecker_EC3_Elastic_SWIGUpcast(void* p) { return p; }
+API void* CSharp_UtilChecker_EC3_Plastic_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_UtilChecker(void* p) { delete P<UtilCheckerEC3>(p); }
+API void CSharp_delete_UtilChecker_EC3_Simple_Elastic(void* p) { delete P<UtilCheckerEC3>(p); }
+API void CSharp_delete_UtilChecker_EC3_Elastic(void* p) { delete P<UtilCheckerEC3>(p); }
+API void CSharp_delete_UtilChecker_EC3_Plastic(void* p) { delete P<UtilCheckerEC3>(p); }
+API void CSharp_delete_CroSecVisitor_Utilization(void* p) { delete P<UtilCheckerEC3>(p); }
+API double CSharp_UtilChecker_visitForUtilization__SWIG_0(void* p, void* e, void* cs, void* forces) {
+  GUARD(return P<UtilCheckerEC3>(p)->visit(*swig::ref<Element>(e, "Element"), *swig::ref<ElementCroSec>(cs, "ElementCroSec"),
+                                           *swig::ref<CSForceCollection>(forces, "CSForceCollection")),
+        0.0)
+}
+API double CSharp_UtilChecker_utilization(void* p) { return P<UtilCheckerEC3>(p)->utilization; }
+API double CSharp_UtilChecker_utilization_signed(void* p) {
+  UtilCheckerEC3* c = P<UtilCheckerEC3>(p);
+  return c->compressive && !c->unsignedValues ? -c->utilization : c->utilization;
+}
+API unsigned CSharp_UtilChecker_compressive(void* p) { return B(P<UtilCheckerEC3>(p)->compressive); }
+// hands the details of the last visit to the visitor
+static void accept(void* p, void* v) {
+  UtilCheckerEC3* c = P<UtilCheckerEC3>(p);
+  UtilCheckerVisitorEC3* u = swig::ref<UtilCheckerVisitorEC3>(v, "UtilCheckerVisitor");
+  u->util = c->util;
+  u->calc = c->calc;
+}
+API void CSharp_UtilChecker_accept(void* p, void* v) { GUARD(accept(p, v), ) }
+API void CSharp_UtilChecker_EC3_Simple_Elastic_accept(void* p, void* v) { GUARD(accept(p, v), ) }
+API void CSharp_UtilChecker_EC3_Elastic_accept(void* p, void* v) { GUARD(accept(p, v), ) }
+API void CSharp_UtilChecker_EC3_Plastic_accept(void* p, void* v) { GUARD(accept(p, v), ) }
+
+API void* CSharp_new_UtilCheckerVisitor_EC3() { return new UtilCheckerVisitorEC3(); }
+API void* CSharp_UtilCheckerVisitor_EC3_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_UtilCheckerVisitor_EC3(void* p) { delete P<UtilCheckerVisitorEC3>(p); }
+API void CSharp_delete_UtilCheckerVisitor(void* p) { delete P<UtilCheckerVisitorEC3>(p); }
+API void* CSharp_UtilCheckerVisitor_EC3_util_get(void* p) { return &P<UtilCheckerVisitorEC3>(p)->util; }
+API void* CSharp_UtilCheckerVisitor_EC3_calc_get(void* p) { return &P<UtilCheckerVisitorEC3>(p)->calc; }
+
+API double CSharp_UtilDetailsEC3_util(void* p) { return P<UtilDetailsEC3>(p)->util(); }
+API void* CSharp_UtilDetailsEC3_bending_Y_get(void* p) { return &P<UtilDetailsEC3>(p)->bending_Y; }
+API void* CSharp_UtilDetailsEC3_bending_Z_get(void* p) { return &P<UtilDetailsEC3>(p)->bending_Z; }
+API void* CSharp_UtilDetailsEC3_shear_get(void* p) { return &P<UtilDetailsEC3>(p)->shear; }
+API void* CSharp_UtilDetailsEC3_stresses_get(void* p) { return &P<UtilDetailsEC3>(p)->stresses; }
+API void CSharp_delete_UtilDetailsEC3(void* p) { delete P<UtilDetailsEC3>(p); }
+API double CSharp_UtilBendingBeam_util(void* p) { return P<UtilBendingBeam>(p)->util(); }
+API double CSharp_UtilShearBeam_util(void* p) { return P<UtilShearBeam>(p)->util(); }
+API void CSharp_delete_UtilBendingBeam(void* p) { delete P<UtilBendingBeam>(p); }
+API void CSharp_delete_UtilShearBeam(void* p) { delete P<UtilShearBeam>(p); }
+API void CSharp_delete_StressesBeam(void* p) { delete P<StressesBeam>(p); }
+API void CSharp_delete_CalcDetailsEC3(void* p) { delete P<CalcDetailsEC3>(p); }
+
+#define GET(C, F, T) \
+  API T CSharp_##C##_##F##_get(void* p) { return P<C>(p)->F; }
+GET(UtilBendingBeam, fac_N, double)
+GET(UtilBendingBeam, fac_My, double)
+GET(UtilBendingBeam, fac_Mz, double)
+GET(UtilShearBeam, fac_Vy, double)
+GET(UtilShearBeam, fac_Vz, double)
+GET(UtilShearBeam, fac_Mt, double)
+GET(StressesBeam, sig_xx_max, double)
+GET(StressesBeam, sig_xx_min, double)
+GET(StressesBeam, tau_max, double)
+GET(CalcDetailsEC3, crosec_class, int)
+GET(CalcDetailsEC3, sample_point_ind, int)
+GET(CalcDetailsEC3, N_Rd, double)
+GET(CalcDetailsEC3, Vy_Rd, double)
+GET(CalcDetailsEC3, Vz_Rd, double)
+GET(CalcDetailsEC3, Mt_Rd, double)
+GET(CalcDetailsEC3, My_Rd, double)
+GET(CalcDetailsEC3, Mz_Rd, double)
+GET(CalcDetailsEC3, Mcr, double)
+GET(CalcDetailsEC3, Ncr_y, double)
+GET(CalcDetailsEC3, Ncr_z, double)
+GET(CalcDetailsEC3, psi_y, double)
+GET(CalcDetailsEC3, Cmy, double)
+GET(CalcDetailsEC3, Cmz, double)
+GET(CalcDetailsEC3, CmLT, double)
+GET(CalcDetailsEC3, chi_y, double)
+GET(CalcDetailsEC3, chi_z, double)
+GET(CalcDetailsEC3, chi_LT_mod, double)
+GET(CalcDetailsEC3, kyy, double)
+GET(CalcDetailsEC3, kzz, double)
+GET(CalcDetailsEC3, kyz, double)
+GET(CalcDetailsEC3, kzy, double)

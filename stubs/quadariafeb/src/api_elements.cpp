@@ -190,31 +190,43 @@ static void* beamSection(void* mat, double A, double Iyy, double Izz, double Iyz
   return c;
 }
 
+// keeps the section moduli (the smaller of two signed ones) and buckling curves of the design (design.cpp)
+static void* designValues(void* p, double Wy0, double Wy1, double Wz, double Wply, double Wplz, double ay, double az) {
+  Beam3DCroSec* c = static_cast<Beam3DCroSec*>(p);
+  c->Wely = std::min(std::abs(Wy0), std::abs(Wy1));
+  c->Welz = std::abs(Wz);
+  c->Wply = Wply;
+  c->Wplz = Wplz;
+  c->alphaY = ay;
+  c->alphaZ = az;
+  return c;
+}
 API void* CSharp_new_Beam3DCroSec__SWIG_1(void* mat, double A, double Iyy, double Izz, double Iyz, double Ipp, double,
                                           double, int family, double A1, double A2, double Cw) {
   return beamSection(mat, A, Iyy, Izz, Iyz, Ipp, A1, A2, Cw, family);
 }
 API void* CSharp_new_Beam3DCroSec_CHS__SWIG_2(void* mat, double, double, double A, double Iyy, double Izz, double Ipp,
-                                              double, double, int family, double, double, double, double, double,
-                                              double, double, double, double, double Ay, double Az, double Cw, double) {
-  return beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family);
+                                              double, double, int family, double Wy, double, double Wz, double, double ay,
+                                              double az, double Wply, double Wplz, double, double Ay, double Az, double Cw, double) {
+  return designValues(beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family), Wy, Wy, Wz, Wply, Wplz, ay, az);
 }
 API void* CSharp_new_Beam3DCroSec_RHS__SWIG_1(void* mat, double, double, double, double, double, double, double, double,
                                               double A, double Iyy, double Izz, double Ipp, double, double, int family,
-                                              double, double, double, double, double, double, double, double, double,
-                                              double, double Ay, double Az, double Cw, double) {
-  return beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family);
+                                              double Wy0, double Wy1, double, double Wz, double, double ay, double az,
+                                              double Wply, double Wplz, double, double Ay, double Az, double Cw, double) {
+  return designValues(beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family), Wy0, Wy1, Wz, Wply, Wplz, ay, az);
 }
 API void* CSharp_new_Beam3DCroSec_I__SWIG_2(void* mat, double, double, double, double, double, double, double, double,
                                             double A, double Iyy, double Izz, double Ipp, double, double, int family,
-                                            double, double, double, double, double, double, double, double, double,
-                                            double, double Ay, double Az, double Cw, double) {
-  return beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family);
+                                            double Wy0, double Wy1, double, double Wz, double, double ay, double az,
+                                            double Wply, double Wplz, double, double Ay, double Az, double Cw, double) {
+  return designValues(beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family), Wy0, Wy1, Wz, Wply, Wplz, ay, az);
 }
 API void* CSharp_new_Beam3DCroSecZSymm__SWIG_1(void* mat, double A, double Iyy, double Izz, double Ipp, double, double,
-                                               int family, double, double, double, double, double, double, double,
-                                               double, double, double, double Ay, double Az, double Cw, double, double) {
-  return beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family);
+                                               int family, double Wy0, double Wy1, double, double Wz, double, double ay,
+                                               double az, double Wply, double Wplz, double, double Ay, double Az, double Cw,
+                                               double, double) {
+  return designValues(beamSection(mat, A, Iyy, Izz, 0, Ipp, Ay, Az, Cw, family), Wy0, Wy1, Wz, Wply, Wplz, ay, az);
 }
 
 #define CROSEC_GETTERS(C)                                                                                 \

@@ -143,3 +143,84 @@ int BESODesigner::optimize() {
 }
 
 }  // namespace feb
+
+namespace feb {
+
+// ---------------------------------------------------------------- EC3 checks
+
+// reduction factor of flexural buckling (EN 1993-1-1, 6.3.1.2)
+static double chi(double lambda, double alpha) {
+  if (lambda <= 0.2) return 1;
+  double phi = 0.5 * (1 + alpha * (lambda - 0.2) + lambda * lambda);
+  return std::min(1.0, 1 / (phi + std::sqrt(phi * phi - lambda * lambda)));
+}
+
+double UtilCheckerEC3::visit(const Element& e, const ElementCroSec& cs, const CSForceCollection& forces) {
+  util = UtilDetailsEC3();
+  calc = CalcDetailsEC3();
+  utilization = 0;
+  compressive = false;
+  auto* l = dynamic_cast<const ElementStraightLine*>(&e);
+  auto* b = dynamic_cast<const Beam3DCroSec*>(&cs);
+  if (!l || !b || !b->mat || b->A <= 0) return 0;
+  double fy = b->mat->ft[0], E = b->mat->young();
+  double Wy = plastic && b->Wply > 0 ? b->Wply : b->Wely, Wz = plastic && b->Wplz > 0 ? b->Wplz : b->Welz;
+  calc.crosec_class = plastic ? 1 : 3;
+  calc.N_Rd = b->A * fy / gammaM0;
+  calc.My_Rd = Wy * fy / gammaM0;
+  calc.Mz_Rd = Wz * fy / gammaM0;
+  double fv = fy / std::sqrt(3.0) / gammaM0;
+  calc.Vy_Rd = (b->Ay > 0 ? b->Ay : b->A) * fv;
+  calc.Vz_Rd = (b->Az > 0 ? b->Az : b->A) * fv;
+  // buckling about y and z with the lengths of the element's chain
+  double ly = 0, lz = 0;
+  if (bkl && e.ind_ >= 0 && e.ind_ < (int)bkl->y.size()) {
+    ly = bkl->y[e.ind_];
+    lz = bkl->z[e.ind_];
+  }
+  calc.Ncr_y = ly > 0 ? M_PI * M_PI * E * b->Iyy / (ly * ly) : 0;
+  calc.Ncr_z = lz > 0 ? M_PI * M_PI * E * b->Izz / (lz * lz) : 0;
+  calc.chi_y = calc.Ncr_y > 0 ? chi(std::sqrt(b->A * fy / calc.Ncr_y), b->alphaY) : 1;
+  calc.chi_z = calc.Ncr_z > 0 ? chi(std::sqrt(b->A * fy / calc.Ncr_z), b->alphaZ) : 1;
+  double NbY = calc.chi_y * b->A * fy / gammaM1, NbZ = calc.chi_z * b->A * fy / gammaM1;
+  double MyB = Wy * fy / gammaM1, MzB = Wz * fy / gammaM1;
+  auto ratio = [](double s, double r) { return r > 0 ? std::abs(s) / r : (s != 0 ? HUGE_VAL : 0.0); };
+
+  int n = std::max(2, forces.nSamples), k = 0;
+  double L = l->length();
+  double best = -1;
+  for (int lc : forces.lcs)
+    for (int i = 0; i < n; i++, k++) {
+      PointState s = l->state(lc, L * i / (n - 1));
+      double N = s.f[0] * forces.fac, Vy = s.f[1] * forces.fac, Vz = s.f[2] * forces.fac, My = s.f[4] * forces.fac,
+             Mz = s.f[5] * forces.fac;
+      double sN = N / b->A, sM = (Wy > 0 ? std::abs(My) / Wy : 0) + (Wz > 0 ? std::abs(Mz) / Wz : 0);
+      util.stresses.sig_xx_max = std::max(util.stresses.sig_xx_max, sN + sM);
+      util.stresses.sig_xx_min = std::min(util.stresses.sig_xx_min, sN - sM);
+      double tau = std::max(std::abs(Vy) / (b->Ay > 0 ? b->Ay : b->A), std::abs(Vz) / (b->Az > 0 ? b->Az : b->A));
+      util.stresses.tau_max = std::max(util.stresses.tau_max, tau);
+
+      UtilDetailsEC3 u;
+      u.section = ratio(N, calc.N_Rd) + ratio(My, calc.My_Rd) + ratio(Mz, calc.Mz_Rd);
+      u.shear.fac_Vy = ratio(Vy, calc.Vy_Rd);
+      u.shear.fac_Vz = ratio(Vz, calc.Vz_Rd);
+      u.bending_Y = u.bending_Z = {ratio(N, calc.N_Rd), ratio(My, calc.My_Rd), ratio(Mz, calc.Mz_Rd)};
+      if (N < 0 && (calc.Ncr_y > 0 || calc.Ncr_z > 0)) {
+        u.bending_Y = {ratio(N, NbY), ratio(My, MyB), ratio(Mz, MzB)};
+        u.bending_Z = {ratio(N, NbZ), ratio(My, MyB), ratio(Mz, MzB)};
+      }
+      double v = u.util();
+      if (v > best) {
+        best = v;
+        UtilDetailsEC3 keep = util;
+        util = u;
+        util.stresses = keep.stresses;
+        calc.sample_point_ind = k;
+        compressive = N < 0;
+      }
+    }
+  utilization = std::max(0.0, best);
+  return utilization;
+}
+
+}  // namespace feb

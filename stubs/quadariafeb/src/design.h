@@ -1,4 +1,4 @@
-// Stand-in of the native finite-element engine (libquadaria): design and optimisation (BESO).
+// Stand-in of the native finite-element engine (libquadaria): design and optimisation (BESO, EC3 checks).
 //
 // BESO (bi-directional evolutionary structural optimisation) removes and re-adds groups of elements
 // by the strain energy they carry per volume, until the volume of the groups reaches the target
@@ -7,6 +7,7 @@
 // the displacements of their nodes, so that they can come back.
 #pragma once
 
+#include "dyn.h"
 #include "engine.h"
 
 namespace feb {
@@ -56,6 +57,64 @@ public:
   ~BESODesigner();
   // 0 when done, 51 when the groups have no volume, else the error of the analysis
   int optimize();
+};
+
+// ---------------------------------------------------------------- cross-section checks (EN 1993-1-1)
+//
+// The checker takes the section forces of an element at nSamples points of each load case of a
+// CSForceCollection and measures them against the resistances of a cross section (the element's or
+// a candidate's): stresses N/A + M/W against f_y (elastic) or the plastic interaction, shear
+// against the plastic shear resistance, and, for elements in compression with a buckling length,
+// flexural buckling about y and z (buckling curves of the section). The largest one counts.
+
+class CSForceCollection {
+public:
+  Model* model = nullptr;
+  VectIndexes lcs;
+  int nSamples = 2;
+  double fac = 1;
+};
+
+struct UtilBendingBeam {
+  double fac_N = 0, fac_My = 0, fac_Mz = 0;
+  double util() const { return fac_N + fac_My + fac_Mz; }
+};
+struct UtilShearBeam {
+  double fac_Vy = 0, fac_Vz = 0, fac_Mt = 0;
+  double util() const { return std::max(fac_Vy, std::max(fac_Vz, fac_Mt)); }
+};
+struct StressesBeam {
+  double sig_xx_max = 0, sig_xx_min = 0, tau_max = 0;
+};
+struct UtilDetailsEC3 {
+  UtilBendingBeam bending_Y, bending_Z;  // interaction with buckling about y (z)
+  UtilShearBeam shear;
+  StressesBeam stresses;
+  double section = 0;                    // resistance of the section without buckling
+  double util() const { return std::max(std::max(section, shear.util()), std::max(bending_Y.util(), bending_Z.util())); }
+};
+struct CalcDetailsEC3 {
+  int crosec_class = 3, sample_point_ind = 0;
+  double N_Rd = 0, Vy_Rd = 0, Vz_Rd = 0, Mt_Rd = 0, My_Rd = 0, Mz_Rd = 0, Mcr = 0, Ncr_y = 0, Ncr_z = 0, psi_y = 1, Cmy = 1,
+         Cmz = 1, CmLT = 1, chi_y = 1, chi_z = 1, chi_LT_mod = 1, kyy = 1, kzz = 1, kyz = 1, kzy = 1;
+};
+
+class UtilCheckerEC3 {
+public:
+  const BucklingLength* bkl = nullptr;  // no buckling without
+  double gammaM0 = 1, gammaM1 = 1;
+  bool sway = true, plastic = false, unsignedValues = false;
+  UtilDetailsEC3 util;
+  CalcDetailsEC3 calc;
+  double utilization = 0;
+  bool compressive = false;
+  // the largest utilisation of the element with the cross section cs over the collection's load cases
+  double visit(const Element& e, const ElementCroSec& cs, const CSForceCollection& forces);
+};
+
+struct UtilCheckerVisitorEC3 {
+  UtilDetailsEC3 util;
+  CalcDetailsEC3 calc;
 };
 
 }  // namespace feb

@@ -72,6 +72,8 @@ public:
 class Beam3DCroSec : public ElementCroSec {
 public:
   double A = 0, Iyy = 0, Izz = 0, Iyz = 0, Ipp = 0, zpos = 1, zneg = 1, Ay = 0, Az = 0, Cw = 0;
+  // elastic and plastic section moduli and buckling-curve imperfection factors, for design (design.cpp)
+  double Wely = 0, Welz = 0, Wply = 0, Wplz = 0, alphaY = 0.49, alphaZ = 0.49;
   DeepCloneable* clone() const override { return new Beam3DCroSec(*this); }
 };
 
