@@ -142,5 +142,44 @@ namespace Quadaria.Tests
       Assert.Equal(chi, visitor.calc.chi_z, 6);
       Assert.True(visitor.util.bending_Z.util() > visitor.util.bending_Y.util());
     }
+  
+
+    // OptiCroSec.solve: a cantilever's sections come from a family of three (areas and moduli
+    // scaled by 1, 2, 4); the optimiser takes the lightest one that carries the tip load within the
+    // target utilisation, and a larger one when the load grows.
+    [Theory]
+    [InlineData(5.0, 0)]    // sigma = 5*2/(5e-4 s) / f_y: s = 1 gives 0.085
+    [InlineData(100.0, 1)]  // s = 1: 1.70, s = 2: 0.85
+    [InlineData(300.0, 2)]  // s = 2: 2.55, s = 4: 1.28 (too weak, the largest)
+    public void OptimiserPicksALargerSectionForALargerLoad(double load, int expected)
+    {
+      var model = Column(2, 2, false, 0, -load);
+      model.add(new LoadCaseCombination(0, 1) { swigCMemOwn = false });
+      var mat = model.element(0).crosec().material();
+      var family = new Beam3D_CSFamily();
+      foreach (int k in new[] { 4, 1, 2 })
+        family.add(new Beam3DCroSecZSymm(mat, A * k, 1e-4 * k, 2e-5 * k, 1e-6, 1, 1, 0, -5e-4 * k, 5e-4 * k, 0.1, 2e-4 * k,
+          0.045, 0.21, 0.34, 6e-4 * k, 3e-4 * k, 1e-5, 0.004 * k, 0.006 * k, 0, 0.34, 0) { swigCMemOwn = false }, k);
+      var lines = new VectElemStraightLine();
+      for (int i = 0; i < 2; i++) lines.Add(model.element(i).asElementStraightLine());
+      var checker = new UtilChecker_EC3_Elastic(new BucklingLength(model), 1.0, 1.0, true);
+      var opti = new CSOptiElementBeam(lines, family, checker, 1.0) { swigCMemOwn = false };
+      var uls = new CalculationFlow();
+      var step = new DeformThIStep(new VectIndexes { 0 }, false, 2);
+      step.swigCMemOwn = !uls.try_merge(step);
+      var optiModel = new CSOptiModelLCC(model, uls, new CalculationFlow(), new CalculationFlow(), 2, 5, 0, 0, 0, 0,
+        new VectVec3d(), new VectVec3d(), new VectReal { 0 });
+      optiModel.add(opti);
+
+      int tooWeak = optiModel.optimize();
+
+      Assert.Equal(new[] { 1, 2, 4 }[expected], opti.optiCrosecUid());
+      Assert.Equal(expected == 2 ? 1 : 0, tooWeak);
+      Assert.Equal(tooWeak, optiModel.insufficientULSCroSecElems().Count);
+      // the model carries the chosen section: the tip deflects by F L^3 / 3 E I (and a little shear)
+      Assert.Equal(0, new Response(new Deform(model)).update());
+      double bending = load * 8 / (3 * E * 1e-4 * new[] { 1, 2, 4 }[expected]);
+      Assert.InRange(-model.node(2).nodeState(model, 0).disp_trans_global().z() / bending, 1.0, 1.05);
+    }
   }
 }

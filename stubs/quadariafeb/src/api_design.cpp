@@ -179,3 +179,74 @@ GET(CalcDetailsEC3, kyy, double)
 GET(CalcDetailsEC3, kzz, double)
 GET(CalcDetailsEC3, kyz, double)
 GET(CalcDetailsEC3, kzy, double)
+
+// ---------------------------------------------------------------- cross-section optimisation
+
+API void* CSharp_new_Beam3D_CSFamily() { return new CSFamily(); }
+API void* CSharp_new_TriShell3D_CSFamily() { return new CSFamily(); }
+API void* CSharp_Beam3D_CSFamily_SWIGUpcast(void* p) { return p; }
+API void* CSharp_TriShell3D_CSFamily_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_Beam3D_CSFamily(void* p) { delete P<CSFamily>(p); }
+API void CSharp_delete_TriShell3D_CSFamily(void* p) { delete P<CSFamily>(p); }
+API void CSharp_delete_CSFamily(void* p) { delete P<CSFamily>(p); }
+API void CSharp_Beam3D_CSFamily_add__SWIG_0(void* p, void* cs, int uid) {
+  GUARD(P<CSFamily>(p)->add(swig::ref<ElementCroSec>(cs, "ElementCroSec"), uid), )
+}
+API void CSharp_TriShell3D_CSFamily_add__SWIG_0(void* p, void* cs, int uid) { CSharp_Beam3D_CSFamily_add__SWIG_0(p, cs, uid); }
+API void CSharp_CSFamily_add__SWIG_0(void* p, void* cs, int uid) { CSharp_Beam3D_CSFamily_add__SWIG_0(p, cs, uid); }
+API int CSharp_CSFamily_size(void* p) { return (int)P<CSFamily>(p)->items.size(); }
+
+static int nextUid = 0;
+API void* CSharp_new_CSOptiElementBeam__SWIG_0(void* lines, void* family, void* checker, double target) {
+  GUARD(CSOptiElement* e = new CSOptiElement();
+        for (auto* l : *swig::ref<std::vector<ElementStraightLine*>>(lines, "VectElemStraightLine")) e->elems.push_back(l);
+        e->family = swig::ref<CSFamily>(family, "CSFamily"); e->checker = swig::ref<UtilCheckerEC3>(checker, "UtilChecker");
+        e->target = target; e->uid = nextUid++; return e, nullptr)
+}
+API void* CSharp_CSOptiElementBeam_SWIGUpcast(void* p) { return p; }
+API void* CSharp_CSOptiElement_FamilyBased_SWIGUpcast(void* p) { return p; }
+API void* CSharp_DeformOptiElement_FamilyBased_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_DeformOptiElement_FamilyBased(void* p) { delete P<CSOptiElement>(p); }
+API void CSharp_delete_CSOptiElementBeam(void* p) { delete P<CSOptiElement>(p); }
+API void CSharp_delete_CSOptiElement_FamilyBased(void* p) { delete P<CSOptiElement>(p); }
+API void CSharp_delete_CSOptiElement(void* p) { delete P<CSOptiElement>(p); }
+API int CSharp_CSOptiElement_Uid(void* p) { return P<CSOptiElement>(p)->uid; }
+// uid of the chosen member of the family (-1 before the optimisation)
+API int CSharp_CSOptiElement_optiCrosecUid(void* p) {
+  CSOptiElement* e = P<CSOptiElement>(p);
+  return e->chosen < 0 ? -1 : e->family->items[e->chosen].second;
+}
+API int CSharp_DeformOptiElement_FamilyBased_optiCrosecUid(void* p) { return CSharp_CSOptiElement_optiCrosecUid(p); }
+API unsigned CSharp_CSOptiElement_crosecHasChanged(void* p) { return B(P<CSOptiElement>(p)->changed); }
+
+static CalculationStep* step(void* p) { return P<CalculationStep>(p); }
+API void* CSharp_new_CSOptiModelLCC__SWIG_0(void* m, void* uls, void* sls, void* virt, int nSamples, int ulsIter,
+                                           int slsIter, int slsIncs, double target, double tol, void* dirs, void* planes,
+                                           void* work) {
+  GUARD(CSOptiModelLCC* o = new CSOptiModelLCC(); o->model = M(m); o->uls = step(uls); o->sls = step(sls);
+        o->virt = step(virt); o->nSamples = nSamples; o->ulsIter = ulsIter; o->slsIter = slsIter; o->slsIncs = slsIncs;
+        o->targetDeform = target; o->tol = tol;
+        if (dirs) o->dirs = *P<std::vector<Vec3>>(dirs); if (planes) o->planes = *P<std::vector<Vec3>>(planes);
+        if (work) o->work = *P<VectReal>(work); return o, nullptr)
+}
+API void CSharp_delete_CSOptiModelLCC(void* p) { delete P<CSOptiModelLCC>(p); }
+API void CSharp_CSOptiModelLCC_add(void* p, void* e) {
+  GUARD(P<CSOptiModelLCC>(p)->elems.push_back(swig::ref<CSOptiElement>(e, "CSOptiElement")), )
+}
+API int CSharp_CSOptiModelLCC_optimize(void* p) { GUARD(return P<CSOptiModelLCC>(p)->optimize(), -1) }
+API double CSharp_CSOptiModelLCC_disp_target_violation(void* p) { return P<CSOptiModelLCC>(p)->violation; }
+API void* CSharp_CSOptiModelLCC_insufficientULSCroSecElems(void* p) {
+  return new std::vector<const CSOptiElement*>(P<CSOptiModelLCC>(p)->insufficientULS);
+}
+API void* CSharp_CSOptiModelLCC_unconvergedULSCroSecElems(void* p) {
+  return new std::vector<const CSOptiElement*>(P<CSOptiModelLCC>(p)->unconvergedULS);
+}
+API void* CSharp_CSOptiModelLCC_insufficientSLSCroSecElems(void* p) {
+  return new std::vector<const CSOptiElement*>(P<CSOptiModelLCC>(p)->insufficientSLS);
+}
+API unsigned CSharp_VectConstCSOptiElem_size(void* p) { return (unsigned)P<std::vector<const CSOptiElement*>>(p)->size(); }
+API void* CSharp_VectConstCSOptiElem_getitem(void* p, int i) {
+  GUARD(return const_cast<CSOptiElement*>(P<std::vector<const CSOptiElement*>>(p)->at(i)), nullptr)
+}
+API void* CSharp_VectConstCSOptiElem_getitemcopy(void* p, int i) { return CSharp_VectConstCSOptiElem_getitem(p, i); }
+API void CSharp_delete_VectConstCSOptiElem(void* p) { delete P<std::vector<const CSOptiElement*>>(p); }

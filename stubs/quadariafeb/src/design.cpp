@@ -224,3 +224,148 @@ double UtilCheckerEC3::visit(const Element& e, const ElementCroSec& cs, const CS
 }
 
 }  // namespace feb
+
+namespace feb {
+
+// ---------------------------------------------------------------- cross-section optimisation
+
+static double sectionWeight(const ElementCroSec* cs) {
+  auto* b = dynamic_cast<const Beam3DCroSec*>(cs);
+  auto* s = dynamic_cast<const Surface3DCroSec*>(cs);
+  double g = cs->mat && cs->mat->gamma > 0 ? cs->mat->gamma : 1;
+  return b ? b->A * g : s ? s->thickness() * g : 0;
+}
+
+void CSFamily::add(ElementCroSec* cs, int uid) {
+  auto at = std::upper_bound(items.begin(), items.end(), sectionWeight(cs),
+                             [](double w, const std::pair<ElementCroSec*, int>& i) { return w < sectionWeight(i.first); });
+  items.insert(at, std::make_pair(cs, uid));
+}
+
+double CSOptiElement::mass(int item) const {
+  double l = 0;
+  for (auto* e : elems) l += e->isLine() ? static_cast<ElementStraightLine*>(e)->length() : 0;
+  return sectionWeight(family->items.at(item).first) * l;
+}
+
+double CSOptiElement::utilization(int item, const CSForceCollection& forces) const {
+  double u = 0;
+  for (auto* e : elems) u = std::max(u, checker->visit(*e, *family->items.at(item).first, forces));
+  return u;
+}
+
+void CSOptiModelLCC::assign(CSOptiElement& e, int item) {
+  e.changed = e.changed || item != e.chosen;
+  e.chosen = item;
+  ElementCroSec* cs = e.family->items.at(item).first;
+  auto it = inModel_.find(cs);
+  if (it == inModel_.end()) {
+    ElementCroSec* c = static_cast<ElementCroSec*>(cs->clone());
+    c->ind = (int)model->crosecs.size();
+    model->crosecs.emplace_back(c);
+    it = inModel_.emplace(cs, c->ind).first;
+  }
+  for (auto* el : e.elems) el->cs = it->second;
+}
+
+int CSOptiModelLCC::optimize() {
+  CalculationContext ctx;
+  ctx.model = model;
+  std::vector<CSOptiElement*> act;
+  for (auto* e : elems)
+    if (e->family && !e->family->items.empty() && e->checker) act.push_back(e);
+  insufficientULS.clear();
+  unconvergedULS.clear();
+  insufficientSLS.clear();
+  violation = 0;
+
+  // ULS: lightest sufficient member under the forces of the last analysis
+  if (uls && !uls->loadCaseInds(*model).empty()) {
+    CSForceCollection forces;
+    forces.model = model;
+    forces.lcs = uls->loadCaseInds(*model);
+    forces.nSamples = nSamples;
+    for (int it = 0; it < ulsIter; it++) {
+      uls->tryExecute(&ctx, {});
+      bool changed = false;
+      insufficientULS.clear();
+      for (auto* e : act) {
+        e->changed = false;
+        int n = (int)e->family->items.size(), pick = n - 1;
+        for (int i = 0; i < n; i++)
+          if (e->utilization(i, forces) <= e->target) {
+            pick = i;
+            break;
+          }
+        if (e->utilization(pick, forces) > e->target) insufficientULS.push_back(e);
+        assign(*e, pick);
+        changed = changed || e->changed;
+      }
+      unconvergedULS.clear();
+      if (!changed) break;
+      if (it == ulsIter - 1)
+        for (auto* e : act)
+          if (e->changed) unconvergedULS.push_back(e);
+    }
+  }
+  for (auto* e : act) {
+    if (e->chosen < 0) assign(*e, 0);
+    e->minSLS = e->chosen;
+  }
+
+  // SLS: the members with the most strain energy per weight grow until the displacements meet the target
+  if (sls && targetDeform > 0 && !sls->loadCaseInds(*model).empty()) {
+    std::vector<std::unique_ptr<Vec3dProjector>> owned;
+    std::vector<Vec3dProjector*> projectors;
+    for (const Vec3& d : dirs) {
+      auto* p = new Vec3DProjectorOnVec3d();
+      p->d = d.normalized();
+      owned.emplace_back(p);
+      projectors.push_back(p);
+    }
+    for (const Vec3& n : planes) {
+      auto* p = new Vec3DProjectorOnPlane();
+      p->n = n.normalized();
+      owned.emplace_back(p);
+      projectors.push_back(p);
+    }
+    VectIndexes lcs = sls->loadCaseInds(*model);
+    auto maxDisp = [&]() {
+      sls->tryExecute(&ctx, projectors);
+      double m = 0;
+      for (const auto& v : sls->maxDisp)
+        for (double d : v) m = std::max(m, d);
+      return m;
+    };
+    double d = maxDisp();
+    for (int it = 0; it < slsIter && d > targetDeform * (1 + tol); it++) {
+      std::vector<std::pair<double, CSOptiElement*>> rank;
+      for (auto* e : act) {
+        if (e->chosen + 1 >= (int)e->family->items.size()) continue;
+        double en = 0;
+        for (auto* el : e->elems)
+          if (auto* l = dynamic_cast<ElementStraightLine*>(el))
+            for (int lc : lcs) {
+              double a = 0, b = 0;
+              l->energies(lc, a, b);
+              en += a + b;
+            }
+        double m = e->mass(e->chosen);
+        rank.emplace_back(m > 0 ? en / m : en, e);
+      }
+      if (rank.empty()) break;
+      std::sort(rank.begin(), rank.end(), [](const auto& a, const auto& b) { return a.first > b.first; });
+      size_t grow = std::max<size_t>(1, rank.size() / std::max(2, slsIncs));
+      for (size_t k = 0; k < grow; k++) assign(*rank[k].second, rank[k].second->chosen + 1);
+      d = maxDisp();
+    }
+    violation = std::max(0.0, d - targetDeform);
+    if (violation > targetDeform * tol)
+      for (auto* e : act)
+        if (e->chosen + 1 >= (int)e->family->items.size()) insufficientSLS.push_back(e);
+  }
+  model->clearResults();
+  return (int)insufficientULS.size();
+}
+
+}  // namespace feb

@@ -1,4 +1,4 @@
-// Stand-in of the native finite-element engine (libquadaria): design and optimisation (BESO, EC3 checks).
+// Stand-in of the native finite-element engine (libquadaria): design and optimisation (BESO, EC3 checks, cross-section optimisation).
 //
 // BESO (bi-directional evolutionary structural optimisation) removes and re-adds groups of elements
 // by the strain energy they carry per volume, until the volume of the groups reaches the target
@@ -115,6 +115,50 @@ public:
 struct UtilCheckerVisitorEC3 {
   UtilDetailsEC3 util;
   CalcDetailsEC3 calc;
+};
+
+// ---------------------------------------------------------------- cross-section optimisation
+//
+// Each optimisation element (a group of elements that share one section) takes from its family the
+// lightest member whose utilisation under the forces of the last analysis stays within the target;
+// the model is analysed again and the choice repeated until no section changes (ULS). Then, with a
+// displacement target, the members whose strain energy per weight is largest grow one step at a time
+// until the target is met (SLS).
+
+class CSFamily {
+public:
+  std::vector<std::pair<ElementCroSec*, int>> items;  // section and its uid, lightest first
+  void add(ElementCroSec* cs, int uid);
+};
+
+class CSOptiElement {
+public:
+  std::vector<Element*> elems;
+  CSFamily* family = nullptr;
+  UtilCheckerEC3* checker = nullptr;
+  double target = 1;
+  int chosen = -1, uid = 0, minSLS = 0;
+  bool changed = false;
+  double mass(int item) const;
+  double utilization(int item, const CSForceCollection& forces) const;
+};
+
+class CSOptiModelLCC {
+public:
+  Model* model = nullptr;
+  CalculationStep *uls = nullptr, *sls = nullptr, *virt = nullptr;
+  int nSamples = 2, ulsIter = 0, slsIter = 0, slsIncs = 0;
+  double targetDeform = 0, tol = 0, violation = 0;
+  std::vector<Vec3> dirs, planes;
+  VectReal work;
+  std::vector<CSOptiElement*> elems;
+  std::vector<const CSOptiElement*> insufficientULS, unconvergedULS, insufficientSLS;
+  // number of sections that need to be larger than their family's largest
+  int optimize();
+
+private:
+  std::map<ElementCroSec*, int> inModel_;
+  void assign(CSOptiElement& e, int item);
 };
 
 }  // namespace feb

@@ -170,6 +170,7 @@ SWIG_VECTOR_SEARCH(VectVec3dProjector, void*)
 SWIG_VECTOR(VectJointDof, JointDOF, void*, OBJ_IN(JointDOF), OBJ_COPY(JointDOF), OBJ_REF(JointDOF))
 SWIG_VECTOR(VectSurface3DSigEps, Surface3DSigEps, void*, OBJ_IN(Surface3DSigEps), OBJ_COPY(Surface3DSigEps),
             OBJ_REF(Surface3DSigEps))
+SWIG_VECTOR(VectElemStraightLine, ElementStraightLine*, void*, PTR_IN(ElementStraightLine), PTR_OUT, PTR_OUT)  // api_design.cpp
 SWIG_VECTOR(VectBool, bool, unsigned, ID, ID, ID)  // BESO histories (api_design.cpp)
 SWIG_VECTOR_SEARCH(VectBool, unsigned)
 SWIG_VECTOR(VectSolutionInfo, SolutionInfo, void*, OBJ_IN(SolutionInfo), OBJ_COPY(SolutionInfo), OBJ_REF(SolutionInfo))
