@@ -181,5 +181,32 @@ namespace Quadaria.Tests
       double bending = load * 8 / (3 * E * 1e-4 * new[] { 1, 2, 4 }[expected]);
       Assert.InRange(-model.node(2).nodeState(model, 0).disp_trans_global().z() / bending, 1.0, 1.05);
     }
+  
+
+    // Utilization_Shell.solve: a membrane strip stretched by a prescribed end displacement carries
+    // sigma_x = E u / L alone; its von Mises stress over f_y is the utilisation of both triangles.
+    [Fact]
+    public void ShellUtilisationIsVonMisesOverYield()
+    {
+      const double u = 5e-4, t = 0.002;
+      var model = new Model(1);
+      var mat = new IsoMaterial(E, E / 2.6, E / 2.6, 78.5, Fy, Fy, Material.StrengthCriteria.mises, 1, 1.2e-5);
+      var cs = new Surface3DCroSec { swigCMemOwn = false };
+      cs.addLayer(new Surface3DCroSecLayer(mat, t, false, 0, 0) { swigCMemOwn = false });
+      model.add(cs);
+      foreach (var p in new[] { new[] { 0.0, 0 }, new[] { 1.0, 0 }, new[] { 1.0, 0.5 }, new[] { 0.0, 0.5 } })
+        model.add(new Node(p[0], p[1], 0) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(1), model.node(2), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      model.add(new TriMembrane3D(model, model.node(0), model.node(2), model.node(3), 0, new Vec3d(1, 0, 0)) { swigCMemOwn = false });
+      foreach (var (node, dof, v) in new[] { (0, Node.DOF.x_t, 0.0), (0, Node.DOF.y_t, 0.0), (3, Node.DOF.x_t, 0.0),
+        (1, Node.DOF.x_t, u), (2, Node.DOF.x_t, u), (0, Node.DOF.z_t, 0.0), (1, Node.DOF.z_t, 0.0), (2, Node.DOF.z_t, 0.0), (3, Node.DOF.z_t, 0.0) })
+        model.add(new BoundaryCondition(node, dof, BoundaryCondition.BCType.disp, v) { swigCMemOwn = false });
+      Assert.Equal(0, new Response(new Deform(model)).update());
+
+      var forces = new CSForceCollection(model, new VectIndexes { 0 }, 0);
+      var checker = new UtilChecker_EC3_Simple_Elastic(null, false);
+      for (int i = 0; i < 2; i++)
+        Assert.Equal(E * u / Fy, checker.visitForUtilization(model.element(i), model.element(i).crosec(), forces), 6);
+    }
   }
 }

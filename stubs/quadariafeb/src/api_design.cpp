@@ -82,6 +82,10 @@ static void* checker(void* bkl, double g0, double g1, bool sway, bool unsignedVa
   c->plastic = plastic;
   return c;
 }
+API void* CSharp_new_UtilChecker_EC3_Simple_Elastic__SWIG_0(void* bkl, unsigned uns) {
+  return checker(bkl, 1, 1, true, uns, false);
+}
+API void* CSharp_new_UtilChecker_EC3_Simple_Elastic__SWIG_1(void* bkl) { return checker(bkl, 1, 1, true, false, false); }
 API void* CSharp_new_UtilChecker_EC3_Elastic__SWIG_1(void* bkl, double g0, double g1, unsigned sway, unsigned uns) {
   return checker(bkl, g0, g1, sway, uns, false);
 }

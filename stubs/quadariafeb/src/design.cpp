@@ -155,11 +155,34 @@ static double chi(double lambda, double alpha) {
   return std::min(1.0, 1 / (phi + std::sqrt(phi * phi - lambda * lambda)));
 }
 
+// shells: von Mises stress at the top, middle and bottom of the section (from the element's
+// resultants, n/t +- 6 m/t^2) against the yield stress of its first layer
+double UtilCheckerEC3::visitShell(const TriMembrane3D& e, const Surface3DCroSec& cs, const CSForceCollection& forces) {
+  double th = cs.thickness();
+  if (cs.layers.empty() || !cs.layers[0].mat || th <= 0) return 0;
+  double fy = cs.layers[0].mat->ft[0] / gammaM0;
+  for (int lc : forces.lcs) {
+    Surface3DResultants r = e.resultants(lc);
+    for (int side = -1; side <= 1; side++) {
+      double s[3];
+      for (int i = 0; i < 3; i++) s[i] = forces.fac * (r.n[i] / th + (e.bending() ? side * 6 * r.m[i] / (th * th) : 0));
+      double mises = std::sqrt(s[0] * s[0] + s[1] * s[1] - s[0] * s[1] + 3 * s[2] * s[2]);
+      util.stresses.sig_xx_max = std::max(util.stresses.sig_xx_max, mises);
+      util.section = std::max(util.section, fy > 0 ? mises / fy : 0);
+    }
+  }
+  utilization = util.section;
+  return utilization;
+}
+
 double UtilCheckerEC3::visit(const Element& e, const ElementCroSec& cs, const CSForceCollection& forces) {
   util = UtilDetailsEC3();
   calc = CalcDetailsEC3();
   utilization = 0;
   compressive = false;
+  auto* t = dynamic_cast<const TriMembrane3D*>(&e);
+  auto* sc = dynamic_cast<const Surface3DCroSec*>(&cs);
+  if (t && sc) return visitShell(*t, *sc, forces);
   auto* l = dynamic_cast<const ElementStraightLine*>(&e);
   auto* b = dynamic_cast<const Beam3DCroSec*>(&cs);
   if (!l || !b || !b->mat || b->A <= 0) return 0;

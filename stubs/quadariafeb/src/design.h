@@ -66,6 +66,7 @@ public:
 // a candidate's): stresses N/A + M/W against f_y (elastic) or the plastic interaction, shear
 // against the plastic shear resistance, and, for elements in compression with a buckling length,
 // flexural buckling about y and z (buckling curves of the section). The largest one counts.
+// Shells: the von Mises stress against f_y.
 
 class CSForceCollection {
 public:
@@ -110,6 +111,7 @@ public:
   bool compressive = false;
   // the largest utilisation of the element with the cross section cs over the collection's load cases
   double visit(const Element& e, const ElementCroSec& cs, const CSForceCollection& forces);
+  double visitShell(const TriMembrane3D& e, const Surface3DCroSec& cs, const CSForceCollection& forces);
 };
 
 struct UtilCheckerVisitorEC3 {
