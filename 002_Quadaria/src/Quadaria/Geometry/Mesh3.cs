@@ -281,6 +281,8 @@ namespace Quadaria.Geometry {
         /// For each naked-edge vertex the vertex of mesh1 is added, followed by the corresponding vertex of mesh2.
         /// The given meshes remain untouched.
         /// </summary>
+        public static Mesh3 Join(IEnumerable<Mesh3> meshes) => new Mesh3(meshes.Cast<IMesh>().ToList(), null);
+
         public static Mesh3 CapMesh(IMesh mesh1, IMesh mesh2) {
             if (mesh1 == null || mesh2 == null) {
                 return new Mesh3();

@@ -33,6 +33,20 @@ namespace Quadaria.Geometry
 
         public Point3(Vector3 vector) : this(vector.X, vector.Y, vector.Z) { }
 
+        public Point3(feb.Vec3d v) : this(v.x(), v.y(), v.z()) { }
+
+        public feb.Vec3d vec3d => new feb.Vec3d(X, Y, Z);
+
+        /// <summary>
+        /// Moves this point by <paramref name="v"/>.
+        /// </summary>
+        public void Add(Vector3 v)
+        {
+            X += v.X;
+            Y += v.Y;
+            Z += v.Z;
+        }
+
         public static Point3 Origin => new Point3(0.0, 0.0, 0.0);
         public static Point3 Zero => Origin;
         public static Point3 Unset => new Point3(double.NaN, double.NaN, double.NaN);

@@ -10,7 +10,7 @@ namespace Quadaria.Geometry
     ///     segment from its last point back to its first.
     /// </summary>
     [Serializable]
-    public class PolyLine2
+    public class PolyLine2 : IEnumerable<Point2YZ>
     {
         private readonly List<Point2YZ> _points;
 
@@ -30,6 +30,10 @@ namespace Quadaria.Geometry
         }
 
         public List<Point2YZ> Points => _points;
+
+        public IEnumerator<Point2YZ> GetEnumerator() => _points.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         public int PointCount => _points.Count;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Globalization;
 using System.Runtime.Serialization;
@@ -31,6 +32,8 @@ namespace Quadaria.Geometry
         public Vector3(Vector3 other) : this(other.X, other.Y, other.Z) { }
 
         public Vector3(Point3 point) : this(point.X, point.Y, point.Z) { }
+
+        public Vector3(feb.Vec3d v) : this(v.x(), v.y(), v.z()) { }
 
         public static Vector3 Zero => new Vector3(0.0, 0.0, 0.0);
         public static Vector3 UnitX => new Vector3(1.0, 0.0, 0.0);
@@ -179,6 +182,23 @@ namespace Quadaria.Geometry
         }
 
         /// <summary>
+        /// A copy rotated about <paramref name="axis"/> by <paramref name="angle"/> (radians, right hand).
+        /// </summary>
+        public Vector3 Rotated(double angle, Vector3 axis)
+        {
+            var v = this;
+            v.Rotate(angle, axis);
+            return v;
+        }
+
+        public IEnumerable<double> Components()
+        {
+            yield return X;
+            yield return Y;
+            yield return Z;
+        }
+
+        /// <summary>
         /// A copy rotated about the x axis by <paramref name="angle"/> (radians): Y turns toward Z.
         /// </summary>
         public Vector3 RotatedAboutX(double angle)
@@ -243,6 +263,11 @@ namespace Quadaria.Geometry
         /// The dot product.
         /// </summary>
         public static double operator *(Vector3 a, Vector3 b) => DotProduct(a, b);
+
+        /// <summary>
+        /// The cross product.
+        /// </summary>
+        public static Vector3 operator ^(Vector3 a, Vector3 b) => CrossProduct(a, b);
 
         public static Vector3 operator /(Vector3 a, double c) => new Vector3(a.X / c, a.Y / c, a.Z / c);
 

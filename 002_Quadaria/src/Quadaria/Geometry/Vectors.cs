@@ -96,6 +96,11 @@ namespace Quadaria.Geometry
       }
     }
 
+    /// <summary>
+    /// This vector turned by a right angle counterclockwise: from Y toward Z.
+    /// </summary>
+    public Vector2YZ Normal => new Vector2YZ(-Z, Y);
+
     public static Vector2YZ operator +(Vector2YZ a, Vector2YZ b) => new Vector2YZ(a.Y + b.Y, a.Z + b.Z);
     public static Vector2YZ operator -(Vector2YZ a, Vector2YZ b) => new Vector2YZ(a.Y - b.Y, a.Z - b.Z);
     public static Vector2YZ operator -(Vector2YZ a) => new Vector2YZ(-a.Y, -a.Z);
