@@ -72,6 +72,8 @@ public:
 class Beam3DCroSec : public ElementCroSec {
 public:
   double A = 0, Iyy = 0, Izz = 0, Iyz = 0, Ipp = 0, zpos = 1, zneg = 1, Ay = 0, Az = 0, Cw = 0;
+  // elastic and plastic section moduli and buckling-curve imperfection factors, for design (design.cpp)
+  double Wely = 0, Welz = 0, Wply = 0, Wplz = 0, alphaY = 0.49, alphaZ = 0.49;
   DeepCloneable* clone() const override { return new Beam3DCroSec(*this); }
 };
 
@@ -435,6 +437,7 @@ public:
   int numLC = 0;
   double forceToMass = 1;
   int kinematicModes = 0;
+  double softKill = 0;              // stiffness factor of soft-killed elements (design.cpp: BESO); 0 leaves them out
   // further global stiffness of an element that solve() adds to Element::stiffness() (dyn.cpp: geometric stiffness)
   std::function<MatX(const Element&)> extraStiffness;
   // further global nodal loads of an element in a load case that solve() adds (dyn.cpp: imperfections)
