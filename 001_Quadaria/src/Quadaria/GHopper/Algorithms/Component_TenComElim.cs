@@ -108,7 +108,7 @@ namespace Quadaria.GHopper.Algorithms
     class TenComElimWorker : WorkerInstance
     {
       #region input vars
-      private Models.Model model;
+      private Quadaria.Models.Model model;
       private int inMaxIter = default_max_iter;
       private List<string> elem_ids;
       private string inLCId;

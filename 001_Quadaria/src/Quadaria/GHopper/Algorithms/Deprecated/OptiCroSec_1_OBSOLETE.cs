@@ -12,6 +12,7 @@ using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.Geometry;
 using Quadaria.Models;
+using Model = Quadaria.Models.Model;
 using Quadaria.Utilities;
 using Rhino.Geometry;
 
