@@ -155,15 +155,7 @@ namespace Quadaria.Tests
     {
       var model = Column(2, 2, false, 0, -load);
       model.add(new LoadCaseCombination(0, 1) { swigCMemOwn = false });
-      var mat = model.element(0).crosec().material();
-      var family = new Beam3D_CSFamily();
-      foreach (int k in new[] { 4, 1, 2 })
-        family.add(new Beam3DCroSecZSymm(mat, A * k, 1e-4 * k, 2e-5 * k, 1e-6, 1, 1, 0, -5e-4 * k, 5e-4 * k, 0.1, 2e-4 * k,
-          0.045, 0.21, 0.34, 6e-4 * k, 3e-4 * k, 1e-5, 0.004 * k, 0.006 * k, 0, 0.34, 0) { swigCMemOwn = false }, k);
-      var lines = new VectElemStraightLine();
-      for (int i = 0; i < 2; i++) lines.Add(model.element(i).asElementStraightLine());
-      var checker = new UtilChecker_EC3_Elastic(new BucklingLength(model), 1.0, 1.0, true);
-      var opti = new CSOptiElementBeam(lines, family, checker, 1.0) { swigCMemOwn = false };
+      var opti = OptiElement(model);
       var uls = new CalculationFlow();
       var step = new DeformThIStep(new VectIndexes { 0 }, false, 2);
       step.swigCMemOwn = !uls.try_merge(step);
@@ -177,9 +169,8 @@ namespace Quadaria.Tests
       Assert.Equal(expected == 2 ? 1 : 0, tooWeak);
       Assert.Equal(tooWeak, optiModel.insufficientULSCroSecElems().Count);
       // the model carries the chosen section: the tip deflects by F L^3 / 3 E I (and a little shear)
-      Assert.Equal(0, new Response(new Deform(model)).update());
       double bending = load * 8 / (3 * E * 1e-4 * new[] { 1, 2, 4 }[expected]);
-      Assert.InRange(-model.node(2).nodeState(model, 0).disp_trans_global().z() / bending, 1.0, 1.05);
+      Assert.InRange(TipDeflection(model) / bending, 1.0, 1.05);
     }
   
 
@@ -207,6 +198,46 @@ namespace Quadaria.Tests
       var checker = new UtilChecker_EC3_Simple_Elastic(null, false);
       for (int i = 0; i < 2; i++)
         Assert.Equal(E * u / Fy, checker.visitForUtilization(model.element(i), model.element(i).crosec(), forces), 6);
+    }
+  
+
+    // the optimisation element of a cantilever's two beams with a family of three sections (areas
+    // and moduli scaled by 1, 2, 4; their uids)
+    static CSOptiElementBeam OptiElement(Model model)
+    {
+      var mat = model.element(0).crosec().material();
+      var family = new Beam3D_CSFamily();
+      foreach (int k in new[] { 4, 1, 2 })
+        family.add(new Beam3DCroSecZSymm(mat, A * k, 1e-4 * k, 2e-5 * k, 1e-6, 1, 1, 0, -5e-4 * k, 5e-4 * k, 0.1, 2e-4 * k,
+          0.045, 0.21, 0.34, 6e-4 * k, 3e-4 * k, 1e-5, 0.004 * k, 0.006 * k, 0, 0.34, 0) { swigCMemOwn = false }, k);
+      var lines = new VectElemStraightLine();
+      for (int i = 0; i < 2; i++) lines.Add(model.element(i).asElementStraightLine());
+      var checker = new UtilChecker_EC3_Elastic(new BucklingLength(model), 1.0, 1.0, true);
+      return new CSOptiElementBeam(lines, family, checker, 1.0) { swigCMemOwn = false };
+    }
+
+    static double TipDeflection(Model model)
+    {
+      Assert.Equal(0, new Response(new Deform(model)).update());
+      return -model.node(2).nodeState(model, 0).disp_trans_global().z();
+    }
+
+    // OptiCroSecEC3.solve: the load needs the smallest section only, but the displacement target
+    // (below the smallest section's 6.4e-4, above the next one's 3.2e-4) takes the next one.
+    [Fact]
+    public void OptimiserGrowsSectionsToTheDisplacementTarget()
+    {
+      var model = Column(2, 2, false, 0, -5);
+      var opti = OptiElement(model);
+      var deform = new DeformThII(model, 0, 0.001, 1, false);
+      var forces = new CSForceCollection(model, new VectIndexes { 0 }, 2);
+      var optiModel = new CSOptiModel(model, new Response(deform), forces, 5, 5, 4e-4);
+      optiModel.add(opti);
+
+      Assert.Equal(0, optiModel.optimize());
+
+      Assert.Equal(2, opti.optiCrosecUid());
+      Assert.InRange(TipDeflection(model), 3e-4, 4e-4);
     }
   }
 }

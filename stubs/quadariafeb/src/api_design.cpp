@@ -254,3 +254,34 @@ API void* CSharp_VectConstCSOptiElem_getitem(void* p, int i) {
 }
 API void* CSharp_VectConstCSOptiElem_getitemcopy(void* p, int i) { return CSharp_VectConstCSOptiElem_getitem(p, i); }
 API void CSharp_delete_VectConstCSOptiElem(void* p) { delete P<std::vector<const CSOptiElement*>>(p); }
+
+// ---------------------------------------------------------------- shells in the cross-section optimisation
+
+using Membranes = std::vector<TriMembrane3D*>;
+API void* CSharp_new_VectTriMembrane3D__SWIG_0() { return new Membranes(); }
+API void* CSharp_new_VectTriMembrane3D__SWIG_2(int capacity) {
+  GUARD(if (capacity < 0) throw std::out_of_range("capacity"); auto* v = new Membranes(); v->reserve(capacity); return v,
+        nullptr)
+}
+API void CSharp_delete_VectTriMembrane3D(void* p) { delete P<Membranes>(p); }
+API void CSharp_VectTriMembrane3D_Add(void* p, void* e) { P<Membranes>(p)->push_back(P<TriMembrane3D>(e)); }
+
+API void* CSharp_new_CSOptiElementShell__SWIG_0(void* shells, void* family, void* checker, double target) {
+  GUARD(CSOptiElement* e = new CSOptiElement();
+        for (auto* t : *swig::ref<Membranes>(shells, "VectTriMembrane3D")) e->elems.push_back(t);
+        e->family = swig::ref<CSFamily>(family, "CSFamily"); e->checker = swig::ref<UtilCheckerEC3>(checker, "UtilChecker");
+        e->target = target; e->uid = nextUid++; return e, nullptr)
+}
+API void* CSharp_CSOptiElementShell_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_CSOptiElementShell(void* p) { delete P<CSOptiElement>(p); }
+
+API void* CSharp_new_CSOptiModel__SWIG_0(void* m, void* response, void* forces, int ulsIter, int slsIter, double target) {
+  GUARD(CSOptiModel* o = new CSOptiModel(); o->model = M(m);
+        o->step.deform = swig::ref<Response>(response, "Response")->deform;
+        CSForceCollection* f = swig::ref<CSForceCollection>(forces, "CSForceCollection"); o->step.lcs = f->lcs;
+        o->step.nSamples = o->nSamples = f->nSamples; o->uls = o->sls = &o->step; o->ulsIter = ulsIter;
+        o->slsIter = slsIter; o->targetDeform = target; return o, nullptr)
+}
+API void CSharp_delete_CSOptiModel(void* p) { delete P<CSOptiModel>(p); }
+API void CSharp_CSOptiModel_add(void* p, void* e) { CSharp_CSOptiModelLCC_add(p, e); }
+API int CSharp_CSOptiModel_optimize(void* p) { GUARD(return P<CSOptiModel>(p)->optimize(), -1) }

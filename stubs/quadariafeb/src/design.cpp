@@ -267,7 +267,10 @@ void CSFamily::add(ElementCroSec* cs, int uid) {
 
 double CSOptiElement::mass(int item) const {
   double l = 0;
-  for (auto* e : elems) l += e->isLine() ? static_cast<ElementStraightLine*>(e)->length() : 0;
+  for (auto* e : elems) {
+    if (auto* t = dynamic_cast<TriMembrane3D*>(e)) l += t->area();
+    else if (auto* s = dynamic_cast<ElementStraightLine*>(e)) l += s->length();
+  }
   return sectionWeight(family->items.at(item).first) * l;
 }
 
@@ -367,12 +370,12 @@ int CSOptiModelLCC::optimize() {
         if (e->chosen + 1 >= (int)e->family->items.size()) continue;
         double en = 0;
         for (auto* el : e->elems)
-          if (auto* l = dynamic_cast<ElementStraightLine*>(el))
-            for (int lc : lcs) {
-              double a = 0, b = 0;
-              l->energies(lc, a, b);
-              en += a + b;
-            }
+          for (int lc : lcs) {
+            double a = 0, b = 0;
+            if (auto* l = dynamic_cast<ElementStraightLine*>(el)) l->energies(lc, a, b);
+            if (auto* t = dynamic_cast<TriMembrane3D*>(el)) t->energies(lc, a, b);
+            en += a + b;
+          }
         double m = e->mass(e->chosen);
         rank.emplace_back(m > 0 ? en / m : en, e);
       }

@@ -163,4 +163,19 @@ private:
   void assign(CSOptiElement& e, int item);
 };
 
+// the older optimisation of given load cases, analysed by a Deform (of the Response): one step that
+// serves the ULS and, with a target, the SLS design
+class DeformStep : public CalculationStep {
+public:
+  Deform* deform = nullptr;
+  VectIndexes lcs;
+  VectIndexes loadCaseInds(const Model&) const override { return lcs; }
+  int solve(Model& m, const VectIndexes& l) override { return deform ? deform->analyze(-1) : m.solve(l); }
+};
+
+class CSOptiModel : public CSOptiModelLCC {
+public:
+  DeformStep step;
+};
+
 }  // namespace feb
