@@ -73,7 +73,6 @@ namespace Quadaria.Tests
       var beso = new BESODesigner(model, new Response(new Deform(model)), new VectIndexes { 0 }, 1, 1, 1, 1, 0.5, 1, 1);
       Assert.Equal(51, beso.optimize());
     }
-  
 
     // a cantilever (or, pinned, a column) along x of n beams with a symmetric section
     static Model Column(double L, int n, bool pinned, double Fx, double Fz)
@@ -142,7 +141,6 @@ namespace Quadaria.Tests
       Assert.Equal(chi, visitor.calc.chi_z, 6);
       Assert.True(visitor.util.bending_Z.util() > visitor.util.bending_Y.util());
     }
-  
 
     // OptiCroSec.solve: a cantilever's sections come from a family of three (areas and moduli
     // scaled by 1, 2, 4); the optimiser takes the lightest one that carries the tip load within the
@@ -172,7 +170,6 @@ namespace Quadaria.Tests
       double bending = load * 8 / (3 * E * 1e-4 * new[] { 1, 2, 4 }[expected]);
       Assert.InRange(TipDeflection(model) / bending, 1.0, 1.05);
     }
-  
 
     // Utilization_Shell.solve: a membrane strip stretched by a prescribed end displacement carries
     // sigma_x = E u / L alone; its von Mises stress over f_y is the utilisation of both triangles.
@@ -199,7 +196,6 @@ namespace Quadaria.Tests
       for (int i = 0; i < 2; i++)
         Assert.Equal(E * u / Fy, checker.visitForUtilization(model.element(i), model.element(i).crosec(), forces), 6);
     }
-  
 
     // the optimisation element of a cantilever's two beams with a family of three sections (areas
     // and moduli scaled by 1, 2, 4; their uids)
@@ -238,6 +234,33 @@ namespace Quadaria.Tests
 
       Assert.Equal(2, opti.optiCrosecUid());
       Assert.InRange(TipDeflection(model), 3e-4, 4e-4);
+    }
+  
+
+    // TenComEliminator.solve, one round: of the two diagonals of a braced panel under a horizontal
+    // load, the one in compression is switched off as a tension-only member, the model is touched
+    // and analysed again; the other diagonal then carries the whole shear, H*sqrt(2).
+    [Fact]
+    public void CompressedTensionOnlyDiagonalIsSwitchedOff()
+    {
+      const double H = 10;
+      // supports 0, 1; posts 0-2, 1-3, beam 2-3, diagonals 0-3 and 1-2
+      var model = Truss(
+        new[] { new[] { 0.0, 0, 0 }, new[] { 1.0, 0, 0 }, new[] { 0.0, 0, 1 }, new[] { 1.0, 0, 1 } },
+        new[] { new[] { 0, 2 }, new[] { 1, 3 }, new[] { 2, 3 }, new[] { 0, 3 }, new[] { 1, 2 } },
+        new[] { 0, 1 });
+      model.node(2).add(new LoadPoint(new Vec3d(H, 0, 0)) { swigCMemOwn = false }, 0);
+      double N(int e) => model.element(e).interiorState(model, 0, 0.5, false).force_loc_vect()[0];
+
+      Assert.Equal(0, new Response(new Deform(model)).update());
+      int compressed = new[] { 3, 4 }.Single(e => N(e) < 0);
+      Assert.Equal(4, compressed);
+      model.element(compressed).activate(false);
+      model.touch();
+      Assert.Equal(0, new Response(new Deform(model)).update());
+
+      Assert.Equal(H * Math.Sqrt(2), N(3), 6);
+      Assert.Equal(-H, N(1), 6);
     }
   }
 }
