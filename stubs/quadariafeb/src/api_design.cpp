@@ -282,6 +282,9 @@ API void* CSharp_new_CSOptiModel__SWIG_0(void* m, void* response, void* forces, 
         o->step.nSamples = o->nSamples = f->nSamples; o->uls = o->sls = &o->step; o->ulsIter = ulsIter;
         o->slsIter = slsIter; o->targetDeform = target; return o, nullptr)
 }
+API void* CSharp_new_CSOptiModel__SWIG_1(void* m, void* response, void* forces, int ulsIter, int slsIter) {
+  return CSharp_new_CSOptiModel__SWIG_0(m, response, forces, ulsIter, slsIter, 0);
+}
 API void CSharp_delete_CSOptiModel(void* p) { delete P<CSOptiModel>(p); }
 API void CSharp_CSOptiModel_add(void* p, void* e) { CSharp_CSOptiModelLCC_add(p, e); }
 API int CSharp_CSOptiModel_optimize(void* p) { GUARD(return P<CSOptiModel>(p)->optimize(), -1) }
