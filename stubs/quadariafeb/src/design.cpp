@@ -187,7 +187,12 @@ double UtilCheckerEC3::visit(const Element& e, const ElementCroSec& cs, const CS
   auto* b = dynamic_cast<const Beam3DCroSec*>(&cs);
   if (!l || !b || !b->mat || b->A <= 0) return 0;
   double fy = b->mat->ft[0], E = b->mat->young();
-  double Wy = plastic && b->Wply > 0 ? b->Wply : b->Wely, Wz = plastic && b->Wplz > 0 ? b->Wplz : b->Welz;
+  // sections given by their values alone (no moduli) count as the solid rectangle of the same A
+  // and I: h = sqrt(12 I / A), W_el = 2 I / h, W_pl = 1.5 W_el
+  auto rect = [b](double I) { return I > 0 ? 2 * I / std::sqrt(12 * I / b->A) : 0.0; };
+  double Wely = b->Wely > 0 ? b->Wely : rect(b->Iyy), Welz = b->Welz > 0 ? b->Welz : rect(b->Izz);
+  double Wply = b->Wply > 0 ? b->Wply : 1.5 * Wely, Wplz = b->Wplz > 0 ? b->Wplz : 1.5 * Welz;
+  double Wy = plastic ? Wply : Wely, Wz = plastic ? Wplz : Welz;
   calc.crosec_class = plastic ? 1 : 3;
   calc.N_Rd = b->A * fy / gammaM0;
   calc.My_Rd = Wy * fy / gammaM0;
