@@ -345,7 +345,11 @@ int CSOptiModelLCC::optimize() {
   }
 
   // SLS: the members with the most strain energy per weight grow until the displacements meet the target
-  if (sls && targetDeform > 0 && !sls->loadCaseInds(*model).empty()) {
+  // (and the virtual work of the SLS displacements against the loads of the virtual load cases
+  // meets its target)
+  double wt = work.empty() ? 0 : work[0];
+  bool useWork = virt && wt > 0 && !virt->loadCaseInds(*model).empty();
+  if (sls && (targetDeform > 0 || useWork) && !sls->loadCaseInds(*model).empty()) {
     std::vector<std::unique_ptr<Vec3dProjector>> owned;
     std::vector<Vec3dProjector*> projectors;
     for (const Vec3& d : dirs) {
@@ -368,8 +372,17 @@ int CSOptiModelLCC::optimize() {
         for (double d : v) m = std::max(m, d);
       return m;
     };
-    double d = maxDisp();
-    for (int it = 0; it < slsIter && d > targetDeform * (1 + tol); it++) {
+    auto virtualWork = [&]() {
+      if (!useWork) return 0.0;
+      virt->tryExecute(&ctx, {});
+      double w = 0;
+      for (int lv : virt->loadCaseInds(*model))
+        for (int ls : lcs) w = std::max(w, std::abs(model->results[lv].f.dot(model->results[ls].u)));
+      return w;
+    };
+    double d = maxDisp(), w = virtualWork();
+    auto met = [&]() { return (targetDeform <= 0 || d <= targetDeform * (1 + tol)) && (!useWork || w <= wt * (1 + tol)); };
+    for (int it = 0; it < slsIter && !met(); it++) {
       std::vector<std::pair<double, CSOptiElement*>> rank;
       for (auto* e : act) {
         if (e->chosen + 1 >= (int)e->family->items.size()) continue;
@@ -389,9 +402,10 @@ int CSOptiModelLCC::optimize() {
       size_t grow = std::max<size_t>(1, rank.size() / std::max(2, slsIncs));
       for (size_t k = 0; k < grow; k++) assign(*rank[k].second, rank[k].second->chosen + 1);
       d = maxDisp();
+      w = virtualWork();
     }
-    violation = std::max(0.0, d - targetDeform);
-    if (violation > targetDeform * tol)
+    violation = targetDeform > 0 ? std::max(0.0, d - targetDeform) : 0.0;
+    if (!met())
       for (auto* e : act)
         if (e->chosen + 1 >= (int)e->family->items.size()) insufficientSLS.push_back(e);
   }

@@ -124,7 +124,8 @@ struct UtilCheckerVisitorEC3 {
 // Each optimisation element (a group of elements that share one section) takes from its family the
 // lightest member whose utilisation under the forces of the last analysis stays within the target;
 // the model is analysed again and the choice repeated until no section changes (ULS). Then, with a
-// displacement target, the members whose strain energy per weight is largest grow one step at a time
+// displacement target (or a target of the virtual work of the displacements against the loads of
+// virtual load cases), the members whose strain energy per weight is largest grow one step at a time
 // until the target is met (SLS).
 
 class CSFamily {
