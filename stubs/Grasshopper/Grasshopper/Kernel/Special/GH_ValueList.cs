@@ -7,7 +7,7 @@ using Grasshopper.Kernel.Types;
 
 namespace Grasshopper.Kernel.Special
 {
-  public enum GH_ValueListMode { CheckList, DropDown, Sequence, Cycle }
+  public enum GH_ValueListMode { CheckList, DropDown, Sequence, Cycle, HasItems }
 
   public class GH_ValueListItem
   {

@@ -1,5 +1,6 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
