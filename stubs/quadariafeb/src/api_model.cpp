@@ -184,12 +184,16 @@ API double CSharp_NodeState_disp_trans_squared(void* p) { return P<NodeState>(p)
 
 // ---------------------------------------------------------------- the model
 
-API void* CSharp_new_Model__SWIG_0() { return new Model(); }
-API void* CSharp_new_Model__SWIG_1(int lc) {
+// a new model holds the default eccentricity (none) at index 0
+static Model* newModel(int lc) {
   Model* m = new Model();
   m->setNumberOfLoadCases(lc);
+  m->eccs.emplace_back(new Eccentricity());
+  m->eccs.back()->ind = 0;
   return m;
 }
+API void* CSharp_new_Model__SWIG_0() { return newModel(0); }
+API void* CSharp_new_Model__SWIG_1(int lc) { return newModel(lc); }
 API void CSharp_delete_Model(void* p) {
   std::lock_guard<std::recursive_mutex> guard(viewsLock);
   stateViews.erase(P<Model>(p));

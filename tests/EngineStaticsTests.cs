@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
+using Quadaria.Elements.States;
+using Quadaria.Geometry;
+using Quadaria.Joints;
+using Quadaria.Loads;
+using Quadaria.Loads.Combination;
+using Quadaria.Materials;
+using Quadaria.Models;
+using Quadaria.Results;
+using Quadaria.Supports;
+using Quadaria.Utilities;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // Linear-elastic statics as Analyze.solve runs them behind its licence check: the model
+  // assembled by the core (AssembleModel), its calculation flow executed, the results read back
+  // through the core's result classes, against hand formulas.
+  public class EngineStaticsTests
+  {
+    static readonly bool[] Fixed = { true, true, true, true, true, true };
+    static readonly bool[] Pinned = { true, true, true, false, false, false };
+
+    static Model Assemble(List<BuilderElement> elems, List<Support> supports, List<Load> loads,
+      List<CroSec> crosecs = null, List<FemMaterial> materials = null)
+    {
+      AssembleModel.solve(new List<Point3>(), elems, supports, loads, crosecs ?? new List<CroSec>(),
+        materials ?? new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
+        out Model model, out _, out _, out _, out MessageLogger _);
+      return model;
+    }
+
+    // the part of Analyze.solve after the licence check
+    static Model Analyse(Model model, string lc = "LC0")
+    {
+      var combinations = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { lc }).ToList();
+      model.lcActivation = new LoadCaseActivation(combinations);
+      model.lcActivation = new LoadCaseActivation(model.lcActivation.AnalysisLoadCaseCombinations.ToList());
+      model.lcActivation.CalculationFlow.Execute(model, model.lcActivation, out Model outModel, out List<string> _);
+      return outModel;
+    }
+
+    static Vector3 Translation(Model model, int node)
+    {
+      NodeDisplacements.solve(model, "LC0", new List<int> { node }, out var trans, out _, out _, out _, out _);
+      return trans[0][0];
+    }
+
+    static Support Support(Point3 p, bool[] conditions) => new Support(p, conditions, Plane3.WorldXY);
+
+    static PointLoad Load(Point3 p, Vector3 f) => new PointLoad(p, f, new Vector3(0, 0, 0), "LC0", false);
+
+    // A cantilever under a tip load: deflection P L^3/(3 E I) (plus P L/(G Az) of shear), moment
+    // P L at the clamped end, and a reaction that balances the load.
+    [Fact]
+    public void CantileverDeflectsAndBendsAsBeamTheorySays()
+    {
+      double L = 4, P = 10;
+      var beam = new BuilderBeam(new Point3(0, 0, 0), new Point3(L, 0, 0));
+      var model = Analyse(Assemble(new List<BuilderElement> { beam },
+        new List<Support> { Support(new Point3(0, 0, 0), Fixed) },
+        new List<Load> { Load(new Point3(L, 0, 0), new Vector3(0, 0, -P)) }));
+
+      var cs = (CroSec_Beam)model.elems[0].crosec;
+      double E = cs.material.E(0), G = cs.material.G12();
+      double expected = P * L * L * L / (3 * E * cs.Iyy) + (cs.Az > 0 ? P * L / (G * cs.Az) : 0);
+      int tip = model.nodes.FindIndex(n => n.pos.DistanceTo(new Point3(L, 0, 0)) < 1e-9);
+      Assert.Equal(-expected, Translation(model, tip).Z, 6);
+
+      var lcs = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC0" }).First().LoadCases;
+      var root = new StateElement1D(model, lcs, (ModelElementStraightLine)model.elems[0], 0.0, true);
+      Assert.Equal(P * L, Math.Abs(root.GetResult(Element1DOption.My, out _).First()), 6);
+
+      Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
+      Assert.Equal(P, sumForces[0].Z, 6);
+    }
+
+    // A two-bar truss under a load at its apex: each bar carries P/(2 sin 45°) in compression.
+    [Fact]
+    public void TrussBarsCarryTheLoadByStatics()
+    {
+      double P = 10;
+      var left = new BuilderBeam(new Point3(0, 0, 0), new Point3(1, 0, 1)) { bending_stiff = false };
+      var right = new BuilderBeam(new Point3(2, 0, 0), new Point3(1, 0, 1)) { bending_stiff = false };
+      var model = Analyse(Assemble(new List<BuilderElement> { left, right },
+        new List<Support>
+        {
+          Support(new Point3(0, 0, 0), Pinned), Support(new Point3(2, 0, 0), Pinned),
+          Support(new Point3(1, 0, 1), new[] { false, true, false, false, false, false })
+        },
+        new List<Load> { Load(new Point3(1, 0, 1), new Vector3(0, 0, -P)) }));
+
+      var lcs = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC0" }).First().LoadCases;
+      foreach (var bar in model.elems.Cast<ModelElementStraightLine>())
+      {
+        var mid = new StateElement1D(model, lcs, bar, 0.5, true);
+        Assert.Equal(-P / (2 * Math.Sin(Math.PI / 4)), mid.GetResult(Element1DOption.Nx, out _).First(), 6);
+      }
+    }
+  }
+}
