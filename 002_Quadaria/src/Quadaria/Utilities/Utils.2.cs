@@ -8,6 +8,19 @@ namespace Quadaria.Utilities
   public static partial class Utils
   {
     /// <summary>
+    /// Stops the job named <paramref name="componentName"/> unless the licence is valid and its
+    /// support covers the current major version (3), as the components that check it inline do.
+    /// </summary>
+    public static void TestSupportExpiration(string componentName)
+    {
+      var lic = Licenses.License.getLicense();
+      if (lic.error_flg())
+        throw new Exception(lic.error_msg());
+      if (lic.supportHasExpired(3))
+        LicenseUtil.ThrowLicenseNeedsUpgradeFor(componentName);
+    }
+
+    /// <summary>
     /// Turns the error code of a solution of the finite element engine into an exception; 0 (no
     /// error) returns.
     /// </summary>
