@@ -101,5 +101,48 @@ namespace Quadaria.Tests
         Assert.Equal(-P / (2 * Math.Sin(Math.PI / 4)), mid.GetResult(Element1DOption.Nx, out _).First(), 6);
       }
     }
+
+    // A simply supported square plate (side a, thickness t) under a uniform load q, applied as
+    // nodal loads: the centre deflects 0.00406 q a^4 / D (Kirchhoff plate, nu = 0.3).
+    [Fact]
+    public void SquarePlateDeflectsAsKirchhoffTheorySays()
+    {
+      int n = 12;
+      double a = 4, q = 5, h = a / n;
+      var mesh = new Mesh3();
+      for (int j = 0; j <= n; j++)
+        for (int i = 0; i <= n; i++)
+          mesh.AddVertex(new Point3(i * h, j * h, 0));
+      for (int j = 0; j < n; j++)
+        for (int i = 0; i < n; i++)
+        {
+          int v = j * (n + 1) + i;
+          mesh.AddFace(new Face3(v, v + 1, v + n + 2));
+          mesh.AddFace(new Face3(v, v + n + 2, v + n + 1));
+        }
+      MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string>(), new List<System.Drawing.Color>(),
+        new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+
+      var supports = new List<Support>();
+      var loads = new List<Load>();
+      for (int j = 0; j <= n; j++)
+        for (int i = 0; i <= n; i++)
+        {
+          var p = new Point3(i * h, j * h, 0);
+          bool edgeI = i == 0 || i == n, edgeJ = j == 0 || j == n;
+          if (edgeI || edgeJ)
+            supports.Add(Support(p, new[] { true, true, true, false, false, i == 0 && j == 0 }));
+          else
+            loads.Add(Load(p, new Vector3(0, 0, -q * h * h)));
+        }
+      var model = Analyse(Assemble(shells.Cast<BuilderElement>().ToList(), supports, loads));
+
+      var layer = ((CroSec_Shell)model.elems[0].crosec).elem_crosecs.DefaultItem.Layers[0];
+      double E = layer.material.E(0), nu = E / (2 * layer.material.G12()) - 1, t = layer.height;
+      double D = E * t * t * t / (12 * (1 - nu * nu));
+      int centre = model.nodes.FindIndex(node => node.pos.DistanceTo(new Point3(a / 2, a / 2, 0)) < 1e-9);
+      double expected = 0.00406 * q * a * a * a * a / D;
+      Assert.InRange(-Translation(model, centre).Z / expected, 0.97, 1.03);
+    }
   }
 }
