@@ -7,6 +7,7 @@ using Quadaria.Elements.States;
 using Quadaria.Geometry;
 using Quadaria.Joints;
 using Quadaria.Loads;
+using Quadaria.Loads.Beam;
 using Quadaria.Loads.Combination;
 using Quadaria.Materials;
 using Quadaria.Models;
@@ -143,6 +144,32 @@ namespace Quadaria.Tests
       int centre = model.nodes.FindIndex(node => node.pos.DistanceTo(new Point3(a / 2, a / 2, 0)) < 1e-9);
       double expected = 0.00406 * q * a * a * a * a / D;
       Assert.InRange(-Translation(model, centre).Z / expected, 0.97, 1.03);
+    }
+
+    // A simply supported beam under a uniform element load q: midspan moment q L^2/8, deflection
+    // 5 q L^4/(384 E I) (plus q L^2/(8 G Az) of shear).
+    [Fact]
+    public void UniformElementLoadOnASimplySupportedBeam()
+    {
+      double L = 4, q = 2;
+      var beam = new BuilderBeam(new Point3(0, 0, 0), new Point3(L, 0, 0)) { id = "B" };
+      var load = new DistributedForce(new List<string> { "B" }, new List<Guid>(), "LC0", LoadOrientation.global,
+        new Vector3(0, 0, -1), new List<double> { 0, 1 }, new List<double> { q, q });
+      var model = Analyse(Assemble(new List<BuilderElement> { beam },
+        new List<Support>
+        {
+          Support(new Point3(0, 0, 0), new[] { true, true, true, true, false, false }),
+          Support(new Point3(L, 0, 0), new[] { false, true, true, false, false, false })
+        },
+        new List<Load> { load }));
+
+      var cs = (CroSec_Beam)model.elems[0].crosec;
+      double E = cs.material.E(0), G = cs.material.G12();
+      var lcs = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC0" }).First().LoadCases;
+      var mid = new StateElement1D(model, lcs, (ModelElementStraightLine)model.elems[0], 0.5, true);
+      Assert.Equal(q * L * L / 8, Math.Abs(mid.GetResult(Element1DOption.My, out _).First()), 6);
+      double w = 5 * q * L * L * L * L / (384 * E * cs.Iyy) + (cs.Az > 0 ? q * L * L / (8 * G * cs.Az) : 0);
+      Assert.Equal(-w, mid.GetResult(Element1DOption.TransZ, out _).First(), 6);
     }
   }
 }

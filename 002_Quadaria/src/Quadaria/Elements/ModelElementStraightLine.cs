@@ -38,6 +38,16 @@ namespace Quadaria.Elements
 
     public abstract double elementLength(feb.Element elem);
 
+    /// <summary>
+    /// Hands the element loads to the finite element; positions along it scale with its length.
+    /// </summary>
+    public override void AddFebLoads(feb.Model model, LoadCaseActivation lcActivation)
+    {
+      feb.Element febElement = model.element(fe_id);
+      foreach (Loads.ElementLoad load in Elem_loads)
+        load.AddToFebElement(febElement, elementLength(febElement), lcActivation);
+    }
+
     public abstract feb.Element finite_element(feb.Model fe_model, List<feb.Node> nodes, int numberOfLoadCases, int id_num);
 
     protected ModelElementStraightLine() : base() { }
