@@ -91,42 +91,36 @@ namespace Quadaria.Tests
     }
 
     [Fact]
-    public void TriangulationCoversTheOutlineLessTheHoleAndRefinesToTheMetric()
+    public void SurfaceTriangulationCoversTheOutlineLessTheHoleAtTheTargetLength()
     {
-      double[] Flat(Point3d[] corners) => corners.SelectMany(p => new[] { p.X, p.Y }).ToArray();
-      var triangulation = new TriangulationFCsharp();
-      triangulation.setBoundary(Flat(Outline), new[] { 0, 1, 2, 3 });
-      triangulation.addHole(Flat(Hole), new[] { 4, 5, 6, 7 });
-      triangulation.requireVertex(8, 3, 8);
-      Assert.Equal(0, triangulation.Triangulate(1.0));
-      AssertCovers(triangulation, 1.0);
-      var vertices = triangulation.vertices();
-      int required = Enumerable.Range(0, vertices.Length / 2).Single(i => vertices[2 * i] == 8 && vertices[2 * i + 1] == 3);
-      Assert.Equal(8, triangulation.getVertexIds()[required]);
+      // The uv domain mapped twice enlarged onto the plane z = 2: first fundamental form 4, so
+      // edges of length 1 on the surface are 1/2 long in uv.
+      Func<double, double, Tuple<Quadaria.Geometry.Point3, Quadaria.Geometry.Vector3, double, double, double>> uvmap =
+        (u, v) => Tuple.Create(new Quadaria.Geometry.Point3(2 * u, 2 * v, 2), new Quadaria.Geometry.Vector3(0, 0, 1), 4.0, 0.0, 4.0);
+      IReadOnlyList<Tuple<Quadaria.Geometry.Point2, int>> Loop2D(Point3d[] corners, int firstId) =>
+        corners.Select((p, i) => Tuple.Create(new Quadaria.Geometry.Point2(p.X, p.Y), firstId + i)).ToList();
+      var required = new Quadaria.Geometry.Point2(8, 3);
+      var result = new Quadaria.Geometry.Mesh2().generate(Loop2D(Outline, 0), out int error, 1.0,
+        new List<IReadOnlyList<Tuple<Quadaria.Geometry.Point2, int>>> { Loop2D(Hole, 4) }, 11.7, 23.4, uvmap,
+        new List<Tuple<Quadaria.Geometry.Point2, int>> { Tuple.Create(required, 8) });
+      Assert.Equal(0, error);
 
-      // A first fundamental form of 4 (a surface stretched twice) asks for uv edges of 1/2.
-      var metric = Enumerable.Repeat(new[] { 4.0, 0.0, 4.0 }, triangulation.nvertices()).SelectMany(m => m).ToArray();
-      Assert.Equal(0, triangulation.refineWithMetric(metric, 3, 1.0));
-      AssertCovers(triangulation, 0.5);
-    }
-
-    // The 2D triangles cover the outline less the hole with sides of at most the target length.
-    static void AssertCovers(TriangulationFCsharp triangulation, double target)
-    {
-      var v = triangulation.vertices();
-      var t = triangulation.triangles();
+      var surface = result.Item3;
       double area = 0;
       var sides = new List<double>();
-      for (int i = 0; i < t.Length; i += 3)
+      foreach (var f in surface.Faces)
       {
-        int a = 2 * t[i], b = 2 * t[i + 1], c = 2 * t[i + 2];
-        area += 0.5 * ((v[b] - v[a]) * (v[c + 1] - v[a + 1]) - (v[c] - v[a]) * (v[b + 1] - v[a + 1]));
-        foreach (var (p, q) in new[] { (a, b), (b, c), (c, a) })
-          sides.Add(Math.Sqrt(Math.Pow(v[p] - v[q], 2) + Math.Pow(v[p + 1] - v[q + 1], 2)));
+        var (a, b, c) = (surface.Vertices[f.A], surface.Vertices[f.B], surface.Vertices[f.C]);
+        area += 0.5 * ((b.X - a.X) * (c.Y - a.Y) - (c.X - a.X) * (b.Y - a.Y));
+        sides.AddRange(new[] { a.DistanceTo(b), b.DistanceTo(c), c.DistanceTo(a) });
       }
-      Assert.Equal(Covered, area, 6);
-      Assert.True(sides.Max() <= target + 1e-9, $"longest side {sides.Max()}");
-      Assert.InRange(sides.Average(), 0.5 * target, target);
+      Assert.Equal(4 * Covered, area, 6);
+      Assert.True(sides.Max() <= 1.0 + 1e-9, $"longest side {sides.Max()}");
+      Assert.InRange(sides.Average(), 0.5, 1.0);
+      Assert.All(surface.Vertices, p => Assert.Equal(2.0, p.Z));
+      // The required point keeps its id.
+      int index = result.Item1.Vertices.ToList().FindIndex(p => p.X == required.X && p.Y == required.Y);
+      Assert.Equal(8, result.Item5[index]);
     }
 
     [Fact]
