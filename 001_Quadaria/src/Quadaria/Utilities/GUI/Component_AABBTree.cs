@@ -93,7 +93,7 @@ namespace Quadaria.Utilities.GUI
         {
             get
             {
-                return Quadaria.Properties.Resources.QuadariaIcon_AABB;
+                return Quadaria.Properties.Resources.AABB;
             }
         }
     }
