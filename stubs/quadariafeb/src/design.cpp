@@ -187,7 +187,12 @@ double UtilCheckerEC3::visit(const Element& e, const ElementCroSec& cs, const CS
   auto* b = dynamic_cast<const Beam3DCroSec*>(&cs);
   if (!l || !b || !b->mat || b->A <= 0) return 0;
   double fy = b->mat->ft[0], E = b->mat->young();
-  double Wy = plastic && b->Wply > 0 ? b->Wply : b->Wely, Wz = plastic && b->Wplz > 0 ? b->Wplz : b->Welz;
+  // sections given by their values alone (no moduli) count as the solid rectangle of the same A
+  // and I: h = sqrt(12 I / A), W_el = 2 I / h, W_pl = 1.5 W_el
+  auto rect = [b](double I) { return I > 0 ? 2 * I / std::sqrt(12 * I / b->A) : 0.0; };
+  double Wely = b->Wely > 0 ? b->Wely : rect(b->Iyy), Welz = b->Welz > 0 ? b->Welz : rect(b->Izz);
+  double Wply = b->Wply > 0 ? b->Wply : 1.5 * Wely, Wplz = b->Wplz > 0 ? b->Wplz : 1.5 * Welz;
+  double Wy = plastic ? Wply : Wely, Wz = plastic ? Wplz : Welz;
   calc.crosec_class = plastic ? 1 : 3;
   calc.N_Rd = b->A * fy / gammaM0;
   calc.My_Rd = Wy * fy / gammaM0;
@@ -267,7 +272,10 @@ void CSFamily::add(ElementCroSec* cs, int uid) {
 
 double CSOptiElement::mass(int item) const {
   double l = 0;
-  for (auto* e : elems) l += e->isLine() ? static_cast<ElementStraightLine*>(e)->length() : 0;
+  for (auto* e : elems) {
+    if (auto* t = dynamic_cast<TriMembrane3D*>(e)) l += t->area();
+    else if (auto* s = dynamic_cast<ElementStraightLine*>(e)) l += s->length();
+  }
   return sectionWeight(family->items.at(item).first) * l;
 }
 
@@ -337,7 +345,11 @@ int CSOptiModelLCC::optimize() {
   }
 
   // SLS: the members with the most strain energy per weight grow until the displacements meet the target
-  if (sls && targetDeform > 0 && !sls->loadCaseInds(*model).empty()) {
+  // (and the virtual work of the SLS displacements against the loads of the virtual load cases
+  // meets its target)
+  double wt = work.empty() ? 0 : work[0];
+  bool useWork = virt && wt > 0 && !virt->loadCaseInds(*model).empty();
+  if (sls && (targetDeform > 0 || useWork) && !sls->loadCaseInds(*model).empty()) {
     std::vector<std::unique_ptr<Vec3dProjector>> owned;
     std::vector<Vec3dProjector*> projectors;
     for (const Vec3& d : dirs) {
@@ -360,19 +372,28 @@ int CSOptiModelLCC::optimize() {
         for (double d : v) m = std::max(m, d);
       return m;
     };
-    double d = maxDisp();
-    for (int it = 0; it < slsIter && d > targetDeform * (1 + tol); it++) {
+    auto virtualWork = [&]() {
+      if (!useWork) return 0.0;
+      virt->tryExecute(&ctx, {});
+      double w = 0;
+      for (int lv : virt->loadCaseInds(*model))
+        for (int ls : lcs) w = std::max(w, std::abs(model->results[lv].f.dot(model->results[ls].u)));
+      return w;
+    };
+    double d = maxDisp(), w = virtualWork();
+    auto met = [&]() { return (targetDeform <= 0 || d <= targetDeform * (1 + tol)) && (!useWork || w <= wt * (1 + tol)); };
+    for (int it = 0; it < slsIter && !met(); it++) {
       std::vector<std::pair<double, CSOptiElement*>> rank;
       for (auto* e : act) {
         if (e->chosen + 1 >= (int)e->family->items.size()) continue;
         double en = 0;
         for (auto* el : e->elems)
-          if (auto* l = dynamic_cast<ElementStraightLine*>(el))
-            for (int lc : lcs) {
-              double a = 0, b = 0;
-              l->energies(lc, a, b);
-              en += a + b;
-            }
+          for (int lc : lcs) {
+            double a = 0, b = 0;
+            if (auto* l = dynamic_cast<ElementStraightLine*>(el)) l->energies(lc, a, b);
+            if (auto* t = dynamic_cast<TriMembrane3D*>(el)) t->energies(lc, a, b);
+            en += a + b;
+          }
         double m = e->mass(e->chosen);
         rank.emplace_back(m > 0 ? en / m : en, e);
       }
@@ -381,9 +402,10 @@ int CSOptiModelLCC::optimize() {
       size_t grow = std::max<size_t>(1, rank.size() / std::max(2, slsIncs));
       for (size_t k = 0; k < grow; k++) assign(*rank[k].second, rank[k].second->chosen + 1);
       d = maxDisp();
+      w = virtualWork();
     }
-    violation = std::max(0.0, d - targetDeform);
-    if (violation > targetDeform * tol)
+    violation = targetDeform > 0 ? std::max(0.0, d - targetDeform) : 0.0;
+    if (!met())
       for (auto* e : act)
         if (e->chosen + 1 >= (int)e->family->items.size()) insufficientSLS.push_back(e);
   }
