@@ -44,6 +44,8 @@ namespace Objects.Geometry
             this.x = x; this.y = y; this.z = z; this.units = units; this.applicationId = applicationId;
         }
         public string units { get; set; }
+        // Scaling, as the connector scales forces to kN (LoadExport, Export).
+        public static Vector operator *(Vector v, double s) => new Vector(v.x * s, v.y * s, v.z * s, v.units, v.applicationId);
     }
 
     public partial class Line
@@ -223,6 +225,15 @@ namespace Objects.Structural.Geometry
             this.basePoint = basePoint; this.name = name; this.restraint = restraint; this.constraintAxis = constraintAxis;
         }
         public string name { get; set; }
+        // The form the connector calls with the node's spring, mass and damper (ElementExport).
+        public Node(Point basePoint, string name, Restraint restraint, Axis constraintAxis, Objects.Structural.Properties.PropertySpring springProperty, Objects.Structural.Properties.PropertyMass massProperty, Objects.Structural.Properties.PropertyDamper damperProperty)
+            : this(basePoint, name, restraint, constraintAxis)
+        {
+            this.springProperty = springProperty; this.massProperty = massProperty; this.damperProperty = damperProperty;
+        }
+        public Objects.Structural.Properties.PropertySpring springProperty { get; set; }
+        public Objects.Structural.Properties.PropertyMass massProperty { get; set; }
+        public Objects.Structural.Properties.PropertyDamper damperProperty { get; set; }
     }
 }
 

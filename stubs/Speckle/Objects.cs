@@ -178,6 +178,8 @@ namespace Objects.Structural.Loading
 {
     public partial class Load : Base
     {
+        // Every load of the connector (its own gap, strain and temperature loads too) belongs to a load case.
+        public LoadCase loadCase { get; set; }
         public string units { get; set; }
     }
     public partial class LoadBeam : Load
@@ -187,7 +189,6 @@ namespace Objects.Structural.Loading
         public bool isProjected { get; set; }
         public Axis loadAxis { get; set; }
         public LoadAxisType loadAxisType { get; set; }
-        public LoadCase loadCase { get; set; }
         public BeamLoadType loadType { get; set; }
         public List<double> positions { get; set; }
         public List<double> values { get; set; }
@@ -195,7 +196,6 @@ namespace Objects.Structural.Loading
     public partial class LoadNode : Load
     {
         public LoadDirection direction { get; set; }
-        public LoadCase loadCase { get; set; }
         public List<Node> nodes { get; set; }
         public double value { get; set; }
     }
@@ -211,7 +211,6 @@ namespace Objects.Structural.Loading
     public partial class LoadGravity : Load
     {
         public Vector gravityFactors { get; set; }
-        public LoadCase loadCase { get; set; }
     }
 }
 

@@ -80,7 +80,7 @@ namespace Quadaria.Exporters.Speckle
     {
       (string family, string name, string country) = GetFamilNameCountry(section);
 
-      var crossSection = new CroSec_Circle(family, section.name, country);
+      var crossSection = new CroSec_Circle(family, section.name, country, null, null);
       var sectionDims = crossSection.dims;
 
       sectionDims[0] = section.radius;
@@ -95,7 +95,7 @@ namespace Quadaria.Exporters.Speckle
     {
       (string family, string name, string country) = GetFamilNameCountry(section);
 
-      var crossSection = new CroSec_I(family, name, country);
+      var crossSection = new CroSec_I(family, name, country, null, null);
       var sectionDims = crossSection.dims;
 
       sectionDims[0] = section.depth;
@@ -114,7 +114,7 @@ namespace Quadaria.Exporters.Speckle
     {
       (string family, string name, string country) = GetFamilNameCountry(section);
 
-      var crossSection = new CroSec_Box(family, name, country);
+      var crossSection = new CroSec_Box(family, name, country, null, null);
       var sectionDims = crossSection.dims;
 
       // The same slot layout as the I-section is used, with the web thickness filling slot 1 and
@@ -133,7 +133,7 @@ namespace Quadaria.Exporters.Speckle
     {
       (string family, string name, string country) = GetFamilNameCountry(section);
 
-      var crossSection = new CroSec_T(family, name, country);
+      var crossSection = new CroSec_T(family, name, country, null, null);
       var sectionDims = crossSection.dims;
 
       sectionDims[0] = section.depth;

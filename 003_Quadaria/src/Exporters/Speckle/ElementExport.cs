@@ -200,15 +200,15 @@ namespace Quadaria.Exporters.Speckle
             List<Quadaria.Geometry.Point3> defPoints = null;
             List<CurveSpanType> crvTypes = null;
             List<Quadaria.Geometry.ICurve> implCircles = null;
-            ExportUtilities.DeconstructEdgeCurve(outerEdgeCurve2, ref defPoints, ref crvTypes,
-                ref implCircles);
+            ExportUtilities.DeconstructEdgeCurve(outerEdgeCurve2, out defPoints, out crvTypes,
+                out implCircles);
 
             speckleElement2D["OuterEdgeDefiningPoints"] = defPoints.Select(p => p.ToSpeckle()).ToList();
             speckleElement2D["OuterEdgeTypes"] = crvTypes;
 
             // convert inner edge curves
             IList<Quadaria.Geometry.ICurve> innerEdgeCurves = null;
-            if (ExportUtilities.GetInnerOpenings(surface, Quadaria.Exporters.Speckle.GeomertyExport.ToleranceIsPlanar, ref innerEdgeCurves))
+            if (ExportUtilities.GetInnerOpenings(surface, Quadaria.Exporters.Speckle.GeomertyExport.ToleranceIsPlanar, out innerEdgeCurves))
             {
                 speckleElement2D.openings = new List<Objects.Geometry.Polycurve>();
                 foreach (var innerCrv in innerEdgeCurves)
@@ -226,8 +226,8 @@ namespace Quadaria.Exporters.Speckle
                 {
                     // defPoints and crvTypes are reused as output slots for each opening, so their
                     // contents are copied out before the next call.
-                    ExportUtilities.DeconstructEdgeCurve(crv, ref defPoints, ref crvTypes,
-                        ref implCircles);
+                    ExportUtilities.DeconstructEdgeCurve(crv, out defPoints, out crvTypes,
+                        out implCircles);
                     core.AddRange(defPoints);
                     cTs.AddRange(crvTypes);
                 }

@@ -876,7 +876,7 @@ namespace Quadaria.Exporters.Speckle
       positions.RemoveAt(positions.Count - 1);
 
       // Projected is set only for loads oriented along global Z.
-      bool projected = load.LoadOrientation == LoadOrientation.Z;
+      bool projected = load.LoadOrientation == LoadOrientation.Projected;
 
       List<double> values = load.Values.ToList();
       //convert positions and values to speckle understandings
@@ -926,7 +926,7 @@ namespace Quadaria.Exporters.Speckle
           load.LoadOrientation == LoadOrientation.Local
             ? Objects.Structural.LoadAxisType.Local
             : Objects.Structural.LoadAxisType.Global,
-          new List<double>() { value[i] }, new List<double>() { position }, load.LoadOrientation == LoadOrientation.Z, "Concentrated Load");
+          new List<double>() { value[i] }, new List<double>() { position }, load.LoadOrientation == LoadOrientation.Projected, "Concentrated Load");
         speckleBeamLoad.applicationId = $"{appId}_{i}"; //has to be unique, could result in collisions using IDs alone
         
         yield return speckleBeamLoad;
@@ -976,7 +976,7 @@ namespace Quadaria.Exporters.Speckle
     public static StructuralMaterial ToSpeckle(this FemMaterial material)
     {
       StructuralMaterial mat = ConstructMaterial(material);
-      mat.id = material.guid.ToString();
+      mat.id = material.id.ToString();
       mat.applicationId = CreateApplicationID(material.GetType());
       return mat;
     }
@@ -1140,7 +1140,7 @@ namespace Quadaria.Exporters.Speckle
 
           IEnumerable<(IStateElement1D State, double Position)> states = stateElements.Zip(subpositions, (state, position) => (state, position));
 
-          var element1DOption = Element1DResultTypesExtension.ToCrossSectionForces(true, true, true, true, true, true).ToArray();
+          var element1DOption = Element1DResultTypesExtension.ToCrossSectionForces(new[] { true, true, true, true, true, true }).ToArray();
 
           foreach ((IStateElement1D state, double position) in states)
           {
@@ -1148,11 +1148,11 @@ namespace Quadaria.Exporters.Speckle
             double[] forces = new double[6];
             List<int> sortingIndices = null;
             for (int i = 0; i < 6; i++)
-              forces[i] = state.GetResult(element1DOption[i], ref sortingIndices).First();
+              forces[i] = state.GetResult(element1DOption[i], out sortingIndices).First();
 
             //Orientation of the element at the specified position
             int rotationIndex = 0;
-            Vector3 orientation = state.GetRotation(ref rotationIndex);
+            Vector3 orientation = state.GetRotation(out rotationIndex);
 
             //Let's have one result object per 1D element
             results.Add(new Result1D(element1D.ToSpeckle(model, configData), speckleLoadCombination.ToSpeckle(), (float)(position*to_m), (float)0, (float)0, (float)0,
@@ -1292,12 +1292,12 @@ namespace Quadaria.Exporters.Speckle
       if (metric.Contains(unitSystem))
       {
         //if ini-types and the unit system of Rhino dont match
-        if (IniConfigData.IniConfig.UnitSystem != Quadaria.Utilities.UnitSystem.Si)
+        if (IniConfigData.IniConfig.UnitSystem != Quadaria.Utilities.UnitSystem.SI)
           return false;
       }
       else if (unitsystems.Contains(unitSystem))
       {
-        if (IniConfigData.IniConfig.UnitSystem != Quadaria.Utilities.UnitSystem.Imperial)
+        if (IniConfigData.IniConfig.UnitSystem != Quadaria.Utilities.UnitSystem.imperial)
           return false;
       }
       else

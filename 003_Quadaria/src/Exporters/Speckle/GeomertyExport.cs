@@ -134,7 +134,7 @@ namespace Quadaria.Exporters.Speckle
         internal static Polycurve ToSpeckle(this ICurve curve)
         {
             var polycurve = new Polycurve(Quadaria.Utilities.IniConfigData.IniConfig.UnitLength, Utilities.CreateApplicationID(curve.GetType()));
-            var joinedList = curve.JoinCurves(curve.Explode().ToArray(), precise: false);
+            var joinedList = curve.JoinCurves(curve.Explode().ToArray(), ToleranceIsPlanar, false);
             polycurve.segments = new List<Objects.ICurve>();
             foreach (ICurve crv in joinedList[0].Explode())
             {

@@ -238,7 +238,7 @@ namespace Quadaria.Exporters.Speckle
             }
             // The vertex list passed in is empty, and the element name is the only id. The
             // resulting points and messages are returned through the out parameters.
-            MeshToShell.solve(new List<Point3>(), meshes, IniConfigData.IniConfig.LimitDist, new List<string>() { element.name }, new List<Color>(), croSecs, isShell, out points, out List<BuilderShell> shells, out logger);
+            MeshToShell.solve(new List<Point3>(), meshes, IniConfigData.IniConfig.LimitDist, new List<string>() { element.name }, new List<Color>(), croSecs, isShell, new GuidGenerator(), out points, out List<BuilderShell> shells, out logger);
             return shells;
         }
 
@@ -647,7 +647,7 @@ namespace Quadaria.Exporters.Speckle
             UnitConversion forceToMass = ucf["ForceToMass"];
             // The shear modulus fills both shear arguments. Density is converted with the
             // "ForceToMass" factor before use.
-            return new FemMaterial_Isotrop(material.designCode, material.name, material.elasticModulus, material.shearModulus, material.shearModulus, forceToMass.toBase(material.density), tensileStrength, compressiveStrength, default(FemMaterial.FlowHypothesis), material.thermalExpansivity, null);
+            return new FemMaterial_Isotrop(material.designCode, material.name, material.designCode, material.elasticModulus, material.shearModulus, material.shearModulus, forceToMass.toBase(material.density), tensileStrength, compressiveStrength, default(FemMaterial.FlowHypothesis), material.thermalExpansivity, null);
         }
 
         public static bool IsSupport(this Objects.Structural.Geometry.Restraint restraint)

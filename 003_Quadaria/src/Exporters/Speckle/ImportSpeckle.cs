@@ -4,7 +4,6 @@ using Quadaria.Loads;
 using Quadaria.Materials;
 using Quadaria.Models;
 using Quadaria.Supports;
-using Quadaria.Symmetry;
 using Quadaria.Utilities;
 using Objects.Structural.Analysis;
 using Objects.Structural.Geometry;
@@ -76,7 +75,7 @@ namespace Quadaria.Exporters.Speckle
         /// <summary>
         /// Get Logger.
         /// </summary>
-        public Utilities.MessageLogger Logger { get; private set; }
+        public Quadaria.Utilities.MessageLogger Logger { get; private set; }
 
         /// <summary>
         /// Get model mass
@@ -140,7 +139,7 @@ namespace Quadaria.Exporters.Speckle
                     case Element3D element3D:
                         break;
                     default:
-                        Logger.Add("Given Object was not of type Element.", Utilities.ErrorLevel.Error);
+                        Logger.Add("Given Object was not of type Element.", Quadaria.Utilities.ErrorLevel.Error);
                         break;
                 }
             }
@@ -162,7 +161,7 @@ namespace Quadaria.Exporters.Speckle
 
             // Converts node forces and moments to base units, but only when they are merged into
             // an existing point load below. A new point load is added as LoadsImport returns it.
-            var unitsFactory = Utilities.UnitsConversionFactory.Conv();
+            var unitsFactory = Quadaria.Utilities.UnitsConversionFactory.Conv();
 
             var loadGravities = speckleModel.loads.OfType<LoadGravity>();
             if (loadGravities.Any())
@@ -355,7 +354,7 @@ namespace Quadaria.Exporters.Speckle
             // Cross-section and material lists are passed empty; cross-sections reach the model
             // only through the elements that carry them. The LimitDist setting decides when points
             // count as coincident during assembly.
-            Quadaria.Models.AssembleModel.solve(points, elements.Values.SelectMany(e => e).ToList(), supports, loads, new List<CroSec>(), new List<FemMaterial>(), new List<ElemSet>(), joints, IniConfigData.IniConfig.LimitDist, out model, out List<GeneratedObject> geos, out string message, out Point3 cog, out double mass, out string warningMessage, out bool beamsSplit);
+            Quadaria.Models.AssembleModel.solve(points, elements.Values.SelectMany(e => e).ToList(), supports, loads, new List<CroSec>(), new List<FemMaterial>(), new List<ElemSet>(), joints, IniConfigData.IniConfig.LimitDist, out model, out string message, out double mass, out Point3 cog, out string warningMessage, out bool beamsSplit);
 
             Mass = mass;
             COG = cog;
@@ -366,7 +365,7 @@ namespace Quadaria.Exporters.Speckle
 
             Logger.Add(message);
 
-            if (beamsSplit) Logger.Add(warningMessage, Utilities.ErrorLevel.Warning);
+            if (beamsSplit) Logger.Add(warningMessage, Quadaria.Utilities.ErrorLevel.Warning);
 
             return model;
         }
@@ -379,7 +378,7 @@ namespace Quadaria.Exporters.Speckle
         {
             // Recreates every collection, so calling New() between conversions drops all state
             // from the previous model.
-            Logger = new Utilities.MessageLogger();
+            Logger = new Quadaria.Utilities.MessageLogger();
             crosecConversion = new Dictionary<Property, CrossSections.CroSec>();
             elements = new Dictionary<string, List<BuilderElement>>();
             joints = new List<Joint>();

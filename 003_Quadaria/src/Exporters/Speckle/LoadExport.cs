@@ -25,8 +25,6 @@ using Speckle.Core.Api;
 using Quadaria.Loads.Beam;
 using Quadaria.Loads.Combination;
 using Quadaria.Loads;
-using Quadaria.Loads.BoundarySets;
-using Quadaria.Loads.SurfaceLoads;
 using Quadaria.Joints;
 using Quadaria.GHopper.Loads;
 

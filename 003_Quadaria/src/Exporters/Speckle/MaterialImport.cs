@@ -42,7 +42,8 @@ namespace Quadaria.Exporters.Speckle
 					tensileStrength,
 					compressiveStrength,
 					FemMaterial.FlowHypothesis.mises, 
-					material.thermalExpansivity);
+					material.thermalExpansivity,
+					null);
 		}
 	}
 }

@@ -67,7 +67,7 @@ namespace Quadaria.Exporters.Speckle
                 support.position.ToSpeckle(),
                 "Support-" + support.node_ind.ToString(),
                 restraint,
-                new Axis("Global", AxisType.Cartesian, support.plane().ToSpeckle())
+                new Axis("Global", Objects.Structural.AxisType.Cartesian, support.plane().ToSpeckle())
                 )
             {
                 units = Quadaria.Utilities.IniConfigData.IniConfig.UnitLength,

@@ -31,12 +31,12 @@ namespace Quadaria.Exporters.Speckle
       // are collected at each position.
       List<Element1DOption> element1DOptionList = new List<Element1DOption>()
       {
-        Element1DOption.FORCE_N,
-        Element1DOption.FORCE_Vy,
-        Element1DOption.FORCE_Vz,
-        Element1DOption.MOMENT_My,
-        Element1DOption.MOMENT_Mz,
-        Element1DOption.MOMENT_Mt
+        Element1DOption.Nx,
+        Element1DOption.Vy,
+        Element1DOption.Vz,
+        Element1DOption.My,
+        Element1DOption.Mz,
+        Element1DOption.Mt
       };
       IEnumerable<Element1D> elements = speckleElements.OfType<Element1D>();
       foreach (ModelElementStraightLine modelElementStraightLine in model.elems.OfType<ModelElementStraightLine>())
@@ -44,8 +44,8 @@ namespace Quadaria.Exporters.Speckle
         // Sample positions come from the element's maximum section length and section count, plus
         // extra points where any of the six components jump. Positions closer than 1E-06 are
         // treated as the same point.
-        List<double> list = DiscontinuityEnhancedPoint1D.GetParametrizedPositions(model, (ModelElement1D) modelElementStraightLine, element1DOptionList, model.dp.basic.maxSectLength, model.dp.beam.elementSectNumber, 1E-06).ToList<double>();
-        StateElement1DForces stateElement1DForces = StateElement1DForces.CollectBeamForces(model, (ModelElement1D) modelElementStraightLine, (IEnumerable<double>) list, (IEnumerable<IStateElement1DSelector>) selectors.Selector, true);
+        List<double> list = DiscontinuityEnhancedPoint1D.GetParametrizedPositions(model, modelElementStraightLine, element1DOptionList, model.dp.basic.maxSectLength, model.dp.beam.elementSectNumber, 1E-06).ToList<double>();
+        StateElement1DForces stateElement1DForces = StateElement1DForces.CollectBeamForces(model, modelElementStraightLine, (IEnumerable<double>) list, (IEnumerable<IStateElement1DSelector>) selectors.Selector, true);
         // Beams are matched to exchange elements by comparing the "ElemIndex" entry with the model
         // element index. The unboxing cast requires that entry to be stored as an int.
         Element1D element1D = elements.FirstOrDefault<Element1D>((Func<Element1D, bool>) (e => (int) e["ElemIndex"] == modelElementStraightLine.ind));
@@ -57,7 +57,7 @@ namespace Quadaria.Exporters.Speckle
         };
         // Every result list below holds one entry per sampled position, in the same order as
         // "Positions". Index i of "N", "My" and so on belongs to Positions[i].
-        @base["GoverningLoadCase"] = (object) stateElement1DForces.Select<CSForce, string>((Func<CSForce, string>) (csForce => ((LoadComponent) csForce.GoverningLoadCase).Name));
+        @base["GoverningLoadCase"] = (object) stateElement1DForces.Select<CSForce, string>((Func<CSForce, string>) (csForce => ((Quadaria.Loads.Combination.LoadComponent) csForce.GoverningLoadCase).Name));
         @base["GoverningLoadCaseIndex"] = (object) stateElement1DForces.Select<CSForce, int>((Func<CSForce, int>) (csForce => csForce.GoverningLoadCaseIndex));
         // Positions are stored as returned, without unit conversion. Only forces and moments are
         // scaled.
@@ -135,7 +135,7 @@ namespace Quadaria.Exporters.Speckle
           ShellForcesPrincipal.solve(model, new List<string>()
           {
             ""
-          }, new List<Guid>(), stateSelection, ref feedResultValues2, ref feedResultValues3, ref feedResultValues4, ref feedResultValues5, ref feedResultValues6, ref feedResultValues7, ref targetLoadCaseIndexes);
+          }, new List<Guid>(), stateSelection, out feedResultValues2, out feedResultValues3, out feedResultValues4, out feedResultValues5, out feedResultValues6, out feedResultValues7, out targetLoadCaseIndexes);
           // Principal values use the same shell index num as the local values. "N1"/"N2",
           // "V1"/"V2" and "M1"/"M2" are flattened in the same group order.
           base2["GoverningLoadcaseIndex"] = (object) targetLoadCaseIndexes[num].SelectMany<List<int>, int>((Func<List<int>, IEnumerable<int>>) (g => (IEnumerable<int>) g)).ToList<int>();
@@ -190,7 +190,7 @@ namespace Quadaria.Exporters.Speckle
           // The governing load case indexes are stored as the solver's list, without copying or
           // flattening.
           base1["GoverningLoadcaseIndex"] = (object) aggregatedGoverningLoadcaseIndex[index];
-          base1["GoverningLoadcase"] = (object) governingLoadcase[index].Select<LoadCase, string>((Func<LoadCase, string>) (glc => ((LoadComponent) glc).Name)).ToList<string>();
+          base1["GoverningLoadcase"] = (object) governingLoadcase[index].Select<LoadCase, string>((Func<LoadCase, string>) (glc => ((Quadaria.Loads.Combination.LoadComponent) glc).Name)).ToList<string>();
           // The X, Y and Z components are split into separate lists. Entry i of each list comes
           // from the same reaction vector.
           base1["ForcesX"] = (object) reactionForces[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.X * Utilities.to_kN)).ToList<double>();
