@@ -188,6 +188,7 @@ API void* CSharp_new_Model__SWIG_0() { return new Model(); }
 API void* CSharp_new_Model__SWIG_1(int lc) {
   Model* m = new Model();
   m->setNumberOfLoadCases(lc);
+  m->eccs.emplace_back(new Eccentricity());  // index 0: the default (no) eccentricity, which the core's elements refer to
   return m;
 }
 API void CSharp_delete_Model(void* p) {
