@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Grasshopper.GUI.HTML;
 using Grasshopper.Kernel;
+using Quadaria.GHopper.CrossSections;
 
 namespace Quadaria.CrossSections
 {
