@@ -2,6 +2,7 @@ using Grasshopper.Kernel;
 using System;
 using Model = Objects.Structural.Analysis.Model;
 using Grasshopper.Kernel.Types;
+using Grasshopper.Kernel.Parameters;
 using Quadaria.GHopper.Models;
 using ConnectorGrasshopper.Extras;
 using Speckle.Core.Models;
