@@ -124,7 +124,8 @@ struct UtilCheckerVisitorEC3 {
 // Each optimisation element (a group of elements that share one section) takes from its family the
 // lightest member whose utilisation under the forces of the last analysis stays within the target;
 // the model is analysed again and the choice repeated until no section changes (ULS). Then, with a
-// displacement target, the members whose strain energy per weight is largest grow one step at a time
+// displacement target (or a target of the virtual work of the displacements against the loads of
+// virtual load cases), the members whose strain energy per weight is largest grow one step at a time
 // until the target is met (SLS).
 
 class CSFamily {
@@ -161,6 +162,21 @@ public:
 private:
   std::map<ElementCroSec*, int> inModel_;
   void assign(CSOptiElement& e, int item);
+};
+
+// the older optimisation of given load cases, analysed by a Deform (of the Response): one step that
+// serves the ULS and, with a target, the SLS design
+class DeformStep : public CalculationStep {
+public:
+  Deform* deform = nullptr;
+  VectIndexes lcs;
+  VectIndexes loadCaseInds(const Model&) const override { return lcs; }
+  int solve(Model& m, const VectIndexes& l) override { return deform ? deform->analyze(-1) : m.solve(l); }
+};
+
+class CSOptiModel : public CSOptiModelLCC {
+public:
+  DeformStep step;
 };
 
 }  // namespace feb
