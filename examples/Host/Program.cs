@@ -18,6 +18,18 @@ namespace Host
     static int Main()
     {
       var server = Instances.ComponentServer;
+      // A console has no user to answer a plug-in's modal dialog (the terms-of-use disclaimer): it is closed
+      // unanswered, as a user closing the window would.
+      var closer = new System.Windows.Forms.Timer { Interval = 500 };
+      closer.Tick += (s, e) =>
+      {
+        foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+        {
+          Console.WriteLine($"  dialog {form.GetType().Name} closed unanswered");
+          form.Close();
+        }
+      };
+      closer.Start();
       string dir = AppDomain.CurrentDomain.BaseDirectory;
       foreach (var file in new[] { "Quadaria.gha", "QuadariaSpeckle.gha" })
       {
@@ -26,7 +38,7 @@ namespace Host
         var info = server.Libraries.LastOrDefault();
         Console.WriteLine(loaded
           ? $"Loaded {file}: {info.Name} {info.Version} ({info.License}), {server.ObjectProxies.Count - before} objects"
-          : $"Could not load {file}");
+          : $"Could not load {file} (no assembly info, or a priority load aborted)");
       }
       foreach (var msg in server.LoadingExceptions)
         Console.WriteLine("  loading error: " + msg);
