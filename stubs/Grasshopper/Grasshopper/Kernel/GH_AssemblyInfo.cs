@@ -34,7 +34,7 @@ namespace Grasshopper.Kernel
   {
     Guid Guid { get; }
     IGH_InstanceDescription Desc { get; }
-    GH_Exposure Exposure { get; }
+    GH_Exposure Exposure { get; set; }
     Type Type { get; }
     Guid LibraryGuid { get; }
     bool Obsolete { get; }
@@ -47,7 +47,8 @@ namespace Grasshopper.Kernel
     public GH_ObjectProxy(IGH_DocumentObject prototype, Guid library) { this.prototype = prototype; LibraryGuid = library; }
     public Guid Guid => prototype.ComponentGuid;
     public IGH_InstanceDescription Desc => prototype;
-    public GH_Exposure Exposure => prototype.Exposure;
+    GH_Exposure? exposure;
+    public GH_Exposure Exposure { get => exposure ?? prototype.Exposure; set => exposure = value; }
     public Type Type => prototype.GetType();
     public Guid LibraryGuid { get; }
     public bool Obsolete => prototype.Obsolete;
