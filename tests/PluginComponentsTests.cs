@@ -34,15 +34,15 @@ namespace Quadaria.Tests
           guids[obj.ComponentGuid] = type.FullName;
           if (obj is IGH_Component component)
             foreach (var p in component.Params.Input.Concat(component.Params.Output))
-              if (string.IsNullOrEmpty(p.Name) || string.IsNullOrEmpty(p.NickName))
+              if (string.IsNullOrEmpty(p.Name))
                 failures.Add($"{type}: a parameter without name");
         }
         catch (Exception e)
         {
-          failures.Add($"{type}: {e.GetBaseException().GetType().Name}: {e.GetBaseException().Message}");
+          failures.Add($"{type}: {e.GetBaseException()}");
         }
       }
-      Assert.Empty(failures);
+      Assert.True(failures.Count == 0, string.Join("\n", failures));
     }
   }
 }

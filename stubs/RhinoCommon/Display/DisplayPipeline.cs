@@ -71,6 +71,7 @@ namespace Rhino.Display
     public void Draw2dText(string text, Color color, Point3d worldCoordinate, bool middleJustified, int height, string fontface) { }
     public void Draw3dText(string text, Color color, Plane textPlane, double height, string fontface) { }
     public void Draw3dText(string text, Color color, Plane textPlane, double height, string fontface, bool bold, bool italic) { }
+    public void Draw3dText(string text, Color color, Plane textPlane, double height, string fontface, bool bold, bool italic, Rhino.DocObjects.TextHorizontalAlignment horizontalAlignment, Rhino.DocObjects.TextVerticalAlignment verticalAlignment) { }
     public void DrawDot(Point3d worldPosition, string text) { }
     public void DrawDot(Point3d worldPosition, string text, Color dotColor, Color textColor) { }
     public void Draw2dRectangle(Rectangle rectangle, Color strokeColor, int thickness, Color fillColor) { }

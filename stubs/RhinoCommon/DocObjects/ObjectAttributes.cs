@@ -35,6 +35,9 @@ namespace Rhino.DocObjects
     public Color Color { get; set; }
     public int Index { get; internal set; }
   }
+
+  public enum TextHorizontalAlignment { Left, Center, Right, Auto }
+  public enum TextVerticalAlignment { Top, MiddleOfTop, BottomOfTop, Middle, MiddleOfBottom, Bottom, BottomOfBoundingBox }
 }
 
 namespace Rhino.DocObjects.Tables
@@ -57,6 +60,7 @@ namespace Rhino.DocObjects.Tables
     public Guid AddCurve(Rhino.Geometry.Curve curve, ObjectAttributes attributes) => Store(curve);
     public Guid AddLine(Rhino.Geometry.Line line) => Store(new Rhino.Geometry.LineCurve(line));
     public Guid AddLine(Rhino.Geometry.Line line, ObjectAttributes attributes) => Store(new Rhino.Geometry.LineCurve(line));
+    public Guid AddLine(Rhino.Geometry.Point3d from, Rhino.Geometry.Point3d to, ObjectAttributes attributes) => AddLine(new Rhino.Geometry.Line(from, to), attributes);
     public Guid AddPoint(Rhino.Geometry.Point3d point) => Store(new Rhino.Geometry.Point(point));
     public Guid AddPoint(Rhino.Geometry.Point3d point, ObjectAttributes attributes) => Store(new Rhino.Geometry.Point(point));
     public Guid AddBrep(Rhino.Geometry.Brep brep) => Store(brep);

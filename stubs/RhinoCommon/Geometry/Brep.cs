@@ -244,7 +244,7 @@ namespace Rhino.Geometry
 
   public enum BrepSolidOrientation { None = 0, Outward = 1, Inward = -1, Unknown = 2 }
   public enum EdgeAdjacency { None = 0, Naked = 1, Interior = 2, NonManifold = 3 }
-  public enum ComponentIndexType { InvalidType = 0, BrepVertex = 1, BrepEdge = 2, BrepFace = 3, BrepTrim = 4, BrepLoop = 5, MeshVertex = 11, MeshFace = 13 }
+  public enum ComponentIndexType { InvalidType = 0, BrepVertex = 1, BrepEdge = 2, BrepFace = 3, BrepTrim = 4, BrepLoop = 5, MeshVertex = 11, MeshTopologyVertex = 12, MeshTopologyEdge = 13, MeshFace = 14 }
 
   public struct ComponentIndex
   {

@@ -14,6 +14,12 @@ namespace Quadaria.Utilities
   /// </summary>
   public static class StringUtil
   {
+    /// <summary>
+    /// The English nickname, appended to a translated one when the user interface is not in English.
+    /// </summary>
+    public static string EnglishNickname(string nickname) =>
+      CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "en" ? string.Empty : $" ({nickname})";
+
     #region ini values
 
     /// <summary>
@@ -112,7 +118,7 @@ namespace Quadaria.Utilities
         var argb = Convert.ToUInt32(m.Groups[1].Value, 16);
         return Color.FromArgb((int)(m.Groups[1].Value.Length == 6 ? 0xFF000000u | argb : argb));
       }
-      var parts = v.Trim('(', ')', '[', ']', '{', '}').Split(',', ';').Select(p => p.Trim()).ToArray();
+      var parts = Regex.Replace(v.Trim(), @"^(rgba?)?\s*[(\[{]|[)\]}]$", string.Empty, RegexOptions.IgnoreCase).Split(',', ';').Select(p => p.Trim()).ToArray();
       if (parts.Length == 3 || parts.Length == 4)
       {
         var c = parts.Select(p => int.Parse(p, CultureInfo.InvariantCulture)).ToArray();

@@ -145,5 +145,35 @@ namespace Quadaria.Utilities
         result.AddRange(Enumerable.Repeat(items[Math.Min(b, items.Count - 1)], branches[b]));
       return result;
     }
+
+    /// <summary>
+    /// The load-case name a component reads, checked: an empty name is an error; "-1" no longer
+    /// stands for all load cases (a warning); a bare number n becomes "LCn" (a remark).
+    /// </summary>
+    public static string CheckedLCInput(this string lc, out string msg, out MessageLevel level)
+    {
+      msg = string.Empty;
+      level = MessageLevel.Blank;
+      var name = lc?.Trim();
+      if (string.IsNullOrEmpty(name))
+      {
+        msg = "No load case name is given.";
+        level = MessageLevel.Error;
+        return lc;
+      }
+      if (name == "-1")
+      {
+        msg = "BEWARE: The load case name '-1' does not stand for all load cases anymore!";
+        level = MessageLevel.Warning;
+        return name;
+      }
+      if (name.All(char.IsDigit))
+      {
+        msg = $"The load case name '{name}' is read as 'LC{name}'.";
+        level = MessageLevel.Remark;
+        return "LC" + name;
+      }
+      return name;
+    }
   }
 }

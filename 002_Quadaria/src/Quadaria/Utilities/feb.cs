@@ -69,7 +69,7 @@ namespace Quadaria.Utilities
   }
 
 
-  public static class ToSynoRo
+  internal static class ToSynoRo
   {
     public static Point3 ToPoint3(this Vec3d vector)
     {

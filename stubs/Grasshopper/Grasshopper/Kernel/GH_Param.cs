@@ -110,6 +110,26 @@ namespace Grasshopper.Kernel
       m_data.Clear();
     }
 
+    /// <summary>The box of the items that carry preview data.</summary>
+    protected Rhino.Geometry.BoundingBox Preview_ComputeClippingBox()
+    {
+      var bb = Rhino.Geometry.BoundingBox.Empty;
+      foreach (var g in m_data.AllData(true).OfType<IGH_PreviewData>()) bb.Union(g.ClippingBox);
+      return bb;
+    }
+
+    protected void Preview_DrawWires(IGH_PreviewArgs args)
+    {
+      var wireArgs = new GH_PreviewWireArgs(args.Viewport, args.Display, args.WireColour, args.DefaultCurveThickness);
+      foreach (var g in m_data.AllData(true).OfType<IGH_PreviewData>()) g.DrawViewportWires(wireArgs);
+    }
+
+    protected void Preview_DrawMeshes(IGH_PreviewArgs args)
+    {
+      var meshArgs = new GH_PreviewMeshArgs(args.Viewport, args.Display, args.ShadeMaterial, null);
+      foreach (var g in m_data.AllData(true).OfType<IGH_PreviewData>()) g.DrawViewportMeshes(meshArgs);
+    }
+
     /// <summary>Converts any value into this parameter's goo type; null when it can't.</summary>
     protected virtual T PreferredCast(object data) => null;
 

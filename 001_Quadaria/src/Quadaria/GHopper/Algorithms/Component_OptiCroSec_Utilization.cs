@@ -182,7 +182,7 @@ namespace Quadaria.GHopper.Algorithms
       RegisterEvaluationUnits(EvaluationUnitManager mngr)
     {
       UnitsConversionFactory fsys = UnitsConversionFactory.Conv();
-      IniConfigData cfgData = IniConfigData.IniConfig;
+      ConfigCachedType cfgData = IniConfigData.IniConfig;
 
       var full_name = "Optimize Cross Section";
       var full_description = 

@@ -45,7 +45,7 @@ namespace Quadaria.GHopper.CodeChecker
         protected override void RegisterInputParams(
           GH_Component.GH_InputParamManager pManager)
         {
-            IniConfigData iniCfg = IniConfigData.IniConfig;
+            ConfigCachedType iniCfg = IniConfigData.IniConfig;
 
             pManager.AddTextParameter(Resources._LoadCase, Resources._LCase,
                 "Load-case for which to check the cross-sections. By default all load-cases are checked.",

@@ -69,7 +69,7 @@ namespace Quadaria.GHopper.CodeChecker
 
         public override bool Write(GH_IO.Serialization.GH_IWriter writer)
         {
-            var serializationFormatter = Utilities.ModelSerializer.GetInstance().Formatter;
+            var serializationFormatter = Quadaria.Utilities.ModelSerializer.GetInstance().Formatter;
 
             using (var ms = new MemoryStream())
             {

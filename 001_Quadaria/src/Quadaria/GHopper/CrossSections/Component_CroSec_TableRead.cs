@@ -23,7 +23,7 @@ namespace Quadaria.GHopper.CrossSections
     public class Component_CroSec_TableRead : GH_Component
     {
 
-        private string _tablePath = PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.AssemblyFile);
+        private string _tablePath = PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.standard);
 
         public Component_CroSec_TableRead()
       : base(Resources.RCSTFF_name, Resources.RCST,

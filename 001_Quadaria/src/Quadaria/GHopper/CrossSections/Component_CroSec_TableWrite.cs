@@ -17,7 +17,7 @@ namespace Quadaria.GHopper.CrossSections
     public class Component_CroSec_TableWrite : GH_Component
     {
         #region members
-        private string _tablePath = PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.AssemblyFile);
+        private string _tablePath = PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.standard);
         protected List<CroSec> crosecs = new List<CroSec>();
         #endregion
 

@@ -13,7 +13,7 @@ namespace Quadaria.GHopper.CrossSections
         private Default_CroSec_Table()
         {
             var tbl = new CroSecTable();
-            tbl.read(PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.AssemblyFile));
+            tbl.read(PathUtil.CrossSectionValuesFile(PathUtil.BaseBy.standard));
             gh_crosecs = tbl.crosecs
                             .Select(i => new GH_CrossSection(i))
                             .ToList();

@@ -12,7 +12,7 @@ namespace Quadaria.GHopper.CrossSections
         private Default_CroSec_Table_prior_to_250912()
         {
             var tbl = new CroSecTable();
-            tbl.read(PathUtil.CrossSectionValuesFile_prior_to_250912(PathUtil.BaseBy.AssemblyFile));
+            tbl.read(PathUtil.CrossSectionValuesFile_prior_to_250912(PathUtil.BaseBy.standard));
             foreach (CroSec_Beam crosec in tbl.crosecs)
             {
                 gh_crosecs.Add(new GH_CrossSection(crosec));

@@ -144,7 +144,7 @@ namespace Quadaria.GHopper.Geometry
             bool result = brep.ClosestPoint(testPoint.Convert(), out _closestPoint, out _ci, out s, out t, maximumDistance, out _normal);
 
             closestPoint = _closestPoint.Convert();
-            ci = new ComponentIndex3(_ci.ComponentIndexType, _ci.Index);
+            ci = new ComponentIndex3((ComponentIndexType3)_ci.ComponentIndexType, _ci.Index);
             normal = _normal.Convert();
 
             return result;
@@ -390,7 +390,7 @@ namespace Quadaria.GHopper.Geometry
         public Rhino.Geometry.BrepLoop Loop { get { return loop; } }
         public IBrepTrimList Trims { get { return new RhinoBrepTrimList(loop.Trims); } }
         public int LoopIndex { get { return loop.LoopIndex; } }
-        public BrepLoopType3 LoopType { get { return loop.LoopType; } }
+        public BrepLoopType3 LoopType { get { return (BrepLoopType3)loop.LoopType; } }
         public IBrepFace Face { get { return new RhinoBrepFace(loop.Face); } }
 
         public ICurve To2dCurve()
@@ -471,7 +471,7 @@ namespace Quadaria.GHopper.Geometry
         public IBrepFace Face { get { return new RhinoBrepFace(trim.Face); } }
         public IBrepEdge Edge { get { return new RhinoBrepEdge(trim.Edge); } }
         public IBrepLoop Loop { get { return new RhinoBrepLoop(trim.Loop); } }
-        public BrepTrimType3 TrimType { get { return trim.TrimType; } }
+        public BrepTrimType3 TrimType { get { return (BrepTrimType3)trim.TrimType; } }
         public int TrimCurveIndex { get { return trim.TrimCurveIndex; } }
         public IBrepVertex StartVertex { get { return new RhinoBrepVertex(trim.StartVertex); } }
         public IBrepVertex EndVertex { get { return new RhinoBrepVertex(trim.EndVertex); } }

@@ -185,7 +185,7 @@ namespace Quadaria.GHopper.Geometry {
     }
 
     public bool GetNextDiscontinuity(Continuity3 continuityType, double t0, double t1, out double t) {
-      return curve.GetNextDiscontinuity(continuityType, t0, t1, out t);
+      return curve.GetNextDiscontinuity((Rhino.Geometry.Continuity)continuityType, t0, t1, out t);
     }
 
     public List<double> GetWeights() {
@@ -281,7 +281,7 @@ namespace Quadaria.GHopper.Geometry {
     }
 
     public PointContainment3 Contains(Point3 testPoint, Plane3 plane, double tolerance) {
-      return curve.Contains(ToRhino.Convert(testPoint), ToRhino.Convert(plane), tolerance);
+      return (PointContainment3)curve.Contains(ToRhino.Convert(testPoint), ToRhino.Convert(plane), tolerance);
     }
 
     public double[] DivideByLength(double segmentLength, bool includeEnds) {

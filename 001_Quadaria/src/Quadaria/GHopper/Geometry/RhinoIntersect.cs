@@ -19,7 +19,7 @@ namespace Quadaria.GHopper.Geometry {
       if (Rhino.Geometry.Intersect.Intersection.CurveBrep(target.Curve, cutter.Brep, tolerance, angleTolerance, out double[] par)) {
         foreach (double p in par) {
           Point3d pt = target.Curve.PointAt(p);
-          yield return new CurveIntersectionResult(false, true, null, null, p, 0, ToSynoRo.Convert(pt));
+          yield return new CurveIntersectionResult(false, true, null, null, p, 0, ToSynoRo.Convert(pt), ToSynoRo.Convert(pt), ToSynoRo.Convert(pt), ToSynoRo.Convert(pt));
         }
       } else
         yield return null;
@@ -52,7 +52,7 @@ namespace Quadaria.GHopper.Geometry {
       // null.
       if (target.Curve.ClosestPoint(ToRhino.Convert(cutter), out double t, tolerance)) {
         Point3 pt = ToSynoRo.Convert(target.Curve.PointAt(t));
-        return new CurveIntersectionResult(false, true, null, null, t, 0, pt);
+        return new CurveIntersectionResult(false, true, null, null, t, 0, pt, pt, pt, pt);
       }
 
       return null;

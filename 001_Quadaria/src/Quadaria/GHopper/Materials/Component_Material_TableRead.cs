@@ -108,7 +108,7 @@ namespace Quadaria.GHopper.Materials {
     static Default_Material_Table instance = null;
 
     Default_Material_Table() {
-      foreach (var mat in FemMaterial_TableReader.readMaterialTable(PathUtil.MaterialPropertiesFile(PathUtil.BaseBy.Default)))
+      foreach (var mat in FemMaterial_TableReader.readMaterialTable(PathUtil.MaterialPropertiesFile(PathUtil.BaseBy.standard)))
         gh_materials.Add(new GH_FemMaterial(mat));
       
     }

@@ -208,6 +208,20 @@ namespace Quadaria.GHopper.Utilities
 
     public static bool convert(
       IGH_Goo item,
+      ref Rhino.Geometry.Brep value)
+    {
+      if (item == null)
+        return false;
+      if (!(item.GetType() == typeof (GH_Brep)))
+        return false;
+      Rhino.Geometry.Brep brep;
+      item.CastTo<Rhino.Geometry.Brep>(out brep);
+      value = brep;
+      return true;
+    }
+
+    public static bool convert(
+      IGH_Goo item,
       ref Plane3 value)
     {
       if (item == null)

@@ -204,10 +204,10 @@ namespace Quadaria.GHopper.Utilities
         {
             var nonNull = inList.Where(x => x != null);
             
-            var l = nonNull.AsParallel().AsOrdered().Where(t => (t is Mesh3)).Select(i =>
+            var l = nonNull.AsParallel().AsOrdered().Where(t => (t is Mesh3) && !(t is RhinoMeshWrapper)).Select(i =>
               new GH_Mesh(ToRhino.Convert(i as Mesh3))).ToList();
             l.AddRange(nonNull.AsParallel().AsOrdered().Where(t => (t is RhinoMeshWrapper)).Select(i =>
-               new GH_Mesh(ToRhino.Convert(i as Mesh3))));
+               new GH_Mesh(ToRhino.Convert(i))));
             return l;
         }
 
