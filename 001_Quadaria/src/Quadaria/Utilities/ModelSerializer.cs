@@ -7,6 +7,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 
 using Rhino.Geometry;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Bson;
+using Newtonsoft.Json.Serialization;
 
 namespace Quadaria.Utilities
 {
@@ -47,5 +51,45 @@ namespace Quadaria.Utilities
       return instance;
     }
 
+    /// <summary>
+    /// Settings for JSON and BSON: a model is written through its ISerializable members, with the
+    /// types named so that it reads back as the same classes.
+    /// </summary>
+    static JsonSerializer JsonModelSerializer()
+    {
+      return JsonSerializer.Create(new JsonSerializerSettings
+      {
+        TypeNameHandling = TypeNameHandling.All,
+        PreserveReferencesHandling = PreserveReferencesHandling.Objects,
+        ContractResolver = new DefaultContractResolver { IgnoreSerializableInterface = false, IgnoreSerializableAttribute = false },
+        SerializationBinder = new DefaultSerializationBinder(),
+      });
+    }
+
+    public static string ToJson(Quadaria.Models.Model model)
+    {
+      var sw = new StringWriter();
+      JsonModelSerializer().Serialize(sw, model);
+      return sw.ToString();
+    }
+
+    public static Quadaria.Models.Model FromJson(string json)
+    {
+      return JsonModelSerializer().Deserialize<Quadaria.Models.Model>(new JsonTextReader(new StringReader(json)));
+    }
+
+#pragma warning disable 618 // the BSON classes of Newtonsoft.Json
+    public static MemoryStream ToBson(Quadaria.Models.Model model)
+    {
+      var ms = new MemoryStream();
+      JsonModelSerializer().Serialize(new BsonWriter(ms), model);
+      return ms;
+    }
+
+    public static Quadaria.Models.Model FromBson(Stream stream)
+    {
+      return JsonModelSerializer().Deserialize<Quadaria.Models.Model>(new BsonReader(stream));
+    }
+#pragma warning restore 618
   }
 }

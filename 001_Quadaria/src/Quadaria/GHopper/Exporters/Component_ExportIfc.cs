@@ -202,7 +202,7 @@ public class Component_ExportIfc : Component_Export
 
     private void ExpandValueLists(object sender, EventArgs e)
     {
-        ValueListUtils.ExpandValueList(this, IndexSchemaInput);
+        ValueListUtils.ExpandValueList(this, IndexSchemaInput, GH_ValueListMode.DropDown);
         // Recompute so the expanded value list takes effect at once.
         ExpireSolution(true);
     }

@@ -299,7 +299,7 @@ public class Component_ExportSAF : GH_SwitcherComponent
     // This local logger shadows the field of the same name; the exporter writes into this one and
     // it feeds the runtime messages and the Info output.
     var info = new MessageLogger();
-    var exporter = new SAFExporter(model, ref info, safVersion)
+    var exporter = new SAFExporter(model, out info, safVersion)
     {
       MaxMeshFaces = maxMeshFaces,
       ResultRes1D = maxSectLength

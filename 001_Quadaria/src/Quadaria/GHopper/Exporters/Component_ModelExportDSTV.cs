@@ -190,7 +190,7 @@ namespace Quadaria.GHopper.Exporters
             List<int> exportSettings = _renderGrp.GetActiveInt();
 
             string aliasFile = PathUtil.CrossSectionAliasFile(
-                    PathUtil.BaseBy.SynoRo, "RStab");
+                    PathUtil.BaseBy.standard, "RStab");
 
             BuilderDSTV exportBuilder;
             if (exportSettings[0] == 0)

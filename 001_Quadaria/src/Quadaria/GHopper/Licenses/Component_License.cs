@@ -109,7 +109,7 @@ namespace Quadaria.GHopper.Licenses
                 dialog.Filter = "id files (*.id)|*.id|All files (*.*)|*.*";
                 step = 3;
                 dialog.InitialDirectory =
-                    Quadaria.Utilities.PathUtil.MachineIDFilePath(Quadaria.Utilities.PathUtil.BaseBy.None);
+                    Quadaria.Utilities.PathUtil.MachineIDFilePath(Quadaria.Utilities.PathUtil.BaseBy.standard);
                 step = 4;
                 dialog.Title = "Save id-file of your computer";
                 step = 5;
@@ -209,7 +209,7 @@ namespace Quadaria.GHopper.Licenses
                     try
                     {
                         // The third argument allows overwriting an existing licence file.
-                        System.IO.File.Copy(SourceFilePath, Quadaria.Utilities.PathUtil.LicenseProFilePath(Quadaria.Utilities.PathUtil.BaseBy.None), true);
+                        System.IO.File.Copy(SourceFilePath, Quadaria.Utilities.PathUtil.LicenseProFilePath(Quadaria.Utilities.PathUtil.BaseBy.standard), true);
                         step = 9;
                     }
                     catch (UnauthorizedAccessException unauthorizedAccessException)
@@ -222,7 +222,7 @@ namespace Quadaria.GHopper.Licenses
                     {
                         step = 10;
                         System.Windows.Forms.MessageBox.Show(excep.Message + "\n" + "The file '" + SourceFilePath + "' could not be copied to '" +
-                            Quadaria.Utilities.PathUtil.LicenseProFilePath(Quadaria.Utilities.PathUtil.BaseBy.None) + "'.");
+                            Quadaria.Utilities.PathUtil.LicenseProFilePath(Quadaria.Utilities.PathUtil.BaseBy.standard) + "'.");
                         step = 11;
                         return;
                     }

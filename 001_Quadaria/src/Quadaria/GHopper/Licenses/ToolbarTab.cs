@@ -16,6 +16,7 @@ using Quadaria.Utilities;
 using Rhino;
 using Rhino.ApplicationSettings;
 using GH_IO.Serialization;
+using UnitSystem = Quadaria.Utilities.UnitSystem;
 
 namespace Quadaria.GHopper.Licenses
 {

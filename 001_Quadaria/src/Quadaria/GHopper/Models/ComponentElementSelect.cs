@@ -116,11 +116,11 @@ namespace Quadaria.GHopper.Models
             // Index 6 is the element-type input. Attached value lists are refreshed before each
             // solve so that they offer the names in _elementTypes.
             ValueListUtils.updateValueLists(
-                component: this,
-                index: 6,
-                values: _elementTypes,
-                current_selection: null,
-                mode: GH_ValueListMode.DropDown);
+                this,
+                6,
+                _elementTypes,
+                null,
+                GH_ValueListMode.DropDown);
         }
 
         protected override void AppendAdditionalComponentMenuItems(
@@ -263,9 +263,9 @@ namespace Quadaria.GHopper.Models
                     // The estimates are looked up by the element's fe_id, so the element must
                     // belong to model.febmodel. The y, z and lateral-torsional directions are each
                     // set separately.
-                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.y, bkl_estimate.bklLengthY(me.fe_id));
-                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.z, bkl_estimate.bklLengthZ(me.fe_id));
-                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.lt, bkl_estimate.bklLengthLT(me.fe_id));
+                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.bklY, bkl_estimate.bklLengthY(me.fe_id));
+                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.bklZ, bkl_estimate.bklLengthZ(me.fe_id));
+                    bb.BucklingLength_SetEstimate(BuilderElementStraightLine.BucklingDir.bklLT, bkl_estimate.bklLengthLT(me.fe_id));
 
                     selected_builder_elements.Add(bb);
                     continue;
@@ -291,10 +291,10 @@ namespace Quadaria.GHopper.Models
             // This switches the lists on input 6 to check lists, which allows several types to be
             // picked at once.
             ValueListUtils.ExpandValueList(
-                component: this,
-                index: 6,
-                mode: GH_ValueListMode.CheckList,
-                values: _elementTypes);
+                this,
+                6,
+                GH_ValueListMode.CheckList,
+                _elementTypes);
 
             // The solution is expired so that the changed inputs take effect immediately.
             ExpireSolution(true);

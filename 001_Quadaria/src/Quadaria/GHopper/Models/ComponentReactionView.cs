@@ -207,13 +207,13 @@ namespace Quadaria.GHopper.Models
             renderSettingsMenu.AddControl(renderSettingsPanel);
             attributes.AddMenu(renderSettingsMenu);
             // widgets
-            this._displayCompressionCheckBox = new MenuCheckBox(itemIdx: 0, name: "check_compression", title: Quadaria.Properties.Resources.ShowPositiveValues);
+            this._displayCompressionCheckBox = new MenuCheckBox(0, "check_compression", Quadaria.Properties.Resources.ShowPositiveValues);
             this._displayCompressionCheckBox.ValueChanged += ShowCompressionCheckBox_ValueChanged;
             this._displayCompressionCheckBox.Active = this._preferences.DisplayPositiveValues;
             this._displayCompressionCheckBox.Header = Quadaria.Properties.Resources.EnablesOrDisablesTheDisplayOfCompressiveReactions;
             renderSettingsPanel.AddControl(this._displayCompressionCheckBox);
 
-            this._displayTensionCheckBox = new MenuCheckBox(itemIdx: 1, name: "check_tension", title: Quadaria.Properties.Resources.ShowNegativeValues);
+            this._displayTensionCheckBox = new MenuCheckBox(1, "check_tension", Quadaria.Properties.Resources.ShowNegativeValues);
             this._displayTensionCheckBox.ValueChanged += ShowTensionCheckBox_ValueChanged;
             this._displayTensionCheckBox.Active = this._preferences.DisplayNegativeValues;
             this._displayTensionCheckBox.Header = Quadaria.Properties.Resources.EnablesOrDisablesTheDisplayOfTensileReactions;
@@ -226,7 +226,7 @@ namespace Quadaria.GHopper.Models
             };
             // Threshold is in absolute result units. Values whose magnitude falls below it are
             // hidden, and 0 shows everything.
-            _thresholdSlider = new MenuSlider(itemIdx: 0, name: "slider_threshold", min: 0, max: 100, value: 0, decimalPlaces: 0);
+            _thresholdSlider = new MenuSlider(0, "slider_threshold", 0, 100, 0, 0);
             _thresholdSlider.ValueChanged += Threshold_SliderChanged;
             _thresholdSlider.Header = Quadaria.Properties.Resources.AbsoluteValuesSmallerThanTheThresholdWillBeIgnored + "\n" + doubleClickNote;
             renderSettingsPanel.AddControl(sliderThresholdText);
@@ -237,7 +237,7 @@ namespace Quadaria.GHopper.Models
                 Text = Quadaria.Properties.Resources.VectorThickness,
                 Header = Quadaria.Properties.Resources.SetsTheThicknessOfRenderedReactionVectors
             };
-            this._thicknessSlider = new MenuSlider(itemIdx: 1, name: "slider_thickness", min: 1, max: 10, value: 3, decimalPlaces: 0);
+            this._thicknessSlider = new MenuSlider(1, "slider_thickness", 1, 10, 3, 0);
             this._thicknessSlider.ValueChanged += Thickness_SliderChanged;
             this._thicknessSlider.Header = Quadaria.Properties.Resources.SetsTheThicknessOfRenderedReactionVectors + "\n" + doubleClickNote;
             renderSettingsPanel.AddControl(thicknessSliderText);
@@ -283,7 +283,7 @@ namespace Quadaria.GHopper.Models
                 Text = "Scale " + forceInKN.unitB + " to " + innerModelUnit.unitB,
                 Header = "Sets the scaling factor for forces."
             };
-            this._scaleSliderKn = new MenuSlider(itemIdx: 2, name: "slider_scaleForces", min: 0.25, max: 1, value: 0.5, decimalPlaces: 2);
+            this._scaleSliderKn = new MenuSlider(2, "slider_scaleForces", 0.25, 1, 0.5, 2);
             this._scaleSliderKn.ValueChanged += Scaling_kN_SliderChanged;
             this._scaleSliderKn.Header = "Sets the scaling factor for forces.\n" + doubleClickNote;
             scalingPanel.AddControl(this._scalingKnText);
@@ -294,7 +294,7 @@ namespace Quadaria.GHopper.Models
                 Text = "Scale " + momentsInKNM.unitB + " to " + innerModelUnit.unitB,
                 Header = "Sets the scaling factor for moments."
             };
-            this._scaleSliderKNm = new MenuSlider(itemIdx: 3, name: "slider_scaleMoments", min: 0.25, max: 1, value: 0.5, decimalPlaces: 2);
+            this._scaleSliderKNm = new MenuSlider(3, "slider_scaleMoments", 0.25, 1, 0.5, 2);
             this._scaleSliderKNm.ValueChanged += Scaling_kNm_SliderChanged;
             this._scaleSliderKNm.Header = "Sets the scaling factor for moments.\n" + doubleClickNote;
             scalingPanel.AddControl(this._scalingKNmText);
@@ -308,12 +308,12 @@ namespace Quadaria.GHopper.Models
             // The slider spans half to double the default minimum size. For example, a default of
             // 1 gives a range of 0.5–2. Double-clicking the knob lets the user change that range.
             this._lowerSizeBoundSlider = new MenuSlider(
-                    itemIdx: 4,
-                    name: "slider_minSize",
-                    min: Component_ReactionViewPreferences.DefaultSizeRange.Min / 2,
-                    max: Component_ReactionViewPreferences.DefaultSizeRange.Min * 2,
-                    value: Component_ReactionViewPreferences.DefaultSizeRange.Min,
-                    decimalPlaces: 2
+                    4,
+                    "slider_minSize",
+                    Component_ReactionViewPreferences.DefaultSizeRange.Min / 2,
+                    Component_ReactionViewPreferences.DefaultSizeRange.Min * 2,
+                    Component_ReactionViewPreferences.DefaultSizeRange.Min,
+                    2
             );
             this._lowerSizeBoundSlider.ValueChanged += LowerBoundSize_SliderChanged;
             this._lowerSizeBoundSlider.Header = Quadaria.Properties.Resources.SetsTheMinimumSizeOfReactionForceAndMomentVectorSymbols + "\n" + doubleClickNote;
@@ -326,12 +326,12 @@ namespace Quadaria.GHopper.Models
                 Header = Quadaria.Properties.Resources.SetsTheMaximumSizeOfReactionForceAndMomentVectorSymbols
             };
             this._upperSizeBoundSlider = new MenuSlider(
-                    itemIdx: 5,
-                    name: "slider_maxSize",
-                    min: Component_ReactionViewPreferences.DefaultSizeRange.Max / 2,
-                    max: Component_ReactionViewPreferences.DefaultSizeRange.Max * 2,
-                    value: Component_ReactionViewPreferences.DefaultSizeRange.Max,
-                    decimalPlaces: 2
+                    5,
+                    "slider_maxSize",
+                    Component_ReactionViewPreferences.DefaultSizeRange.Max / 2,
+                    Component_ReactionViewPreferences.DefaultSizeRange.Max * 2,
+                    Component_ReactionViewPreferences.DefaultSizeRange.Max,
+                    2
             );
             this._upperSizeBoundSlider.ValueChanged += UpperBoundSize_SliderChanged;
             this._upperSizeBoundSlider.Header = Quadaria.Properties.Resources.SetsTheMaximumSizeOfReactionForceAndMomentVectorSymbols + "\n" + doubleClickNote;
@@ -348,7 +348,7 @@ namespace Quadaria.GHopper.Models
             annotationMenu.AddControl(annotationPanel);
             attributes.AddMenu(annotationMenu);
             // checkbox
-            this._displayAnnotationsCheckBox = new MenuCheckBox(itemIdx: 0, name: "check_annotations", title: Quadaria.Properties.Resources.DisplayAnnotations);
+            this._displayAnnotationsCheckBox = new MenuCheckBox(0, "check_annotations", Quadaria.Properties.Resources.DisplayAnnotations);
             this._displayAnnotationsCheckBox.ValueChanged += DisplayAnnotationsCheckBox_ValueChanged;
             this._displayAnnotationsCheckBox.Active = this._preferences.DisplayAnnotations;
             this._displayAnnotationsCheckBox.Header = Quadaria.Properties.Resources.EnableOrDisableTheDisplayOfAnnotations;
@@ -356,7 +356,7 @@ namespace Quadaria.GHopper.Models
             // slider
             this._annotationScaleText = new MenuStaticText { Text = Quadaria.Properties.Resources.AnnotationScale, Header = Quadaria.Properties.Resources.AnnotationScale };
 
-            this._annotationScaleSlider = new MenuSlider(itemIdx: 6, name: "slider_annoScale", min: 0.5, max: 2, value: 1, decimalPlaces: 2);
+            this._annotationScaleSlider = new MenuSlider(6, "slider_annoScale", 0.5, 2, 1, 2);
             this._annotationScaleSlider.ValueChanged += AnnotationScale_SliderChanged;
             this._annotationScaleSlider.Header = Quadaria.Properties.Resources.SetsTheScaleForAnnotations + "\n" + doubleClickNote;
 

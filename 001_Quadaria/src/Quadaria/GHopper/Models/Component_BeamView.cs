@@ -192,9 +192,9 @@ namespace Quadaria.GHopper.Models
             #region fill_force_triangles
             _displayCrossSectionForcesAsMeshCheckBox =
             new MenuCheckBox(
-              menuIndex: 2,
-              imageDescr: "checkbox_fill",
-              name: "Filled");
+              2,
+              "checkbox_fill",
+              "Filled");
             _displayCrossSectionForcesAsMeshCheckBox.ValueChanged +=
                 DisplayCrossSectionForcesAsMeshCheckBoxValueChanged;
             _displayCrossSectionForcesAsMeshCheckBox.Name = "fill cross section forces";
@@ -207,9 +207,9 @@ namespace Quadaria.GHopper.Models
             #region print_force_numbers
             _displayNumbersCheckBox =
             new MenuCheckBox(
-              menuIndex: 4,
-              imageDescr: "checkbox_display_numbers",
-              name: "Numbers");
+              4,
+              "checkbox_display_numbers",
+              "Numbers");
             _displayNumbersCheckBox.ValueChanged += DisplayNumbersCheckBoxValueChanged;
             _displayNumbersCheckBox.Name = "fill cross section forces";
             _displayNumbersCheckBox.Active = _preferences.DisplayCrossSectionForceNumbers;
@@ -268,9 +268,9 @@ namespace Quadaria.GHopper.Models
             #region draw_MX
             _displayMxCheckBox =
             new MenuCheckBox(
-              menuIndex: 8,
-              imageDescr: "checkbox_mx",
-              name: "Mx");
+              8,
+              "checkbox_mx",
+              "Mx");
             _displayMxCheckBox.ValueChanged += DisplayMxCheckBoxValueChanged;
             _displayMxCheckBox.Name = "Show bending moment about local X-axis (= torsional moment)";
             // The slots of DisplayCrossSectionForces are fixed: 0 Nx, 1 Vy, 2 Vz, 3 Mx, 4 My, 5
@@ -286,9 +286,9 @@ namespace Quadaria.GHopper.Models
             #region draw_MY
             _displayMyCheckBox =
             new MenuCheckBox(
-              menuIndex: 10,
-              imageDescr: "checkbox_my",
-              name: "My");
+              10,
+              "checkbox_my",
+              "My");
             _displayMyCheckBox.ValueChanged += DisplayMyCheckBoxValueChanged;
             _displayMyCheckBox.Name = "Show bending moment about local Y-axis";
             _displayMyCheckBox.Active = _preferences.DisplayCrossSectionForces[4];
@@ -301,9 +301,9 @@ namespace Quadaria.GHopper.Models
             #region draw_MZ
             _displayMzCheckBox =
             new MenuCheckBox(
-              menuIndex: 12,
-              imageDescr: "checkbox_mz",
-              name: "Mz");
+              12,
+              "checkbox_mz",
+              "Mz");
             _displayMzCheckBox.ValueChanged += DisplayMzCheckBoxValueChanged;
             _displayMzCheckBox.Name = "Show bending moment about local Z-axis";
             _displayMzCheckBox.Active = _preferences.DisplayCrossSectionForces[5];
@@ -314,9 +314,9 @@ namespace Quadaria.GHopper.Models
             #region draw_N
             _displayNxCheckBox =
             new MenuCheckBox(
-              menuIndex: 14,
-              imageDescr: "checkbox_nx",
-              name: "Nx");
+              14,
+              "checkbox_nx",
+              "Nx");
             _displayNxCheckBox.ValueChanged += DisplayNxCheckBoxValueChanged;
             _displayNxCheckBox.Name = "Normal force";
             _displayNxCheckBox.Active = _preferences.DisplayCrossSectionForces[0];
@@ -329,9 +329,9 @@ namespace Quadaria.GHopper.Models
             #region draw_Vy
             _displayVyCheckBox =
             new MenuCheckBox(
-              menuIndex: 16,
-              imageDescr: "checkbox_vy",
-              name: "Vy");
+              16,
+              "checkbox_vy",
+              "Vy");
             _displayVyCheckBox.ValueChanged += DisplayVyCheckBoxValueChanged;
             _displayVyCheckBox.Name = "Shear force in local y-direction";
             _displayVyCheckBox.Active = _preferences.DisplayCrossSectionForces[1];
@@ -344,9 +344,9 @@ namespace Quadaria.GHopper.Models
             #region draw_Vz
             _displayVzCheckBox =
             new MenuCheckBox(
-              menuIndex: 18,
-              imageDescr: "checkbox_vz",
-              name: "Vz");
+              18,
+              "checkbox_vz",
+              "Vz");
             _displayVzCheckBox.ValueChanged += DisplayVzCheckBoxValueChanged;
             _displayVzCheckBox.Name = "Shear force in local z-direction";
             _displayVzCheckBox.Active = _preferences.DisplayCrossSectionForces[2];
@@ -370,7 +370,7 @@ namespace Quadaria.GHopper.Models
             mnuForces.AddControl(pnlForce);
 
 
-            var group2 = new MenuRadioButtonGroup(menuIndex: 5, imageDescr: "radiogrp_render");
+            var group2 = new MenuRadioButtonGroup(5, "radiogrp_render");
             group2.ValueChanged += RenderGroupValueChanged;
             group2.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
             // At most one button can be active and none is allowed. With no active button, the
@@ -718,7 +718,7 @@ namespace Quadaria.GHopper.Models
                 {
                     // The FE model is built only when it is missing, because an analysis result
                     // may exist only there. An existing FE model is reused as it is.
-                    model.buildFEModel(verbose: true);
+                    model.buildFEModel();
                 }
                 // On cancellation the method returns without calling Done, and the output fields
                 // keep their values from before this run.
@@ -753,79 +753,79 @@ namespace Quadaria.GHopper.Models
                         ModelResult.DrawCrossSectionForElements1D(model, beamAndShellMeshes);
                         break;
                     case DrawableBeamEntity.ColoredCrossSectionStress:
-                        ModelResult.DrawColoredCrossSectionStressesBasedForElements1D(model, beamAndShellMeshes, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredCrossSectionStressesBasedForElements1D(model, beamAndShellMeshes, out legend_colors, out legend_text);
                         break;
                     case DrawableBeamEntity.ColoredCrossSectionUtilization:
-                        ModelResult.DrawColoredCrossSectionUtilizationBasedForElements1D(model, beamAndShellMeshes, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredCrossSectionUtilizationBasedForElements1D(model, beamAndShellMeshes, out legend_colors, out legend_text);
                         break;
                     case DrawableBeamEntity.ColoredCrossSectionDisplacement:
-                        ModelResult.DrawColoredCrossSectionDisplacementBasedForElements1D(model, beamAndShellMeshes, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredCrossSectionDisplacementBasedForElements1D(model, beamAndShellMeshes, out legend_colors, out legend_text);
                         break;
                     case DrawableBeamEntity.ColoredAxisBucklingLengthY:
                         // Axis-coloured results do not go into the mesh list. They are stored on
                         // model.dp.beam.ColoredBeamAxes and reach the user through the model
                         // output and its preview.
-                        ModelResult.DrawColoredAxis_BucklingLengthYElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_y, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_BucklingLengthYElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_y, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_buck_y;
                         break;
                     case DrawableBeamEntity.ColoredAxisBucklingLengthZ:
-                        ModelResult.DrawColoredAxis_BucklingLengthZElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_z, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_BucklingLengthZElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_z, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_buck_z;
                         break;
                     case DrawableBeamEntity.ColoredAxisBucklingLengthLt:
-                        ModelResult.DrawColoredAxis_BucklingLengthLtElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_lt, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_BucklingLengthLtElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_buck_lt, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_buck_lt;
                         break;
                     case DrawableBeamEntity.ColoredAxisNII:
-                        ModelResult.DrawColoredAxis_NIIElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_nii, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_NIIElement1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_nii, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_nii;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtil:
-                        ModelResult.DrawColoredAxis_Utilization_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_util, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_util, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_util;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilN:
-                        ModelResult.DrawColoredAxis_Utilization_N_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utiln, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_N_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utiln, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utiln;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilVy:
-                        ModelResult.DrawColoredAxis_Utilization_Vy_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilvy, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_Vy_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilvy, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utilvy;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilVz:
-                        ModelResult.DrawColoredAxis_Utilization_Vz_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilvz, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_Vz_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilvz, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utilvz;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilMt:
-                        ModelResult.DrawColoredAxis_Utilization_Mt_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmt, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_Mt_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmt, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utilmt;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilMy:
-                        ModelResult.DrawColoredAxis_Utilization_My_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmy, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_My_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmy, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utilmy;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilMz:
-                        ModelResult.DrawColoredAxis_Utilization_Mz_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmz, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Utilization_Mz_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utilmz, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utilmz;
                         break;
                     case DrawableBeamEntity.ColoredAxisUtilLcInd:
-                        ModelResult.DrawColoredAxis_LcInd_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utillc, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_LcInd_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_utillc, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_utillc;
                         break;
                     case DrawableBeamEntity.ColoredAxisSigMax:
-                        ModelResult.DrawColoredAxis_SigMax_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_sMax, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_SigMax_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_sMax, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_sMax;
                         break;
                     case DrawableBeamEntity.ColoredAxisSigMin:
-                        ModelResult.DrawColoredAxis_TauMax_SigMin_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_sMin, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_TauMax_SigMin_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_sMin, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_sMin;
                         break;
                     case DrawableBeamEntity.ColoredAxisTauMax:
-                        ModelResult.DrawColoredAxis_TauMax_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_tMax, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_TauMax_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_tMax, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_tMax;
                         break;
                     case DrawableBeamEntity.ColoredAxisDisplacement:
-                        ModelResult.DrawColoredAxis_Displacements_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_disp, ref legend_colors, ref legend_text);
+                        ModelResult.DrawColoredAxis_Displacements_Element1D(model, model.dp.StateSelectorSet, out IEnumerable<(PolyLine3, Color)> list_disp, out legend_colors, out legend_text);
                         model.dp.beam.ColoredBeamAxes = list_disp;
                         break;
                 }

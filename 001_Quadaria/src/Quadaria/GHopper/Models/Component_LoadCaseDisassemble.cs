@@ -18,6 +18,10 @@ using name_ = Quadaria.GHopper.Utilities.CategoryName;
 using subname_ = Quadaria.GHopper.Utilities.SubCategoryName;
 using Res = Quadaria.Properties.Resources;
 using Quadaria.GHopper.Utilities;
+using Model = Quadaria.Models.Model;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
+using License = Quadaria.Licenses.License;
 
 namespace Quadaria.GHopper.Models
 {

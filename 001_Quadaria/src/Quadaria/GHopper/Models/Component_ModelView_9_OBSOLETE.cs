@@ -766,13 +766,13 @@ Name = "Result Selection",
 
             // The first active button wins, in the order elements, cross sections, materials.
             if (_crossSectionsColorsButtonGroup.GetPattern()[0])
-                _preferences.StructureColorType = StructureColorType.CSCOLOR_ELEMENTS;
+                _preferences.StructureColorType = StructureColorType.ColorElements;
             else if (_crossSectionsColorsButtonGroup.GetPattern()[1])
-                _preferences.StructureColorType = StructureColorType.CSCOLOR_CROSSSECTIONS;
+                _preferences.StructureColorType = StructureColorType.ColorCrossSection;
             else if (_crossSectionsColorsButtonGroup.GetPattern()[2])
-                _preferences.StructureColorType = StructureColorType.CSCOLOR_MATERIALS;
+                _preferences.StructureColorType = StructureColorType.ColorMaterials;
             else
-                _preferences.StructureColorType = StructureColorType.CSCOLOR_UNKNOWN;
+                _preferences.StructureColorType = StructureColorType.ColorNone;
 
             // Index 0 is "Default", so the stored combination index is the drop-down value minus
             // one, and "Default" or an empty list gives -1.

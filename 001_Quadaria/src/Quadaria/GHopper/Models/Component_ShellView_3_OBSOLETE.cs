@@ -104,7 +104,7 @@ namespace Quadaria.GHopper.Models
                         break;
 
                     case DrawableShellEntity.CrossSectionThicknessColored:
-                        ModelResult.DrawColoredCrossSectionThicknessBasedForElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawColoredCrossSectionThicknessBasedForElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, out colors, out tags);
                         break;
                 }
 
@@ -114,23 +114,23 @@ namespace Quadaria.GHopper.Models
                 switch (TheParent.Preferences.ShellEntityToDraw)
                 {
                     case DrawableShellEntity.ElementsDisplacementColored:
-                        ModelResult.DrawDisplacementBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawDisplacementBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, out colors, out tags);
                         break;
 
                     case DrawableShellEntity.ElementsUtilizationColored:
-                        ModelResult.DrawUtilizationBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawUtilizationBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, out colors, out tags);
                         break;
 
                     case DrawableShellEntity.ElementsVonMisesStressColored:
-                        ModelResult.DrawVonMisesBasedColoredElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawVonMisesBasedColoredElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, out colors, out tags);
                         break;
 
                     case DrawableShellEntity.ElementsMinPrincipalStressColored:
-                        ModelResult.DrawMinPrincipalStressBasedColoredElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawMinPrincipalStressBasedColoredElements2D(model, model.dp.StateSelectorSet,layerIndex, meshes, out colors, out tags);
                         break;
 
                     case DrawableShellEntity.ElementsMaxPrincipalStressColored:
-                        ModelResult.DrawMaxPrincipalStressBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, ref colors, ref tags);
+                        ModelResult.DrawMaxPrincipalStressBasedColoredElements2D(model, model.dp.StateSelectorSet, layerIndex, meshes, out colors, out tags);
                         break;
                 }
 

@@ -186,13 +186,13 @@ namespace Quadaria.GHopper.UIParametric
         {
             ValueListUtils.updateValueLists(
                 this,
-                index: 4,
-                entries: new List<string>
+                4,
+                new List<string>
                 {
                     "Cross Section", "Thickness", "Utilization", "Displacement", "Princ. Stress 1", "Princ. Stress 2",
                     "Equivalent Stress"
                 },
-                mode: GH_ValueListMode.DropDown);
+                list_mode: GH_ValueListMode.DropDown);
         }
 
         protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
@@ -324,7 +324,7 @@ namespace Quadaria.GHopper.UIParametric
                     break;
                 case DrawableShellEntity.CrossSectionThicknessColored:
                     ModelResult.DrawColoredCrossSectionThicknessBasedForElements2D(modelClone,
-                        modelClone.dp.StateSelectorSet, shellLayerInd, meshes, ref colors, ref labels);
+                        modelClone.dp.StateSelectorSet, shellLayerInd, meshes, out colors, out labels);
                     break;
             }
 
@@ -336,23 +336,23 @@ namespace Quadaria.GHopper.UIParametric
                 {
                     case DrawableShellEntity.ElementsDisplacementColored:
                         ModelResult.DrawDisplacementBasedColoredElements2D(modelClone,
-                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, ref colors, ref labels);
+                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, out colors, out labels);
                         break;
                     case DrawableShellEntity.ElementsUtilizationColored:
                         ModelResult.DrawUtilizationBasedColoredElements2D(modelClone,
-                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, ref colors, ref labels);
+                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, out colors, out labels);
                         break;
                     case DrawableShellEntity.ElementsVonMisesStressColored:
                         ModelResult.DrawVonMisesBasedColoredElements2D(modelClone, modelClone.dp.StateSelectorSet,
-                            shellLayerInd, meshes, ref colors, ref labels);
+                            shellLayerInd, meshes, out colors, out labels);
                         break;
                     case DrawableShellEntity.ElementsMinPrincipalStressColored:
                         ModelResult.DrawMinPrincipalStressBasedColoredElements2D(modelClone,
-                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, ref colors, ref labels);
+                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, out colors, out labels);
                         break;
                     case DrawableShellEntity.ElementsMaxPrincipalStressColored:
                         ModelResult.DrawMaxPrincipalStressBasedColoredElements2D(modelClone,
-                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, ref colors, ref labels);
+                            modelClone.dp.StateSelectorSet, shellLayerInd, meshes, out colors, out labels);
                         break;
                 }
             }

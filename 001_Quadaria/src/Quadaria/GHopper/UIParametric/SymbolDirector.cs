@@ -120,9 +120,8 @@ namespace Quadaria.GHopper.UIParametric
                 // those positions so the joint condition for that beam end can be read.
                 foreach (double x in Interval3.Create(0.0, b.elementLength(feele1)))
                 {
-                    // loadCase and caseIndex are passed by reference and shared across all beams,
-                    // so the state selector may update them between calls.
-                    CoordinateSystem3 cs = b.GetState1D(x, model, model.dp.StateSelectorSet.StateElement1DSelector, false, ref loadCase, ref caseIndex).DisplacedCoordinateSystem(true, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector);
+                    // The state selector sets loadCase and caseIndex (out arguments) on each call.
+                    CoordinateSystem3 cs = b.GetState1D(x, model, model.dp.StateSelectorSet.StateElement1DSelector, false, out loadCase, out caseIndex).DisplacedCoordinateSystem(true, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector);
                     bool[] conds = b.joint.condition(i).ToArray();
 
                     CoordinateSystem3 cs_t = cs;
@@ -287,16 +286,15 @@ namespace Quadaria.GHopper.UIParametric
 
             foreach (Support s in model.supports)
             {
-                // As with joints, loadCase and caseIndex are shared by reference across all
-                // supports.
-                IStateSupport0D state = model.dp.StateSelectorSet.StateSupport0DSelector.GetState(s, model, ref loadCase, ref caseIndex);
+                // As with joints, the state selector sets loadCase and caseIndex on each call.
+                IStateSupport0D state = model.dp.StateSelectorSet.StateSupport0DSelector.GetState(s, model, out loadCase, out caseIndex);
 
                 Point3 position = model.nodes[s.node_ind].pos_disp;
                 // Supports without local axes use the global X and Y axes as their frame.
                 CoordinateSystem3 cs = s.hasLocalCoosys ? new CoordinateSystem3(position, s.local_coosys.XAxis, s.local_coosys.YAxis) : new CoordinateSystem3(position, Vector3.XAxis, Vector3.YAxis);
 
-                Vector3 frc = unitMsm.toUnit(state.GetLocalForce(ref caseIndex));
-                Vector3 mss = unitFrc.toUnit(state.GetLocalMoment(ref caseIndex));
+                Vector3 frc = unitMsm.toUnit(state.GetLocalForce(out caseIndex));
+                Vector3 mss = unitFrc.toUnit(state.GetLocalMoment(out caseIndex));
 
                 // Each nonzero component gets its own arrow along one local axis, converted to
                 // global. A zero component draws nothing.

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Linq;
 using System;
 using Grasshopper;
+using Point3d = Rhino.Geometry.Point3d;
 
 namespace Quadaria.GHopper.Utilities
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System;
 using Grasshopper;
+using Point3d = Rhino.Geometry.Point3d;
 
 namespace Quadaria.GHopper.Utilities
 {

@@ -371,12 +371,12 @@ namespace Quadaria.GHopper.Models.Deprecated
                     beamsets,
                     joints, 
                     limit_dist, 
-                    ref model, 
-                    ref info,
-                    ref mass,
-                    ref cog,
-                    ref refinedError, 
-                    ref warning);
+                    out model, 
+                    out info,
+                    out mass,
+                    out cog,
+                    out refinedError, 
+                    out warning);
 
                 if (warning)
                 {

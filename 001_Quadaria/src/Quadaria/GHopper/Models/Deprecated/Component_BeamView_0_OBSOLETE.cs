@@ -492,15 +492,15 @@ namespace Quadaria.GHopper.Models.Deprecated
           break;
         case DrawableBeamEntity.ColoredCrossSectionStress:
           ModelResult.DrawColoredCrossSectionStressesBasedForElements1D(model, meshes,
-            ref legend_colors, ref legend_tags);
+            out legend_colors, out legend_tags);
           break;
         case DrawableBeamEntity.ColoredCrossSectionUtilization:
           ModelResult.DrawColoredCrossSectionUtilizationBasedForElements1D(model, meshes,
-            ref legend_colors, ref legend_tags);
+            out legend_colors, out legend_tags);
           break;
         case DrawableBeamEntity.ColoredCrossSectionDisplacement:
           ModelResult.DrawColoredCrossSectionDisplacementBasedForElements1D(model, meshes,
-            ref legend_colors, ref legend_tags);
+            out legend_colors, out legend_tags);
           break;
         case DrawableBeamEntity.None:
           break;
@@ -522,8 +522,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       // The output model's preview is re-enabled on the wrapper, while its display settings were
       // marked preview-disabled in SetPreviewOptions.
       DA.SetData(0, new GH_Model(model) {previewEnabled = true});
-      DA.SetDataList(1, meshes.Values());
-      DA.SetDataList(2, pls.Values());
+      DA.SetDataList(1, ToGH.Values(meshes));
+      DA.SetDataList(2, ToGH.Values(pls));
       DA.SetDataList(3, members_b);
       DA.SetDataList(4, members_a);
     }

@@ -13,7 +13,6 @@ using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Utilities.UIWidgets.ResultViz;
 using Quadaria.Utilities;
-using static Quadaria.GHopper.Utilities.Serialization;
 
 namespace Quadaria.GHopper.Models.Deprecated
 {

@@ -621,7 +621,7 @@ namespace Quadaria.GHopper.Models.Deprecated
 			_colorGrp.ValueChanged += _colorGrp__valueChanged;
 			_colorGrp.MaxActive = 1;
 			// Zero active buttons are allowed. In that case OnComponentLoaded falls back to
-			// StructureColorType.DEFAULT.
+			// StructureColorType.Default.
 			_colorGrp.MinActive = 0;
 			MenuRadioButton radio_by_elem = new MenuRadioButton(
 			  0, "radio_elemcolor", "Elements", MenuRadioButton.Alignment.Horizontal) {
@@ -713,16 +713,16 @@ namespace Quadaria.GHopper.Models.Deprecated
 			// The first active button decides the colouring. With no button active, the fallback
 			// branch applies.
 			if (_colorGrp.GetPattern()[0]) 
-				_preferences.StructureColorType =  StructureColorType.BYELEMENT;
+				_preferences.StructureColorType =  StructureColorType.ColorElements;
 			else
 				if (_colorGrp.GetPattern()[1])
-				_preferences.StructureColorType = StructureColorType.BYCroSEC;
+				_preferences.StructureColorType = StructureColorType.ColorCrossSection;
 			else
 				if (_colorGrp.GetPattern()[2])
-				_preferences.StructureColorType = StructureColorType.BYMATERIAL;
+				_preferences.StructureColorType = StructureColorType.ColorMaterials;
 			else
             // fall-back value
-				_preferences.StructureColorType = StructureColorType.DEFAULT;
+				_preferences.StructureColorType = StructureColorType.Default;
 		}
 
 		#region slider_event_handlers
@@ -820,9 +820,9 @@ namespace Quadaria.GHopper.Models.Deprecated
 			bounding_box_ = model.BoundingBox;
 
 			// we clone the mdisplay to avoid it to be store inside the model we send out.
-			model.dp = model.dp.Clone();
-			model.dp.basic = previewDisplay.Clone();
-			model.dp.shell = model.dp.shell.Clone();
+			model.dp = (ModelDisplay)model.dp.Clone();
+			model.dp.basic = (BasicDisplay)previewDisplay.Clone();
+			model.dp.shell = (ShellDisplay)model.dp.shell.Clone();
 
 			// Must run on the cloned display, after the clones above. The drop-down index and the
 			// plug offset are added together: '--all--' is 0, so with a plug value of 0 the first

@@ -451,7 +451,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       _colorGrp.ValueChanged += _colorGrp__valueChanged;
       _colorGrp.MaxActive = 1;
       // MinActive of 0 allows no colour button to be selected, which maps to
-      // StructureColorType.None.
+      // StructureColorType.none.
       _colorGrp.MinActive = 0;
       var radioColorElems = new MenuRadioButton(0, "radio_elem_color", "Elements",
                 MenuRadioButton.Alignment.Horizontal)
@@ -554,20 +554,20 @@ namespace Quadaria.GHopper.Models.Deprecated
       if (_colorGrp.GetPattern()[0])
       {
         /* pref1 is selected */
-        _preferences.StructureColorType = StructureColorType.Element;
+        _preferences.StructureColorType = StructureColorType.elem;
       }
       else if (_colorGrp.GetPattern()[1])
       {
         /* pref2 is selected */
-        _preferences.StructureColorType = StructureColorType.CrossSection;
+        _preferences.StructureColorType = StructureColorType.croSec;
       }
       else if (_colorGrp.GetPattern()[2])
       {
         /* pref3 is selected */
-        _preferences.StructureColorType = StructureColorType.Material;
+        _preferences.StructureColorType = StructureColorType.material;
       }
       else
-        _preferences.StructureColorType = StructureColorType.None;
+        _preferences.StructureColorType = StructureColorType.none;
     }
 
     protected override void BeforeSolveInstance()
@@ -767,8 +767,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       GH_Model defModel = new GH_Model(displShells) { previewEnabled = true };
 
       // calculate transformed bounding box in order to keep display centered
-      var mershes = defShellMeshes.Values();
-      var polylines = defAxesMeshes.Values();
+      var mershes = ToGH.Values(defShellMeshes);
+      var polylines = ToGH.Values(defAxesMeshes);
       // The bounding box covers the deformed geometry so the viewport clipping box, which is
       // unioned in ClippingBox, does not cut off displaced parts.
       _boundingBox = GHUtils.GetBoundingBox( defModel, mershes, polylines);
@@ -785,8 +785,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       if (!_preferences.DisplayElements)
         return;
 
-      da.SetDataList(1, defShellMeshes.Values());
-      da.SetDataList(2, defAxesMeshes.Values());
+      da.SetDataList(1, ToGH.Values(defShellMeshes));
+      da.SetDataList(2, ToGH.Values(defAxesMeshes));
       #endregion
     }
 

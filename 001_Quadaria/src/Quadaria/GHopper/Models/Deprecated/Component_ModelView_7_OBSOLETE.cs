@@ -606,10 +606,10 @@ namespace Quadaria.GHopper.Models.Deprecated
             // The colour group allows zero active buttons (MinActive = 0), so the all-false
             // pattern falls through to NONE. The pattern order follows the order the buttons were
             // added: elements, cross sections, materials.
-            if (_colorGrp.GetPattern()[0]) _preferences.StructureColorType = StructureColorType.ELEM_COLOR;
-            else if (_colorGrp.GetPattern()[1]) _preferences.StructureColorType = StructureColorType.CRSE_COLOR;
-            else if (_colorGrp.GetPattern()[2]) _preferences.StructureColorType = StructureColorType.MAT_COLOR;
-            else _preferences.StructureColorType = StructureColorType.NONE;
+            if (_colorGrp.GetPattern()[0]) _preferences.StructureColorType = StructureColorType.elem;
+            else if (_colorGrp.GetPattern()[1]) _preferences.StructureColorType = StructureColorType.croSec;
+            else if (_colorGrp.GetPattern()[2]) _preferences.StructureColorType = StructureColorType.material;
+            else _preferences.StructureColorType = StructureColorType.none;
         }
 
         protected override void BeforeSolveInstance()
@@ -785,8 +785,8 @@ namespace Quadaria.GHopper.Models.Deprecated
                 displMeshes = new List<IMesh> {new Mesh3(displMeshes, simpleIniFile.Color("shell_cross_section"))};
             }
             GH_Model dispModel = new GH_Model(dispMod) {previewEnabled = true};
-            List<GH_Mesh> displMeshesGh = displMeshes.Values();
-            List<GH_Curve> displCurvesGh = displCrvs.Values();
+            List<GH_Mesh> displMeshesGh = ToGH.Values(displMeshes);
+            List<GH_Curve> displCurvesGh = ToGH.Values(displCrvs);
             // Stored for ClippingBox so the viewport clipping includes the deformed geometry as
             // well as the base component's own box.
             _boundingBox = GHUtils.GetBoundingBox(
@@ -803,8 +803,8 @@ namespace Quadaria.GHopper.Models.Deprecated
             // model outputs are still filled.
             if (!_preferences.DisplayElements) return;
             
-            da.SetDataList(1, displMeshes.Values());
-            da.SetDataList(2, displCrvs.Values());
+            da.SetDataList(1, ToGH.Values(displMeshes));
+            da.SetDataList(2, ToGH.Values(displCrvs));
         }
 
         private void SetPreviewOptions(Model model)

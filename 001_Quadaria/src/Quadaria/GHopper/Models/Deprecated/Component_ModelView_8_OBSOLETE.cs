@@ -157,18 +157,18 @@ namespace Quadaria.GHopper.Models.Deprecated
     protected override void RegisterInputParams(GH_Component.GH_InputParamManager pManager)
     {
       pManager.AddParameter(
-        gh_param: new Param_Model(),
-        name: "Model",
-        nickname: "Model",
-        description: "Model to be viewed",
-        access: GH_ParamAccess.item);
+        new Param_Model(),
+        "Model",
+        "Model",
+        "Model to be viewed",
+        GH_ParamAccess.item);
 
       pManager.AddTextParameter(
-        name: "Load Case",
-        nickname: "LCase",
-        description: "Select load case to be displayed in each point of the structure by providing a string of the following form: 'LoadCaseCombinationName/SelectionCriterion1/SelectionCriterion2/...'.",
-        access: GH_ParamAccess.item,
-        defaultValue: "LC0");
+        "Load Case",
+        "LCase",
+        "Select load case to be displayed in each point of the structure by providing a string of the following form: 'LoadCaseCombinationName/SelectionCriterion1/SelectionCriterion2/...'.",
+        GH_ParamAccess.item,
+        "LC0");
       // Optional, so a missing load case falls back to the "LC0" default, both here and in
       // SolveInstance.
       Params.Input[1].Optional = true;
@@ -302,30 +302,30 @@ namespace Quadaria.GHopper.Models.Deprecated
         "Green arrows stand for forces in the direction of the arrow. " +
         "Purple arrows for moments about the arrow axis.";
       _displayDisplacementsCheckBox = new MenuCheckBox(
-        order: 2,
-        id: "check_deform",
-        name: "Deformation");
+        2,
+        "check_deform",
+        "Deformation");
       _displayDisplacementsCheckBox.ValueChanged += DispCheckBoxValueChanged;
       _displayDisplacementsCheckBox.Name = "Deformation";
       _displayDisplacementsCheckBox.Active = _preferences.DisplayDisplacements;
       _displayDisplacementsCheckBox.Header = "Activates/deactivates the display of deformed state";
 
       _scalingFactorDisplacementsSlider = new MenuSlider(
-        order: 3,
-        id: "slider_deformscale",
-        min: 0.0,
-        max: 100.0,
-        value: 50.0,
-        precision: 2)
+        3,
+        "slider_deformscale",
+        0.0,
+        100.0,
+        50.0,
+        2)
       {
         Header = "Scales the deformation. '1' corresponds to the real displacements." + doubleClickToSetHint
       };
       _scalingFactorDisplacementsSlider.ValueChanged += _dispSlider__valueChanged;
 
       _displayReactionsCheckBox = new MenuCheckBox(
-        order: 5,
-        id: "check_react",
-        name: "Reactions");
+        5,
+        "check_react",
+        "Reactions");
       _displayReactionsCheckBox.ValueChanged += DisplayReactionsCheckBoxValueChanged;
       _displayReactionsCheckBox.Active = _preferences.DisplayReactions;
       _displayReactionsCheckBox.Header = "Activates/deactivates the display of reaction forces and moments at supports.\n" +
@@ -334,12 +334,12 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Each scale slider spans from zero to five times its stored preference, with the preference
       // as its starting value.
       _scalingFactorReactionsSlider = new MenuSlider(
-        order: 6,
-        id: "slider_reactscale",
-        min: 0.0,
-        max: (_preferences.ScalingFactorReactions * 5.0),
-        value: _preferences.ScalingFactorReactions,
-        precision: 2)
+        6,
+        "slider_reactscale",
+        0.0,
+        (_preferences.ScalingFactorReactions * 5.0),
+        _preferences.ScalingFactorReactions,
+        2)
       {
         Header = "Scales the symbols for reaction forces/moments at supports.\n" +
                  headerReactions +
@@ -348,20 +348,20 @@ namespace Quadaria.GHopper.Models.Deprecated
       _scalingFactorReactionsSlider.ValueChanged += ScalingFactorReactionsSliderValueChanged;
 
       _displayLoadsCheckBox = new MenuCheckBox(
-        order: 8,
-        id: "check_loads",
-        name: "Loads");
+        8,
+        "check_loads",
+        "Loads");
       _displayLoadsCheckBox.ValueChanged += DisplayLoadsCheckBoxValueChanged;
       _displayLoadsCheckBox.Active = _preferences.DisplayLoads;
       _displayLoadsCheckBox.Header = "Activates/deactivates the display of loads";
 
       _scalingFactorLoadSlider = new MenuSlider(
-        order: 9,
-        id: "slider_loads",
-        min: 0.0,
-        max: (_preferences.ScalingFactorLoads * 5.0),
-        value: _preferences.ScalingFactorLoads,
-        precision: 2)
+        9,
+        "slider_loads",
+        0.0,
+        (_preferences.ScalingFactorLoads * 5.0),
+        _preferences.ScalingFactorLoads,
+        2)
       {
         Header = "Scales load symbols." + doubleClickToSetHint
       };
@@ -371,21 +371,21 @@ namespace Quadaria.GHopper.Models.Deprecated
       const string headerSupports = "Purple circles stand for fixed rotations, " +
                                     "green arrows for fixed translations";
       _displaySupportsCheckBox = new MenuCheckBox(
-        order: 11,
-        id: "check_supports",
-        name: "Supports");
+        11,
+        "check_supports",
+        "Supports");
       _displaySupportsCheckBox.ValueChanged += DisplaySupportsCheckBoxValueChanged;
       _displaySupportsCheckBox.Active = _preferences.DisplaySupports;
       _displaySupportsCheckBox.Header = "Activates/deactivates the display of support conditions.\n" +
                                         headerSupports;
 
       _scalingFactorSupportsSlider = new MenuSlider(
-        order: 12,
-        id: "slider_supports",
-        min: 0.0,
-        max: (_preferences.ScalingFactorSupports * 5.0),
-        value: _preferences.ScalingFactorSupports,
-        precision: 2)
+        12,
+        "slider_supports",
+        0.0,
+        (_preferences.ScalingFactorSupports * 5.0),
+        _preferences.ScalingFactorSupports,
+        2)
       {
         Header = "Scales support condition symbols." + doubleClickToSetHint
       };
@@ -394,21 +394,21 @@ namespace Quadaria.GHopper.Models.Deprecated
       // 7)
       const string headerAxes = "Red/Green/Blue corresponds to local X-, Y-, and Z-axis.";
       _displayLocalAxesCheckBox = new MenuCheckBox(
-        order: 14,
-        id: "check_localaxes",
-        name: "Local axes");
+        14,
+        "check_localaxes",
+        "Local axes");
       _displayLocalAxesCheckBox.ValueChanged += DisplayLocalAxesCheckBoxValueChanged;
       _displayLocalAxesCheckBox.Active = _preferences.DisplayLocalAxes;
       _displayLocalAxesCheckBox.Header = "Activates/deactivates the display of local element coordinate systems.\n" +
                                          headerAxes;
 
       _scalingFactorAxesSlider = new MenuSlider(
-        order: 15,
-        id: "slider_localaxes",
-        min: 0.0,
-        max: (_preferences.ScalingFactorLocalAxes * 5.0),
-        value: _preferences.ScalingFactorLocalAxes,
-        precision: 2)
+        15,
+        "slider_localaxes",
+        0.0,
+        (_preferences.ScalingFactorLocalAxes * 5.0),
+        _preferences.ScalingFactorLocalAxes,
+        2)
       {
         Header = "Scales the local element coordinate system symbols.\n" +
                  headerAxes +
@@ -420,21 +420,21 @@ namespace Quadaria.GHopper.Models.Deprecated
       const string headerJoints = "Pink circles stand for released rotations, " +
                                   "light yellow arrows for released translations";
       _displayJointsCheckBox = new MenuCheckBox(
-        order: 17,
-        id: "check_joints",
-        name: "Joints");
+        17,
+        "check_joints",
+        "Joints");
       _displayJointsCheckBox.ValueChanged += DisplayJointsCheckBoxValueChanged;
       _displayJointsCheckBox.Active = _preferences.DisplayJoints;
       _displayJointsCheckBox.Header = "Activates/deactivates the display of joint symbols.\n" +
                                       headerJoints;
 
       _scalingFactorJointsSlider = new MenuSlider(
-        order: 18,
-        id: "slider_joints",
-        min: 0.0,
-        max: (_preferences.ScalingFactorJoints * 5.0),
-        value: _preferences.ScalingFactorJoints,
-        precision: 2)
+        18,
+        "slider_joints",
+        0.0,
+        (_preferences.ScalingFactorJoints * 5.0),
+        _preferences.ScalingFactorJoints,
+        2)
       {
         Header = "Scales the joint symbols.\n" +
                  headerJoints +
@@ -471,12 +471,12 @@ namespace Quadaria.GHopper.Models.Deprecated
       };
       // The segment length slider ranges from 5% to 500% of the stored distance.
       _maxEvaluationPointsDistanceSlider = new MenuSlider(
-        order: 2,
-        id: "slider_segmentscale",
-        min: (_preferences.MaxEvaluationPointsDistance * 0.05),
-        max: (_preferences.MaxEvaluationPointsDistance * 5.0),
-        value: _preferences.MaxEvaluationPointsDistance,
-        precision: 2)
+        2,
+        "slider_segmentscale",
+        (_preferences.MaxEvaluationPointsDistance * 0.05),
+        (_preferences.MaxEvaluationPointsDistance * 5.0),
+        _preferences.MaxEvaluationPointsDistance,
+        2)
       {
         Header = $"Scales the length {m.unitB} of segments of deformed beams.\n" +
                  $"{headerRenderSegmentsunit}" +
@@ -492,12 +492,12 @@ namespace Quadaria.GHopper.Models.Deprecated
                  ""
       };
       _resultsRangeUpperLimitSlider = new MenuSlider(
-        order: 4,
-        id: "slider_resupper",
-        min: 0.0,
-        max: 100.0,
-        value: 100.0,
-        precision: 2)
+        4,
+        "slider_resupper",
+        0.0,
+        100.0,
+        100.0,
+        2)
       {
         Header = "Scales the numerical range of displayed results.\n" +
                  "" +
@@ -513,12 +513,12 @@ namespace Quadaria.GHopper.Models.Deprecated
                  ""
       };
       _resultsRangeLowerLimitSlider = new MenuSlider(
-        order: 6,
-        id: "slider_reslower",
-        min: 0.0,
-        max: 100.0,
-        value: 0.0,
-        precision: 2)
+        6,
+        "slider_reslower",
+        0.0,
+        100.0,
+        0.0,
+        2)
       {
         Header = "Scales the numerical range of displayed results.\n" +
                  "" +
@@ -535,8 +535,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       };
       _resultThresholdsButtonGroup =
         new MenuRadioButtonGroup(
-          order: 10,
-          id: "radiogrp_thrash")
+          10,
+          "radiogrp_thrash")
         {
           Direction = MenuRadioButtonGroup.LayoutDirection.Vertical
         };
@@ -547,16 +547,16 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Create buttons
       _resThrashPercent = new MenuRadioButton(
         id: "radio_thrashperc",
-        name: "% of range",
-        order: 0,
+        text: "% of range",
+        index: 0,
         alignment: MenuRadioButton.Alignment.Horizontal)
       {
         Header = "Sets interpretation of results thresholds"
       };
       _resThrashAbsolute = new MenuRadioButton(
         id: "radio_thrashabs",
-        name: "absolute value",
-        order: 1,
+        text: "absolute value",
+        index: 1,
         alignment: MenuRadioButton.Alignment.Horizontal)
       {
         Header = "Sets interpretation of results thresholds"
@@ -579,9 +579,9 @@ namespace Quadaria.GHopper.Models.Deprecated
       // 1)
       const string headerNodes = "Nodes are numbered consecutively starting from '0'.";
       _displayNodeTagsCheckBox = new MenuCheckBox(
-        order: 2,
-        id: "check_nodetag",
-        name: "Node tags");
+        2,
+        "check_nodetag",
+        "Node tags");
       _displayNodeTagsCheckBox.ValueChanged += DisplayNodeTagsCheckBoxValueChanged;
       _displayNodeTagsCheckBox.Active = _preferences.DisplayNodeTags;
       _displayNodeTagsCheckBox.Header = "Enables/disables the display of node numbers.\n" +
@@ -590,9 +590,9 @@ namespace Quadaria.GHopper.Models.Deprecated
       const string headerElements = "Elements are numbered consecutively starting from '0'. " +
                                   "Meshes count as one element.";
       _displayElementsTagsCheckBox = new MenuCheckBox(
-          order: 4,
-          id: "check_elemtag",
-          name: "Element tags");
+          4,
+          "check_elemtag",
+          "Element tags");
       _displayElementsTagsCheckBox.ValueChanged += DisplayElementsTagsCheckBoxValueChanged;
       _displayElementsTagsCheckBox.Active = _preferences.DisplayElementsTags;
       _displayElementsTagsCheckBox.Header = "Enables/disables the display of element numbers.\n" +
@@ -604,18 +604,18 @@ namespace Quadaria.GHopper.Models.Deprecated
                      "Regular expressions as references (they start with '&' and correspond to Perl " +
                      "syntax) can be used to construct sets.";
       _displayElementsIdsCheckBox = new MenuCheckBox(
-        order: 6,
-        id: "check_elemid",
-        name: "Element Ids");
+        6,
+        "check_elemid",
+        "Element Ids");
       _displayElementsIdsCheckBox.ValueChanged += DisplayElementsIdsCheckBoxValueChanged;
       _displayElementsIdsCheckBox.Active = _preferences.DisplayElementsIDs;
       _displayElementsIdsCheckBox.Header = "Enables/disables the display of element numbers.\n" +
                                            headerElementsIds;
 
       _displayElementsCheckBox = new MenuCheckBox(
-        order: 16,
-        id: "check_elems",
-        name: "Elements");
+        16,
+        "check_elems",
+        "Elements");
       _displayElementsCheckBox.ValueChanged += DisplayElementsCheckBoxValueChanged;
       _displayElementsCheckBox.Active = _preferences.DisplayElements;
       _displayElementsCheckBox.Header = "Enables/disables the output/display of deformed element axes at the " +
@@ -623,45 +623,45 @@ namespace Quadaria.GHopper.Models.Deprecated
 
       // 3)
       _displayCrossSectionNamesCheckBox = new MenuCheckBox(
-        order: 8,
-        id: "check_cs_type",
-        name: "CroSec names");
+        8,
+        "check_cs_type",
+        "CroSec names");
       _displayCrossSectionNamesCheckBox.ValueChanged += DisplayCrossSectionNamesCheckBoxValueChanged;
       _displayCrossSectionNamesCheckBox.Active = _preferences.DisplayCrossSectionsNames;
       _displayCrossSectionNamesCheckBox.Header = "Enables/disables the display of cross section names.";
 
       // 4)
       _displayMaterialsNamesCheckBox = new MenuCheckBox(
-        order: 10,
-        id: "check_mat_type",
-        name: "Material names");
+        10,
+        "check_mat_type",
+        "Material names");
       _displayMaterialsNamesCheckBox.ValueChanged += DisplayMaterialsNamesCheckBoxValueChanged;
       _displayMaterialsNamesCheckBox.Active = _preferences.DisplayMaterialsNames;
       _displayMaterialsNamesCheckBox.Header = "Enables/disables the display of material names.";
 
       // 5)
       _displayEccentricitiesCheckBox = new MenuCheckBox(
-        order: 12,
-        id: "check_eccent",
-        name: "Eccentricities");
+        12,
+        "check_eccent",
+        "Eccentricities");
       _displayEccentricitiesCheckBox.ValueChanged += DisplayEccentricitiesCheckBoxValueChanged;
       _displayEccentricitiesCheckBox.Active = _preferences.DisplayEccentricities;
       _displayEccentricitiesCheckBox.Header = "Enables/disables the display of eccentricity symbols.";
 
       // 6)
       _displayLoadsValuesCheckBox = new MenuCheckBox(
-        order: 14,
-        id: "check_load",
-        name: "Load values");
+        14,
+        "check_load",
+        "Load values");
       _displayLoadsValuesCheckBox.ValueChanged += DisplayLoadsValuesCheckBoxValueChanged;
       _displayLoadsValuesCheckBox.Active = _preferences.DisplayLoadsValues;
       _displayLoadsValuesCheckBox.Header = $"Enables/disables the numerical display of load " +
                                            $"magnitudes {kN.unitB} and point masses {kg.unitB}.";
 
       _displayNIIValuesCheckBox = new MenuCheckBox(
-        order: 18,
-        id: "check_nii",
-        name: "NII");
+        18,
+        "check_nii",
+        "NII");
       _displayNIIValuesCheckBox.ValueChanged += DisplayNIIValuesCheckBoxValueChanged;
       _displayNIIValuesCheckBox.Active = _preferences.DisplayNIIValues;
       _displayNIIValuesCheckBox.Header = $"Enables/disables the numerical display of NII {kN.unitB} which is the normal force used to " +
@@ -680,8 +680,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       // 1)
       _crossSectionsColorsButtonGroup =
         new MenuRadioButtonGroup(
-          order: 2,
-          id: "radiogrp_color")
+          2,
+          "radiogrp_color")
         {
           Direction = MenuRadioButtonGroup.LayoutDirection.Vertical
         };
@@ -692,24 +692,24 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Create buttons
       MenuRadioButton resultButton = new MenuRadioButton(
         id: "radio_elem_color",
-        name: "Elements",
-        order: 0,
+        text: "Elements",
+        index: 0,
         alignment: MenuRadioButton.Alignment.Horizontal)
       {
         Name = "Elements"
       };
       MenuRadioButton crossSectionsButton = new MenuRadioButton(
         id: "radio_croseccolor",
-        name: "Cross sections",
-        order: 1,
+        text: "Cross sections",
+        index: 1,
         alignment: MenuRadioButton.Alignment.Horizontal)
       {
         Name = "Cross sections"
       };
       MenuRadioButton materialsButton = new MenuRadioButton(
         id: "radio_materialcolor",
-        name: "Materials",
-        order: 2,
+        text: "Materials",
+        index: 2,
         alignment: MenuRadioButton.Alignment.Horizontal)
       {
         Name = "Materials"
@@ -771,22 +771,22 @@ namespace Quadaria.GHopper.Models.Deprecated
       if (_crossSectionsColorsButtonGroup.GetPattern()[0])
       {
         _preferences.StructureColorType =
-          StructureColorType.eColorByResult;
+          StructureColorType.elem;
       }
       else if (_crossSectionsColorsButtonGroup.GetPattern()[1])
       {
         _preferences.StructureColorType =
-          StructureColorType.eColorBySectionType;
+          StructureColorType.croSec;
       }
       else if (_crossSectionsColorsButtonGroup.GetPattern()[2])
       {
         _preferences.StructureColorType =
-          StructureColorType.eColorByMaterialType;
+          StructureColorType.material;
       }
       else
       {
         _preferences.StructureColorType =
-          StructureColorType.eColorByDefault;
+          StructureColorType.Default;
       }
     }
 

@@ -359,7 +359,7 @@ namespace Quadaria.GHopper.UIParametric.Deprecated
 
        int results_threshold_as = 0;
 
-       int cro_sec_style = (int)StructureColorType.None;
+       int cro_sec_style = (int)StructureColorType.none;
 
        // The index starts at 1 because input 0, the model, has already been read. Each k++ must
        // follow the registration order exactly.
@@ -625,17 +625,17 @@ namespace Quadaria.GHopper.UIParametric.Deprecated
      {
        switch (style)
        {
-         case (int)StructureColorType.None:
-           _preferences.StructureColorType = StructureColorType.None;
+         case (int)StructureColorType.none:
+           _preferences.StructureColorType = StructureColorType.none;
            break;
-         case (int)StructureColorType.Elements:
-           _preferences.StructureColorType = StructureColorType.Elements;
+         case (int)StructureColorType.elem:
+           _preferences.StructureColorType = StructureColorType.elem;
            break;
-         case (int)StructureColorType.CrossSection:
-           _preferences.StructureColorType = StructureColorType.CrossSection;
+         case (int)StructureColorType.croSec:
+           _preferences.StructureColorType = StructureColorType.croSec;
            break;
-         case (int)StructureColorType.Materials:
-           _preferences.StructureColorType = StructureColorType.Materials;
+         case (int)StructureColorType.material:
+           _preferences.StructureColorType = StructureColorType.material;
            break;
          default: break;
        }

@@ -18,7 +18,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using static Rhino.RhinoMath;
-using static Quadaria.Utilities.TextUtilities;
 
 namespace Quadaria.GHopper.Utilities.Deprecated
 {

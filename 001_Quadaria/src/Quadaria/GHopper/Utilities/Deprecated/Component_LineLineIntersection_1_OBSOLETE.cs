@@ -6,7 +6,6 @@ using Quadaria.Geometry;
 using Quadaria.GHopper.Geometry;
 using Quadaria.Utilities;
 using resx=Quadaria.Properties.Resources;
-using XxHash = Quadaria.Geometry.XxHashToken;
 
 namespace Quadaria.GHopper.Utilities.Deprecated
 {

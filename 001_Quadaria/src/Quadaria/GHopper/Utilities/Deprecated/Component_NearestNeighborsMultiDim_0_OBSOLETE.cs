@@ -26,8 +26,8 @@ namespace Quadaria.GHopper.Utilities.Deprecated
                 "Nearest Neighbors Multi-Dimensional (Quadaria3D)",
                 "NearN MD",
                 "Performs a multidimensional neighborhood search on a set of vectors.",
-                Quadaria.GHopper.CategoryName.name(),
-                Quadaria.GHopper.SubCategoryName.utilities())
+                CategoryName.name(),
+                SubCategoryName.utilities())
         {
         }
 

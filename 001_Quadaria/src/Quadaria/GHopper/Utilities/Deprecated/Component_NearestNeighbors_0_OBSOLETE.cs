@@ -26,7 +26,7 @@ namespace Quadaria.GHopper.Utilities.Deprecated
         public Component_NearestNeighbors_0_OBSOLETE()
             : base("Nearest Neighbors (Quadaria3D) deprecated",
                     "NearN depr.", 
-                    "Connects each node to a given number of nearest neighbor nodes or neighbors within a specified distance.", Quadaria.GHopper.CategoryName.name(), Quadaria.GHopper.SubCategoryName.utilities())
+                    "Connects each node to a given number of nearest neighbor nodes or neighbors within a specified distance.", CategoryName.name(), SubCategoryName.utilities())
         { }
 
         /// <summary>

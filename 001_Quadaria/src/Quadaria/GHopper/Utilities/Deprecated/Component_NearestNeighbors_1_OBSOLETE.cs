@@ -27,7 +27,7 @@ namespace Quadaria.GHopper.Utilities.Deprecated
         public Component_NearestNeighbors_1_OBSOLETE()
             : base("Nearest Neighbors (Quadaria3D)",
                     "NearN", 
-                    "Connects each node to a given number of nearest neighbor nodes or neighbors within a specified distance.", Quadaria.GHopper.CategoryName.name(), Quadaria.GHopper.SubCategoryName.utilities())
+                    "Connects each node to a given number of nearest neighbor nodes or neighbors within a specified distance.", CategoryName.name(), SubCategoryName.utilities())
         { }
 
         /// <summary>

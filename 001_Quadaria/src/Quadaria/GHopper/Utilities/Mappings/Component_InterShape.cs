@@ -9,6 +9,7 @@ using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Models;
 using Quadaria.Utilities.Mappings;
 using feb;
+using InterShape = Quadaria.Utilities.Mappings.InterShape;
 
 namespace Quadaria.GHopper.Utilities.Mappings
 {

@@ -10,6 +10,7 @@ using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Models;
 using Quadaria.Utilities.Mappings;
 using feb;
+using Mapper = Quadaria.Utilities.Mappings.Mapper;
 
 namespace Quadaria.GHopper.Utilities.Mappings
 {

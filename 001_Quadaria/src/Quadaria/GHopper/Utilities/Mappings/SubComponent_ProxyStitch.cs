@@ -57,22 +57,22 @@ namespace Quadaria.GHopper.Utilities.Mappings
             unit.RegisterInputParam(new Param_Integer(),
                 Properties.Resources._NumberOfConnections, Properties.Resources._NConnect,
                 Properties.Resources._SetsTheNumberOfGeneratedConnections,
-                default_value: new GH_Integer(default_n_connect));
+                defaultValue: new GH_Integer(default_n_connect));
 
             unit.RegisterInputParam(new Param_Number(),
                 Properties.Resources._MinimumOffset, Properties.Resources._MinOffset,
                 Properties.Resources._MinimumOffsetFromPointOnPreviousBeam_minus_Set,
-                default_value: new GH_Number(default_min_offset));
+                defaultValue: new GH_Number(default_min_offset));
 
             unit.RegisterInputParam(new Param_Number(),
                 Properties.Resources._MaximumOffset, Properties.Resources._MaxOffset,
                 Properties.Resources._MaximumOffsetFromPointOnPreviousBeam_minus_Set,
-                default_value: new GH_Number(default_max_offset));
+                defaultValue: new GH_Number(default_max_offset));
 
             unit.RegisterInputParam(new Param_String(),
                 Properties.Resources._BeamIdentifier, Properties.Resources._BeamId,
                 Properties.Resources._IdentifierOfTheElementForConnectingTheBeamSets,
-                default_value: new GH_String(default_beamId));
+                defaultValue: new GH_String(default_beamId));
             unit.Inputs[4].Parameter.Optional = true;
         }
         #endregion Menu

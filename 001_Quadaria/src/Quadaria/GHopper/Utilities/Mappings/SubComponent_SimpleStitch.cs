@@ -55,12 +55,12 @@ namespace Quadaria.GHopper.Utilities.Mappings
             unit.RegisterInputParam(new Param_Integer(),
                 Properties.Resources._NumberOfConnections, Properties.Resources._NConnect,
                 Properties.Resources._SetsTheNumberOfGeneratedConnections,
-                default_value: new GH_Integer(default_n_connect));
+                defaultValue: new GH_Integer(default_n_connect));
 
             unit.RegisterInputParam(new Param_String(),
                 Properties.Resources._BeamIdentifier, Properties.Resources._BeamId,
                 Properties.Resources._IdentifierOfTheElementForConnectingTheBeamSets,
-                default_value: new GH_String(default_beamId));
+                defaultValue: new GH_String(default_beamId));
             unit.Inputs[2].Parameter.Optional = true;
         }
         #endregion Menu

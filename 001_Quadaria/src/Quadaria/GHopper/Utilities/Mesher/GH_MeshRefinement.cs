@@ -125,7 +125,7 @@ namespace Quadaria.GHopper.Utilities.Mesher {
 
         private void DrawViewportWiresPoints(GH_PreviewWireArgs args) {
             Rhino.Display.PointStyle pointStyle = Rhino.Display.PointStyle.RoundActivePoint;
-            Value.points.ForEach(point => args.Pipeline.DrawPoint(point.point, pointStyle, (float)point.radius, wireframeColor));
+            Value.points.ForEach(point => args.Pipeline.DrawPoint(point.point, pointStyle, (int)point.radius, wireframeColor));
             Value.points
                 .Select(point => new Rhino.Geometry.Sphere(point.point, point.innerRadius))
                 .ToList()
@@ -163,8 +163,8 @@ namespace Quadaria.GHopper.Utilities.Mesher {
                 .ToList()).ToList();
             List<List<Rhino.Geometry.Circle>> curvesOuterCircles = curvesPlanes.Select((planes, c) => planes.Select(plane => new Rhino.Geometry.Circle(plane, curves[c].radius)).ToList()).ToList();
             List<List<Rhino.Geometry.Circle>> curvesInnerCircles = curvesPlanes.Select((planes, c) => planes.Select(plane => new Rhino.Geometry.Circle(plane, curves[c].innerRadius)).ToList()).ToList();
-            List<IEnumerable<Rhino.Geometry.Line>> innerTubes = curves.Select((curve, c) => Enumerable.Range(0, curve.curve.IsClosed ? curvesPlanes[c].Count : curvesPlanes[c].Count - 1).SelectMany(i => Enumerable.Range(0, (int)resolution).Select(j => new Rhino.Geometry.Line(curvesInnerCircles[c][i].PointAt((double)j / resolution * Math.PI * 2), curvesInnerCircles[c][(i + 1) % curvesPlanes[c].Count].PointAt((double)j / resolution * Math.PI * 2)))).ToList()).ToList();
-            List<IEnumerable<Rhino.Geometry.Line>> outerTubes = curves.Select((curve, c) => Enumerable.Range(0, curve.curve.IsClosed ? curvesPlanes[c].Count : curvesPlanes[c].Count - 1).SelectMany(i => Enumerable.Range(0, (int)resolution).Select(j => new Rhino.Geometry.Line(curvesOuterCircles[c][i].PointAt((double)j / resolution * Math.PI * 2), curvesOuterCircles[c][(i + 1) % curvesPlanes[c].Count].PointAt((double)j / resolution * Math.PI * 2)))).ToList()).ToList();
+            List<List<Rhino.Geometry.Line>> innerTubes = curves.Select((curve, c) => Enumerable.Range(0, curve.curve.IsClosed ? curvesPlanes[c].Count : curvesPlanes[c].Count - 1).SelectMany(i => Enumerable.Range(0, (int)resolution).Select(j => new Rhino.Geometry.Line(curvesInnerCircles[c][i].PointAt((double)j / resolution * Math.PI * 2), curvesInnerCircles[c][(i + 1) % curvesPlanes[c].Count].PointAt((double)j / resolution * Math.PI * 2)))).ToList()).ToList();
+            List<List<Rhino.Geometry.Line>> outerTubes = curves.Select((curve, c) => Enumerable.Range(0, curve.curve.IsClosed ? curvesPlanes[c].Count : curvesPlanes[c].Count - 1).SelectMany(i => Enumerable.Range(0, (int)resolution).Select(j => new Rhino.Geometry.Line(curvesOuterCircles[c][i].PointAt((double)j / resolution * Math.PI * 2), curvesOuterCircles[c][(i + 1) % curvesPlanes[c].Count].PointAt((double)j / resolution * Math.PI * 2)))).ToList()).ToList();
             
             outerTubes.ForEach(lines => lines.ToList().ForEach(line => args.Pipeline.DrawLine(line, wireframeColor)));
             innerTubes.ForEach(lines => lines.ToList().ForEach(line => args.Pipeline.DrawLine(line, wireframeColor)));
