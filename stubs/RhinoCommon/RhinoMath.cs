@@ -26,7 +26,7 @@ namespace Rhino
     public static void WriteLine(string message) => Console.WriteLine(message);
     public static void WriteLine(string format, params object[] args) => Console.WriteLine(format, args);
     public static void Write(string message) => Console.Write(message);
-    public static Version ExeVersion => new Version(7, 0);
+    public static int ExeVersion => 7;
     public static void InvokeOnUiThread(Delegate method, params object[] args) => method.DynamicInvoke(args);
   }
 }

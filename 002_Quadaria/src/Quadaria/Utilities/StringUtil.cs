@@ -295,5 +295,70 @@ namespace Quadaria.Utilities
     }
 
     #endregion
+
+    /// <summary>
+    /// The fallback where the value is null or empty (or only white space, if asked).
+    /// </summary>
+    public static string WhenEmpty(string value, string fallback, bool whiteSpaceIsEmpty = false) =>
+      (whiteSpaceIsEmpty ? string.IsNullOrWhiteSpace(value) : string.IsNullOrEmpty(value)) ? fallback : value;
+
+    /// <summary>
+    /// The languages of the resources of the given class: the neutral one and each culture for
+    /// which a satellite assembly lies beside the class's assembly.
+    /// </summary>
+    public static IEnumerable<string> ExistingTranslations(Type resources, string neutralLanguage)
+    {
+      var assembly = resources.Assembly;
+      var satellite = assembly.GetName().Name + ".resources.dll";
+      var found = new List<string> { neutralLanguage };
+      var dir = string.IsNullOrEmpty(assembly.Location) ? null : System.IO.Path.GetDirectoryName(assembly.Location);
+      if (dir == null || !System.IO.Directory.Exists(dir)) return found;
+      foreach (var sub in System.IO.Directory.GetDirectories(dir))
+      {
+        var name = System.IO.Path.GetFileName(sub);
+        if (name == neutralLanguage || !System.IO.File.Exists(System.IO.Path.Combine(sub, satellite))) continue;
+        try { found.Add(CultureInfo.GetCultureInfo(name).Name); }
+        catch (CultureNotFoundException) { }
+      }
+      return found;
+    }
+
+    /// <summary>
+    /// The name of a language in itself, e.g. "español" for "es"; an id that names no culture
+    /// (such as "auto") is returned as it is.
+    /// </summary>
+    public static string LanguageFullName(string id)
+    {
+      if (IniValueIsAuto(id)) return id;
+      try { return CultureInfo.GetCultureInfo(id).NativeName; }
+      catch (CultureNotFoundException) { return id; }
+    }
+
+    static readonly Regex decimalDigits = new Regex(@"\.([0#]*)");
+
+    /// <summary>
+    /// The number of decimal places of a number format (quoted or not), e.g. 2 for
+    /// '{0,9:0.00e+00}'; 0 where it has no decimal point.
+    /// </summary>
+    public static int GetCustomDecimalDigits(this string format)
+    {
+      var m = decimalDigits.Match(format.ToFormat() ?? string.Empty);
+      return m.Success ? m.Groups[1].Length : 0;
+    }
+
+    /// <summary>
+    /// The number format (unquoted) with the given number of decimal places, e.g. 3 turns
+    /// '{0,9:0.00e+00}' into {0,9:0.000e+00}.
+    /// </summary>
+    public static string SetCustomDecimalDigits(this string format, int digits)
+    {
+      if (digits < 0) throw new ArgumentOutOfRangeException(nameof(digits));
+      var fmt = format.ToFormat() ?? string.Empty;
+      var places = digits == 0 ? string.Empty : "." + new string('0', digits);
+      var m = decimalDigits.Match(fmt);
+      if (m.Success) return fmt.Substring(0, m.Index) + places + fmt.Substring(m.Index + m.Length);
+      var last = Regex.Match(fmt, @"[0#](?![0#])");
+      return last.Success ? fmt.Insert(last.Index + 1, places) : fmt;
+    }
   }
 }
