@@ -134,7 +134,7 @@ namespace Quadaria.GHopper.Licenses
       // Any text other than "Imperial" selects SI. The menu text comes from resources, so this
       // test depends on the current text.
       var system = mi.Text == "Imperial"
-        ? UnitSystem.Imperial
+        ? UnitSystem.imperial
         : UnitSystem.SI;
       IniConfigData.IniConfig.SetValue("UnitsSystem", system, true);
       IniConfigData.IniConfig.Save();
@@ -180,7 +180,7 @@ namespace Quadaria.GHopper.Licenses
             {
               Text = Resources.Imperial,
               CheckOnClick = true,
-              Checked = IniConfigData.IniConfig.UnitSystem == UnitSystem.Imperial
+              Checked = IniConfigData.IniConfig.UnitSystem == UnitSystem.imperial
             }.AddClicks(MenuItem_SystemOfUnits_Click),
             new ToolStripMenuItem
             {
@@ -206,12 +206,12 @@ namespace Quadaria.GHopper.Licenses
                 // Each entry such as "M2_Meters" is split by the pattern into a prefix letter "M",
                 // a group digit "2" and the name "Meters". Separator entries such as
                 // "_1_SepAfterDefault" start with "_", so their prefix letter is "_".
-                var (fix, sep, postfix, name) = aName.Trim().ToTuple(
+                var (fix, sep, postfix, name) =
                   Regex.Match(aName.Trim(), @"^(\w)(\d)_(.*)$")
                     .Groups.Cast<System.Text.RegularExpressions.Group>()
-                    .Select(i => i.Value));
+                    .Select(i => i.Value).ToTuple();
                 // The check tests the prefix letter in the "sep" slot of the tuple. Entries that
-                // start with "_" become separators named "<digit>Sep", e.g. "1Sep"; the sort in
+                // start with "_" become separators named "<entry>Sep", e.g. "_1_SepAfterDefaultSep"; the sort in
                 // MainMenu_Click reads that digit.
                 return sep != "_"
                   ? (ToolStripItem) new ToolStripMenuItem
@@ -597,8 +597,8 @@ namespace Quadaria.GHopper.Licenses
           var nm = mi.Name;
           var isSI = IniConfigData.IniConfig.UnitSystem == UnitSystem.SI;
           var isMetric  = Regex.IsMatch(nm, @"^[MA]");
-          // The sort key is the digit after the first letter of the item name, e.g. "M2MI" gives 2
-          // and "_3Sep" gives 3. Names built from the length-unit list always carry a digit there;
+          // The sort key is the digit after the first letter of the item name, e.g. "M2_MetersMI" gives 2
+          // and "_3_SepBetweenSep" gives 3. Names built from the length-unit list always carry a digit there;
           // a name without one would make int.Parse throw.
           var num = int.Parse(nm.Substring(1,1));
           // Under SI the groups keep their listed order (default 1, metric 2, separator 3,
