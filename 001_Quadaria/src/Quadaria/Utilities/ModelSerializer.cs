@@ -78,7 +78,6 @@ namespace Quadaria.Utilities
       return JsonModelSerializer().Deserialize<Quadaria.Models.Model>(new JsonTextReader(new StringReader(json)));
     }
 
-#pragma warning disable 618 // the BSON classes of Newtonsoft.Json
     public static MemoryStream ToBson(Quadaria.Models.Model model)
     {
       var ms = new MemoryStream();
@@ -90,6 +89,5 @@ namespace Quadaria.Utilities
     {
       return JsonModelSerializer().Deserialize<Quadaria.Models.Model>(new BsonReader(stream));
     }
-#pragma warning restore 618
   }
 }
