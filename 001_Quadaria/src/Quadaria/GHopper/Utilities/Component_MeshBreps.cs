@@ -188,7 +188,7 @@ namespace Quadaria.GHopper.Utilities
             {
                 epsilon = epsilon,
                 reparameterize = reparameterize,
-                meshInputGeometryType = includeEdges ? UVGeometry.MeshInputGeometryType.Line : UVGeometry.MeshInputGeometryType.Polyline,
+                meshInputGeometryType = includeEdges ? UVGeometry.MeshInputGeometryType.PointsAndCurves : UVGeometry.MeshInputGeometryType.Points,
                 uvProjectionMethod = UVGeometry.UVProjectionMethod.Project,
                 intersectBreps = intersectBreps,
                 stitchSeams = stitchSeams,

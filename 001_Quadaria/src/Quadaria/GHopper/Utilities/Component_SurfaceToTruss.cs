@@ -100,7 +100,7 @@ namespace Quadaria.GHopper.Utilities
     {
       // The license check runs before any input is read, so an invalid or outdated license stops
       // the solve with an exception and no outputs are set.
-      license.LicenseValidation lic = Licenses.License.getLicense("214183235", "livelink");
+      feb.LicenseValidation lic = Quadaria.Licenses.License.getLicense("214183235", "livelink");
       if (lic.error_flg())
       {
         throw new Exception(lic.error_msg());

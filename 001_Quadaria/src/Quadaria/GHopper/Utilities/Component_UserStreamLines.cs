@@ -142,7 +142,7 @@ namespace Quadaria.GHopper.Utilities
       DA.GetData(4/* Index of DAtol */, ref delta_alpha_tol);
       // Degrees from the input become radians for the solver, e.g. the default 5.0 becomes about
       // 0.0873.
-      delta_alpha_tol = delta_alpha_tol.ToRad();
+      delta_alpha_tol = Utils.ToRad(delta_alpha_tol);
 
       int nsl_max = IniConfig.MaxMeshLinesPerElement;
 

@@ -55,7 +55,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
             double epsilon = 0.001
         )
         {
-            var state = new BackupCurvesState();
+            var state = new UVResources();
 
             state.refinement = refinement;
 
@@ -128,11 +128,11 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 }
             }
 
-            state.brepsIsolatedPoints2D = brepIsolatedPoints.Select(state.IsolatedPoints2D).ToList();
+            state.brepsIsolatedPoints2D = brepIsolatedPoints.Select(state.BrepPointsToUV).ToList();
 
             /// Get each curve's brep indices
             List<List<int>> brepsIndicesWithDuplicates 
-                = state.splitCurvesBaseCurves.Select(state.CurveBrepIndices).ToList();
+                = state.splitCurvesBaseCurves.Select(state.SplitCurveBreps).ToList();
             // A split curve can come from several base curves on the same brep, so the brep
             // indices are deduplicated before building the UV polylines.
             List<List<int>> brepIndices 
@@ -188,7 +188,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 }).ToList();
 
             /// Get the curves' lengths for deciding the number of points to sample
-            List<List<double>> curveLengths = state.splitCurves.Select(state.CurveSampleParameters).ToList();
+            List<List<double>> curveLengths = state.splitCurves.Select(state.CurveParameters).ToList();
 
             
             var breps3DPolylinePoints = new List<List<Point3d>>();
@@ -205,7 +205,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
             List<List<Point3d>> brepsPolylinePoints = stitchSeams == true ? breps3DStitchedPolylinePoints : breps3DPolylinePoints;
             
             List<(List<Polyline> uvPolylines, List<Point3d> uvPoints)> 
-                brepsUVPolylinesAndPoints = brepsPolylines.Select(state.BrepUVPolylinesAndPoints).ToList();
+                brepsUVPolylinesAndPoints = brepsPolylines.Select(state.OutlinesWithIsolatedPoints).ToList();
             
             // User curves sit last in baseCurves, so their indices are the final
             // baseCurvesUser3D.Count entries. For example, with 10 base curves and 3 user curves
@@ -223,7 +223,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
 
             var userBaseCurvesSet = new HashSet<int>(state.userBaseCurvesIndices);
             
-            List<int> userBaseCurveBrepIndices = userCurveBaseCurveIndices.Select(state.UserCurveBaseCurveIndex).ToList();
+            List<int> userBaseCurveBrepIndices = userCurveBaseCurveIndices.Select(state.UserCurveSplitIndex).ToList();
             
             // There is one polyline list per input curve. An input curve that matches no brep
             // keeps an empty list.
@@ -321,7 +321,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                     // empty.
                     info += bi;
                     return brepsPointsPolyline;
-                case MeshInputGeometryType.PointsOnly:
+                case MeshInputGeometryType.Points:
                     var brepsPointsOnlyPolyline =
                         BrepsUVPoints(inputBreps, inputCurves, inputPoints, refinement,
                         out breps3D, out breps2D, out curvesPolylines3D, out baseCurves, out baseCurvesBrepsIndices,

@@ -93,12 +93,12 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 .ToList();
 
             var splitCurvesPoints0OnSeams = splitCurvesPolylinePoints
-                .Select((_, c) => brepsSeamCurves.Map((brepEdge, brepEdgeIndex) => (c, brepEdgeIndex, brepEdge.Item3,
+                .Select((_, c) => brepsSeamCurves.Select((brepEdge, brepEdgeIndex) => (c, brepEdgeIndex, brepEdge.Item3,
                     brepEdge.Item4)))
                 .ToList();
 
             var splitCurvesPointsNOnSeams = splitCurvesPolylinePoints
-                .Select((_, c) => brepsSeamCurves.Map((brepEdge, brepEdgeIndex) => (c, brepEdgeIndex, brepEdge.Item3,
+                .Select((_, c) => brepsSeamCurves.Select((brepEdge, brepEdgeIndex) => (c, brepEdgeIndex, brepEdge.Item3,
                     brepEdge.Item4)))
                 .ToList();
 
@@ -192,6 +192,11 @@ namespace Quadaria.GHopper.Utilities.Mesher
                     TrimAddPolylineFromCurve(brep, splitCurves[c],
                         splitCurvesPolylinePointParams[c].Select(p => p).ToList());
                 }
+
+                // The curve's points at the parameters, moved to the UV brep, as a polyline of it.
+                void TrimAddPolylineFromCurve(int brep, Curve curve, List<double> ts) =>
+                    uvBrepPolylines[brep].Add(new Polyline(ts.Select(t =>
+                        PointUtils.TransferPointBetweenBreps(breps[brep], uvBreps[brep], curve.PointAt(t)))));
             }
 
             // These are the points returned to the caller, one per parameter and in the same
