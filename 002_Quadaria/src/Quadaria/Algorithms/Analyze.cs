@@ -33,7 +33,22 @@ namespace Quadaria.Algorithms
     {
       if (!Licenses.License.license_is_valid(inModel, out warning))
         throw new Exception(warning);
+      solveLicensed(inModel, loadCaseCombiNames, out lcMaxDisp, out lcResultantForce, out lcElasticEnergy,
+        out outModel, out warning);
+    }
 
+    /// <summary>
+    /// The analysis that solve runs once the licence check has passed.
+    /// </summary>
+    internal static void solveLicensed(
+      Quadaria.Models.Model inModel,
+      IReadOnlyList<string> loadCaseCombiNames,
+      out IReadOnlyList<double> lcMaxDisp,
+      out IReadOnlyList<ngeom.Vector3> lcResultantForce,
+      out IReadOnlyList<double> lcElasticEnergy,
+      out Quadaria.Models.Model outModel,
+      out string warning)
+    {
       Model model = inModel.Clone();
 
       // The first activation is built only to derive the analysis combinations. The activation is

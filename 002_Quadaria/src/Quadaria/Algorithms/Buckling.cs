@@ -42,6 +42,25 @@ namespace Quadaria.Algorithms
     {
       if (!Licenses.License.license_is_valid(inModel, out msg))
         throw new Exception(msg);
+      solveLicensed(inModel, fromShapeInd, shapesNum, lCaseCombiThIINames, maxIter, eps, sign,
+        out loadFactors, out model, out msg);
+    }
+
+    /// <summary>
+    /// The analysis that solve runs once the licence check has passed.
+    /// </summary>
+    internal static void solveLicensed(
+        Model inModel,
+        int fromShapeInd,
+        int shapesNum,
+        List<string> lCaseCombiThIINames,
+        int maxIter,
+        double eps,
+        int sign,
+        out List<double> loadFactors,
+        out Model model,
+        out string msg)
+    {
       // Mode indices start at 1.
       if (fromShapeInd < 1)
         throw new Exception("First index of buckling-modes has to be larger than 0. You chose " + fromShapeInd);

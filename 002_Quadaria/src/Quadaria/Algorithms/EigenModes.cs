@@ -31,6 +31,19 @@ namespace Quadaria.Algorithms
       List<string> lCaseCombiThIINames, int maxIter, double eps, int sign,
       out List<double> eigenValues, out Model model, out string warning)
     {
+      if (!Licenses.License.license_is_valid(inModel, out warning))
+        throw new Exception(warning);
+      solveLicensed(inModel, fromShapeInd, shapesNum, withThII, lCaseCombiThIINames, maxIter, eps, sign,
+        out eigenValues, out model, out warning);
+    }
+
+    /// <summary>
+    /// The analysis that solve runs once the licence check has passed.
+    /// </summary>
+    internal static void solveLicensed(Model inModel, int fromShapeInd, int shapesNum, bool withThII,
+      List<string> lCaseCombiThIINames, int maxIter, double eps, int sign,
+      out List<double> eigenValues, out Model model, out string warning)
+    {
       feb.Eigenform eigen = null;
       feb.Response response = null;
       feb.VectReal values = new feb.VectReal();
@@ -65,14 +78,12 @@ namespace Quadaria.Algorithms
     }
 
     /// <summary>
-    /// Checks the licence and the first mode index, and gives a copy of the model to which a
-    /// combination of shapesNum load cases (one a mode) is added, with its feb index.
+    /// Checks the first mode index (the callers have checked the licence), and gives a copy of the
+    /// model to which a combination of shapesNum load cases (one a mode) is added, with its feb index.
     /// </summary>
     internal static int Prepare(Model inModel, string combinationName, int fromShapeInd, int shapesNum,
       out Model model, out string warning, out string name)
     {
-      if (!Licenses.License.license_is_valid(inModel, out warning))
-        throw new Exception(warning);
       // Mode indices start at 1.
       if (fromShapeInd < 1)
         throw new Exception("First index of the modes has to be larger than 0. You chose " + fromShapeInd);

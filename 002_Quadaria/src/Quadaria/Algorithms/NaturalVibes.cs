@@ -37,6 +37,23 @@ namespace Quadaria.Algorithms
       out List<Vector3> lumpedMasses, out List<Vector3> participationFacs,
       out List<double> loadVectorParticipationFacs, out Model model)
     {
+      if (!Licenses.License.license_is_valid(inModel, out string msg))
+        throw new Exception(msg);
+      solveLicensed(inModel, fromShapeInd, shapesNum, withThII, lCaseCombiThIINames, maxIter, eps, loadVector, scaling,
+        out natFrequencies, out modalMasses, withLumpedMasses, out lumpedMasses, out participationFacs,
+        out loadVectorParticipationFacs, out model);
+    }
+
+    /// <summary>
+    /// The analysis that solve runs once the licence check has passed.
+    /// </summary>
+    internal static void solveLicensed(Model inModel, int fromShapeInd, int shapesNum, bool withThII,
+      List<string> lCaseCombiThIINames, int maxIter, double eps,
+      List<double> loadVector, EigenShapesScalingType scaling,
+      out List<double> natFrequencies, out List<double> modalMasses, bool withLumpedMasses,
+      out List<Vector3> lumpedMasses, out List<Vector3> participationFacs,
+      out List<double> loadVectorParticipationFacs, out Model model)
+    {
       natFrequencies = new List<double>();
       modalMasses = new List<double>();
       lumpedMasses = new List<Vector3>();
