@@ -569,6 +569,28 @@ API int CSharp_Element_nNodes(void* p) { return (int)E(p)->nodes.size(); }
   API double CSharp_##C##_weight(void* p) { GUARD(return E(p)->weight(), 0.0) }
 ELEMENT_VIRTUALS(Element)
 ELEMENT_VIRTUALS(Beam3D)
+
+// the element takes the given section; one the model does not hold is copied into it once
+API void* CSharp_Element_crosec__SWIG_1(void* p, void* c) {
+  GUARD({
+    Element* e = E(p);
+    Model* m = e->model;
+    ElementCroSec* cs = P<ElementCroSec>(c);
+    auto held = std::find_if(m->crosecs.begin(), m->crosecs.end(), [cs](const std::unique_ptr<ElementCroSec>& i) { return i.get() == cs; });
+    if (held != m->crosecs.end()) e->cs = (int)(held - m->crosecs.begin());
+    else {
+      auto it = m->assignedCrosecs.find(cs);
+      if (it == m->assignedCrosecs.end()) {
+        ElementCroSec* copy = static_cast<ElementCroSec*>(cs->clone());
+        copy->ind = (int)m->crosecs.size();
+        m->crosecs.emplace_back(copy);
+        it = m->assignedCrosecs.emplace(cs, copy->ind).first;
+      }
+      e->cs = it->second;
+    }
+    return e->crosec();
+  }, nullptr)
+}
 ELEMENT_VIRTUALS(Truss3D)
 ELEMENT_VIRTUALS(Spring3D)
 ELEMENT_VIRTUALS(TriMembrane3D)

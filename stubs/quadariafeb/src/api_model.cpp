@@ -240,6 +240,9 @@ API int CSharp_Model_add__SWIG_7(void* p, void* cs) {
   M(p)->crosecs.emplace_back(c);
   return c->ind;
 }
+// sections given to elements are copied into the model when given (Element::crosec), so the model
+// owns every section its elements use already
+API void CSharp_Model_acquire_cross_sections_ownership(void*) {}
 API int CSharp_Model_add__SWIG_8(void* p, void* mat) {
   Material* m = P<Material>(mat);
   m->ind = (int)M(p)->materials.size();

@@ -427,6 +427,7 @@ public:
   std::vector<std::unique_ptr<Element>> elems;
   std::vector<std::unique_ptr<Material>> materials;
   std::vector<std::unique_ptr<ElementCroSec>> crosecs;
+  std::map<const ElementCroSec*, int> assignedCrosecs;  // copies of sections given to elements that the model does not hold
   std::vector<std::unique_ptr<BoundaryCondition>> bcs;
   std::vector<std::unique_ptr<Eccentricity>> eccs;
   std::vector<std::unique_ptr<ShellMesh>> meshes;
