@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Quadaria.Algorithms;
 using Quadaria.Algorithms.CroSecOpti;
 using Quadaria.CroSecChecker;
@@ -59,6 +60,54 @@ namespace Quadaria.Tests
         out _, out _, out _, new MessageLogger(), out Model optimised);
 
       Assert.Equal(expected, optimised.elems[0].crosec.name);
+    }
+    // BESOBeam.solve (the BESO component's path): on a square with both diagonals between two
+    // supports and a load at a free corner, the designer keeps the direct load path (the chord and
+    // the diagonal to the load) and stops at the target share of the mass.
+    [Fact]
+    public void BesoKeepsTheLoadPathAtTheTargetMass()
+    {
+      Point3 a = new Point3(0, 0, 0), b = new Point3(0, 0, 1), c = new Point3(1, 0, 0), d = new Point3(1, 0, 1);
+      var bars = new[] { new[] { a, c }, new[] { b, c }, new[] { b, d }, new[] { c, d }, new[] { a, d } }
+        .Select(p => (BuilderElement)new BuilderBeam(p[0], p[1]) { id = "T", bending_stiff = false }).ToList();
+      var inPlane = new[] { false, true, false, false, false, false };
+      var model = Assemble(bars,
+        new[] { Support(a, Pinned), Support(b, Pinned), Support(c, inPlane), Support(d, inPlane) },
+        new[] { Load(c, new Vector3(0, 0, -10)) });
+
+      BESOBeam.solveLicensed(model, new List<string> { "T" }, new List<string>(), new List<string>(), 0.45, 3, 10,
+        1, 1, 0, 0, 0, 0, 0, 0.0001, _ => { }, CancellationToken.None,
+        out List<List<bool>> history, out List<bool> active, out _, out _, out Model designed);
+
+      // the chord and the diagonal are (1 + sqrt 2) / (3 + 2 sqrt 2) = 0.41 of the mass
+      var kept = designed.elems.Where(e => e.IsActive).Select(e => designed.elems.IndexOf(e)).ToList();
+      Assert.Equal(new[] { 0, 1 }, kept);
+      Assert.InRange(history.Count, 3, 10);
+      Assert.Equal(active, history.Last());
+    }
+    // TenComEliminator.solve (the component's path): of the two diagonals of a braced panel under
+    // a horizontal load, the one in compression is switched off as a tension-only member; the other
+    // then carries the whole shear, H sqrt 2. The members' normal forces come from
+    // ModelElementStraightLine.resultantCroSecForces.
+    [Fact]
+    public void CompressedTensionOnlyDiagonalIsSwitchedOff()
+    {
+      double H = 10;
+      Point3 a = new Point3(0, 0, 0), b = new Point3(0, 0, 1), c = new Point3(1, 0, 0), d = new Point3(1, 0, 1);
+      var bars = new[] { new[] { a, b }, new[] { c, d }, new[] { b, d }, new[] { a, d }, new[] { b, c } }
+        .Select((p, i) => (BuilderElement)new BuilderBeam(p[0], p[1]) { id = i < 3 ? "F" : "D", bending_stiff = false }).ToList();
+      var inPlane = new[] { false, true, false, false, false, false };
+      var model = Analyse(Assemble(bars,
+        new[] { Support(a, Pinned), Support(c, Pinned), Support(b, inPlane), Support(d, inPlane) },
+        new[] { Load(b, new Vector3(H, 0, 0)) }));
+
+      TenComEliminator.solveLicensed(model, 5, new List<string> { "D" }, "LC0", false, _ => { }, CancellationToken.None,
+        out _, out List<bool> active, out Model eliminated);
+
+      Assert.Equal(new[] { true, true, true, true, false }, active);
+      BeamForces.solve(eliminated, new List<string> { "D" }, new List<Guid>(), "LC0", new List<double> { 0.5 },
+        out var forces, out _, out _, out _, out List<int?> _);
+      Assert.InRange(forces[0][0][0].X / (H * Math.Sqrt(2)), 1, 1.001);  // the last analysis is of second order
     }
   }
 }

@@ -26,6 +26,24 @@ namespace Quadaria.Algorithms
       out List<double> weights, out double maxDisp, out Model model)
     {
       if (!Licenses.License.license_is_valid(inModel, out string msg)) throw new Exception(msg);
+      solveLicensed(inModel, elemIds, elemGrpIds, loadCaseIds, massRatio, nMassIter, nMaxIter, tenFac, comFac, sheFac,
+        momFac, stepFac, minDist, cutRate, softKillFactor, reportProgress, cancellationToken,
+        out history, out modelActivationState, out weights, out maxDisp, out model);
+    }
+
+    /// <summary>
+    /// The optimisation that solve runs once the licence check has passed.
+    /// </summary>
+    internal static void solveLicensed(Model inModel, List<string> elemIds, List<string> elemGrpIds, List<string> loadCaseIds,
+      double massRatio, int nMassIter, int nMaxIter,
+      double tenFac, double comFac, double sheFac, double momFac,
+      double stepFac, double minDist, double cutRate, double softKillFactor,
+      Action<double> reportProgress,
+      CancellationToken cancellationToken,
+      out List<List<bool>> history,
+      out List<bool> modelActivationState,
+      out List<double> weights, out double maxDisp, out Model model)
+    {
 
       history = new List<List<bool>>();
       modelActivationState = new List<bool>();

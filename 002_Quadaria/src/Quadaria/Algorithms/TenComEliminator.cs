@@ -60,6 +60,16 @@ namespace Quadaria.Algorithms {
             bool licensed = License.license_is_valid(inModel, out string info);
             if (!licensed)
                 throw new Exception(info);
+            solveLicensed(inModel, maxIter, elemIds, lcCombiName, comprSurvives, reportProgress, cancellationToken,
+                out maxDisp, out isActive, out model);
+        }
+
+        /// <summary>
+        /// The elimination that solve runs once the licence check has passed.
+        /// </summary>
+        internal static void solveLicensed(Model inModel, int maxIter, List<string> elemIds, string lcCombiName,
+                bool comprSurvives, Action<double> reportProgress, CancellationToken cancellationToken,
+                out double maxDisp, out List<Boolean> isActive, out Model model) {
 
             // prepare calculation
             model = inModel.Clone();

@@ -211,6 +211,29 @@ namespace Quadaria.Elements
       return p1 + t * (p2 - p1);
     }
 
+    /// <summary>
+    /// The signed normal force of largest magnitude, and the largest resultant shear (y, z) and
+    /// bending moment (y, z), over cross sections at most maxSectLength apart and at least
+    /// elementSectNumber intervals along the element; zero for an inactive element.
+    /// </summary>
+    public override void resultantCroSecForces(Model model, IStateElement1DSelector stateSelector, double maxSectLength,
+      int elementSectNumber, out double N, out double V, out double M)
+    {
+      N = V = M = 0.0;
+      if (!IsActive || fe_id < 0) return;
+      int n = Math.Max(Math.Max(elementSectNumber, 1),
+        maxSectLength > 0 ? (int)Math.Ceiling(elementLength(model) / maxSectLength) : 1);
+      for (int i = 0; i <= n; i++)
+      {
+        IStateElement1D state = stateSelector.GetState((double)i / n, this, model, true, out _, out _);
+        Func<Element1DOption, double> result = option => state.GetResult(option, out _).First();
+        double Ni = result(Element1DOption.Nx);
+        N = Math.Abs(N) >= Math.Abs(Ni) ? N : Ni;
+        V = Math.Max(V, Math.Sqrt(Math.Pow(result(Element1DOption.Vy), 2) + Math.Pow(result(Element1DOption.Vz), 2)));
+        M = Math.Max(M, Math.Sqrt(Math.Pow(result(Element1DOption.My), 2) + Math.Pow(result(Element1DOption.Mz), 2)));
+      }
+    }
+
     public IStateElement1D GetState1D(double position, Model model, IStateElement1DSelector selector,
       bool isCurveReparametrized, out LoadCase leadingLoadCase, out int leadingLoadCaseInd)
     {
