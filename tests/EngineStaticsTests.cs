@@ -15,45 +15,20 @@ using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
 using Xunit;
+using static Quadaria.Tests.CoreModel;
 
 namespace Quadaria.Tests
 {
   // Linear-elastic statics as Analyze.solve runs them behind its licence check: the model
-  // assembled by the core (AssembleModel), its calculation flow executed, the results read back
-  // through the core's result classes, against hand formulas.
+  // assembled by the core (AssembleModel), analysed, the results read back through the core's
+  // result classes, against hand formulas.
   public class EngineStaticsTests
   {
-    static readonly bool[] Fixed = { true, true, true, true, true, true };
-    static readonly bool[] Pinned = { true, true, true, false, false, false };
-
-    static Model Assemble(List<BuilderElement> elems, List<Support> supports, List<Load> loads,
-      List<CroSec> crosecs = null, List<FemMaterial> materials = null)
-    {
-      AssembleModel.solve(new List<Point3>(), elems, supports, loads, crosecs ?? new List<CroSec>(),
-        materials ?? new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
-        out Model model, out _, out _, out _, out MessageLogger _);
-      return model;
-    }
-
-    // the part of Analyze.solve after the licence check
-    static Model Analyse(Model model, string lc = "LC0")
-    {
-      var combinations = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { lc }).ToList();
-      model.lcActivation = new LoadCaseActivation(combinations);
-      model.lcActivation = new LoadCaseActivation(model.lcActivation.AnalysisLoadCaseCombinations.ToList());
-      model.lcActivation.CalculationFlow.Execute(model, model.lcActivation, out Model outModel, out List<string> _);
-      return outModel;
-    }
-
     static Vector3 Translation(Model model, int node)
     {
       NodeDisplacements.solve(model, "LC0", new List<int> { node }, out var trans, out _, out _, out _, out _);
       return trans[0][0];
     }
-
-    static Support Support(Point3 p, bool[] conditions) => new Support(p, conditions, Plane3.WorldXY);
-
-    static PointLoad Load(Point3 p, Vector3 f) => new PointLoad(p, f, new Vector3(0, 0, 0), "LC0", false);
 
     // A cantilever under a tip load: deflection P L^3/(3 E I) (plus P L/(G Az) of shear), moment
     // P L at the clamped end, and a reaction that balances the load.
