@@ -86,28 +86,33 @@ namespace Quadaria.Tests
       Assert.Equal(active, history.Last());
     }
     // TenComEliminator.solve (the component's path): of the two diagonals of a braced panel under
-    // a horizontal load, the one in compression is switched off as a tension-only member; the other
-    // then carries the whole shear, H sqrt 2. The members' normal forces come from
-    // ModelElementStraightLine.resultantCroSecForces.
-    [Fact]
-    public void CompressedTensionOnlyDiagonalIsSwitchedOff()
+    // a horizontal load, the one in compression is switched off as a tension-only member (or, with
+    // compression surviving, the one in tension); the other then carries the whole shear, H sqrt 2.
+    // The members' normal forces come from ModelElementStraightLine.resultantCroSecForces.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void DiagonalLoadedTheUnwantedWayIsSwitchedOff(bool compressionSurvives)
     {
       double H = 10;
       Point3 a = new Point3(0, 0, 0), b = new Point3(0, 0, 1), c = new Point3(1, 0, 0), d = new Point3(1, 0, 1);
       var bars = new[] { new[] { a, b }, new[] { c, d }, new[] { b, d }, new[] { a, d }, new[] { b, c } }
-        .Select((p, i) => (BuilderElement)new BuilderBeam(p[0], p[1]) { id = i < 3 ? "F" : "D", bending_stiff = false }).ToList();
+        .Select((p, i) => (BuilderElement)new BuilderBeam(p[0], p[1]) { id = i < 3 ? "F" : "D" + i, bending_stiff = false }).ToList();
       var inPlane = new[] { false, true, false, false, false, false };
       var model = Analyse(Assemble(bars,
         new[] { Support(a, Pinned), Support(c, Pinned), Support(b, inPlane), Support(d, inPlane) },
         new[] { Load(b, new Vector3(H, 0, 0)) }));
 
-      TenComEliminator.solveLicensed(model, 5, new List<string> { "D" }, "LC0", false, _ => { }, CancellationToken.None,
-        out _, out List<bool> active, out Model eliminated);
+      TenComEliminator.solveLicensed(model, 5, new List<string> { "D3", "D4" }, "LC0", compressionSurvives, _ => { },
+        CancellationToken.None, out _, out List<bool> active, out Model eliminated);
 
-      Assert.Equal(new[] { true, true, true, true, false }, active);
-      BeamForces.solve(eliminated, new List<string> { "D" }, new List<Guid>(), "LC0", new List<double> { 0.5 },
+      // A-D pulls, B-C pushes
+      Assert.Equal(new[] { true, true, true, compressionSurvives == false, compressionSurvives }, active);
+      string left = compressionSurvives ? "D4" : "D3";
+      BeamForces.solve(eliminated, new List<string> { left }, new List<Guid>(), "LC0", new List<double> { 0.5 },
         out var forces, out _, out _, out _, out List<int?> _);
-      Assert.InRange(forces[0][0][0].X / (H * Math.Sqrt(2)), 1, 1.001);  // the last analysis is of second order
+      double expected = (compressionSurvives ? -1 : 1) * H * Math.Sqrt(2);
+      Assert.InRange(forces[0][0][0].X / expected, 0.999, 1.001);  // the last analysis is of second order
     }
   }
 }

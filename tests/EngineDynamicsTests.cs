@@ -116,5 +116,24 @@ namespace Quadaria.Tests
       }
       Assert.Equal(-(lo - h0), Translation(deformed, mid).Z, 8);
     }
+    // EigenModes.solve: the eigenmodes of the stiffness show a mechanism first; a beam whose
+    // supports leave its twist free turns about its axis without resistance.
+    [Fact]
+    public void StiffnessEigenmodesShowAMechanismFirst()
+    {
+      double L = 4;
+      var model = Assemble(Beams(new Point3(0, 0, 0), new Point3(L, 0, 0), 4),
+        new[] { Support(new Point3(0, 0, 0), Pinned), Support(new Point3(L, 0, 0), new[] { false, true, true, false, false, false }) },
+        new Load[0]);
+
+      EigenModes.solveLicensed(model, 1, 2, false, new List<string>(), 100, 1e-8, 1,
+        out List<double> values, out Model modes, out _);
+
+      Assert.InRange(Math.Abs(values[0]), 0, 1e-9 * values[1]);
+      NodeDisplacements.solve(modes, "EigenModes", Enumerable.Range(0, 5).ToList(), out _, out var rotations, out _, out _, out _);
+      var twist = rotations.Select(r => r[0].X).ToList();
+      Assert.All(twist, r => Assert.Equal(twist[0], r, 9));
+      Assert.True(Math.Abs(twist[0]) > 0.1);
+    }
   }
 }

@@ -361,7 +361,8 @@ void NaturalVibe::matrices(int lc, SpMat& K, SpMat& B, DofMap*& d) {
 double Eigenform::scale(const VecX& u) const {
   double s = 0;
   for (size_t k = 0; k < model->nodes.size(); k++) s = std::max(s, u.segment<3>(6 * k).norm());
-  if (scaling == 1 || s == 0) return u.norm() > 0 ? 1 / u.norm() : 1.0;
+  // a mode that moves no node (a twist, say) is scaled by its norm: its translations are round-off
+  if (scaling == 1 || s <= 1e-9 * u.norm()) return u.norm() > 0 ? 1 / u.norm() : 1.0;
   return (eigenFac > 0 ? eigenFac : 1.0) / s;
 }
 
