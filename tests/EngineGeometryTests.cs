@@ -8,11 +8,15 @@ using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Geometry.Intersection;
 using Quadaria.Loads;
+using Quadaria.Loads.Combination;
+using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
 using Xunit;
 using Load = Quadaria.Loads.Load;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Tests
 {
@@ -133,22 +137,22 @@ namespace Quadaria.Tests
       Assert.Equal(0, collisions(0, BeamMesh(new Point3(5, -4, 1.5), new Point3(5, 4, 1.5), 0.1)));
     }
 
-    // PrincipalStressLines.solve on a plate of 4 x 2 shells turned by 30 degrees about z, held
-    // along its length at one short edge and pulled at the other: the stress is uniaxial along the
-    // plate, so the first principal line from a source runs along the plate from edge to edge and
-    // the second across it.
-    [Fact]
-    public void StressLinesFollowThePrincipalDirectionsOfAPulledPlate()
+    // A plate of 4 x 2 shells turned by 30 degrees about z (along u, across v), held along its
+    // length at one short edge (and across at one node) and pulled by 1 at the other: the stress is
+    // uniaxial along the plate.
+    const double L = 4, B = 2, Angle = Math.PI / 6;
+    static readonly Vector3 U = new Vector3(Math.Cos(Angle), Math.Sin(Angle), 0), V = new Vector3(-Math.Sin(Angle), Math.Cos(Angle), 0);
+    static Point3 At(double s, double t) => new Point3(0, 0, 0) + U * s + V * t;
+    static double S(Point3 p) => (p - new Point3(0, 0, 0)) * U;
+    static double T(Point3 p) => (p - new Point3(0, 0, 0)) * V;
+
+    static Model PulledPlate()
     {
       const int nx = 8, ny = 4;
-      double L = 4, B = 2, angle = Math.PI / 6;
-      var u = new Vector3(Math.Cos(angle), Math.Sin(angle), 0);
-      var v = new Vector3(-Math.Sin(angle), Math.Cos(angle), 0);
-      Func<double, double, Point3> at = (s, t) => new Point3(0, 0, 0) + u * s + v * t;
       var mesh = new Mesh3();
       for (int i = 0; i <= nx; i++)
         for (int j = 0; j <= ny; j++)
-          mesh.AddVertex(at(L * i / nx, B * j / ny));
+          mesh.AddVertex(At(L * i / nx, B * j / ny));
       for (int i = 0; i < nx; i++)
         for (int j = 0; j < ny; j++)
         {
@@ -162,28 +166,57 @@ namespace Quadaria.Tests
       var loads = new List<Load>();
       for (int j = 0; j <= ny; j++)
       {
-        // held along the plate's length (its local x) at the first edge, across it at one node
-        supports.Add(new Support(at(0, B * j / ny), new[] { true, j == 0, true, false, false, false }, new Plane3(at(0, B * j / ny), u, v)));
-        loads.Add(CoreModel.Load(at(L, B * j / ny), u * (j == 0 || j == ny ? 0.5 / ny : 1.0 / ny)));
+        supports.Add(new Support(At(0, B * j / ny), new[] { true, j == 0, true, false, false, false }, new Plane3(At(0, B * j / ny), U, V)));
+        loads.Add(CoreModel.Load(At(L, B * j / ny), U * (j == 0 || j == ny ? 0.5 / ny : 1.0 / ny)));
       }
       for (int i = 1; i <= nx; i++)
         for (int j = 0; j <= ny; j++)
-          supports.Add(CoreModel.Support(at(L * i / nx, B * j / ny), new[] { false, false, true, false, false, false }));
-      var model = CoreModel.Analyse(CoreModel.Assemble(shells.Cast<BuilderElement>(), supports, loads));
+          supports.Add(CoreModel.Support(At(L * i / nx, B * j / ny), new[] { false, false, true, false, false, false }));
+      return CoreModel.Analyse(CoreModel.Assemble(shells.Cast<BuilderElement>(), supports, loads));
+    }
 
-      var lc = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC0" }).First().LoadCases.First();
-      Point3 seed = at(1.3, 0.7);
-      PrincipalStressLines.solve(model, 0, new List<Line3> { new Line3(seed + new Vector3(0, 0, 1), seed - new Vector3(0, 0, 1)) },
-        0.1, 0.1, 500, lc, _ => { }, CancellationToken.None, out var lines);
+    static LoadCase LC0(Model model) =>
+      model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC0" }).First().LoadCases.First();
+
+    // a source line through the plate at (s, t)
+    static List<Line3> Source(double s, double t) =>
+      new List<Line3> { new Line3(At(s, t) + new Vector3(0, 0, 1), At(s, t) - new Vector3(0, 0, 1)) };
+
+    // PrincipalStressLines.solve: on the pulled plate the first principal line from a source runs
+    // along the plate from edge to edge, the second across it.
+    [Fact]
+    public void StressLinesFollowThePrincipalDirectionsOfAPulledPlate()
+    {
+      var model = PulledPlate();
+      PrincipalStressLines.solve(model, 0, Source(1.3, 0.7), 0.1, 0.1, 500, LC0(model), _ => { }, CancellationToken.None,
+        out var lines);
 
       Func<int, List<Point3>> points = k => lines[k][0].SelectMany(path => path).SelectMany(l => new[] { l.PointAtStart, l.PointAtEnd }).ToList();
       var first = points(0);
-      Assert.All(first, p => Assert.Equal(0.7, (p - new Point3(0, 0, 0)) * v, 6));
-      Assert.Equal(0, first.Min(p => (p - new Point3(0, 0, 0)) * u), 6);
-      Assert.Equal(L, first.Max(p => (p - new Point3(0, 0, 0)) * u), 6);
+      Assert.All(first, p => Assert.Equal(0.7, T(p), 6));
+      Assert.Equal(0, first.Min(S), 6);
+      Assert.Equal(L, first.Max(S), 6);
       var second = points(1);
-      Assert.All(second, p => Assert.Equal(1.3, (p - new Point3(0, 0, 0)) * u, 6));
-      Assert.Equal(B, second.Max(p => (p - new Point3(0, 0, 0)) * v) - second.Min(p => (p - new Point3(0, 0, 0)) * v), 6);
+      Assert.All(second, p => Assert.Equal(1.3, S(p), 6));
+      Assert.Equal(B, second.Max(T) - second.Min(T), 6);
+    }
+
+    // IsoLines.Solve of the displacement through a source: the plate stretches by eps = 1 / (E t B)
+    // along it and contracts by nu eps across, so the iso line of |u| through (s0, t0) holds
+    // eps sqrt(s0^2 + nu^2 t0^2) and runs across the plate from edge to edge.
+    [Fact]
+    public void IsoLineOfTheDisplacementRunsAcrossThePulledPlate()
+    {
+      var model = PulledPlate();
+      IsoLines.Solve(model, 0, new List<SurfaceResultTag> { SurfaceResultTag.displacement_abs }, Source(1.3, 0.7),
+        new List<double>(), 0.1, false, LC0(model), _ => { }, CancellationToken.None, out var lines, out var values);
+
+      var layer = ((CroSec_Shell)model.elems[0].crosec).elem_crosecs.DefaultItem.Layers[0];
+      double E = layer.material.E(0), nu = E / (2 * layer.material.G12()) - 1, eps = 1 / (E * layer.height * B);
+      Assert.InRange(values[0][0].Single() / (eps * Math.Sqrt(1.3 * 1.3 + nu * nu * 0.7 * 0.7)), 0.99, 1.01);
+      var points = lines[0][0].Single().SelectMany(pl => pl.Points).ToList();
+      Assert.All(points, p => Assert.InRange(S(p), 1.2, 1.35));
+      Assert.Equal(B, points.Max(T) - points.Min(T), 4);
     }
   }
 }

@@ -11,7 +11,11 @@ namespace {
 
 // the tags of SurfaceResultTag that the stand-in computes
 enum Tag { eps1, eps2, sig1, sig2, sigV, epsPrinc, sigPrinc, disp, util, m1, m2, thickness, nRes, mRes, vRes,
-           displaced_position, sigV_signed, util_signed };
+           displaced_position, sigV_signed, util_signed,
+           // the names the iso lines component selects by: principal stresses, utilisation,
+           // displacement and principal moments as above
+           stress_cauchy_max, stress_cauchy_min_abs, resistance_verification, displacement_abs, stress_moment_max,
+           stress_moment_min };
 
 // principal values of a plane tensor (xx, yy, xy)
 std::pair<double, double> principal(double a, double b, double c) {
@@ -41,19 +45,19 @@ double elementValue(const TriMembrane3D& e, int tag, double zRel, int lc, double
   switch (tag) {
     case eps1: return pe.first;
     case eps2: return pe.second;
-    case sig1: return ps.first;
-    case sig2: return ps.second;
+    case sig1: case stress_cauchy_max: return ps.first;
+    case sig2: case stress_cauchy_min_abs: return ps.second;
     case sigV: return mises(sig);
     case sigV_signed: return sign * mises(sig);
-    case util: return mises(sig) / ft;
+    case util: case resistance_verification: return mises(sig) / ft;
     case util_signed: return sign * mises(sig) / ft;
-    case m1: return fac * pm.first;
-    case m2: return fac * pm.second;
+    case m1: case stress_moment_max: return fac * pm.first;
+    case m2: case stress_moment_min: return fac * pm.second;
     case thickness: return t;
     case nRes: return fac * std::max(std::abs(pn.first), std::abs(pn.second));
     case mRes: return fac * std::max(std::abs(pm.first), std::abs(pm.second));
     case vRes: return fac * std::hypot(r.v[0], r.v[1]);
-    case disp: {
+    case disp: case displacement_abs: {
       double d = 0;
       for (int n : e.nodes) d += e.model->results[lc].ready ? e.model->results[lc].u.segment<3>(6 * n).norm() : 0;
       return fac * d / e.nodes.size();
