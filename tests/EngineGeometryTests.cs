@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using feb;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
@@ -13,6 +12,7 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
+using Quadaria.Utilities.Mappings;
 using Xunit;
 using Load = Quadaria.Loads.Load;
 using LoadCase = Quadaria.Loads.Combination.LoadCase;
@@ -34,9 +34,9 @@ namespace Quadaria.Tests
     static double Dist(double[] a, double[] b) =>
       Math.Sqrt(a.Zip(b, (x, y) => (x - y) * (x - y)).Sum());
 
-    static NKDTree Tree()
+    static feb.NKDTree Tree()
     {
-      var tree = new NKDTree(Points.Length);
+      var tree = new feb.NKDTree(Points.Length);
       foreach (var p in Points)
         tree.insert(p[0], p[1], p[2]);
       return tree;
@@ -76,12 +76,12 @@ namespace Quadaria.Tests
     public void MultiDimensionalTreeFindsTheNearestPoints()
     {
       var pts = new[] { new[] { 0.0, 0, 0, 0 }, new[] { 1.0, 1, 1, 1 }, new[] { 0.0, 0, 0, 3 }, new[] { 0.5, 0.4, 0.6, 0.5 } };
-      var tree = new KDTreeMultiDim();
+      var tree = new feb.KDTreeMultiDim();
       foreach (var p in pts)
-        tree.insert(new VectReal(p));
+        tree.insert(new feb.VectReal(p));
       tree.order();
-      Assert.Equal(new[] { 1, 3 }, tree.nNearest(new VectReal(new[] { 0.8, 0.8, 0.8, 0.8 }), 2).ToList());
-      Assert.Throws<ApplicationException>(() => tree.nNearest(new VectReal(new[] { 1.0, 1 }), 1));
+      Assert.Equal(new[] { 1, 3 }, tree.nNearest(new feb.VectReal(new[] { 0.8, 0.8, 0.8, 0.8 }), 2).ToList());
+      Assert.Throws<ApplicationException>(() => tree.nNearest(new feb.VectReal(new[] { 1.0, 1 }), 1));
     }
 
     // CurveIntersector (the curve intersection component's core): a line meets a triangle inside
@@ -104,9 +104,9 @@ namespace Quadaria.Tests
     }
 
     // a beam along the axis from a to b, as the box mesh that the collision component gets
-    static CollisionItem BeamMesh(Point3 a, Point3 b, double w)
+    static feb.CollisionItem BeamMesh(Point3 a, Point3 b, double w)
     {
-      var item = new CollisionItem();
+      var item = new feb.CollisionItem();
       var corners = new List<Point3>();
       foreach (var e in new[] { a, b })
         foreach (var (dy, dz) in new[] { (-w, -w), (w, -w), (w, w), (-w, w) })
@@ -129,7 +129,7 @@ namespace Quadaria.Tests
         .Concat(CoreModel.Beams(new Point3(0, 0, 3), new Point3(10, 0, 3), 1)).ToList();
       var model = CoreModel.Assemble(elems, new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new Load[0]);
       model.fe2model();
-      Func<int, CollisionItem, int> collisions = (start, mesh) => new CollisionAnalysis(model.febmodel, start).nCollisions(mesh);
+      Func<int, feb.CollisionItem, int> collisions = (start, mesh) => new feb.CollisionAnalysis(model.febmodel, start).nCollisions(mesh);
 
       var crossing = BeamMesh(new Point3(5, -4, 0), new Point3(5, 4, 0), 0.1);
       Assert.Equal(1, collisions(0, crossing));
@@ -208,7 +208,7 @@ namespace Quadaria.Tests
     public void IsoLineOfTheDisplacementRunsAcrossThePulledPlate()
     {
       var model = PulledPlate();
-      IsoLines.Solve(model, 0, new List<SurfaceResultTag> { SurfaceResultTag.displacement_abs }, Source(1.3, 0.7),
+      IsoLines.Solve(model, 0, new List<feb.SurfaceResultTag> { feb.SurfaceResultTag.displacement_abs }, Source(1.3, 0.7),
         new List<double>(), 0.1, false, LC0(model), _ => { }, CancellationToken.None, out var lines, out var values);
 
       var layer = ((CroSec_Shell)model.elems[0].crosec).elem_crosecs.DefaultItem.Layers[0];
@@ -217,6 +217,33 @@ namespace Quadaria.Tests
       var points = lines[0][0].Single().SelectMany(pl => pl.Points).ToList();
       Assert.All(points, p => Assert.InRange(S(p), 1.2, 1.35));
       Assert.Equal(B, points.Max(T) - points.Min(T), 4);
+    }
+    // Mapper.mappedModel (the mapper component's path) with an InterShape and a SimpleStitch: the
+    // parameters are taken in order, the first moves the nodes halfway towards the shape, the
+    // others place one stitch on each beam set; the reference model stays as it was.
+    [Fact]
+    public void MapperMovesNodesTowardsAShapeAndStitchesTheSets()
+    {
+      Func<double, Model> twoBeams = z => CoreModel.Assemble(
+        CoreModel.Beams(new Point3(0, 0, 0), new Point3(4, 0, 0), 1, "A").Concat(CoreModel.Beams(new Point3(0, 0, z), new Point3(4, 0, z), 1, "C")),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new Load[0], null,
+        new List<ElemSet> { new ElemSet("A"), new ElemSet("C") });
+      var model = twoBeams(1);
+      var shape = twoBeams(3);
+      var mappings = new List<Mapping>
+      {
+        new InterShape(new List<feb.Model> { shape.febmodel }),
+        new SimpleStitch(1, new List<ElemSet> { new ElemSet("A"), new ElemSet("C") }, "S")
+      };
+
+      var mapped = Mapper.mappedModel(model, mappings, new[] { 0.5, 0.25, 0.75 });
+
+      Func<feb.Model, int, double[]> pos = (m, i) => new[] { m.node(i).x(), m.node(i).y(), m.node(i).z() }.Select(v => Math.Round(v, 9)).ToArray();
+      Func<feb.Model, List<double>> lengths = m => Enumerable.Range(0, m.numberOfElements())
+        .Select(i => m.element(i)).Select(e => Math.Round(Math.Sqrt(Math.Pow(e.node(1).x() - e.node(0).x(), 2) + Math.Pow(e.node(1).z() - e.node(0).z(), 2)), 9)).ToList();
+      Assert.Equal(new[] { 0.0, 0, 2 }, pos(mapped.febmodel, 2));
+      Assert.Contains(Math.Round(Math.Sqrt(8), 9), lengths(mapped.febmodel));
+      Assert.Equal(new[] { 0.0, 0, 1 }, pos(model.febmodel, 2));
     }
   }
 }
