@@ -41,6 +41,25 @@ namespace Quadaria.Tests
       double sigma = N / cs.A + P * L / Math.Min(Math.Abs(cs.Wely_z_pos), Math.Abs(cs.Wely_z_neg));
       Assert.Equal(sigma / cs.material.ft(), util[0].Max(u => u.Utilization), 6);
     }
+    // The shell utilisation component's check (UtilChecker with the default 2D stress checker): a
+    // plate pulled along its length carries sigma = F / (t B) alone, von Mises over f_y in every
+    // face.
+    [Fact]
+    public void ShellUtilisationIsVonMisesOverYield()
+    {
+      var model = EngineGeometryTests.PulledPlate();
+      model.fe2model();
+
+      Quadaria.CroSecChecker.UtilChecker.Check2DElements(model, new List<CheckerBuilder> { new Stress_Elem2D_CheckerBuilder("LC0", null, null, null, false, true) },
+        new List<string> { "" }, new List<Guid>(), false, out List<List<UtilizationResults_Item>> util, out _);
+
+      var layer = ((CroSec_Shell)model.elems[0].crosec).elem_crosecs.DefaultItem.Layers[0];
+      double expected = 1 / (layer.height * 2) / layer.material.ft();
+      var faces = Assert.Single(util);
+      Assert.Equal(64, faces.Count);
+      Assert.All(faces, face => Assert.InRange(face.Utilization / expected, 0.999, 1.001));
+    }
+
     // CroSecOpti_Utilisation.solve (the optimisation component's path): a cantilever's section
     // comes from a family of three tubes; the optimiser takes the lightest one within the target
     // utilisation, and a larger one for a larger load.

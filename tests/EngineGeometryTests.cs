@@ -146,7 +146,7 @@ namespace Quadaria.Tests
     static double S(Point3 p) => (p - new Point3(0, 0, 0)) * U;
     static double T(Point3 p) => (p - new Point3(0, 0, 0)) * V;
 
-    static Model PulledPlate()
+    internal static Model PulledPlate()
     {
       const int nx = 8, ny = 4;
       var mesh = new Mesh3();
