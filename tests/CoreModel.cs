@@ -22,10 +22,11 @@ namespace Quadaria.Tests
     public static readonly bool[] Pinned = { true, true, true, false, false, false };
 
     public static Model Assemble(IEnumerable<BuilderElement> elems, IEnumerable<Support> supports,
-      IEnumerable<Load> loads, IEnumerable<CroSec> crosecs = null, IEnumerable<ElemSet> sets = null)
+      IEnumerable<Load> loads, IEnumerable<CroSec> crosecs = null, IEnumerable<ElemSet> sets = null,
+      IEnumerable<Joint> joints = null)
     {
       AssembleModel.solve(new List<Point3>(), elems, supports, loads, crosecs ?? new List<CroSec>(),
-        new List<FemMaterial>(), sets ?? new List<ElemSet>(), new List<Joint>(), 0.005,
+        new List<FemMaterial>(), sets ?? new List<ElemSet>(), joints ?? new List<Joint>(), 0.005,
         out Model model, out _, out _, out _, out MessageLogger _);
       return model;
     }

@@ -146,5 +146,37 @@ namespace Quadaria.Tests
       double w = 5 * q * L * L * L * L / (384 * E * cs.Iyy) + (cs.Az > 0 ? q * L * L / (8 * G * cs.Az) : 0);
       Assert.Equal(-w, mid.GetResult(Element1DOption.TransZ, out _).First(), 6);
     }
+    // A line joint of shells (as the line joint component makes it, built by ModelBuilderFEB): a
+    // cantilever plate (2 x 1) with a hinge across it at x = 1 whose rotation about the line has
+    // the stiffness c per length; the tip deflects F a / (c B) more (lever arm a = 1, width B = 1).
+    [Fact]
+    public void LineJointOfAShellRotatesWithItsStiffness()
+    {
+      Func<Joint, double> tip = joint =>
+      {
+        int nx = 4, ny = 2;
+        var mesh = new Mesh3();
+        for (int i = 0; i <= nx; i++)
+          for (int j = 0; j <= ny; j++)
+            mesh.AddVertex(new Point3(2.0 * i / nx, 1.0 * j / ny, 0));
+        for (int i = 0; i < nx; i++)
+          for (int j = 0; j < ny; j++)
+          {
+            int k = i * (ny + 1) + j;
+            mesh.AddFace(new Face3(k, k + ny + 1, k + ny + 2));
+            mesh.AddFace(new Face3(k, k + ny + 2, k + 1));
+          }
+        MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string> { "P" }, new List<System.Drawing.Color>(),
+          new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+        var supports = Enumerable.Range(0, ny + 1).Select(j => Support(new Point3(0, 1.0 * j / ny, 0), Fixed));
+        var loads = Enumerable.Range(0, ny + 1).Select(j => (Load)Load(new Point3(2, 1.0 * j / ny, 0), new Vector3(0, 0, j == 0 || j == ny ? -0.5 / ny : -1.0 / ny)));
+        var model = Analyse(Assemble(shells, supports, loads, joints: joint == null ? null : new[] { joint }));
+        return Translation(model, Node(model, new Point3(2, 0.5, 0))).Z;
+      };
+      double plain = tip(null);
+      var hinge = new JointLine(new List<string> { "P" }, new List<Guid>(), new PolyLine3(new Point3(1, 0, 0), new Point3(1, 0.5, 0), new Point3(1, 1, 0)),
+        new Vector3(1, 0, 0), new Vector3(0, 0, 1), 0.1, new double?[] { null, null, null, 2.0, null, null });
+      Assert.Equal(plain - 1 / 2.0, tip(hinge), 3);
+    }
   }
 }

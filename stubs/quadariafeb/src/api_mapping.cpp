@@ -463,13 +463,14 @@ public:
     for (feb::Vertex* v : line.verts) ln.push_back(v->ind);
     std::vector<feb::Joint*> out;
     if (ln.size() < 2) return out;
-    // a rigid spring: far stiffer than the shells around
+    // a rigid spring: far stiffer than the shells around, yet not so far that the bending of thin
+    // shells looks like a mechanism to the solver (its pivots span at most 1e11)
     double rigid = 0;
     for (feb::TriMembrane3D* e : elems) {
       auto* cs = e->surfcs();
       if (cs && cs->material()) rigid = std::max(rigid, cs->material()->young() * std::max(cs->thickness(), 1e-3));
     }
-    rigid = 1e6 * std::max(rigid, 1.0);
+    rigid = 1e3 * std::max(rigid, 1.0);
     std::vector<int> dup(ln.size());
     for (size_t i = 0; i < ln.size(); i++) {
       const Vec3 x = m.nodes[ln[i]]->p;
