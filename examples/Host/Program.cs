@@ -18,15 +18,37 @@ namespace Host
     static int Main()
     {
       var server = Instances.ComponentServer;
-      // A console has no user to answer a plug-in's modal dialog (the terms-of-use disclaimer): it is closed
-      // unanswered, as a user closing the window would.
+      // A plug-in's modal dialog (the terms-of-use disclaimer) is shown on the console: its texts and buttons are
+      // printed and the person at the console types the number of the button to press. With no answer (end of
+      // input) it is closed unanswered, as a user closing the window would.
       var closer = new System.Windows.Forms.Timer { Interval = 500 };
       closer.Tick += (s, e) =>
       {
         foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
         {
-          Console.WriteLine($"  dialog {form.GetType().Name} closed unanswered");
-          form.Close();
+          closer.Stop();
+          var controls = Flatten(form).ToList();
+          Console.WriteLine($"  dialog {form.GetType().Name}: {form.Text}");
+          foreach (var c in controls.Where(c => !(c is System.Windows.Forms.ButtonBase) && !string.IsNullOrWhiteSpace(c.Text)))
+            Console.WriteLine("    " + c.Text.Replace("\n", "\n    "));
+          var buttons = controls.OfType<System.Windows.Forms.ButtonBase>().ToList();
+          for (int i = 0; i < buttons.Count; i++)
+            Console.WriteLine($"    [{i + 1}] {(buttons[i] is System.Windows.Forms.CheckBox ? "tick " : "press ")}{buttons[i].Text}");
+          Console.Write("  numbers to tick or press in turn (nothing closes the dialog): ");
+          string answer = Console.In.ReadLine() ?? string.Empty;
+          Console.WriteLine();
+          foreach (var n in answer.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(a => int.TryParse(a, out int i) ? i : 0))
+            if (n >= 1 && n <= buttons.Count)
+            {
+              if (buttons[n - 1] is System.Windows.Forms.CheckBox box) box.Checked = !box.Checked;
+              else if (buttons[n - 1] is System.Windows.Forms.Button button) button.PerformClick();
+            }
+          if (form.Visible)
+          {
+            Console.WriteLine($"  dialog {form.GetType().Name} closed unanswered");
+            form.Close();
+          }
+          closer.Start();
         }
       };
       closer.Start();
@@ -48,6 +70,9 @@ namespace Host
       SolveCantilever(server);
       return 0;
     }
+
+    static IEnumerable<System.Windows.Forms.Control> Flatten(System.Windows.Forms.Control control) =>
+      control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Flatten(c)));
 
     static GH_Component Create(GH_ComponentServer server, GH_Document doc, string typeName)
     {
