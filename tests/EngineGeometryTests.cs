@@ -201,6 +201,23 @@ namespace Quadaria.Tests
       Assert.Equal(B, second.Max(T) - second.Min(T), 6);
     }
 
+    // ForceFlowLines.Solve: the stresses on cuts normal to the given force direction (here along
+    // the pulled plate) make the field the flow lines follow; theta turns it.
+    [Theory]
+    [InlineData(0.0)]
+    [InlineData(90.0)]
+    public void ForceFlowFollowsTheLoadAndTurnsByTheta(double theta)
+    {
+      var model = PulledPlate();
+      ForceFlowLines.Solve(model, 0, new List<Vector3> { U }, new List<Point3> { At(2, 1) }, Source(1.3, 0.7), 0.1, 0.1,
+        theta * Math.PI / 180, 500, LC0(model), _ => { }, CancellationToken.None, out var lines);
+
+      var points = lines[0].SelectMany(path => path).SelectMany(l => new[] { l.PointAtStart, l.PointAtEnd }).ToList();
+      Func<Point3, double> across = theta == 0 ? (Func<Point3, double>)T : S, along = theta == 0 ? (Func<Point3, double>)S : T;
+      Assert.All(points, p => Assert.Equal(theta == 0 ? 0.7 : 1.3, across(p), 6));
+      Assert.Equal(theta == 0 ? L : B, points.Max(along) - points.Min(along), 6);
+    }
+
     // IsoLines.Solve of the displacement through a source: the plate stretches by eps = 1 / (E t B)
     // along it and contracts by nu eps across, so the iso line of |u| through (s0, t0) holds
     // eps sqrt(s0^2 + nu^2 t0^2) and runs across the plate from edge to edge.
