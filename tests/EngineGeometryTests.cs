@@ -137,6 +137,29 @@ namespace Quadaria.Tests
       Assert.Equal(0, collisions(0, BeamMesh(new Point3(5, -4, 1.5), new Point3(5, 4, 1.5), 0.1)));
     }
 
+    // The element felting component's steps on an assembled model: the engine splits two crossing
+    // beams at a common node, the model takes the parts back (fe2model) and rebuilds its finite
+    // element model.
+    [Fact]
+    public void FeltingSplitsCrossingBeamsAtACommonNode()
+    {
+      var elems = CoreModel.Beams(new Point3(0, 0, 0), new Point3(4, 0, 0), 1, "A")
+        .Concat(CoreModel.Beams(new Point3(1, -1, 0), new Point3(1, 3, 0), 1, "C")).ToList();
+      var model = CoreModel.Assemble(elems, new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new Load[0]).Clone();
+      model.deepCloneFEModel();
+
+      new feb.IntersectionAnalysis().intersect(model.febmodel, 0, 0.01, 0.015, -1, -1);
+      model.femodelWasMapped();
+      model.fe2model();
+      model.fe2model();
+      model.buildFEModel(true);
+
+      Assert.Equal(4, model.elems.Count);
+      int crossing = CoreModel.Node(model, new Point3(1, 0, 0));
+      Assert.Equal(4, model.elems.Count(e => e.node_inds.Contains(crossing)));
+      Assert.Equal(new[] { 1.0, 1, 3, 3 }, model.elems.Select(e => Math.Round(model.nodes[e.node_inds[0]].pos.DistanceTo(model.nodes[e.node_inds[1]].pos), 9)).OrderBy(l => l));
+    }
+
     // A plate of 4 x 2 shells turned by 30 degrees about z (along u, across v), held along its
     // length at one short edge (and across at one node) and pulled by 1 at the other: the stress is
     // uniaxial along the plate.

@@ -563,6 +563,7 @@ ELEMENT_MEMBERS(Element)
 ELEMENT_MEMBERS(Element_Impl)
 
 API int CSharp_Element_nNodes(void* p) { return (int)E(p)->nodes.size(); }
+API int CSharp_Element_splitElemInd__SWIG_0(void* p) { return E(p)->splitNext; }
 
 #define ELEMENT_VIRTUALS(C)                                                                                       \
   API void* CSharp_##C##_crosec__SWIG_0(void* p) { GUARD(return E(p)->crosec(), nullptr) }                        \

@@ -80,7 +80,9 @@ int splitLine(Model& m, int ei, int n) {
   e->ecc[1] = 0;
   e->releases.erase(std::remove_if(e->releases.begin(), e->releases.end(), [](auto& d) { return d.dof >= 6; }),
                     e->releases.end());
-  return m.add(b);
+  // the pieces form a chain from the element on: e, b, then the piece that came after e before
+  e->splitNext = m.add(b);
+  return e->splitNext;
 }
 
 int addNode(Model& m, const Vec3& x) {

@@ -268,6 +268,7 @@ public:
   std::vector<int> nodes;     // model node indexes
   int cs = 0;                 // model cross section index
   int ind_ = -1, id = -1;
+  int splitNext = 0;          // the next piece of this element after splits (api_mapping.cpp), 0 for none
   bool active_ = true, softkilled = false;
   std::vector<AppliedLoad> loads;
   VectReal nII0;
