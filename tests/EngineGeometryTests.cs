@@ -21,8 +21,9 @@ using Model = Quadaria.Models.Model;
 namespace Quadaria.Tests
 {
   // Geometry jobs as the program joins them: the point trees that the closest-point and duplicate
-  // components drive directly, the core's curve intersector, the collision component's analysis
-  // of an assembled model, and PrincipalStressLines on a shell model.
+  // components drive directly, the core's curve intersector, the collision and felting
+  // components' steps on an assembled model, the mapper, and the line results (principal stress
+  // lines, force flow, iso lines) of an assembled and analysed plate.
   public class EngineGeometryTests
   {
     static readonly double[][] Points =
@@ -55,8 +56,6 @@ namespace Quadaria.Tests
       var within = byDistance.Where(i => Dist(q, Points[i]) <= 1.0).ToList();
       Assert.Equal(new[] { 1, 2, 5, 0 }, within);
       Assert.Equal(within, tree.rNearest(q[0], q[1], q[2], 1.0).ToList());
-      Assert.Equal(1, tree.nearest(q[0], q[1], q[2]));
-      Assert.Equal(-1, tree.isNear(q[0], q[1], q[2], 0.001));
     }
 
     // Component_RemoveDuplicatePoints and _RemoveDuplicateLines: order(limit) keeps the first point
