@@ -98,9 +98,11 @@ namespace Quadaria.Tests
         1, 1, 0, 0, 0, 0, 0, 0.0001, _ => { }, CancellationToken.None,
         out List<List<bool>> history, out List<bool> active, out _, out _, out Model designed);
 
-      // the chord and the diagonal are (1 + sqrt 2) / (3 + 2 sqrt 2) = 0.41 of the mass
       var kept = designed.elems.Where(e => e.IsActive).Select(e => designed.elems.IndexOf(e)).ToList();
       Assert.Equal(new[] { 0, 1 }, kept);
+      // the chord and the diagonal are (1 + sqrt 2) / (3 + 2 sqrt 2) = 0.41 of the mass
+      Func<ModelElement, double> length = e => designed.nodes[e.node_inds[0]].pos.DistanceTo(designed.nodes[e.node_inds[1]].pos);
+      Assert.InRange(designed.elems.Where(e => e.IsActive).Sum(length) / designed.elems.Sum(length), 0.40, 0.45);
       Assert.InRange(history.Count, 3, 10);
       Assert.Equal(active, history.Last());
     }
