@@ -570,6 +570,9 @@ API int CSharp_Element_splitElemInd__SWIG_0(void* p) { return E(p)->splitNext; }
   API double CSharp_##C##_weight(void* p) { GUARD(return E(p)->weight(), 0.0) }
 ELEMENT_VIRTUALS(Element)
 ELEMENT_VIRTUALS(Beam3D)
+ELEMENT_VIRTUALS(Truss3D)
+ELEMENT_VIRTUALS(Spring3D)
+ELEMENT_VIRTUALS(TriMembrane3D)
 
 // the element takes the given section; one the model does not hold is copied into it once
 API void* CSharp_Element_crosec__SWIG_1(void* p, void* c) {
@@ -592,9 +595,6 @@ API void* CSharp_Element_crosec__SWIG_1(void* p, void* c) {
     return e->crosec();
   }, nullptr)
 }
-ELEMENT_VIRTUALS(Truss3D)
-ELEMENT_VIRTUALS(Spring3D)
-ELEMENT_VIRTUALS(TriMembrane3D)
 
 #define ELEMENT_STATES(C)                                                                                            \
   API void* CSharp_##C##_interiorState__SWIG_0(void* p, void* m, int lc, double x, unsigned) {                       \
