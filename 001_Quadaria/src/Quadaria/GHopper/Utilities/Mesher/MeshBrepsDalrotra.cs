@@ -865,13 +865,13 @@ namespace Quadaria.GHopper.Utilities.Mesher
             if (points.Count == 0) { return new List<int>(); }
 
             // create kd-tree
-            kdtreeCS.NKDTree kdtEPts = new kdtreeCS.NKDTree(points.Count);
+            feb.NKDTree kdtEPts = new feb.NKDTree(points.Count);
             // Points are inserted in list order, so the returned indices refer directly to
             // positions in the points list.
             foreach (Point3d pti in points)
                 kdtEPts.insert(pti.X, pti.Y, pti.Z);
 
-            kdtreeCS.VectIndexes pind = kdtEPts.order(LTol);
+            feb.VectIndexes pind = kdtEPts.order(LTol);
 
             List<int> removePointIndexes = new List<int>(pind.Count);
             removePointIndexes.AddRange(pind);
