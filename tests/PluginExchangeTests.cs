@@ -9,8 +9,9 @@ using Xunit;
 
 namespace Quadaria.Tests
 {
-  // A model exported to JSON (or BSON) and imported again; lines split where they cross, by the
-  // component solved in a host document.
+  // Jobs of the plug-in's exporters and utilities: a model exported to JSON (or BSON) and imported
+  // again; lines split where they cross and user iso lines, by the components solved in a host
+  // document.
   public class PluginExchangeTests
   {
     public PluginExchangeTests() => PluginAssembly.Resolve();
@@ -61,6 +62,32 @@ namespace Quadaria.Tests
       var points = intersect.Params.Output[0].VolatileData.AllData(true).Cast<GH_Point>().Select(p => p.Value).ToList();
       Assert.Equal(2, points.Count);
       Assert.All(points, p => Assert.True(p.DistanceTo(new Rhino.Geometry.Point3d(1, 0, 0)) < 1e-9));
+    }
+
+    // A point source on the pulled plate: the user iso line of a field that grows along the plate
+    // runs across it through that point.
+    [Fact]
+    public void AUserIsoLineFromAPointSourceCrossesThePlate()
+    {
+      var model = EngineGeometryTests.PulledPlate();
+      var along = new Vector3(System.Math.Cos(System.Math.PI / 6), System.Math.Sin(System.Math.PI / 6), 0);
+      var source = new Point3(0, 0, 0) + along * 2.5 + new Vector3(-along.Y, along.X, 0) * 1.0;
+
+      var isoLines = new GHopper.Utilities.Component_UserIsoLines();
+      var doc = Document(isoLines);
+      ((GH_PersistentParam<GHopper.Models.GH_Model>)isoLines.Params.Input[0]).SetPersistentData(new GHopper.Models.GH_Model(model));
+      ((GH_PersistentParam<GH_Number>)isoLines.Params.Input[1]).SetPersistentData(
+        model.nodes.Select(n => new GH_Number((n.pos - new Point3(0, 0, 0)) * along)));
+      ((GH_PersistentParam<IGH_Goo>)isoLines.Params.Input[2]).SetPersistentData(new GH_Point(new Rhino.Geometry.Point3d(source.X, source.Y, 0.3)));
+      doc.NewSolution(true);
+
+      Assert.Empty(isoLines.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      var curves = isoLines.Params.Output[1].VolatileData.AllData(true).Cast<GH_Curve>().Select(c => c.Value).ToList();
+      Assert.NotEmpty(curves);
+      Assert.Equal(2.0, curves.Sum(c => c.GetLength()), 2);
+      foreach (var c in curves)
+        foreach (var p in new[] { c.PointAtStart, c.PointAtEnd })
+          Assert.Equal(2.5, p.X * along.X + p.Y * along.Y, 2);
     }
   }
 }
