@@ -295,5 +295,26 @@ namespace Quadaria.Utilities
     }
 
     #endregion
+
+    /// <summary>
+    /// Similarity of two texts from 0 (nothing in common) to 1 (equal): one minus their edit
+    /// distance (insertions, deletions, replacements) over the longer length.
+    /// </summary>
+    public static double GetStringSimilarity(string a, string b)
+    {
+      int n = Math.Max(a.Length, b.Length);
+      if (n == 0)
+        return 1.0;
+      var prev = Enumerable.Range(0, b.Length + 1).ToArray();
+      for (int i = 1; i <= a.Length; i++)
+      {
+        var cur = new int[b.Length + 1];
+        cur[0] = i;
+        for (int j = 1; j <= b.Length; j++)
+          cur[j] = Math.Min(Math.Min(prev[j] + 1, cur[j - 1] + 1), prev[j - 1] + (a[i - 1] == b[j - 1] ? 0 : 1));
+        prev = cur;
+      }
+      return 1.0 - (double)prev[b.Length] / n;
+    }
   }
 }

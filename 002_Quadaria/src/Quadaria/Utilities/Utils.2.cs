@@ -175,5 +175,42 @@ namespace Quadaria.Utilities
       }
       return name;
     }
+
+    /// <summary>
+    /// Pads a list of per-branch lists: up to the branches of the data tree (a copy of the last
+    /// branch, or an empty branch when there is none), then each branch up to its item count with
+    /// fill.
+    /// </summary>
+    public static void blowUp<T>(List<List<T>> l, T fill, DataTreeStructure dt)
+    {
+      for (int i = l.Count; i < dt.Count(); i++)
+        l.Add(i == 0 ? new List<T>() : new List<T>(l[i - 1]));
+      for (int i = 0; i < l.Count; i++)
+        while (l[i].Count < dt.Count(i))
+          l[i].Add(fill);
+    }
+
+    /// <summary>
+    /// Adds element ids to cross sections, pairing by index: with more sections than ids the last
+    /// id is repeated; with more ids than sections the extra ids go to the last section.
+    /// </summary>
+    public static void addElemIDsToCroSecs(List<CrossSections.CroSec> crosecs, List<string> ids)
+    {
+      if (crosecs.Count == 0 || ids.Count == 0)
+        return;
+      for (int i = 0; i < Math.Max(crosecs.Count, ids.Count); i++)
+        crosecs[Math.Min(i, crosecs.Count - 1)].AddElemId(ids[Math.Min(i, ids.Count - 1)]);
+    }
+
+    /// <summary>
+    /// Replaces the element ids of the cross sections by the given ones, paired as in
+    /// addElemIDsToCroSecs.
+    /// </summary>
+    public static void setElemIDsAtCroSecs(this List<CrossSections.CroSec> crosecs, List<string> ids)
+    {
+      foreach (var crosec in crosecs)
+        crosec.clearElemIds();
+      addElemIDsToCroSecs(crosecs, ids);
+    }
   }
 }
