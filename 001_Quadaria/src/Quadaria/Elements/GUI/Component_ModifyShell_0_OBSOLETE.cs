@@ -26,7 +26,7 @@ namespace Quadaria.Elements.GUI
     protected override void RegisterInputParams(GH_InputParamManager pManager)
     {
 
-      UnitsConversionFactory cf = UnitsConversionFactories.Conv();
+      UnitsConversionFactory cf = UnitsConversionFactory.Conv();
       UnitConversion ucm = cf.cm();
       UnitConversion um = cf.m();
       // This version uses the plain kN unit for NII, unlike the kN_m unit used by the switcher
@@ -69,25 +69,25 @@ namespace Quadaria.Elements.GUI
 
     protected override void SolveInstance(IGH_DataAccess DA)
     {
-      UnitsConversionFactory cf = UnitsConversionFactories.Conv();
+      UnitsConversionFactory cf = UnitsConversionFactory.Conv();
       UnitConversion ucm = cf.cm();
       UnitConversion um = cf.m();
       UnitConversion ukN = cf.kN();
 
       
       GH_Element dummy = null;
-      // With no shell input, a GrassShellModifier stands in and is applied later to the shells
+      // With no shell input, a ModifierShell stands in and is applied later to the shells
       // matching the identifier.
       if (!DA.GetData(0, ref dummy))
       {
-        dummy = new GH_Element(new GrassShellModifier());
+        dummy = new GH_Element(new ModifierShell());
       }
-      GrassShell modifier = dummy.Value as GrassShell;
-      // Any element that is not a GrassShell yields no output.
+      BuilderShell modifier = dummy.Value as BuilderShell;
+      // Any element that is not a BuilderShell yields no output.
       if (modifier == null) return;
       
       // The input is cloned so that upstream data shared with other components stays unchanged.
-      modifier = (GrassShell) modifier.Clone();
+      modifier = (BuilderShell) modifier.Clone();
 
       GH_String id = new GH_String();
       if (DA.GetData(1, ref id))

@@ -198,7 +198,7 @@ namespace Quadaria.GHopper.CrossSections
                 // length matches the input.
                 if (da.GetDataList(4, individualInputMaterials))
                 {
-                    materials = individualInputMaterials.Values()
+                    materials = FromGH.Values(individualInputMaterials)
                         .Select(m => m ?? defaultMaterial).ToList();
                 }
                 else

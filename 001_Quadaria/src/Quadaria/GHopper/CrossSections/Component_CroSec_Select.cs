@@ -173,16 +173,16 @@ namespace Quadaria.GHopper.CrossSections
 
             // Integer conversion is tried before string conversion, so a numeric string is taken
             // as an index rather than a name. The index is not range checked here.
-            if (ghIndex.convert(ref index))
+            if (GHUtils.convert(ghIndex, ref index))
             {
                 selected.Add(croSecs[index].Value.Clone());
             }
-            else if (ghIndex.convert(ref indString))
+            else if (GHUtils.convert(ghIndex, ref indString))
             {
                 // A leading '&' after comment removal and trimming marks a regular expression;
                 // anything else is an exact (or fuzzy) name lookup that yields at most one
                 // section.
-                indString = indString.RemoveComments().LineTrim();
+                indString = StringUtil.RemoveComments(indString).LineTrim();
                 if (!indString.StartsWith("&"))
                 {
                     // look for cross section by name. Only one will be attached
@@ -206,7 +206,7 @@ namespace Quadaria.GHopper.CrossSections
                         warnings += "Error in regular expression '" + threadString + "':\n" + e.Message + "\n";
                         // An invalid pattern aborts the solve with an exception instead of
                         // returning an empty selection.
-                        throw new Models.ModelException(warnings);
+                        throw new Quadaria.Models.ModelException(warnings);
                     }
                     foreach (var croSecDenominator in croSecs)
                     {

@@ -241,7 +241,7 @@ namespace Quadaria.GHopper.CrossSections
             }
 
             // Choose cross sections
-            var selected = croSecs.Values();
+            var selected = FromGH.Values(croSecs);
             // The order matters: each dropdown is refilled only from the sections that pass the
             // previous filters, so the later menus narrow to what is still available.
             selected = PreselectCrosecs(selected, CroSec.Trait.Country, _countryDrop);

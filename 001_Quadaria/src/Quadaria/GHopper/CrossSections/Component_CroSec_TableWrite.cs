@@ -122,7 +122,7 @@ namespace Quadaria.GHopper.CrossSections
             GH_Component.Menu_AppendItem(
               iMenu, "Save cross section table to file", saveCroSecTable,
               Properties.Resources.GenerateCrossSectionTable,
-              enabled: true, islocal: false);
+              enabled: true, @checked: false);
         }
 
         private void saveCroSecTable(object sender, EventArgs e)

@@ -66,7 +66,7 @@ namespace Quadaria.GHopper.CrossSections
         }
 
         /// <summary>
-        /// The read step fills name, colour, identifiers and colour value. The list inputs are then
+        /// The read step fills family, name, identifiers and colour. The list inputs are then
         /// read at indices 4 to 7, after the common inputs.
         /// </summary>
         public override void SolveInstance(IGH_DataAccess da, out string message, out GH_RuntimeMessageLevel errorLevel)
@@ -75,7 +75,7 @@ namespace Quadaria.GHopper.CrossSections
             message = string.Empty;
             errorLevel = GH_RuntimeMessageLevel.Blank;
 
-            Component_CroSec.ReadCroSecDataFromComponent(da, out string name, out string colour, out IList<string> elemIdentifier, out Color? colCol);
+            Component_CroSec.ReadCroSecDataFromComponent(da, out string family, out string name, out IList<string> elemIdentifier, out Color? colour);
 
             List<GH_CrossSection> croSecList = new List<GH_CrossSection>();
             da.GetDataList(4, croSecList);
@@ -120,7 +120,7 @@ namespace Quadaria.GHopper.CrossSections
                 CroSec_Element cSec = new CroSec_Element(posPoint, croSec, alpha * Math.PI / 180.0, eb);
                 subCroSecList.Add(cSec);
             }
-            CroSec_Composite cCroSec = new CroSec_Composite(name, colour, string.Empty, subCroSecList);
+            CroSec_Composite cCroSec = new CroSec_Composite(name, colour, string.Empty, subCroSecList) { family = family };
             da.SetData(0, new GH_CrossSection(cCroSec));
         }
     }

@@ -427,7 +427,7 @@ namespace Quadaria.GHopper.CrossSections
 
           Quadaria.CrossSections.ShellLayer rebar = new Quadaria.CrossSections.ShellLayer(
             as_values[i][j], cover_ecce_prop, rebar_mats[i],
-            alpha_values[i][j].ToRad(), false);
+            Utils.ToRad(alpha_values[i][j]), false);
           data.Add(rebar);
         }
         layers.Add(new Quadaria.CrossSections.CroSec_Shell_ElemData(data));

@@ -254,11 +254,11 @@ namespace Quadaria.GHopper.Elements
         // Buckling lengths are passed on as returned. Their labels describe a negative value as
         // one determined automatically.
         lb_y = lbeam.BucklingLength(
-          BuilderElementStraightLine.BucklingDir.y);
+          BuilderElementStraightLine.BucklingDir.bklY);
         lb_z = lbeam.BucklingLength(
-          BuilderElementStraightLine.BucklingDir.z);
+          BuilderElementStraightLine.BucklingDir.bklZ);
         lb_lt = lbeam.BucklingLength(
-          BuilderElementStraightLine.BucklingDir.lt);
+          BuilderElementStraightLine.BucklingDir.bklLT);
 
         // An axis line needs at least two points. With fewer, no line is output.
         if (ps.Count > 1)

@@ -12,7 +12,6 @@ using Quadaria.Utilities;
 using Quadaria.Elements;
 using Quadaria.Joints;
 using Quadaria.Loads.Combination;
-using feb = fe_basics;
 
 namespace Quadaria.GHopper.Elements {
   public class Component_ElementFelting : GH_Component {

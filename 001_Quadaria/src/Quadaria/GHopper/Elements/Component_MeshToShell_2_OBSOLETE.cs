@@ -133,16 +133,16 @@ namespace Quadaria.GHopper.Elements
       // Colours, identifiers and cross sections are stretched to the mesh count by blowUp, so the
       // last given value is repeated for the remaining meshes.
       if (DA.GetDataList(1, iColors))
-        iColors.blowUp(iMeshes.Count);
+        Utils.blowUp(iColors, iMeshes.Count);
 
       // Without identifiers a single default id is added first, so blowUp always has one entry to
       // repeat for every mesh.
       if (!DA.GetDataList(2, iIds))
         iIds.Add(new GH_String(Component_MeshToShell_2_OBSOLETE.default_id));
-      iIds.blowUp(iMeshes.Count);
+      Utils.blowUp(iIds, iMeshes.Count);
 
       if (DA.GetDataList(3, iCroSecs))
-        iCroSecs.blowUp(iMeshes.Count);
+        Utils.blowUp(iCroSecs, iMeshes.Count);
 
       // Inputs 4 and 5 are the extra plugs of the evaluation unit's options menu, registered after
       // the four main inputs.

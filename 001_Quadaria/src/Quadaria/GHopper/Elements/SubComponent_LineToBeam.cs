@@ -156,12 +156,12 @@ namespace Quadaria.GHopper.Elements
       bool colorAvailable = DA.GetDataList(1, color);
       // Colour, cross-section, orientation and buckling lists are expanded to the line count only
       // when given. When empty they stay empty rather than being padded.
-      if (colorAvailable) color.blowUp(line.Count);
+      if (colorAvailable) Utils.blowUp(color, line.Count);
       // The identifier always gets at least the default entry, so ids always ends up with one
       // entry per line.
       if (!DA.GetDataList(2, id)) id.Add(new GH_String(DefaultID));
-      id.blowUp(line.Count);
-      if (DA.GetDataList(3, cs)) cs.blowUp(line.Count);
+      Utils.blowUp(id, line.Count);
+      if (DA.GetDataList(3, cs)) Utils.blowUp(cs, line.Count);
 
       DA.GetDataList(13, points);
 
@@ -177,11 +177,11 @@ namespace Quadaria.GHopper.Elements
       if (DA.GetData(4, ref limitDist))
         limitDist = UnitLength.toBase(limitDist);
       if (DA.GetDataList(5, o_axis))
-        o_axis.blowUp(line.Count);
+        Utils.blowUp(o_axis, line.Count);
 
-      if (DA.GetDataList(6, bklY)) bklY.blowUp(line.Count);
-      if (DA.GetDataList(7, bklZ)) bklZ.blowUp(line.Count);
-      if (DA.GetDataList(8, bklLT)) bklLT.blowUp(line.Count);
+      if (DA.GetDataList(6, bklY)) Utils.blowUp(bklY, line.Count);
+      if (DA.GetDataList(7, bklZ)) Utils.blowUp(bklZ, line.Count);
+      if (DA.GetDataList(8, bklLT)) Utils.blowUp(bklLT, line.Count);
 
       GH_Boolean bending = new GH_Boolean(DefaultBending());
       DA.GetData(9, ref bending);

@@ -197,7 +197,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetDataList(6, xori);
             if (xori.Count != 0)
             {
-                writer.XOriList = xori.Values();
+                writer.XOriList = FromGH.Values(xori);
                 elemOriModified = true;
             }
 
@@ -205,7 +205,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetDataList(7, zori);
             if (zori.Count != 0)
             {
-                writer.ZOriList = zori.Values();
+                writer.ZOriList = FromGH.Values(zori);
                 elemOriModified = true;
             }
 

@@ -94,7 +94,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetDataList(2, xori);
             if (xori.Count != 0)
             {
-                writer.XOriList = xori.Values();
+                writer.XOriList = FromGH.Values(xori);
                 elemOriModified = true;
             }
 
@@ -102,7 +102,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetDataList(3, zori);
             if (zori.Count != 0)
             {
-                writer.ZOriList = zori.Values();
+                writer.ZOriList = FromGH.Values(zori);
                 elemOriModified = true;
             }
 

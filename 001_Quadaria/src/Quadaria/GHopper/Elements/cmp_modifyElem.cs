@@ -196,18 +196,18 @@ namespace Quadaria.GHopper.Elements
 			// Unlike height and thickness, a buckling length of exactly 0 is accepted and passed
 			// on; only negative values are ignored.
 			if (DA.GetData(11, ref bLength_Y) && bLength_Y >= 0)
-				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.IN_LOCAL_Y,
+				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklY,
 					cvangle.toBase(bLength_Y));
 
 			double bLength_Z = 0;
 			if (DA.GetData(12, ref bLength_Z) && bLength_Z >= 0)
-				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.IN_LOCAL_Z,
+				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklZ,
 					cvangle.toBase(bLength_Z));
 
 			double bLength_LT = 0;
 			// Lateral torsional buckling is stored under the local X direction.
 			if (DA.GetData(13, ref bLength_LT) && bLength_LT >= 0)
-				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.IN_LOCAL_X,
+				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklLT,
 					cvangle.toBase(bLength_LT));
 
 			double NII = 0; // Normal force activating this element for 2nd order theory.

@@ -203,7 +203,7 @@ namespace Quadaria.GHopper.Materials
             {
                 values.Add(convStress.toUnit(mat.E(i)));
             }
-            DA.SetDataList(outId++, values.Values());
+            DA.SetDataList(outId++, ToGH.Values(values));
 
             DA.SetData(outId++, new GH_Number(convStress.toUnit(mat.G12())));
             DA.SetData(outId++, new GH_Number(mat.nue12()));
@@ -213,26 +213,26 @@ namespace Quadaria.GHopper.Materials
             {
                 values.Add(convStress.toUnit(mat.G3(i)));
             }
-            DA.SetDataList(outId++, values.Values());
+            DA.SetDataList(outId++, ToGH.Values(values));
 
             DA.SetData(outId++, new GH_Number(convSpecWeight.toUnit(mat.gamma())));
 
             values = new List<double>();
             for (int i = 0; i < naxis; ++i)
             { values.Add(mat.alphaT(i)); }
-            DA.SetDataList(outId++, values.Values());
+            DA.SetDataList(outId++, ToGH.Values(values));
 
             DA.SetData(outId++, new GH_String(mat.FlowHypothesisToString()));
 
             values = new List<double>();
             for (int i = 0; i < naxis; ++i)
             { values.Add(convStress.toUnit(mat.ft(i))); }
-            DA.SetDataList(outId++, values.Values());
+            DA.SetDataList(outId++, ToGH.Values(values));
 
             values = new List<double>();
             for (int i = 0; i < naxis; ++i)
             { values.Add(convStress.toUnit(mat.fc(i))); }
-            DA.SetDataList(outId++, values.Values());
+            DA.SetDataList(outId++, ToGH.Values(values));
 
             // Shear strength and the Tsai-Wu coefficient exist only on orthotropic materials.
             Quadaria.Materials.FemMaterial_Orthotropic matOrth 

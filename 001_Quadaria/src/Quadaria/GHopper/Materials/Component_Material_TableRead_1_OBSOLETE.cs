@@ -20,7 +20,7 @@ namespace Quadaria.GHopper.Materials
         /// Computed once, when the type is first used. It is the table read whenever the Path input
         /// is empty.
         /// </summary>
-        private static string default_table_path = PathUtil.MaterialPropertiesFile(PathUtil.BaseBy.AppDataRoaming);
+        private static string default_table_path = PathUtil.MaterialPropertiesFile(PathUtil.BaseBy.standard);
         private string table_path;
 
         #region Constructors

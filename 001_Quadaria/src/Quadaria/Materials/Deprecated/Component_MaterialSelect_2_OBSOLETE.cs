@@ -7,6 +7,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Quadaria.Utilities;
+using Quadaria.GHopper.Materials;
 
 namespace Quadaria.Materials.Deprecated
 {
@@ -72,7 +73,7 @@ namespace Quadaria.Materials.Deprecated
             for (int i = 0; i < quant; i++)
             {
                 string material_name = names[i].Value;
-                material_name = Utils.removeComment(material_name);
+                material_name = StringUtil.LineTrim(StringUtil.RemoveComments(material_name));
                 femMat = null;
 
                 foreach (GH_FemMaterial grb in repos)
@@ -98,7 +99,7 @@ namespace Quadaria.Materials.Deprecated
 
         public override GH_Exposure Exposure
         {
-            get { return GH_Exposure.extremely_hidden; }
+            get { return GH_Exposure.hidden; }
         }
 
         protected override Bitmap Internal_Icon_24x24

@@ -9,6 +9,8 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Quadaria.Utilities;
 using Quadaria.Elements;
+using Quadaria.GHopper.Materials;
+using Quadaria.GHopper.Utilities;
 
 namespace Quadaria.Materials.Deprecated
 {
@@ -95,7 +97,7 @@ namespace Quadaria.Materials.Deprecated
             {
                 // If the default table cannot be read, the component returns without setting any
                 // output.
-                try { fem_materials = Quadaria.Utilities.Utils.readDefaultMaterialTable(); }
+                try { fem_materials = Default_Material_Table.Instance.gh_materials; }
                 catch (System.Exception) { return; }
             }
 
@@ -106,14 +108,14 @@ namespace Quadaria.Materials.Deprecated
 
             // The integer conversion is tried before the string one, so input that converts to a
             // number is used as a list index. An index outside the list throws.
-            if (Quadaria.Utilities.Utils.convert(goo_name_index, ref mati))
+            if (GHUtils.convert(goo_name_index, ref mati))
             {
                 new_materials.Add(fem_materials[mati].Value);
             }
-            else if (Quadaria.Utilities.Utils.convert(goo_name_index, ref nam_expr))
+            else if (GHUtils.convert(goo_name_index, ref nam_expr))
             {
                 // Text after '#' is removed, so a name like "S235 # Steel" is compared as "S235".
-                nam_expr = Quadaria.Utilities.Utils.removeComment(nam_expr);
+                nam_expr = StringUtil.LineTrim(StringUtil.RemoveComments(nam_expr));
 
                 if (!nam_expr.StartsWith("&"))
                 {
@@ -167,7 +169,7 @@ namespace Quadaria.Materials.Deprecated
                 // With several materials the id list is stretched to the material count and each
                 // material gets the id at its own position. Example: 3 materials and ids {a} give
                 // a, a, a, assuming blowUp repeats the last id.
-                Utils<GH_String>.blowUp(ids, new_materials.Count);
+                Utils.blowUp(ids, new_materials.Count);
                 for (int i = 0; i < new_materials.Count; ++i)
                 {
                     new_materials[i] = (FemMaterial)new_materials[i].Clone();

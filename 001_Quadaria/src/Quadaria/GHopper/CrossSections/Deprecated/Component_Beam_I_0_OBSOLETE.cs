@@ -10,6 +10,7 @@ using Quadaria.Supports;
 using Quadaria.Results;
 using Quadaria.Models;
 using Quadaria.GHopper.Elements;
+using Quadaria.GHopper.Utilities;
 
 
 using System;

@@ -12,7 +12,7 @@ using Quadaria.Utilities;
 using Quadaria.GHopper.Models;
 using Grasshopper.Kernel.Parameters;
 using System.Runtime.InteropServices;
-using static Quadaria.CrossSections.CroSec_Poly;
+using static Quadaria.CrossSections.CroSec_Polygon;
 
 
 namespace Quadaria.GHopper.CrossSections.Deprecated

@@ -222,11 +222,11 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             // The filters run in sequence: country, then shape, then family. Each dropdown lists
             // only the values left after the filters before it.
             _gh_selcs = preselectCrosecs(
-                _gh_selcs, CroSec.Trait.country_ind, _countryDrop);
+                _gh_selcs, CroSec.Trait.Country, _countryDrop);
             _gh_selcs = preselectCrosecs(
-                _gh_selcs, CroSec.Trait.shape_ind, _shapeDrop);
+                _gh_selcs, CroSec.Trait.Shape, _shapeDrop);
             _gh_selcs = preselectCrosecs(
-                _gh_selcs, CroSec.Trait.family_ind, _familyDrop);
+                _gh_selcs, CroSec.Trait.Family, _familyDrop);
 
             double max_h = Component_CroSec_SelectRange_0_OBSOLETE.default_max_h;
             DA.GetData(0, ref max_h);

@@ -168,7 +168,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             List<string> eIDs = new List<string>();
             if (elemIdData)
             {
-                eIDs = elemInstances.SelectWhere(i => i.TryConvertElementIDOld(out string eID)).ToList();
+                eIDs = elemInstances.SelectWhere(i => (i.TryConvertElementIDOld(out string eID), eID)).ToList();
             }
 
             // With no usable identifiers, one empty identifier is still attached so every cross
@@ -194,9 +194,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             // Order matters: each filter rebuilds the next menu from the already narrowed list.
             // The shape menu therefore lists only shapes of the chosen country, and the family
             // menu only families of the chosen country and shape.
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.COUNTRY, _countryDrop);
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.SHAPE, _shapeDrop);
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.FAMILY, _familyDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Country, _countryDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Shape, _shapeDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Family, _familyDrop);
 
             Utils.setElemIDsAtCroSecs(crosecs, eIDs);
 

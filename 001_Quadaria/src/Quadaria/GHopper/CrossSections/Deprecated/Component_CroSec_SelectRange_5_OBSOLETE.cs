@@ -220,9 +220,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 			var crosecs = FromGH.Values(in_gh_crosecs);
 
 			//Filtering of input cross sections
-			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.country, _countryDrop);
-			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.shape, _shapeDrop);
-			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.family, _familyDrop);
+			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Country, _countryDrop);
+			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Shape, _shapeDrop);
+			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Family, _familyDrop);
 
 			// Identifiers are attached before the size filters run, so sections removed by height
 			// or width still had identifiers set.
@@ -344,7 +344,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 				names[name]=true;
 
 				// Disguise older cross sections as deleted. 
-				if (traitInd == CroSec.Trait.family 
+				if (traitInd == CroSec.Trait.Family 
 				    && InvisibleCroSecs.Contains(
 					(cs.country, cs.shape(), name)))
 				{

@@ -165,7 +165,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
                         // An invalid pattern aborts the solution with the parse error in the
                         // exception text, so the Info output is never set in this case.
-                        throw new Models.ModelException(info);
+                        throw new Quadaria.Models.ModelException(info);
                     }
 
                     foreach (var crosec_gh in in_gh_crosecs)

@@ -153,7 +153,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
                         // A malformed pattern throws, so the Info string built here reaches the
                         // user only through the exception.
-                        throw new Models.ModelException(info);
+                        throw new Quadaria.Models.ModelException(info);
                     }
 
                     foreach (var crosecGh in inGhCrosecs)

@@ -202,7 +202,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                                                                 + "':\n" + e.Message + "\n";
 
                         // A malformed pattern still throws, unlike a pattern that matches nothing.
-                        throw new Models.ModelException(info);
+                        throw new Quadaria.Models.ModelException(info);
                     }
 
                     foreach (var crosecGh in inGhCrosecs)

@@ -161,9 +161,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             }
 
             // preselect
-            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.COUNTRY, _countryDrop);
-            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.SHAPE, _shapeDrop);
-            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.FAMILY, _familyDrop);
+            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.Country, _countryDrop);
+            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.Shape, _shapeDrop);
+            gh_croSecs = preselectCrosecs(gh_croSecs, CroSec.Trait.Family, _familyDrop);
 
             // filter by height
             // 0
@@ -479,9 +479,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             List<CroSec> crosecs = FromGH.Values(ghCrosecs);
 
             // preselection of cross sections by country, shape, and family
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.COUNTRY, _countryDrop);
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.SHAPE, _shapeDrop);
-            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.FAMILY, _familyDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Country, _countryDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Shape, _shapeDrop);
+            crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Family, _familyDrop);
 
             // filter by height
             // 1

@@ -203,9 +203,9 @@ namespace Quadaria.GHopper.Elements.Deprecated
         zori = builderBeam.Ori.ZOri;
         alpha = Utils.ToDeg(builderBeam.Ori.Alpha);
         // Each buckling length is queried at parameter 0, the start of the element.
-        BklLenY = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.Y, 0);
-        BklLenZ = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.Z, 0);
-        BklLenLT = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.LT, 0);
+        BklLenY = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklY, 0);
+        BklLenZ = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklZ, 0);
+        BklLenLT = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklLT, 0);
       }
 
       DA.SetData(0, gh_Element);

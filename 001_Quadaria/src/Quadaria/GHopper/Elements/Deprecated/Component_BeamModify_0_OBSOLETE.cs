@@ -232,12 +232,12 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // Negative lengths are skipped and the current setting is kept. The value is entered
             // in m.
             if (DA.GetData(9, ref BklLenY) && BklLenY >= 0)
-                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.independent_Y_direction, ucu_length_m.toBase(BklLenY));
+                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklY, ucu_length_m.toBase(BklLenY));
 
             // set buckling length z
             double BklLenZ = 0;
             if (DA.GetData(10, ref BklLenZ) && BklLenZ >= 0)
-                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.independent_Z_direction, ucu_length_m.toBase(BklLenZ));
+                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklZ, ucu_length_m.toBase(BklLenZ));
 
             // get the NII 
             double nIIin = 0;

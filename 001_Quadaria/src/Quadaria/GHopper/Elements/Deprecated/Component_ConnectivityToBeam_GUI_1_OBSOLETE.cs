@@ -90,9 +90,9 @@ namespace Quadaria.GHopper.Elements.Deprecated
         iColors.Add(null);
       // Lists are stretched to the total count of connectivity entries, which is at least the
       // number of beams made.
-      iColors.blowUp(iStructConn.DataCount);
+      Utils.blowUp(iColors, iStructConn.DataCount);
       if (!DA.GetDataList(3, iIds)) iIds.Add(new GH_String(Component_ConnectivityToBeam_GUI_1_OBSOLETE.default_id));
-      iIds.blowUp(iStructConn.DataCount);
+      Utils.blowUp(iIds, iStructConn.DataCount);
 
       DataTree<GH_Element> oBuilderBeamTree = new DataTree<GH_Element>();
       int j = 0;

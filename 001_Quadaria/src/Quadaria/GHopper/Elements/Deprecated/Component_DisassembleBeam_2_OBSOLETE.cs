@@ -128,7 +128,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             for (int k = 0; k < 12; k++) springStiffness.Add(-1);
             if (be is BuilderBeam)
             {
-                if ((be as BuilderBeam).joint is Joints.Joint beam_jt)
+                if ((be as BuilderBeam).joint is Quadaria.Joints.Joint beam_jt)
                 {
                     for (var i = 0; i < 12; i++)
                     {
@@ -167,8 +167,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
             double bklY = 0.0;
             if (be is BuilderElementStraightLine bl)
             {
-                bklX = bl.BucklingLength(BuilderElementStraightLine.BucklingDir.LocalY);
-                bklY = bl.BucklingLength(BuilderElementStraightLine.BucklingDir.LocalZ);
+                bklX = bl.BucklingLength(BuilderElementStraightLine.BucklingDir.bklY);
+                bklY = bl.BucklingLength(BuilderElementStraightLine.BucklingDir.bklZ);
             }
 
             DA.SetData(0, ghBeam);

@@ -1,5 +1,6 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Types;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
@@ -184,9 +185,9 @@ namespace Quadaria.GHopper.Elements.Deprecated
         if (xori != null) DA.SetData(17, new GH_Vector(((Vector3)xori).Convert()));
         if (zori != null) DA.SetData(18, new GH_Vector(((Vector3)zori).Convert()));
         DA.SetData(19, new GH_Number(alpha));
-        BklLenY = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.Y, 0);
-        BklLenZ = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.Z, 0);
-        BklLenLT = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.LT, 0);
+        BklLenY = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklY, 0);
+        BklLenZ = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklZ, 0);
+        BklLenLT = builderBeam.BucklingLength(BuilderElementStraightLine.BucklingDir.bklLT, 0);
       }
       else if (builderElem is BuilderShell builderShell)
       {

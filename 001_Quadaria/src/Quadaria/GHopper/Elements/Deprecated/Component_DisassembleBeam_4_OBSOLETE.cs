@@ -419,15 +419,15 @@ namespace Quadaria.GHopper.Elements.Deprecated
                 // The 0.0 argument is passed through to BucklingLength. The output descriptions
                 // state that a negative result means the length was determined automatically.
                 bklLenY = beam.BucklingLength(
-                    BuilderElementStraightLine.BucklingDir.Y,
+                    BuilderElementStraightLine.BucklingDir.bklY,
                     0.0);
 
                 bklLenZ = beam.BucklingLength(
-                    BuilderElementStraightLine.BucklingDir.Z,
+                    BuilderElementStraightLine.BucklingDir.bklZ,
                     0.0);
 
                 bklLenLT = beam.BucklingLength(
-                    BuilderElementStraightLine.BucklingDir.LT,
+                    BuilderElementStraightLine.BucklingDir.bklLT,
                     0.0);
             }
 

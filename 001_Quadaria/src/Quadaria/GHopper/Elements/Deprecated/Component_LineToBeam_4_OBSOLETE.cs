@@ -211,16 +211,16 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // Colour, identifier and cross-section lists are stretched to the number of curves by
             // blowUp, so a single value applies to every line.
             if (DA.GetDataList(1, ghColorList))
-                ghColorList.blowUp(ghCurveList.Count);
+                Utils.blowUp(ghColorList, ghCurveList.Count);
 
             // An unconnected identifier input still yields one empty identifier, so every beam
             // gets an id entry.
             if (!DA.GetDataList(2, ghElemIdList))
                 ghElemIdList.Add(new GH_String(default_id));
-            ghElemIdList.blowUp(ghCurveList.Count);
+            Utils.blowUp(ghElemIdList, ghCurveList.Count);
 
             if (DA.GetDataList(3, ghCroSecList))
-                ghCroSecList.blowUp(ghCurveList.Count);
+                Utils.blowUp(ghCroSecList, ghCurveList.Count);
 
             // Switcher inputs are read from index 4 on, after the four fixed inputs: unit input 0
             // (Points) is DA index 4, through unit input 9 at DA index 13. Reordering either list
@@ -235,7 +235,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             if (DA.GetData(7, ref ldist)) ldist = conv.toBase(ldist);
             // Z-axes are stretched to the curve count only when supplied; otherwise the list stays
             // empty.
-            if (DA.GetDataList(8, ghZaxisVecList)) ghZaxisVecList.blowUp(ghCurveList.Count);
+            if (DA.GetDataList(8, ghZaxisVecList)) Utils.blowUp(ghZaxisVecList, ghCurveList.Count);
 
             GH_Boolean ghBending = new GH_Boolean(default_bending);
             DA.GetData(9, ref ghBending);

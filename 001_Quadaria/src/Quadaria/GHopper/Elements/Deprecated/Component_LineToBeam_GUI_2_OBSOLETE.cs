@@ -162,14 +162,14 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // Colours are stretched to the curve count only when some were supplied. Otherwise the list
       // stays empty, which means no colour was given. With two colours and five curves, the
       // longest list principle in the input description pads the list to five entries.
-      if (DA.GetDataList(1, colors)) { colors.blowUp(curves.Count); }
+      if (DA.GetDataList(1, colors)) { Utils.blowUp(colors, curves.Count); }
       // Unlike colours and cross sections, identifiers always end up with one entry per curve.
       // When none are supplied, a single default id is added and then stretched.
       if (!DA.GetDataList(2, ids)) { ids.Add(new GH_String(default_id)); }
-      ids.blowUp(curves.Count);
+      Utils.blowUp(ids, curves.Count);
       // As with colours, an empty cross section list means none was given, and it is passed on
       // empty.
-      if (DA.GetDataList(3, crosecGH)) { crosecGH.blowUp(curves.Count); }
+      if (DA.GetDataList(3, crosecGH)) { Utils.blowUp(crosecGH, curves.Count); }
       // The 'Points' input is read at index 4 because the six inputs registered in
       // RegisterEvaluationUnits follow the four from RegisterInputParams, so Points through
       // Bending take indices 4 to 9. Reordering either registration shifts these indices.
@@ -191,7 +191,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // The orientation vectors are stretched to one per curve only when supplied. According to
       // the input description, a zero-length vector keeps the default axis.
       if (DA.GetDataList(8, znew)) {
-        znew.blowUp(curves.Count);
+        Utils.blowUp(znew, curves.Count);
       }
 
       // Bending has no registered default, so an unconnected plug leaves this initial true in
@@ -209,12 +209,12 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // it, using the three polyline settings read just above.
       IEnumerable<IEnumerable<Line3>> lines =
         curves.Select(gh_curve =>
-          gh_curve.Value.GetLineInput(toPolyline_maxAngleRadians, toPolyline_Tolerance, toPolyline_minEdgeLength));
-      List<Point3> kPoints = pts.Values();
-      List<Vector3> zNew = znew.Values();
-      List<string> _ids = ids.Values();
-      List<Color> _color = colors.Values();
-      List<CroSec> crosec = crosecGH.Values();
+          GHUtils.GetLineInput(gh_curve.Value, toPolyline_maxAngleRadians, toPolyline_Tolerance, toPolyline_minEdgeLength));
+      List<Point3> kPoints = FromGH.Values(pts);
+      List<Vector3> zNew = FromGH.Values(znew);
+      List<string> _ids = FromGH.Values(ids);
+      List<Color> _color = FromGH.Values(colors);
+      List<CroSec> crosec = FromGH.Values(crosecGH);
 
       // for backwards compatibility
       if (limitDist < 0)

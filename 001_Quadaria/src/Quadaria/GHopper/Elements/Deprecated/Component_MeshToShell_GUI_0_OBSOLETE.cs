@@ -115,7 +115,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             if (!DA.GetDataList(3, ghElemIdList))
                 ghElemIdList.Add(new GH_String(default_id));
             // Identifiers are stretched to the mesh count, so a single id applies to all shells.
-            ghElemIdList.blowUp(ghMeshList.Count);
+            Utils.blowUp(ghElemIdList, ghMeshList.Count);
 
             // Shells are built with an empty cross-section list and an empty colour list, because
             // no input feeds them.
@@ -153,7 +153,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
                 rootPts, joinedMeshes,
                 ldist,
                 argElemIds, joinedArgColors, ghCroSecs,
-                ignore_mesh_normal_dir: true,
+                in_bending: true,
                 gen,
                 out newPts, out joinedBss,
                 out MessageLogger meshToShellInfo

@@ -116,7 +116,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
         info_log.Add("Number of quads split to triangles: " + (n_solmsh_quads - n_ghmsh_quads).ToString());
 
       // create shells!
-      MeshToShell.solve(points, meshes, limit_dist, ids, cols, crsecs, keepIniPoints: true, new GuidGenerator(), out List<Point3> newPoints, out List<BuilderShell> mSh, out MessageLogger shell_log);
+      MeshToShell.solve(points, meshes, limit_dist, ids, cols, crsecs, in_bending: true, new GuidGenerator(), out List<Point3> newPoints, out List<BuilderShell> mSh, out MessageLogger shell_log);
       // The shell log is appended after the quad message, so the quad count comes first in the
       // Info output.
       info_log.Add(shell_log);

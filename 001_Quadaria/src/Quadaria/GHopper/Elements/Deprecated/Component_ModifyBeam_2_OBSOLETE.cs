@@ -107,8 +107,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // the BklLenY and BklLenZ inputs are read and then dropped.
             if (e is Quadaria.Elements.BuilderElementStraightLine l)
             {
-                l.BucklingLength_Set(Quadaria.Elements.BuilderElementStraightLine.BucklingDir.locy, buckY);
-                l.BucklingLength_Set(Quadaria.Elements.BuilderElementStraightLine.BucklingDir.locz, buckZ);
+                l.BucklingLength_Set(Quadaria.Elements.BuilderElementStraightLine.BucklingDir.bklY, buckY);
+                l.BucklingLength_Set(Quadaria.Elements.BuilderElementStraightLine.BucklingDir.bklZ, buckZ);
             }
 
             //------ OUTPUT

@@ -186,15 +186,15 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // ignored. The input is in meters.
       if (DA.GetData(9, ref val) && val >= 0)
         belem.BucklingLength_Set(
-          BuilderElementStraightLine.BucklingDir.major_y,
+          BuilderElementStraightLine.BucklingDir.bklY,
           m.toBase(val));
       if (DA.GetData(10, ref val) && val >= 0)
         belem.BucklingLength_Set(
-          BuilderElementStraightLine.BucklingDir.major_z,
+          BuilderElementStraightLine.BucklingDir.bklZ,
           m.toBase(val));
       if (DA.GetData(11, ref val) && val >= 0)
         belem.BucklingLength_Set(
-          BuilderElementStraightLine.BucklingDir.lateral_torsional,
+          BuilderElementStraightLine.BucklingDir.bklLT,
           m.toBase(val));
       // Any value on 'lg' aborts the solution with this exception, because the value now belongs
       // to the cross section.

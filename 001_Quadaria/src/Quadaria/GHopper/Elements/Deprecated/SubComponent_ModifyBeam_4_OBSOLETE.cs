@@ -279,13 +279,13 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // A negative length is skipped, which keeps the existing buckling length in that
             // direction.
             if (DA.GetData(9, ref BklLenY) && BklLenY >= 0)
-                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.independent_Y_direction,
+                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklY,
                     ucu_length_m.toBase(BklLenY));
 
             // set buckling length z
             double BklLenZ = 0;
             if (DA.GetData(10, ref BklLenZ) && BklLenZ >= 0)
-                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.independent_Z_direction,
+                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklZ,
                     ucu_length_m.toBase(BklLenZ));
 
             // set buckling length lt
@@ -293,7 +293,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // Lateral torsional buckling length at index 11. This input is what shifts NII and the
             // orientation inputs by one compared with the standalone component.
             if (DA.GetData(11, ref BklLenLT) && BklLenLT >= 0)
-                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.lateral_torisonal,
+                beamObj.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklLT,
                     ucu_length_m.toBase(BklLenLT));
 
             // get the NII 
@@ -327,7 +327,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // Alpha is entered in degrees and stored in radians, for example 90 becomes about
             // 1.5708.
             if (DA.GetData(15, ref alpha))
-                gh_bodyOr.Alpha = alpha.ToRad();
+                gh_bodyOr.Alpha = Utils.ToRad(alpha);
 
             // set beams orientation
             beamObj.Ori = gh_bodyOr.Reader;

@@ -138,9 +138,9 @@ namespace Quadaria.GHopper.Materials.Deprecated
 
             // An integer input is taken as a list index and is not range-checked here. This branch
             // adds the listed instance itself rather than a clone.
-            if (nameOrInd.convert(ref ind))
+            if (GHUtils.convert(nameOrInd, ref ind))
                 selMats.Add(mats[ind]);
-            else if (nameOrInd.convert(ref matName))
+            else if (GHUtils.convert(nameOrInd, ref matName))
             {
                 // Text after '#' is dropped and the line trimmed, so "S235 # Steel" is looked up
                 // as "S235".

@@ -165,7 +165,7 @@ namespace Quadaria.GHopper.Materials.Deprecated
             string warning;
             FemMaterial mat = new FemMaterial_Isotrop(
                 mtypeGH.Value, mnameGH.Value, "" /* street name according to EN1993-1-1, 2005, 3.22.1*/,
-                E, nu, G3, spw, fy, -fy, FemMaterial.FlowHypothesis.Huber, alphaT, color,
+                E, nu, G3, spw, fy, -fy, FemMaterial.FlowHypothesis.mises, alphaT, color,
                 out warning);
 
             // Short-circuit keeps TryConvertElementIDOld from running on a null inputElement when

@@ -233,7 +233,7 @@ namespace Quadaria.GHopper.Materials.Deprecated
                 mtypeGH.Value, mnameGH.Value, "" /* street name according to EN1993-1-1, 2005, 3.22.1*/,
                 E, E2, G12, nue12, G31, G32,
                 spw,
-                fy1, fy2, -fy1, -fy2, 0.0, 0.0, FemMaterial.FlowHypothesis.Huber, alphaT1, alphaT2,
+                fy1, fy2, -fy1, -fy2, 0.0, 0.0, FemMaterial.FlowHypothesis.mises, alphaT1, alphaT2,
                 color,
                 out warning);
 
