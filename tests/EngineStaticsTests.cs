@@ -15,45 +15,20 @@ using Quadaria.Results;
 using Quadaria.Supports;
 using Quadaria.Utilities;
 using Xunit;
+using static Quadaria.Tests.CoreModel;
 
 namespace Quadaria.Tests
 {
   // Linear-elastic statics as Analyze.solve runs them behind its licence check: the model
-  // assembled by the core (AssembleModel), its calculation flow executed, the results read back
-  // through the core's result classes, against hand formulas.
+  // assembled by the core (AssembleModel), analysed, the results read back through the core's
+  // result classes, against hand formulas.
   public class EngineStaticsTests
   {
-    static readonly bool[] Fixed = { true, true, true, true, true, true };
-    static readonly bool[] Pinned = { true, true, true, false, false, false };
-
-    static Model Assemble(List<BuilderElement> elems, List<Support> supports, List<Load> loads,
-      List<CroSec> crosecs = null, List<FemMaterial> materials = null)
-    {
-      AssembleModel.solve(new List<Point3>(), elems, supports, loads, crosecs ?? new List<CroSec>(),
-        materials ?? new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
-        out Model model, out _, out _, out _, out MessageLogger _);
-      return model;
-    }
-
-    // the part of Analyze.solve after the licence check
-    static Model Analyse(Model model, string lc = "LC0")
-    {
-      var combinations = model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { lc }).ToList();
-      model.lcActivation = new LoadCaseActivation(combinations);
-      model.lcActivation = new LoadCaseActivation(model.lcActivation.AnalysisLoadCaseCombinations.ToList());
-      model.lcActivation.CalculationFlow.Execute(model, model.lcActivation, out Model outModel, out List<string> _);
-      return outModel;
-    }
-
     static Vector3 Translation(Model model, int node)
     {
       NodeDisplacements.solve(model, "LC0", new List<int> { node }, out var trans, out _, out _, out _, out _);
       return trans[0][0];
     }
-
-    static Support Support(Point3 p, bool[] conditions) => new Support(p, conditions, Plane3.WorldXY);
-
-    static PointLoad Load(Point3 p, Vector3 f) => new PointLoad(p, f, new Vector3(0, 0, 0), "LC0", false);
 
     // A cantilever under a tip load: deflection P L^3/(3 E I) (plus P L/(G Az) of shear), moment
     // P L at the clamped end, and a reaction that balances the load.
@@ -170,6 +145,38 @@ namespace Quadaria.Tests
       Assert.Equal(q * L * L / 8, Math.Abs(mid.GetResult(Element1DOption.My, out _).First()), 6);
       double w = 5 * q * L * L * L * L / (384 * E * cs.Iyy) + (cs.Az > 0 ? q * L * L / (8 * G * cs.Az) : 0);
       Assert.Equal(-w, mid.GetResult(Element1DOption.TransZ, out _).First(), 6);
+    }
+    // A line joint of shells (as the line joint component makes it, built by ModelBuilderFEB): a
+    // cantilever plate (2 x 1) with a hinge across it at x = 1 whose rotation about the line has
+    // the stiffness c per length; the tip deflects F a / (c B) more (lever arm a = 1, width B = 1).
+    [Fact]
+    public void LineJointOfAShellRotatesWithItsStiffness()
+    {
+      Func<Joint, double> tip = joint =>
+      {
+        int nx = 4, ny = 2;
+        var mesh = new Mesh3();
+        for (int i = 0; i <= nx; i++)
+          for (int j = 0; j <= ny; j++)
+            mesh.AddVertex(new Point3(2.0 * i / nx, 1.0 * j / ny, 0));
+        for (int i = 0; i < nx; i++)
+          for (int j = 0; j < ny; j++)
+          {
+            int k = i * (ny + 1) + j;
+            mesh.AddFace(new Face3(k, k + ny + 1, k + ny + 2));
+            mesh.AddFace(new Face3(k, k + ny + 2, k + 1));
+          }
+        MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string> { "P" }, new List<System.Drawing.Color>(),
+          new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+        var supports = Enumerable.Range(0, ny + 1).Select(j => Support(new Point3(0, 1.0 * j / ny, 0), Fixed));
+        var loads = Enumerable.Range(0, ny + 1).Select(j => (Load)Load(new Point3(2, 1.0 * j / ny, 0), new Vector3(0, 0, j == 0 || j == ny ? -0.5 / ny : -1.0 / ny)));
+        var model = Analyse(Assemble(shells, supports, loads, joints: joint == null ? null : new[] { joint }));
+        return Translation(model, Node(model, new Point3(2, 0.5, 0))).Z;
+      };
+      double plain = tip(null);
+      var hinge = new JointLine(new List<string> { "P" }, new List<Guid>(), new PolyLine3(new Point3(1, 0, 0), new Point3(1, 0.5, 0), new Point3(1, 1, 0)),
+        new Vector3(1, 0, 0), new Vector3(0, 0, 1), 0.1, new double?[] { null, null, null, 2.0, null, null });
+      Assert.Equal(plain - 1 / 2.0, tip(hinge), 3);
     }
   }
 }
