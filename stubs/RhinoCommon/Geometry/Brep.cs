@@ -182,23 +182,29 @@ namespace Rhino.Geometry
         b.Join(CreateFromCornerPoints(c[q[0]], c[q[1]], c[q[2]], c[q[3]], 0), 0, false);
       return b;
     }
-    /// <summary>Planar faces bounded by the closed planar curves (curves inside others become holes).</summary>
+    /// <summary>Planar faces bounded by the closed planar curves, open ones joined into loops first (curves inside others become holes).</summary>
     public static Brep[] CreatePlanarBreps(IEnumerable<Curve> inputLoops, double tolerance)
     {
-      var loops = inputLoops.Where(c => c != null && c.IsClosed && c.TryGetPlane(out _, Math.Max(tolerance, 1e-6))).ToList();
+      var given = inputLoops.Where(c => c != null).ToList();
+      var loops = given.Where(c => c.IsClosed).Concat(Curve.JoinCurves(given.Where(c => !c.IsClosed), Math.Max(tolerance, 1e-6)))
+        .Where(c => c.IsClosed && c.TryGetPlane(out _, Math.Max(tolerance, 1e-6))).ToList();
       if (loops.Count == 0) return null;
       var result = new List<Brep>();
       var used = new bool[loops.Count];
       for (int i = 0; i < loops.Count; i++)
       {
         loops[i].TryGetPlane(out Plane pl, Math.Max(tolerance, 1e-6));
+        // parallel to world XY: the world axes, so that the face's parameters are the x and y
+        // coordinates (the plug-in's UV breps rely on it)
+        if (Math.Abs(Math.Abs(pl.ZAxis.Z) - 1.0) < 1e-9)
+          pl = new Plane(new Point3d(0, 0, pl.Origin.Z), Vector3d.XAxis, pl.ZAxis.Z > 0 ? Vector3d.YAxis : -Vector3d.YAxis);
         bool isHole = Enumerable.Range(0, loops.Count).Any(j => j != i && loops[j].Contains(loops[i].PointAtStart, pl, tolerance) == PointContainment.Inside);
         if (isHole) continue;
-        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside).Select(j => new List<Curve> { loops[j] }).ToList();
+        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside).Select(j => loops[j].DuplicateSegments().ToList()).ToList();
         var bb = loops[i].GetBoundingBox(pl);
         var srf = new PlaneSurface(pl, new Interval(bb.Min.X, bb.Max.X), new Interval(bb.Min.Y, bb.Max.Y));
         var b = new Brep();
-        var face = b.AddFace(srf, new List<Curve> { loops[i] }, holes);
+        var face = b.AddFace(srf, loops[i].DuplicateSegments().ToList(), holes); // an edge between kinks
         face.trimmed = true;
         result.Add(b);
       }
