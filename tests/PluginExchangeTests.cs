@@ -89,5 +89,28 @@ namespace Quadaria.Tests
         foreach (var p in new[] { c.PointAtStart, c.PointAtEnd })
           Assert.Equal(2.5, p.X * along.X + p.Y * along.Y, 2);
     }
+  
+    // A 4 x 2 planar surface meshed at a target edge length of 0.5: triangles over the whole
+    // surface, none with a side much longer than the target.
+    [Fact]
+    public void MeshBrepsCoversASurfaceWithTrianglesOfTheTargetSize()
+    {
+      var meshBreps = new GHopper.Utilities.Component_MeshBreps();
+      var doc = Document(meshBreps);
+      var brep = Rhino.Geometry.Brep.CreateFromCornerPoints(new Rhino.Geometry.Point3d(0, 0, 0), new Rhino.Geometry.Point3d(4, 0, 0),
+        new Rhino.Geometry.Point3d(4, 2, 0), new Rhino.Geometry.Point3d(0, 2, 0), 0.001);
+      ((GH_PersistentParam<GH_Brep>)meshBreps.Params.Input[0]).SetPersistentData(new GH_Brep(brep));
+      ((GH_PersistentParam<GH_Number>)meshBreps.Params.Input[3]).SetPersistentData(new GH_Number(0.5));
+      doc.NewSolution(true);
+
+      Assert.Empty(meshBreps.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+      var mesh = ((GH_Mesh)meshBreps.Params.Output[0].VolatileData.AllData(true).Single()).Value;
+      var sides = mesh.Faces.SelectMany(f => new[] { (f.A, f.B), (f.B, f.C), (f.C, f.A) })
+        .Select(s => mesh.Vertices[s.Item1].DistanceTo(mesh.Vertices[s.Item2])).ToList();
+      double area = mesh.Faces.Sum(f => Rhino.Geometry.Vector3d.CrossProduct(mesh.Vertices[f.B] - mesh.Vertices[f.A],
+        mesh.Vertices[f.C] - mesh.Vertices[f.A]).Length / 2);
+      Assert.Equal(8.0, area, 3);
+      Assert.True(sides.Max() < 1.0, $"longest side {sides.Max()}");
+    }
   }
 }
