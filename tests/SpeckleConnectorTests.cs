@@ -17,7 +17,7 @@ namespace Quadaria.Tests
   {
     public SpeckleConnectorTests() => PluginAssembly.Resolve();
 
-    static Models.Model SmallModel()
+    internal static Models.Model SmallModel()
     {
       var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
       var elements = new List<BuilderElement>

@@ -1,0 +1,38 @@
+using System.IO;
+using System.Linq;
+using Quadaria.Exporters;
+using Quadaria.Exporters.Ifc;
+using Quadaria.Utilities;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The IFC exchange as Component_ExportIfc and Component_ImportIfc run it: IfcFileWriter writes a
+  // model into an IFC file, IfcFileReader builds a model from that file again.
+  public class IfcRoundTripTests
+  {
+    [Theory]
+    [InlineData(IfcSchemaVersion.Ifc4)]
+    [InlineData(IfcSchemaVersion.Ifc2x3)]
+    public void ExportThenImportGivesTheModelBack(IfcSchemaVersion schema)
+    {
+      var model = SpeckleConnectorTests.SmallModel();
+      var path = Path.Combine(Path.GetTempPath(), "quadaria-roundtrip-" + schema + ".ifc");
+      var logger = new MessageLogger();
+      new IfcFileWriter { Settings = new IfcExportSettings { Schema = schema } }.WriteToFile(model, path, logger);
+      Assert.StartsWith("ISO-10303-21;", File.ReadAllText(path));
+
+      var read = new IfcFileReader().Read(path, logger);
+
+      Assert.Equal(model.nodes.Count, read.nodes.Count);
+      foreach (var node in model.nodes)
+        Assert.Contains(read.nodes, n => n.pos.DistanceTo(node.pos) < 1e-6);
+      Assert.Equal(model.elems.Count, read.elems.Count);
+      Assert.Equal(model.supports.Count, read.supports.Count);
+      Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos.Y)),
+        read.ploads.Select(l => (l.LcName, l.force.Z, read.nodes[l.node_ind].pos.Y)));
+      Assert.Equal(model.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name),
+        read.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name));
+    }
+  }
+}
