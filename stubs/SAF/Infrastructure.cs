@@ -188,7 +188,7 @@ namespace SAF.DataAccess.Contracts
             switch (value)
             {
                 case null: return null;
-                case IQuantity q: return q.As(unit);
+                case IQuantity q: return unit == null ? Convert.ToString(q, CultureInfo.InvariantCulture) : (object)q.As(unit);
                 case string s: return s;
                 case Guid g: return g.ToString();
                 case Enum e: return e.ToString();
