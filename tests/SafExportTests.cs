@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using OfficeOpenXml;
+using Quadaria.Exporters;
+using Quadaria.Exporters.SAF;
+using SAF.Bootstrappers.SimpleInjector5;
+using SAF.DataAccess.Contracts;
+using SAF.DataAccess.Models;
+using SAF.DataAccess.Models.Interfaces;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The SAF export as SAFExporter.ExportModel runs it behind its support-expiry check: every part
+  // exports, their objects go into one ExcelModel, and the SAF export service writes the workbook,
+  // which is read back here with EPPlus.
+  public class SafExportTests
+  {
+    static Dictionary<string, List<Dictionary<string, object>>> ExportAndRead(Models.Model model)
+    {
+      var version = new Version(2, 3, 0);
+      var exporter = new SAFExporter(model, out var logger, version);
+      var parts = new object[] { exporter.LoadCaseAndCombinations, exporter.Supports, exporter.Materials,
+        new SAFResults(exporter, logger, new List<string>()), exporter.Elements1D, exporter.Elements2D, exporter.Joints,
+        exporter.CrossSections, exporter.Loads, exporter.Nodes }.Cast<IExportElements<IExcelModuleObject>>().ToList();
+      parts.ForEach(p => p.Export());
+      var excelModel = new ExcelModel(parts.SelectMany(p => p.GetResult()).ToList(), new List<ExcelValidationResult>(),
+        Utilities.IniConfigData.IniConfig.UnitSystem);
+
+      var path = Path.Combine(Path.GetTempPath(), "quadaria-saf.xlsx");
+      var scope = new SimpleInjectorBootstrapper().CreateScope();
+      var log = new List<string>();
+      using (scope.GetService<SAF.Infrastructure.Events.IEventService>().Subscribe<SAF.Infrastructure.Events.LogEvent>(e => log.Add(e.Message)))
+      using (var stream = File.Create(path))
+        Assert.True(scope.GetService<IExcelExportService>().Export(stream, excelModel, version).IsSuccess, string.Join("\n", log));
+
+      var sheets = new Dictionary<string, List<Dictionary<string, object>>>();
+      using (var package = new ExcelPackage(new FileInfo(path)))
+        foreach (var sheet in package.Workbook.Worksheets)
+        {
+          var header = Enumerable.Range(1, sheet.Dimension.Columns).Select(c => sheet.Cells[1, c].Text.Split(' ')[0]).ToList();
+          sheets[sheet.Name] = Enumerable.Range(2, sheet.Dimension.Rows - 1)
+            .Select(r => header.Select((h, c) => (h, sheet.Cells[r, c + 1].Value)).ToDictionary(x => x.h, x => x.Value)).ToList();
+        }
+      return sheets;
+    }
+
+    [Fact]
+    public void WorkbookHoldsNodesMembersSupportsLoadsCrossSectionsAndMaterials()
+    {
+      var model = SpeckleConnectorTests.SmallModel();
+      var sheets = ExportAndRead(model);
+
+      var nodes = sheets["StructuralPointConnection"];
+      Assert.Equal(model.nodes.Count, nodes.Count);
+      foreach (var node in model.nodes)
+        Assert.Contains(nodes, n => Math.Abs(Convert.ToDouble(n["X"]) - node.pos.X) < 1e-9
+          && Math.Abs(Convert.ToDouble(n["Y"]) - node.pos.Y) < 1e-9 && Math.Abs(Convert.ToDouble(n["Z"]) - node.pos.Z) < 1e-9);
+      var nodeNames = nodes.Select(n => (string)n["Name"]).ToList();
+
+      var members = sheets["StructuralCurveMember"];
+      Assert.Equal(2, members.Count);
+      var surfaces = sheets["StructuralSurfaceMember"];
+      Assert.Equal(2, surfaces.Count); // the shell has no brep: one member per mesh face
+      Assert.All(members.Concat(surfaces), m => Assert.All(((string)m["Nodes"]).Split(';'), name => Assert.Contains(name, nodeNames)));
+      Assert.Equal(2, sheets["StructuralPointSupport"].Count);
+      Assert.Contains(sheets["StructuralPointAction"], a => (string)a["LoadCase"] == "LC1");
+      var crossSections = sheets["StructuralCrossSection"].Select(c => (string)c["Name"]).ToList();
+      Assert.All(members, m => Assert.Contains((string)m["CrossSection"], crossSections));
+      var materials = sheets["StructuralMaterial"].Select(c => (string)c["Name"]).ToList();
+      Assert.All(sheets["StructuralCrossSection"], c => Assert.Contains((string)c["Material"], materials));
+    }
+  }
+}
