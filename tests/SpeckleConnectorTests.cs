@@ -36,12 +36,14 @@ namespace Quadaria.Tests
     }
 
     [Fact]
-    public void ExportCarriesNodesElementsSupportsLoadsCrossSectionsAndMaterials()
+    public void SentModelCarriesNodesElementsSupportsLoadsCrossSectionsAndMaterials()
     {
       var model = SmallModel();
       var export = new Exporters.SpeckleExport(model, null);
       export.Process();
-      SpeckleModel speckle = export.Model;
+      var transport = new Speckle.Core.Transports.DiskTransport(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quadaria-speckle"));
+      string id = Speckle.Core.Api.Operations.Send(export.Model, transport);
+      var speckle = (SpeckleModel)Speckle.Core.Api.Operations.Receive(id, transport);
 
       Assert.Equal(model.nodes.Count, speckle.nodes.Count);
       var coordinates = speckle.nodes.Cast<SpeckleNode>().Select(n => (n.basePoint.x, n.basePoint.y, n.basePoint.z)).ToList();
