@@ -111,11 +111,11 @@ namespace Quadaria.Exporters.Speckle
       if (!string.IsNullOrEmpty(name))
         elementNameList.Add(name);
 
-      // Only Composite turns on composite behaviour; every other property type is handled as a
-      // plain shell.
-      var isComposite = speckleElement2D.property.type switch
+      // Shell and Composite properties give shells with bending stiffness, as the exporter writes
+      // shells; Fabric and the other types give membranes.
+      var isShell = speckleElement2D.property.type switch
       {
-        Objects.Structural.PropertyType2D.Shell => false,
+        Objects.Structural.PropertyType2D.Shell => true,
         Objects.Structural.PropertyType2D.Composite => true,
         _ => false // layered, stress or strain fabric, axi- and planar symmetric are not supported
       };
@@ -127,7 +127,7 @@ namespace Quadaria.Exporters.Speckle
         elementNameList,
         new List<System.Drawing.Color>(),
         croSecs,
-        isComposite,
+        isShell,
         new GuidGenerator(speckleElement2D.GetHashCode()),
         out points,
         out List<BuilderShell> builderShells,
