@@ -8,18 +8,20 @@ using Xunit;
 namespace Quadaria.Tests
 {
   // The IFC exchange as Component_ExportIfc and Component_ImportIfc run it: IfcFileWriter writes a
-  // model into an IFC file, IfcFileReader builds a model from that file again.
+  // model into an IFC file (with physical twins of the members or without), IfcFileReader builds a
+  // model from the analytical members of that file again.
   public class IfcRoundTripTests
   {
     [Theory]
-    [InlineData(IfcSchemaVersion.Ifc4)]
-    [InlineData(IfcSchemaVersion.Ifc2x3)]
-    public void ExportThenImportGivesTheModelBack(IfcSchemaVersion schema)
+    [InlineData(IfcSchemaVersion.Ifc4, false)]
+    [InlineData(IfcSchemaVersion.Ifc2x3, false)]
+    [InlineData(IfcSchemaVersion.Ifc4, true)]
+    public void ExportThenImportGivesTheModelBack(IfcSchemaVersion schema, bool physical)
     {
       var model = SpeckleConnectorTests.SmallModel();
       var path = Path.Combine(Path.GetTempPath(), "quadaria-roundtrip-" + schema + ".ifc");
       var logger = new MessageLogger();
-      new IfcFileWriter { Settings = new IfcExportSettings { Schema = schema } }.WriteToFile(model, path, logger);
+      new IfcFileWriter { Settings = new IfcExportSettings { Schema = schema, PhysicalRepresentation = physical } }.WriteToFile(model, path, logger);
       Assert.StartsWith("ISO-10303-21;", File.ReadAllText(path));
 
       var read = new IfcFileReader().Read(path, logger);
