@@ -170,9 +170,10 @@ namespace Quadaria.Exporters.Speckle
     {
       try
       {
-        // Restraint indices are passed to the solver in exchange-list order. The per-restraint
-        // result lists are then read by loop position, not by model index.
-        List<int> list1 = speckleRestraints.Select<Base, int>((Func<Base, int>) (s => (int) s["Index"])).ToList<int>();
+        // The nodes of the restraints ("Index" is the position in model.supports) are passed to
+        // the solver in exchange-list order. The per-restraint result lists are then read by loop
+        // position, not by model index.
+        List<int> list1 = speckleRestraints.Select<Base, int>((Func<Base, int>) (s => model.supports[(int) s["Index"]].node_ind)).ToList<int>();
         List<List<int>> aggregatedGoverningLoadcaseIndex;
         List<Plane3> globalCoordinateSystem;
         List<List<LoadCase>> governingLoadcase;
