@@ -11,8 +11,7 @@ using SpeckleNode = Objects.Structural.Geometry.Node;
 namespace Quadaria.Tests
 {
   // The Speckle connector (QuadariaSpeckle.gha) turns an assembled model into a Speckle structural
-  // model. The components need plug-in classes that don't build yet (GHUtils, GH_Model, RhinoBrep),
-  // so this goes through the connector's converter SpeckleExport, which the export job rests on.
+  // model and back: its converters SpeckleExport and ExportSpeckle/ImportSpeckle.
   public class SpeckleConnectorTests
   {
     public SpeckleConnectorTests() => PluginAssembly.Resolve();
@@ -36,14 +35,12 @@ namespace Quadaria.Tests
     }
 
     [Fact]
-    public void SentModelCarriesNodesElementsSupportsLoadsCrossSectionsAndMaterials()
+    public void ExportCarriesNodesElementsSupportsLoadsCrossSectionsAndMaterials()
     {
       var model = SmallModel();
       var export = new Exporters.SpeckleExport(model, null);
       export.Process();
-      var transport = new Speckle.Core.Transports.DiskTransport(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quadaria-speckle"));
-      string id = Speckle.Core.Api.Operations.Send(export.Model, transport);
-      var speckle = (SpeckleModel)Speckle.Core.Api.Operations.Receive(id, transport);
+      SpeckleModel speckle = export.Model;
 
       Assert.Equal(model.nodes.Count, speckle.nodes.Count);
       var coordinates = speckle.nodes.Cast<SpeckleNode>().Select(n => (n.basePoint.x, n.basePoint.y, n.basePoint.z)).ToList();
@@ -55,6 +52,59 @@ namespace Quadaria.Tests
       Assert.Single(speckle.loads.OfType<Objects.Structural.Loading.LoadNode>().Where(l => l.direction == Objects.Structural.Loading.LoadDirection.Z));
       Assert.NotEmpty(speckle.properties);
       Assert.NotEmpty(speckle.materials);
+    }
+
+    // The connector's round trip as Component_QuadariaToSpeckle and Component_SpeckleToQuadaria run
+    // it behind their support-expiry check: ExportSpeckle converts the analysed model with its
+    // results, the transport keeps and returns it, ImportSpeckle builds the model again.
+    [Fact]
+    public void ModelSentAndReceivedComesBackWithItsCountsAndCoordinates()
+    {
+      var model = SmallModel();
+      model.lcActivation = new Loads.Combination.LoadCaseActivation(model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC1" }).ToList());
+      model.lcActivation = new Loads.Combination.LoadCaseActivation(model.lcActivation.AnalysisLoadCaseCombinations.ToList());
+      model.lcActivation.CalculationFlow.Execute(model, model.lcActivation, out model, out List<string> _);
+      var export = new Exporters.Speckle.ExportSpeckle();
+      export.AddNodes(model).AddSupports(model).AddMaterials(model).AddCrossSections(model).AddElements(model).AddLoads(model).AddResults(model);
+      var sent = export.AddModelInfo(null).Convert();
+
+      var transport = new Speckle.Core.Transports.DiskTransport(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quadaria-speckle"));
+      var received = (SpeckleModel)Speckle.Core.Api.Operations.Receive(Speckle.Core.Api.Operations.Send(sent, transport), transport);
+
+      // the supports carry their reactions, which balance the load
+      var reactionsZ = received.restraints.Select(r => (List<double>)((Speckle.Core.Models.Base)r["ReactionsForces"])["ForcesZ"]);
+      Assert.Equal(10, reactionsZ.Sum(f => f.Single()), 6);
+
+      // the importer looks each beam section up in the plug-in's cross-section catalogue, a data file
+      // the repository does not hold: one with the model's beam section stands in for it meanwhile
+      var catalogue = Utilities.PathUtil.CrossSectionValuesFile();
+      bool written = !System.IO.File.Exists(catalogue);
+      if (written)
+      {
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(catalogue));
+        using (var writer = new System.IO.BinaryWriter(System.IO.File.Create(catalogue)))
+          CrossSections.CroSecReaderWriter.write(model.crosecs.OfType<CrossSections.CroSec_Beam>().Cast<CrossSections.CroSec>().ToList(), writer);
+      }
+      Models.Model back;
+      var import = new Exporters.Speckle.ImportSpeckle();
+      try
+      {
+        back = import.AddNodes(received).AddSupports(received).AddElements(received).AddLoads(received).Convert();
+      }
+      finally
+      {
+        if (written) System.IO.File.Delete(catalogue);
+        GHopper.CrossSections.Default_CroSec_Table.ClearSingleton();
+      }
+
+      Assert.Equal(model.nodes.Count, back.nodes.Count);
+      foreach (var node in model.nodes)
+        Assert.Contains(back.nodes, n => n.pos.DistanceTo(node.pos) < 1e-9);
+      Assert.Equal(model.elems.Select(e => e.GetType()), back.elems.Select(e => e.GetType()));
+      Assert.Equal(model.supports.Select(s => s.position), back.supports.Select(s => s.position));
+      Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos)),
+        back.ploads.Select(l => (l.LcName, l.force.Z, back.nodes[l.node_ind].pos)));
+      Assert.Equal(model.elems.Select(e => (e.crosec.name, e.crosec.material.name)), back.elems.Select(e => (e.crosec.name, e.crosec.material.name)));
     }
   }
 }
