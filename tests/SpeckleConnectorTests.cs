@@ -60,10 +60,7 @@ namespace Quadaria.Tests
     [Fact]
     public void ModelSentAndReceivedComesBackWithItsCountsAndCoordinates()
     {
-      var model = SmallModel();
-      model.lcActivation = new Loads.Combination.LoadCaseActivation(model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { "LC1" }).ToList());
-      model.lcActivation = new Loads.Combination.LoadCaseActivation(model.lcActivation.AnalysisLoadCaseCombinations.ToList());
-      model.lcActivation.CalculationFlow.Execute(model, model.lcActivation, out model, out List<string> _);
+      var model = CoreModel.Analyse(SmallModel(), "LC1");
       var export = new Exporters.Speckle.ExportSpeckle();
       export.AddNodes(model).AddSupports(model).AddMaterials(model).AddCrossSections(model).AddElements(model).AddLoads(model).AddResults(model);
       var sent = export.AddModelInfo(null).Convert();
