@@ -13,17 +13,18 @@ using Xunit;
 
 namespace Quadaria.Tests
 {
-  // The SAF export as SAFExporter.ExportModel runs it behind its support-expiry check: every part
+  // The SAF export as SAFExporter.ExportModel runs it behind its support-expiry check (an analysed
+  // model and a result selection): every part
   // exports, their objects go into one ExcelModel, and the SAF export service writes the workbook,
   // which is read back here with EPPlus.
   public class SafExportTests
   {
-    static Dictionary<string, List<Dictionary<string, object>>> ExportAndRead(Models.Model model)
+    static Dictionary<string, List<Dictionary<string, object>>> ExportAndRead(Models.Model model, params string[] resultSelection)
     {
       var version = new Version(2, 3, 0);
       var exporter = new SAFExporter(model, out var logger, version);
       var parts = new object[] { exporter.LoadCaseAndCombinations, exporter.Supports, exporter.Materials,
-        new SAFResults(exporter, logger, new List<string>()), exporter.Elements1D, exporter.Elements2D, exporter.Joints,
+        new SAFResults(exporter, logger, resultSelection.ToList()), exporter.Elements1D, exporter.Elements2D, exporter.Joints,
         exporter.CrossSections, exporter.Loads, exporter.Nodes }.Cast<IExportElements<IExcelModuleObject>>().ToList();
       parts.ForEach(p => p.Export());
       var excelModel = new ExcelModel(parts.SelectMany(p => p.GetResult()).ToList(), new List<ExcelValidationResult>(),
@@ -48,10 +49,10 @@ namespace Quadaria.Tests
     }
 
     [Fact]
-    public void WorkbookHoldsNodesMembersSupportsLoadsCrossSectionsAndMaterials()
+    public void WorkbookHoldsTheModelAndTheInternalForcesOfTheSelectedLoadCase()
     {
-      var model = SpeckleConnectorTests.SmallModel();
-      var sheets = ExportAndRead(model);
+      var model = CoreModel.Analyse(SpeckleConnectorTests.SmallModel(), "LC1");
+      var sheets = ExportAndRead(model, "LC1");
 
       var nodes = sheets["StructuralPointConnection"];
       Assert.Equal(model.nodes.Count, nodes.Count);
@@ -71,6 +72,13 @@ namespace Quadaria.Tests
       Assert.All(members, m => Assert.Contains((string)m["CrossSection"], crossSections));
       var materials = sheets["StructuralMaterial"].Select(c => (string)c["Name"]).ToList();
       Assert.All(sheets["StructuralCrossSection"], c => Assert.Contains((string)c["Material"], materials));
+
+      // the internal forces of the selected load case along every member, from its start to its end
+      var forces = sheets["ResultInternalForce1D"];
+      Assert.All(forces, f => Assert.Equal("LC1", f["LoadCase"]));
+      foreach (var member in members)
+        Assert.Contains(forces, f => (string)f["Member"] == (string)member["Name"]
+          && Math.Abs(Convert.ToDouble(f["Section"]) - Convert.ToDouble(member["Length"])) < 1e-9);
     }
   }
 }

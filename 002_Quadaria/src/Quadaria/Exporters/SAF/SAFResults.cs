@@ -149,8 +149,9 @@ namespace Quadaria.Exporters.SAF
         {
             foreach(var x in Utils.ZipThree(selectionIdentifiers, loasCases, forces, (selectionIdentifier, loadCase, force) => (selectionIdentifier, loadCase, force)))
             {
-                // States whose load case is empty produce no record.
-                if(x.loadCase.IsEmpty()) { continue; }
+                // States whose load case is empty produce no record; a leaf (a load case of its
+                // own, without factors) is not empty.
+                if(!x.loadCase.IsLeaf() && x.loadCase.IsEmpty()) { continue; }
 
                 // Decides whether the identifier is written as a load case or as a combination;
                 // exactly one of the two fields is set.
