@@ -14,9 +14,8 @@ using Xunit;
 namespace Quadaria.Tests
 {
   // The SAF export as SAFExporter.ExportModel runs it behind its support-expiry check (an analysed
-  // model and a result selection): every part
-  // exports, their objects go into one ExcelModel, and the SAF export service writes the workbook,
-  // which is read back here with EPPlus.
+  // model and a result selection): every part exports, their objects go into one ExcelModel, and
+  // the SAF export service writes the workbook, which is read back here with EPPlus.
   public class SafExportTests
   {
     static Dictionary<string, List<Dictionary<string, object>>> ExportAndRead(Models.Model model, params string[] resultSelection)
