@@ -3,6 +3,8 @@ using System.Linq;
 using Quadaria.Exporters;
 using Quadaria.Exporters.Ifc;
 using Quadaria.Utilities;
+using Xbim.Ifc;
+using Xbim.Ifc4.Interfaces;
 using Xunit;
 
 namespace Quadaria.Tests
@@ -35,6 +37,26 @@ namespace Quadaria.Tests
         read.ploads.Select(l => (l.LcName, l.force.Z, read.nodes[l.node_ind].pos.Y)));
       Assert.Equal(model.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name),
         read.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name));
+    }
+
+    // With results asked for, each analysed load case gets a result group that holds the support
+    // reactions (which balance the load) and the nodal displacements.
+    [Fact]
+    public void ResultsAreWrittenAsTheReactionsOfEachLoadCase()
+    {
+      var model = CoreModel.Analyse(SpeckleConnectorTests.SmallModel(), "LC1");
+      var path = Path.Combine(Path.GetTempPath(), "quadaria-results.ifc");
+      new IfcFileWriter { Settings = new IfcExportSettings { IncludeResults = true } }.WriteToFile(model, path);
+
+      using (var store = IfcStore.Open(path))
+      {
+        var group = Assert.Single(store.Instances.OfType<IIfcStructuralResultGroup>());
+        Assert.Equal("LC1", group.ResultForLoadGroup.Name.ToString());
+        var loads = store.Instances.OfType<IIfcRelAssignsToGroup>().Single(r => r.RelatingGroup == group).RelatedObjects
+          .OfType<IIfcStructuralPointReaction>().Select(r => r.AppliedLoad).ToList();
+        Assert.Equal(model.nodes.Count, loads.OfType<IIfcStructuralLoadSingleDisplacement>().Count());
+        Assert.Equal(10, loads.OfType<IIfcStructuralLoadSingleForce>().Sum(f => (double)f.ForceZ.Value.Value), 6);
+      }
     }
   }
 }
