@@ -17,7 +17,9 @@ namespace Quadaria.Exporters.Speckle
   {
     public static BuilderBeam Convert(SG.Element1D element)
     {
+      // A guid of its own, by which the beam loads of the Speckle model find this beam.
       var quadariaElement = new BuilderBeam(
+        Guid.NewGuid(),
         GeometryImport.ToQuadaria3D(element.baseLine.start),
         GeometryImport.ToQuadaria3D(element.baseLine.end)
       );
