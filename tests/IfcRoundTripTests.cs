@@ -35,12 +35,13 @@ namespace Quadaria.Tests
       Assert.Equal(model.supports.Count, read.supports.Count);
       Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos.Y)),
         read.ploads.Select(l => (l.LcName, l.force.Z, read.nodes[l.node_ind].pos.Y)));
+      Assert.Equal(model.elems.Select(e => e.Elem_loads.Count), read.elems.Select(e => e.Elem_loads.Count));
       Assert.Equal(model.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name),
         read.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name));
     }
 
     // With results asked for, each analysed load case gets a result group that holds the support
-    // reactions (which balance the load) and the nodal displacements.
+    // reactions (which balance the loads: 10 at a node, 2 along 4 m) and the nodal displacements.
     [Fact]
     public void ResultsAreWrittenAsTheReactionsOfEachLoadCase()
     {
@@ -55,7 +56,7 @@ namespace Quadaria.Tests
         var loads = store.Instances.OfType<IIfcRelAssignsToGroup>().Single(r => r.RelatingGroup == group).RelatedObjects
           .OfType<IIfcStructuralPointReaction>().Select(r => r.AppliedLoad).ToList();
         Assert.Equal(model.nodes.Count, loads.OfType<IIfcStructuralLoadSingleDisplacement>().Count());
-        Assert.Equal(10, loads.OfType<IIfcStructuralLoadSingleForce>().Sum(f => (double)f.ForceZ.Value.Value), 6);
+        Assert.Equal(18, loads.OfType<IIfcStructuralLoadSingleForce>().Sum(f => (double)f.ForceZ.Value.Value), 6);
       }
     }
   }

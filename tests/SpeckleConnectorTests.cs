@@ -21,13 +21,18 @@ namespace Quadaria.Tests
       var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
       var elements = new List<BuilderElement>
       {
-        new BuilderBeam(p[0], p[1]),
-        new BuilderBeam(p[1], p[2]),
+        new BuilderBeam(p[0], p[1]) { id = "B1" },
+        new BuilderBeam(p[1], p[2]) { id = "B2" },
         new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })),
       };
       var fixedAll = new[] { true, true, true, true, true, true };
       var supports = new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[3], fixedAll, Plane3.WorldXY) };
-      var loads = new List<Load> { new PointLoad(p[2], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false) };
+      var loads = new List<Load>
+      {
+        new PointLoad(p[2], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false),
+        new Loads.Beam.DistributedForce(new List<string> { "B1" }, new List<System.Guid>(), "LC1", LoadOrientation.global,
+          new Vector3(0, 0, -1), new List<double> { 0, 1 }, new List<double> { 2, 2 }),
+      };
       Models.AssembleModel.solve(p, elements, supports, loads, new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(),
         new List<ElemSet>(), new List<Joints.Joint>(), 0.005, out Models.Model model, out string info, out double mass, out Point3 cog,
         out string msg, out bool warning);
@@ -68,9 +73,9 @@ namespace Quadaria.Tests
       var transport = new Speckle.Core.Transports.DiskTransport(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quadaria-speckle"));
       var received = (SpeckleModel)Speckle.Core.Api.Operations.Receive(Speckle.Core.Api.Operations.Send(sent, transport), transport);
 
-      // the supports carry their reactions, which balance the load
+      // the supports carry their reactions, which balance the loads (10 at a node, 2 along 4 m)
       var reactionsZ = received.restraints.Select(r => (List<double>)((Speckle.Core.Models.Base)r["ReactionsForces"])["ForcesZ"]);
-      Assert.Equal(10, reactionsZ.Sum(f => f.Single()), 6);
+      Assert.Equal(18, reactionsZ.Sum(f => f.Single()), 6);
 
       // the importer looks each beam section up in the plug-in's cross-section catalogue, a data file
       // the repository does not hold: one with the model's beam section stands in for it meanwhile
@@ -101,6 +106,7 @@ namespace Quadaria.Tests
       Assert.Equal(model.supports.Select(s => s.position), back.supports.Select(s => s.position));
       Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos)),
         back.ploads.Select(l => (l.LcName, l.force.Z, back.nodes[l.node_ind].pos)));
+      Assert.Equal(model.elems.Select(e => e.Elem_loads.Count), back.elems.Select(e => e.Elem_loads.Count));
       Assert.Equal(model.elems.Select(e => (e.crosec.name, e.crosec.material.name)), back.elems.Select(e => (e.crosec.name, e.crosec.material.name)));
     }
   }
