@@ -324,10 +324,11 @@ namespace Quadaria.Exporters.Ifc
 
                 // IFC2x3 has no factored assignment, so the factor is written into the
                 // relationship name. The "R" format with invariant culture keeps it
-                // round-trippable and independent of locale, for example "f=1.35".
+                // round-trippable and independent of locale, for example "Factor=1.35", the form
+                // the importer reads.
                 New<IIfcRelAssignsToGroup>(r =>
                 {
-                    r.Name = "f=" + pair.Key.ToString("R", CultureInfo.InvariantCulture);
+                    r.Name = "Factor=" + pair.Key.ToString("R", CultureInfo.InvariantCulture);
                     foreach (IIfcStructuralLoadGroup member in pair.Value) r.RelatedObjects.Add(member);
                     r.RelatingGroup = group;
                 });
