@@ -36,6 +36,7 @@ namespace Quadaria.Tests
       Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos.Y)),
         read.ploads.Select(l => (l.LcName, l.force.Z, read.nodes[l.node_ind].pos.Y)));
       Assert.Equal(model.elems.Select(e => e.Elem_loads.Count), read.elems.Select(e => e.Elem_loads.Count));
+      Assert.Equal(new[] { ("LC1", 1.35), ("LC2", 1.5) }, SpeckleConnectorTests.Combination(read, "CO1"));
       Assert.Equal(model.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name),
         read.elems.Select(e => e.GetType().Name + " " + e.crosec.name + " " + e.crosec.material.name));
     }

@@ -48,9 +48,9 @@ namespace Quadaria.Tests
     }
 
     [Fact]
-    public void WorkbookHoldsTheModelAndTheInternalForcesOfTheSelectedLoadCase()
+    public void WorkbookHoldsTheModelItsCombinationsAndTheInternalForcesOfTheSelectedLoadCase()
     {
-      var model = CoreModel.Analyse(SpeckleConnectorTests.SmallModel(), "LC1");
+      var model = CoreModel.Analyse(SpeckleConnectorTests.SmallModel(), "LC1", "CO1");
       var sheets = ExportAndRead(model, "LC1");
 
       var nodes = sheets["StructuralPointConnection"];
@@ -67,6 +67,8 @@ namespace Quadaria.Tests
       Assert.All(members.Concat(surfaces), m => Assert.All(((string)m["Nodes"]).Split(';'), name => Assert.Contains(name, nodeNames)));
       Assert.Equal(2, sheets["StructuralPointSupport"].Count);
       Assert.Contains(sheets["StructuralPointAction"], a => (string)a["LoadCase"] == "LC1");
+      var combination = Assert.Single(sheets["StructuralLoadCombination"]);
+      Assert.Equal(("CO1/0", "LC1;LC2", "1.35;1.5"), ((string)combination["Name"], (string)combination["LoadCases"], (string)combination["LoadFactors"]));
       var crossSections = sheets["StructuralCrossSection"].Select(c => (string)c["Name"]).ToList();
       Assert.All(members, m => Assert.Contains((string)m["CrossSection"], crossSections));
       var materials = sheets["StructuralMaterial"].Select(c => (string)c["Name"]).ToList();

@@ -30,6 +30,8 @@ namespace Quadaria.Tests
       var loads = new List<Load>
       {
         new PointLoad(p[2], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false),
+        new PointLoad(p[2], new Vector3(0, 0, -5), new Vector3(0, 0, 0), "LC2", false),
+        new BuilderLoadCaseCombination(new List<string> { "CO1 = 1.35*LC1 + 1.5*LC2" }),
         new Loads.Beam.DistributedForce(new List<string> { "B1" }, new List<System.Guid>(), "LC1", LoadOrientation.global,
           new Vector3(0, 0, -1), new List<double> { 0, 1 }, new List<double> { 2, 2 }),
       };
@@ -38,6 +40,9 @@ namespace Quadaria.Tests
         out string msg, out bool warning);
       return model;
     }
+
+    internal static IEnumerable<(string, double)> Combination(Models.Model model, string name) =>
+      model.lcCombinationCollection.SelectLoadCaseCombinations(new[] { name }).Single().LoadCases.Single().factors.Select(f => (f.Key, f.Value)).OrderBy(f => f.Item1);
 
     [Fact]
     public void ExportCarriesNodesElementsSupportsLoadsCrossSectionsAndMaterials()
@@ -54,7 +59,7 @@ namespace Quadaria.Tests
       Assert.Equal(2, speckle.elements.OfType<Objects.Structural.Geometry.Element1D>().Count());
       Assert.NotEmpty(speckle.elements.OfType<Objects.Structural.Geometry.Element2D>());
       Assert.Equal(2, speckle.restraints.Count);
-      Assert.Single(speckle.loads.OfType<Objects.Structural.Loading.LoadNode>().Where(l => l.direction == Objects.Structural.Loading.LoadDirection.Z));
+      Assert.Equal(2, speckle.loads.OfType<Objects.Structural.Loading.LoadNode>().Count(l => l.direction == Objects.Structural.Loading.LoadDirection.Z));
       Assert.NotEmpty(speckle.properties);
       Assert.NotEmpty(speckle.materials);
     }
@@ -65,7 +70,7 @@ namespace Quadaria.Tests
     [Fact]
     public void ModelSentAndReceivedComesBackWithItsCountsAndCoordinates()
     {
-      var model = CoreModel.Analyse(SmallModel(), "LC1");
+      var model = CoreModel.Analyse(SmallModel(), "LC1", "CO1");
       var export = new Exporters.Speckle.ExportSpeckle();
       export.AddNodes(model).AddSupports(model).AddMaterials(model).AddCrossSections(model).AddElements(model).AddLoads(model).AddResults(model);
       var sent = export.AddModelInfo(null).Convert();
@@ -107,6 +112,7 @@ namespace Quadaria.Tests
       Assert.Equal(model.ploads.Select(l => (l.LcName, l.force.Z, model.nodes[l.node_ind].pos)),
         back.ploads.Select(l => (l.LcName, l.force.Z, back.nodes[l.node_ind].pos)));
       Assert.Equal(model.elems.Select(e => e.Elem_loads.Count), back.elems.Select(e => e.Elem_loads.Count));
+      Assert.Equal(new[] { ("LC1", 1.35), ("LC2", 1.5) }, Combination(back, "CO1"));
       Assert.Equal(model.elems.Select(e => (e.crosec.name, e.crosec.material.name)), back.elems.Select(e => (e.crosec.name, e.crosec.material.name)));
     }
   }
