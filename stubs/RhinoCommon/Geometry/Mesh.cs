@@ -326,6 +326,14 @@ namespace Rhino.Geometry
     public static Mesh[] CreateFromBrep(Brep brep, MeshingParameters meshingParameters) => brep?.Faces.Select(f => f.CreateMesh(meshingParameters)).Where(m => m != null).ToArray();
     public static Mesh CreateFromSurface(Surface surface) => surface.CreateMesh(MeshingParameters.Default);
     public static Mesh CreateFromSurface(Surface surface, MeshingParameters meshingParameters) => surface.CreateMesh(meshingParameters);
+    /// <summary>Whether a point is inside this closed mesh (ray parity); within tolerance of it counts unless strictlyIn.</summary>
+    public bool IsPointInside(Point3d point, double tolerance, bool strictlyIn)
+    {
+      if (!IsClosed) return false;
+      if (ClosestPoint(point).DistanceTo(point) <= tolerance) return !strictlyIn;
+      var ray = new Ray3d(point, new Vector3d(0.5772, 0.6531, 0.4903));
+      return Intersect.Intersection.MeshRayAll(this, ray).Count() % 2 == 1;
+    }
   }
 
   public class MeshPoint
