@@ -1,4 +1,5 @@
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Types;
 using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Utilities;
@@ -155,7 +156,7 @@ namespace Quadaria.GHopper.Joints
 		{
 			string warnings = string.Empty;
 			List<IGH_Goo> inputs = new List<IGH_Goo>();
-			(List<string>, List<Guid>) ids = ComponentUtilities.GetElementIds(DA.GetDataList(0, inputs), DefaultID, inputs);
+			var ids = ComponentUtilities.GetElementIds(DA.GetDataList(0, inputs), DefaultID, inputs);
 			List<string> elemIds = ids.Item1;
 			List<Guid> elemGuids = ids.Item2;
 			// Twelve slots: Ct start, Cr start, Ct end, Cr end, three components each, e.g. Cr end
@@ -268,8 +269,8 @@ namespace Quadaria.GHopper.Joints
 
 		private void ExpandValueLists(object sender, EventArgs e)
 		{
-			ValueListUtils.ExpandValueList(this, 5);
-			ValueListUtils.ExpandValueList(this, 6);
+			ValueListUtils.ExpandValueList(this, 5, GH_ValueListMode.DropDown);
+			ValueListUtils.ExpandValueList(this, 6, GH_ValueListMode.DropDown);
 			ExpireSolution(true);
 		}
 	}

@@ -311,8 +311,8 @@ namespace Quadaria.GHopper.Joints {
                 ungo,
                 joint_ids,
                 beam_ids,
-                to_elemids.Values(),
-                to_nodeids.Values(),
+                FromGH.Values(to_elemids),
+                FromGH.Values(to_nodeids),
                 vicinity);
             if (warnings != string.Empty) {
                 this.AddRuntimeMessage(

@@ -62,7 +62,7 @@ namespace Quadaria.GHopper.Loads
     
     protected override void SolveInstance(IGH_DataAccess DA)
     {
-      GHUtils.TestSupportExpiration(InstanceDescription.Name);
+      GHUtils.TestSupportExpiration(Name);
 
 
       List<GH_String> rulesCollection = new List<GH_String>();

@@ -16,6 +16,9 @@ using Quadaria.Loads.Combination;
 using Quadaria.Licenses;
 using Quadaria.Utilities;
 using _gh = Quadaria.Properties.Resources;
+using License = Quadaria.Licenses.License;
+using LoadCase = Quadaria.Loads.Combination.LoadCase;
+using LoadCaseCombination = Quadaria.Loads.Combination.LoadCaseCombination;
 
 namespace Quadaria.GHopper.Loads
 {

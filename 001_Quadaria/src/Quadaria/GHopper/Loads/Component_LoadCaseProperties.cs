@@ -112,7 +112,7 @@ namespace Quadaria.GHopper.Loads
     
     protected override void SolveInstance(IGH_DataAccess DA)
     {
-      GHUtils.TestSupportExpiration(InstanceDescription.Name);
+      GHUtils.TestSupportExpiration(Name);
 
       string loadcase = DefaultLoadCase;
       DA.GetData(0, ref loadcase);
@@ -120,14 +120,15 @@ namespace Quadaria.GHopper.Loads
       string msg;
       MessageLevel msg_level;
       string real_lc = Quadaria.Utilities.Utils.CheckedLCInput(loadcase, out msg,out msg_level);
-      // Warning falls through to Okay, so a corrected name is still used. None stops with an
-      // error. Any other level throws.
+      // Remark and Warning fall through to Okay, so a corrected name is still used. Error stops
+      // with an error. Any other level throws.
       switch (msg_level)
       {
+        case MessageLevel.Remark:
         case MessageLevel.Warning:
           AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,msg);
           goto case MessageLevel.Okay;
-        case MessageLevel.None:
+        case MessageLevel.Error:
           AddRuntimeMessage(GH_RuntimeMessageLevel.Error,msg);
           return;
         default:

@@ -235,7 +235,7 @@ namespace Quadaria.GHopper.Loads
             MessageLevel lclvl = default;
             // The checked name replaces the input; Msg only warns and carries on, Error stops
             // before any load is created.
-            lcase = Quadaria.Utilities.Utils.CheckedLCInput(lcase, ref lcmsg, ref lclvl);
+            lcase = Quadaria.Utilities.Utils.CheckedLCInput(lcase, out lcmsg, out lclvl);
             switch (lclvl)
             {
                 case Quadaria.Utilities.MessageLevel.NoMsg:
@@ -293,7 +293,7 @@ namespace Quadaria.GHopper.Loads
 
             var srcMesh = src_mesh.Value.Convert(this._meshCache, lengthUnit);
 
-            var lstPressures = normalPressureUnit.toBase(pressures.Values());
+            var lstPressures = normalPressureUnit.toBase(FromGH.Values(pressures));
 
             LoadOrientation loadOrientation;
             // Index 0 is Local, the fallback when neither Global (1) nor GlobalProjected (2) is

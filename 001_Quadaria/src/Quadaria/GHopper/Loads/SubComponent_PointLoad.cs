@@ -128,7 +128,7 @@ namespace Quadaria.GHopper.Loads
             DA.GetData(4, ref lcase);
             string lcmsg = default;
             MessageLevel lclvl = default;
-            lcase = Quadaria.Utilities.Utils.CheckedLCInput(lcase, ref lcmsg, ref lclvl);
+            lcase = Quadaria.Utilities.Utils.CheckedLCInput(lcase, out lcmsg, out lclvl);
             switch (lclvl)
             {
                 case Quadaria.Utilities.MessageLevel.NoMsg:

@@ -285,7 +285,7 @@ namespace Quadaria.GHopper.Supports {
 
             // The load case name is checked and may be rewritten here. A remark is shown but
             // solving goes on, while an error ends the solution with no support output.
-            lcname = Utils.CheckedLCInput(lcname, ref tmp, ref tmp1);
+            lcname = Utils.CheckedLCInput(lcname, out tmp, out tmp1);
             if (tmp1 != MessageLevel.mlError) {
                 if (tmp1 == MessageLevel.mlRemark) {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, tmp);

@@ -288,20 +288,20 @@ namespace Quadaria.GHopper.Supports
       if (GHUtils.convert(pos_or_ind, ref index))
       {
         support = new Support(
-          node_ind: index,
-          freedom: degs,
-          ori_plane: ToSynoRo.Convert(pln.Value),
-          lin_stiff: Ct_kNm,
-          rot_stiff: Cr_kNm_rad);
+          index,
+          degs,
+          ToSynoRo.Convert(pln.Value),
+          Ct_kNm,
+          Cr_kNm_rad);
       }
       else if (GHUtils.convert(pos_or_ind, ref point3))
       {
         support = new Support(
-          pos: point3,
-          freedom: degs,
-          ori_plane: ToSynoRo.Convert(pln.Value),
-          lin_stiff: Ct_kNm,
-          rot_stiff: Cr_kNm_rad);
+          point3,
+          degs,
+          ToSynoRo.Convert(pln.Value),
+          Ct_kNm,
+          Cr_kNm_rad);
       }
       else
       {

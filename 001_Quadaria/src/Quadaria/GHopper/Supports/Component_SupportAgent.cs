@@ -277,14 +277,14 @@ namespace Quadaria.GHopper.Supports
         ldist = uLen.toBase((ldist < 0) ? 0 : ldist);
 
       SupportAgent supportAgent = new SupportAgent(
-        ori_plane: ToSynoRo.Convert(pln.Value),
-        conditions: conditions,
-        lin_stiff: Ct_kNm,
-        rot_stiff: Cr_kNm_rad,
-        elementNames: FromGH.Values(joints),
-        supportVicinity: supportVicinity,
-        excludeVicinity: excludeVicinity,
-        ldist: ldist);
+        ToSynoRo.Convert(pln.Value),
+        conditions,
+        Ct_kNm,
+        Cr_kNm_rad,
+        FromGH.Values(joints),
+        supportVicinity,
+        excludeVicinity,
+        ldist);
 
       // Nothing in the shown code adds to runtimeMessages, so this warning only appears if
       // something does.

@@ -167,14 +167,14 @@ namespace Quadaria.GHopper.Joints.Deprecated {
       // producing output.
       if (lv.error_flg())
         throw new Exception(lv.error_msg());
-      else if (lv.supportHasExpired(SupportTag.TT_COA)) {
+      else if (lv.supportHasExpired(2)) {
         Quadaria.Utilities.LicenseUtil.ThrowLicenseNeedsUpgradeFor("Line-Joint");
       }
 
       List<GH_String> atInds = new List<GH_String>();
       if (!DA.GetDataList(0, atInds))
         return;
-      List<string> atElemInds = atInds.Values();
+      List<string> atElemInds = FromGH.Values(atInds);
 
       Curve curve = null;
       // The curve is required and sets the joint's X-direction; without it nothing is output.

@@ -253,8 +253,8 @@ namespace Quadaria.GHopper.Joints.Deprecated {
 
       var vic = new Vicinity(points, curves, lines, planes,
         breps, new List<Surface>(), meshes);
-      var ja = new JointAgent_0_depr(c, atInds.Values(),toBeamInds.Values(),
-        toNodeInds.Values(), vic);
+      var ja = new JointAgent_0_depr(c, FromGH.Values(atInds),FromGH.Values(toBeamInds),
+        FromGH.Values(toNodeInds), vic);
       DA.SetData(0, new GH_Joint(ja));
     }
 

@@ -71,7 +71,7 @@ namespace Quadaria.GHopper.Loads.AnalysisOption
       MessageLevel ret = default(MessageLevel);
       // An error from the check stops the output entirely, while a warning is shown and solving
       // goes on.
-      ghLoadCase = Utils.CheckedLCInput(ghLoadCase, ref message, ref ret);
+      ghLoadCase = Utils.CheckedLCInput(ghLoadCase, out message, out ret);
       if (ret != MessageLevel.error)
       {
         if (ret == MessageLevel.warning)

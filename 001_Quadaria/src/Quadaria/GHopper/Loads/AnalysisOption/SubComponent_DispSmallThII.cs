@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.Loads.AnalysisOption
       DA.GetData(offset++, ref ghLoadCase);
       string message = null;
       MessageLevel ret = default(MessageLevel);
-      ghLoadCase = Utils.CheckedLCInput(ghLoadCase, ref message, ref ret);
+      ghLoadCase = Utils.CheckedLCInput(ghLoadCase, out message, out ret);
       if (ret != MessageLevel.error)
       {
         if (ret == MessageLevel.warning)

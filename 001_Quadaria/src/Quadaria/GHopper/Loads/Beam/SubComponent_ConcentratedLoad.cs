@@ -110,7 +110,7 @@ namespace Quadaria.GHopper.Loads.Beam
 
       int index = -1;
       var tGetdata = new List<IGH_Goo>();
-      (var elemIds, var groups) = da.GetDataList(++index, tGetdata).GetElementIds(DefaultID, tGetdata);
+      (var elemIds, var groups) = ComponentUtilities.GetElementIds(da.GetDataList(++index, tGetdata), DefaultID, tGetdata);
 
       var lc = DefaultLoadCase;
       da.GetData(++index, ref lc);
@@ -118,7 +118,7 @@ namespace Quadaria.GHopper.Loads.Beam
       MessageLevel lcLevel = default;
       // May rewrite lc; a Warning keeps solving with the returned value, an Error stops before any
       // load is built.
-      lc = Utils.CheckedLCInput(lc, ref lcError, ref lcLevel);
+      lc = Utils.CheckedLCInput(lc, out lcError, out lcLevel);
       switch (lcLevel)
       {
         case MessageLevel.Warning:

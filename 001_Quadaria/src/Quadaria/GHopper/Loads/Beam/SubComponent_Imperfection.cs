@@ -89,13 +89,13 @@ namespace Quadaria.GHopper.Loads.Beam
       int index = -1;
 
       var tGetdata = new List<IGH_Goo>();
-      (var elemIds, var groups) = da.GetDataList(++index, tGetdata).GetElementIds(DefaultID, tGetdata);
+      (var elemIds, var groups) = ComponentUtilities.GetElementIds(da.GetDataList(++index, tGetdata), DefaultID, tGetdata);
 
       var lc = DefaultLoadCase;
       da.GetData(++index, ref lc);
       string lcError = null;
       MessageLevel lcLevel = default;
-      lc = Utils.CheckedLCInput(lc, ref lcError, ref lcLevel);
+      lc = Utils.CheckedLCInput(lc, out lcError, out lcLevel);
       switch (lcLevel)
       {
         case MessageLevel.Warning:

@@ -82,10 +82,10 @@ namespace Quadaria.GHopper.Loads.Deprecated
       subcomponents_.Add(new SubComponent_Strain(this));
       subcomponents_.Add(new SubComponent_Temperature(this));      
       
-      // Both instances share the class but differ in the boundary flag. Their name() values must
+      // Both instances share the class but differ in the IsConstant flag. Their name() values must
       // differ, or the first one would capture every dispatch.
-      subcomponents_.Add(new SubComponent_MeshLoad_10_OBSOLETE(this, boundary:true));
-      subcomponents_.Add(new SubComponent_MeshLoad_10_OBSOLETE(this, boundary:false));
+      subcomponents_.Add(new SubComponent_MeshLoad_10_OBSOLETE(this, true));
+      subcomponents_.Add(new SubComponent_MeshLoad_10_OBSOLETE(this, false));
 
       foreach (var sc in subcomponents_)
       {

@@ -105,13 +105,13 @@ namespace Quadaria.GHopper.Loads.Deprecated
       Point3 pos = new Point3();
       // An integer conversion is tried first, so input that converts to an index becomes a
       // node-index load rather than a position load.
-      if (GHUtils.convert(source, out index))
+      if (GHUtils.convert(source, ref index))
       {
         // This version has no moment input, so the moment is a zero vector. The last argument is
         // fixed at true.
         load = new PointLoad(index, load_vector, new Vector3(), lcstr, true);
       }
-      else if (GHUtils.convert(source, out pos))
+      else if (GHUtils.convert(source, ref pos))
       {
         load = new PointLoad(pos, load_vector, new Vector3(), lcstr, true);
       }

@@ -173,7 +173,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             DA.GetData(4, ref load_case);
             string msgLC = null;
             MessageLevel msgLCLev = default;
-            load_case = Utils.CheckedLCInput(load_case, ref msgLC, ref msgLCLev);
+            load_case = Utils.CheckedLCInput(load_case, out msgLC, out msgLCLev);
             // MessageLevel.None from the checker is handled as a rejected name: an error is
             // reported and no load is produced.
             switch (msgLCLev)
@@ -230,7 +230,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             if (loadOrientation_[1])
                 loadOrientation = LoadOrientation.global;
             else if (loadOrientation_[2])
-                loadOrientation = LoadOrientation.globalProjectedLoad;
+                loadOrientation = LoadOrientation.proj;
             else
                 loadOrientation = LoadOrientation.local;
 

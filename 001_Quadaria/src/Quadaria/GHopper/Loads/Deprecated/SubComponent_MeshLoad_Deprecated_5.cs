@@ -310,7 +310,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             }
             else if (loadOrientation_[2])
             {
-                orientation = LoadOrientation.globalProjectedLoad;
+                orientation = LoadOrientation.proj;
             }
             else
             {
@@ -429,7 +429,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             };
 
             MenuRadioButton _loadOrientGlobalProj = new MenuRadioButton(
-              (int)LoadOrientation.globalProjectedLoad,
+              (int)LoadOrientation.proj,
               "radio_orientglobalproj",
               "Global proj.",
               MenuRadioButton.Alignment.Horizontal)

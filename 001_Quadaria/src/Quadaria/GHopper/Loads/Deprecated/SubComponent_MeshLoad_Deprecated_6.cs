@@ -217,7 +217,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
       if (loadOrientation_[1])
         orient = LoadOrientation.global;
       else if (loadOrientation_[2])
-        orient = LoadOrientation.global_proj;
+        orient = LoadOrientation.proj;
       else
         orient = LoadOrientation.local;
       var out_ml = new MeshLoad(

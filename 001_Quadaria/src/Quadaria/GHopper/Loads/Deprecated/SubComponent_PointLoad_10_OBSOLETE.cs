@@ -124,11 +124,11 @@ namespace Quadaria.GHopper.Loads.Deprecated
 			Point3 pos = new Point3();
 
 			// Index conversion takes precedence over position conversion.
-			if (GHUtils.convert(source, out index))
+			if (GHUtils.convert(source, ref index))
 			{
 				load = new Quadaria.Loads.PointLoad(index, load_vector, moment_vector, lcase, gh_local.Value);
 			}
-			else if (GHUtils.convert(source, out pos))
+			else if (GHUtils.convert(source, ref pos))
 			{
 				load = new Quadaria.Loads.PointLoad(pos, load_vector, moment_vector, lcase, gh_local.Value);
 			}

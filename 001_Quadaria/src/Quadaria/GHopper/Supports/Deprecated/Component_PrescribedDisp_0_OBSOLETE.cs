@@ -202,24 +202,24 @@ namespace Quadaria.GHopper.Supports.Deprecated
         Support support;
 
         Vector3 v3Trans = ToSynoRo.Convert(input_translation[i].Value);
-        Vector3 v3Rot = ToSynoRo.Convert(input_rotation[i].Value).ToRad();
+        Vector3 v3Rot = Utils.ToRad(1.0) * ToSynoRo.Convert(input_rotation[i].Value);
 
         if (GHUtils.convert(inputIOP, ref index))
           support = new Support(
-            index: index,
-            degOfFreedom: degOfFreedom,
-            localCoosys: Plane3.Default,
-            trans: v3Trans,
-            rot: v3Rot,
-            loadCase: load_cases[i].Value.ToString());
+            index,
+            degOfFreedom,
+            Plane3.Default,
+            v3Trans,
+            v3Rot,
+            load_cases[i].Value.ToString());
         else if (GHUtils.convert(inputIOP, ref point))
           support = new Support(
-            point: point,
-            degOfFreedom: degOfFreedom,
-            localCoosys: Plane3.Default,
-            trans: v3Trans,
-            rot: v3Rot,
-            loadCase: load_cases[i].Value.ToString());
+            point,
+            degOfFreedom,
+            Plane3.Default,
+            v3Trans,
+            v3Rot,
+            load_cases[i].Value.ToString());
         else {
           AddRuntimeMessage(
             GH_RuntimeMessageLevel.Error,

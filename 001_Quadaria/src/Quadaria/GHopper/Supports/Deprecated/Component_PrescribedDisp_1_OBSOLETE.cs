@@ -221,22 +221,22 @@ namespace Quadaria.GHopper.Supports.Deprecated
 			{
 
 				support = new Support(
-					index: index,
-					degOfFreedom: degOfFreedom,
-					localCoosys: ToSynoRo.Convert(pl.Value),
-					trans: v3Trans,
-					rot: v3Rot,
-					loadCase: input_lcase.Value);
+					index,
+					degOfFreedom,
+					ToSynoRo.Convert(pl.Value),
+					v3Trans,
+					v3Rot,
+					input_lcase.Value);
 			}
 			else if (GHUtils.convert(inputIOP, ref point))
 			{
 				support = new Support(
-					point: point,
-					degOfFreedom: degOfFreedom,
-					localCoosys: ToSynoRo.Convert(pl.Value),
-					trans: v3Trans,
-					rot: v3Rot,
-					loadCase: input_lcase.Value);
+					point,
+					degOfFreedom,
+					ToSynoRo.Convert(pl.Value),
+					v3Trans,
+					v3Rot,
+					input_lcase.Value);
 			}
 			else
 			{

@@ -4,6 +4,7 @@ using Grasshopper.Kernel;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Utilities;
 using Rhino.Geometry;
+using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Types;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
@@ -12,7 +13,6 @@ using Quadaria.Geometry;
 using Quadaria.Supports;
 using System.Windows.Forms;
 using static Quadaria.GHopper.Utilities.GHUtils;
-using static Quadaria.GHopper.Utilities.GHIO;
 using static Quadaria.GHopper.Utilities.UIWidgets.ValueListUtils;
 using static Quadaria.GHopper.Geometry.ToRhino;
 using static Quadaria.GHopper.Geometry.ToSynoRo;
@@ -234,10 +234,10 @@ namespace Quadaria.GHopper.Supports.Deprecated
       // point becomes a node-index support.
       if (convert(pos, ref ind)) 
         support = new Support(ind, conditions, 
-                              Convert(ghpln.Value)); 
+                              ToSynoRo.Convert(ghpln.Value)); 
       else if (convert(pos, ref pt)) 
         support = new Support(pt, conditions, 
-                              Convert(ghpln.Value));
+                              ToSynoRo.Convert(ghpln.Value));
       else {
         AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
           $"Support {DA.Iteration}: Input plug 'Pos|Ind':"+
@@ -261,7 +261,7 @@ namespace Quadaria.GHopper.Supports.Deprecated
     ExpandValueLists(object sender, EventArgs e) {
       // Replaces the compact lists on input 2 and re-solves so outputs stay consistent with the
       // new lists.
-      ExpandValueList(this, 2);
+      ExpandValueList(this, 2, GH_ValueListMode.DropDown);
       ExpireSolution(true);
     }
 

@@ -253,7 +253,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
             MessageLevel messLevel = default;
             // The load-case name is checked and may be rewritten; an error level stops the solve
             // before any input is read further.
-            lc = Utils.CheckedLCInput(lc, ref warning, ref messLevel);
+            lc = Utils.CheckedLCInput(lc, out warning, out messLevel);
             switch (messLevel)
             {
                 case MessageLevel.Warning:

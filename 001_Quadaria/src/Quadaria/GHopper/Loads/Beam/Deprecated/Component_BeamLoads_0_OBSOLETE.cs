@@ -61,12 +61,12 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
         protected override void RegisterOutputParams(GH_OutputParamManager pManager)
         {
             // Output 0 is the load list that every sub-component writes with SetDataList(0, ...).
-            _ = pManager.RegisterParam(new Param_Load(),
+            pManager.RegisterParam(new Param_Load(),
                 "Load",
                 "Load",
                 "Load for a structural model.",
                 GH_ParamAccess.list);
-            _ = pManager.Register_StringParam("Debug Info", "Debug Info", "Used to check VS debug");
+            pManager.Register_StringParam("Debug Info", "Debug Info", "Used to check VS debug");
         }
 
         protected override void OnComponentLoaded()

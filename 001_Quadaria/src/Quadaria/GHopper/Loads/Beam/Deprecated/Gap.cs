@@ -124,7 +124,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       MessageLevel reporting = default;
       // An error from the load-case check aborts the solve with no output set; an info message is
       // shown as a remark and the solve continues.
-      loadCase = Utils.CheckedLCInput(loadCase, ref info, ref reporting);
+      loadCase = Utils.CheckedLCInput(loadCase, out info, out reporting);
       switch (reporting)
       {
           case MessageLevel.lmInfo:
@@ -418,7 +418,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       da.GetData(++inputPos, ref loadCase);
       string info = null;
       MessageLevel reporting = default;
-      loadCase = Utils.CheckedLCInput(loadCase, ref info, ref reporting);
+      loadCase = Utils.CheckedLCInput(loadCase, out info, out reporting);
       switch (reporting)
       {
           case MessageLevel.lmInfo:

@@ -165,7 +165,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       List<IGH_Goo> elements = new List<IGH_Goo>();
       // GetElementIds splits the inputs into names and ids, using DefaultID as the fallback.
       var (element_names, element_ids) =
-          da.GetDataList(++inputIndexCounter, elements).GetElementIds(DefaultID, elements);
+          ComponentUtilities.GetElementIds(da.GetDataList(++inputIndexCounter, elements), DefaultID, elements);
 
       string loadcase = DefaultLoadCase;
       da.GetData(++inputIndexCounter, ref loadcase);
