@@ -93,7 +93,7 @@ namespace Quadaria.Utilities
             }
 
             // parse regular expression as a string inside /.../ or &...&
-            Regex reRe = new Regex(@"^([&/])(?<expr>.*)\1?$");
+            Regex reRe = new Regex(@"^([&/])(?<expr>.*?)\1?$");
             if (!reRe.IsMatch(key))
             {
                 regexString = null;
