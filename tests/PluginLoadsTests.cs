@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
+using Quadaria.GHopper.Loads;
+using Quadaria.Joints;
+using Quadaria.Loads;
+using Quadaria.Materials;
+using Quadaria.Models;
+using Quadaria.Supports;
+using Quadaria.Utilities;
+using Rhino.Geometry;
+using Xunit;
+using Point3 = Quadaria.Geometry.Point3;
+
+namespace Quadaria.Tests
+{
+  // A surface load on a mesh: the load component's mesh-load unit makes it, the core assembles it
+  // onto a frame, and Disassemble Mesh-Load gives the point loads of the mesh loads whose load case
+  // its expression matches; the others pass through unchanged.
+  public class PluginLoadsTests
+  {
+    public PluginLoadsTests() => PluginAssembly.Resolve();
+
+    [Fact]
+    public void MeshLoadIsAssembledOntoTheFrameAndDisassembledByLoadCaseExpression()
+    {
+      var corners = new[] { new Point3d(0, 0, 0), new Point3d(2, 0, 0), new Point3d(2, 2, 0), new Point3d(0, 2, 0) };
+      var doc = new GH_Document();
+      var component = new Component_Load();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      component.SwitchUnit("MeshLoad -Const.", false, false);
+      ((GH_PersistentParam<GH_Vector>)component.Params.Input[0]).SetPersistentData(new GH_Vector(new Vector3d(0, 0, -1)));
+      var mesh = new Mesh();
+      foreach (var c in corners) mesh.Vertices.Add(c);
+      mesh.Faces.AddFace(0, 1, 2, 3);
+      ((GH_PersistentParam<GH_Mesh>)component.Params.Input[1]).SetPersistentData(new GH_Mesh(mesh));
+      ((GH_PersistentParam<GH_Point>)component.Params.Input[3]).SetPersistentData(corners.Select(c => new GH_Point(c)));
+      doc.NewSolution(true);
+      var meshLoad = component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
+
+      var frame = Enumerable.Range(0, 4).Select(i => (BuilderElement)new BuilderBeam(
+        new Point3(corners[i].X, corners[i].Y, 0), new Point3(corners[(i + 1) % 4].X, corners[(i + 1) % 4].Y, 0))).ToList();
+      AssembleModel.solve(new List<Point3>(), frame, new List<Support>(), new List<Load> { meshLoad }, new List<CroSec>(),
+        new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
+        out Model model, out _, out _, out _, out MessageLogger _);
+
+      GH_Component Disassemble(string loadCases)
+      {
+        var dis = new Component_DisassembleMeshLoad();
+        dis.CreateAttributes();
+        doc.AddObject(dis, false);
+        ((GH_PersistentParam<GH_Load>)dis.Params.Input[0]).SetPersistentData(new GH_Load(model.mloads[0]));
+        ((GH_PersistentParam<GH_String>)dis.Params.Input[1]).SetPersistentData(new GH_String(loadCases));
+        doc.NewSolution(true);
+        return dis;
+      }
+      List<Load> Output(GH_Component dis, int i) =>
+        dis.Params.Output[i].VolatileData.AllData(true).OfType<GH_Load>().Select(g => g.Value).ToList();
+
+      var matched = Disassemble("/^LC[0-9]$/");
+      var pointLoads = Output(matched, 0).Cast<PointLoad>().ToList();
+      Assert.Equal(4, pointLoads.Count);
+      Assert.All(pointLoads, p => Assert.Equal(UnitsConversionFactory.Conv().PointLoad().toBase(-1.0), p.force.Z, 9));
+      Assert.Empty(Output(matched, 3));
+
+      var other = Disassemble("LC1");
+      Assert.Empty(Output(other, 0));
+      Assert.Same(model.mloads[0], Output(other, 3).Single());
+    }
+  }
+}
