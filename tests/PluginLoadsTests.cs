@@ -71,5 +71,24 @@ namespace Quadaria.Tests
       Assert.Empty(Output(other, 0));
       Assert.Same(model.mloads[0], Output(other, 3).Single());
     }
+
+    // The gravity unit of the load component: a plain load-case name is kept, a bare number is
+    // read as that load case.
+    [Theory]
+    [InlineData("LC2", "LC2")]
+    [InlineData("3", "LC3")]
+    public void GravityUnitMakesAGravityLoadOfTheCheckedLoadCase(string loadCase, string expected)
+    {
+      var doc = new GH_Document();
+      var component = new Component_Load();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      component.SwitchUnit("Gravity", false, false);
+      ((GH_PersistentParam<GH_String>)component.Params.Input[1]).SetPersistentData(new GH_String(loadCase));
+      doc.NewSolution(true);
+      var gravity = (GravityLoad)component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
+      Assert.Equal(expected, gravity.LcName);
+      Assert.Equal(-1, gravity.force.Z, 9);
+    }
   }
 }

@@ -74,11 +74,11 @@ namespace Quadaria.GHopper.Loads
       string runtimeMessage;
       MessageLevel messageLevel;
       loadcase = Quadaria.Utilities.Utils.CheckedLCInput(loadcase, out runtimeMessage, out messageLevel);
-      // MessageLevel.None is handled as an error here: the load-case name was rejected and no load
+      // MessageLevel.Error is handled as an error here: the load-case name was rejected and no load
       // is output.
       switch (messageLevel)
       {
-        case MessageLevel.None:
+        case MessageLevel.Error:
           AddRuntimeMessage(GH_RuntimeMessageLevel.Error, runtimeMessage);
           return;
         case MessageLevel.Warning:

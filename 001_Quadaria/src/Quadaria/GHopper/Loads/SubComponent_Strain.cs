@@ -111,7 +111,7 @@ namespace Quadaria.GHopper.Loads
       lcase = Utils.CheckedLCInput( lcase, out txt, out mLevel );
       switch ( mLevel )
       {
-        case MessageLevel.none:
+        case MessageLevel.Warning:
           AddRuntimeMessage( GH_RuntimeMessageLevel.Warning, txt );
           break;
         case MessageLevel.error:

@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.Loads
       strain_param4 = Utils.CheckedLCInput( strain_param4, out txt, out mLevel );
       switch ( mLevel )
       {
-        case MessageLevel.none:
+        case MessageLevel.Warning:
           AddRuntimeMessage( GH_RuntimeMessageLevel.Warning, txt );
           break;
         case MessageLevel.error:

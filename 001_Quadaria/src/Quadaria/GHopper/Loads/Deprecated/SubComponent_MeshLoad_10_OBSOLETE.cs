@@ -174,11 +174,11 @@ namespace Quadaria.GHopper.Loads.Deprecated
             string msgLC = null;
             MessageLevel msgLCLev = default;
             load_case = Utils.CheckedLCInput(load_case, out msgLC, out msgLCLev);
-            // MessageLevel.None from the checker is handled as a rejected name: an error is
+            // MessageLevel.Error from the checker is handled as a rejected name: an error is
             // reported and no load is produced.
             switch (msgLCLev)
             {
-                case MessageLevel.None:
+                case MessageLevel.Error:
                     {
                         AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgLC);
                         return;

@@ -168,9 +168,9 @@ namespace Quadaria.GHopper.Loads.Deprecated
         string checkedLc = Quadaria.Utilities.Utils.CheckedLCInput(inLc, out string msgCheckLc, out Quadaria.Utilities.MessageLevel levelCheckLc);
         switch (levelCheckLc)
         {
-          // DoNothing is treated as fatal: an error is shown and no load is produced. Warning
+          // Error is treated as fatal: an error is shown and no load is produced. Warning
           // shows the message but still uses the checked name.
-          case Quadaria.Utilities.MessageLevel.DoNothing:
+          case Quadaria.Utilities.MessageLevel.Error:
             AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgCheckLc);
             return;
           case Quadaria.Utilities.MessageLevel.Warning:

@@ -106,9 +106,9 @@ namespace Quadaria.GHopper.Loads.Deprecated
         string s = Quadaria.Utilities.Utils.CheckedLCInput(lcase, out string msgCheckLc, out Quadaria.Utilities.MessageLevel levelCheckLc);
         switch (levelCheckLc)
         {
-          // As in the mesh load, DoNothing ends the solve with an error, and Warning keeps the
+          // As in the mesh load, Error ends the solve with an error, and Warning keeps the
           // checked name.
-          case Quadaria.Utilities.MessageLevel.DoNothing:
+          case Quadaria.Utilities.MessageLevel.Error:
             AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgCheckLc);
             return;
           case Quadaria.Utilities.MessageLevel.Warning:
