@@ -80,7 +80,9 @@ int splitLine(Model& m, int ei, int n) {
   e->ecc[1] = 0;
   e->releases.erase(std::remove_if(e->releases.begin(), e->releases.end(), [](auto& d) { return d.dof >= 6; }),
                     e->releases.end());
-  return m.add(b);
+  // the pieces form a chain from the element on: e, b, then the piece that came after e before
+  e->splitNext = m.add(b);
+  return e->splitNext;
 }
 
 int addNode(Model& m, const Vec3& x) {
@@ -463,13 +465,14 @@ public:
     for (feb::Vertex* v : line.verts) ln.push_back(v->ind);
     std::vector<feb::Joint*> out;
     if (ln.size() < 2) return out;
-    // a rigid spring: far stiffer than the shells around
+    // a rigid spring: far stiffer than the shells around, yet not so far that the bending of thin
+    // shells looks like a mechanism to the solver (its pivots span at most 1e11)
     double rigid = 0;
     for (feb::TriMembrane3D* e : elems) {
       auto* cs = e->surfcs();
       if (cs && cs->material()) rigid = std::max(rigid, cs->material()->young() * std::max(cs->thickness(), 1e-3));
     }
-    rigid = 1e6 * std::max(rigid, 1.0);
+    rigid = 1e3 * std::max(rigid, 1.0);
     std::vector<int> dup(ln.size());
     for (size_t i = 0; i < ln.size(); i++) {
       const Vec3 x = m.nodes[ln[i]]->p;
