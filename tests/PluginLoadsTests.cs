@@ -2,13 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using Quadaria.CrossSections;
-using Quadaria.Elements;
 using Quadaria.GHopper.Loads;
-using Quadaria.Joints;
 using Quadaria.Loads;
-using Quadaria.Materials;
-using Quadaria.Models;
 using Quadaria.Supports;
 using Quadaria.Utilities;
 using Rhino.Geometry;
@@ -42,11 +37,9 @@ namespace Quadaria.Tests
       doc.NewSolution(true);
       var meshLoad = component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
 
-      var frame = Enumerable.Range(0, 4).Select(i => (BuilderElement)new BuilderBeam(
-        new Point3(corners[i].X, corners[i].Y, 0), new Point3(corners[(i + 1) % 4].X, corners[(i + 1) % 4].Y, 0))).ToList();
-      AssembleModel.solve(new List<Point3>(), frame, new List<Support>(), new List<Load> { meshLoad }, new List<CroSec>(),
-        new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
-        out Model model, out _, out _, out _, out MessageLogger _);
+      var frame = Enumerable.Range(0, 4).SelectMany(i => CoreModel.Beams(
+        new Point3(corners[i].X, corners[i].Y, 0), new Point3(corners[(i + 1) % 4].X, corners[(i + 1) % 4].Y, 0), 1)).ToList();
+      var model = CoreModel.Assemble(frame, new List<Support>(), new List<Load> { meshLoad });
 
       GH_Component Disassemble(string loadCases)
       {

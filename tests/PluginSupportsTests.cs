@@ -2,15 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using Quadaria.CrossSections;
-using Quadaria.Elements;
 using Quadaria.GHopper.Supports;
-using Quadaria.Joints;
 using Quadaria.Loads;
-using Quadaria.Materials;
-using Quadaria.Models;
 using Quadaria.Supports;
-using Quadaria.Utilities;
 using Rhino.Geometry;
 using Xunit;
 using Point3 = Quadaria.Geometry.Point3;
@@ -40,14 +34,8 @@ namespace Quadaria.Tests
       doc.NewSolution(true);
       var support = agent.Params.Output[0].VolatileData.AllData(true).OfType<GH_Support>().Single().Value;
 
-      var beams = new List<BuilderElement>
-      {
-        new BuilderBeam(new Point3(0, 0, 0), new Point3(3, 0, 0)),
-        new BuilderBeam(new Point3(3, 0, 0), new Point3(6, 0, 0)),
-      };
-      AssembleModel.solve(new List<Point3>(), beams, new List<Support> { support }, new List<Load>(), new List<CroSec>(),
-        new List<FemMaterial>(), new List<ElemSet>(), new List<Joint>(), 0.005,
-        out Model model, out _, out _, out _, out MessageLogger _);
+      var model = CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), new Point3(6, 0, 0), 2),
+        new List<Support> { support }, new List<Load>());
 
       var supported = model.supports.Select(s => model.nodes[s.node_ind].pos.X).OrderBy(x => x).ToList();
       Assert.Equal(new List<double> { 0, 6 }, supported);
