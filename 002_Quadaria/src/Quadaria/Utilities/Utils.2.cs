@@ -148,7 +148,7 @@ namespace Quadaria.Utilities
 
     /// <summary>
     /// The load-case name a component reads, checked: an empty name is an error; "-1" no longer
-    /// stands for all load cases (a warning); a bare number n becomes "LCn" (a remark).
+    /// stands for all load cases, and a bare number n is read as "LCn" (warnings).
     /// </summary>
     public static string CheckedLCInput(this string lc, out string msg, out MessageLevel level)
     {
@@ -170,7 +170,7 @@ namespace Quadaria.Utilities
       if (name.All(char.IsDigit))
       {
         msg = $"The load case name '{name}' is read as 'LC{name}'.";
-        level = MessageLevel.Remark;
+        level = MessageLevel.Warning;
         return "LC" + name;
       }
       return name;
