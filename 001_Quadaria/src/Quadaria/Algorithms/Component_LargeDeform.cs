@@ -1,12 +1,12 @@
 using System;
-using Rhino.Geometry;
+using Quadaria.Geometry;
 
 using Quadaria.Utilities;
 using Quadaria.Models;
 
 namespace Quadaria.Algorithms
 {
-  public class Component_LargeDeform
+  public class LargeDeform
   {
 
     public static void solve(
@@ -21,7 +21,7 @@ namespace Quadaria.Algorithms
       // The FE model is deep-cloned so form finding leaves in_model's FE model untouched.
       model.deepCloneFEModel();
 
-      feb.FormFinder fb = new feb.FormFinder(model.febmodel, (UInt32)number_of_increments);
+      feb.FormFinder fb = new feb.FormFinder(model.febmodel, number_of_increments);
 
       // A negative target_disp leaves the target deflection unset.
       if (target_disp >= 0)
@@ -38,7 +38,7 @@ namespace Quadaria.Algorithms
       // Node i of the FE model is taken to correspond to model.nodes[i].
       for (int i = 0; i < model.nodes.Count; i++)
       {
-        feb.Node n = model.febmodel.node((UInt32)i);
+        feb.Node n = model.febmodel.node(i);
         model.nodes[i].pos.X = n.x();
         model.nodes[i].pos.Y = n.y();
         model.nodes[i].pos.Z = n.z();
@@ -52,23 +52,19 @@ namespace Quadaria.Algorithms
         // moment alike.
         if (pl.local)
         {
-          feb.Vec3d fv = fb.transformToGlobal(
-            (uint)pl.node_ind,
+          feb.Vec3d fv = fb.transformToGlobal(model.febmodel,
+            pl.node_ind,
             pl.force.X,
             pl.force.Y,
             pl.force.Z);
-          pl.force.X = fv.x();
-          pl.force.Y = fv.y();
-          pl.force.Z = fv.z();
+          pl.force = new Vector3(fv.x(), fv.y(), fv.z());
 
-          feb.Vec3d fm = fb.transformToGlobal(
-            (uint)pl.node_ind,
+          feb.Vec3d fm = fb.transformToGlobal(model.febmodel,
+            pl.node_ind,
             pl.moment.X,
             pl.moment.Y,
             pl.moment.Z);
-          pl.moment.X = fm.x();
-          pl.moment.Y = fm.y();
-          pl.moment.Z = fm.z();
+          pl.moment = new Vector3(fm.x(), fm.y(), fm.z());
         }
       }
       fb.Dispose();

@@ -345,7 +345,7 @@ namespace Quadaria.GHopper.Algorithms
           // The solver receives the total iteration cap, so the change phase runs up to
           // n_mass_iter steps and convergence gets the remaining n_conv_iter; with defaults 10 and
           // 20 the cap is 30. The 0.00001 is a fixed tolerance passed with them, and the model is
-          // both input and ref output, so it is replaced by the optimized one.
+          // both input and out output, so it is replaced by the optimized one.
           BESOBeam.solve(model, 
             elem_ids,
             elem_grp_ids,
@@ -363,11 +363,11 @@ namespace Quadaria.GHopper.Algorithms
             0.00001,
             (double progress) => ReportProgress(Id, progress),
             CancellationToken,
-            ref history,
-            ref model_activation_state,
-            ref weights,
-            ref max_disp,
-            ref model);
+            out history,
+            out model_activation_state,
+            out weights,
+            out max_disp,
+            out model);
         }
         catch (Exception err) 
         {

@@ -139,13 +139,13 @@ namespace Quadaria.GHopper.Algorithms
 
                 try
                 {
-                    // load_factors and model are filled by reference. On success, model is
+                    // load_factors and model are filled as out arguments. On success, model is
                     // replaced by the solver's result, which holds the buckling modes.
                     Quadaria.Algorithms.Buckling.solve(model,
                                                       from_shape_ind, shapes_num,
                                                       lCaseCombiNamesThII,
                                                       max_iter, eps, comb_id,
-                                                     ref load_factors, ref model, ref dettached_lic_msg);
+                                                     out load_factors, out model, out dettached_lic_msg);
                 }
                 catch (Exception ex)
                 {

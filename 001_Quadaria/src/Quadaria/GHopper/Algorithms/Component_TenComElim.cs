@@ -20,7 +20,7 @@ namespace Quadaria.GHopper.Algorithms
 
     public Component_TenComElim() : base(
       Properties.Resources._Tension_or_CompressionEliminator_Quadaria3D_,
-      Properties.Resources._TenComElim + Utilities.StringUtil.EnglishNickname("TenComElim"),
+      Properties.Resources._TenComElim + Quadaria.Utilities.StringUtil.EnglishNickname("TenComElim"),
       Properties.Resources._RemovesElementsUnderAxialTensionOrCompressionByDefaultCompressionMembersWillBeRemoved,
       CategoryName.name(),
       SubCategoryName.algorithms()) {
@@ -82,7 +82,7 @@ namespace Quadaria.GHopper.Algorithms
     protected override void RegisterOutputParams(GH_OutputParamManager pManager) {
       // The unit label is built once, at registration, from the conversion setting active at that
       // time.
-      var uF = Utilities.UnitsConversionFactory.Conv();
+      var uF = Quadaria.Utilities.UnitsConversionFactory.Conv();
       
       pManager.Register_DoubleParam(
         Properties.Resources._MaximumDisplacement,
@@ -128,7 +128,7 @@ namespace Quadaria.GHopper.Algorithms
       }
 
       public override void GetData(IGH_DataAccess DA, GH_ComponentParamServer Params) {
-        var inUF = Utilities.UnitsConversionFactory.Conv();
+        var inUF = Quadaria.Utilities.UnitsConversionFactory.Conv();
         
         GH_Model ghmodel = null;
         // Without a model the remaining inputs are left unread; DoWork then reports the missing
@@ -192,7 +192,7 @@ namespace Quadaria.GHopper.Algorithms
         // may not be set.
         if (Error || CancellationToken.IsCancellationRequested) { return; }
         
-        var uF = Utilities.UnitsConversionFactory.Conv();
+        var uF = Quadaria.Utilities.UnitsConversionFactory.Conv();
         
         // Displacement is stored in internal units and converted only for output, matching the
         // unit shown in the output description.

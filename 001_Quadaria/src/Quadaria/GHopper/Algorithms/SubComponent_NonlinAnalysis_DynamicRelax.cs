@@ -211,12 +211,12 @@ public class SubComponent_NonlinAnalysis_DynamicRelax : SubComponent
             try
             {
                 // The argument order must match the solver's parameter list. The model is passed
-                // by ref so the analysed model can replace the input.
+                // as out argument so the analysed model can replace the input.
                 Quadaria.Algorithms.NonlinAnalyze_DynamicRelax.solve(model, in_n_load_steps, in_n_load_inc, in_max_equi_iter,
-                    in_equi_tol, in_max_limit_iter, in_limit_tol, in_gh_step_size_fac, ref lc_max_disp,
-                    ref lc_elastic_energy,
-                    ref lambdas,
-                    ref info, ref model);
+                    in_equi_tol, in_max_limit_iter, in_limit_tol, in_gh_step_size_fac, out lc_max_disp,
+                    out lc_elastic_energy,
+                    out lambdas,
+                    out info, out model);
             }
             catch (Exception e)
             {

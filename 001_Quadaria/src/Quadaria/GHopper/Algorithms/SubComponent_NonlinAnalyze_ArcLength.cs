@@ -206,8 +206,8 @@ public class SubComponent_NonlinAnalyze_ArcLength : SubComponent
             //// calculate
             try
             {
-                // The output lists and info are filled by reference. The model is also passed by
-                // ref, so the solver may replace it with the analysed model.
+                // The output lists and info are filled as out arguments. The model is one too,
+                // so the solver may replace it with the analysed model.
                 Quadaria.Algorithms.NonlinAnalyze_ArcLength.solve(
                     _model,
                     _inNLoadSteps,
@@ -216,10 +216,10 @@ public class SubComponent_NonlinAnalyze_ArcLength : SubComponent
                     _inTargetEquiIter,
                     _inEquiTol,
                     _inMaxLoadInc,
-                    ref _lcMaxDisp,
-                    ref _lcElasticEnergy,
-                    ref _lambdas,
-                    ref _info, ref _model);
+                    out _lcMaxDisp,
+                    out _lcElasticEnergy,
+                    out _lambdas,
+                    out _info, out _model);
             }
             catch (Exception e)
             {

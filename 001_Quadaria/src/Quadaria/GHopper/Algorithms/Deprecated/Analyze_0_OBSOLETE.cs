@@ -8,6 +8,7 @@ using Quadaria.Models;
 using Grasshopper;
 using Grasshopper.Kernel.Data;
 using Quadaria.GHopper.Utilities;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.GHopper.Algorithms.Deprecated
 {

@@ -191,7 +191,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
         // string. For example, index 2 is passed as "2".
         AnalyzeThII.solve(model, idx_lc_nii.Value.ToString(), rtol.Value, max_iter.Value, nii_lt0.Value,
           out maxDispPerLoadCaseAtNodesAndExtrema, out GperLoadCase, out spercLCase,
-          ref model, out warningMsg);
+          out model, out warningMsg);
 
         // Warnings are reported inside the try block, so they only appear when solve did not
         // throw.

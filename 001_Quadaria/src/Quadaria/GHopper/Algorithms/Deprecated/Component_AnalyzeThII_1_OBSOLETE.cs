@@ -177,7 +177,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
         // produced by the solver.
         AnalyzeThII.solve(model, idx_lc_nii.Value, rtol.Value, max_iter.Value, nii_lt0.Value,
           out maxDispPerLoadCaseAtNodesAndExtrema, out GperLoadCase, out spercLCase,
-          ref model, out warningMsg);
+          out model, out warningMsg);
 
         if (warningMsg != string.Empty)
         {

@@ -144,7 +144,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
           out GPerLoadCase,
           out spercLCase,
           out warningMsg,
-          ref model);
+          out model);
       }
       catch (Exception ex)
       {

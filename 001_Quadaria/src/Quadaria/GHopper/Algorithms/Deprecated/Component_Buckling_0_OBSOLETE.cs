@@ -95,7 +95,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             Quadaria.Models.Model model = ghModel.Value;
             // The license is checked before any inputs are read; an invalid license shows its
             // message as an error and produces no output.
-            var licensed = Licenses.License.license_is_valid(model, out var msg);
+            var licensed = Quadaria.Licenses.License.license_is_valid(model, out var msg);
             if (!licensed)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msg);

@@ -317,20 +317,20 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 Quadaria.Algorithms.Deprecated.OptiCroSecEC3_4_Deprecated.solve(
                   ghm, n_samples: gh_n_samples.Value,
                   elast_design: gh_elast_design.Value,
-                  uls_max_iter: gh_uls_max_iter.Value,
-                  sls_max_iter: gh_sls_max_iter.Value,
+                  gh_uls_max_iter.Value,
+                  gh_sls_max_iter.Value,
                   max_deform: max_deform,
                   target_util: target_util,
-                  element_ids: element_ids,
-                  element_set_ids: named_set_ids,
-                  cross_sections: cs,
-                  print_strategy_path: false,
-                  gammaM0: gammaM0,
-                  gammaM1: gammaM1,
-                  maxDisps: out maxDisps,
-                  elEnergies: out elEnergies,
-                  info: out info,
-                  result_model: out ghm);
+                  element_ids,
+                  named_set_ids,
+                  cs,
+                  false,
+                  gammaM0,
+                  gammaM1,
+                  out maxDisps,
+                  out elEnergies,
+                  out info,
+                  out ghm);
             }
             catch (Exception exc)
             {

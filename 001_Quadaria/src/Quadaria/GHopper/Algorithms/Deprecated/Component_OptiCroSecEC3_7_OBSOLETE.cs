@@ -192,7 +192,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             // ensure license
             string license_msg;
             // Without a valid license the component only warns and produces no output.
-            if (!Licenses.License.license_is_valid(model, out license_msg))
+            if (!Quadaria.Licenses.License.license_is_valid(model, out license_msg))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, license_msg);
                 return;
@@ -288,23 +288,23 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             try
             {
                 Quadaria.Algorithms.OptiCroSecEC3.solve(
-                    model: model,
+                    model,
                     n_samples: nSamples.Value,
                     elast_design: elast_design.Value,
-                    max_iter_ULS: ULSIter.Value,
-                    max_iter_SLS: SLSIter.Value,
-                    max_defo: maxdeform,
-                    dir: null,
+                    ULSIter.Value,
+                    SLSIter.Value,
+                    maxdeform,
+                    null,
                     target_util: target_util,
-                    elemIds: elemIds,
-                    groupIds: groupids,
-                    crosecs: crosecs,
-                    serviceability_design: false,
-                    gammaM0: gammaM0,
-                    gammaM1: gammaM1,
-                    lin_solve: true,
-                    cstrs: out cstrs,
-                    etrs: out etrs,
+                    elemIds,
+                    groupids,
+                    crosecs,
+                    false,
+                    gammaM0,
+                    gammaM1,
+                    true,
+                    out cstrs,
+                    out etrs,
                     out msg, out model);
             }
             catch (Exception e)

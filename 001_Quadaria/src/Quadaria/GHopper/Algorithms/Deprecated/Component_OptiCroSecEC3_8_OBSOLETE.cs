@@ -20,6 +20,8 @@ using Quadaria.Models;
 using Quadaria.Results;
 using Quadaria.Utilities;
 using Rhino.Geometry;
+using Model = Quadaria.Models.Model;
+using License = Quadaria.Licenses.License;
 
 namespace Quadaria.GHopper.Algorithms.Deprecated
 {
@@ -305,7 +307,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
       IReadOnlyList<double> disp_zs = default;
       try
       {
-        // The solver replaces model via ref and writes its info text into idf_msg; disp_ys and
+        // The solver replaces model via out and writes its info text into idf_msg; disp_ys and
         // disp_zs come back as displacements and energy changes.
         OptiCroSecEC3.solve(model,
           gh_n_samples.Value, gh_is_elast_design.Value,
@@ -315,8 +317,8 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
           newCroSecs,
           false,
           gammaM0, gammaM1, frameSway,
-          ref disp_ys, ref disp_zs,
-          ref idf_msg, ref model);
+          out disp_ys, out disp_zs,
+          out idf_msg, out model);
       }
       catch (Exception ex)
       {

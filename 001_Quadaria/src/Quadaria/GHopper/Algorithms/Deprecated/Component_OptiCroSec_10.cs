@@ -380,11 +380,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                     foreach (var in_gh_maxdefo in inGHMaxDeforms)
                     {
                         if (in_gh_maxdefo == null) continue;
-                        if (in_gh_maxdefo.convert(ref maxDeform_tmp))
+                        if (GHUtils.convert(in_gh_maxdefo, ref maxDeform_tmp))
                         {
                             maxDeform = (maxDeform > maxDeform_tmp) ? maxDeform : maxDeform_tmp;
                         }
-                        else if (in_gh_maxdefo.convert(ref maxDeformDir))
+                        else if (GHUtils.convert(in_gh_maxdefo, ref maxDeformDir))
                         {
                             // A direction vector is scaled from centimetres to base units, so its
                             // length carries the admissible displacement along that direction;
@@ -395,13 +395,13 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                                 maxDeformDirs.Add(maxDeformDir);
                             }
                         }
-                        else if (in_gh_maxdefo.convert(ref maxDeformPlane) && maxDeformPlane is Plane3)
+                        else if (GHUtils.convert(in_gh_maxdefo, ref maxDeformPlane) && maxDeformPlane is Plane3)
                         {
                             // A plane is reduced to its normal scaled by the converted distance of
                             // its origin from the world origin, so the plane position encodes the
                             // limit; a plane through the origin yields a zero vector and is
                             // ignored.
-                            Vector3 modDefoPlaneNormal = units.cm().toBase(maxDeformPlane.Origin.Length) * maxDeformPlane.Normal;
+                            Vector3 modDefoPlaneNormal = units.cm().toBase(maxDeformPlane.Origin.DistanceTo(Point3.Origin)) * maxDeformPlane.Normal;
                             if (modDefoPlaneNormal.Length > 0.0)
                             {
                                 maxDeformPlanes.Add(modDefoPlaneNormal);
@@ -504,37 +504,37 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
 
                 try
                 {
-                    // The solver fills the ref outputs (displacements, compliances, failing
+                    // The solver fills the out outputs (displacements, compliances, failing
                     // element lists and the updated model) that SetData later reads.
                     Quadaria.Algorithms.OptiCroSec.solve(
                            model,
-                             n_samples: gh_n_samples.Value,
-                             elastic: ghElastDesign,
-                             lcnamesUtil: lCaseCombiNamesUtil,
-                             lcnamesDisp: lCaseCombiNamesDisp,
-                             lcnamesVirt: lCaseCombiNamesVirt,
-                             maxiterUtil: ghUtilIter,
-                             maxiterDisp: ghDispIter,
-                             maxincsDisp: ghDispIncs,
-                             max_deform: maxDeform,
-                             max_deform_tol: maxDeformTol,
-                             max_deform_dirs: maxDeformDirs,
-                             max_deform_planes: maxDeformPlanes,
-                             target_util: target_util,
-                           target_work: target_work,
-                             elem_ids: elem_ids,
-                             elem_grp_ids: elem_grp_ids,
-                             in_cr_secs: in_crosecs,
+                             gh_n_samples.Value,
+                             ghElastDesign,
+                             lCaseCombiNamesUtil,
+                             lCaseCombiNamesDisp,
+                             lCaseCombiNamesVirt,
+                             ghUtilIter,
+                             ghDispIter,
+                             ghDispIncs,
+                             maxDeform,
+                             maxDeformTol,
+                             maxDeformDirs,
+                             maxDeformPlanes,
+                             target_util,
+                           target_work,
+                             elem_ids,
+                             elem_grp_ids,
+                             in_crosecs,
                              gammaM0: gammaM0,
                              gammaM1: gammaM1,
                              swayFrame: swayFrame,
-                             max_displacements: ref max_displacements,
-                             compliances: ref compliances,
+                             out max_displacements,
+                             compliances: out compliances,
                              messageLogger: messageLogger,
-                             insufficientCSOptiElemsSLS: ref insufficientCSOptiElemsSLS,
-                             insufficientCSOptiElemsULS: ref insufficientCSOptiElemsULS,
-                             unconvergedCSOptiElemsULS: ref unconvergedCSOptiElemsULS,
-                             model_updated: ref outModel
+                             insufficientCSOptiElemsSLS: out insufficientCSOptiElemsSLS,
+                             insufficientCSOptiElemsULS: out insufficientCSOptiElemsULS,
+                             unconvergedCSOptiElemsULS: out unconvergedCSOptiElemsULS,
+                             out outModel
                          );
                 }
                 catch (Exception e)

@@ -26,11 +26,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
 
         public Component_OptiCroSec_Deformation() :
           base(
-              name: " Optimize Deformation (Quadaria3D)",
-              nickname: "OptiDeform",
-              description: "Selects the optimum cross-sections for beams and shells in the model based on the structure's deformation.",
-              category: CategoryName.name(),
-              subCategory: SubCategoryName.algorithms())            
+              " Optimize Deformation (Quadaria3D)",
+              "OptiDeform",
+              "Selects the optimum cross-sections for beams and shells in the model based on the structure's deformation.",
+              CategoryName.name(),
+              SubCategoryName.algorithms())            
         {
             Hidden = true;
         }
@@ -110,7 +110,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             UnitsConversionFactory unitConvFact = UnitsConversionFactory.Conv();
 
             pManager.RegisterParam(
-                paramInstance: new Param_Model(), 
+                new Param_Model(), 
                 name: Properties.Resources._OptimizedModel,
                 nickname: Properties.Resources._Model, 
                 description: Properties.Resources._ModelWithOptimizedCrossSections
@@ -170,7 +170,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_Number(),
                 name: $"Maximum Virtual Work { unitConvFact.kNcm().unitB }",
-                nickname: "MaxWork",
+                nickName: "MaxWork",
                 description: $"Maximum admissible virtual work { unitConvFact.kNcm().unitB } for all load cases under displacement control when superimposed with virtual load states.",
                 access: GH_ParamAccess.item,
                 new GH_Number(DefaultDispTol));
@@ -178,14 +178,14 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
            ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_String(),
                 name: "Load Cases Virtual",
-                nickname: "LCasesVirt",
+                nickName: "LCasesVirt",
                 description: "Names of load case combinations used for controlling displacements via virtual forces. The cross sections get optimized towards unit virtual work under the combination of virtual loads and maximum displacement load cases.",
                 access: GH_ParamAccess.list);
 
             ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_Integer(),
                 name: Properties.Resources._DisplacementIterations,
-                nickname: Properties.Resources._DispIter,
+                nickName: Properties.Resources._DispIter,
                 description: Properties.Resources._MaximumNumberOfIterationsToBeUsedForTheCrossSectionOptimizationWithRespectToTheMaximumAdmissibleDisp,
                 access: GH_ParamAccess.item,
                 new GH_Integer(DefaultMaxIterDisp));
@@ -193,7 +193,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_Integer(),
                 name: "Number of Displacement Increments per Iteration",
-                nickname: "Disp Inc",
+                nickName: "Disp Inc",
                 description: "Number of increments of the distribution of internal forces within each displacement design iteration. Since each increment entails updates of the system-stiffness this is computationally costly. The higher the number of increments within the design iterations the more statically determinate the resulting structure. ",
                 access: GH_ParamAccess.item,
                 new GH_Integer(DefaultMaxIncsDisp));
@@ -201,7 +201,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_Number(),
                 name: "Displacement Tolerance",
-                nickname: "DispTol",
+                nickName: "DispTol",
                 description: "Tolerance for achieving the given maximum displacement. The factor multiplied with the maximum displacement target value gives the maximum allowable deviation for displacement values smaller than the target. The tolerance also applies to virtual load targets.",
                 access: GH_ParamAccess.item,
                 new GH_Number(DefaultDispTol));
@@ -209,7 +209,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_Integer(),
                 name: Properties.Resources._NumberOfSamplePoints,
-                nickname: Properties.Resources._NSamples,
+                nickName: Properties.Resources._NSamples,
                 description: "Number of sample points along beams where the displacements get evaluated and checked against the target displacement.",
                 access: GH_ParamAccess.item,
                 new GH_Integer(ini["EN1993_nSamples"].Like(DefaultNSamples)));
@@ -349,7 +349,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                             // The plane's limit comes from the distance of its origin from the
                             // world origin, scaled onto the plane normal. A plane through the
                             // world origin yields a zero vector and is skipped below.
-                            Vector3 dplanev = unitConv.cm().toBase(dplane.Origin.Length) * dplane.Normal;
+                            Vector3 dplanev = unitConv.cm().toBase(dplane.Origin.DistanceTo(Point3.Origin)) * dplane.Normal;
 
                             if (dplanev.Length > 0)
                                 _maxDeformPlanes.Add(dplanev);

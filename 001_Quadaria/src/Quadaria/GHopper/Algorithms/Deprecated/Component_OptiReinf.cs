@@ -32,11 +32,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
 	public class Component_OptiReinf : GH_AsyncSwitcherComponent
 	{
     public Component_OptiReinf()
-      : base(name: Quadaria.Properties.Resources._OptimizeReinforcement_Quadaria3D_,
-            nickname: Properties.Resources._OptiReinf + StringUtil.EnglishNickname("OptiReinf"),
-            description: Properties.Resources._SelectsOptimumReinforcementForShellsAccordingToTheApproachProposedByMarti_SeeMartiPDimensioningAndDe,
-            category: CategoryName.name(),
-            subCategory: SubCategoryName.algorithms())
+      : base(Quadaria.Properties.Resources._OptimizeReinforcement_Quadaria3D_,
+            Properties.Resources._OptiReinf + StringUtil.EnglishNickname("OptiReinf"),
+            Properties.Resources._SelectsOptimumReinforcementForShellsAccordingToTheApproachProposedByMarti_SeeMartiPDimensioningAndDe,
+            CategoryName.name(),
+            SubCategoryName.algorithms())
     {
       // Hidden keeps the component off the canvas toolbar while still letting old definitions that
       // reference it load.

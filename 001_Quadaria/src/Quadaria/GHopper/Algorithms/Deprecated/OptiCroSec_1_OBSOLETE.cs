@@ -203,7 +203,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
           string msg = default;
           // The first section with no resistance stops the loop, and the sections already
           // collected are still returned.
-          if (crosec.crossSectionHasNoResistance(ref msg))
+          if (crosec.crossSectionHasNoResistance(out msg))
           {
             AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msg);
             break;

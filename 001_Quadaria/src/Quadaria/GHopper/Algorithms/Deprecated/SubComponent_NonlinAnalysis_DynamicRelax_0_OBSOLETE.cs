@@ -22,6 +22,10 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
     {
         #region private fields
         /// <summary>
+        /// The host component holds the model at input and output 0, before the inputs of this unit.
+        /// </summary>
+        private const int inputStartInx = 0, outputStartInx = 0;
+        /// <summary>
         /// Defaults double as the values of unconnected optional inputs, both at registration and
         /// in SolveInstance, so a change here changes both.
         /// </summary>
@@ -71,67 +75,67 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             // register input parameter
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Number of Load-Steps",
-                variableName: "nLoadSteps",
+                "Number of Load-Steps",
+                "nLoadSteps",
                 description: "Number of load-cases which shall act as load-steps. They are added one after the other. The remaining load-cases are then added separately.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_n_load_steps));
+                new GH_Integer(default_n_load_steps));
             // Every setting is optional. A missing value keeps the default that SolveInstance sets
             // before the read.
             unit.Inputs[0].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Number of Load-Increments",
-                variableName: "nLoadIncs",
+                "Number of Load-Increments",
+                "nLoadIncs",
                 description: "Number of increments per load step",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_n_load_inc));
+                new GH_Integer(default_n_load_inc));
             unit.Inputs[1].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Max. Number of Equilibrium Iterations",
-                variableName: "maxEquiIter",
+                "Max. Number of Equilibrium Iterations",
+                "maxEquiIter",
                 description: "Maximum number of equilibrium iterations per load increment",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_max_equi_iter));
+                new GH_Integer(default_max_equi_iter));
             unit.Inputs[2].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Equilibrium Tolerance",
-                variableName: "EquiTol",
+                "Equilibrium Tolerance",
+                "EquiTol",
                 description: "Tolerance for out of balance forces and displacements.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Number(default_equi_tol));
+                new GH_Number(default_equi_tol));
             unit.Inputs[3].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Max. Number of Limit Load Iterations",
-                variableName: "maxLimitIter",
+                "Max. Number of Limit Load Iterations",
+                "maxLimitIter",
                 description: "Maximum number of limit load iterations",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_max_equi_iter));
+                new GH_Integer(default_max_equi_iter));
             unit.Inputs[4].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Limit Load Tolerance",
-                variableName: "LimitTol",
+                "Limit Load Tolerance",
+                "LimitTol",
                 description: "Tolerance for finding load-factors for unstable states or limit displacements.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Number(default_limit_tol));
+                new GH_Number(default_limit_tol));
             unit.Inputs[5].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Step Size Factor",
-                variableName: "StepSizeFac",
+                "Step Size Factor",
+                "StepSizeFac",
                 description: "Step size factor for dynamic relaxation steps.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Number(default_step_size_fac));
+                new GH_Number(default_step_size_fac));
             unit.Inputs[6].Parameter.Optional = true;
         }
 
@@ -222,11 +226,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                  max_limit_iter: max_limit_iter.Value,
                  limit_tol: limit_tol,
                  step_size_fac: step_size_fac,
-                 U: out u,
-                 Fres: out fres,
-                 lin_comb_load_factors: out linCombLoadFactors,
-                 status_info: out statusInfo,
-                 result_model: out ghm);
+                 out u,
+                 out fres,
+                 out linCombLoadFactors,
+                 out statusInfo,
+                 out ghm);
             }
             catch (Exception exc)
             {

@@ -21,6 +21,10 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
     {
         #region private fields
         /// <summary>
+        /// The host component holds the model at input and output 0, before the inputs of this unit.
+        /// </summary>
+        private const int inputStartInx = 0, outputStartInx = 0;
+        /// <summary>
         /// Same defaults as the dynamic relaxation variant except for fewer equilibrium iterations
         /// (50 against 200). There is no step size factor here.
         /// </summary>
@@ -59,58 +63,58 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             // register input parameter
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Number of Load-Steps",
-                variableName: "nLoadSteps",
+                "Number of Load-Steps",
+                "nLoadSteps",
                 description: "Number of load-cases which shall act as load-steps. They are added one after the other. The remaining load-cases are then added separately.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_n_load_steps));
+                new GH_Integer(default_n_load_steps));
             // All six settings are optional. Absent values keep the defaults preset in
             // SolveInstance.
             unit.Inputs[0].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Number of Load-Increments",
-                variableName: "nLoadIncs",
+                "Number of Load-Increments",
+                "nLoadIncs",
                 description: "Number of load increments per step",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_n_load_inc));
+                new GH_Integer(default_n_load_inc));
             unit.Inputs[1].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Integer(),
-                nickName: "Max. Number of Equilibrium Iterations",
-                variableName: "maxEquiIter",
+                "Max. Number of Equilibrium Iterations",
+                "maxEquiIter",
                 description: "Maximum number of equilibrium iterations per load increment",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_max_equi_iter));
+                new GH_Integer(default_max_equi_iter));
             unit.Inputs[2].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Equilibrium Tolerance",
-                variableName: "EquiTol",
+                "Equilibrium Tolerance",
+                "EquiTol",
                 description: "Tolerance for out of balance forces and displacements.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Number(default_equi_tol));
+                new GH_Number(default_equi_tol));
             unit.Inputs[3].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Max. number of Limit Load Iterations",
-                variableName: "maxLimitIter",
+                "Max. number of Limit Load Iterations",
+                "maxLimitIter",
                 description: "Maximum number of limit load iterations",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Integer(default_max_equi_iter));
+                new GH_Integer(default_max_equi_iter));
             unit.Inputs[4].Parameter.Optional = true;
 
             unit.RegisterInputParam(
                 param: new Param_Number(),
-                nickName: "Limit Load Tolerance",
-                variableName: "LimitTol",
+                "Limit Load Tolerance",
+                "LimitTol",
                 description: "Tolerance for finding load-factors for unstable states or limit displacements.",
                 access: GH_ParamAccess.item,
-                default_value: new GH_Number(default_limit_tol));
+                new GH_Number(default_limit_tol));
             unit.Inputs[5].Parameter.Optional = true;
         }
 
@@ -194,11 +198,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                      equi_tol: equi_tol,
                      max_limit_iter: max_limit_iter.Value,
                      limit_tol: limit_tol,
-                     U: out u,
-                     Fres: out fres,
-                     lin_comb_load_factors: out lin_comb_load_factors,
-                     status_info: out status_info,
-                     result_model: out ghm);
+                     out u,
+                     out fres,
+                     out lin_comb_load_factors,
+                     out status_info,
+                     out ghm);
             }
             catch (System.Exception exc)
             {
