@@ -268,6 +268,7 @@ public:
   std::vector<int> nodes;     // model node indexes
   int cs = 0;                 // model cross section index
   int ind_ = -1, id = -1;
+  int splitNext = 0;          // the next piece of this element after splits (api_mapping.cpp), 0 for none
   bool active_ = true, softkilled = false;
   std::vector<AppliedLoad> loads;
   VectReal nII0;
@@ -427,6 +428,7 @@ public:
   std::vector<std::unique_ptr<Element>> elems;
   std::vector<std::unique_ptr<Material>> materials;
   std::vector<std::unique_ptr<ElementCroSec>> crosecs;
+  std::map<const ElementCroSec*, int> assignedCrosecs;  // copies of sections given to elements that the model does not hold
   std::vector<std::unique_ptr<BoundaryCondition>> bcs;
   std::vector<std::unique_ptr<Eccentricity>> eccs;
   std::vector<std::unique_ptr<ShellMesh>> meshes;
