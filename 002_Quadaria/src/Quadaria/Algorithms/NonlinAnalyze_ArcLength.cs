@@ -37,7 +37,7 @@ namespace Quadaria.Algorithms {
                 model.febmodel,
                 n_load_steps, equi_tol, max_equi_iter,
                 target_equi_iter, max_load_inc, ini_load_fac);
-            NonlinAnalyze_DynamicRelax.results(in_model, model, deform, () => deform.solutionInfo(), equi_tol,
+            NonlinAnalyze_NewtonRaph.results(in_model, model, deform, deform.solutionInfo, equi_tol,
                 out lc_max_disp, out lc_elastic_energy, out lambdas, out info);
         }
     }

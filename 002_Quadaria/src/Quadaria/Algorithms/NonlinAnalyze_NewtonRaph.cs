@@ -56,7 +56,19 @@ namespace Quadaria.Algorithms {
                 model.febmodel,
                 n_load_steps, equi_tol, max_equi_iter,
                 n_load_inc, limit_tol, max_limit_iter);
+            results(in_model, model, deform, deform.solutionInfo, equi_tol,
+                out lc_max_disp, out lc_elastic_energy, out lambdas, out info);
+        }
 
+        /// <summary>
+        /// Solves the deformation of the prepared clone, then reads the step table, the load
+        /// factors of the converged steps and, per load case, the peak displacement and elastic
+        /// energy; the other nonlinear analyses share it.
+        /// </summary>
+        internal static void results(Model in_model, Model model, Deform deform,
+                Func<VectSolutionInfo> solutionInfo, double equi_tol,
+                out List<double> lc_max_disp, out List<double> lc_elastic_energy,
+                out List<double> lambdas, out string info) {
             Response response = new Response(deform);
             // Response.update must run before the solution info and displacements are read below.
             Utils.handleError(response.update(), deform);
@@ -64,7 +76,7 @@ namespace Quadaria.Algorithms {
             lambdas = new List<double>();
             info = "    Factor |      Step |      Iter | Disp.Err. | Force Err. \n";
             info += "------------------------------------------------------------\n";
-            foreach (SolutionInfo si in deform.solutionInfo()) {
+            foreach (SolutionInfo si in solutionInfo()) {
                 List<string> entries = new List<string>();
                 entries.Add(si.load_fac.ToString("0.000E+00"));
                 // The step index is zero-based and is shown one-based. With format "#", a value of
