@@ -29,7 +29,17 @@ namespace Quadaria.Algorithms {
                 out string info,
                 out Model model) {
             if (!License.license_is_valid(in_model, out string info_)) throw new Exception(info_);
+            solveLicensed(in_model, n_load_steps, n_load_inc, max_equi_iter, equi_tol, max_limit_iter, limit_tol, step_size_fac,
+                out lc_max_disp, out lc_elastic_energy, out lambdas, out info, out model);
+        }
 
+        /// <summary>
+        /// The analysis that solve runs once the licence check has passed.
+        /// </summary>
+        internal static void solveLicensed(Model in_model, int n_load_steps, int n_load_inc, int max_equi_iter,
+                double equi_tol, int max_limit_iter, double limit_tol, double step_size_fac,
+                out List<double> lc_max_disp, out List<double> lc_elastic_energy, out List<double> lambdas,
+                out string info, out Model model) {
             model = in_model.Clone();
             model.deepCloneFEModel();
             ModelBuilderFEB.AddLoadsAndSupports(model, model.lcActivation);
