@@ -103,9 +103,17 @@ public class AnalyzeThIStep : ICalculationStep
     /// </summary>
     public virtual List<int> LCIndsNII(List<LoadCaseCombination> lcCombinations) => new List<int>();
 
+    /// <summary>
+    /// The feb step of this step's combinations; its load cases are known from here on, as the flows
+    /// of the optimisation read them before they run.
+    /// </summary>
     public feb.CalculationStep febCalculationStep(feb.Model febModel, LoadCaseActivation loadActivation,
         int nInteriorMaxDisplacementSamples)
-        => CreateFebStep(AddFebCombinations(febModel, loadActivation), nInteriorMaxDisplacementSamples);
+    {
+        var step = CreateFebStep(AddFebCombinations(febModel, loadActivation), nInteriorMaxDisplacementSamples);
+        _febLoadCaseInds = step.load_case_inds(febModel).ToList();
+        return step;
+    }
 
     /// <summary>
     /// The feb step that solves the given feb combinations.
