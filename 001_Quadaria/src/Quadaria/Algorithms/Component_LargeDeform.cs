@@ -20,6 +20,8 @@ namespace Quadaria.Algorithms
 
       // The FE model is deep-cloned so form finding leaves in_model's FE model untouched.
       model.deepCloneFEModel();
+      // The FE model gets the loads and supports of the active load cases, as every analysis adds them.
+      ModelBuilderFEB.AddLoadsAndSupports(model, model.lcActivation);
 
       feb.FormFinder fb = new feb.FormFinder(model.febmodel, number_of_increments);
 
