@@ -14,6 +14,7 @@ using Quadaria.Licenses;
 using static feb.MsgHandler;
 using static feb.MSG_CODES;
 using Model = Quadaria.Models.Model;
+using KMesh = Quadaria.Utilities.KMesh;
 
 namespace Quadaria.Algorithms
 {
