@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Quadaria.Algorithms;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.Loads;
 using Quadaria.Models;
+using Quadaria.Supports;
+using Quadaria.Utilities;
 using Xunit;
 using static Quadaria.Tests.CoreModel;
+using Model = Quadaria.Models.Model;
 
 namespace Quadaria.Tests
 {
@@ -63,6 +69,31 @@ namespace Quadaria.Tests
       Assert.Equal(target, maxDisp, 12);
       Assert.Equal(0, formed.nodes[Node(model, tip)].pos.DistanceTo(new Point3(L, 0, -target)), 12);
       Assert.Equal(tip, model.nodes[Node(model, tip)].pos);
+    }
+
+    // BESOShell.solve (the shell BESO component's path): a plate held along one edge and loaded in
+    // its plane at the other keeps the target share of its volume, the faces at the load among
+    // them; the history shows each step's faces, fewer from step to step.
+    [Fact]
+    public void ShellBesoKeepsTheTargetVolumeAndTheLoadedFaces()
+    {
+      const int nx = 8, ny = 4;
+      double L = 2, B = 1;
+      var shells = Plate(nx, ny, (s, t) => new Point3(L * s, B * t, 0), out Mesh3 mesh);
+      var supports = mesh.Vertices.Select(v => Support(v, v.X == 0 ? Fixed : new[] { false, false, true, false, false, false }));
+      var tip = new Point3(L, B / 2, 0);
+      var model = Assemble(shells.Cast<BuilderElement>(), supports, new[] { Load(tip, new Vector3(0, -1, 0)) });
+
+      string info = string.Empty;
+      BESOShell.solve(model, new List<string> { "" }, 30, 0.5, 0.05, 0.02, 3, 1e-4, -1, 1, 1e-4,
+        new List<string>(), ref info, _ => { }, CancellationToken.None,
+        out Model designed, out List<Model> history, out _, out List<double> volumes);
+
+      var kept = ((ModelMembrane)designed.elems[0]).visibleSubelementIds.ToList();
+      Assert.InRange(kept.Count, nx * ny * 2 / 2 - 1, nx * ny * 2 / 2 + 1);
+      Assert.InRange(volumes.Last() / volumes.First(), 0.45, 0.55);
+      Assert.Contains(kept, f => new[] { mesh.Faces[f].A, mesh.Faces[f].B, mesh.Faces[f].C }.Any(v => mesh.Vertices[v].DistanceTo(tip) < 1e-9));
+      Assert.True(((ModelMembrane)history.First().elems[0]).visibleSubelementIds.Count() > kept.Count);
     }
   }
 }

@@ -59,5 +59,25 @@ namespace Quadaria.Tests
     }
 
     public static CroSec_Beam Section(Model model) => (CroSec_Beam)model.elems[0].crosec;
+
+    // a plate of nx by ny squares, each of two triangles, at(s, t) for s, t in [0, 1], as MeshToShell
+    // turns a mesh into shells
+    public static List<BuilderShell> Plate(int nx, int ny, System.Func<double, double, Point3> at, out Mesh3 mesh)
+    {
+      mesh = new Mesh3();
+      for (int i = 0; i <= nx; i++)
+        for (int j = 0; j <= ny; j++)
+          mesh.AddVertex(at((double)i / nx, (double)j / ny));
+      for (int i = 0; i < nx; i++)
+        for (int j = 0; j < ny; j++)
+        {
+          int k = i * (ny + 1) + j;
+          mesh.AddFace(new Face3(k, k + ny + 1, k + ny + 2));
+          mesh.AddFace(new Face3(k, k + ny + 2, k + 1));
+        }
+      MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string>(), new List<System.Drawing.Color>(),
+        new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+      return shells;
+    }
   }
 }

@@ -171,19 +171,7 @@ namespace Quadaria.Tests
     internal static Model PulledPlate()
     {
       const int nx = 8, ny = 4;
-      var mesh = new Mesh3();
-      for (int i = 0; i <= nx; i++)
-        for (int j = 0; j <= ny; j++)
-          mesh.AddVertex(At(L * i / nx, B * j / ny));
-      for (int i = 0; i < nx; i++)
-        for (int j = 0; j < ny; j++)
-        {
-          int k = i * (ny + 1) + j;
-          mesh.AddFace(new Face3(k, k + ny + 1, k + ny + 2));
-          mesh.AddFace(new Face3(k, k + ny + 2, k + 1));
-        }
-      MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string>(), new List<System.Drawing.Color>(),
-        new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+      var shells = CoreModel.Plate(nx, ny, (s, t) => At(L * s, B * t), out _);
       var supports = new List<Support>();
       var loads = new List<Load>();
       for (int j = 0; j <= ny; j++)

@@ -216,8 +216,8 @@ namespace Quadaria.GHopper.Algorithms
                                       n_hist, conv, rmin, rexp, kill_thick,
                                       loadCaseIds, ref info,
                                       (double progress) => ReportProgress(Id, progress),
-                                      CancellationToken, ref model,
-                                      ref model_history, ref c_hist, ref v_hist);
+                                      CancellationToken, out model,
+                                      out model_history, out c_hist, out v_hist);
                 }
                 catch (Exception ex)
                 {

@@ -197,7 +197,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                     model, elemIds, ghMaxIter.Value, ghTargArea.Value,
                     ghER.Value, ghARmax.Value, ghNhist.Value, ghConv.Value,
                     ghRmin.Value, ghRexp.Value, ghKillThick.Value, lcIds,
-                    out info, progress => { }, default(CancellationToken),
+                    ref info, progress => { }, default(CancellationToken),
                     out model, out modelHist, out compHist, out volHist);
             }
             catch (Exception ex)
