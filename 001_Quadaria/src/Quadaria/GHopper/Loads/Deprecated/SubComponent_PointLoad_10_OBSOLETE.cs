@@ -106,9 +106,9 @@ namespace Quadaria.GHopper.Loads.Deprecated
         string s = Quadaria.Utilities.Utils.CheckedLCInput(lcase, out string msgCheckLc, out Quadaria.Utilities.MessageLevel levelCheckLc);
         switch (levelCheckLc)
         {
-          // As in the mesh load, DoNothing ends the solve with an error, and Warning keeps the
+          // As in the mesh load, Error ends the solve with an error, and Warning keeps the
           // checked name.
-          case Quadaria.Utilities.MessageLevel.DoNothing:
+          case Quadaria.Utilities.MessageLevel.Error:
             AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgCheckLc);
             return;
           case Quadaria.Utilities.MessageLevel.Warning:
@@ -124,11 +124,11 @@ namespace Quadaria.GHopper.Loads.Deprecated
 			Point3 pos = new Point3();
 
 			// Index conversion takes precedence over position conversion.
-			if (GHUtils.convert(source, out index))
+			if (GHUtils.convert(source, ref index))
 			{
 				load = new Quadaria.Loads.PointLoad(index, load_vector, moment_vector, lcase, gh_local.Value);
 			}
-			else if (GHUtils.convert(source, out pos))
+			else if (GHUtils.convert(source, ref pos))
 			{
 				load = new Quadaria.Loads.PointLoad(pos, load_vector, moment_vector, lcase, gh_local.Value);
 			}
