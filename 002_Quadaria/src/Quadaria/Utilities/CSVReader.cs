@@ -123,11 +123,11 @@ namespace Quadaria.Utilities {
 
     public void read(string path, int FieldID, bool toUpper, bool removeBlanks) {
       {
-        path = path.ToLower();
+        string key = path.ToLower();
         // Keyed by the lower-cased path, so a second call for the same file, in any letter case,
         // returns without reading and adds no rows.
-        if ( _loaded_tables.ContainsKey(path)) return;
-        _loaded_tables[path] = true;
+        if ( _loaded_tables.ContainsKey(key)) return;
+        _loaded_tables[key] = true;
       }
       // FileShare.ReadWrite lets the file be read while another process still holds it open for
       // writing.
