@@ -17,7 +17,9 @@ namespace Quadaria.Exporters.Speckle
   {
     public static BuilderBeam Convert(SG.Element1D element)
     {
+      // A guid of its own, by which the beam loads of the Speckle model find this beam.
       var quadariaElement = new BuilderBeam(
+        Guid.NewGuid(),
         GeometryImport.ToQuadaria3D(element.baseLine.start),
         GeometryImport.ToQuadaria3D(element.baseLine.end)
       );
@@ -111,11 +113,11 @@ namespace Quadaria.Exporters.Speckle
       if (!string.IsNullOrEmpty(name))
         elementNameList.Add(name);
 
-      // Only Composite turns on composite behaviour; every other property type is handled as a
-      // plain shell.
-      var isComposite = speckleElement2D.property.type switch
+      // Shell and Composite properties give shells with bending stiffness, as the exporter writes
+      // shells; Fabric and the other types give membranes.
+      var isShell = speckleElement2D.property.type switch
       {
-        Objects.Structural.PropertyType2D.Shell => false,
+        Objects.Structural.PropertyType2D.Shell => true,
         Objects.Structural.PropertyType2D.Composite => true,
         _ => false // layered, stress or strain fabric, axi- and planar symmetric are not supported
       };
@@ -127,7 +129,7 @@ namespace Quadaria.Exporters.Speckle
         elementNameList,
         new List<System.Drawing.Color>(),
         croSecs,
-        isComposite,
+        isShell,
         new GuidGenerator(speckleElement2D.GetHashCode()),
         out points,
         out List<BuilderShell> builderShells,
