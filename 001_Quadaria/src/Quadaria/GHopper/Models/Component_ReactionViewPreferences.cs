@@ -4,6 +4,7 @@ using Quadaria.Utilities;
 using Rhino.Geometry;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Quadaria.GHopper.Models
@@ -40,10 +41,22 @@ namespace Quadaria.GHopper.Models
         public const double DefaultThreshold = 0.0;
 
         /// <summary>
-        /// Starts as a one-element list holding the default selection. The same list instance is
-        /// handed to the display in SetPreviewOptions, not a copy.
+        /// Starts with the default selection; 'all' stands for each of the six components (the
+        /// buttons and the display take one component each). The same list instance is handed to
+        /// the display in SetPreviewOptions, not a copy.
         /// </summary>
-        public List<ReactionForcesDisplay> ResultsToDisplay { get; set; } = new List<ReactionForcesDisplay> { DefaultResultsToDisplay };
+        public List<ReactionForcesDisplay> ResultsToDisplay
+        {
+            get => _resultsToDisplay;
+            set => _resultsToDisplay = AllExpanded(value);
+        }
+
+        private List<ReactionForcesDisplay> _resultsToDisplay = AllExpanded(new List<ReactionForcesDisplay> { DefaultResultsToDisplay });
+
+        private static List<ReactionForcesDisplay> AllExpanded(List<ReactionForcesDisplay> results) =>
+            results.Contains(ReactionForcesDisplay.all)
+                ? Enumerable.Range(0, (int)ReactionForcesDisplay.all).Select(i => (ReactionForcesDisplay)i).ToList()
+                : results;
 
         public double AnnotationScale { get; set; } = DefaultAnnotationScale;
 
