@@ -61,8 +61,8 @@ namespace Quadaria.Tests
     public static CroSec_Beam Section(Model model) => (CroSec_Beam)model.elems[0].crosec;
 
     // a plate of nx by ny squares, each of two triangles, at(s, t) for s, t in [0, 1], as MeshToShell
-    // turns a mesh into shells
-    public static List<BuilderShell> Plate(int nx, int ny, System.Func<double, double, Point3> at, out Mesh3 mesh)
+    // turns a mesh into shells (membranes without bending)
+    public static List<BuilderShell> Plate(int nx, int ny, System.Func<double, double, Point3> at, out Mesh3 mesh, bool bending = true)
     {
       mesh = new Mesh3();
       for (int i = 0; i <= nx; i++)
@@ -76,7 +76,7 @@ namespace Quadaria.Tests
           mesh.AddFace(new Face3(k, k + ny + 2, k + 1));
         }
       MeshToShell.solve(new List<Point3>(), new List<Mesh3> { mesh }, 0.005, new List<string>(), new List<System.Drawing.Color>(),
-        new List<CroSec>(), true, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
+        new List<CroSec>(), bending, new GuidGenerator(1), out _, out List<BuilderShell> shells, out _);
       return shells;
     }
   }

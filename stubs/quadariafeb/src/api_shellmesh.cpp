@@ -408,14 +408,15 @@ Vec3 stresses(TriMembrane3D* e, const Surface3DResultants& r, double z) {
   return Vec3(r.n[0], r.n[1], r.n[2]) / t + Vec3(r.m[0], r.m[1], r.m[2]) * 12 * za / (t * t * t);
 }
 
-// curvatures (kxx, kyy, kxy) from the moments and the bending stiffness
+// curvatures (kxx, kyy, kxy) from the moments and the bending stiffness; the stiffness gives the
+// engineering twist 2 kxy
 Vec3 curvatures(TriMembrane3D* e, const Surface3DResultants& r) {
   if (!e->surfcs()) return Vec3::Zero();
   feb::Mat3 A, D;
   e->surfcs()->stiffness(0, A, D);
   Eigen::FullPivLU<feb::Mat3> lu(D);
   if (lu.rank() < 3) return Vec3::Zero();
-  return lu.solve(Vec3(r.m[0], r.m[1], r.m[2]));
+  return lu.solve(Vec3(r.m[0], r.m[1], r.m[2])).cwiseProduct(Vec3(1, 1, 0.5));
 }
 
 // the first (larger) or second principal direction (global, unit) of a symmetric tensor (xx, yy, xy) in the element

@@ -913,6 +913,7 @@ BucklingLength::BucklingLength(const Model& m) {
     const ElementStraightLine* l = line((int)i);
     if (!l) continue;
     double len = l->length();
+    int free = 0;  // ends of the chain held by nothing: a cantilever buckles over twice its length
     for (int end = 0; end < 2; end++) {
       int cur = (int)i, node = l->nodes[end];
       for (size_t guard = 0; guard < ne; guard++) {
@@ -924,7 +925,9 @@ BucklingLength::BucklingLength(const Model& m) {
         node = n->nodes[0] == node ? n->nodes[1] : n->nodes[0];
         cur = next;
       }
+      free += !branch[node] && at[node].size() == 1;
     }
+    if (free == 1) len *= 2;
     y[i] = l->bkl[0] > 0 ? l->bkl[0] : len;
     z[i] = l->bkl[1] > 0 ? l->bkl[1] : len;
     lt[i] = l->bkl[2] > 0 ? l->bkl[2] : len;

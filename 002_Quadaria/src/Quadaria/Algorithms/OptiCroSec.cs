@@ -184,6 +184,48 @@ namespace Quadaria.Algorithms
             out IEnumerable<string> unconvergedCSOptiElemsULS,
             out Models.Model outModel)
         {
+            if (!Licenses.License.license_is_valid(inModel, out string licenseMsg))
+                throw new Exception(licenseMsg);
+            solveLicensed(inModel, nSamples, elastDesign, lCasesUtil, lCasesDisp, lCasesVirt, ulsIter, slsIter, slsIncs,
+                targetDeform, targetDeformTol, targetDeformDirs, targetDeformPlanes, targetUtil, targetWork, elemIds,
+                elemGrpIds, inCrosec, gammaM0, gammaM1, swayFrame, out maxDisplacements, out compliances, messageLogger,
+                out insufficientCSOptiElemsSLS, out insufficientCSOptiElemsULS, out unconvergedCSOptiElemsULS, out outModel);
+        }
+
+        /// <summary>
+        /// The optimisation and the analysis of its result that solve runs once the licence check
+        /// has passed.
+        /// </summary>
+        internal static void solveLicensed(
+            Models.Model inModel,
+            int nSamples,
+            bool elastDesign,
+            IEnumerable<string> lCasesUtil,
+            IEnumerable<string> lCasesDisp,
+            IEnumerable<string> lCasesVirt,
+            int ulsIter,
+            int slsIter,
+            int slsIncs,
+            double targetDeform,
+            double targetDeformTol,
+            List<Vector3> targetDeformDirs,
+            List<Vector3> targetDeformPlanes,
+            double targetUtil,
+            double targetWork,
+            List<string> elemIds,
+            List<string> elemGrpIds,
+            IReadOnlyList<CroSec> inCrosec,
+            double gammaM0,
+            double gammaM1,
+            bool swayFrame,
+            out IReadOnlyList<double> maxDisplacements,
+            out IReadOnlyList<double> compliances,
+            MessageLogger messageLogger,
+            out IEnumerable<string> insufficientCSOptiElemsSLS,
+            out IEnumerable<string> insufficientCSOptiElemsULS,
+            out IEnumerable<string> unconvergedCSOptiElemsULS,
+            out Models.Model outModel)
+        {
             // check input data.
             if (inCrosec.Count == 1)
             {
@@ -413,7 +455,7 @@ namespace Quadaria.Algorithms
                 lCaseCombiNames.Add(lc);
             }
 
-            Analyze.solve(
+            Analyze.solveLicensed(
                 model,
                 lCaseCombiNames,
                 out maxDisplacements,
