@@ -60,10 +60,10 @@ namespace Quadaria.Tests
       Func<Point3, double> S = p => (p - new Point3(0, 0, 0)) * u, T = p => (p - new Point3(0, 0, 0)) * v;
       Func<int, List<Point3>> points = k => lines[k][0].SelectMany(path => path).SelectMany(l => new[] { l.PointAtStart, l.PointAtEnd }).ToList();
       var first = points(0);
-      Assert.All(first, p => Assert.InRange(T(p), 0.68, 0.72));
+      Assert.All(first, p => Assert.Equal(0.7, T(p), 6));
       Assert.Equal(L, first.Max(S) - first.Min(S), 6);
       var second = points(1);
-      Assert.All(second, p => Assert.InRange(S(p), 1.28, 1.32));
+      Assert.All(second, p => Assert.Equal(1.3, S(p), 6));
       Assert.Equal(B, second.Max(T) - second.Min(T), 6);
     }
 

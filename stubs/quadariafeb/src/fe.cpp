@@ -930,17 +930,22 @@ int Model::solve(const VectIndexes& lcs) {
       Kff.setFromTriplets(tf.begin(), tf.end());
       auto solver = std::make_shared<Eigen::SimplicialLDLT<Eigen::SparseMatrix<double>>>(Kff);
       int modes = 0;
+      std::vector<int> pins;  // the dofs whose pivots vanish, one of each mechanism
       if (solver->info() == Eigen::Success && freeDofs.size()) {
         VecX D = solver->vectorD();
         double m = D.cwiseAbs().maxCoeff();
         for (int i = 0; i < D.size(); i++)
-          if (D[i] <= 1e-11 * m) modes++;
+          if (D[i] <= 1e-11 * m) {
+            modes++;
+            pins.push_back(solver->permutationPinv().indices()[i]);
+          }
       } else if (freeDofs.size()) {
         modes = 1;
+        for (int i = 0; i < Kff.rows(); i++) pins.push_back(i);
       }
       if (modes > 0) {
         // pin the mechanisms with weak springs so the remaining structure still gets a solution
-        for (int i = 0; i < Kff.rows(); i++) Kff.coeffRef(i, i) += 1e-9 * dmax;
+        for (int i : pins) Kff.coeffRef(i, i) += 1e-9 * dmax;
         solver = std::make_shared<Eigen::SimplicialLDLT<Eigen::SparseMatrix<double>>>(Kff);
       }
       kinematicModes = std::max(kinematicModes, modes);
