@@ -122,7 +122,8 @@ namespace Quadaria.Tests
 
     // An imperfection load (as the beam load component's imperfection unit makes it) with the bow
     // e0 = L / 300 of a pinned column, kappa0 = 8 e0 / L^2, under second order: the bow acts as
-    // the lateral load q = 8 N e0 / L^2, and the moment at midspan is q / k^2 (sec(kL/2) - 1).
+    // the lateral load q = 8 N e0 / L^2, and the moment at midspan is q / k^2 (sec(kL/2) - 1); the
+    // beams' own moments include the share of that load between their ends.
     [Fact]
     public void BowImperfectionActsAsItsEquivalentLoad()
     {
@@ -143,7 +144,7 @@ namespace Quadaria.Tests
       BeamForces.solve(model, new List<string> { "B" }, new List<Guid>(), "LC0", new List<double> { 0 },
         out _, out var moments, out _, out _, out List<int?> _);
       double k = Math.Sqrt(N / EI), q = 8 * N * e0 / (L * L);
-      Assert.InRange(moments.Max(m => Math.Abs(m[0][0].Y)) / (q / (k * k) * (1 / Math.Cos(k * L / 2) - 1)), 0.99, 1.01);
+      Assert.InRange(moments.Max(m => Math.Abs(m[0][0].Y)) / (q / (k * k) * (1 / Math.Cos(k * L / 2) - 1)), 0.995, 1.005);  // the shear adds 0.2 %
     }
 
     // The buckling lengths that the EC3 check reads (UtilChecker, as the utilisation component

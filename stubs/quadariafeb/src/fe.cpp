@@ -270,6 +270,22 @@ std::vector<LoadOnLine> ElementStraightLine::localLoads(int lc, const Vec3& grav
     auto* l = dynamic_cast<LoadOnLine*>(al.load.get());
     if (!l) continue;
     LoadOnLine c = *l;
+    if (c.kind == LoadOnLine::Imperfection) {
+      // in the results of second order the normal force n turns the bow into the load n kapa along
+      // the element and the inclination into the forces -+ n psi at its ends (dyn.cpp)
+      const VectReal& nII = lc < (int)model->results.size() ? model->results[lc].nII : VectReal();
+      double n = ind_ >= 0 && ind_ < (int)nII.size() ? nII[ind_] * al.fac : 0;
+      LoadOnLine q, a, b;
+      q.vals = {1.0};
+      q.dir = n * Vec3(0, c.kapa0.y(), c.kapa0.z());
+      a.kind = b.kind = LoadOnLine::TransPoint;
+      a.dir = n * Vec3(0, c.eps0.y(), c.eps0.z());
+      b.dir = -a.dir;
+      b.pos = length();
+      q.orient = a.orient = b.orient = LocalOri;
+      if (n != 0) out.insert(out.end(), {q, a, b});
+      continue;
+    }
     if (c.kind == LoadOnLine::Strain) {
       c.eps0 *= al.fac;
       c.kapa0 *= al.fac;
