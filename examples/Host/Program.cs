@@ -118,8 +118,13 @@ namespace Host
 
       var support = Create(server, doc, "Component_Support");
       Set(support?.Params.Input[0], new GH_Point(start));
+      // Dofs: the indexes of the fixed degrees of freedom, all six for a clamped end.
+      (support?.Params.Input.FirstOrDefault(p => p.Name == Quadaria.Properties.Resources._Dofs) as GH_PersistentParam<GH_Integer>)
+        ?.SetPersistentData(Enumerable.Range(0, 6).Select(i => new GH_Integer(i)));
 
+      // The load component shows its inputs once the user picks the type of load from its menu.
       var load = Create(server, doc, "Component_Load");
+      (load as Quadaria.GHopper.Utilities.UIWidgets.GH_SwitcherComponent)?.SwitchUnit("Point", false, false);
       Set(load?.Params.Input.FirstOrDefault(p => p.Type == typeof(GH_Point) || p.Type == typeof(IGH_Goo)), new GH_Point(tip));
       Set(load?.Params.Input.FirstOrDefault(p => p.Type == typeof(GH_Vector)), new GH_Vector(new Vector3d(0, 0, -10)));
 
