@@ -178,9 +178,12 @@ namespace Quadaria.Tests
     // OptiCroSec behind its licence check, with the arguments of the displacement-target
     // optimisation (OptiCroSec_Deformation: no utilisation target): of a family of three tubes the
     // cantilever gets the lightest whose tip deflection P L^3 / (3 E I) (+ P L / (G Az)) stays
-    // within the target.
-    [Fact]
-    public void DisplacementTargetPicksTheLightestStiffEnoughTube()
+    // within the target, given as a length or as a vector along the deflection as long as the
+    // target (the component's direction targets, with no length target).
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void DisplacementTargetPicksTheLightestStiffEnoughTube(bool asVector)
     {
       double L = 2, P = 1;
       var tubes = new[] { 10.0, 20.0, 40.0 }
@@ -193,7 +196,7 @@ namespace Quadaria.Tests
       double target = Math.Sqrt(deflections[0] * deflections[1]);
 
       OptiCroSec.solveLicensed(model, 3, true, new List<string>(), new[] { "LC0" }, new List<string>(), 0, 5, 2,
-        target, 0.01, new List<Vector3>(), new List<Vector3>(), 0.0, 1.0, new List<string> { "B" }, new List<string>(), tubes,
+        asVector ? -1 : target, 0.01, asVector ? new List<Vector3> { new Vector3(0, 0, -target) } : new List<Vector3>(), new List<Vector3>(), 0.0, 1.0, new List<string> { "B" }, new List<string>(), tubes,
         1.0, 1.0, false, out var maxDisp, out _, new MessageLogger(), out _, out _, out _, out Model optimised);
 
       Assert.Equal("T20", optimised.elems[0].crosec.name);

@@ -344,32 +344,40 @@ int CSOptiModelLCC::optimize() {
     e->minSLS = e->chosen;
   }
 
-  // SLS: the members with the most strain energy per weight grow until the displacements meet the target
-  // (and the virtual work of the SLS displacements against the loads of the virtual load cases
-  // meets its target)
+  // SLS: the members with the most strain energy per weight grow until the displacements meet the targets
+  // (the displacement, its part along each direction and in each plane, each as long as the vector that
+  // gives it) and the virtual work of the SLS displacements against the loads of the virtual load cases
+  // meets its target
   double wt = work.empty() ? 0 : work[0];
   bool useWork = virt && wt > 0 && !virt->loadCaseInds(*model).empty();
-  if (sls && (targetDeform > 0 || useWork) && !sls->loadCaseInds(*model).empty()) {
-    std::vector<std::unique_ptr<Vec3dProjector>> owned;
-    std::vector<Vec3dProjector*> projectors;
-    for (const Vec3& d : dirs) {
-      auto* p = new Vec3DProjectorOnVec3d();
-      p->d = d.normalized();
-      owned.emplace_back(p);
-      projectors.push_back(p);
-    }
-    for (const Vec3& n : planes) {
-      auto* p = new Vec3DProjectorOnPlane();
-      p->n = n.normalized();
-      owned.emplace_back(p);
-      projectors.push_back(p);
-    }
+  std::vector<std::unique_ptr<Vec3dProjector>> owned;
+  std::vector<Vec3dProjector*> projectors;
+  VectReal limits;
+  if (targetDeform > 0) {
+    projectors.push_back(nullptr);
+    limits.push_back(targetDeform);
+  }
+  for (const Vec3& d : dirs) {
+    auto* p = new Vec3DProjectorOnVec3d();
+    p->d = d.normalized();
+    owned.emplace_back(p);
+    projectors.push_back(p);
+    limits.push_back(d.norm());
+  }
+  for (const Vec3& n : planes) {
+    auto* p = new Vec3DProjectorOnPlane();
+    p->n = n.normalized();
+    owned.emplace_back(p);
+    projectors.push_back(p);
+    limits.push_back(n.norm());
+  }
+  if (sls && (!limits.empty() || useWork) && !sls->loadCaseInds(*model).empty()) {
     VectIndexes lcs = sls->loadCaseInds(*model);
     auto maxDisp = [&]() {
       sls->tryExecute(&ctx, projectors);
-      double m = 0;
-      for (const auto& v : sls->maxDisp)
-        for (double d : v) m = std::max(m, d);
+      VectReal m(limits.size(), 0.0);
+      for (size_t p = 0; p < limits.size(); p++)
+        for (double d : sls->maxDisp[p]) m[p] = std::max(m[p], d);
       return m;
     };
     auto virtualWork = [&]() {
@@ -380,8 +388,13 @@ int CSOptiModelLCC::optimize() {
         for (int ls : lcs) w = std::max(w, std::abs(model->results[lv].f.dot(model->results[ls].u)));
       return w;
     };
-    double d = maxDisp(), w = virtualWork();
-    auto met = [&]() { return (targetDeform <= 0 || d <= targetDeform * (1 + tol)) && (!useWork || w <= wt * (1 + tol)); };
+    VectReal d = maxDisp();
+    double w = virtualWork();
+    auto met = [&]() {
+      for (size_t p = 0; p < limits.size(); p++)
+        if (d[p] > limits[p] * (1 + tol)) return false;
+      return !useWork || w <= wt * (1 + tol);
+    };
     for (int it = 0; it < slsIter && !met(); it++) {
       std::vector<std::pair<double, CSOptiElement*>> rank;
       for (auto* e : act) {
@@ -404,7 +417,8 @@ int CSOptiModelLCC::optimize() {
       d = maxDisp();
       w = virtualWork();
     }
-    violation = targetDeform > 0 ? std::max(0.0, d - targetDeform) : 0.0;
+    violation = 0;
+    for (size_t p = 0; p < limits.size(); p++) violation += std::max(0.0, d[p] - limits[p]);
     if (!met())
       for (auto* e : act)
         if (e->chosen + 1 >= (int)e->family->items.size()) insufficientSLS.push_back(e);
