@@ -195,8 +195,9 @@ namespace Quadaria.Tests
         + (cs.Az > 0 ? P * L / (cs.material.G12() * cs.Az) : 0)).ToList();
       double target = Math.Sqrt(deflections[0] * deflections[1]);
 
+      var directions = asVector ? new List<Vector3> { new Vector3(0, 0, -target) } : new List<Vector3>();
       OptiCroSec.solveLicensed(model, 3, true, new List<string>(), new[] { "LC0" }, new List<string>(), 0, 5, 2,
-        asVector ? -1 : target, 0.01, asVector ? new List<Vector3> { new Vector3(0, 0, -target) } : new List<Vector3>(), new List<Vector3>(), 0.0, 1.0, new List<string> { "B" }, new List<string>(), tubes,
+        asVector ? -1 : target, 0.01, directions, new List<Vector3>(), 0.0, 1.0, new List<string> { "B" }, new List<string>(), tubes,
         1.0, 1.0, false, out var maxDisp, out _, new MessageLogger(), out _, out _, out _, out Model optimised);
 
       Assert.Equal("T20", optimised.elems[0].crosec.name);
