@@ -619,7 +619,7 @@ namespace Quadaria.Geometry {
             return closest;
         }
 
-        private static Point3 ClosestPointOnTriangle(Point3 p, Point3 a, Point3 b, Point3 c) {
+        internal static Point3 ClosestPointOnTriangle(Point3 p, Point3 a, Point3 b, Point3 c) {
             // Regions of the triangle's Voronoi diagram: corners, edges, then the inside.
             Vector3 ab = b - a, ac = c - a, ap = p - a;
             double d1 = ab * ap, d2 = ac * ap;
