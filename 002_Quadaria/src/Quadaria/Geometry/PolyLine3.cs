@@ -145,5 +145,28 @@ namespace Quadaria.Geometry
         {
             return "{" + string.Join(", ", _points) + "}";
         }
+
+        /// <summary>
+        ///     Drops repeated points and the points at which the polyline turns back along the segment it
+        ///     came by, so that no stretch of it is run through twice.
+        /// </summary>
+        public void RemoveOverlaps(double tolerance = 1e-09)
+        {
+            var kept = new List<Point3>();
+            foreach (var p in _points)
+            {
+                while (kept.Count >= 2)
+                {
+                    Vector3 before = kept[kept.Count - 1] - kept[kept.Count - 2], after = p - kept[kept.Count - 1];
+                    if (before * after >= 0.0 || (before ^ after).Length > tolerance * before.Length * after.Length)
+                        break;
+                    kept.RemoveAt(kept.Count - 1);
+                }
+                if (kept.Count == 0 || kept[kept.Count - 1].DistanceTo(p) > tolerance)
+                    kept.Add(p);
+            }
+            _points.Clear();
+            _points.AddRange(kept);
+        }
     }
 }

@@ -14,5 +14,16 @@ namespace Quadaria.GHopper.Geometry
         }
 
         public Rhino.Geometry.Mesh UnderlyingRhinoMesh { get; }
+
+        /// <summary>
+        /// The brep's faces meshed and joined into one Rhino mesh.
+        /// </summary>
+        public static Rhino.Geometry.Mesh CreateFromBrep(Rhino.Geometry.Brep brep)
+        {
+            var mesh = new Rhino.Geometry.Mesh();
+            foreach (var face in Rhino.Geometry.Mesh.CreateFromBrep(brep, Rhino.Geometry.MeshingParameters.Default))
+                mesh.Append(face);
+            return mesh;
+        }
     }
 }

@@ -7,7 +7,7 @@ using Grasshopper.Kernel.Types;
 
 namespace Grasshopper.Kernel.Special
 {
-  public enum GH_ValueListMode { CheckList, DropDown, Sequence, Cycle, HasItems }
+  public enum GH_ValueListMode { CheckList, DropDown, Sequence, Cycle, HasItems, FOLLOW_INDEX }
 
   public class GH_ValueListItem
   {
