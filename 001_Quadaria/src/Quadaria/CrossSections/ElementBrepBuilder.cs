@@ -83,12 +83,12 @@ namespace Quadaria.CrossSections
                     {
                         new Circle(plane, section.Radius).ToNurbsCurve(),
                         new Circle(plane, section.InnerRadius).ToNurbsCurve()
-                    });
+                    }, tolerance);
                 var outerPlanarBrep = Brep.CreatePlanarBreps(new[]
                 {
                     new Circle(plane2, section.Radius).ToNurbsCurve(),
                     new Circle(plane2, section.InnerRadius).ToNurbsCurve()
-                });
+                }, tolerance);
                 // A failed cap is left out, so the join may return an open or split result.
                 if (innerPlanarBrep!=null && innerPlanarBrep.Length!=0)
                     breps.AddRange(innerPlanarBrep);

@@ -287,7 +287,7 @@ namespace Quadaria.GHopper.Results
       {
         var normals = new List<Quadaria.Geometry.Vector3>();
         foreach (var t in faceIndicesAlongPolyline)
-          normals.Add(Quadaria.Utilities.ToSynoRo.Convert(_info.MeshGroup.elem(t).face().coosys().axis(2)));
+          normals.Add(new Quadaria.Geometry.Vector3(_info.MeshGroup.elem(t).face().coosys().axis(2)));
         result.Add(normals);
       }
 
@@ -305,11 +305,11 @@ namespace Quadaria.GHopper.Results
         var p0 = Quadaria.Geometry.Point3.Unset;
         var col = new feb.VectIndexes();
 
-        foreach (var pi in polyline)
+        foreach (var pi in polyline.Points)
         {
           // The first point of a polyline only seeds p0. Face lookup starts with the second point,
           // once a segment exists.
-          if (p0.IsUnset)
+          if (!p0.IsValid)
           {
             p0 = pi;
           }
@@ -326,7 +326,7 @@ namespace Quadaria.GHopper.Results
             p0 = pi;
             // A segment whose midpoint hits no face adds nothing, so a face list can be shorter
             // than its polyline's segment count.
-            if (!col.IsEmpty)
+            if (col.Count > 0)
               crossedFaces.Add(col.First());
           }
         }

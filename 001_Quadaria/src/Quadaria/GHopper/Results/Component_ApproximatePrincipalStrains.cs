@@ -118,7 +118,7 @@ namespace Quadaria.GHopper.Results
       ApproximatePrincipalStrains.solve(gh_refMdl.Value, 
                                         gh_defMdl.Value, 
                                         pts, scale, 
-                                        ref tens, ref comps);
+                                        out tens, out comps);
 
       // The reference model and input points are passed through so downstream components can pair
       // each vector with its point.

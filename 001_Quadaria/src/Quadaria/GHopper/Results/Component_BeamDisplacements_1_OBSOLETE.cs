@@ -14,7 +14,6 @@ using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
 using Quadaria.Results;
 using Quadaria.Utilities;
-using ids = Quadaria.Results.BeamResultant_Identifier;
 
 namespace Quadaria.GHopper.Results
 {
@@ -100,7 +99,7 @@ namespace Quadaria.GHopper.Results
     {
       // Input 2 is the load-case input; since SolveInstance never fills the list, its value lists
       // receive an empty option list.
-      this.updateValueLists(2, load_case_options);
+      ValueListUtils.updateValueLists(this, 2, load_case_options);
     }
 
     protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
@@ -119,7 +118,7 @@ namespace Quadaria.GHopper.Results
     {
       // Turns the values connected to input 2 into a drop-down list with the stored options, then
       // re-solves so the change takes effect.
-      this.ExpandValueList(2, GH_ValueListMode.DropDown, load_case_options);
+      ValueListUtils.ExpandValueList(this, 2, GH_ValueListMode.DropDown, load_case_options);
       ExpireSolution(true);
     }
   }

@@ -12,7 +12,6 @@ using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Properties;
 using Quadaria.Results;
 using Quadaria.Utilities;
-using ids = Quadaria.Results.BeamArray_Outputs;
 
 namespace Quadaria.GHopper.Results
 {
@@ -108,7 +107,7 @@ namespace Quadaria.GHopper.Results
     {
       // Index 2 is the load-case input; the option list stays empty because SolveInstance never
       // fills it.
-      this.updateValueLists(2, _loadCaseOptions);
+      ValueListUtils.updateValueLists(this, 2, _loadCaseOptions);
     }
 
     protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
@@ -129,7 +128,7 @@ namespace Quadaria.GHopper.Results
     {
       // Converts the sources of the load-case input into a drop-down value list and expires the
       // solution so the component reruns with it.
-      this.ExpandValueList(2, GH_ValueListMode.DropDown, _loadCaseOptions);
+      ValueListUtils.ExpandValueList(this, 2, GH_ValueListMode.DropDown, _loadCaseOptions);
       ExpireSolution(true);
     }
   }

@@ -13,7 +13,6 @@ using Quadaria.Loads.Combination;
 using Quadaria.Properties;
 using Quadaria.Results;
 using Quadaria.Utilities;
-using ids = Quadaria.Results.BeamResultant_Identifier;
 
 namespace Quadaria.GHopper.Results
 {
@@ -114,7 +113,7 @@ namespace Quadaria.GHopper.Results
     {
       // Input 2 is the load-case input; since nothing fills the option list, the refresh passes an
       // empty list.
-      this.updateValueLists(2, _loadCaseOptions);
+      ValueListUtils.updateValueLists(this, 2, _loadCaseOptions);
     }
 
     protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
@@ -135,7 +134,7 @@ namespace Quadaria.GHopper.Results
     {
       // Builds a drop-down value list for the load-case input from the stored options and
       // re-solves at once.
-      this.ExpandValueList(2, GH_ValueListMode.DropDown, _loadCaseOptions);
+      ValueListUtils.ExpandValueList(this, 2, GH_ValueListMode.DropDown, _loadCaseOptions);
       ExpireSolution(true);
     }
   }

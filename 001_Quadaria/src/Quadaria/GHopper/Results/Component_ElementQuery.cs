@@ -117,7 +117,7 @@ namespace Quadaria.GHopper.Results
         protected override void RegisterInputParams(GH_InputParamManager pManager)
         {
             pManager.AddParameter(
-                param: new Param_Model(), 
+                parameter: new Param_Model(), 
                 name: Properties.Resources._Model, 
                 nickname: Properties.Resources._Model, 
                 description: Properties.Resources._ModelFromWhichToQueryTheElements, 

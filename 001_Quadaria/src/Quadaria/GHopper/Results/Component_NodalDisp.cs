@@ -186,7 +186,7 @@ namespace Quadaria.GHopper.Results
                     inGHModel.Value,
                     inputLC,
                     nodeInds.ToList(),
-                    ref trans, ref rot, ref loadcases, ref lcinds, ref pos);
+                    out trans, out rot, out loadcases, out lcinds, out pos);
             }
             catch (Exception ex)
             {
@@ -215,12 +215,12 @@ namespace Quadaria.GHopper.Results
             // governing case.
             var inds_rhino = lcinds.NestedForEach(i => new GH_Integer(i));
 
-            da.SetDataTree(1, trans_rhino.DataTree(path));
-            da.SetDataTree(2, rot_rhino.DataTree(path));
+            da.SetDataTree(1, ToGH.DataTree(trans_rhino, path));
+            da.SetDataTree(2, ToGH.DataTree(rot_rhino, path));
             // Positions are a flat list, unlike the trees above, so they are not grafted under the
             // path.
-            da.SetDataList(3, pos.Values());
-            da.SetDataTree(4, inds_rhino.DataTree(path));
+            da.SetDataList(3, ToGH.Values(pos));
+            da.SetDataTree(4, ToGH.DataTree(inds_rhino, path));
             #endregion
         }
 

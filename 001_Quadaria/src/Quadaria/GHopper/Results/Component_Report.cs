@@ -139,7 +139,7 @@ namespace Quadaria.GHopper.Results
 				}
 				else
 				{
-					currentFilepath = GetDefaultExportLocation(this) + "_CalculationReport.xlsx";
+					currentFilepath = this.GetDefaultExportLocation() + "_CalculationReport.xlsx";
 				}
 				// The Message shows the fallback path on the component, because no wire shows it.
 				Message = currentFilepath;

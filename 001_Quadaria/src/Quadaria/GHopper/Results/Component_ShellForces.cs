@@ -271,8 +271,8 @@ namespace Quadaria.GHopper.Results
 
       List<string> shellIdList;
       List<Guid> shellGuidList;
-      (shellIdList, shellGuidList) = da.GetDataList(1, goos)
-        .GetElementIds(DefaultID,goos);
+      (shellIdList, shellGuidList) = ComponentUtilities.GetElementIds(da.GetDataList(1, goos),
+        DefaultID,goos);
 
 
       // Used as the default. GetData leaves loadCase unchanged when input 2 has no data.
@@ -433,8 +433,8 @@ namespace Quadaria.GHopper.Results
 
       List<string> shellIdList;
       List<Guid> shellGuidList;
-      (shellIdList, shellGuidList) = da.GetDataList(1, goos)
-        .GetElementIds(DefaultID, goos);
+      (shellIdList, shellGuidList) = ComponentUtilities.GetElementIds(da.GetDataList(1, goos),
+        DefaultID, goos);
 
 
       // Defaults to the model's current selection when input 2 is empty. Invisible characters are

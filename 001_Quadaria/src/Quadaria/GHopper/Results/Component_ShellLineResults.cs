@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
+using Grasshopper.Kernel.Special;
 using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.GHopper.Utilities;
 using Grasshopper.Kernel.Parameters;
@@ -152,7 +153,8 @@ namespace Quadaria.GHopper.Results
         {
             ValueListUtils.ExpandValueList(
                 this,
-                1 // 1 refers to loadCaseName -> ValueListMode is applied as default from within ExpandValueList
+                1, // 1 refers to loadCaseName
+                GH_ValueListMode.DropDown
             );
             // Re-solves so the expanded value lists take effect at once.
             ExpireSolution(true);

@@ -377,7 +377,7 @@ namespace Quadaria.GHopper.Results
                 component, 
                 2,
                 _loadCaseOptions,
-                mode:GH_ValueListMode.DropDown
+                list_mode:GH_ValueListMode.DropDown
             );
             base.BeforeSolveInstance(component);
         }

@@ -63,17 +63,17 @@ namespace Quadaria.GHopper.Results
                     TextHeight = (int) TextHeightMenuSlider.Value,
                     ScaleResults =
                     {
-                        [ShellSecResult.DisplX] = _displacementScaleMenuSlider.Value,
-                        [ShellSecResult.DisplY] = _displacementScaleMenuSlider.Value,
-                        [ShellSecResult.DisplZ] = _displacementScaleMenuSlider.Value,
-                        [ShellSecResult.DisplLen] = _displacementScaleMenuSlider.Value,
+                        [ShellSecResult.X] = _displacementScaleMenuSlider.Value,
+                        [ShellSecResult.Y] = _displacementScaleMenuSlider.Value,
+                        [ShellSecResult.Z] = _displacementScaleMenuSlider.Value,
+                        [ShellSecResult.DispLen] = _displacementScaleMenuSlider.Value,
                     },
                     DisplayResults =
                     {
-                        [ShellSecResult.DisplX] = _showXMenuCheckBox.Active,
-                        [ShellSecResult.DisplY] = _showYMenuCheckBox.Active,
-                        [ShellSecResult.DisplZ] = _showZMenuCheckBox.Active,
-                        [ShellSecResult.DisplLen] = _showDisplacementLengthMenuCheckBox.Active,
+                        [ShellSecResult.X] = _showXMenuCheckBox.Active,
+                        [ShellSecResult.Y] = _showYMenuCheckBox.Active,
+                        [ShellSecResult.Z] = _showZMenuCheckBox.Active,
+                        [ShellSecResult.DispLen] = _showDisplacementLengthMenuCheckBox.Active,
                     },
 
                     DisplayAxes = ShowLocalAxesMenuCheckBox.Active,
@@ -166,10 +166,10 @@ namespace Quadaria.GHopper.Results
             {
                 double value = ((MenuSlider) sender).Value;
 
-                DisplayArg.ScaleResults[ShellSecResult.DisplX] = value;
-                DisplayArg.ScaleResults[ShellSecResult.DisplY] = value;
-                DisplayArg.ScaleResults[ShellSecResult.DisplZ] = value;
-                DisplayArg.ScaleResults[ShellSecResult.DisplLen] = value;
+                DisplayArg.ScaleResults[ShellSecResult.X] = value;
+                DisplayArg.ScaleResults[ShellSecResult.Y] = value;
+                DisplayArg.ScaleResults[ShellSecResult.Z] = value;
+                DisplayArg.ScaleResults[ShellSecResult.DispLen] = value;
 
                 ExpireBaseComponentSolution();
             };
@@ -184,7 +184,7 @@ namespace Quadaria.GHopper.Results
             // forces a re-solve so the viewport updates.
             _showXMenuCheckBox.ValueChanged += (sender, args) =>
             {
-                DisplayArg.DisplayResults[ShellSecResult.DisplX] =
+                DisplayArg.DisplayResults[ShellSecResult.X] =
                     ((MenuCheckBox) sender).Active;
                 ExpireBaseComponentSolution();
             };
@@ -197,7 +197,7 @@ namespace Quadaria.GHopper.Results
                 };
             _showYMenuCheckBox.ValueChanged += (sender, args) =>
             {
-                DisplayArg.DisplayResults[ShellSecResult.DisplY] =
+                DisplayArg.DisplayResults[ShellSecResult.Y] =
                     ((MenuCheckBox)sender).Active;
                 ExpireBaseComponentSolution();
             };
@@ -210,7 +210,7 @@ namespace Quadaria.GHopper.Results
                 };
             _showZMenuCheckBox.ValueChanged += (sender, args) =>
             {
-                DisplayArg.DisplayResults[ShellSecResult.DisplZ] =
+                DisplayArg.DisplayResults[ShellSecResult.Z] =
                     ((MenuCheckBox)sender).Active;
                 ExpireBaseComponentSolution();
             };
@@ -223,7 +223,7 @@ namespace Quadaria.GHopper.Results
                 };
             _showDisplacementLengthMenuCheckBox.ValueChanged += (sender, args) =>
             {
-                DisplayArg.DisplayResults[ShellSecResult.DisplLen] =
+                DisplayArg.DisplayResults[ShellSecResult.DispLen] =
                     ((MenuCheckBox)sender).Active;
                 ExpireBaseComponentSolution();
             };
@@ -267,7 +267,7 @@ namespace Quadaria.GHopper.Results
 
             protected override IResultsRetriever CreateResultsRetriever(
                 ShellSectionGeometry shellSectionGeometry,
-                IReadOnlyList<Elements.States.Selectors.IStateSection2DSelector> stateSelectors)
+                IReadOnlyList<Quadaria.Elements.States.Selectors.IStateSection2DSelector> stateSelectors)
             {
                 // The intersection tolerance is read from configuration. If the key is absent,
                 // 1e-12 is used.
@@ -283,13 +283,13 @@ namespace Quadaria.GHopper.Results
                 // Each result is nested three levels deep. The innermost list holds one value per
                 // polyline vertex.
                 List<List<List<double>>> ressx =
-                    state.Results[ShellSecResult.DisplX];
+                    state.Results[ShellSecResult.X];
                 List<List<List<double>>> resxy =
-                    state.Results[ShellSecResult.DisplY];
+                    state.Results[ShellSecResult.Y];
                 List<List<List<double>>> resxz =
-                    state.Results[ShellSecResult.DisplZ];
+                    state.Results[ShellSecResult.Z];
                 List<List<List<double>>> resultant =
-                    state.Results[ShellSecResult.DisplLen];
+                    state.Results[ShellSecResult.DispLen];
 
                 DataTree<double> xTranslationsTree =
                     new DataTree<double>();
@@ -369,15 +369,13 @@ namespace Quadaria.GHopper.Results
                 {
                     multimesh = new List<IMesh>()
                     {
-                        new Mesh3(multimesh) 
-                        {
-                            vertColor = IniConfigData.IniConfig
-                                .Color("beam_cross_section"),
-                        }
+                        new Mesh3(multimesh,
+                            IniConfigData.IniConfig
+                                .Color("beam_cross_section"))
                     };
                 }
 
-                List<GH_Mesh> multimeshOut = multimesh.Values();
+                List<GH_Mesh> multimeshOut = ToGH.Values(multimesh);
 
                 DataTree<GH_Curve> graphCrvsOut = new DataTree<GH_Curve>();
 
@@ -391,7 +389,7 @@ namespace Quadaria.GHopper.Results
                 {
                     GH_Path crvbrP = crvPath.AppendElement(i);
                     for (int j = 0; j < graphCrvs[i].Count; j++)
-                        graphCrvsOut.Add(graphCrvs[i][j].Value(), crvbrP);
+                        graphCrvsOut.Add(ToGH.Value(graphCrvs[i][j]), crvbrP);
                 }
 
                 // Output 3 gets the mesh list and output 4 gets the curve tree. SetResultsData

@@ -73,26 +73,26 @@ namespace Quadaria.GHopper.Results
             // slider moves.
             displayArg.ScaleResults = new Dictionary<ShellSecResult, Double>()
             {
-              {ShellSecResult.Ntt , _forceScaleMenuSlider.Value },
-              {ShellSecResult.Nnn , _forceScaleMenuSlider.Value },
-              {ShellSecResult.Ntn , _forceScaleMenuSlider.Value },
-              {ShellSecResult.Mtt , _momentScaleMenuSlider.Value},
-              {ShellSecResult.Mnn , _momentScaleMenuSlider.Value },
-              {ShellSecResult.Mtn , _momentScaleMenuSlider.Value },
-              {ShellSecResult.Vt , _forceScaleMenuSlider.Value },
-              {ShellSecResult.Vn , _forceScaleMenuSlider.Value }
+              {ShellSecResult.N_tt , _forceScaleMenuSlider.Value },
+              {ShellSecResult.N_nn , _forceScaleMenuSlider.Value },
+              {ShellSecResult.N_tn , _forceScaleMenuSlider.Value },
+              {ShellSecResult.M_tt , _momentScaleMenuSlider.Value},
+              {ShellSecResult.M_nn , _momentScaleMenuSlider.Value },
+              {ShellSecResult.M_tn , _momentScaleMenuSlider.Value },
+              {ShellSecResult.V_t , _forceScaleMenuSlider.Value },
+              {ShellSecResult.V_n , _forceScaleMenuSlider.Value }
             };
 
             displayArg.DisplayResults = new Dictionary<ShellSecResult, Boolean>()
             {
-              {ShellSecResult.Ntt , _showNttMenuCheckBox.Active },
-              {ShellSecResult.Nnn , _showNnnMenuCheckBox.Active },
-              {ShellSecResult.Ntn , _showNtnMenuCheckBox.Active },
-              {ShellSecResult.Mtt , _showMttMenuCheckBox.Active},
-              {ShellSecResult.Mnn , _showMnnMenuCheckBox.Active },
-              {ShellSecResult.Mtn , _showMtnMenuCheckBox.Active },
-              {ShellSecResult.Vt , _showVtMenuCheckBox.Active },
-              {ShellSecResult.Vn , _showVnMenuCheckBox.Active }
+              {ShellSecResult.N_tt , _showNttMenuCheckBox.Active },
+              {ShellSecResult.N_nn , _showNnnMenuCheckBox.Active },
+              {ShellSecResult.N_tn , _showNtnMenuCheckBox.Active },
+              {ShellSecResult.M_tt , _showMttMenuCheckBox.Active},
+              {ShellSecResult.M_nn , _showMnnMenuCheckBox.Active },
+              {ShellSecResult.M_tn , _showMtnMenuCheckBox.Active },
+              {ShellSecResult.V_t , _showVtMenuCheckBox.Active },
+              {ShellSecResult.V_n , _showVnMenuCheckBox.Active }
             };
 
             displayArg.DisplayAxes = ShowLocalAxesMenuCheckBox.Active;
@@ -128,11 +128,11 @@ namespace Quadaria.GHopper.Results
             _forceScaleMenuSlider.ValueChanged += delegate (Object sender, EventArgs args)
             {
                 Double val = (sender as MenuSlider).Value;
-                DisplayArg.ScaleResults[ShellSecResult.Ntt] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Nnn] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Ntn] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Vt] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Vn] = val;
+                DisplayArg.ScaleResults[ShellSecResult.N_tt] = val;
+                DisplayArg.ScaleResults[ShellSecResult.N_nn] = val;
+                DisplayArg.ScaleResults[ShellSecResult.N_tn] = val;
+                DisplayArg.ScaleResults[ShellSecResult.V_t] = val;
+                DisplayArg.ScaleResults[ShellSecResult.V_n] = val;
 
                 ExpireBaseComponentSolution();
             };
@@ -149,9 +149,9 @@ namespace Quadaria.GHopper.Results
             _momentScaleMenuSlider.ValueChanged += delegate (Object sender, EventArgs args)
             {
                 Double val = (sender as MenuSlider).Value;
-                DisplayArg.ScaleResults[ShellSecResult.Mtt] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Mnn] = val;
-                DisplayArg.ScaleResults[ShellSecResult.Mtn] = val;
+                DisplayArg.ScaleResults[ShellSecResult.M_tt] = val;
+                DisplayArg.ScaleResults[ShellSecResult.M_nn] = val;
+                DisplayArg.ScaleResults[ShellSecResult.M_tn] = val;
 
                 ExpireBaseComponentSolution();
             };
@@ -168,7 +168,7 @@ namespace Quadaria.GHopper.Results
 
             _showNttMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Ntt] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.N_tt] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -182,7 +182,7 @@ namespace Quadaria.GHopper.Results
 
             _showNnnMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Nnn] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.N_nn] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -196,7 +196,7 @@ namespace Quadaria.GHopper.Results
 
             _showNtnMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Ntn] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.N_tn] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -211,7 +211,7 @@ namespace Quadaria.GHopper.Results
 
             _showMttMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Mtt] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.M_tt] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -228,7 +228,7 @@ namespace Quadaria.GHopper.Results
 
             _showMnnMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Mnn] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.M_nn] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -242,7 +242,7 @@ namespace Quadaria.GHopper.Results
 
             _showMtnMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Mtn] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.M_tn] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -256,7 +256,7 @@ namespace Quadaria.GHopper.Results
 
             _showVtMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Vt] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.V_t] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -270,7 +270,7 @@ namespace Quadaria.GHopper.Results
 
             _showVnMenuCheckBox.ValueChanged += delegate (Object sender, EventArgs args)
             {
-                DisplayArg.DisplayResults[ShellSecResult.Vn] = (sender as MenuCheckBox).Active;
+                DisplayArg.DisplayResults[ShellSecResult.V_n] = (sender as MenuCheckBox).Active;
 
                 ExpireBaseComponentSolution();
             };
@@ -366,14 +366,14 @@ namespace Quadaria.GHopper.Results
                 var lineMomentConv = cf.LineMoment();
                 var lineLoadConv = cf.LineLoad();
 
-                var NttResult = state.Results[ShellSecResult.Ntt];
-                var NnnResult = state.Results[ShellSecResult.Nnn];
-                var NtnResult = state.Results[ShellSecResult.Ntn];
-                var MttResult = state.Results[ShellSecResult.Mtt];
-                var MnnResult = state.Results[ShellSecResult.Mnn];
-                var MtnResult = state.Results[ShellSecResult.Mtn];
-                var VtResult = state.Results[ShellSecResult.Vt];
-                var VnResult = state.Results[ShellSecResult.Vn];
+                var NttResult = state.Results[ShellSecResult.N_tt];
+                var NnnResult = state.Results[ShellSecResult.N_nn];
+                var NtnResult = state.Results[ShellSecResult.N_tn];
+                var MttResult = state.Results[ShellSecResult.M_tt];
+                var MnnResult = state.Results[ShellSecResult.M_nn];
+                var MtnResult = state.Results[ShellSecResult.M_tn];
+                var VtResult = state.Results[ShellSecResult.V_t];
+                var VnResult = state.Results[ShellSecResult.V_n];
 
                 // Values are converted from internal units to the user's chosen line-load and
                 // line-moment units before output. N and V components use the line-load

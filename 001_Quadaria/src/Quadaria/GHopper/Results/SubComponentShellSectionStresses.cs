@@ -56,21 +56,21 @@ namespace Quadaria.GHopper.Results
           TextHeight = (int) TextHeightMenuSlider.Value,
           ScaleResults =
           {
-            [ShellSecResult.Sig_Tt] = _scaleStressMenuSlider.Value,
-            [ShellSecResult.Sig_Nn] = _scaleStressMenuSlider.Value,
-            [ShellSecResult.Sig_Tn] = _scaleStressMenuSlider.Value,
-            [ShellSecResult.Eps_Tt] = _strainScaleMenuSlider.Value,
-            [ShellSecResult.Eps_Nn] = _strainScaleMenuSlider.Value,
-            [ShellSecResult.Eps_Tn] = _strainScaleMenuSlider.Value
+            [ShellSecResult.Sig_tt] = _scaleStressMenuSlider.Value,
+            [ShellSecResult.Sig_nn] = _scaleStressMenuSlider.Value,
+            [ShellSecResult.Sig_tn] = _scaleStressMenuSlider.Value,
+            [ShellSecResult.Eps_tt] = _strainScaleMenuSlider.Value,
+            [ShellSecResult.Eps_nn] = _strainScaleMenuSlider.Value,
+            [ShellSecResult.Eps_tn] = _strainScaleMenuSlider.Value
           },
           DisplayResults =
           {
-            [ShellSecResult.Sig_Tt] = _showSigTtMenuCheckBox.Active,
-            [ShellSecResult.Sig_Nn] = _showSigNnMenuCheckBox.Active,
-            [ShellSecResult.Sig_Tn] = _showSigTnMenuCheckBox.Active,
-            [ShellSecResult.Eps_Tt] = _showEpsTtMenuCheckBox.Active,
-            [ShellSecResult.Eps_Nn] = _showEpsNnMenuCheckBox.Active,
-            [ShellSecResult.Eps_Tn] = _showEpsTnMenuCheckBox.Active
+            [ShellSecResult.Sig_tt] = _showSigTtMenuCheckBox.Active,
+            [ShellSecResult.Sig_nn] = _showSigNnMenuCheckBox.Active,
+            [ShellSecResult.Sig_tn] = _showSigTnMenuCheckBox.Active,
+            [ShellSecResult.Eps_tt] = _showEpsTtMenuCheckBox.Active,
+            [ShellSecResult.Eps_nn] = _showEpsNnMenuCheckBox.Active,
+            [ShellSecResult.Eps_tn] = _showEpsTnMenuCheckBox.Active
           },
           DisplayAxes = ShowLocalAxesMenuCheckBox.Active,
           ScaleAxes = LocalAxesScaleMenuSlider.Value
@@ -125,9 +125,9 @@ namespace Quadaria.GHopper.Results
 
         var val = ((MenuSlider) sender).Value;
 
-        DisplayArg.ScaleResults[ShellSecResult.Sig_Tt] = val;
-        DisplayArg.ScaleResults[ShellSecResult.Sig_Nn] = val;
-        DisplayArg.ScaleResults[ShellSecResult.Sig_Tn] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Sig_tt] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Sig_nn] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Sig_tn] = val;
 
         // The solution is expired so the view redraws with the new scale.
         ExpireBaseComponentSolution();
@@ -153,9 +153,9 @@ namespace Quadaria.GHopper.Results
 
         var val = ((MenuSlider) sender).Value;
 
-        DisplayArg.ScaleResults[ShellSecResult.Eps_Tt] = val;
-        DisplayArg.ScaleResults[ShellSecResult.Eps_Nn] = val;
-        DisplayArg.ScaleResults[ShellSecResult.Eps_Tn] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Eps_tt] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Eps_nn] = val;
+        DisplayArg.ScaleResults[ShellSecResult.Eps_tn] = val;
 
         ExpireBaseComponentSolution();
       };
@@ -173,7 +173,7 @@ namespace Quadaria.GHopper.Results
 
         _showSigTtMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Sig_Tt] =
+            DisplayArg.DisplayResults[ShellSecResult.Sig_tt] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -192,7 +192,7 @@ namespace Quadaria.GHopper.Results
 
         _showSigNnMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Sig_Nn] =
+            DisplayArg.DisplayResults[ShellSecResult.Sig_nn] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -210,7 +210,7 @@ namespace Quadaria.GHopper.Results
 
         _showSigTnMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Sig_Tn] =
+            DisplayArg.DisplayResults[ShellSecResult.Sig_tn] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -228,7 +228,7 @@ namespace Quadaria.GHopper.Results
 
         _showEpsTtMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Eps_Tt] =
+            DisplayArg.DisplayResults[ShellSecResult.Eps_tt] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -247,7 +247,7 @@ namespace Quadaria.GHopper.Results
 
         _showEpsNnMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Eps_Nn] =
+            DisplayArg.DisplayResults[ShellSecResult.Eps_nn] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -264,7 +264,7 @@ namespace Quadaria.GHopper.Results
 
         _showEpsTnMenuCheckBox.ValueChanged += (sender, args) =>
           {
-            DisplayArg.DisplayResults[ShellSecResult.Eps_Tn] =
+            DisplayArg.DisplayResults[ShellSecResult.Eps_tn] =
               ((MenuCheckBox) sender).Active;
             ExpireBaseComponentSolution();
           };
@@ -427,7 +427,7 @@ namespace Quadaria.GHopper.Results
     #region Create and Set Methods
 
     protected override IResultsRetriever CreateResultsRetriever(ShellSectionGeometry shellSectionGeometry,
-      IReadOnlyList<Elements.States.Selectors.IStateSection2DSelector> stateSelectors)
+      IReadOnlyList<Quadaria.Elements.States.Selectors.IStateSection2DSelector> stateSelectors)
     {
       // Falls back to 1e-12 when the config key is absent.
       var posTol = IniConfigData.IniConfig["shell_section_tol"].Like(1e-12);
@@ -444,12 +444,12 @@ namespace Quadaria.GHopper.Results
 
     protected override void SetResultsData(IGH_DataAccess da, ShellSectionState state)
     {
-      List<List<List<double>>> sig_Tts = state.Results[ShellSecResult.Sig_Tt];
-      List<List<List<double>>> sig_Tns = state.Results[ShellSecResult.Sig_Tn];
-      List<List<List<double>>> sig_Nns = state.Results[ShellSecResult.Sig_Nn];
-      List<List<List<double>>> eps_Tts = state.Results[ShellSecResult.Eps_Tt];
-      List<List<List<double>>> eps_Tns = state.Results[ShellSecResult.Eps_Tn];
-      List<List<List<double>>> eps_Nns = state.Results[ShellSecResult.Eps_Nn];
+      List<List<List<double>>> sig_Tts = state.Results[ShellSecResult.Sig_tt];
+      List<List<List<double>>> sig_Tns = state.Results[ShellSecResult.Sig_tn];
+      List<List<List<double>>> sig_Nns = state.Results[ShellSecResult.Sig_nn];
+      List<List<List<double>>> eps_Tts = state.Results[ShellSecResult.Eps_tt];
+      List<List<List<double>>> eps_Tns = state.Results[ShellSecResult.Eps_tn];
+      List<List<List<double>>> eps_Nns = state.Results[ShellSecResult.Eps_nn];
 
       
       DataTree<double> sig_Tt_GH = new DataTree<double>();

@@ -184,7 +184,7 @@ namespace Quadaria.GHopper.Results
 							sectionShape, axis.PointAtStart, ey, ez,
 							axis.Length, 0.001);
 						int elementSectNumber = model.dp.beam.elementSectNumber;
-						int maxSectLength = model.dp.basic.maxSectLength;
+						double maxSectLength = model.dp.basic.maxSectLength;
 						// The mesh is built from this writer; it is passed by ref, so BuildMesh
 						// may replace it.
 						var deformationWriter = DeformationResultWriter.From(model, modelElementStraightLine, null);

@@ -78,7 +78,7 @@ namespace Quadaria.GHopper.Results
 
 
             // Define units conversion factors.
-            var kuni = Utilities.UnitsConversionFactory.Conv().m();
+            var kuni = Quadaria.Utilities.UnitsConversionFactory.Conv().m();
 
             evalUnit.RegisterInputParam
             (

@@ -145,12 +145,12 @@ public class SubComponent_PrincipalForcesDirs : SubComponent
 		// for that element only.
 		IList<Vector3> n1Vecs = null, n2Vecs = null, m1Vecs = null, m2Vecs = null, auxVecs1 = null, auxVecs2 = null;
 		IList<double> n1Vals = null, n2Vals = null, m1Vals = null, m2Vals = null;
-		foreach (string elemId in from s in elemIds.Values()
+		foreach (string elemId in from s in FromGH.Values(elemIds)
 			select s.RemoveInvisibleChars())
 		{
 			try
 			{
-				PrincipalForcesDirs.solve(model, elemId, selector.LoadCase, ref positions, ref n1Vecs, ref n2Vecs, ref m1Vecs, ref m2Vecs, ref auxVecs1, ref auxVecs2, ref n1Vals, ref n2Vals, ref m1Vals, ref m2Vals);
+				PrincipalForcesDirs.solve(model, elemId, selector.LoadCase, out positions, out n1Vecs, out n2Vecs, out m1Vecs, out m2Vecs, out auxVecs1, out auxVecs2, out n1Vals, out n2Vals, out m1Vals, out m2Vals);
 			}
 			catch (Exception ex)
 			{

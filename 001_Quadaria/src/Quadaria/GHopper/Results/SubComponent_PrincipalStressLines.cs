@@ -220,7 +220,7 @@ namespace Quadaria.GHopper.Results
                     layerPos,
                     lines,
                     maxSectionLength,
-                    dATolerance.ToRad(),
+                    Utils.ToRad(dATolerance),
                     maxIter,
                     resultSelector.LoadCase,
                     (progress) =>

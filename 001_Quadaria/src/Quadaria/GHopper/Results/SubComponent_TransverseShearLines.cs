@@ -204,7 +204,7 @@ namespace Quadaria.GHopper.Results
                     resultSelector.LoadCase,
                     lines,
                     maxSectionLength,
-                    dATolerance.ToRad(),
+                    Utils.ToRad(dATolerance),
                     maxIter,
                     (progress) =>
                     {

@@ -16,6 +16,7 @@ using Quadaria.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using UtilChecker = Quadaria.CroSecChecker.UtilChecker;
 
 namespace Quadaria.GHopper.Results {
     public class SubComponent_UtilizationBeam : SubComponent {
@@ -149,8 +150,8 @@ namespace Quadaria.GHopper.Results {
                     ids,
                     guids,
                     withDetails != DefaultWithDetails,
-                    ref results,
-                    ref msg);
+                    out results,
+                    out msg);
                 // A non-empty message from a finished check is raised as a warning, and all
                 // outputs are still set below.
                 if (msg != string.Empty) {
@@ -185,53 +186,63 @@ namespace Quadaria.GHopper.Results {
             // result.
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util)), path));
             // Stresses come back in kN/cm²; for example 23.5 kN/cm² is 235 N/mm² when the model
             // uses MPa.
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => kN_cm2.toUnit(j.SigMax))).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => kN_cm2.toUnit(j.SigMax))), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => kN_cm2.toUnit(j.SigMin))).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => kN_cm2.toUnit(j.SigMin))), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => kN_cm2.toUnit(j.TauMax))).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => kN_cm2.toUnit(j.TauMax))), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_N)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_N)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_Vy)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_Vy)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_Vz)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_Vz)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_Mt)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_Mt)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_My)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_My)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => j.util_Mz)).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => j.util_Mz)), path));
             da.SetDataTree(
                 oArg++,
-                results.Select(i => i.Select(j => ((LoadComponent)j.loadCase)?.Name ?? "None")).DataTree(path));
+                ToGH.DataTree(results.Select(i => i.Select(j => ((LoadComponent)j.loadCase)?.Name ?? "None")), path));
             // Only the plaintext and JSON detailing values fill the details output; 0 or any other
             // value leaves it unset.
             switch (withDetails) {
                 case (int)Detailing.WithPlaintextDetails:
-                    da.SetDataTree(oArg++, results.Select(i => i.Select(j => j.details)).DataTree(path));
+                    da.SetDataTree(oArg++, ToGH.DataTree(results.Select(i => i.Select(j => j.details)), path));
                     break;
 
                 case (int)Detailing.WithJsonDetails:
-                    da.SetDataTree(oArg++, results.Select(i => i.Select(j => j.ToJson())).DataTree(path));
+                    da.SetDataTree(oArg++, ToGH.DataTree(results.Select(i => i.Select(j => j.ToJson())), path));
                     break;
 
                 default:
                     break;
             }
         }
+    }
+
+    /// <summary>
+    /// The detail levels of the Details input: 1 writes the details as plain text, 2 as JSON.
+    /// </summary>
+    internal enum Detailing
+    {
+        WithoutDetails,
+        WithPlaintextDetails,
+        WithJsonDetails,
     }
 }

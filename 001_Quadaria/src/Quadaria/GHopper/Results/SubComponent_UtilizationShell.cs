@@ -18,6 +18,7 @@ using Quadaria.Models;
 using Quadaria.Properties;
 using Quadaria.Results;
 using Quadaria.Utilities;
+using UtilChecker = Quadaria.CroSecChecker.UtilChecker;
 
 namespace Quadaria.GHopper.Results
 {
@@ -96,7 +97,7 @@ namespace Quadaria.GHopper.Results
     {
       // Input 2 is the load-case input; the list filled in the previous solve feeds its value
       // lists, so options always lag one solve behind the model.
-      component.updateValueLists(2, _loadCaseOptions);
+      ValueListUtils.updateValueLists(component, 2, _loadCaseOptions);
     }
 
     public override void SolveInstance(IGH_DataAccess da, out string msg, out GH_RuntimeMessageLevel level)
@@ -209,19 +210,19 @@ namespace Quadaria.GHopper.Results
       var outTree = da.ParameterTargetPath(indexOut);
 
       da.SetData(indexOut++, new GH_Model(mod));
-      da.SetDataTree(indexOut++, results.Select(i => i.Select(j => j.util)).DataTree(outTree));
+      da.SetDataTree(indexOut++, ToGH.DataTree(results.Select(i => i.Select(j => j.util)), outTree));
       // A result without a governing load case is shown as "None" so the trees keep the same item
       // count as the utilization tree.
-      da.SetDataTree(indexOut++, results.Select(i => i.Select(j => j.loadCase?.Name ?? "None")).DataTree(outTree));
+      da.SetDataTree(indexOut++, ToGH.DataTree(results.Select(i => i.Select(j => j.loadCase?.Name ?? "None")), outTree));
       // Only one detail output is written, and its index follows the three fixed outputs, so the
       // order of SetData calls must match the registered outputs.
       switch (withDetailed)
       {
         case 1:
-          da.SetDataTree(indexOut++, results.Select(i => i.Select(j => j.details)).DataTree(outTree));
+          da.SetDataTree(indexOut++, ToGH.DataTree(results.Select(i => i.Select(j => j.details)), outTree));
           break;
         case 2:
-          da.SetDataTree(indexOut++, results.Select(i => i.Select(j => j.ToJson())).DataTree(outTree));
+          da.SetDataTree(indexOut++, ToGH.DataTree(results.Select(i => i.Select(j => j.ToJson())), outTree));
           break;
       }
 

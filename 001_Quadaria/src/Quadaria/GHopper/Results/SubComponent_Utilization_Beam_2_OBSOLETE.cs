@@ -71,103 +71,103 @@ namespace Quadaria.GHopper.Results
             // Optional flags are set by position, so Inputs[0] to Inputs[4] must follow this
             // registration order.
             Beam.RegisterInputParam(
-                paramGH: new Param_Integer(),
-                struct_name: "Number of sample points",
-                name: "nSamples",
+                param: new Param_Integer(),
+                name: "Number of sample points",
+                nickName: "nSamples",
                 description: "Number of sample points where cross section forces and resistance " +
                 "are compared for cross section design.",
                 access: GH_ParamAccess.item,
-                preSetValue: new GH_Integer(default_n_samples));
+                defaultValue: new GH_Integer(default_n_samples));
             Beam.Inputs[0].Parameter.Optional = true;
 
             Beam.RegisterInputParam(
-                paramGH: new Param_Boolean(),
-                struct_name: "Elastic design",
-                name: "Elast",
+                param: new Param_Boolean(),
+                name: "Elastic design",
+                nickName: "Elast",
                 description: "true: elastic cross section design utilization; false: plastic cross section "+
                 "design utilization for beams. Default: true.",
                 access: GH_ParamAccess.item,
-                preSetValue: new GH_Boolean(DefaultElasticDesign));
+                defaultValue: new GH_Boolean(DefaultElasticDesign));
             Beam.Inputs[1].Parameter.Optional = true;
 
             Beam.RegisterInputParam(
-                paramGH: new Param_Number(),
-                struct_name: "gammaM0",
+                param: new Param_Number(),
                 name: "gammaM0",
+                nickName: "gammaM0",
                 description: "Material safety factor in case that buckling does not lead to failure.",
                 access: GH_ParamAccess.item,
-                preSetValue: new GH_Number(DefaultGammaM0));
+                defaultValue: new GH_Number(DefaultGammaM0));
             Beam.Inputs[2].Parameter.Optional = true;
 
             Beam.RegisterInputParam(
-                paramGH: new Param_Number(),
-                struct_name: "gammaM1",
+                param: new Param_Number(),
                 name: "gammaM1",
+                nickName: "gammaM1",
                 description: "Material safety factor in case that buckling leads to failure.",
                 access: GH_ParamAccess.item,
-                preSetValue: new GH_Number(DefaultGammaM1));
+                defaultValue: new GH_Number(DefaultGammaM1));
             Beam.Inputs[3].Parameter.Optional = true;
 
             Beam.RegisterInputParam(
-                paramGH: new Param_Boolean(),
-                struct_name: "With details?",
-                name: "Details?",
+                param: new Param_Boolean(),
+                name: "With details?",
+                nickName: "Details?",
                 description: "If true details regarding intermediate results are output at 'Details'.",
                 access: GH_ParamAccess.item,
-                preSetValue: new GH_Boolean(default_with_details));
+                defaultValue: new GH_Boolean(default_with_details));
             Beam.Inputs[4].Parameter.Optional = true;
 
             var nPkN_cm2 = UnitsConversionFactory.Conv().kN_cm2();
             // All stress outputs share this kN/cm² conversion so their labels match the values
             // reported.
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "sig-max " + nPkN_cm2.unitB, 
-                nick_name:"sig-max", 
+                nickName:"sig-max", 
                 description: "Maximum axial normal stress " + nPkN_cm2.unitB + " calculated from sig = N/A +- My/Wy +- Mz/Wz.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "sig-min " + nPkN_cm2.unitB, 
-                nick_name: "sig-min", 
+                nickName: "sig-min", 
                 description: "Minimum axial normal stress " + nPkN_cm2.unitB + " calculated from sig = N/A +- My/Wy +- Mz/Wz.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "tau-max " + nPkN_cm2.unitB, 
-                nick_name: "tau-max", 
+                nickName: "tau-max", 
                 description: "Maximum absolute shear stress "+nPkN_cm2.unitB+" including torsion and shear in local Y- or Z-direction.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "Util-N", 
-                nick_name: "Util-N", 
+                nickName: "Util-N", 
                 description: "Contribution of axial force to the total utilization.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "Util-Vy", 
-                nick_name: "Util-Vy", 
+                nickName: "Util-Vy", 
                 description: "Ratio between governing and ultimate shear force in Y-direction.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "Util-Vz", 
-                nick_name: "Util-Vz", 
+                nickName: "Util-Vz", 
                 description: "Ratio between governing and ultimate shear force in Z-direction.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), name: "Util-Mt", 
-                nick_name: "Util-Mt", 
+                param: new Param_Number(), name: "Util-Mt", 
+                nickName: "Util-Mt", 
                 description: "Ratio between governing and ultimate torsional moment.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "Util-My", 
-                nick_name: "Util-My", 
+                nickName: "Util-My", 
                 description: "Contribution of bending moment about to local Y-axis to the total utilization.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_Number(), 
+                param: new Param_Number(), 
                 name: "Util-Mz", 
-                nick_name: "Util-Mz", 
+                nickName: "Util-Mz", 
                 description: "Contribution of bending moment about to local Z-axis to the total utilization.");
             Beam.RegisterOutputParam(
-                paramGH: new Param_String(), 
+                param: new Param_String(), 
                 name: "Details", 
-                nick_name: "Details", 
+                nickName: "Details", 
                 description: "Intermediate values of the design calculations.");
         }
 
@@ -178,10 +178,10 @@ namespace Quadaria.GHopper.Results
             const GH_ValueListMode GH_VALUELIST_MODE_MULTI_SELECT = GH_ValueListMode.CheckList;
             ValueListUtils.updateValueLists(
                 component: component, 
-                input_i: 2, 
-                optionStringList: this._loadCaseOptions, 
-                optionEnumType: null,
-                listMode: GH_VALUELIST_MODE_MULTI_SELECT);
+                input_ind: 2, 
+                names: this._loadCaseOptions, 
+                values: null,
+                list_mode: GH_VALUELIST_MODE_MULTI_SELECT);
         }
 
         public override void SolveInstance(IGH_DataAccess da, out string msg, out GH_RuntimeMessageLevel level)
@@ -308,11 +308,11 @@ namespace Quadaria.GHopper.Results
             // Only the governing item per beam is passed in, so each output list has one value per
             // beam.
             res.addItems(
-                coord_items: maxUtils,
+                items: maxUtils,
                 with_details: with_details,
-                n_load_cases: 0,
-                n_checks: out int n_check,
-                message: out msg);
+                max_n_crosec_4: 0,
+                n_crosec_4: out int n_check,
+                msg: out msg);
 
             // assign output
             da.SetData(0, new GH_Model(quadariaModel));

@@ -91,7 +91,7 @@ namespace Quadaria.GHopper.Results.Deprecated
         protected override void BeforeSolveInstance()
         {
             ValueListUtils.updateValueLists(this, 2, _loadCaseOptions,
-                mode: GH_ValueListMode.DropDown);
+                list_mode: GH_ValueListMode.DropDown);
         }
 
         protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)

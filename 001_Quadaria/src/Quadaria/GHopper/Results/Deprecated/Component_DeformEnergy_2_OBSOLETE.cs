@@ -1,6 +1,7 @@
 using Grasshopper.Kernel;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
+using Quadaria.Utilities;
 using System;
 
 namespace Quadaria.GHopper.Results.Deprecated

@@ -58,7 +58,7 @@ namespace Quadaria.GHopper.Results.Deprecated
     protected override void RegisterInputParams(GH_InputParamManager pManager)
     {
       pManager.AddParameter(
-        param: new Param_Model(),
+        parameter: new Param_Model(),
         name: "Analyzed model",
         nickname: "Model",
         description: "Model with calculated displacements",
@@ -84,7 +84,7 @@ namespace Quadaria.GHopper.Results.Deprecated
     protected override void RegisterOutputParams(GH_OutputParamManager pManager)
     {
       pManager.RegisterParam(
-        param: new Param_Model(),
+        parameter: new Param_Model(),
         name: "Analyzed model",
         nickname: "Model",
         description: "Model with calculated displacements");

@@ -63,7 +63,7 @@ namespace Quadaria.GHopper.Results.Deprecated
     protected override void RegisterInputParams(GH_InputParamManager pManager)
     {
       pManager.AddParameter(
-        param: new Param_Model(), name: "Analyzed model", nickname: "Model",
+        parameter: new Param_Model(), name: "Analyzed model", nickname: "Model",
         description: "Model with calculated displacements", access: GH_ParamAccess.item);
       pManager.AddGenericParameter(
         "Elem identifiers", "ElemIds",
@@ -83,7 +83,7 @@ namespace Quadaria.GHopper.Results.Deprecated
     protected override void RegisterOutputParams(GH_OutputParamManager pManager)
     {
       pManager.RegisterParam(
-        param: new Param_Model(),
+        parameter: new Param_Model(),
         name: "Analyzed model",
         nickname: "Model",
         description: "Model with calculated displacements");

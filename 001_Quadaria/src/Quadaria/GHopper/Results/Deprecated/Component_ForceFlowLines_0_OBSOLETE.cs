@@ -16,7 +16,6 @@ using Quadaria.Results;
 using Quadaria.Utilities;
 using static Quadaria.GHopper.Utilities.GHUtils;
 using Rhino.Geometry;
-using static Quadaria.Results.MeshFlowLines;
 using feb;
 
 namespace Quadaria.GHopper.Results.Deprecated
@@ -223,13 +222,13 @@ namespace Quadaria.GHopper.Results.Deprecated
         // Without one, load case 0 is used with a scale of 0.
         if (model.dp.StateSelectorSet.StateElement2DSelector.febLoadCaseIndex != null)
         {
-          nodDispl = tsMesh.nodalVectorResult(model.febmodel, SurfaceResultTag.nv_disp,
+          nodDispl = tsMesh.nodalVectorResult(model.febmodel, SurfaceResultTag.displaced_position,
             model.dp.StateSelectorSet.StateElement2DSelector.febLoadCaseIndex.Value, model.dp.basic.DisplacementScale);
         }
         else
         {
           nodDispl = tsMesh.nodalVectorResult(model.febmodel,
-                    SurfaceResultTag.nv_disp, 0, 0);
+                    SurfaceResultTag.displaced_position, 0, 0);
         }
         TriStream ts = new TriStream(tsMesh.mesh(), nodDispl, count, 1e-8, dAtol);
         // Nodal flow directions are added only when a load case is selected. Otherwise the tracer

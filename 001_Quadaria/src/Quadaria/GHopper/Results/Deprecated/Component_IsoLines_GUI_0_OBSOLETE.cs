@@ -192,10 +192,10 @@ namespace Quadaria.GHopper.Results.Deprecated
       List<feb.SurfaceResultTag> iso_property = new List<feb.SurfaceResultTag>();
       // Exactly one tag is added only if at least one flag is true. With all four false the list
       // stays empty and iso_property[0] below throws.
-      if (_sig1) { iso_property.Add(feb.SurfaceResultTag.ns_princ_m); }
-      else if (_sig2) { iso_property.Add(feb.SurfaceResultTag.ns_princ_n); }
-      else if (_util) { iso_property.Add(feb.SurfaceResultTag.ns_util); }
-      else if (_disp) { iso_property.Add(feb.SurfaceResultTag.ns_disp); }
+      if (_sig1) { iso_property.Add(feb.SurfaceResultTag.sig1); }
+      else if (_sig2) { iso_property.Add(feb.SurfaceResultTag.sig2); }
+      else if (_util) { iso_property.Add(feb.SurfaceResultTag.util); }
+      else if (_disp) { iso_property.Add(feb.SurfaceResultTag.disp); }
 
       List<List<List<List<PolyLine3>>>> isos;
       List<List<List<double>>> vals;
@@ -230,11 +230,11 @@ namespace Quadaria.GHopper.Results.Deprecated
       UnitConversion m_toUnit = m_un;
       // Stress tags are shown in kN/cm², displacement in metres, and utilisation stays unitless.
       feb.SurfaceResultTag r = iso_property[i];
-      if (r == feb.SurfaceResultTag.ns_princ_m || r == feb.SurfaceResultTag.ns_princ_n)
+      if (r == feb.SurfaceResultTag.sig1 || r == feb.SurfaceResultTag.sig2)
       {
         m_toUnit = m_cm2_kN;
       }
-      else if (r == feb.SurfaceResultTag.ns_disp)
+      else if (r == feb.SurfaceResultTag.disp)
       {
         m_toUnit = m_m;
       }

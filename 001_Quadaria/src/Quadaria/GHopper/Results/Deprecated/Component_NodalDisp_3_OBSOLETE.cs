@@ -199,11 +199,11 @@ namespace Quadaria.GHopper.Results.Deprecated
                     gh_model.Value,
                     lcstring,
                     nodeinds.ToList(),
-                    ref loaddisps,
-                    ref loadrots,
-                    ref govLoadCases,
-                    ref govLoadCaseIndexes,
-                    ref displaypts);
+                    out loaddisps,
+                    out loadrots,
+                    out govLoadCases,
+                    out govLoadCaseIndexes,
+                    out displaypts);
             }
             catch (Exception ex)
             {

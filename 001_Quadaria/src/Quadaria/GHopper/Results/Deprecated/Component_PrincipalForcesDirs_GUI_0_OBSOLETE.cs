@@ -173,17 +173,17 @@ namespace Quadaria.GHopper.Results.Deprecated
                         model,
                         elemId,
                         model.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
-                        ref points,
-                        ref firstPrincNFlow3D,
-                        ref secPrincNFlow3D,
-                        ref firstPrincMomFlow3D,
-                        ref secPrincMomFlow3D,
-                        ref maxShearVec,
-                        ref minShearVec,
-                        ref maxShear,
-                        ref minShear,
-                        ref maxTorsion,
-                        ref minTorsion);
+                        out points,
+                        out firstPrincNFlow3D,
+                        out secPrincNFlow3D,
+                        out firstPrincMomFlow3D,
+                        out secPrincMomFlow3D,
+                        out maxShearVec,
+                        out minShearVec,
+                        out maxShear,
+                        out minShear,
+                        out maxTorsion,
+                        out minTorsion);
                 }
                 catch (Exception ex)
                 {

@@ -217,13 +217,13 @@ namespace Quadaria.GHopper.Results.Deprecated
                     mdl,
                     indLcName,
                     new List<int>(),
-                    ref supPt,
-                    ref suppReacVecsF,
-                    ref suppReacVecsM,
-                    ref sumReacVecsF,
-                    ref sumReacVecsM,
-                    ref lc,
-                    ref li);
+                    out supPt,
+                    out suppReacVecsF,
+                    out suppReacVecsM,
+                    out sumReacVecsF,
+                    out sumReacVecsM,
+                    out lc,
+                    out li);
             }
             catch (Exception ex)
             {

@@ -152,13 +152,13 @@ namespace Quadaria.GHopper.Results.Deprecated
       List<Plane3> Pos = null;
       List<List<Vector3>> RF = null, RM = null;
       List<Vector3> RF_nodal = null, RM_nodal = null;
-      List<List<Loads.Combination.LoadCase>> combis = null;
+      List<List<Quadaria.Loads.Combination.LoadCase>> combis = null;
       List<List<int>> factorsLC = null;
       // Exceptions from the solver become an error message for this iteration instead of
       // propagating out of the component.
       try {
         Reaction.solve(model, lcaseName, inds2get.ToList(),
-          ref Pos, ref RF, ref RM, ref RF_nodal, ref RM_nodal, ref combis, ref factorsLC);
+          out Pos, out RF, out RM, out RF_nodal, out RM_nodal, out combis, out factorsLC);
       }
       catch (Exception ex) {
         string msg = $"Model of iteration #{da.Iteration.ToString()}: {ex.Message}";
@@ -173,25 +173,25 @@ namespace Quadaria.GHopper.Results.Deprecated
       UnitConversion kNm = unitsConvFactory.kNm();
 
       da.SetData(0, new GH_Model(model));
-      da.SetDataList(3, (Pos.Select(ori => ori.Origin).ToList()).Values());
+      da.SetDataList(3, ToGH.Values((Pos.Select(ori => ori.Origin).ToList())));
       // A single result set goes out as flat lists; several go out as a tree under this
       // iteration's path, one branch per set.
       if (RF.Count == 1) // only one model: returning data lists
       {
-        da.SetDataList(1, kN.toUnit(RF[0]).Values());
-        da.SetDataList(2, kNm.toUnit(RM[0]).Values());
+        da.SetDataList(1, ToGH.Values(kN.toUnit(RF[0])));
+        da.SetDataList(2, ToGH.Values(kNm.toUnit(RM[0])));
         da.SetData(4, new GH_Vector(ToRhino.Convert(kN.toUnit(RF_nodal[0]))));
         da.SetData(5, new GH_Vector(ToRhino.Convert(kNm.toUnit(RM_nodal[0]))));
       }
       else // multiple models
       {
         GH_Path path = da.ParameterTargetPath(0);
-        da.SetDataTree(1, kN.toUnit(RF).DataTree(path));
-        da.SetDataTree(2, kNm.toUnit(RM).DataTree(path));
+        da.SetDataTree(1, ToGH.DataTree(kN.toUnit(RF), path));
+        da.SetDataTree(2, ToGH.DataTree(kNm.toUnit(RM), path));
         // The sums are global vectors, one per result set, so in the multiple case they go out as
         // a list, not a tree.
-        da.SetDataList(4, kN.toUnit(RF_nodal).Values());
-        da.SetDataList(5, kNm.toUnit(RM_nodal).Values());
+        da.SetDataList(4, ToGH.Values(kN.toUnit(RF_nodal)));
+        da.SetDataList(5, ToGH.Values(kNm.toUnit(RM_nodal)));
       }
 
       #endregion

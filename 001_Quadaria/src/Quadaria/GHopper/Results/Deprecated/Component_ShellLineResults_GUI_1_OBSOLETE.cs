@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
+using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Utilities;
 using Quadaria.GHopper.Utilities.UIWidgets;
 

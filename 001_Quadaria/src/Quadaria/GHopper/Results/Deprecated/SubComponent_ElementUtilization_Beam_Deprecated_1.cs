@@ -63,7 +63,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       unit.RegisterInputParam(
         param: new Param_Integer(),
         name: "Number of sample points",
-        niceName: "nSamples",
+        nickName: "nSamples",
         description: "Number of sample points where cross section forces and " +
         "resistance are compared for cross section design.",
         access: GH_ParamAccess.item,
@@ -76,7 +76,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       unit.RegisterInputParam(
         param: new Param_Boolean(),
         name: "Elastic design",
-        niceName: "Elast",
+        nickName: "Elast",
         description:
           "true: elastic cross section design utilization; "+
           "false: plastic cross section design utilization for beams. " +
@@ -89,7 +89,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       unit.RegisterInputParam(
         param: new Param_Number(),
         name: "gammaM0",
-        niceName: "gammaM0",
+        nickName: "gammaM0",
         description: "Material safety factor in case that buckling does not lead to failure.",
         access: GH_ParamAccess.item,
         defaultValue: new GH_Number(default_gammaM0));
@@ -99,7 +99,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       unit.RegisterInputParam(
         param: new Param_Number(),
         name: "gammaM1",
-        niceName: "gammaM1",
+        nickName: "gammaM1",
         description: "Material safety factor in case that buckling leads to failure.",
         access: GH_ParamAccess.item,
         defaultValue: new GH_Number(default_gammaM1));
@@ -109,7 +109,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       unit.RegisterInputParam(
         param: new Param_Boolean(),
         name: "With details?",
-        niceName: "Details?",
+        nickName: "Details?",
         description: "If true details regarding intermediate results are " +
         "output at \'Details\'.",
         access: GH_ParamAccess.item,
@@ -121,44 +121,44 @@ namespace Quadaria.GHopper.Results.Deprecated
       // slot 2 and Details to slot 8.
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-N",
+        nickName: "Util-N",
         name: "Util-N",
         description: "Contribution of axial force to the total utilization.");
 
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-Vy",
+        nickName: "Util-Vy",
         name: "Util-Vy",
         description: "Ratio between governing and ultimate shear force in Y-direction.");
 
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-Vz",
+        nickName: "Util-Vz",
         name: "Util-Vz",
         description: "Ratio between governing and ultimate shear force in Z-direction.");
 
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-Mt",
+        nickName: "Util-Mt",
         name: "Util-Mt",
         description: "Ratio between governing and ultimate torsional moment.");
 
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-My",
+        nickName: "Util-My",
         name: "Util-My",
         description: "Contribution of bending moment about to local Y-axis to the total utilization.");
 
       unit.RegisterOutputParam(
         new Param_Number(),
-        niceName: "Util-Mz",
+        nickName: "Util-Mz",
         name: "Util-Mz",
         description: "Contribution of bending moment about to local Z-axis to the total utilization.");
 
       unit.RegisterOutputParam(
         new Param_String(),
         name: "Details",
-        niceName: "Details",
+        nickName: "Details",
         description: "Intermediate values of the design calculations.");
     }
 
@@ -260,10 +260,10 @@ namespace Quadaria.GHopper.Results.Deprecated
       // Only the governing item per load case goes in, so each output list holds one value per
       // load case.
       res.addItems(
-         results: maximum_utilization_per_lc,
-         elast: with_details,
-         elem_ind: 0,
-         item_cnt: out int _,
+         items: maximum_utilization_per_lc,
+         with_details: with_details,
+         max_n_crosec_4: 0,
+         n_crosec_4: out int _,
          msg: out msg);
 
       DA.SetData(0, new GH_Model(mdl));

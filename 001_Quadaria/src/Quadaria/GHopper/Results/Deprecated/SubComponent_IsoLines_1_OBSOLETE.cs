@@ -221,39 +221,39 @@ namespace Quadaria.GHopper.Results.Deprecated
       // of the branches only matters if the flags disagree with the group.
       if (_sig1)
       {
-        filters.Add(SurfaceResultTag.SIG_1);
+        filters.Add(SurfaceResultTag.sig1);
         munit = sconv;
       }
       else if (_sig2)
       {
-        filters.Add(SurfaceResultTag.SIG_2);
+        filters.Add(SurfaceResultTag.sig2);
         munit = sconv;
       }
       else if (_util)
       {
-        filters.Add(SurfaceResultTag.UTIL);
+        filters.Add(SurfaceResultTag.util);
         munit = pconv;
       }
       else if (_disp)
       {
-        filters.Add(SurfaceResultTag.RESULTANT_DISPL);
+        filters.Add(SurfaceResultTag.disp);
         munit = lconv;
       }
       else if (_thick)
       {
-        filters.Add(SurfaceResultTag.THICKNESS);
+        filters.Add(SurfaceResultTag.thickness);
         munit = dconv;
       }
       else if (_m1)
       {
-        filters.Add(SurfaceResultTag.MOM_M1);
+        filters.Add(SurfaceResultTag.m1);
         // The moments m1 and m2 use the kN unit, not the kNm/m unit shown in the input
         // description.
         munit = aconv;
       }
       else if (_m2)
       {
-        filters.Add(SurfaceResultTag.MOM_M2);
+        filters.Add(SurfaceResultTag.m2);
         munit = aconv;
       }
       // Iso-values are converted to base units with the same unit as the selected property, so

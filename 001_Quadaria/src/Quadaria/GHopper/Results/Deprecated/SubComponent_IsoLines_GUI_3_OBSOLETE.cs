@@ -185,39 +185,39 @@ namespace Quadaria.GHopper.Results.Deprecated
             List<feb.SurfaceResultTag> resultTags = new List<feb.SurfaceResultTag>();
             if (_sig1)
             {
-                resultTags.Add(feb.SurfaceResultTag.SIG_1);
+                resultTags.Add(feb.SurfaceResultTag.stress_cauchy_max);
                 unitBeingUsed = kN_cm2;
             }
             else if (_sig2)
             {
-                resultTags.Add(feb.SurfaceResultTag.SIG_2);
+                resultTags.Add(feb.SurfaceResultTag.stress_cauchy_min_abs);
                 unitBeingUsed = kN_cm2;
             }
             else if (_util)
             {
-                resultTags.Add(feb.SurfaceResultTag.UTIL_CODE_CHECK);
+                resultTags.Add(feb.SurfaceResultTag.resistance_verification);
                 unitBeingUsed = percent;
             }
             else if (_disp)
             {
-                resultTags.Add(feb.SurfaceResultTag.DISPL);
+                resultTags.Add(feb.SurfaceResultTag.displacement_abs);
                 unitBeingUsed = cm;
             }
             else if (_thick)
             {
-                resultTags.Add(feb.SurfaceResultTag.THICKNESS);
+                resultTags.Add(feb.SurfaceResultTag.thickness);
                 unitBeingUsed = cm;
             }
             else if (_m1)
             {
-                resultTags.Add(feb.SurfaceResultTag.M_1_CAUCHY);
+                resultTags.Add(feb.SurfaceResultTag.stress_moment_max);
                 // The m1/m2 values convert with kN, while the input description and button headers
                 // show the kNm_m unit label.
                 unitBeingUsed = kN;
             }
             else if (_m2)
             {
-                resultTags.Add(feb.SurfaceResultTag.M_2_CAUCHY);
+                resultTags.Add(feb.SurfaceResultTag.stress_moment_min);
                 unitBeingUsed = kN;
             }
             // Iso-values are converted from the display unit to base units, so the solver works in

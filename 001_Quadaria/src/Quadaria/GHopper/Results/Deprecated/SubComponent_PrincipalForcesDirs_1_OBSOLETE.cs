@@ -183,17 +183,17 @@ namespace Quadaria.GHopper.Results.Deprecated
                         model,
                         id,
                         model.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
-                        ref pts,
-                        ref n1s,
-                        ref n2s,
-                        ref m1s,
-                        ref m2s,
-                        ref lxs,
-                        ref lys,
-                        ref n1val,
-                        ref n2val,
-                        ref m1val,
-                        ref m2val);
+                        out pts,
+                        out n1s,
+                        out n2s,
+                        out m1s,
+                        out m2s,
+                        out lxs,
+                        out lys,
+                        out n1val,
+                        out n2val,
+                        out m1val,
+                        out m2val);
                 }
                 catch (Exception e)
                 {

@@ -195,6 +195,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       DA.GetData(1, ref layer_pos);
 
       Model model = gh_model.Value;
+      List<List<List<List<Line3>>>> lines2;
       try
       {
         // Progress is ignored and a default token is passed, so the solve cannot be cancelled from
@@ -207,7 +208,7 @@ namespace Quadaria.GHopper.Results.Deprecated
           max_per_elem,
           gh_model.Value.dp.StateSelectorSet.StateElement2DSelector.LoadCase, 
           (double progress) => { }
-        , new System.Threading.CancellationToken(), out List<List<List<List<Line3>>>> lines2);
+        , new System.Threading.CancellationToken(), out lines2);
       }
       catch (Exception ex)
       {

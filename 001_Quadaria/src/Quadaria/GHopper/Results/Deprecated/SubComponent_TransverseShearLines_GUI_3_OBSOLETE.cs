@@ -173,6 +173,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       // transverse shear lines
 
       Model model = gh_model.Value;
+      List<List<List<Line3>>> polylines;
       try
       {
         // Unlike principal stress, the load case comes second in the call and a single set of
@@ -186,7 +187,7 @@ namespace Quadaria.GHopper.Results.Deprecated
           max_per_elem, 
           (double progress) => { },
           new System.Threading.CancellationToken(),
-          out List<List<List<Line3>>> polylines);
+          out polylines);
       }
       catch (Exception ex)
       {

@@ -113,9 +113,9 @@ namespace Quadaria.GHopper.Results.Deprecated
             List<string> elemIds;
             List<Guid> elemGuids;
             (elemIds, elemGuids) =
-                da.GetDataList(1, gh_elemIds_Version).
+                ComponentUtilities.GetElementIds(da.GetDataList(1, gh_elemIds_Version),
                 // apply the default id naming style
-                GetElementIds(DefaultId, gh_elemIds_Version);
+                DefaultId, gh_elemIds_Version);
 
             string loadCase = null;
             da.GetData(2, ref loadCase);
@@ -128,7 +128,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             IEnumerable<int> cosysswitch = null;
 
             // Gives this copy its own display settings before the display load case is set on it.
-            model.dp = model.dp.Clone();
+            model.dp = (ModelDisplay)model.dp.Clone();
             model.dp.SetDisplayLoadCase(model, loadCase);
             model.fe2model();
 
@@ -142,10 +142,10 @@ namespace Quadaria.GHopper.Results.Deprecated
                     elemIds,
                     elemGuids,
                     loadCase,
-                    ref utilizations,
-                    ref governingLoadCases,
-                    ref msg,
-                    ref cosysswitch);
+                    out utilizations,
+                    out governingLoadCases,
+                    out msg,
+                    out cosysswitch);
 
                 if (msg != string.Empty) { level = GH_RuntimeMessageLevel.Warning; }
             }
@@ -165,8 +165,8 @@ namespace Quadaria.GHopper.Results.Deprecated
             var gh_path = da.ParameterTargetPath(0);
 
             da.SetData(0, new GH_Model(model));
-            da.SetDataTree(1, utilizations.DataTree(gh_path));
-            da.SetDataTree(2, governingLoadCases.DataTree(gh_path));
+            da.SetDataTree(1, ToGH.DataTree(utilizations, gh_path));
+            da.SetDataTree(2, ToGH.DataTree(governingLoadCases, gh_path));
         }
 
         private static readonly string DefaultId = string.Empty;
