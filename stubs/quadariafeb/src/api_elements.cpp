@@ -563,6 +563,7 @@ ELEMENT_MEMBERS(Element)
 ELEMENT_MEMBERS(Element_Impl)
 
 API int CSharp_Element_nNodes(void* p) { return (int)E(p)->nodes.size(); }
+API int CSharp_Element_splitElemInd__SWIG_0(void* p) { return E(p)->splitNext; }
 
 #define ELEMENT_VIRTUALS(C)                                                                                       \
   API void* CSharp_##C##_crosec__SWIG_0(void* p) { GUARD(return E(p)->crosec(), nullptr) }                        \
@@ -572,6 +573,28 @@ ELEMENT_VIRTUALS(Beam3D)
 ELEMENT_VIRTUALS(Truss3D)
 ELEMENT_VIRTUALS(Spring3D)
 ELEMENT_VIRTUALS(TriMembrane3D)
+
+// the element takes the given section; one the model does not hold is copied into it once
+API void* CSharp_Element_crosec__SWIG_1(void* p, void* c) {
+  GUARD({
+    Element* e = E(p);
+    Model* m = e->model;
+    ElementCroSec* cs = P<ElementCroSec>(c);
+    auto held = std::find_if(m->crosecs.begin(), m->crosecs.end(), [cs](const std::unique_ptr<ElementCroSec>& i) { return i.get() == cs; });
+    if (held != m->crosecs.end()) e->cs = (int)(held - m->crosecs.begin());
+    else {
+      auto it = m->assignedCrosecs.find(cs);
+      if (it == m->assignedCrosecs.end()) {
+        ElementCroSec* copy = static_cast<ElementCroSec*>(cs->clone());
+        copy->ind = (int)m->crosecs.size();
+        m->crosecs.emplace_back(copy);
+        it = m->assignedCrosecs.emplace(cs, copy->ind).first;
+      }
+      e->cs = it->second;
+    }
+    return e->crosec();
+  }, nullptr)
+}
 
 #define ELEMENT_STATES(C)                                                                                            \
   API void* CSharp_##C##_interiorState__SWIG_0(void* p, void* m, int lc, double x, unsigned) {                       \
