@@ -678,3 +678,27 @@ API void CSharp_delete_VectFlowPathPos(void* p) { delete P<Path>(p); }
 API unsigned CSharp_VectFlowPathPos_size(void* p) { return (unsigned)P<Path>(p)->size(); }
 API void* CSharp_VectFlowPathPos_getitem(void* p, int i) { GUARD(return &P<Path>(p)->at(i), nullptr) }
 API void* CSharp_VectFlowPathPos_getitemcopy(void* p, int i) { GUARD(return new FlowPathPos(P<Path>(p)->at(i)), nullptr) }
+
+// ---------------------------------------------------------------- faces of shell elements
+
+namespace {
+// the face of a shell element: its vertexes (the element's nodes) and its local axes (rows x, y, z)
+struct TriFace : VertexSet {
+  feb::CooSys cs;
+  feb::DeepCloneable* clone() const override { return new TriFace(*this); }
+};
+std::mutex faceLock;
+std::unordered_map<const feb::TriMembrane3D*, std::unique_ptr<TriFace>> faces;
+}  // namespace
+
+// each element keeps one face, brought up to date when it is asked for
+API void* CSharp_TriMembrane3D_face(void* p) {
+  GUARD(auto* e = ref<feb::TriMembrane3D>(p, "TriMembrane3D"); std::lock_guard<std::mutex> guard(faceLock);
+        auto& f = faces[e]; if (!f) f.reset(new TriFace());
+        f->verts.clear();
+        for (int n : e->nodes) f->verts.push_back(e->model->nodes.at(n).get());
+        f->cs.R = e->axes();
+        return static_cast<void*>(f.get()), nullptr)
+}
+API void* CSharp_TriFace_SWIGUpcast(void* p) { return static_cast<VertexSet*>(P<TriFace>(p)); }
+API void* CSharp_TriFace_coosys(void* p) { return &P<TriFace>(p)->cs; }
