@@ -702,3 +702,7 @@ API void* CSharp_TriMembrane3D_face(void* p) {
 }
 API void* CSharp_TriFace_SWIGUpcast(void* p) { return static_cast<VertexSet*>(P<TriFace>(p)); }
 API void* CSharp_TriFace_coosys(void* p) { return &P<TriFace>(p)->cs; }
+API void* CSharp_TriFace_global2barycentric(void* p, void* x) {
+  GUARD(auto& v = P<TriFace>(p)->verts;
+        return new Vec3(Triangle3d(v.at(0)->p, v.at(1)->p, v.at(2)->p).barycentric(*ref<Vec3>(x, "Vec3d"))), nullptr)
+}
