@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
 using Quadaria.GHopper.Results;
@@ -44,11 +45,12 @@ namespace Quadaria.Tests
       Assert.False(new VicinityMesh(beams).IntersectionLine(foot, out _));
     }
 
-    // The shell section components cut the model's shells with a mesh (a meshed surface): the cut
-    // of the pulled plate by an upright plane across it is one polyline from edge to edge at the
-    // plane, run through once, with the plate's faces it crosses and their normals.
+    // The shell section components cut the model's shells with a mesh (here a meshed surface) and
+    // read the results along the cut: an upright plane across the pulled plate cuts it in one
+    // polyline from edge to edge, run through once, with the faces it crosses and their normals,
+    // and the displacement along it is the plate's stretch eps sqrt(s0^2 + nu^2 t^2).
     [Fact]
-    public void AnUprightPlaneCutsThePlateAcrossInOnePolyline()
+    public void TheShellSectionAcrossThePlateGivesTheDisplacementAlongTheCut()
     {
       var model = EngineGeometryTests.PulledPlate();
       double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
@@ -57,14 +59,28 @@ namespace Quadaria.Tests
       foreach (var p in new[] { at(1.3, -1, -1), at(1.3, 3, -1), at(1.3, 3, 1), at(1.3, -1, 1) }) cut.Vertices.Add(p);
       cut.Faces.AddFace(0, 1, 2, 3);
       var geometry = new RhinoShellSectionGeometry(new ShellSectionGeometry(model, model.elems.OfType<ModelMembrane>()));
-      new MeshMeshIntersectionRetriever(new MeshMeshIntersectionInfo(geometry, geometry.RhinoMesh(), cut, 1e-12))
-        .FindSection(out var polylines, out var faces, out var normals);
+      var selectors = Quadaria.Elements.States.Selectors.StateSelectorFactory.Instance().Selectors("LC0", model).StateSection2DSelector.SplitToMinMaxSelector();
+      var state = new StateRetriever
+      {
+        IntersectionRetriever = new MeshMeshIntersectionRetriever(new MeshMeshIntersectionInfo(geometry, geometry.RhinoMesh(), cut, 1e-12)),
+        ResultsRetriever = new DisplacementRetriever(new DisplacementsInfo(geometry.ShellSectionGeometry, selectors, 1e-12))
+      }.ComputeState();
 
-      var polyline = Assert.Single(polylines);
+      var polyline = Assert.Single(state.Polylines);
       Assert.All(polyline.Points, p => Assert.Equal(1.3, p.X * c + p.Y * s, 6));
       Assert.Equal(2, polyline.Length, 6);
-      Assert.Equal(polyline.SegmentCount, faces[0].Count);
-      Assert.All(normals[0], n => Assert.Equal(1, Math.Abs(n.Z), 9));
+      Assert.Equal(polyline.SegmentCount, state.CrossedFacesIndexes[0].Count);
+      Assert.All(state.Normals[0], n => Assert.Equal(1, Math.Abs(n.Z), 9));
+      var layer = ((CroSec_Shell)model.elems[0].crosec).elem_crosecs.DefaultItem.Layers[0];
+      double E = layer.material.E(0), nu = E / (2 * layer.material.G12()) - 1, eps = 1 / (E * layer.height * 2);
+      var lengths = state.Results[ShellSecResult.DispLen][0].Select(v => v.Single()).ToList();
+      Assert.Equal(polyline.PointCount, lengths.Count);
+      for (int i = 0; i < lengths.Count; i++)
+      {
+        double t = -polyline[i].X * s + polyline[i].Y * c;
+        Assert.InRange(lengths[i] / (eps * Math.Sqrt(1.3 * 1.3 + nu * nu * t * t)), 0.99, 1.01);
+      }
+      Assert.All(state.Results[ShellSecResult.Z][0], z => Assert.Equal(0, z.Single(), 12));
     }
   }
 }
