@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.GHopper.Models;
+using Quadaria.GHopper.Results;
+using Quadaria.Geometry;
+using Quadaria.Models;
+using Quadaria.Utilities;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The result components as the host solves them on an analysed model.
+  public class PluginResultsTests
+  {
+    public PluginResultsTests() => PluginAssembly.Resolve();
+
+    static readonly Point3 Tip = new Point3(4, 0, 0);
+
+    // a cantilever of four beams, fixed at the origin and pulled down at its tip
+    static Model Cantilever() => CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), Tip, 4),
+      new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(0, 0, -10)) }));
+
+    static T InDocument<T>(T component, Model model) where T : GH_Component
+    {
+      var doc = new GH_Document();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      ((GH_PersistentParam<GH_Model>)component.Params.Input[0]).SetPersistentData(new GH_Model(model));
+      return component;
+    }
+
+    // Nodal displacements: the tip's translation is the core's, in the length unit; a node index
+    // the model does not hold stops the iteration with an error and no output.
+    [Fact]
+    public void NodalDisplacementOfTheTipIsTheCoresTranslation()
+    {
+      var model = Cantilever();
+      Func<int, Component_NodalDisp> solved = node =>
+      {
+        var nodal = InDocument(new Component_NodalDisp(), model);
+        ((GH_PersistentParam<IGH_Goo>)nodal.Params.Input[1]).SetPersistentData(new GH_Integer(node));
+        ((GH_PersistentParam<GH_String>)nodal.Params.Input[2]).SetPersistentData(new GH_String("LC0"));
+        nodal.OnPingDocument().NewSolution(true);
+        return nodal;
+      };
+
+      var tip = solved(CoreModel.Node(model, Tip));
+      var translation = tip.Params.Output[1].VolatileData.AllData(true).OfType<GH_Vector>().Single().Value;
+      var expected = CoreModel.Translation(model, Tip) * UnitsConversionFactory.Conv().m().toUnit(1.0);
+      Assert.True(expected.Z < 0);
+      Assert.Equal(expected.Z, translation.Z, 9);
+      Assert.Equal(0, translation.X, 9);
+
+      var unknown = solved(99);
+      Assert.NotEmpty(unknown.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
+    }
+
+    // The utilisation component's Beams unit with its default checker: the utilisation follows the
+    // bending moment F (L - x) at the start of each beam, and the details come as text (1) or as
+    // JSON (2).
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void BeamUtilisationFollowsTheMomentAlongTheCantilever(int details)
+    {
+      var util = InDocument(new Component_Utilization(), Cantilever());
+      util.SwitchUnit("Beams", false, false);
+      ((GH_PersistentParam<GH_Integer>)util.Params.Input[3]).SetPersistentData(new GH_Integer(details));
+      util.OnPingDocument().NewSolution(true);
+      Func<int, IGH_Goo[]> output = o => util.Params.Output[o].VolatileData.AllData(true).ToArray();
+
+      var values = output(1).Cast<GH_Number>().Select(n => n.Value).ToList();
+      Assert.Equal(4, values.Count);
+      Assert.True(values[0] > 0);
+      for (int i = 1; i < 4; i++)
+        Assert.Equal((4.0 - i) / 4, values[i] / values[0], 9);
+      Assert.Equal(values, output(9).Cast<GH_Number>().Select(n => n.Value));
+      var text = ((GH_String)output(12)[1]).Value;
+      if (details == 1)
+        Assert.Contains("elem:1;", text);
+      else
+        Assert.Contains("\"ElementIndex\": 1", text);
+    }
+  }
+}
