@@ -298,6 +298,11 @@ API void* CSharp_new_CooSys__SWIG_2(void* v0, void* v1) {
   c->R.row(2) = x.cross(y);
   return c;
 }
+// axes through three points: x towards the second, y in their plane towards the third
+API void* CSharp_new_CooSys__SWIG_3(void* p0, void* p1, void* p2) {
+  GUARD(Vec3 x = *swig::ref<Vec3>(p1, "Vec3d") - *swig::ref<Vec3>(p0, "Vec3d"); Vec3 y = *swig::ref<Vec3>(p2, "Vec3d") - *P<Vec3>(p0);
+        return CSharp_new_CooSys__SWIG_2(&x, &y), nullptr)
+}
 API void* CSharp_CooSys_rotated__SWIG_0(void* p, void* rotLocal) {
   CooSys* c = new CooSys(*P<CooSys>(p));
   Vec3 r = c->R.transpose() * *P<Vec3>(rotLocal);

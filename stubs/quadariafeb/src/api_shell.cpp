@@ -153,6 +153,10 @@ API void* CSharp_Surface3DSigEps_sig_princ(void* p) {
   const Vec3& s = P<Surface3DSigEps>(p)->sig;
   return new Vec3(principalWithAngle(s.x(), s.y(), s.z()));
 }
+// principal values of a plane tensor held as (xx, yy, xy), with the angle of the first direction
+API void* CSharp_Vec3d_princ(void* p) {
+  GUARD(const Vec3& v = *swig::ref<Vec3>(p, "Vec3d"); return new Vec3(principalWithAngle(v.x(), v.y(), v.z())), nullptr)
+}
 API double CSharp_Surface3DSigEps_sigma_V(void* p) { return mises(P<Surface3DSigEps>(p)->sig); }
 API double CSharp_Surface3DSigEps_sigma_V_signed(void* p) {
   return signOfLarger(P<Surface3DSigEps>(p)->sig) * mises(P<Surface3DSigEps>(p)->sig);
