@@ -84,5 +84,33 @@ namespace Quadaria.Tests
       else
         Assert.Contains("\"ElementIndex\": 1", text);
     }
+
+    // Shell forces of the pulled plate (uniaxial pull F / B across its width): the principal unit
+    // gives F / B and nothing across in every face, the local unit the same tensor in the faces'
+    // axes (its trace F / B, no determinant).
+    [Fact]
+    public void ShellForcesOfThePulledPlateAreThePullPerWidth()
+    {
+      double perWidth = UnitsConversionFactory.Conv().LineLoad().toUnit(1.0 / 2);
+      Func<string, Func<int, double[]>> solved = unit =>
+      {
+        var forces = InDocument(new Component_ShellForces(), EngineGeometryTests.PulledPlate());
+        forces.SwitchUnit(unit, false, false);
+        forces.OnPingDocument().NewSolution(true);
+        return o => forces.Params.Output[o].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      };
+
+      var principal = solved("Principal");
+      Assert.Equal(64, principal(1).Length);
+      Assert.All(principal(1), n1 => Assert.Equal(perWidth, n1, 6));
+      Assert.All(principal(2), n2 => Assert.Equal(0, n2, 6));
+      var local = solved("Local");
+      double[] nxx = local(1), nyy = local(2), nxy = local(3);
+      for (int i = 0; i < nxx.Length; i++)
+      {
+        Assert.Equal(perWidth, nxx[i] + nyy[i], 6);
+        Assert.Equal(0, nxx[i] * nyy[i] - nxy[i] * nxy[i], 6);
+      }
+    }
   }
 }
