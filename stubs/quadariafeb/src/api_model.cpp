@@ -404,3 +404,40 @@ API void CSharp_Model_updatePosition__SWIG_2(void* p, void* o, double fac, void*
 API void CSharp_Model_updatePosition__SWIG_3(void* p, void* o, double fac, void* pr) {
   GUARD(updatePosition(M(p), M(o), fac, P<Vec3dProjector>(pr), 0), )
 }
+
+// ---------------------------------------------------------------- states and end forces of line elements
+
+namespace {
+// a line element's state in a load case, as the old section force component reads it
+struct ElementStateView {
+  const ElementStraightLine* elem;
+  int lc;
+};
+std::mutex elementStatesLock;
+std::map<std::pair<const Element*, int>, std::unique_ptr<ElementStateView>> elementStates;
+
+const ElementStraightLine* lineElement(void* p, int lc) {
+  auto* l = dynamic_cast<const ElementStraightLine*>(swig::ref<Element>(p, "Element"));
+  if (!l) throw std::invalid_argument("the element has no state of line forces");
+  if (lc < 0 || lc >= (int)l->model->results.size()) throw std::out_of_range("load case index out of range");
+  return l;
+}
+}  // namespace
+
+API void* CSharp_Element_const_state(void* p, void* state) {
+  GUARD(ModelState* s = swig::ref<ModelState>(state, "ModelState"); const ElementStraightLine* l = lineElement(p, s->lc);
+        std::lock_guard<std::mutex> guard(elementStatesLock);
+        auto& v = elementStates[std::make_pair(static_cast<const Element*>(l), s->lc)];
+        if (!v) v.reset(new ElementStateView{l, s->lc});
+        return static_cast<void*>(v.get()), nullptr)
+}
+// the normal force, tension positive
+API double CSharp_ElementState_force_axial(void* p) {
+  GUARD(auto* v = P<ElementStateView>(p); return -v->elem->endForces(v->lc)(0), 0.0)
+}
+// the local forces acting on the element at its end node_ind (0 or 1): three forces, three moments
+API void* CSharp_Element_SWIG_localForceState(void* p, void*, int lc, int node_ind) {
+  GUARD(if (node_ind < 0 || node_ind > 1) throw std::out_of_range("end index out of range");
+        VecX f = lineElement(p, lc)->endForces(lc);
+        return new VectReal(f.data() + 6 * node_ind, f.data() + 6 * node_ind + 6), nullptr)
+}
