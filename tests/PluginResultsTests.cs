@@ -112,5 +112,25 @@ namespace Quadaria.Tests
         Assert.Equal(0, nxx[i] * nyy[i] - nxy[i] * nxy[i], 6);
       }
     }
+
+    // The old section force component (deprecated, still on the palette): per beam and load case
+    // the normal force and the larger resultant end moment, here of a cantilever pushed along and
+    // pulled down at its tip.
+    [Fact]
+    public void OldSectionForceComponentGivesNormalForceAndLargerEndMoment()
+    {
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), Tip, 4),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(-5, 0, -10)) }));
+      var forces = InDocument(new Quadaria.GHopper.Results.Deprecated.SectionForce_0_OBSOLETE(), model);
+      forces.OnPingDocument().NewSolution(true);
+
+      var values = forces.Params.Output[1].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      Assert.Equal(8, values.Length);
+      for (int i = 0; i < 4; i++)
+      {
+        Assert.Equal(-5, values[2 * i], 6);
+        Assert.Equal(10 * (4 - i), values[2 * i + 1], 6);
+      }
+    }
   }
 }
