@@ -141,7 +141,7 @@ public class SubComponent_PrincipalForcesDirs : SubComponent
 		GH_Path path = da.ParameterTargetPath(1);
 		int elemIndex = 0;
 		IList<Point3> positions = null;
-		// These lists are passed by ref and reused for every element; each solve call fills them
+		// These lists are passed out and reused for every element; each solve call fills them
 		// for that element only.
 		IList<Vector3> n1Vecs = null, n2Vecs = null, m1Vecs = null, m2Vecs = null, auxVecs1 = null, auxVecs2 = null;
 		IList<double> n1Vals = null, n2Vals = null, m1Vals = null, m2Vals = null;
@@ -159,7 +159,7 @@ public class SubComponent_PrincipalForcesDirs : SubComponent
 				AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Model of iteration #" + da.Iteration + ": " + ex.Message);
 				return;
 			}
-			// Conversion runs after each solve, because the ref lists are rewritten for every
+			// Conversion runs after each solve, because the out lists are rewritten for every
 			// element; converting once after the loop would miss all but the last element.
 			UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
 			UnitConversion forceConversion = unitsConversionFactory.LineLoad();

@@ -142,7 +142,7 @@ namespace Quadaria.GHopper.Results.Deprecated
 
             List<string> elemIds = FromGH.Values(ghElemIds);
 
-            // These lists are passed by ref and replaced on every call, so they hold only the
+            // These lists are passed out and replaced on every call, so they hold only the
             // results of the current shell.
             IList<Point3> points = new List<Point3>();
             IList<Vector3> firstPrincNFlow3D = new List<Vector3>();

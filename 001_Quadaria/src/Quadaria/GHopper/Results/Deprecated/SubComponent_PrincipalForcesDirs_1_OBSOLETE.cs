@@ -177,7 +177,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             {
                 try
                 {
-                    // The result lists are passed by ref and may be replaced each call; every one
+                    // The result lists are passed out and may be replaced each call; every one
                     // is read only for the current id.
                     PrincipalForcesDirs.solve(
                         model,
