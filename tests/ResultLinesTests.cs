@@ -5,6 +5,7 @@ using System.Threading;
 using Quadaria.CrossSections;
 using Quadaria.Elements;
 using Quadaria.Geometry;
+using Quadaria.GHopper.Geometry;
 using Quadaria.GHopper.Results;
 using Quadaria.Results;
 using Quadaria.Results.ShellSection;
