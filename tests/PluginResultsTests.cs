@@ -132,5 +132,35 @@ namespace Quadaria.Tests
         Assert.Equal(10 * (4 - i), values[2 * i + 1], 6);
       }
     }
+
+    // Deformation energy: the energies of the cantilever's beams add up to half the work of the
+    // tip load along its deflection (Clapeyron), all of it bending.
+    [Fact]
+    public void DeformationEnergyOfTheCantileverIsHalfTheWorkOfItsLoad()
+    {
+      var model = Cantilever();
+      var energy = InDocument(new Component_DeformEnergy(), model);
+      energy.OnPingDocument().NewSolution(true);
+      Func<int, double[]> output = o => energy.Params.Output[o].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+
+      double work = 0.5 * -10 * CoreModel.Translation(model, Tip).Z * UnitsConversionFactory.Conv().Work().toUnit(1.0);
+      Assert.All(output(1), axial => Assert.Equal(0, axial, 9));
+      Assert.Equal(4, output(3).Length);
+      Assert.Equal(work, output(3).Sum(), 6);
+    }
+
+    // Element query: each beam of the cantilever as a solid of its section swept along its axis,
+    // with the volume A L.
+    [Fact]
+    public void ElementQueryGivesEachBeamAsASolidOfItsSection()
+    {
+      var model = Cantilever();
+      var query = InDocument(new Component_ElementQuery(), model);
+      query.OnPingDocument().NewSolution(true);
+
+      double volume = CoreModel.Section(model).A * 1.0 * UnitsConversionFactory.Conv().m3().toUnit(1.0);
+      Assert.All(query.Params.Output[3].VolatileData.AllData(true).Cast<GH_Number>(), v => Assert.Equal(volume, v.Value, 9));
+      Assert.Equal(4, query.Params.Output[5].VolatileData.AllData(true).OfType<GH_Brep>().Count(b => b.Value != null));
+    }
   }
 }
