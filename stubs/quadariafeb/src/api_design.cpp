@@ -288,3 +288,36 @@ API void* CSharp_new_CSOptiModel__SWIG_1(void* m, void* response, void* forces, 
 API void CSharp_delete_CSOptiModel(void* p) { delete P<CSOptiModel>(p); }
 API void CSharp_CSOptiModel_add(void* p, void* e) { CSharp_CSOptiModelLCC_add(p, e); }
 API int CSharp_CSOptiModel_optimize(void* p) { GUARD(return P<CSOptiModel>(p)->optimize(), -1) }
+
+// ---------------------------------------------------------------- element designers (the old utilisation)
+//
+// ElemSLDimElastic and ElemSLDimPlastic measure an element of the model with its own section against
+// the section forces of one load case: the elastic or plastic check above, with flexural buckling
+// (the buckling lengths of the model's member chains) where the element can buckle.
+
+namespace {
+struct ElemSLDim {
+  Model* model = nullptr;
+  bool plastic = false;
+};
+void* elemSLDim(void* m, bool plastic) {
+  ElemSLDim* d = new ElemSLDim();
+  d->model = M(m);
+  d->plastic = plastic;
+  return d;
+}
+}  // namespace
+
+API void* CSharp_new_ElemSLDimElastic__SWIG_1(void* m, void*, int, int, double) { GUARD(return elemSLDim(m, false), nullptr) }
+API void* CSharp_new_ElemSLDimPlastic__SWIG_1(void* m, void*, int, int, double) { GUARD(return elemSLDim(m, true), nullptr) }
+API void* CSharp_ElemSLDimElastic_SWIGUpcast(void* p) { return p; }
+API void* CSharp_ElemSLDimPlastic_SWIGUpcast(void* p) { return p; }
+API void CSharp_delete_ElemSLDimElastic(void* p) { delete P<ElemSLDim>(p); }
+API void CSharp_delete_ElemSLDimPlastic(void* p) { delete P<ElemSLDim>(p); }
+API double CSharp_CroSecDesigner_utilization__SWIG_1(void* p, int elemInd, unsigned canBuckle, int lc) {
+  GUARD(ElemSLDim* d = P<ElemSLDim>(p); const Element& e = *d->model->elems.at(elemInd);
+        if (lc < 0 || lc >= (int)d->model->results.size()) throw std::out_of_range("load case index out of range");
+        BucklingLength bkl(*d->model); UtilCheckerEC3 c; c.bkl = canBuckle ? &bkl : nullptr; c.plastic = d->plastic;
+        CSForceCollection f; f.model = d->model; f.lcs.push_back(lc);
+        return c.visit(e, *e.crosec(), f), 0.0)
+}
