@@ -162,5 +162,21 @@ namespace Quadaria.Tests
       Assert.All(query.Params.Output[3].VolatileData.AllData(true).Cast<GH_Number>(), v => Assert.Equal(volume, v.Value, 9));
       Assert.Equal(4, query.Params.Output[5].VolatileData.AllData(true).OfType<GH_Brep>().Count(b => b.Value != null));
     }
+
+    // The old element utilisation component (deprecated, still on the palette) checks each beam
+    // with its own section in the engine's element designer: along the cantilever the utilisation
+    // falls by the same step from beam to beam, as the moment does.
+    [Fact]
+    public void OldElementUtilisationFallsWithTheMomentAlongTheCantilever()
+    {
+      var util = InDocument(new Quadaria.GHopper.Results.Deprecated.Component_ElementUtilization_GUI_0_OBSOLETE(), Cantilever());
+      util.OnPingDocument().NewSolution(true);
+
+      var values = util.Params.Output[1].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      Assert.Equal(4, values.Length);
+      Assert.True(values[3] > 0);
+      for (int i = 1; i < 3; i++)
+        Assert.Equal(values[0] - values[1], values[i] - values[i + 1], 6);
+    }
   }
 }
