@@ -178,5 +178,26 @@ namespace Quadaria.Tests
       for (int i = 1; i < 3; i++)
         Assert.Equal(values[0] - values[1], values[i] - values[i + 1], 6);
     }
+
+    // Approximate principal strains between a plate and the same plate stretched by 1 % along x:
+    // the first principal strain at its middle lies along x and is 0.01 (times the scale), the
+    // second is none.
+    [Fact]
+    public void ApproximatePrincipalStrainOfAStretchedPlateLiesAlongTheStretch()
+    {
+      Func<double, Model> plate = stretch => CoreModel.Assemble(
+        CoreModel.Plate(4, 2, (u, v) => new Point3(4 * u * stretch, 2 * v, 0), out _), new Quadaria.Supports.Support[0], new Quadaria.Loads.Load[0]);
+      var strains = InDocument(new Component_ApproximatePrincipalStrains(), plate(1));
+      ((GH_PersistentParam<GH_Model>)strains.Params.Input[1]).SetPersistentData(new GH_Model(plate(1.01)));
+      ((GH_PersistentParam<GH_Point>)strains.Params.Input[2]).SetPersistentData(new GH_Point(new Rhino.Geometry.Point3d(2.1, 1.1, 0)));
+      ((GH_PersistentParam<GH_Number>)strains.Params.Input[3]).SetPersistentData(new GH_Number(100));
+      strains.OnPingDocument().NewSolution(true);
+
+      var first = strains.Params.Output[2].VolatileData.AllData(true).Cast<GH_Vector>().Single().Value;
+      var second = strains.Params.Output[3].VolatileData.AllData(true).Cast<GH_Vector>().Single().Value;
+      Assert.Equal(1, Math.Abs(first.X), 9);
+      Assert.Equal(0, first.Y, 9);
+      Assert.Equal(0, second.Length, 9);
+    }
   }
 }
