@@ -240,7 +240,12 @@ namespace Rhino.Geometry.Intersect
     }
     static Polyline[] JoinSegments(List<Line> segments, double tol)
     {
-      var curves = Curve.JoinCurves(segments.Where(s => s.Length > tol).Select(s => (Curve)new LineCurve(s)), tol);
+      // a piece that two pairs of triangles share (the cut runs along an edge of one mesh) is kept once
+      var distinct = new List<Line>();
+      foreach (var s in segments.Where(s => s.Length > tol))
+        if (!distinct.Any(d => (d.From.DistanceTo(s.From) <= tol && d.To.DistanceTo(s.To) <= tol) || (d.From.DistanceTo(s.To) <= tol && d.To.DistanceTo(s.From) <= tol)))
+          distinct.Add(s);
+      var curves = Curve.JoinCurves(distinct.Select(s => (Curve)new LineCurve(s)), tol);
       return curves.Select(c => c.TryGetPolyline(out Polyline p) ? p : null).Where(p => p != null).ToArray();
     }
 
