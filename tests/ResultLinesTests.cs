@@ -46,12 +46,14 @@ namespace Quadaria.Tests
       Assert.False(new VicinityMesh(beams).IntersectionLine(foot, out _));
     }
 
-    // The shell section components cut the model's shells with a mesh (here a meshed surface) and
-    // read the results along the cut: an upright plane across the pulled plate cuts it in one
+    // The shell section components cut the model's shells with a mesh (a surface is meshed first)
+    // and read the results along the cut: an upright plane across the pulled plate cuts it in one
     // polyline from edge to edge, run through once, with the faces it crosses and their normals,
     // and the displacement along it is the plate's stretch eps sqrt(s0^2 + nu^2 t^2).
-    [Fact]
-    public void TheShellSectionAcrossThePlateGivesTheDisplacementAlongTheCut()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void TheShellSectionAcrossThePlateGivesTheDisplacementAlongTheCut(bool surface)
     {
       var model = EngineGeometryTests.PulledPlate();
       double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
@@ -59,6 +61,7 @@ namespace Quadaria.Tests
       var cut = new Rhino.Geometry.Mesh();
       foreach (var p in new[] { at(1.3, -1, -1), at(1.3, 3, -1), at(1.3, 3, 1), at(1.3, -1, 1) }) cut.Vertices.Add(p);
       cut.Faces.AddFace(0, 1, 2, 3);
+      if (surface) cut = RhinoMeshWrapper.CreateFromBrep(Rhino.Geometry.Brep.CreateFromMesh(cut, true));
       var geometry = new RhinoShellSectionGeometry(new ShellSectionGeometry(model, model.elems.OfType<ModelMembrane>()));
       var selectors = Quadaria.Elements.States.Selectors.StateSelectorFactory.Instance().Selectors("LC0", model).StateSection2DSelector.SplitToMinMaxSelector();
       var state = new StateRetriever
