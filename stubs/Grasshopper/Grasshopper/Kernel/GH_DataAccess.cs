@@ -41,11 +41,14 @@ namespace Grasshopper.Kernel
     int branch, item, itemsInBranch;
     GH_Path targetPath;
     readonly int[] outputItemCounter;
+    readonly int[] outputIteration, outputIndex;
 
     public GH_DataAccess(GH_Component owner)
     {
       this.owner = owner;
       outputItemCounter = new int[owner.Params.Output.Count];
+      outputIteration = Enumerable.Repeat(-1, owner.Params.Output.Count).ToArray();
+      outputIndex = new int[owner.Params.Output.Count];
     }
 
     public int Iteration { get; private set; } = -1;
@@ -158,8 +161,17 @@ namespace Grasshopper.Kernel
     {
       if (paramIndex < 0 || paramIndex >= owner.Params.Output.Count) return false;
       var p = owner.Params.Output[paramIndex];
-      p.AddVolatileData(ParameterTargetPath(paramIndex), -1, data);
+      // A second item set in the same iteration replaces the first, as the host keeps one item an iteration.
+      var path = ParameterTargetPath(paramIndex);
+      if (outputIteration[paramIndex] == Iteration)
+      {
+        p.AddVolatileData(path, outputIndex[paramIndex], data);
+        return true;
+      }
+      outputIndex[paramIndex] = p.VolatileData.get_Branch(path)?.Count ?? 0;
+      p.AddVolatileData(path, -1, data);
       outputItemCounter[paramIndex]++;
+      outputIteration[paramIndex] = Iteration;
       return true;
     }
     public bool SetData(string paramName, object data) => SetData(OutputIndex(paramName), data);
