@@ -408,14 +408,15 @@ Vec3 stresses(TriMembrane3D* e, const Surface3DResultants& r, double z) {
   return Vec3(r.n[0], r.n[1], r.n[2]) / t + Vec3(r.m[0], r.m[1], r.m[2]) * 12 * za / (t * t * t);
 }
 
-// curvatures (kxx, kyy, kxy) from the moments and the bending stiffness
+// curvatures (kxx, kyy, kxy) from the moments and the bending stiffness; the stiffness gives the
+// engineering twist 2 kxy
 Vec3 curvatures(TriMembrane3D* e, const Surface3DResultants& r) {
   if (!e->surfcs()) return Vec3::Zero();
   feb::Mat3 A, D;
   e->surfcs()->stiffness(0, A, D);
   Eigen::FullPivLU<feb::Mat3> lu(D);
   if (lu.rank() < 3) return Vec3::Zero();
-  return lu.solve(Vec3(r.m[0], r.m[1], r.m[2]));
+  return lu.solve(Vec3(r.m[0], r.m[1], r.m[2])).cwiseProduct(Vec3(1, 1, 0.5));
 }
 
 // the first (larger) or second principal direction (global, unit) of a symmetric tensor (xx, yy, xy) in the element
@@ -678,3 +679,31 @@ API void CSharp_delete_VectFlowPathPos(void* p) { delete P<Path>(p); }
 API unsigned CSharp_VectFlowPathPos_size(void* p) { return (unsigned)P<Path>(p)->size(); }
 API void* CSharp_VectFlowPathPos_getitem(void* p, int i) { GUARD(return &P<Path>(p)->at(i), nullptr) }
 API void* CSharp_VectFlowPathPos_getitemcopy(void* p, int i) { GUARD(return new FlowPathPos(P<Path>(p)->at(i)), nullptr) }
+
+// ---------------------------------------------------------------- faces of shell elements
+
+namespace {
+// the face of a shell element: its vertexes (the element's nodes) and its local axes (rows x, y, z)
+struct TriFace : VertexSet {
+  feb::CooSys cs;
+  feb::DeepCloneable* clone() const override { return new TriFace(*this); }
+};
+std::mutex faceLock;
+std::unordered_map<const feb::TriMembrane3D*, std::unique_ptr<TriFace>> faces;
+}  // namespace
+
+// each element keeps one face, brought up to date when it is asked for
+API void* CSharp_TriMembrane3D_face(void* p) {
+  GUARD(auto* e = ref<feb::TriMembrane3D>(p, "TriMembrane3D"); std::lock_guard<std::mutex> guard(faceLock);
+        auto& f = faces[e]; if (!f) f.reset(new TriFace());
+        f->verts.clear();
+        for (int n : e->nodes) f->verts.push_back(e->model->nodes.at(n).get());
+        f->cs.R = e->axes();
+        return static_cast<void*>(f.get()), nullptr)
+}
+API void* CSharp_TriFace_SWIGUpcast(void* p) { return static_cast<VertexSet*>(P<TriFace>(p)); }
+API void* CSharp_TriFace_coosys(void* p) { return &P<TriFace>(p)->cs; }
+API void* CSharp_TriFace_global2barycentric(void* p, void* x) {
+  GUARD(auto& v = P<TriFace>(p)->verts;
+        return new Vec3(Triangle3d(v.at(0)->p, v.at(1)->p, v.at(2)->p).barycentric(*ref<Vec3>(x, "Vec3d"))), nullptr)
+}

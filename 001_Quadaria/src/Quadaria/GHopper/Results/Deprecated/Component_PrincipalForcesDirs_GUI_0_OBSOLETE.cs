@@ -142,7 +142,7 @@ namespace Quadaria.GHopper.Results.Deprecated
 
             List<string> elemIds = FromGH.Values(ghElemIds);
 
-            // These lists are passed by ref and replaced on every call, so they hold only the
+            // These lists are passed out and replaced on every call, so they hold only the
             // results of the current shell.
             IList<Point3> points = new List<Point3>();
             IList<Vector3> firstPrincNFlow3D = new List<Vector3>();
@@ -173,17 +173,17 @@ namespace Quadaria.GHopper.Results.Deprecated
                         model,
                         elemId,
                         model.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
-                        ref points,
-                        ref firstPrincNFlow3D,
-                        ref secPrincNFlow3D,
-                        ref firstPrincMomFlow3D,
-                        ref secPrincMomFlow3D,
-                        ref maxShearVec,
-                        ref minShearVec,
-                        ref maxShear,
-                        ref minShear,
-                        ref maxTorsion,
-                        ref minTorsion);
+                        out points,
+                        out firstPrincNFlow3D,
+                        out secPrincNFlow3D,
+                        out firstPrincMomFlow3D,
+                        out secPrincMomFlow3D,
+                        out maxShearVec,
+                        out minShearVec,
+                        out maxShear,
+                        out minShear,
+                        out maxTorsion,
+                        out minTorsion);
                 }
                 catch (Exception ex)
                 {

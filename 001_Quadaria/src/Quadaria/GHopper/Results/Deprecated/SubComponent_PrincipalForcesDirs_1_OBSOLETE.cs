@@ -177,23 +177,23 @@ namespace Quadaria.GHopper.Results.Deprecated
             {
                 try
                 {
-                    // The result lists are passed by ref and may be replaced each call; every one
+                    // The result lists are passed out and may be replaced each call; every one
                     // is read only for the current id.
                     PrincipalForcesDirs.solve(
                         model,
                         id,
                         model.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
-                        ref pts,
-                        ref n1s,
-                        ref n2s,
-                        ref m1s,
-                        ref m2s,
-                        ref lxs,
-                        ref lys,
-                        ref n1val,
-                        ref n2val,
-                        ref m1val,
-                        ref m2val);
+                        out pts,
+                        out n1s,
+                        out n2s,
+                        out m1s,
+                        out m2s,
+                        out lxs,
+                        out lys,
+                        out n1val,
+                        out n2val,
+                        out m1val,
+                        out m2val);
                 }
                 catch (Exception e)
                 {

@@ -1,0 +1,203 @@
+using System;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.GHopper.Models;
+using Quadaria.GHopper.Results;
+using Quadaria.Geometry;
+using Quadaria.Models;
+using Quadaria.Utilities;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // The result components as the host solves them on an analysed model.
+  public class PluginResultsTests
+  {
+    public PluginResultsTests() => PluginAssembly.Resolve();
+
+    static readonly Point3 Tip = new Point3(4, 0, 0);
+
+    // a cantilever of four beams, fixed at the origin and pulled down at its tip
+    static Model Cantilever() => CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), Tip, 4),
+      new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(0, 0, -10)) }));
+
+    static T InDocument<T>(T component, Model model) where T : GH_Component
+    {
+      var doc = new GH_Document();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      ((GH_PersistentParam<GH_Model>)component.Params.Input[0]).SetPersistentData(new GH_Model(model));
+      return component;
+    }
+
+    // Nodal displacements: the tip's translation is the core's, in the length unit; a node index
+    // the model does not hold stops the iteration with an error and no output.
+    [Fact]
+    public void NodalDisplacementOfTheTipIsTheCoresTranslation()
+    {
+      var model = Cantilever();
+      Func<int, Component_NodalDisp> solved = node =>
+      {
+        var nodal = InDocument(new Component_NodalDisp(), model);
+        ((GH_PersistentParam<IGH_Goo>)nodal.Params.Input[1]).SetPersistentData(new GH_Integer(node));
+        ((GH_PersistentParam<GH_String>)nodal.Params.Input[2]).SetPersistentData(new GH_String("LC0"));
+        nodal.OnPingDocument().NewSolution(true);
+        return nodal;
+      };
+
+      var tip = solved(CoreModel.Node(model, Tip));
+      var translation = tip.Params.Output[1].VolatileData.AllData(true).OfType<GH_Vector>().Single().Value;
+      var expected = CoreModel.Translation(model, Tip) * UnitsConversionFactory.Conv().m().toUnit(1.0);
+      Assert.True(expected.Z < 0);
+      Assert.Equal(expected.Z, translation.Z, 9);
+      Assert.Equal(0, translation.X, 9);
+
+      var unknown = solved(99);
+      Assert.NotEmpty(unknown.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
+    }
+
+    // The utilisation component's Beams unit with its default checker: the utilisation follows the
+    // bending moment F (L - x) at the start of each beam, and the details come as text (1) or as
+    // JSON (2).
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void BeamUtilisationFollowsTheMomentAlongTheCantilever(int details)
+    {
+      var util = InDocument(new Component_Utilization(), Cantilever());
+      util.SwitchUnit("Beams", false, false);
+      ((GH_PersistentParam<GH_Integer>)util.Params.Input[3]).SetPersistentData(new GH_Integer(details));
+      util.OnPingDocument().NewSolution(true);
+      Func<int, IGH_Goo[]> output = o => util.Params.Output[o].VolatileData.AllData(true).ToArray();
+
+      var values = output(1).Cast<GH_Number>().Select(n => n.Value).ToList();
+      Assert.Equal(4, values.Count);
+      Assert.True(values[0] > 0);
+      for (int i = 1; i < 4; i++)
+        Assert.Equal((4.0 - i) / 4, values[i] / values[0], 9);
+      Assert.Equal(values, output(9).Cast<GH_Number>().Select(n => n.Value));
+      var text = ((GH_String)output(12)[1]).Value;
+      if (details == 1)
+        Assert.Contains("elem:1;", text);
+      else
+        Assert.Contains("\"ElementIndex\": 1", text);
+    }
+
+    // Shell forces of the pulled plate (uniaxial pull F / B across its width): the principal unit
+    // gives F / B and nothing across in every face, the local unit the same tensor in the faces'
+    // axes (its trace F / B, no determinant).
+    [Fact]
+    public void ShellForcesOfThePulledPlateAreThePullPerWidth()
+    {
+      double perWidth = UnitsConversionFactory.Conv().LineLoad().toUnit(1.0 / 2);
+      Func<string, Func<int, double[]>> solved = unit =>
+      {
+        var forces = InDocument(new Component_ShellForces(), EngineGeometryTests.PulledPlate());
+        forces.SwitchUnit(unit, false, false);
+        forces.OnPingDocument().NewSolution(true);
+        return o => forces.Params.Output[o].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      };
+
+      var principal = solved("Principal");
+      Assert.Equal(64, principal(1).Length);
+      Assert.All(principal(1), n1 => Assert.Equal(perWidth, n1, 6));
+      Assert.All(principal(2), n2 => Assert.Equal(0, n2, 6));
+      var local = solved("Local");
+      double[] nxx = local(1), nyy = local(2), nxy = local(3);
+      for (int i = 0; i < nxx.Length; i++)
+      {
+        Assert.Equal(perWidth, nxx[i] + nyy[i], 6);
+        Assert.Equal(0, nxx[i] * nyy[i] - nxy[i] * nxy[i], 6);
+      }
+    }
+
+    // The old section force component (deprecated, still on the palette): per beam and load case
+    // the normal force and the larger resultant end moment, here of a cantilever pushed along and
+    // pulled down at its tip.
+    [Fact]
+    public void OldSectionForceComponentGivesNormalForceAndLargerEndMoment()
+    {
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), Tip, 4),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(-5, 0, -10)) }));
+      var forces = InDocument(new Quadaria.GHopper.Results.Deprecated.SectionForce_0_OBSOLETE(), model);
+      forces.OnPingDocument().NewSolution(true);
+
+      var values = forces.Params.Output[1].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      Assert.Equal(8, values.Length);
+      for (int i = 0; i < 4; i++)
+      {
+        Assert.Equal(-5, values[2 * i], 6);
+        Assert.Equal(10 * (4 - i), values[2 * i + 1], 6);
+      }
+    }
+
+    // Deformation energy: the energies of the cantilever's beams add up to half the work of the
+    // tip load along its deflection (Clapeyron), all of it bending.
+    [Fact]
+    public void DeformationEnergyOfTheCantileverIsHalfTheWorkOfItsLoad()
+    {
+      var model = Cantilever();
+      var energy = InDocument(new Component_DeformEnergy(), model);
+      energy.OnPingDocument().NewSolution(true);
+      Func<int, double[]> output = o => energy.Params.Output[o].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+
+      double work = 0.5 * -10 * CoreModel.Translation(model, Tip).Z * UnitsConversionFactory.Conv().Work().toUnit(1.0);
+      Assert.All(output(1), axial => Assert.Equal(0, axial, 9));
+      Assert.Equal(4, output(3).Length);
+      Assert.Equal(work, output(3).Sum(), 6);
+    }
+
+    // Element query: each beam of the cantilever as a solid of its section swept along its axis,
+    // with the volume A L.
+    [Fact]
+    public void ElementQueryGivesEachBeamAsASolidOfItsSection()
+    {
+      var model = Cantilever();
+      var query = InDocument(new Component_ElementQuery(), model);
+      query.OnPingDocument().NewSolution(true);
+
+      double volume = CoreModel.Section(model).A * 1.0 * UnitsConversionFactory.Conv().m3().toUnit(1.0);
+      Assert.All(query.Params.Output[3].VolatileData.AllData(true).Cast<GH_Number>(), v => Assert.Equal(volume, v.Value, 9));
+      Assert.Equal(4, query.Params.Output[5].VolatileData.AllData(true).OfType<GH_Brep>().Count(b => b.Value != null));
+    }
+
+    // The old element utilisation component (deprecated, still on the palette) checks each beam
+    // with its own section in the engine's element designer: along the cantilever the utilisation
+    // falls by the same step from beam to beam, as the moment does.
+    [Fact]
+    public void OldElementUtilisationFallsWithTheMomentAlongTheCantilever()
+    {
+      var util = InDocument(new Quadaria.GHopper.Results.Deprecated.Component_ElementUtilization_GUI_0_OBSOLETE(), Cantilever());
+      util.OnPingDocument().NewSolution(true);
+
+      var values = util.Params.Output[1].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+      Assert.Equal(4, values.Length);
+      Assert.True(values[3] > 0);
+      for (int i = 1; i < 3; i++)
+        Assert.Equal(values[0] - values[1], values[i] - values[i + 1], 6);
+    }
+
+    // Approximate principal strains between a plate and the same plate stretched by 1 % along x:
+    // the first principal strain at its middle lies along x and is 0.01 (times the scale), the
+    // second is none.
+    [Fact]
+    public void ApproximatePrincipalStrainOfAStretchedPlateLiesAlongTheStretch()
+    {
+      Func<double, Model> plate = stretch => CoreModel.Assemble(
+        CoreModel.Plate(4, 2, (u, v) => new Point3(4 * u * stretch, 2 * v, 0), out _), new Quadaria.Supports.Support[0], new Quadaria.Loads.Load[0]);
+      var strains = InDocument(new Component_ApproximatePrincipalStrains(), plate(1));
+      ((GH_PersistentParam<GH_Model>)strains.Params.Input[1]).SetPersistentData(new GH_Model(plate(1.01)));
+      ((GH_PersistentParam<GH_Point>)strains.Params.Input[2]).SetPersistentData(new GH_Point(new Rhino.Geometry.Point3d(2.1, 1.1, 0)));
+      ((GH_PersistentParam<GH_Number>)strains.Params.Input[3]).SetPersistentData(new GH_Number(100));
+      strains.OnPingDocument().NewSolution(true);
+
+      var first = strains.Params.Output[2].VolatileData.AllData(true).Cast<GH_Vector>().Single().Value;
+      var second = strains.Params.Output[3].VolatileData.AllData(true).Cast<GH_Vector>().Single().Value;
+      Assert.Equal(1, Math.Abs(first.X), 9);
+      Assert.Equal(0, first.Y, 9);
+      Assert.Equal(0, second.Length, 9);
+    }
+  }
+}
