@@ -112,5 +112,27 @@ namespace Quadaria.Tests
       Assert.Equal(8.0, area, 3);
       Assert.True(sides.Max() < 1.0, $"longest side {sides.Max()}");
     }
+  
+    // The reaction view placed on a canvas with its default selection (all six components): the
+    // legend of a cantilever loaded by 10 at 4 m spans its fixed-end moment of 40.
+    [Fact]
+    public void ReactionViewShowsTheFixedEndMomentOfACantilever()
+    {
+      var a = new Point3(0, 0, 0);
+      var b = new Point3(4, 0, 0);
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(a, b, 2), new[] { CoreModel.Support(a, CoreModel.Fixed) },
+        new Load[] { CoreModel.Load(b, new Vector3(0, 0, -10)) }));
+
+      var view = new GHopper.Models.ComponentReactionView();
+      var doc = Document(view);
+      ((GH_PersistentParam<GHopper.Models.GH_Model>)view.Params.Input[0]).SetPersistentData(new GHopper.Models.GH_Model(model));
+      doc.NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      var values = view.Params.Output[2].VolatileData.AllData(true)
+        .Select(s => double.TryParse(s.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : double.NaN)
+        .Where(v => !double.IsNaN(v)).ToList();
+      Assert.Equal(40.0, values.Max(v => System.Math.Abs(v)), 6);
+    }
   }
 }
