@@ -784,6 +784,44 @@ API void CSharp_PointState_add(void* p, void* o) {
   for (int i = 0; i < 6; i++) s->f[i] += t->f[i];
 }
 
+// ---------------------------------------------------------------- strains of cross sections
+
+// the strain of the section forces of a state under the stiffnesses EA, EIyy, EIzz, EIyz (with 1 instead of
+// E: the stresses): My = EIyy kapa_y - EIyz kapa_z, Mz = EIyz kapa_y - EIzz kapa_z
+static CroSecStrain strainOf(const PointState& s, double EA, double EIyy, double EIzz, double EIyz) {
+  CroSecStrain c;
+  c.eps.x() = EA != 0 ? s.f[0] / EA : 0;
+  double det = EIyz * EIyz - EIyy * EIzz;
+  if (det != 0) {
+    c.kapa.y() = (EIyz * s.f[5] - EIzz * s.f[4]) / det;
+    c.kapa.z() = (EIyy * s.f[5] - EIyz * s.f[4]) / det;
+  }
+  return c;
+}
+API void* CSharp_new_CroSecStrain__SWIG_2(double kapaY, double kapaZ, double epsX) {
+  auto* c = new CroSecStrain();
+  c->eps.x() = epsX;
+  c->kapa = Vec3(0, kapaY, kapaZ);
+  return c;
+}
+API void* CSharp_new_CroSecStrain__SWIG_3(void* s, double EA, double EIyy, double EIzz, double EIyz) {
+  GUARD(return new CroSecStrain(strainOf(*swig::ref<PointState>(s, "PointState"), EA, EIyy, EIzz, EIyz)), nullptr)
+}
+API void* CSharp_CroSecStrain_croSecStrains(void* states, double EA, double EIyy, double EIzz, double EIyz) {
+  GUARD(auto* out = new std::vector<CroSecStrain>();
+        for (PointState* s : *swig::ref<std::vector<PointState*>>(states, "VectPointState"))
+          out->push_back(strainOf(*s, EA, EIyy, EIzz, EIyz));
+        return out, nullptr)
+}
+API void CSharp_delete_CroSecStrain(void* p) { delete P<CroSecStrain>(p); }
+API double CSharp_CroSecStrain_strainAt__SWIG_0(void* p, double y, double z) {
+  const CroSecStrain* c = P<CroSecStrain>(p);
+  return c->eps.x() + c->kapa.y() * z - c->kapa.z() * y;
+}
+API double CSharp_CroSecStrain_eps_x(void* p) { return P<CroSecStrain>(p)->eps.x(); }
+API double CSharp_CroSecStrain_kapa_y(void* p) { return P<CroSecStrain>(p)->kapa.y(); }
+API double CSharp_CroSecStrain_kapa_z(void* p) { return P<CroSecStrain>(p)->kapa.z(); }
+
 // ---------------------------------------------------------------- lengths and overridden projections
 
 static double characteristicLength(Element* e) {

@@ -260,6 +260,13 @@ public:
   double ft = 1;
 };
 
+// strain of a beam's cross section: eps.x along the axis, curvatures kapa.y, kapa.z; at (y, z) the strain is
+// eps.x + kapa.y z - kapa.z y
+class CroSecStrain {
+public:
+  Vec3 eps = Vec3::Zero(), kapa = Vec3::Zero();
+};
+
 // ---------------------------------------------------------------- elements
 
 class Element : public DeepCloneable {

@@ -168,6 +168,7 @@ SWIG_VECTOR(VectSurface3DResultants, Surface3DResultants, void*, OBJ_IN(Surface3
 SWIG_VECTOR(VectVec3dProjector, Vec3dProjector*, void*, PTR_IN(Vec3dProjector), PTR_OUT, PTR_OUT)
 SWIG_VECTOR_SEARCH(VectVec3dProjector, void*)
 SWIG_VECTOR(VectJointDof, JointDOF, void*, OBJ_IN(JointDOF), OBJ_COPY(JointDOF), OBJ_REF(JointDOF))
+SWIG_VECTOR(VectStrain, CroSecStrain, void*, OBJ_IN(CroSecStrain), OBJ_COPY(CroSecStrain), OBJ_REF(CroSecStrain))
 SWIG_VECTOR(VectSurface3DSigEps, Surface3DSigEps, void*, OBJ_IN(Surface3DSigEps), OBJ_COPY(Surface3DSigEps),
             OBJ_REF(Surface3DSigEps))
 SWIG_VECTOR(VectElemStraightLine, ElementStraightLine*, void*, PTR_IN(ElementStraightLine), PTR_OUT, PTR_OUT)  // api_design.cpp

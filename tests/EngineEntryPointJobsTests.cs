@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.Elements;
+using Quadaria.Geometry;
+using Quadaria.GHopper.Elements;
+using Quadaria.GHopper.Loads;
+using Quadaria.GHopper.Models;
+using Quadaria.Joints;
+using Quadaria.Loads;
+using Quadaria.Loads.Beam;
+using Quadaria.Models;
+using Quadaria.Results;
+using Quadaria.Supports;
+using Quadaria.Utilities;
+using Xunit;
+using static Quadaria.Tests.CoreModel;
+
+namespace Quadaria.Tests
+{
+  // Jobs that reach entry points of the engine stand-in that other jobs leave out: the beam view's
+  // coloured modes, shells asked for their axes, connected parts, gap loads, mesh loads, line joints.
+  public class EngineEntryPointJobsTests
+  {
+    public EngineEntryPointJobsTests() => PluginAssembly.Resolve();
+
+    static T InDocument<T>(T component) where T : GH_Component
+    {
+      var doc = new GH_Document();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      return component;
+    }
+
+    static void Set<T>(GH_Component component, int input, params T[] data) where T : class, IGH_Goo =>
+      ((GH_PersistentParam<T>)component.Params.Input[input]).SetPersistentData((IEnumerable<T>)data);
+
+    static void Solve(GH_Component component)
+    {
+      component.OnPingDocument().NewSolution(true);
+      Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+    }
+
+    static List<T> Output<T>(GH_Component component, int index) =>
+      component.Params.Output[index].VolatileData.AllData(true).OfType<T>().ToList();
+
+    // a number of a legend, percentages as fractions
+    static double Number(string s) =>
+      double.Parse(s.Trim().TrimEnd('%'), NumberStyles.Float, CultureInfo.InvariantCulture) / (s.Trim().EndsWith("%") ? 100 : 1);
+
+    // Beam view (parametric UI), Axial Stress, Stress/Strength and |Disp|-CroSec on a cantilever of 4 m
+    // pulled down by 10 kN at its tip: the stress legend reaches the root's bending stress M / Wel = 40 kNm / Wel,
+    // the stress/strength legend that stress over the strength, the displacement legend the tip's deflection.
+    [Fact]
+    public void BeamViewColoursTheSectionsByStressUtilisationAndDisplacement()
+    {
+      var model = Analyse(Assemble(Beams(new Point3(0, 0, 0), new Point3(4, 0, 0), 4),
+        new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(new Point3(4, 0, 0), new Vector3(0, 0, -10)) }));
+      Func<int, List<double>> legend = mode =>
+      {
+        var view = InDocument(new GHopper.UIParametric.Component_BeamView_pUI());
+        Set(view, 0, new GH_Model(model));
+        Set(view, 11, new GH_Integer(mode));
+        Solve(view);
+        Assert.NotEmpty(Output<GH_Mesh>(view, 1));
+        return Output<GH_String>(view, 4).Skip(1).Where(s => s.Value.Trim() != "").Select(s => Number(s.Value)).ToList();
+      };
+      var cs = Section(model);
+      var conv = UnitsConversionFactory.Conv();
+      double sigma = conv.MaterialStress().toUnit(40 / cs.Wely_z_pos);
+
+      var stress = legend(1);
+      Assert.Equal(1, stress.Max() / sigma, 2);
+      Assert.Equal(-1, stress.Min() / sigma, 2);
+      var util = legend(2);
+      Assert.Equal(1, util.Max() / (40 / cs.Wely_z_pos / cs.material.ft(0)), 2);
+      var disp = legend(3);
+      Assert.Equal(1, disp.Max() / conv.cm().toUnit(-Translation(model, new Point3(4, 0, 0)).Z), 2);
+    }
+  }
+}
