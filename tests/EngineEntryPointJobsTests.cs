@@ -80,5 +80,23 @@ namespace Quadaria.Tests
       var disp = legend(3);
       Assert.Equal(1, disp.Max() / conv.cm().toUnit(-Translation(model, new Point3(4, 0, 0)).Z), 2);
     }
+
+    // Disassemble Element given a shell on the plane z = x: the local system of its faces has x along the
+    // default x-orientation (1, 0, 0) projected onto the plane, (1, 0, 1) / sqrt 2, and y across it, +-(0, 1, 0).
+    [Fact]
+    public void DisassembledShellHasTheProjectedXOrientationAsItsLocalX()
+    {
+      var shell = Plate(2, 2, (s, t) => new Point3(2 * s, 2 * t, 2 * s), out _).Single();
+      var dis = InDocument(new Component_DisassembleBeam());
+      dis.SwitchUnit("Disassemble", false, false);
+      Set(dis, 0, new GH_Element(shell));
+      Solve(dis);
+
+      var plane = Output<GH_Plane>(dis, 6).Single().Value;
+      Assert.Equal(Math.Sqrt(0.5), plane.XAxis.X, 9);
+      Assert.Equal(0, plane.XAxis.Y, 9);
+      Assert.Equal(Math.Sqrt(0.5), plane.XAxis.Z, 9);
+      Assert.Equal(1, Math.Abs(plane.YAxis.Y), 9);
+    }
   }
 }

@@ -468,8 +468,37 @@ void* triangle(TriMembrane3D* e, void* model, void* n1, void* n2, void* n3, int 
   return e;
 }
 
+// a shell of three nodes that belong to no model (asked for its local axes): it keeps a model of its own
+// that holds copies of the nodes and of the cross section
+class LooseTriShell : public TriShell3D {
+public:
+  std::shared_ptr<Model> own;
+  DeepCloneable* clone() const override {
+    auto* c = new LooseTriShell(*this);
+    c->own = std::make_shared<Model>(*own);
+    c->model = c->own.get();
+    return c;
+  }
+};
+
+void* looseTriShell(void* n1, void* n2, void* n3, void* cs, void* xori, void* zori) {
+  auto* e = new LooseTriShell();
+  e->own = std::make_shared<Model>();
+  for (void* n : {n1, n2, n3}) {
+    auto* c = static_cast<Node*>(swig::ref<Node>(n, "Node")->clone());
+    c->ind = (int)e->own->nodes.size();
+    e->own->nodes.emplace_back(c);
+  }
+  e->own->crosecs.emplace_back(cs ? static_cast<ElementCroSec*>(P<Surface3DCroSec>(cs)->clone()) : new Surface3DCroSec());
+  auto& n = e->own->nodes;
+  return triangle(e, e->own.get(), n[0].get(), n[1].get(), n[2].get(), 0, xori, zori);
+}
+
 }  // namespace
 
+API void* CSharp_new_TriShell3D__SWIG_1(void* n1, void* n2, void* n3, void* cs, void* xori, void* zori) {
+  GUARD(return looseTriShell(n1, n2, n3, cs, xori, zori), nullptr)
+}
 API void* CSharp_new_Beam3D__SWIG_9(void* model, void* ni, void* nk, int cs, double theta, int, void* ei, void* ek,
                                     double bky, double bkz, double bklt) {
   GUARD(Beam3D* b = lineElement(new Beam3D(), model, ni, nk, cs, theta);
