@@ -384,6 +384,37 @@ API void* CSharp_Node_rotation__SWIG_1(void* p, void* model, int lc, double fac)
         return rotationOf(r.ready ? Vec3(fac * r.u.segment<3>(6 * P<Node>(p)->ind + 3)) : Vec3::Zero()), nullptr)
 }
 
+// ---------------------------------------------------------------- connected parts
+
+// the parts of a model that its active elements join through shared nodes: per node the index of its
+// part, numbered in the order of the parts' first nodes; nodes of no active element come last, one part each
+struct ReorderHandler {
+  VectIndexes part;
+  explicit ReorderHandler(const Model& m) {
+    std::vector<int> root(m.nodes.size());
+    for (size_t i = 0; i < root.size(); i++) root[i] = (int)i;
+    std::function<int(int)> find = [&](int i) { return root[i] == i ? i : root[i] = find(root[i]); };
+    std::vector<bool> used(m.nodes.size(), false);
+    for (const auto& e : m.elems) {
+      if (!e->counts()) continue;
+      for (int n : e->nodes) {
+        used[n] = true;
+        root[find(n)] = find(e->nodes[0]);
+      }
+    }
+    part.assign(m.nodes.size(), -1);
+    std::map<int, int> partOf;
+    for (int pass = 0; pass < 2; pass++)
+      for (size_t i = 0; i < part.size(); i++)
+        if (used[i] == (pass == 0)) partOf.emplace(find((int)i), (int)partOf.size());
+    for (size_t i = 0; i < part.size(); i++) part[i] = partOf[find((int)i)];
+  }
+};
+
+API void* CSharp_new_ReorderHandler__SWIG_1(void* m) { GUARD(return new ReorderHandler(*M(m)), nullptr) }
+API void CSharp_delete_ReorderHandler(void* p) { delete P<ReorderHandler>(p); }
+API void* CSharp_ReorderHandler_connectedNodes(void* p) { return new VectIndexes(P<ReorderHandler>(p)->part); }
+
 // ---------------------------------------------------------------- displaced positions
 
 // nodes move to those of the other model displaced by fac times the (projected) displacements of load case lc
