@@ -120,5 +120,24 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { 2, 1, 0 }, lines.Paths.Select(p => lines.get_Branch(p).Count));
       Assert.Equal(new[] { 0, 0, 1 }, meshes.Paths.Select(p => meshes.get_Branch(p).Count));
     }
+
+    // Gap loads (as the beam loads component makes them) on a cantilever of 4 m (one beam): a jump of 0.01 m in z and
+    // one of 0.002 rad about y, both at a quarter of the beam (x = 1 m); nothing holds them back, so the tip moves by
+    // 0.01 - 0.002 (4 - 1) = 0.004 m and no reaction arises.
+    [Fact]
+    public void GapsOfACantileverMoveItsTipByTheJumps()
+    {
+      var ids = new List<string> { "B" };
+      var gaps = new Load[]
+      {
+        new TranslationalGap(ids, new List<Guid>(), "LC0", 0.25, new Vector3(0, 0, 0.01), LoadOrientation.local),
+        new RotationalGap(ids, new List<Guid>(), "LC0", 0.25, new Vector3(0, 0.002, 0), LoadOrientation.local)
+      };
+      var model = Analyse(Assemble(Beams(new Point3(0, 0, 0), new Point3(4, 0, 0), 1), new[] { Support(new Point3(0, 0, 0), Fixed) }, gaps));
+      Assert.Equal(0.004, Translation(model, new Point3(4, 0, 0)).Z, 9);
+      Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out var sumMoments, out _, out _);
+      Assert.Equal(0, sumForces[0].Length, 6);
+      Assert.Equal(0, sumMoments[0].Length, 6);
+    }
   }
 }

@@ -53,6 +53,8 @@ UPCAST(LoadRotationalLine, LoadOnLine, LoadOnLine)
 UPCAST(LoadTranslationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(LoadRotationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(InitialStrain, LoadOnLine, LoadOnLine)
+UPCAST(DispTranslationalPoint, LoadOnLine, LoadOnLine)
+UPCAST(DispRotationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(Element, Element, DeepCloneable)
 UPCAST(Element_Impl, Element, Element)
 UPCAST(ElementStraightLine, ElementStraightLine, Element)
@@ -93,6 +95,8 @@ DELETE(LoadRotationalLine, LoadOnLine)
 DELETE(LoadTranslationalPoint, LoadOnLine)
 DELETE(LoadRotationalPoint, LoadOnLine)
 DELETE(InitialStrain, LoadOnLine)
+DELETE(DispTranslationalPoint, LoadOnLine)
+DELETE(DispRotationalPoint, LoadOnLine)
 DELETE(Element, Element)
 DELETE(Element_Impl, Element)
 DELETE(ElementStraightLine, Element)
@@ -431,6 +435,12 @@ API void* CSharp_new_LoadTranslationalPoint__SWIG_1(void* q, int orient, double 
 }
 API void* CSharp_new_LoadRotationalPoint__SWIG_1(void* q, int orient, double pos) {
   return lineLoad(LoadOnLine::RotPoint, q, nullptr, orient, pos);
+}
+API void* CSharp_new_DispTranslationalPoint__SWIG_1(void* q, int orient, double pos) {
+  return lineLoad(LoadOnLine::TransGap, q, nullptr, orient, pos);
+}
+API void* CSharp_new_DispRotationalPoint__SWIG_1(void* q, int orient, double pos) {
+  return lineLoad(LoadOnLine::RotGap, q, nullptr, orient, pos);
 }
 static void* strain(const Vec3& eps, const Vec3& kapa, bool scalar) {
   LoadOnLine* l = new LoadOnLine();

@@ -27,7 +27,8 @@ std::vector<feb::AppliedLoad> loadsOfPiece(const std::vector<feb::AppliedLoad>& 
       continue;
     }
     auto* c = new feb::LoadOnLine(*l);
-    if (l->kind == feb::LoadOnLine::TransPoint || l->kind == feb::LoadOnLine::RotPoint) {
+    if (l->kind == feb::LoadOnLine::TransPoint || l->kind == feb::LoadOnLine::RotPoint || l->kind == feb::LoadOnLine::TransGap ||
+        l->kind == feb::LoadOnLine::RotGap) {
       if (l->pos < a || l->pos > b || (l->pos == b && !last)) {
         delete c;
         continue;

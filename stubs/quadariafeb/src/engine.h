@@ -132,7 +132,8 @@ public:
 class LoadOnLine : public Load {
 public:
   // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
-  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection };
+  // TransGap, RotGap: a jump dir of the displacements or rotations at pos
+  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection, TransGap, RotGap };
   Kind kind = TransLine;
   Vec3 dir = Vec3::Zero();
   VectReal vals;

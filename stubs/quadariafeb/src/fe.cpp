@@ -164,15 +164,15 @@ double ElementStraightLine::volume() const {
   return b ? b->A * length() : 0.0;
 }
 
-MatX ElementStraightLine::localStiffness() const {
+// local stiffness (12 x 12) of a beam (a truss without bending) of section b and length L
+MatX beamStiffness(const Beam3DCroSec* b, double L, bool bending) {
   MatX K = MatX::Zero(12, 12);
-  Beam3DCroSec* b = beamcs();
   if (!b || !b->mat) return K;
-  double L = length(), E = b->mat->young(), G = b->mat->Gip > 0 ? b->mat->Gip : E / 2.6;
+  double E = b->mat->young(), G = b->mat->Gip > 0 ? b->mat->Gip : E / 2.6;
   double ka = E * b->A / L;
   K(0, 0) = K(6, 6) = ka;
   K(0, 6) = K(6, 0) = -ka;
-  if (!bending()) return K;
+  if (!bending) return K;
   double kt = G * b->Ipp / L;
   K(3, 3) = K(9, 9) = kt;
   K(3, 9) = K(9, 3) = -kt;
@@ -199,6 +199,8 @@ MatX ElementStraightLine::localStiffness() const {
     }
   return K;
 }
+
+MatX ElementStraightLine::localStiffness() const { return beamStiffness(beamcs(), length(), bending()); }
 
 namespace {
 
@@ -359,6 +361,16 @@ VecX equivalentLoads(const std::vector<LoadOnLine>& loads, double L, bool bendin
         break;
       }
       case LoadOnLine::Imperfection: break;
+      case LoadOnLine::TransGap:
+      case LoadOnLine::RotGap: {
+        // the end forces that close the jump in an element held at both ends: node k moves by the jump
+        double a = std::min(std::max(l.pos, 0.0), L);
+        Vec3 r = l.kind == LoadOnLine::RotGap ? l.dir : Vec3::Zero(), t = l.kind == LoadOnLine::TransGap ? l.dir : Vec3::Zero();
+        VecX d(6);
+        d << t + r.cross((L - a) * Vec3::UnitX()), r;
+        f += beamStiffness(b, L, bending).rightCols(6) * d;
+        break;
+      }
       case LoadOnLine::Strain: {
         if (!b || !b->mat) break;
         double E = b->mat->young();
@@ -430,7 +442,9 @@ Eigen::Matrix<double, 6, 1> sectionForces(const VecX& F, const std::vector<LoadO
         break;
       }
       case LoadOnLine::Strain:
-      case LoadOnLine::Imperfection: break;
+      case LoadOnLine::Imperfection:
+      case LoadOnLine::TransGap:
+      case LoadOnLine::RotGap: break;
     }
   }
   Eigen::Matrix<double, 6, 1> r;
@@ -488,6 +502,18 @@ PointState ElementStraightLine::state(int lc, double x) const {
     }
     dt = Vec3(u[0] + du, u[1] + u[5] * x + dv, u[2] - u[4] * x + dw);
     dr = Vec3(dr.x(), u[4] + ry, u[5] + rz);
+    s = -1;
+  }
+  // the jumps of the gaps before x (the ends' interpolation holds their sum already)
+  for (const LoadOnLine& l : loads) {
+    if (l.kind != LoadOnLine::TransGap && l.kind != LoadOnLine::RotGap) continue;
+    // s < 0: integrated from node i
+    double h = (x > l.pos ? 1.0 : 0.0) - std::max(s, 0.0);
+    if (l.kind == LoadOnLine::TransGap) dt += h * l.dir;
+    else {
+      dr += h * l.dir;
+      if (s < 0 && x > l.pos) dt += l.dir.cross((x - l.pos) * Vec3::UnitX());
+    }
   }
   ps.dt = R.transpose() * dt;
   ps.dr = R.transpose() * dr;
