@@ -139,5 +139,31 @@ namespace Quadaria.Tests
       Assert.Equal(0, sumForces[0].Length, 6);
       Assert.Equal(0, sumMoments[0].Length, 6);
     }
+
+    // Load, unit MeshLoad -Const., 2 kN/m2 down on a strip of 4 x 1 m whose long edges are beams over two spans
+    // (supports at x = 0, 2, 4), default generation: the reactions take the whole load, 2 * 4 * 1 = 8 kN.
+    [Fact]
+    public void MeshLoadOnAStripOverTwoSpansReachesTheSupports()
+    {
+      var corners = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 1, 0), new Point3(0, 1, 0) };
+      var component = InDocument(new Component_Load());
+      component.SwitchUnit("MeshLoad -Const.", false, false);
+      var conv = UnitsConversionFactory.Conv();
+      Set(component, 0, new GH_Vector(new Rhino.Geometry.Vector3d(0, 0, conv.AreaLoad().toUnit(-2.0))));
+      var mesh = new Rhino.Geometry.Mesh();
+      foreach (var c in corners) mesh.Vertices.Add(c.X, c.Y, c.Z);
+      mesh.Faces.AddFace(0, 1, 2, 3);
+      Set(component, 1, new GH_Mesh(mesh));
+      Solve(component);
+      var meshLoad = Output<GH_Load>(component, 0).Single().Value;
+
+      // beams of their own guids, as the line-to-beam component makes them (the mesh load's line loads name them)
+      var beams = new[] { 0, 1 }.SelectMany(y => new[] { 0, 2 }.Select(x =>
+        (BuilderElement)new BuilderBeam(Guid.NewGuid(), new Point3(x, y, 0), new Point3(x + 2, y, 0)) { id = "B" })).ToList();
+      var supports = new[] { 0.0, 2, 4 }.SelectMany(x => new[] { Support(new Point3(x, 0, 0), Pinned), Support(new Point3(x, 1, 0), Pinned) });
+      var model = Analyse(Assemble(beams, supports, new[] { meshLoad }));
+      Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
+      Assert.Equal(8, sumForces[0].Z, 6);
+    }
   }
 }

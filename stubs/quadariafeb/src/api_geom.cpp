@@ -238,8 +238,11 @@ VectIndexes pointsWithin(void* p, const Vec3& x, double r) {
 API int CSharp_NKDTree_nearest__SWIG_0(void* p, double x, double y, double z) {
   GUARD(VectIndexes n = pointsWithin(p, Vec3(x, y, z), 1e150); return n.empty() ? -1 : n[0], -1)
 }
+// the nearest point and its ties, whatever the distance: the points within r of the nearest distance
 API void* CSharp_NKDTree_nearest__SWIG_1(void* p, double x, double y, double z, double r) {
-  GUARD(return new VectIndexes(pointsWithin(p, Vec3(x, y, z), r)), nullptr)
+  GUARD(const auto& pts = ref<feb::NKDTree>(p, "NKDTree")->pts; Vec3 c(x, y, z); double d = 1e300;
+        for (const Vec3& q : pts) d = std::min(d, (q - c).norm());
+        return new VectIndexes(pts.empty() ? VectIndexes() : pointsWithin(p, c, d + std::abs(r))), nullptr)
 }
 API void* CSharp_NKDTree_rNearest(void* p, double x, double y, double z, double r) {
   GUARD(return new VectIndexes(pointsWithin(p, Vec3(x, y, z), r)), nullptr)

@@ -197,12 +197,13 @@ namespace Quadaria.Loads
       foreach (var meshLoadItem in mesh_unit_loads.loads_items) // transfer unit load implementations (MeshUnitLiadItem to ModelUnitLoadItem)
       {
         var indices = new List<int>(gridTree.nearest(meshLoadItem.position.X, meshLoadItem.position.Y, meshLoadItem.position.Z, limitDist));
-        // Inverse-distance weights for grid points within limitDist of the mesh load point;
+        // Inverse-distance weights for the grid points nearest to the mesh load point (those within
+        // limitDist of the nearest distance count as ties);
         // distances are clamped to 1e-10 so a coincident point does not divide by zero.
         var distances = indices.Select(i => unitLoadsItem2ItemInd[i].Item1.position(unitLoadsItem2ItemInd[i].Item2).DistanceTo(meshLoadItem.position))
           .Select(dist => dist > 1e-10 ? dist : 1e-10).Select(dist => 1 / dist).ToArray();
         // Reciprocal of the weight sum, so the shares of one mesh load add up to its full load. If
-        // no grid point is in range, the loop below adds nothing.
+        // the grid has no point, the loop below adds nothing.
         var distSum = 1 / distances.Sum();
         var distIdx = 0;
         foreach (var index in indices)
