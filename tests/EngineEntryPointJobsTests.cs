@@ -165,5 +165,25 @@ namespace Quadaria.Tests
       Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
       Assert.Equal(8, sumForces[0].Z, 6);
     }
+
+    // A line joint of shells with its default orientations (Y-Ori and Z-Ori 0, 0, 0) on a cantilever plate (2 x 1)
+    // hinged across at x = 1 with the rotational stiffness c = 2 per length: the tip deflects F a / (c B) = 0.5 more
+    // than without the joint, as with Z-Ori (0, 0, 1).
+    [Fact]
+    public void LineJointWithDefaultOrientationHingesTheShell()
+    {
+      Func<Joint, double> tip = joint =>
+      {
+        var shells = Plate(4, 2, (s, t) => new Point3(2 * s, t, 0), out _);
+        foreach (var shell in shells) shell.id = "P";
+        var supports = Enumerable.Range(0, 3).Select(j => Support(new Point3(0, j / 2.0, 0), Fixed));
+        var loads = Enumerable.Range(0, 3).Select(j => (Load)Load(new Point3(2, j / 2.0, 0), new Vector3(0, 0, j == 1 ? -0.5 : -0.25)));
+        var model = Analyse(Assemble(shells, supports, loads, joints: joint == null ? null : new[] { joint }));
+        return Translation(model, new Point3(2, 0.5, 0)).Z;
+      };
+      var hinge = new JointLine(new List<string> { "P" }, new List<Guid>(), new PolyLine3(new Point3(1, 0, 0), new Point3(1, 0.5, 0), new Point3(1, 1, 0)),
+        new Vector3(), new Vector3(), 0.1, new double?[] { null, null, null, 2.0, null, null });
+      Assert.Equal(tip(null) - 0.5, tip(hinge), 3);
+    }
   }
 }

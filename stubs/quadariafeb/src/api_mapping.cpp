@@ -475,11 +475,17 @@ public:
     }
     rigid = 1e3 * std::max(rigid, 1.0);
     std::vector<int> dup(ln.size());
+    std::vector<Vec3> side(ln.size());
     for (size_t i = 0; i < ln.size(); i++) {
       const Vec3 x = m.nodes[ln[i]]->p;
       Vec3 t = m.nodes[ln[std::min(i + 1, ln.size() - 1)]]->p - m.nodes[ln[i > 0 ? i - 1 : 0]]->p;
       t.normalize();
-      Vec3 z = zdir - zdir.dot(t) * t;
+      // without a given z (the default 0, 0, 0) the normal of the shells at the node
+      Vec3 zi = zdir;
+      if (zi.norm() == 0)
+        for (feb::TriMembrane3D* e : elems)
+          if (std::find(e->nodes.begin(), e->nodes.end(), ln[i]) != e->nodes.end()) zi += e->axes().row(2).transpose();
+      Vec3 z = zi - zi.dot(t) * t;
       if (z.norm() < 1e-12) z = t.unitOrthogonal();
       z.normalize();
       Vec3 y = z.cross(t);
@@ -487,6 +493,7 @@ public:
         y = -y;
         z = -z;
       }
+      side[i] = y;
       double trib = 0;
       if (i > 0) trib += 0.5 * (x - m.nodes[ln[i - 1]]->p).norm();
       if (i + 1 < ln.size()) trib += 0.5 * (m.nodes[ln[i + 1]]->p - x).norm();
@@ -520,11 +527,7 @@ public:
         auto it = std::find(ln.begin(), ln.end(), n);
         if (it == ln.end()) continue;
         size_t i = it - ln.begin();
-        const Vec3 x = m.nodes[ln[i]]->p;
-        Vec3 t = m.nodes[ln[std::min(i + 1, ln.size() - 1)]]->p - m.nodes[ln[i > 0 ? i - 1 : 0]]->p;
-        Vec3 side = zdir.cross(t);
-        if (ydir.norm() > 0 && side.dot(ydir) < 0) side = -side;
-        if ((c - x).dot(side) > 0) n = dup[i];
+        if ((c - m.nodes[ln[i]]->p).dot(side[i]) > 0) n = dup[i];
       }
     }
     m.clearResults();
