@@ -53,6 +53,8 @@ UPCAST(LoadRotationalLine, LoadOnLine, LoadOnLine)
 UPCAST(LoadTranslationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(LoadRotationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(InitialStrain, LoadOnLine, LoadOnLine)
+UPCAST(DispTranslationalPoint, LoadOnLine, LoadOnLine)
+UPCAST(DispRotationalPoint, LoadOnLine, LoadOnLine)
 UPCAST(Element, Element, DeepCloneable)
 UPCAST(Element_Impl, Element, Element)
 UPCAST(ElementStraightLine, ElementStraightLine, Element)
@@ -93,6 +95,8 @@ DELETE(LoadRotationalLine, LoadOnLine)
 DELETE(LoadTranslationalPoint, LoadOnLine)
 DELETE(LoadRotationalPoint, LoadOnLine)
 DELETE(InitialStrain, LoadOnLine)
+DELETE(DispTranslationalPoint, LoadOnLine)
+DELETE(DispRotationalPoint, LoadOnLine)
 DELETE(Element, Element)
 DELETE(Element_Impl, Element)
 DELETE(ElementStraightLine, Element)
@@ -432,6 +436,12 @@ API void* CSharp_new_LoadTranslationalPoint__SWIG_1(void* q, int orient, double 
 API void* CSharp_new_LoadRotationalPoint__SWIG_1(void* q, int orient, double pos) {
   return lineLoad(LoadOnLine::RotPoint, q, nullptr, orient, pos);
 }
+API void* CSharp_new_DispTranslationalPoint__SWIG_1(void* q, int orient, double pos) {
+  return lineLoad(LoadOnLine::TransGap, q, nullptr, orient, pos);
+}
+API void* CSharp_new_DispRotationalPoint__SWIG_1(void* q, int orient, double pos) {
+  return lineLoad(LoadOnLine::RotGap, q, nullptr, orient, pos);
+}
 static void* strain(const Vec3& eps, const Vec3& kapa, bool scalar) {
   LoadOnLine* l = new LoadOnLine();
   l->kind = LoadOnLine::Strain;
@@ -468,8 +478,37 @@ void* triangle(TriMembrane3D* e, void* model, void* n1, void* n2, void* n3, int 
   return e;
 }
 
+// a shell of three nodes that belong to no model (asked for its local axes): it keeps a model of its own
+// that holds copies of the nodes and of the cross section
+class LooseTriShell : public TriShell3D {
+public:
+  std::shared_ptr<Model> own;
+  DeepCloneable* clone() const override {
+    auto* c = new LooseTriShell(*this);
+    c->own = std::make_shared<Model>(*own);
+    c->model = c->own.get();
+    return c;
+  }
+};
+
+void* looseTriShell(void* n1, void* n2, void* n3, void* cs, void* xori, void* zori) {
+  auto* e = new LooseTriShell();
+  e->own = std::make_shared<Model>();
+  for (void* n : {n1, n2, n3}) {
+    auto* c = static_cast<Node*>(swig::ref<Node>(n, "Node")->clone());
+    c->ind = (int)e->own->nodes.size();
+    e->own->nodes.emplace_back(c);
+  }
+  e->own->crosecs.emplace_back(cs ? static_cast<ElementCroSec*>(P<Surface3DCroSec>(cs)->clone()) : new Surface3DCroSec());
+  auto& n = e->own->nodes;
+  return triangle(e, e->own.get(), n[0].get(), n[1].get(), n[2].get(), 0, xori, zori);
+}
+
 }  // namespace
 
+API void* CSharp_new_TriShell3D__SWIG_1(void* n1, void* n2, void* n3, void* cs, void* xori, void* zori) {
+  GUARD(return looseTriShell(n1, n2, n3, cs, xori, zori), nullptr)
+}
 API void* CSharp_new_Beam3D__SWIG_9(void* model, void* ni, void* nk, int cs, double theta, int, void* ei, void* ek,
                                     double bky, double bkz, double bklt) {
   GUARD(Beam3D* b = lineElement(new Beam3D(), model, ni, nk, cs, theta);
@@ -783,6 +822,44 @@ API void CSharp_PointState_add(void* p, void* o) {
   s->dr += t->dr;
   for (int i = 0; i < 6; i++) s->f[i] += t->f[i];
 }
+
+// ---------------------------------------------------------------- strains of cross sections
+
+// the strain of the section forces of a state under the stiffnesses EA, EIyy, EIzz, EIyz (with 1 instead of
+// E: the stresses): My = EIyy kapa_y - EIyz kapa_z, Mz = EIyz kapa_y - EIzz kapa_z
+static CroSecStrain strainOf(const PointState& s, double EA, double EIyy, double EIzz, double EIyz) {
+  CroSecStrain c;
+  c.eps.x() = EA != 0 ? s.f[0] / EA : 0;
+  double det = EIyz * EIyz - EIyy * EIzz;
+  if (det != 0) {
+    c.kapa.y() = (EIyz * s.f[5] - EIzz * s.f[4]) / det;
+    c.kapa.z() = (EIyy * s.f[5] - EIyz * s.f[4]) / det;
+  }
+  return c;
+}
+API void* CSharp_new_CroSecStrain__SWIG_2(double kapaY, double kapaZ, double epsX) {
+  auto* c = new CroSecStrain();
+  c->eps.x() = epsX;
+  c->kapa = Vec3(0, kapaY, kapaZ);
+  return c;
+}
+API void* CSharp_new_CroSecStrain__SWIG_3(void* s, double EA, double EIyy, double EIzz, double EIyz) {
+  GUARD(return new CroSecStrain(strainOf(*swig::ref<PointState>(s, "PointState"), EA, EIyy, EIzz, EIyz)), nullptr)
+}
+API void* CSharp_CroSecStrain_croSecStrains(void* states, double EA, double EIyy, double EIzz, double EIyz) {
+  GUARD(auto* out = new std::vector<CroSecStrain>();
+        for (PointState* s : *swig::ref<std::vector<PointState*>>(states, "VectPointState"))
+          out->push_back(strainOf(*s, EA, EIyy, EIzz, EIyz));
+        return out, nullptr)
+}
+API void CSharp_delete_CroSecStrain(void* p) { delete P<CroSecStrain>(p); }
+API double CSharp_CroSecStrain_strainAt__SWIG_0(void* p, double y, double z) {
+  const CroSecStrain* c = P<CroSecStrain>(p);
+  return c->eps.x() + c->kapa.y() * z - c->kapa.z() * y;
+}
+API double CSharp_CroSecStrain_eps_x(void* p) { return P<CroSecStrain>(p)->eps.x(); }
+API double CSharp_CroSecStrain_kapa_y(void* p) { return P<CroSecStrain>(p)->kapa.y(); }
+API double CSharp_CroSecStrain_kapa_z(void* p) { return P<CroSecStrain>(p)->kapa.z(); }
 
 // ---------------------------------------------------------------- lengths and overridden projections
 

@@ -132,7 +132,8 @@ public:
 class LoadOnLine : public Load {
 public:
   // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
-  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection };
+  // TransGap, RotGap: a jump dir of the displacements or rotations at pos
+  enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection, TransGap, RotGap };
   Kind kind = TransLine;
   Vec3 dir = Vec3::Zero();
   VectReal vals;
@@ -258,6 +259,13 @@ class Surface3DSigEps {
 public:
   Vec3 eps = Vec3::Zero(), sig = Vec3::Zero();
   double ft = 1;
+};
+
+// strain of a beam's cross section: eps.x along the axis, curvatures kapa.y, kapa.z; at (y, z) the strain is
+// eps.x + kapa.y z - kapa.z y
+class CroSecStrain {
+public:
+  Vec3 eps = Vec3::Zero(), kapa = Vec3::Zero();
 };
 
 // ---------------------------------------------------------------- elements
