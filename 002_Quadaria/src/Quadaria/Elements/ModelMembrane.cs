@@ -117,20 +117,29 @@ namespace Quadaria.Elements
     }
 
     /// <summary>
-    /// The local coordinate system of a triangle from its displaced nodes; the origin is their centroid.
+    /// The local coordinate system of a triangle on its displaced nodes: the element's own local
+    /// axes (coosys_loc, from which the engine measures its angles) laid into the displaced plane;
+    /// the origin is their centroid.
     /// </summary>
     public static void dispLocalCoordinateSystem(TriMembrane3D triangle, out CooSys coosys, out Point3 origin, Model model)
     {
-      var corners = new List<Vec3d>(3);
+      var corners = new List<Point3>(3);
       origin = new Point3();
       for (int i = 0; i < 3; ++i)
       {
         Point3 pos = model.nodes[triangle.node(i).ind()].pos_disp;
         origin += pos;
-        corners.Add(new Vec3d(pos.X, pos.Y, pos.Z));
+        corners.Add(pos);
       }
       origin /= 3.0;
-      coosys = new CooSys(corners[0], corners[1], corners[2]);
+      CooSys local = triangle.coosys_loc();
+      Vector3 z = ((corners[1] - corners[0]) ^ (corners[2] - corners[0])).Unitized;
+      if (z * new Vector3(local.axis(2)) < 0.0)
+        z.Reverse();
+      Vector3 x = new Vector3(local.axis(0));
+      x -= (x * z) * z;
+      Vector3 y = z ^ x;
+      coosys = new CooSys(new Vec3d(x.X, x.Y, x.Z), new Vec3d(y.X, y.Y, y.Z));
     }
 
     public override ModelElement Clone()
