@@ -117,7 +117,7 @@ namespace Quadaria.GHopper.Results
       // A wired but empty model item also ends the iteration without outputs.
       if ( !da.GetData(0, ref ghmodel) || ghmodel.Value == null ) return;
 
-      Model model = ghmodel.Value;
+      Model model = ghmodel.Value.Clone();
 
       List<IGH_Goo> iGhids = new List<IGH_Goo>();
       List<string> elemIds;
@@ -150,7 +150,7 @@ namespace Quadaria.GHopper.Results
       // Failures from the solver, such as an unknown load case or element id, become an error
       // message for this iteration instead of aborting the whole solution.
       try {
-        DeformEnergy.solve(ghmodel.Value, loadCaseId,
+        DeformEnergy.solve(model, loadCaseId,
                            elemIds, elemGuids, n_discr, 
                            out axDeformEnergies, out axDeformEnergyLCInds, 
                            out beDeformEnergies, out beDeformEnergyLCInds, 
@@ -169,7 +169,7 @@ namespace Quadaria.GHopper.Results
       // do not overwrite each other.
       GH_Path path = da.ParameterTargetPath(0);
 
-      da.SetData(0, ghmodel);
+      da.SetData(0, new GH_Model(model));
       // Energies and their governing load-case indexes share the same nested shape and root path,
       // so branch and item positions correspond one to one.
       da.SetDataTree(1, ToGH.DataTree(uc.toUnit(axDeformEnergies), path));

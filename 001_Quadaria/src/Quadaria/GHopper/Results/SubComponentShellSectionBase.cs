@@ -110,7 +110,7 @@ namespace Quadaria.GHopper.Results
                     return;
                 }
 
-                this.model = ghModel.Value;
+                this.model = ghModel.Value.Clone();
                 this.isShellOrIdsGiven = da.GetDataList(1, this.inGHShellOrIds);
 
                 this.resultSelection = model.dp.StateSelection;
