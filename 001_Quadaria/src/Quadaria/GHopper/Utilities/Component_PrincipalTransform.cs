@@ -71,7 +71,7 @@ namespace Quadaria.GHopper.Utilities
             {
                 Vector3d nn = n / vecNLen;
                 Vector3d dirX = resultWrapper4.Value;
-                Vector3d dirX_proj = (1.0 - dirX * nn) * dirX;
+                Vector3d dirX_proj = dirX - (dirX * nn) * nn;
                 double dirXproj_len = dirX_proj.Length;
                 // A zero-length result here would make the unit X axis below undefined, so the
                 // error is raised instead.
