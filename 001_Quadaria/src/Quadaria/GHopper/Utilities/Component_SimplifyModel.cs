@@ -125,6 +125,8 @@ namespace Quadaria.GHopper.Utilities
                     modelElementList.Add(beams_copy[index]);
             }
             Value1.elems = modelElementList;
+            // The FE model is rebuilt from the new element list, so the output analyses what it lists.
+            Value1.buildFEModel(true);
             DA.SetData(0, (object)Value1);
         }
     }
