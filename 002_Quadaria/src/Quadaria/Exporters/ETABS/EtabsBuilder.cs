@@ -529,7 +529,7 @@ namespace Quadaria.Exporters.ETABS
                 return;
             }
 
-            BuildElementMembraneAsMesh(model, membrane, areaType);
+            BuildElementMembraneAsMesh(model, membrane, areaType, croSecName);
             AddWarning($"Export for element {membrane.ind} defaulted to mesh export");
         }
 
@@ -657,8 +657,52 @@ namespace Quadaria.Exporters.ETABS
             }
         }
 
-        private void BuildElementMembraneAsMesh(Model model, ModelMembrane membrane, AreaType areaType)
-        {}
+        private void BuildElementMembraneAsMesh(Model model, ModelMembrane membrane, AreaType areaType, string sectionId)
+        {
+            // One area per mesh face, its corners at the element's nodes. Its edges are straight,
+            // so no curve data is written. The element keeps the id and story of its last face.
+            foreach (Face3 face in membrane.mesh.Faces)
+            {
+                var elementId = Mapper.NewElementId(areaType);
+                Mapper.StoreElementId(membrane, elementId);
+
+                var pointReferences = new List<PointRef>();
+                var storySpans = new List<StorySpan>();
+                double storyHeightMin = Double.MaxValue;
+                double storyHeightMax = Double.MinValue;
+                for (int k = 0; k < face.nVertices; k++)
+                {
+                    var corner = model.nodes[membrane.node_inds[face[k]]].pos;
+                    pointReferences.Add(Mapper.GetOrAddPoint(corner));
+
+                    storyHeightMin = Math.Min(storyHeightMin, corner.Z);
+                    storyHeightMax = Math.Max(storyHeightMax, corner.Z);
+                    storySpans.Add(new StorySpan() { To = Mapper.GetOrAddStory(corner.Z) });
+                }
+
+                var storyI = Mapper.GetOrAddStory(storyHeightMin);
+                var storyJ = Mapper.GetOrAddStory(storyHeightMax);
+                Mapper.StoreElementStory(membrane, storyJ);
+                foreach (StorySpan storySpan in storySpans)
+                {
+                    storySpan.From = storyI;
+                }
+
+                Tables.AddAreaConnectivity(elementId, areaType, pointReferences, storySpans);
+                Tables.AddAreaAssign(elementId, storyJ, sectionId);
+
+                if (!String.IsNullOrEmpty(membrane.id))
+                {
+                    Tables.AddGroup(new Group()
+                    {
+                        Id = membrane.id,
+                        Type = ElementType.AREA,
+                        ElementId = elementId,
+                        Story = storyJ
+                    });
+                }
+            }
+        }
 
         /// <summary>
         /// Control points are stored in the order start, end, mid. This is the order in which the
