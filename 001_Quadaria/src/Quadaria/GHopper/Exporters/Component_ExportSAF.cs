@@ -305,11 +305,9 @@ public class Component_ExportSAF : GH_SwitcherComponent
       ResultRes1D = maxSectLength
     };
 
-    // Argument order differs from the input order: projectStatus is passed fourth, before
-    // projectKind.
     exporter.SetupProjectInfo(projectName, projectDescription,
-      buildingType, projectStatus,
-      projectKind, projectNumber, projectType, projectLocation);
+      buildingType, projectLocation,
+      projectKind, projectNumber, projectType, projectStatus);
     exporter.SetupModelInfo(modelName, modelDescription,
       orientationGlobalCS, orientationLocalCS,
       modelOwner, sourceCompany, revisionNumber,
