@@ -294,12 +294,12 @@ public class Component_ExportSAF : GH_SwitcherComponent
     var croSecAliasTable = defaultCroSecAliasTable;
     DA.GetData(index++, ref croSecAliasTable);
     // The input is a table name and is resolved to a full path here.
-    var croSecAliasTablePath = PathUtil.CrossSectionAliasFile(croSecAliasTable);
+    var croSecAliasTablePath = PathUtil.CrossSectionsDir(croSecAliasTable);
 
     // This local logger shadows the field of the same name; the exporter writes into this one and
     // it feeds the runtime messages and the Info output.
     var info = new MessageLogger();
-    var exporter = new SAFExporter(model, out info, safVersion)
+    var exporter = new SAFExporter(model, out info, safVersion, croSecAliasTablePath)
     {
       MaxMeshFaces = maxMeshFaces,
       ResultRes1D = maxSectLength
