@@ -163,7 +163,7 @@ namespace Quadaria.Exporters.SAF
                     Member = SAFUtilities.Element1DName(element),
                     ResultFor = resultFor,
                     LoadCase = resultFor == ExcelResultFor.LoadCase ? x.selectionIdentifier : null,
-                    LoadCombination = resultFor == ExcelResultFor.LoadCombination ? x.selectionIdentifier : null,
+                    LoadCombination = resultFor == ExcelResultFor.LoadCaseCombination ? x.selectionIdentifier : null,
                     CombinationKey = combinationKey,
                     Section = Length.FromMeters(position * to_m),
                     Index = sectionInd,
