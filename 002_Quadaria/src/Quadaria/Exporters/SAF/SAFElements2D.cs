@@ -408,7 +408,7 @@ namespace Quadaria.Exporters.SAF
 						Distribution = ExcelSurfaceDistributionVarying.Uniform,
 						ThicknessFirst = UnitsNet.Length.FromMeters(element.crosec.getHeight(i) * to_m),
 					},
-					Area = UnitsNet.Area.FromSquareMeters(element.area()),
+					Area = UnitsNet.Area.FromSquareMeters(element.area(i) * to_m2),
 					Layer = element.id,
 					LCSAdjustmentLCS = ExcelMember2DLCSType.AdjustByShift,
 					LCSAdjustmentX = UnitsNet.Length.FromMeters(normalVec.X),
