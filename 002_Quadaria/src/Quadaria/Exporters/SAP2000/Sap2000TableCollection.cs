@@ -444,7 +444,7 @@ namespace Quadaria.Exporters.SAP2000
             ("SectionType", MapCroSecShape(element.crosec)),
             ("AutoSelect", "N.A."),
             ("AnalSect", element.crosec.name),
-            ("DesingSect", element.crosec.name),
+            ("DesignSect", element.crosec.name),
             ("MatProp", element.crosec.materialName)));
         }
 
