@@ -456,19 +456,19 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
 
             try
             {
-                // Argument order must match OptiCroSec.solve exactly. n_samples is passed twice,
-                // for the utilization and the displacement sampling, so both always use the same
-                // count. The literals 0.02 and 1 and the two empty lists are fixed here and cannot
-                // be changed from the component.
+                // Argument order must match OptiCroSec.solve exactly. ms_max_iter is passed twice,
+                // for the displacement iterations and their increments, as the shortest overload
+                // of OptiCroSec.solve does. The literals 0.02 and 1 and the two empty lists are
+                // fixed here and cannot be changed from the component.
                 OptiCroSec.solve(mdl,
-                                 uls_max_iter.Value,
+                                 n_samples.Value,
                                  elast_design.Value,
                                  utilLCs,
                                  dispLcs,
                                  new List<string>(),
+                                 uls_max_iter.Value,
                                  ms_max_iter.Value,
-                                 n_samples.Value,
-                                 n_samples.Value,
+                                 ms_max_iter.Value,
                                  maxDisplBeamConstraints,
                                  0.02,
                                  maxDisplBeamStrainEnergyConstraints,

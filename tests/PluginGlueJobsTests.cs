@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using GH_IO.Serialization;
+using Quadaria.Algorithms;
+using Quadaria.CroSecChecker;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
+using Quadaria.Geometry;
+using Quadaria.GHopper.CodeChecker;
+using Quadaria.GHopper.Models;
+using Quadaria.Materials;
+using Quadaria.Utilities;
+using Xunit;
+using static Quadaria.Tests.CoreModel;
+using Model = Quadaria.Models.Model;
+
+namespace Quadaria.Tests
+{
+  // The plug-in's glue as the host reaches it: the optimiser's arguments, the length unit of the
+  // toolbar menu, values internalised in a saved definition, the reaction view's default selection
+  // and the line-mesh intersection.
+  public class PluginGlueJobsTests
+  {
+    public PluginGlueJobsTests() => PluginAssembly.Resolve();
+
+    static T InDocument<T>(T component) where T : GH_Component
+    {
+      var doc = new GH_Document();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      return component;
+    }
+
+    // Optimise cross section (OptiCroSec 9) with ULSIter 5, DispIter 0 and NSamples 3 on the
+    // cantilever loaded by 30 kN, from tubes of 10, 20 and 40 cm (t = 0.5 cm, steel 23.5 kN/cm2):
+    // the root beam (M = 60 kNm) needs T40 (W = 605 cm3; T20 has 146 cm3, 41 kN/cm2), the tip beam
+    // (M = 30 kNm) T20 (21 kN/cm2). The component stops at its licence check; behind it the core
+    // gets the inputs in the order the component passes them (samples, ULS iterations, displacement
+    // iterations and increments).
+    [Fact]
+    public void OptimiserPicksT40AtTheRootAndT20AtTheTip()
+    {
+      var tubes = new[] { 10.0, 20.0, 40.0 }
+        .Select(d => (CroSec)new CroSec_Circle("T", "T" + d, "", null, FemMaterial.defaultSteel(), d, 0.5)).ToList();
+      var model = Cantilever(30, tubes[0]);
+      var opti = InDocument(new GHopper.Algorithms.Deprecated.Component_OptiCroSec_9_OBSOLETE());
+      ((GH_PersistentParam<GH_Model>)opti.Params.Input[0]).SetPersistentData(new GH_Model(model));
+      ((GH_PersistentParam<GHopper.CrossSections.GH_CrossSection>)opti.Params.Input[3]).SetPersistentData(tubes.Select(cs => new GHopper.CrossSections.GH_CrossSection(cs)));
+      opti.OnPingDocument().NewSolution(true);
+      Assert.Contains(opti.RuntimeMessages(GH_RuntimeMessageLevel.Error), m => m.Contains("licence"));
+
+      int ulsIter = 5, dispIter = 0, nSamples = 3;
+      OptiCroSec.solveLicensed(model, nSamples, true, new[] { "LC0" }, new List<string>(), new List<string>(), ulsIter, dispIter, dispIter,
+        -1, 0.02, new List<Vector3>(), new List<Vector3>(), 1, 1, new List<string> { "" }, new List<string>(), tubes,
+        1.0, 1.0, true, out _, out _, new MessageLogger(), out _, out _, out _, out Model optimised);
+
+      Assert.Equal(new[] { "T40", "T20" }, optimised.elems.OrderBy(e => e.node_inds.Min(i => optimised.nodes[i].pos.X)).Select(e => e.crosec.name));
+    }
+
+    // a cantilever of two beams of 1 m, fixed at the origin, loaded by p kN at its tip
+    static Model Cantilever(double p, CroSec crosec = null)
+    {
+      var beams = Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 2);
+      beams.ForEach(b => { if (crosec != null) b.crosec = crosec; });
+      beams[0].id = "B0";
+      beams[1].id = "B1";
+      return Assemble(beams, new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(new Point3(2, 0, 0), new Vector3(0, 0, -p)) });
+    }
+  }
+}
