@@ -60,6 +60,33 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { "T40", "T20" }, optimised.elems.OrderBy(e => e.node_inds.Min(i => optimised.nodes[i].pos.X)).Select(e => e.crosec.name));
     }
 
+    // The toolbar's length unit "Default" (stored as the item's text, as its click does, after
+    // centimetres were chosen): the base length goes back to the unit system's, m under SI, and
+    // the menu checks the item whose normalised name is empty.
+    [Fact]
+    public void DefaultLengthUnitOfTheToolbarIsTheUnitSystemsOwn()
+    {
+      var ini = IniConfigData.IniConfig;
+      var before = ini["UnitLength"].Value;
+      try
+      {
+        ini.SetValue("UnitLength", "cm", true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        Assert.Equal("cm", UnitsConversionFactory.Conv().base_length.unit);
+
+        ini.SetValue("UnitLength", "Default", true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        Assert.Equal("m", UnitsConversionFactory.Conv().base_length.unit);
+        var name = "Default";
+        Assert.Equal(ini.UnitLengthUnresolved, StringUtil.WhenEmpty(StringUtil.NormalizeUnit(ref name, true), "auto", true));
+      }
+      finally
+      {
+        ini.SetValue("UnitLength", before, true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
     // a cantilever of two beams of 1 m, fixed at the origin, loaded by p kN at its tip
     static Model Cantilever(double p, CroSec crosec = null)
     {

@@ -23,10 +23,10 @@ namespace Quadaria.Utilities
     #region ini values
 
     /// <summary>
-    /// An empty value or "auto" (any case) leaves the choice to the program.
+    /// An empty value, "auto" or "Default" (any case; the menu's item) leaves the choice to the program.
     /// </summary>
     public static bool IniValueIsAuto(this string value) =>
-      value == null || Regex.IsMatch(value, @"^\s*(auto)?\s*$", RegexOptions.IgnoreCase);
+      value == null || Regex.IsMatch(value, @"^\s*(auto|default)?\s*$", RegexOptions.IgnoreCase);
 
     /// <summary>
     /// "auto" for an auto value, else the trimmed value.
@@ -35,11 +35,12 @@ namespace Quadaria.Utilities
 
     /// <summary>
     /// Canonical spelling of a unit name: trimmed, spaces removed if asked, the micro prefix
-    /// written as 'µ' (also for a leading 'u' or Greek mu).
+    /// written as 'µ' (also for a leading 'u' or Greek mu); an auto value becomes empty.
     /// </summary>
     public static string NormalizeUnit(string name, bool deleteSpace = false)
     {
       if (name == null) return null;
+      if (IniValueIsAuto(name)) return string.Empty;
       var n = name.Trim().Replace('\u03bc', 'µ');
       if (deleteSpace) n = Regex.Replace(n, @"\s+", string.Empty);
       if (Regex.IsMatch(n, @"^u(m|in)\b")) n = "µ" + n.Substring(1);
