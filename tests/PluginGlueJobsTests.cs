@@ -87,6 +87,40 @@ namespace Quadaria.Tests
       }
     }
 
+    // A definition saved and opened (GH_Archive as XML): the cantilever model and an EC3 checker
+    // builder (5 samples, 0.4 m apart at most) internalised in their parameters come back equal,
+    // with their nodes, sections and checker settings.
+    [Fact]
+    public void InternalisedModelAndCheckerComeBackFromASavedDefinition()
+    {
+      var model = Cantilever(10);
+      var checker = new EC3_Beam_CheckerBuilder(5, 0.4, "LC0", null, null, null, true, 1.0, 1.1, 1.25, true, true, true, false);
+      var modelParam = new Param_Model();
+      modelParam.SetPersistentData(new GH_Model(model));
+      var checkerParam = new Param_CheckerBuilder();
+      checkerParam.SetPersistentData(new GH_CheckerBuiler(checker));
+      var saved = new GH_Archive();
+      saved.AppendObject(modelParam, "Model");
+      saved.AppendObject(checkerParam, "Checker");
+
+      var opened = new GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var modelRead = new Param_Model();
+      var checkerRead = new Param_CheckerBuilder();
+      Assert.True(opened.ExtractObject(modelRead, "Model"));
+      Assert.True(opened.ExtractObject(checkerRead, "Checker"));
+
+      var m = modelRead.PersistentData.AllData(true).Cast<GH_Model>().Single().Value;
+      Assert.Equal(model, m);
+      Assert.Equal(model.nodes.Select(n => n.pos), m.nodes.Select(n => n.pos));
+      Assert.Equal(model.elems.Select(e => e.crosec.name), m.elems.Select(e => e.crosec.name));
+      Assert.Equal(Translation(Analyse(model), new Point3(2, 0, 0)), Translation(Analyse(m), new Point3(2, 0, 0)));
+      var c = (CheckerBuilderElement1D)checkerRead.PersistentData.AllData(true).Cast<GH_CheckerBuiler>().Single().Value;
+      Assert.Equal(checker, c);
+      Assert.Equal(5, c.NSamples);
+      Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
+    }
+
     // a cantilever of two beams of 1 m, fixed at the origin, loaded by p kN at its tip
     static Model Cantilever(double p, CroSec crosec = null)
     {

@@ -45,9 +45,10 @@ namespace Quadaria.CroSecChecker {
     }
 
     /// <summary>
-    /// This hides the base method instead of overriding it, and does not call it.
+    /// Adds the sampling settings to the base's data.
     /// </summary>
-    public virtual new void GetObjectData(SerializationInfo info, StreamingContext context) {
+    public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+      base.GetObjectData(info, context);
       info.AddValue("nSamples", NSamples);
       info.AddValue("maxDistance", MaxDistance);
     }

@@ -289,9 +289,10 @@ namespace Quadaria.Models
 		{
 			// The fields that are not serialized are rebuilt here. The id maps, node-to-element
 			// map, kd-tree and solver model all depend on the element and node lists read back.
-			if (lcCombinationCollection != null)
-				lcCombinationCollection.FinalizeDeserialization();
-			// This runs even when the collection is null, and then throws.
+			// A model written without a load-case collection reads back with an empty one.
+			if (lcCombinationCollection == null)
+				lcCombinationCollection = new LoadCaseCombinationCollection();
+			lcCombinationCollection.FinalizeDeserialization();
 			lcActivation = new LoadCaseActivation(lcCombinationCollection.OrderedLoadCaseCombinations.ToList());
 			InitializeModel();
 

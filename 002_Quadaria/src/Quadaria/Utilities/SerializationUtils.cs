@@ -6,19 +6,25 @@ using System.Runtime.Serialization;
 namespace Quadaria.Utilities
 {
   /// <summary>
-  /// Stores collections in a SerializationInfo as arrays (a dictionary as arrays of its keys and
-  /// values) and reads them back; a collection stored as null reads back empty.
+  /// Stores collections in a SerializationInfo item by item, each under the collection's name and
+  /// its index (a dictionary as the lists of its keys and values), and reads them back; a
+  /// collection stored as null reads back empty. Items, not arrays: a deserializing constructor may
+  /// run before the formatter has filled an array's items in (Mono's does), but it gets each item
+  /// it reads by name.
   /// </summary>
   public static class SerializationUtils
   {
     public static void SerializeList<T>(this SerializationInfo info, IEnumerable<T> list, string name)
     {
-      info.AddValue(name, list?.ToArray(), typeof(T[]));
+      var items = list?.ToList() ?? new List<T>();
+      info.AddValue(name + "Count", items.Count);
+      for (int i = 0; i < items.Count; i++)
+        info.AddValue(name + i, items[i], typeof(T));
     }
 
     public static List<T> DeserializeList<T>(this SerializationInfo info, string name)
     {
-      return ((T[])info.GetValue(name, typeof(T[])))?.ToList() ?? new List<T>();
+      return Enumerable.Range(0, info.GetInt32(name + "Count")).Select(i => (T)info.GetValue(name + i, typeof(T))).ToList();
     }
 
     public static void SerializeHashSet<T>(this SerializationInfo info, HashSet<T> set, string name)
@@ -33,8 +39,8 @@ namespace Quadaria.Utilities
 
     public static void SerializeDict<K, V>(this SerializationInfo info, IDictionary<K, V> dict, string name)
     {
-      info.AddValue(name + "Keys", dict?.Keys.ToArray(), typeof(K[]));
-      info.AddValue(name + "Values", dict?.Values.ToArray(), typeof(V[]));
+      info.SerializeList(dict?.Keys, name + "Keys");
+      info.SerializeList(dict?.Values, name + "Values");
     }
 
     public static Dictionary<K, V> DeserializeDict<K, V>(this SerializationInfo info, string name)
