@@ -121,6 +121,22 @@ namespace Quadaria.Tests
       Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
     }
 
+    // The reaction view (pUI) with nothing wired to its index input: its default stands for all six
+    // components, so the cantilever loaded by 10 kN at 2 m shows its fixed-end moment of 20 kNm.
+    [Fact]
+    public void ReactionViewWithItsDefaultSelectionShowsTheFixedEndMoment()
+    {
+      var view = InDocument(new GHopper.UIParametric.Component_ReactionView_pUI());
+      ((GH_PersistentParam<GH_Model>)view.Params.Input[0]).SetPersistentData(new GH_Model(Analyse(Cantilever(10))));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      var values = view.Params.Output[2].VolatileData.AllData(true)
+        .Select(s => double.TryParse(s.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : double.NaN)
+        .Where(v => !double.IsNaN(v)).ToList();
+      Assert.Equal(20.0, values.Max(v => Math.Abs(v)), 6);
+    }
+
     // a cantilever of two beams of 1 m, fixed at the origin, loaded by p kN at its tip
     static Model Cantilever(double p, CroSec crosec = null)
     {

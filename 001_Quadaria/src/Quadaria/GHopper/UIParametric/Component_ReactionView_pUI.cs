@@ -244,10 +244,10 @@ namespace Quadaria.GHopper.UIParametric
       if (DA.GetDataList(++i, indexList))
       {
         // One bad index rejects the whole list and outputs nothing. Valid indices are 0 to 5,
-        // matching Fx, Fy, Fz, Mx, My, Mz.
+        // matching Fx, Fy, Fz, Mx, My, Mz, and 6 (the default), which stands for all six.
         foreach (var index in indexList)
         {
-          if (index < 0 || index > 5)
+          if (index < 0 || index > (int) ReactionForcesDisplay.all)
           {
             AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
               "Value for selecting reactions was out of range.\n Use 'Expand Valuelist' for available options.");
