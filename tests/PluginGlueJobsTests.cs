@@ -137,6 +137,35 @@ namespace Quadaria.Tests
       Assert.Equal(20.0, values.Max(v => Math.Abs(v)), 6);
     }
 
+    // The line-mesh intersection: a grid of 2 x 2 squares of two triangles each, lines across it
+    // from z = 1 to z = -1, meet it where they cross z = 0: (0.5, 1.4, 0) and (1.25, 0.3, 0).
+    [Fact]
+    public void LinesAcrossATriangulatedGridMeetItInTheirCrossingPoints()
+    {
+      var mesh = new Rhino.Geometry.Mesh();
+      for (int i = 0; i <= 2; i++)
+        for (int j = 0; j <= 2; j++)
+          mesh.Vertices.Add(i, j, 0);
+      for (int i = 0; i < 2; i++)
+        for (int j = 0; j < 2; j++)
+        {
+          int k = i * 3 + j;
+          mesh.Faces.AddFace(k, k + 3, k + 4);
+          mesh.Faces.AddFace(k, k + 4, k + 1);
+        }
+      var aabb = InDocument(new Quadaria.Utilities.GUI.Component_AABBTree());
+      ((GH_PersistentParam<GH_Mesh>)aabb.Params.Input[0]).SetPersistentData(new GH_Mesh(mesh));
+      ((GH_PersistentParam<GH_Line>)aabb.Params.Input[1]).SetPersistentData(
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(0.5, 1.4, 1), new Rhino.Geometry.Point3d(0.5, 1.4, -1))),
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1, 0, 1), new Rhino.Geometry.Point3d(1.5, 0.6, -1))));
+      aabb.OnPingDocument().NewSolution(true);
+
+      var points = aabb.Params.Output[0].VolatileData.AllData(true).Cast<GH_Point>().Select(p => p.Value).ToList();
+      Assert.Equal(2, points.Count);
+      Assert.True(points[0].DistanceTo(new Rhino.Geometry.Point3d(0.5, 1.4, 0)) < 1e-9);
+      Assert.True(points[1].DistanceTo(new Rhino.Geometry.Point3d(1.25, 0.3, 0)) < 1e-9);
+    }
+
     // a cantilever of two beams of 1 m, fixed at the origin, loaded by p kN at its tip
     static Model Cantilever(double p, CroSec crosec = null)
     {

@@ -24,7 +24,7 @@ namespace Quadaria.Utilities.GUI
 
         protected override void RegisterOutputParams(GH_OutputParamManager pManager)
         {
-            pManager.Register_BoxParam("IntersectionPoints", "IP", "Output IntersectionPoints");
+            pManager.Register_PointParam("IntersectionPoints", "IP", "Output IntersectionPoints");
         }
 
         protected override void SolveInstance(IGH_DataAccess DA)
