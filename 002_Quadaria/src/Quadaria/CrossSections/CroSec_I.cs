@@ -476,9 +476,9 @@ namespace Quadaria.CrossSections
 
       double webArea = h_web * w_thick;
       // Each fillet adds the area between a square of side r and its quarter circle, r²(1 - π/4).
-      // For r = 12 mm that is about 30.9 mm², and the 0.25 factor shrinks that by another four.
-      double small_fil_area = 0.25 * fillet_r1 * fillet_r1 * (1 - 0.25 * Math.PI);
-      double big_fil_area = 0.25 * fillet_r * fillet_r * (1 - 0.25 * Math.PI);
+      // For r = 12 mm that is about 30.9 mm².
+      double small_fil_area = fillet_r1 * fillet_r1 * (1 - 0.25 * Math.PI);
+      double big_fil_area = fillet_r * fillet_r * (1 - 0.25 * Math.PI);
       // The extra flange depth from the taper is the inclination times the flange overhang beyond
       // the web and the small fillet. For an inclination of 0.14 on a 100 mm flange with a 5 mm
       // web and no small fillet: 0.14 * 47.5 = 6.65 mm.
