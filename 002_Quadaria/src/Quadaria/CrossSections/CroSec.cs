@@ -145,18 +145,25 @@ namespace Quadaria.CrossSections
         public virtual double exteriorPerimeter { get { return 0.0; } }
 
         /// <summary>
-        /// Only overstrain above the upper limit is reported, as a non-positive residual; below the
-        /// limit it returns zero with an unset location.
+        /// The larger overstrain beyond the upper or the lower limit is reported as the residual
+        /// that brings that fibre back onto the limit; within the limits it returns zero with an
+        /// unset location.
         /// </summary>
         public virtual (double residualStrain, Point2YZ residualLocLoc) GetMaxAbsMaterialOverStrain(Vector3 strainState)
         {
             (double residualStrain, Point2YZ residualLocLoc) = (0, Point2YZ.Unset);
 
-            ((_, _), (double strainMax, Point2YZ locLocMax)) = GetMinMaxStrain(strainState);
+            ((double strainMin, Point2YZ locLocMin), (double strainMax, Point2YZ locLocMax)) = GetMinMaxStrain(strainState);
             if(strainMax >= material.SigEpsRange.UpperStrainLimit)
             {
                 residualStrain = material.SigEpsRange.UpperStrainLimit - strainMax;
                 residualLocLoc = locLocMax;
+            }
+            if(strainMin <= material.SigEpsRange.LowerStrainLimit
+                && material.SigEpsRange.LowerStrainLimit - strainMin > Math.Abs(residualStrain))
+            {
+                residualStrain = material.SigEpsRange.LowerStrainLimit - strainMin;
+                residualLocLoc = locLocMin;
             }
 
             return (residualStrain, residualLocLoc);

@@ -356,6 +356,7 @@ namespace Quadaria.CrossSections
       mechanicalProperties_.Wely_z_neg = I1 / (lo.Z - cog.Z);
       mechanicalProperties_.Welz_y_pos = -I2 / (hi.Y - cog.Y);
       mechanicalProperties_.Welz_y_neg = -I2 / (lo.Y - cog.Y);
+      CalcWplyWplz();
     }
 
     public override void modifyHeight(double v)

@@ -402,6 +402,7 @@ namespace Quadaria.CrossSections
       mechanicalProperties_.Wely_z_neg = mechanicalProperties_.I1 / (lo.Z - cog.Z);
       mechanicalProperties_.Welz_y_pos = -mechanicalProperties_.I2 / (hi.Y - cog.Y);
       mechanicalProperties_.Welz_y_neg = -mechanicalProperties_.I2 / (lo.Y - cog.Y);
+      CalcWplyWplz();
     } // calculateProperties
 
     public override string ToString()

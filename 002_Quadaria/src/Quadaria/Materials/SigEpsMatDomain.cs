@@ -314,6 +314,68 @@ namespace Quadaria.Materials
       return vertexes2;
     }
 
+    /// <summary>
+    /// Strain of the linear strain field [e, kY, kZ] at a point: e + kY*z - kZ*y.
+    /// </summary>
+    protected static double StrainAt(Vector3 strainState, Point2YZ point)
+    {
+      return strainState.X + strainState.Y * point.Z - strainState.Z * point.Y;
+    }
+
+    /// <summary>
+    /// Integration points with their areas over a closed polygon: the triangles of a fan from the
+    /// first vertex carry six points each (exact for polynomials up to degree 4), signed so that
+    /// the polygon's area comes out positive whatever its orientation.
+    /// </summary>
+    protected static IEnumerable<(double area, Point2YZ point)> AreaPoints(IReadOnlyList<Point2YZ> poly)
+    {
+      double[,] gauss =
+      {
+        { 0.223381589678011, 0.445948490915965, 0.445948490915965 },
+        { 0.223381589678011, 0.445948490915965, 0.108103018168070 },
+        { 0.223381589678011, 0.108103018168070, 0.445948490915965 },
+        { 0.109951743655322, 0.091576213509771, 0.091576213509771 },
+        { 0.109951743655322, 0.091576213509771, 0.816847572980459 },
+        { 0.109951743655322, 0.816847572980459, 0.091576213509771 }
+      };
+      var areas = new List<double>();
+      for (int i = 1; i + 1 < poly.Count; i++)
+        areas.Add(0.5 * ((poly[i] - poly[0]).Y * (poly[i + 1] - poly[0]).Z - (poly[i] - poly[0]).Z * (poly[i + 1] - poly[0]).Y));
+      double sign = areas.Sum() < 0 ? -1.0 : 1.0;
+
+      var points = new List<(double, Point2YZ)>();
+      for (int i = 1; i + 1 < poly.Count; i++)
+        for (int k = 0; k < 6; k++)
+          points.Add((sign * areas[i - 1] * gauss[k, 0],
+            poly[0] * (1 - gauss[k, 1] - gauss[k, 2]) + poly[i] * gauss[k, 1] + poly[i + 1] * gauss[k, 2]));
+      return points;
+    }
+
+    /// <summary>
+    /// Integration points of the strip of thickness h along the line from point0 to point1.
+    /// </summary>
+    protected static IEnumerable<(double area, Point2YZ point)> AreaPoints(Point2YZ point0, Point2YZ point1, double h)
+    {
+      var perp = (point1 - point0).Unitized.Normal * (0.5 * h);
+      return AreaPoints(new List<Point2YZ> { point0 - perp, point1 - perp, point1 + perp, point0 + perp });
+    }
+
+    /// <summary>
+    /// Internal forces [N, My, Mz] summed over integration points by the point overload.
+    /// </summary>
+    protected Vector3 InternalForces(Vector3 strainState, IEnumerable<(double area, Point2YZ point)> points)
+    {
+      return points.Aggregate(new Vector3(0, 0, 0), (f, q) => f + InternalForces(q.area, q.point, StrainAt(strainState, q.point)));
+    }
+
+    /// <summary>
+    /// Tangent stiffness summed over integration points by the point overload.
+    /// </summary>
+    protected Matrix3x3sym StiffnessMatrix(Vector3 strainState, IEnumerable<(double area, Point2YZ point)> points)
+    {
+      return points.Aggregate(new Matrix3x3sym(), (k, q) => k + StiffnessMatrix(q.area, q.point, strainState));
+    }
+
     public static SigEpsMatDomain FromNameAndVariables(string Name, Dictionary<string, string> Variables)
     {
       // The type name is matched case-insensitively; unknown names throw.

@@ -118,12 +118,12 @@ namespace Quadaria.Materials
 
     public override Vector3 InternalForces(Vector3 strainState, PolyLine2 poly)
     {
-      return new Vector3();
+      return InternalForces(strainState, AreaPoints(poly.Points));
     }
 
     public override Vector3 InternalForces(Vector3 strainState, Point2YZ point0, Point2YZ point1, double h)
     {
-      return new Vector3();
+      return InternalForces(strainState, AreaPoints(point0, point1, h));
     }
     
 
@@ -148,12 +148,12 @@ namespace Quadaria.Materials
 
     public override Matrix3x3sym StiffnessMatrix(Vector3 strainState, PolyLine2 poly)
     {
-      return new Matrix3x3sym();
+      return StiffnessMatrix(strainState, AreaPoints(poly.Points));
     }
 
     public override Matrix3x3sym StiffnessMatrix(Vector3 strainState, Point2YZ point0, Point2YZ point1, double h)
     {
-      return new Matrix3x3sym();
+      return StiffnessMatrix(strainState, AreaPoints(point0, point1, h));
     }
     
     /// <summary>

@@ -85,12 +85,12 @@ namespace Quadaria.Materials
 
     public override Vector3 InternalForces(Vector3 strainState, PolyLine2 poly)
     {
-      return new Vector3();
+      return InternalForces(strainState, AreaPoints(poly.Points));
     }
 
     public override Vector3 InternalForces(Vector3 strainState, Point2YZ point0, Point2YZ point1, double h)
     {
-      return new Vector3();
+      return InternalForces(strainState, AreaPoints(point0, point1, h));
     }
     
     public override Matrix3x3sym StiffnessMatrix(double area, Point2YZ point, Vector3 strainState)
@@ -119,12 +119,12 @@ namespace Quadaria.Materials
 
     public override Matrix3x3sym StiffnessMatrix(Vector3 strainState, PolyLine2 poly)
     {
-      return new Matrix3x3sym();
+      return StiffnessMatrix(strainState, AreaPoints(poly.Points));
     }
 
     public override Matrix3x3sym StiffnessMatrix(Vector3 strainState, Point2YZ point0, Point2YZ point1, double h)
     {
-      return new Matrix3x3sym();
+      return StiffnessMatrix(strainState, AreaPoints(point0, point1, h));
     }
     
     /// <summary>
