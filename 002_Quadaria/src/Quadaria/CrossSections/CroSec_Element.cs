@@ -270,7 +270,7 @@ namespace Quadaria.CrossSections
 
         protected IEnumerable<Point2YZ> GetVertexPositions(IEnumerable<Point2YZ> p)
         {
-            var ang = AnglePriToLoc;
+            var ang = Angle;
             var sin = Math.Sin(ang);
             var cos = Math.Cos(ang);
             return p.Select(i=> new Point2YZ(i.Y * cos - i.Z * sin + Position.Y, i.Z * cos + i.Y * sin + Position.Z));
