@@ -186,8 +186,8 @@ namespace Quadaria.GHopper.CrossSections
         new Param_Number(),
         Properties.Resources._AlphaLT, Properties.Resources._AlphaLT, Properties.Resources._CoefficientForLateralTorsionalBucklingAccordingToEC3);
 
-      // This and the three alpha outputs above are unitless or unconverted numbers. They pass
-      // through without a conversion factor.
+      // The three alpha outputs above are unitless and pass through without a conversion factor;
+      // Zg is a length in the display unit.
       unitDisassembleCrossSection.RegisterOutputParam(
         new Param_Number(),
         "Zg " + cmConv.unitB, "Zg",
@@ -324,7 +324,7 @@ namespace Quadaria.GHopper.CrossSections
         beamCroSec.alpha_y,
         beamCroSec.alpha_z,
         beamCroSec.alpha_lt,
-        beamCroSec.zg,
+        cmConv.toUnit(beamCroSec.zg),
       } : Enumerable.Repeat(-1.0, 22).ToArray();
 
 

@@ -408,10 +408,9 @@ namespace Quadaria.GHopper.CrossSections
                     case 17:
                         mcro.alpha_lt = ghnum.Value;
                         break;
-                    // Lg is labelled in the length display unit but is stored as given, without U1
-                    // conversion.
+                    // Lg is given in the length display unit.
                     case 18:
-                        mcro.zg = ghnum.Value;
+                        mcro.zg = U1.toBase(ghnum.Value);
                         break;
                 }
             }
