@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Quadaria.CrossSections;
+using Quadaria.Elements;
+using Quadaria.Geometry;
+using Quadaria.GHopper.CodeChecker;
+using Quadaria.GHopper.CrossSections;
+using Quadaria.GHopper.Materials;
+using Quadaria.GHopper.Models;
+using Quadaria.GHopper.Results;
+using Quadaria.Materials;
+using Rhino.Geometry;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // Cross sections, materials and the beam checks as a user builds them from the components
+  // (Cross Section, Material, Utilisation), against hand values; lengths in cm.
+  public class CrossSectionAndMaterialJobsTests
+  {
+    public CrossSectionAndMaterialJobsTests() => PluginAssembly.Resolve();
+
+    static T Solved<T>(T component, params (int input, object[] data)[] inputs) where T : GH_Component
+    {
+      var doc = new GH_Document();
+      component.CreateAttributes();
+      doc.AddObject(component, false);
+      foreach (var (input, data) in inputs)
+        component.Params.Input[input].GetType().GetMethod("SetPersistentData", new[] { typeof(object[]) })
+          .Invoke(component.Params.Input[input], new object[] { data });
+      doc.NewSolution(true);
+      Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      return component;
+    }
+
+    static (int, object[]) In(int input, params object[] data) => (input, data);
+
+    static List<IGH_Goo> Out(GH_Component component, int output) =>
+      component.Params.Output[output].VolatileData.AllData(true).ToList();
+
+    static double Number(GH_Component component, int output) => ((GH_Number)Out(component, output).Single()).Value;
+
+    static GH_Number N(double v) => new GH_Number(v);
+
+    // a beam section from a unit of Cross Section (beam), numbers from input 6 on
+    static IGH_Goo Section(string unit, object material, params (int, object[])[] inputs)
+    {
+      var crosec = new Component_CroSec_Beam();
+      crosec.SwitchUnit(unit, false, false);
+      var all = inputs.ToList();
+      if (material != null)
+        all.Add(In(4, material));
+      return Out(Solved(crosec, all.ToArray()), 0).Single();
+    }
+
+    // Disassemble Cross Section; 8 heights, 11 maximum width, 12 A, 22 Wply, 25 Wplz, 30 Zg
+    static GH_Component Disassembled(IGH_Goo section) =>
+      Solved(new Component_CroSec_Disassemble(), In(0, section));
+
+    // I-section H 30, B 15, tf 1.2, tw 0.8, r 1.5: A = 58.08 + 4 r²(1 - π/4) = 60.01 cm².
+    [Fact]
+    public void FilletsAddTheirFullAreaToTheISection()
+    {
+      var i = Section("I", null, In(6, N(30)), In(7, N(15)), In(8, N(15)), In(9, N(1.2)), In(10, N(1.2)), In(11, N(0.8)), In(12, N(1.5)));
+      Assert.Equal(58.08 + (4 - Math.PI) * 1.5 * 1.5, Number(Disassembled(i), 12), 6);
+    }
+
+    // Plastic moduli by the material integration over the section: a 10 × 20 polygon
+    // Wply = 10·20²/4 = 1000, Wplz = 20·10²/4 = 500; four bars of D 2 at (±5, ±10)
+    // Wply = 4π·10 = 125.7; a C 20 × 8, tf 1, tw 0.6 as the strips along its centre lines (web 19
+    // long at y 0.3, flanges 7.7 long at z ±9.5): Wply = 2·7.7·1·9.5 + 0.6·19²/4 = 200.45 (the solid
+    // section's 200.6 less the corners), and about the axis at y 1.3 that halves the area
+    // Wplz = 0.6·19·1.0 + 2·1·1.0²/2 + 2·1·6.7²/2 = 57.29.
+    [Fact]
+    public void PlasticModuliOfPolygonPointsAndThinWalledSections()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -5, -10), new Point3d(0, 5, -10),
+        new Point3d(0, 5, 10), new Point3d(0, -5, 10), new Point3d(0, -5, -10) }));
+      var polygon = Disassembled(Section("Poly", null, In(5, outline)));
+      Assert.Equal(1000, Number(polygon, 22), 1);
+      Assert.Equal(500, Number(polygon, 25), 1);
+
+      var bars = new[] { new GH_Point(new Point3d(0, 5, 10)), new GH_Point(new Point3d(0, -5, 10)),
+        new GH_Point(new Point3d(0, -5, -10)), new GH_Point(new Point3d(0, 5, -10)) };
+      var points = Disassembled(Section("Points", null, In(5, bars), In(6, N(2))));
+      Assert.Equal(4 * Math.PI * 10, Number(points, 22), 1);
+
+      var c = Disassembled(Section("C", null, In(6, N(20)), In(7, N(8)), In(8, N(8)), In(9, N(1)), In(10, N(1)), In(11, N(0.6))));
+      Assert.Equal(2 * 7.7 * 1 * 9.5 + 0.6 * 19 * 19 / 4, Number(c, 22), 2);
+      Assert.Equal(0.6 * 19 * 1.0 + 2 * 1 * 1.0 * 1.0 / 2 + 2 * 1 * 6.7 * 6.7 / 2, Number(c, 25), 2);
+    }
+
+    // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide.
+    [Fact]
+    public void CompositePartsKeepTheirOwnOrientation()
+    {
+      var rectangle = Section("Trapezoid", null, In(6, N(2)), In(7, N(10)), In(8, N(10)));
+      var composite = Section("Composite", null, In(4, rectangle, rectangle),
+        In(5, new GH_Point(new Point3d(0, 0, 5)), new GH_Point(new Point3d(0, 0, -5))));
+      var parts = Disassembled(composite);
+      Assert.Equal(12, ((GH_Number)Out(parts, 8).First()).Value, 6);
+      Assert.Equal(10, Number(parts, 11), 6);
+    }
+
+    // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.
+    [Fact]
+    public void LoadPointHeightIsGivenAndReturnedInCentimetres()
+    {
+      var i = Section("I", null);
+      var modify = new Component_CroSec_Modify();
+      int lg = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Lg);
+      Solved(modify, In(0, i), In(lg, N(5)));
+      var modified = Out(modify, 0).Single();
+      Assert.Equal(0.05, ((CroSec_Beam)((GH_CrossSection)modified).Value).zg, 9);
+      var parts = Disassembled(modified);
+      Assert.Equal(5, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Zg")), 9);
+    }
+
+    // Material Properties, unit Isotrop: E 21000, G 8000, γ 78.5 come back through Disassemble
+    // Material with ν = E / 2G - 1 = 0.3125; G = 6000 < E/3 gives the unit's warning.
+    [Fact]
+    public void IsotropicMaterialPropertiesComeBackThroughDisassemble()
+    {
+      var props = Solved(new Component_MaterialProps(), In(4, N(21000)), In(5, N(8000)), In(7, N(78.5)));
+      var material = Solved(new Component_Material_Disassemble(), In(0, Out(props, 0).Single()));
+      Assert.Equal(21000, ((GH_Number)Out(material, 6).Single()).Value, 6);
+      Assert.Equal(8000, Number(material, 7), 6);
+      Assert.Equal(0.3125, Number(material, 8), 9);
+      Assert.Equal(78.5, Number(material, 10), 6);
+
+      var soft = Solved(new Component_MaterialProps(), In(4, N(21000)), In(5, N(6000)));
+      Assert.Contains(soft.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.Contains("E/3"));
+    }
+  }
+}
