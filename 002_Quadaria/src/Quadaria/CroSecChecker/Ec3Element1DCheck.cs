@@ -880,11 +880,11 @@ namespace Quadaria.CroSecChecker
                 // 1.66, about 0.60.
                 var f = 1 / (1.33 - .33 * psiY); // with 0.33 at psiY=1
                 var chiLtmodNom = 1 - (0.5 * (1 - f) * (1 - 2 * Math.Pow(lamLTbar - .8, 2)));
-                // The divisor is capped at 1, so the division can only raise ChiLTmax, never lower
-                // it.
+                // The divisor is capped at 1, so the division can only raise ChiLTmax; the result
+                // is capped at 1 again (EN 1993-1-1 6.3.2.3(2)).
                 chiLtmodNom = Math.Min(chiLtmodNom, 1.0);
 
-                chiLtmod = ChiLTmax / chiLtmodNom;
+                chiLtmod = Math.Min(ChiLTmax / chiLtmodNom, 1.0);
             };
 
             return chiLtmod;
