@@ -11,6 +11,7 @@ using Quadaria.GHopper.CrossSections;
 using Quadaria.GHopper.Materials;
 using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Results;
+using Quadaria.GHopper.Utilities.UIWidgets;
 using Quadaria.Materials;
 using Rhino.Geometry;
 using Xunit;
@@ -117,6 +118,44 @@ namespace Quadaria.Tests
       Assert.Equal(0.05, ((CroSec_Beam)((GH_CrossSection)modified).Value).zg, 9);
       var parts = Disassembled(modified);
       Assert.Equal(5, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Zg")), 9);
+    }
+
+    // a cantilever of length L (m) with the given section, fixed at the origin, pulled down by P
+    // (kN) at its tip, checked by the Utilisation component's Beams unit with the checker plug-in
+    // of the given id: the utilisation of the beam
+    static double CantileverUtilisation(IGH_Goo section, double L, double P, GH_Component checker, string plugin)
+    {
+      var beam = new BuilderBeam(new Point3(0, 0, 0), new Point3(L, 0, 0)) { id = "B", crosec = ((GH_CrossSection)section).Value };
+      var model = CoreModel.Analyse(CoreModel.Assemble(new[] { beam }, new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) },
+        new[] { CoreModel.Load(new Point3(L, 0, 0), new Vector3(0, 0, -P)) }));
+      ((GH_SwitcherComponent)checker).SwitchUnit(new Guid(plugin).ToString(), false, false);
+      var util = new Component_Utilization();
+      util.SwitchUnit("Beams", false, false);
+      Solved(util, In(0, new GH_Model(model)), In(1, Out(Solved(checker), 0).Single()));
+      return ((GH_Number)Out(util, 1).Single()).Value;
+    }
+
+    // EC3 check of a 10 × 20 rectangle (S235) cantilever, 2 m, 100 kN at the tip: at λLT 0.33
+    // χLT,mod stays 1 (EN 1993-1-1 6.3.2.3(2)), so util = P L γM1 / (Wel fy) = 200 · 1.1 /
+    // (666.7 cm³ · 23.5 kN/cm²) = 1.404.
+    [Fact]
+    public void Ec3LateralTorsionalFactorStaysAtOne()
+    {
+      var rectangle = Section("Trapezoid", null, In(6, N(20)), In(7, N(10)), In(8, N(10)));
+      double util = CantileverUtilisation(rectangle, 2, 100, new Component_CodeChecker_Plugins_Steel(), "1112DD7A-5E3D-4E96-B46A-96A75CB2440B");
+      Assert.Equal(100 * 2 * 1.1 / (10 * 20 * 20 / 6.0 * 23.5 / 100), util, 6);
+    }
+
+    // EC5 check of a C24 beam from Material Select (10 × 20 cantilever, 2 m, 1 kN at the tip;
+    // service class 1, kmod 0.6, γM 1.3): σm = 200 kNcm / 666.7 cm³ = 0.3 kN/cm², fm,d = 0.6 · 2.4 /
+    // 1.3 = 1.108 kN/cm², kcrit = 1 (λrel,m 0.63 < 0.75): util = σm / (kcrit · fm,d) = 0.271.
+    [Fact]
+    public void Ec5CheckOfTheTablesC24()
+    {
+      var c24 = Out(Solved(new Component_MaterialSelect(), In(1, new GH_String("C24"))), 0).Single();
+      var rectangle = Section("Trapezoid", c24, In(6, N(20)), In(7, N(10)), In(8, N(10)));
+      double util = CantileverUtilisation(rectangle, 2, 1, new Component_CodeChecker_Plugins_Timber(), "2A4F1C6E-9B3D-4A21-8E77-1F2C3D4E5A6B");
+      Assert.Equal(0.3 / (0.6 * 2.4 / 1.3), util, 6);
     }
 
     // Material Properties, unit Isotrop: E 21000, G 8000, γ 78.5 come back through Disassemble

@@ -176,7 +176,8 @@ namespace Quadaria.Materials
 
             try
             {
-                fmk_ = conv.toBase(csv_reader.doubleValue(items, 0));
+                // fmk follows the orthotropic columns.
+                fmk_ = conv.toBase(csv_reader.doubleValue(items, (int)FemMaterial_Orthotropic.TableEntries.lastEntry + (int)TableEntries.fmk));
             }
             catch (Exception ex)
             {

@@ -22,7 +22,8 @@ namespace Quadaria.Materials
       {"NONLIN1D", typeof(FemMaterial_NonLin1D) },
       {"EN1993-1-1", typeof(EC3_2014_Steel) },
       {"EN1992-1-1-CONCRETE", typeof(EC2_2015_Concrete) },
-      {"EN1992-1-1-REINFSTEEL", typeof(EC2_2015_Reinforcement) } };
+      {"EN1992-1-1-REINFSTEEL", typeof(EC2_2015_Reinforcement) },
+      {"EN1995-1-1", typeof(EC5_2019_Timber) } };
 
     #endregion
 
