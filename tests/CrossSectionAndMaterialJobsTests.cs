@@ -94,16 +94,22 @@ namespace Quadaria.Tests
       Assert.Equal(0.6 * 19 * 1.0 + 2 * 1 * 1.0 * 1.0 / 2 + 2 * 1 * 6.7 * 6.7 / 2, Number(c, 25), 2);
     }
 
-    // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide.
+    // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide, with the
+    // rectangles from the trapezoid unit (hull in local axes) and from the polygon unit (hull in
+    // principal axes) alike.
     [Fact]
     public void CompositePartsKeepTheirOwnOrientation()
     {
-      var rectangle = Section("Trapezoid", null, In(6, N(2)), In(7, N(10)), In(8, N(10)));
-      var composite = Section("Composite", null, In(4, rectangle, rectangle),
-        In(5, new GH_Point(new Point3d(0, 0, 5)), new GH_Point(new Point3d(0, 0, -5))));
-      var parts = Disassembled(composite);
-      Assert.Equal(12, ((GH_Number)Out(parts, 8).First()).Value, 6);
-      Assert.Equal(10, Number(parts, 11), 6);
+      var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -5, -1), new Point3d(0, 5, -1),
+        new Point3d(0, 5, 1), new Point3d(0, -5, 1), new Point3d(0, -5, -1) }));
+      foreach (var rectangle in new[] { Section("Trapezoid", null, In(6, N(2)), In(7, N(10)), In(8, N(10))), Section("Poly", null, In(5, outline)) })
+      {
+        var composite = Section("Composite", null, In(4, rectangle, rectangle),
+          In(5, new GH_Point(new Point3d(0, 0, 5)), new GH_Point(new Point3d(0, 0, -5))));
+        var parts = Disassembled(composite);
+        Assert.Equal(12, ((GH_Number)Out(parts, 8).First()).Value, 6);
+        Assert.Equal(10, Number(parts, 11), 6);
+      }
     }
 
     // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.

@@ -270,7 +270,9 @@ namespace Quadaria.CrossSections
 
         protected IEnumerable<Point2YZ> GetVertexPositions(IEnumerable<Point2YZ> p)
         {
-            var ang = Angle;
+            // Polygon, point and thin-walled sections hold their hull points in their principal axes,
+            // the others in their local axes.
+            var ang = croSec_ is CroSec_Polygon || croSec_ is CroSec_Points || croSec_ is CroSec_ThinWalled ? AnglePriToLoc : Angle;
             var sin = Math.Sin(ang);
             var cos = Math.Cos(ang);
             return p.Select(i=> new Point2YZ(i.Y * cos - i.Z * sin + Position.Y, i.Z * cos + i.Y * sin + Position.Z));
