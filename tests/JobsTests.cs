@@ -137,7 +137,7 @@ namespace Quadaria.Tests
       var model = Analyse(Assemble(elems, supports, new Load[]
       {
         Load(end, new Vector3(-N, 0, 0)),
-        new Imperfection(new List<string> { "B" }, new List<Guid>(), new Vector3(0, 0, 0), new Vector3(0, 0, kappa), "LC0"),
+        new Imperfection(new List<string> { "B" }, new List<Guid>(), new Vector3(0, 0, 0), new Vector3(0, kappa, 0), "LC0"),
         new BuilderLoadCaseOptions("LC0", false, true, false, false, 1e-10, 100)
       }));
 

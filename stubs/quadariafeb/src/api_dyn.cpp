@@ -402,7 +402,7 @@ API void CSharp_BucklingLength_zeroElementBucklingLength(void* p, int i) {
 }
 
 // ---------------------------------------------------------------- geometric imperfections
-// a LoadOnLine of kind Imperfection: inclination psi0 in eps0, bow curvature in kapa0 (local y, z)
+// a LoadOnLine of kind Imperfection: inclination psi0 in eps0, bow curvature in kapa0 (about local y, z)
 
 static LoadOnLine* imperfection(const Vec3& psi0, const Vec3& kapa0) {
   LoadOnLine* l = new LoadOnLine();

@@ -122,9 +122,11 @@ VecX imperfectionLoads(const Element& e, int lc, double n) {
   for (const AppliedLoad& al : e.loads) {
     auto* g = dynamic_cast<const LoadOnLine*>(al.load.get());
     if (al.lc != lc || !g || g->kind != LoadOnLine::Imperfection) continue;
-    // v0(x) = psi_y x + kapa_y x (L - x) / 2 (w0 likewise): the normal force turns the bow into the
-    // load q = -n v0'' = n kapa along the element and the inclination into the forces -+ n psi at its ends
-    Vec3 psi = al.fac * g->eps0, q = n * al.fac * g->kapa0;
+    // as the core draws it, psi and kapa are a rotation and a curvature about the local axes:
+    // v0(x) = psi_z x - kapa_z x (L - x) / 2 along local y, w0(x) = -psi_y x + kapa_y x (L - x) / 2
+    // along local z. The normal force turns the bow into the load q = n v0'' = n kapa_z (n w0'' =
+    // -n kapa_y) along the element and the inclination into the forces +- n v0' at its ends
+    Vec3 psi = al.fac * Vec3(0, g->eps0.z(), -g->eps0.y()), q = n * al.fac * Vec3(0, g->kapa0.z(), -g->kapa0.y());
     fl[1] += q.y() * L / 2 + n * psi.y();
     fl[7] += q.y() * L / 2 - n * psi.y();
     fl[5] += q.y() * L * L / 12;

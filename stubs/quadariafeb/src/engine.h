@@ -131,7 +131,7 @@ public:
 // Line loads have the intensity dir * sum(vals[k] * (x - pos)^k); point loads act at pos with dir.
 class LoadOnLine : public Load {
 public:
-  // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
+  // Imperfection: initial inclination eps0 and bow curvature kapa0 (about local y, z: the y parts bend in x-z), acting in second order theory only (dyn.cpp)
   enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection };
   Kind kind = TransLine;
   Vec3 dir = Vec3::Zero();

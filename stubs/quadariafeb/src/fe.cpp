@@ -277,9 +277,9 @@ std::vector<LoadOnLine> ElementStraightLine::localLoads(int lc, const Vec3& grav
       double n = ind_ >= 0 && ind_ < (int)nII.size() ? nII[ind_] * al.fac : 0;
       LoadOnLine q, a, b;
       q.vals = {1.0};
-      q.dir = n * Vec3(0, c.kapa0.y(), c.kapa0.z());
+      q.dir = n * Vec3(0, c.kapa0.z(), -c.kapa0.y());  // rotation psi and curvature kapa about the local axes
       a.kind = b.kind = LoadOnLine::TransPoint;
-      a.dir = n * Vec3(0, c.eps0.y(), c.eps0.z());
+      a.dir = n * Vec3(0, c.eps0.z(), -c.eps0.y());
       b.dir = -a.dir;
       b.pos = length();
       q.orient = a.orient = b.orient = LocalOri;
