@@ -958,7 +958,7 @@ Model* FormFinder::findForm() {
     for (size_t i = 0; i < m.nodes.size(); i++) maxTot = std::max(maxTot, (m.nodes[i]->p - p0[i]).norm());
   }
   m.clearResults();
-  return &m;
+  return result.release();  // the caller's model outlives the FormFinder
 }
 
 }  // namespace feb

@@ -176,7 +176,7 @@ public:
   Model* model = nullptr;
   int nInc = 1;
   double target = -1, maxTot = 0;
-  std::unique_ptr<Model> result;
+  std::unique_ptr<Model> result;  // the model being formed; findForm hands it over to the caller
   Model* findForm();
 };
 
