@@ -21,7 +21,7 @@ API void* CSharp_new_CalculationContext__SWIG_0(void* model) {
 }
 API void CSharp_delete_CalculationContext(void* p) { delete P<CalculationContext>(p); }
 API void* CSharp_CalculationContext_model(void* p) { return P<CalculationContext>(p)->model; }
-API void CSharp_CalculationContext_touch(void* p) { P<CalculationContext>(p)->model->clearResults(); }
+API void CSharp_CalculationContext_touch(void* p) { P<CalculationContext>(p)->model->touch(); }
 
 API void* CSharp_new_DeformThIStep(void* lccs, unsigned useInitialNII, int nSamples) {
   DeformThIStep* s = new DeformThIStep();
@@ -79,7 +79,7 @@ API double CSharp_Deform_deadWeight__SWIG_1(void* p, int lc) {
 API void* CSharp_Deform_resultant_force__SWIG_1(void* p, int lc) {
   GUARD(return new Vec3(P<Deform>(p)->model->results.at(lc).resultant), nullptr)
 }
-API void CSharp_Deform_touch(void* p) { P<Deform>(p)->model->clearResults(); }
+API void CSharp_Deform_touch(void* p) { P<Deform>(p)->model->touch(); }
 
 API void* CSharp_new_Response__SWIG_1(void* deform) {
   Response* r = new Response();
@@ -98,7 +98,7 @@ API double CSharp_Response_maxDisplacement(void* p, int n) {
         for (int lc = 0; lc < model->numLC; lc++) m = std::max(m, model->maxDisplacement(lc, n)); return m, 0.0)
 }
 API double CSharp_Response_deadWeight(void* p, int lc) { return CSharp_Deform_deadWeight__SWIG_1(P<Response>(p)->deform, lc); }
-API void CSharp_Response_touch(void* p) { P<Response>(p)->deform->model->clearResults(); }
+API void CSharp_Response_touch(void* p) { P<Response>(p)->deform->model->touch(); }
 
 // ---------------------------------------------------------------- point trees
 

@@ -69,7 +69,7 @@ API void* CSharp_new_CSForceCollection__SWIG_7(void* m, void* lcs, int n) {
 API void CSharp_delete_CSForceCollection(void* p) { delete P<CSForceCollection>(p); }
 // the forces are read from the model's results when a checker visits
 API void CSharp_CSForceCollection_update(void* p) {
-  GUARD(CSForceCollection* c = P<CSForceCollection>(p); if (!c->model->displacementsReady()) c->model->solve(c->lcs), )
+  GUARD(CSForceCollection* c = P<CSForceCollection>(p); if (!c->model->displacementsReady() || c->model->results[0].touched) c->model->solve(c->lcs), )
 }
 
 static void* checker(void* bkl, double g0, double g1, bool sway, bool unsignedValues, bool plastic) {

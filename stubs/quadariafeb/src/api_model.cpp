@@ -352,7 +352,7 @@ API double CSharp_Model_characteristicLength(void* p) {
   double d = (hi - lo).norm();
   return d > 0 ? d : 1;
 }
-API void CSharp_Model_touch(void* p) { M(p)->clearResults(); }
+API void CSharp_Model_touch(void* p) { M(p)->touch(); }
 API void CSharp_Model_updateReactions(void*) {}
 API void CSharp_Model_updatePosition__SWIG_4(void* p, void* v) {
   GUARD(auto& pos = *P<std::vector<Vec3>>(v);

@@ -416,6 +416,7 @@ struct LCResult {
   double compliance = 0, deadWeight = 0;
   Vec3 resultant = Vec3::Zero();
   bool ready = false;
+  bool touched = false;  // the model changed since: the next update solves again, until then these stay readable
   VectReal nII;  // second order theory: normal force per element that the end forces take in (dyn.cpp)
 };
 
@@ -454,6 +455,7 @@ public:
   int add(Element* e);
   bool displacementsReady() const;
   void clearResults();
+  void touch();  // marks the results for a new solution
   double lineElementLength() const;
   // solves the load cases lcs (linear elastic, first order); returns the number of kinematic modes
   int solve(const VectIndexes& lcs);

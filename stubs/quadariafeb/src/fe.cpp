@@ -861,6 +861,10 @@ void Model::clearResults() {
   for (auto& r : results) r = LCResult();
 }
 
+void Model::touch() {
+  for (auto& r : results) r.touched = true;
+}
+
 double Model::lineElementLength() const {
   double s = 0;
   int n = 0;
