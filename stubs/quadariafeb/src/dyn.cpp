@@ -729,7 +729,7 @@ int DeformBisec::analyze(int lcc) {
 
 // the arc length of each step follows from the first one (initLoadFac times the loads) and the
 // number of iterations the last step took; the load factor comes from the constraint
-// |du|^2 = dl^2 on the step's displacements
+// |du|^2 = dl^2 on the step's displacements; at most maxLoadInc steps
 bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>& prescribed, VecX& u) {
   VecX fint;
   SpMat Kt;
@@ -739,7 +739,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
   VecX ul = d.T.transpose() * u;
   double lam = 0, dl = -1, sgn = 1;
   VecX last;
-  for (int step = 0; step < std::max(nLoadSteps, 1) && lam < 1 - 1e-12; step++) {
+  for (int step = 0; step < std::max(maxLoadInc, 1) && lam < 1 - 1e-12; step++) {
     SolutionInfo si;
     bool ok = false;
     for (int tries = 0; tries <= maxLimitIter && !ok; tries++) {
