@@ -484,8 +484,9 @@ int NaturalVibe::analyze(int lcc) {
 
 namespace {
 
-// co-rotated line element: internal forces (global) and tangent (global) at the element displacements ue
-void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke) {
+// co-rotated line element: internal forces (global, and local in the co-rotated axes if asked) and
+// tangent (global) at the element displacements ue
+void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke, VecX* local = nullptr) {
   Mat3 R0 = l.axes();
   Vec3 Xa = l.endPos(0), Xb = l.endPos(1);
   double L0 = (Xb - Xa).norm();
@@ -507,6 +508,7 @@ void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke)
   l.condensed(K, f0);
   VecX fl = K * d;
   double n = fl[6];
+  if (local) *local = fl;
   MatX T = blockRotation(Rc, 2) * l.offsetMatrix();
   fe = T.transpose() * fl;
   MatX G = localGeometricStiffness(n, len, l.bending());
@@ -722,6 +724,16 @@ int DeformBisec::analyze(int lcc) {
     res.r = VecX::Zero(nd);
     for (auto& p : prescribed) res.r[p.first] = fint[p.first] - lam * fl[p.first];
     res.compliance = lam * res.f.dot(u);
+    // the element forces of the state found, from the co-rotated elements
+    res.endForces.assign(m.elems.size(), VecX());
+    for (const auto& e : m.elems) {
+      auto* l = dynamic_cast<const ElementStraightLine*>(e.get());
+      if (!e->counts() || !l || dynamic_cast<const Spring3D*>(l) || l->length() <= 0) continue;
+      VecX ue(12), fe;
+      MatX Ke;
+      for (int a = 0; a < 2; a++) ue.segment<6>(6 * a) = u.segment<6>(6 * e->nodes[a]);
+      corotated(*l, ue, fe, Ke, &res.endForces[e->ind_]);
+    }
     res.ready = true;
   }
   return 0;

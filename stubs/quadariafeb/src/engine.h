@@ -418,6 +418,7 @@ struct LCResult {
   bool ready = false;
   bool touched = false;  // the model changed since: the next update solves again, until then these stay readable
   VectReal nII;  // second order theory: normal force per element that the end forces take in (dyn.cpp)
+  std::vector<VecX> endForces;  // large displacements: local end forces per line element in the state found (dyn.cpp)
 };
 
 // local (12 x 12) geometric stiffness of a line element of length L under the normal force n (dyn.cpp)

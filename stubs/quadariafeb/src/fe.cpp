@@ -391,6 +391,8 @@ VecX ElementStraightLine::nodalLoads(int lc, const Vec3& gravity) const {
 VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
+  const std::vector<VecX>& nl = model->results[lc].endForces;
+  if (ind_ >= 0 && ind_ < (int)nl.size() && nl[ind_].size()) return nl[ind_] - feq;
   VecX u = endDisplacements(T * displacements(lc), feq);
   const VectReal& nII = model->results[lc].nII;
   if (ind_ >= 0 && ind_ < (int)nII.size()) return (localStiffness() + localGeometricStiffness(nII[ind_], length(), bending())) * u - feq;
