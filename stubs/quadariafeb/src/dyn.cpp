@@ -364,8 +364,9 @@ double Eigenform::scale(const VecX& u) const {
   double s = 0;
   for (size_t k = 0; k < model->nodes.size(); k++) s = std::max(s, u.segment<3>(6 * k).norm());
   // a mode that moves no node (a twist, say) is scaled by its norm: its translations are round-off
-  if (scaling == 1 || s <= 1e-9 * u.norm()) return u.norm() > 0 ? 1 / u.norm() : 1.0;
-  return (eigenFac > 0 ? eigenFac : 1.0) / s;
+  if (s <= 1e-9 * u.norm()) return u.norm() > 0 ? 1 / u.norm() : 1.0;
+  // scaling 1: the largest displacement is 1
+  return (scaling != 1 && eigenFac > 0 ? eigenFac : 1.0) / s;
 }
 
 double NaturalVibe::scale(const VecX& u) const {

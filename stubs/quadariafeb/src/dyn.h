@@ -86,7 +86,7 @@ public:
 
 // eigenmodes of the stiffness matrix (with the geometric one of the normal forces of niiLccs if
 // given): K phi = lambda phi. Modes are scaled to a largest displacement of eigenFac, or (scaling
-// 1) to a unit norm
+// 1) of 1
 class Eigenform : public DeformThII {
 public:
   int il = 1, iu = 1, maxIter = 100, sign = 1, scaling = -1, nIter = 0;
