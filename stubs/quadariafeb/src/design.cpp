@@ -135,10 +135,10 @@ int BESODesigner::optimize() {
   model->solve(lcs);
   maxDisp = 0;
   for (int lc : lcs) maxDisp = std::max(maxDisp, model->maxDisplacement(lc, 0));
-  weights.assign(model->elems.size(), 0.0);
+  weights.clear();
   for (auto* g : groups)
-    for (auto* m : g->members)
-      if (m->elem->ind_ >= 0 && m->elem->ind_ < (int)weights.size()) weights[m->elem->ind_] = g->w;
+    if (g->active) weights.push_back(g->w);
+  std::sort(weights.begin(), weights.end(), std::greater<double>());
   return 0;
 }
 

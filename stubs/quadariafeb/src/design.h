@@ -52,7 +52,7 @@ public:
   double cutRate = 0;     // groups weighing less than this ratio of the largest are removed at last
   std::vector<BESOGroup*> groups;
   std::vector<std::vector<bool>> histories;   // active state of every model element per iteration
-  VectReal weights;                            // final weight of every model element
+  VectReal weights;                            // final weight of each active group, in descending order
   double maxDisp = 0;
   ~BESODesigner();
   // 0 when done, 51 when the groups have no volume, else the error of the analysis
