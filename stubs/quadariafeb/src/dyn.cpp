@@ -122,9 +122,11 @@ VecX imperfectionLoads(const Element& e, int lc, double n) {
   for (const AppliedLoad& al : e.loads) {
     auto* g = dynamic_cast<const LoadOnLine*>(al.load.get());
     if (al.lc != lc || !g || g->kind != LoadOnLine::Imperfection) continue;
-    // v0(x) = psi_y x + kapa_y x (L - x) / 2 (w0 likewise): the normal force turns the bow into the
-    // load q = -n v0'' = n kapa along the element and the inclination into the forces -+ n psi at its ends
-    Vec3 psi = al.fac * g->eps0, q = n * al.fac * g->kapa0;
+    // as the core draws it, psi and kapa are a rotation and a curvature about the local axes:
+    // v0(x) = psi_z x - kapa_z x (L - x) / 2 along local y, w0(x) = -psi_y x + kapa_y x (L - x) / 2
+    // along local z. The normal force turns the bow into the load q = n v0'' = n kapa_z (n w0'' =
+    // -n kapa_y) along the element and the inclination into the forces +- n v0' at its ends
+    Vec3 psi = al.fac * Vec3(0, g->eps0.z(), -g->eps0.y()), q = n * al.fac * Vec3(0, g->kapa0.z(), -g->kapa0.y());
     fl[1] += q.y() * L / 2 + n * psi.y();
     fl[7] += q.y() * L / 2 - n * psi.y();
     fl[5] += q.y() * L * L / 12;
@@ -362,8 +364,9 @@ double Eigenform::scale(const VecX& u) const {
   double s = 0;
   for (size_t k = 0; k < model->nodes.size(); k++) s = std::max(s, u.segment<3>(6 * k).norm());
   // a mode that moves no node (a twist, say) is scaled by its norm: its translations are round-off
-  if (scaling == 1 || s <= 1e-9 * u.norm()) return u.norm() > 0 ? 1 / u.norm() : 1.0;
-  return (eigenFac > 0 ? eigenFac : 1.0) / s;
+  if (s <= 1e-9 * u.norm()) return u.norm() > 0 ? 1 / u.norm() : 1.0;
+  // scaling 1: the largest displacement is 1
+  return (scaling != 1 && eigenFac > 0 ? eigenFac : 1.0) / s;
 }
 
 double NaturalVibe::scale(const VecX& u) const {
@@ -482,8 +485,9 @@ int NaturalVibe::analyze(int lcc) {
 
 namespace {
 
-// co-rotated line element: internal forces (global) and tangent (global) at the element displacements ue
-void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke) {
+// co-rotated line element: internal forces (global, and local in the co-rotated axes if asked) and
+// tangent (global) at the element displacements ue
+void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke, VecX* local = nullptr) {
   Mat3 R0 = l.axes();
   Vec3 Xa = l.endPos(0), Xb = l.endPos(1);
   double L0 = (Xb - Xa).norm();
@@ -505,6 +509,7 @@ void corotated(const ElementStraightLine& l, const VecX& ue, VecX& fe, MatX& Ke)
   l.condensed(K, f0);
   VecX fl = K * d;
   double n = fl[6];
+  if (local) *local = fl;
   MatX T = blockRotation(Rc, 2) * l.offsetMatrix();
   fe = T.transpose() * fl;
   MatX G = localGeometricStiffness(n, len, l.bending());
@@ -720,6 +725,16 @@ int DeformBisec::analyze(int lcc) {
     res.r = VecX::Zero(nd);
     for (auto& p : prescribed) res.r[p.first] = fint[p.first] - lam * fl[p.first];
     res.compliance = lam * res.f.dot(u);
+    // the element forces of the state found, from the co-rotated elements
+    res.endForces.assign(m.elems.size(), VecX());
+    for (const auto& e : m.elems) {
+      auto* l = dynamic_cast<const ElementStraightLine*>(e.get());
+      if (!e->counts() || !l || dynamic_cast<const Spring3D*>(l) || l->length() <= 0) continue;
+      VecX ue(12), fe;
+      MatX Ke;
+      for (int a = 0; a < 2; a++) ue.segment<6>(6 * a) = u.segment<6>(6 * e->nodes[a]);
+      corotated(*l, ue, fe, Ke, &res.endForces[e->ind_]);
+    }
     res.ready = true;
   }
   return 0;
@@ -727,7 +742,7 @@ int DeformBisec::analyze(int lcc) {
 
 // the arc length of each step follows from the first one (initLoadFac times the loads) and the
 // number of iterations the last step took; the load factor comes from the constraint
-// |du|^2 = dl^2 on the step's displacements
+// |du|^2 = dl^2 on the step's displacements; at most maxLoadInc steps
 bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>& prescribed, VecX& u) {
   VecX fint;
   SpMat Kt;
@@ -737,7 +752,7 @@ bool ArcLength::solveLoadCase(int lc, const VecX& f, const std::map<int, double>
   VecX ul = d.T.transpose() * u;
   double lam = 0, dl = -1, sgn = 1;
   VecX last;
-  for (int step = 0; step < std::max(nLoadSteps, 1) && lam < 1 - 1e-12; step++) {
+  for (int step = 0; step < std::max(maxLoadInc, 1) && lam < 1 - 1e-12; step++) {
     SolutionInfo si;
     bool ok = false;
     for (int tries = 0; tries <= maxLimitIter && !ok; tries++) {
@@ -956,7 +971,7 @@ Model* FormFinder::findForm() {
     for (size_t i = 0; i < m.nodes.size(); i++) maxTot = std::max(maxTot, (m.nodes[i]->p - p0[i]).norm());
   }
   m.clearResults();
-  return &m;
+  return result.release();  // the caller's model outlives the FormFinder
 }
 
 }  // namespace feb

@@ -131,7 +131,7 @@ public:
 // Line loads have the intensity dir * sum(vals[k] * (x - pos)^k); point loads act at pos with dir.
 class LoadOnLine : public Load {
 public:
-  // Imperfection: initial inclination eps0 and bow curvature kapa0 (local y, z), acting in second order theory only (dyn.cpp)
+  // Imperfection: initial inclination eps0 and bow curvature kapa0 (about local y, z: the y parts bend in x-z), acting in second order theory only (dyn.cpp)
   // TransGap, RotGap: a jump dir of the displacements or rotations at pos
   enum Kind { TransLine, RotLine, TransPoint, RotPoint, Strain, Imperfection, TransGap, RotGap };
   Kind kind = TransLine;
@@ -424,7 +424,9 @@ struct LCResult {
   double compliance = 0, deadWeight = 0;
   Vec3 resultant = Vec3::Zero();
   bool ready = false;
+  bool touched = false;  // the model changed since: the next update solves again, until then these stay readable
   VectReal nII;  // second order theory: normal force per element that the end forces take in (dyn.cpp)
+  std::vector<VecX> endForces;  // large displacements: local end forces per line element in the state found (dyn.cpp)
 };
 
 // local (12 x 12) geometric stiffness of a line element of length L under the normal force n (dyn.cpp)
@@ -462,6 +464,7 @@ public:
   int add(Element* e);
   bool displacementsReady() const;
   void clearResults();
+  void touch();  // marks the results for a new solution
   double lineElementLength() const;
   // solves the load cases lcs (linear elastic, first order); returns the number of kinematic modes
   int solve(const VectIndexes& lcs);

@@ -279,9 +279,9 @@ std::vector<LoadOnLine> ElementStraightLine::localLoads(int lc, const Vec3& grav
       double n = ind_ >= 0 && ind_ < (int)nII.size() ? nII[ind_] * al.fac : 0;
       LoadOnLine q, a, b;
       q.vals = {1.0};
-      q.dir = n * Vec3(0, c.kapa0.y(), c.kapa0.z());
+      q.dir = n * Vec3(0, c.kapa0.z(), -c.kapa0.y());  // rotation psi and curvature kapa about the local axes
       a.kind = b.kind = LoadOnLine::TransPoint;
-      a.dir = n * Vec3(0, c.eps0.y(), c.eps0.z());
+      a.dir = n * Vec3(0, c.eps0.z(), -c.eps0.y());
       b.dir = -a.dir;
       b.pos = length();
       q.orient = a.orient = b.orient = LocalOri;
@@ -403,6 +403,8 @@ VecX ElementStraightLine::nodalLoads(int lc, const Vec3& gravity) const {
 VecX ElementStraightLine::endForces(int lc) const {
   MatX T = blockRotation(axes(), 2) * offsetMatrix();
   VecX feq = equivalentLoads(localLoads(lc, model->gravity[lc]), length(), bending(), beamcs());
+  const std::vector<VecX>& nl = model->results[lc].endForces;
+  if (ind_ >= 0 && ind_ < (int)nl.size() && nl[ind_].size()) return nl[ind_] - feq;
   VecX u = endDisplacements(T * displacements(lc), feq);
   const VectReal& nII = model->results[lc].nII;
   if (ind_ >= 0 && ind_ < (int)nII.size()) return (localStiffness() + localGeometricStiffness(nII[ind_], length(), bending())) * u - feq;
@@ -885,6 +887,10 @@ bool Model::displacementsReady() const {
 
 void Model::clearResults() {
   for (auto& r : results) r = LCResult();
+}
+
+void Model::touch() {
+  for (auto& r : results) r.touched = true;
 }
 
 double Model::lineElementLength() const {
