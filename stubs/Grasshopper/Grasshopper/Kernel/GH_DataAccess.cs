@@ -33,7 +33,8 @@ namespace Grasshopper.Kernel
   /// <summary>
   /// Matches the inputs as the host does: branches are matched by index (the last branch of a shorter tree
   /// repeats), and within a branch the item inputs run the longest list (the last item of a shorter list
-  /// repeats). List inputs get the whole branch, tree inputs the whole tree.
+  /// repeats). List inputs get the whole branch, tree inputs the whole tree; an item input read as a list gets its
+  /// current item alone.
   /// </summary>
   internal class GH_DataAccess : IGH_DataAccess
   {
@@ -126,7 +127,9 @@ namespace Grasshopper.Kernel
       var b = Branch(p);
       if (b == null || b.Count == 0) return false;
       list.Clear();
-      foreach (var goo in b)
+      // An input with item access hands the current iteration's item (longest list) as a one-item list.
+      var goos = p.Access == GH_ParamAccess.item ? new[] { b[Math.Min(item, b.Count - 1)] } : (IEnumerable)b;
+      foreach (var goo in goos)
       {
         if (goo == null) { list.Add(default(T)); continue; }
         if (Cast(p, goo, out T value)) list.Add(value);

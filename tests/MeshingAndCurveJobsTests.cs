@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Linq;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Rhino.Geometry;
+using Xunit;
+
+namespace Quadaria.Tests
+{
+  // Jobs of the meshing and curve components solved in a host document: meshes to shells, a
+  // polyline split by a line, breps meshed by the mesh-breps components and a 2D mesh of curves.
+  public class MeshingAndCurveJobsTests
+  {
+    public MeshingAndCurveJobsTests() => PluginAssembly.Resolve();
+
+    static GH_Document Document(GH_Component component)
+    {
+      var doc = new GH_Document();
+      doc.AddObject(component, false);
+      return doc;
+    }
+
+    static void Set<T>(GH_Component component, int input, params T[] values) where T : class, IGH_Goo
+    {
+      var p = (GH_PersistentParam<T>)component.Params.Input[input];
+      p.PersistentData.Clear();
+      foreach (var v in values) p.PersistentData.Append(v);
+    }
+
+    static Polyline Loop(params Point3d[] corners) => new Polyline(corners.Concat(new[] { corners[0] }));
+
+    static double Area(GH_Component component) => component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Mesh>()
+      .Sum(m => m.Value.Faces.Sum(f => Vector3d.CrossProduct(m.Value.Vertices[f.B] - m.Value.Vertices[f.A],
+        m.Value.Vertices[f.C] - m.Value.Vertices[f.A]).Length / 2));
+
+    // The 4 x 2 plate in the plane z = 0.
+    static readonly Polyline Plate = Loop(new Point3d(0, 0, 0), new Point3d(4, 0, 0), new Point3d(4, 2, 0), new Point3d(0, 2, 0));
+
+    // Two unit squares side by side, given as one list of meshes: one shell for each mesh.
+    [Fact]
+    public void MeshToShellMakesOneShellForEachMesh()
+    {
+      var component = new GHopper.Elements.Component_MeshToShell();
+      var doc = Document(component);
+      GH_Mesh Square(double x)
+      {
+        var m = new Mesh();
+        m.Vertices.Add(x, 0, 0); m.Vertices.Add(x + 1, 0, 0); m.Vertices.Add(x + 1, 1, 0); m.Vertices.Add(x, 1, 0);
+        m.Faces.AddFace(0, 1, 2, 3);
+        return new GH_Mesh(m);
+      }
+      Set(component, 0, Square(0), Square(1));
+      doc.NewSolution(true);
+
+      Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Equal(2, component.Params.Output[0].VolatileData.AllData(true).Count());
+    }
+  }
+}
