@@ -55,5 +55,22 @@ namespace Quadaria.Tests
       Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
       Assert.Equal(2, component.Params.Output[0].VolatileData.AllData(true).Count());
     }
+
+    // The polyline (0,2)-(4,2)-(4,6) cut by the line x = 2: split at (2,2), it comes out as the
+    // polyline (0,2), (2,2), (4,2), (4,6), which keeps the corner.
+    [Fact]
+    public void CurveIntersectionSplitsAPolylineAndKeepsItsCorner()
+    {
+      var component = new GHopper.Utilities.Component_CurveCurveIntersection();
+      var doc = Document(component);
+      Set(component, 0, new GH_Curve(new PolylineCurve(new[] { new Point3d(0, 2, 0), new Point3d(4, 2, 0), new Point3d(4, 6, 0) })));
+      ((GH_PersistentParam<IGH_GeometricGoo>)component.Params.Input[1]).PersistentData.Append(new GH_Curve(new LineCurve(new Point3d(2, 0, 0), new Point3d(2, 4, 0))));
+      doc.NewSolution(true);
+
+      var split = component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Curve>().Single().Value;
+      Assert.True(split.TryGetPolyline(out Polyline points));
+      Assert.Equal(new[] { new Point3d(0, 2, 0), new Point3d(2, 2, 0), new Point3d(4, 2, 0), new Point3d(4, 6, 0) },
+        points.Select(p => new Point3d(System.Math.Round(p.X, 6), System.Math.Round(p.Y, 6), System.Math.Round(p.Z, 6))));
+    }
   }
 }

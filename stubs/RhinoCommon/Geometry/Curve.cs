@@ -406,31 +406,36 @@ namespace Rhino.Geometry
   public class PolylineCurve : Curve
   {
     Polyline points;
+    Interval? domain;
     public PolylineCurve() { points = new Polyline(); }
     public PolylineCurve(IEnumerable<Point3d> points) { this.points = new Polyline(points); }
-    public PolylineCurve(PolylineCurve other) : this(other.points) { }
+    public PolylineCurve(PolylineCurve other) : this(other.points) { domain = other.domain; }
     public override int Degree => 1;
     public int PointCount => points.Count;
     public Point3d Point(int index) => points[index];
     public void SetPoint(int index, Point3d point) => points[index] = point;
-    public override Interval Domain { get => new Interval(0, Math.Max(1, points.Count - 1)); set { } }
-    protected override double[] SpanBreaks() => Enumerable.Range(0, Math.Max(2, points.Count)).Select(i => (double)i).ToArray();
+    /// <summary>Vertex i sits at parameter i until a domain is set, which scales the parameters linearly.</summary>
+    Interval Natural => new Interval(0, Math.Max(1, points.Count - 1));
+    public override Interval Domain { get => domain ?? Natural; set => domain = value; }
+    double Local(double t) => domain == null ? t : Natural.ParameterAt(domain.Value.NormalizedParameterAt(t));
+    double Global(double u) => domain == null ? u : domain.Value.ParameterAt(Natural.NormalizedParameterAt(u));
+    protected override double[] SpanBreaks() => Enumerable.Range(0, Math.Max(2, points.Count)).Select(i => Global(i)).ToArray();
     protected override bool SpansAreLinear => true;
     public override bool IsValid => points.Count >= 2;
-    public override Point3d PointAt(double t) => points.PointAt(t);
-    public override Vector3d TangentAt(double t) => points.TangentAt(Math.Min(t, points.Count - 1.5));
+    public override Point3d PointAt(double t) => points.PointAt(Local(t));
+    public override Vector3d TangentAt(double t) => points.TangentAt(Math.Min(Local(t), points.Count - 1.5));
     public override double GetLength() => points.Length;
     public override bool IsPolyline() => true;
     public override bool TryGetPolyline(out Polyline polyline) { polyline = new Polyline(points); return true; }
     public Polyline ToPolyline() => new Polyline(points);
-    public override bool ClosestPoint(Point3d testPoint, out double t) { t = points.ClosestParameter(testPoint); return true; }
-    public override GeometryBase Duplicate() => new PolylineCurve(points);
+    public override bool ClosestPoint(Point3d testPoint, out double t) { t = Global(points.ClosestParameter(testPoint)); return true; }
+    public override GeometryBase Duplicate() => new PolylineCurve(this);
     public override bool Transform(Transform xform) { points.Transform(xform); return true; }
     public override bool Reverse() { points.Reverse(); return true; }
     public override Curve Trim(Interval d)
     {
       var pts = new List<Point3d> { PointAt(d.T0) };
-      for (int i = (int)Math.Floor(d.T0) + 1; i < d.T1; i++) pts.Add(points[i]);
+      for (int i = (int)Math.Floor(Local(d.T0)) + 1; i < Local(d.T1); i++) pts.Add(points[i]);
       pts.Add(PointAt(d.T1));
       return new PolylineCurve(pts);
     }
@@ -470,6 +475,7 @@ namespace Rhino.Geometry
   public class PolyCurve : Curve
   {
     readonly List<Curve> segments = new List<Curve>();
+    Interval? domain;
     public PolyCurve() { }
     public int SegmentCount => segments.Count;
     public Curve SegmentCurve(int index) => segments[index];
@@ -486,12 +492,16 @@ namespace Rhino.Geometry
       segments.Clear(); segments.AddRange(flat);
       return changed;
     }
-    public override Interval Domain { get => new Interval(0, Math.Max(1, segments.Count)); set { } }
-    protected override double[] SpanBreaks() => Enumerable.Range(0, segments.Count + 1).Select(i => (double)i).ToArray();
+    /// <summary>Segment i spans the parameters i to i + 1 until a domain is set, which scales them linearly.</summary>
+    Interval Natural => new Interval(0, Math.Max(1, segments.Count));
+    public override Interval Domain { get => domain ?? Natural; set => domain = value; }
+    double Local(double t) => domain == null ? t : Natural.ParameterAt(domain.Value.NormalizedParameterAt(t));
+    protected override double[] SpanBreaks() => Enumerable.Range(0, segments.Count + 1).Select(i => domain == null ? i : domain.Value.ParameterAt(Natural.NormalizedParameterAt(i))).ToArray();
     protected override bool SpansAreLinear => segments.All(s => s is LineCurve || (s is PolylineCurve p && p.PointCount == 2));
     public override Point3d PointAt(double t)
     {
       if (segments.Count == 0) return Point3d.Unset;
+      t = Local(t);
       int i = Math.Max(0, Math.Min(segments.Count - 1, (int)Math.Floor(t)));
       var s = segments[i];
       return s.PointAt(s.Domain.ParameterAt(t - i));
@@ -509,7 +519,7 @@ namespace Rhino.Geometry
     }
     public override bool IsPolyline() => TryGetPolyline(out _);
     public override Curve[] DuplicateSegments() => Explode();
-    public override GeometryBase Duplicate() { var p = new PolyCurve(); foreach (var s in segments) p.Append(s.DuplicateCurve()); return p; }
+    public override GeometryBase Duplicate() { var p = new PolyCurve { domain = domain }; foreach (var s in segments) p.Append(s.DuplicateCurve()); return p; }
     public override bool Transform(Transform xform) { foreach (var s in segments) s.Transform(xform); return true; }
     public override bool Reverse() { segments.Reverse(); foreach (var s in segments) s.Reverse(); return true; }
   }
