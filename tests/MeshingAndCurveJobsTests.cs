@@ -72,5 +72,23 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { new Point3d(0, 2, 0), new Point3d(2, 2, 0), new Point3d(4, 2, 0), new Point3d(4, 6, 0) },
         points.Select(p => new Point3d(System.Math.Round(p.X, 6), System.Math.Round(p.Y, 6), System.Math.Round(p.Z, 6))));
     }
+
+    // The 4 x 2 plate with a 1 x 0.5 hole meshed by the older mesh-breps component, which sets the
+    // face domains to 0..1: the mesh covers 8 - 0.5 = 7.5.
+    [Fact]
+    public void MeshBrepsNorderenPlusCoversAPlateLessItsHole()
+    {
+      var component = new GHopper.Utilities.Deprecated.Component_MeshBreps_NorderenPlus();
+      var doc = Document(component);
+      // The component reads its brep input by the name "Brep".
+      component.Params.Input[0].Name = "Brep";
+      var hole = Loop(new Point3d(1.5, 0.75, 0), new Point3d(2.5, 0.75, 0), new Point3d(2.5, 1.25, 0), new Point3d(1.5, 1.25, 0));
+      var brep = Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Plate), new PolylineCurve(hole) }, 1e-6)[0];
+      Set(component, 0, new GH_Brep(brep));
+      Set(component, 2, new GH_Number(0.25));
+      doc.NewSolution(true);
+
+      Assert.Equal(7.5, Area(component), 3);
+    }
   }
 }

@@ -287,6 +287,13 @@ namespace Rhino.Geometry
     public int[] AdjacentEdges() => loops.SelectMany(l => l.edgeIndices).Distinct().ToArray();
     public int[] AdjacentFaces() => AdjacentEdges().SelectMany(e => Brep.edges[e].faceIndices).Where(i => i != FaceIndex).Distinct().ToArray();
     public override Interval Domain(int direction) => surface.Domain(direction);
+    /// <summary>Re-parameterises the surface; the trims are found anew in the new parameters.</summary>
+    public override bool SetDomain(int direction, Interval domain)
+    {
+      if (!surface.SetDomain(direction, domain)) return false;
+      foreach (var l in loops) foreach (var i in l.trimIndices) Brep.trims[i].uv = null;
+      return true;
+    }
     public override Point3d PointAt(double u, double v) => surface.PointAt(u, v);
     public override Vector3d NormalAt(double u, double v) { var n = surface.NormalAt(u, v); return OrientationIsReversed ? -n : n; }
     public override bool TryGetPlane(out Plane plane, double tolerance) => surface.TryGetPlane(out plane, tolerance);
@@ -388,7 +395,7 @@ namespace Rhino.Geometry
   [Serializable]
   public class BrepTrim : Curve
   {
-    PolylineCurve uv;
+    internal PolylineCurve uv;
     internal BrepTrim(BrepLoop loop, BrepEdge edge, int index, bool reversed) { Loop = loop; Edge = edge; TrimIndex = index; reversedToEdge = reversed; }
     readonly bool reversedToEdge;
     public BrepLoop Loop { get; }

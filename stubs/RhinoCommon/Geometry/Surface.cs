@@ -211,20 +211,28 @@ namespace Rhino.Geometry
   public class PlaneSurface : Surface
   {
     Plane plane; Interval x, y;
-    public PlaneSurface(Plane plane, Interval xExtents, Interval yExtents) { this.plane = plane; x = xExtents; y = yExtents; }
+    Interval du, dv; // the domain, mapped linearly onto the extents
+    public PlaneSurface(Plane plane, Interval xExtents, Interval yExtents) { this.plane = plane; x = du = xExtents; y = dv = yExtents; }
     public Plane Plane => plane;
-    public override Interval Domain(int direction) => direction == 0 ? x : y;
-    public override Point3d PointAt(double u, double v) => plane.PointAt(u, v);
+    public override Interval Domain(int direction) => direction == 0 ? du : dv;
+    public override bool SetDomain(int direction, Interval domain)
+    {
+      if (!domain.IsIncreasing) return false;
+      if (direction == 0) du = domain; else dv = domain;
+      return true;
+    }
+    public override Point3d PointAt(double u, double v) => plane.PointAt(x.ParameterAt(du.NormalizedParameterAt(u)), y.ParameterAt(dv.NormalizedParameterAt(v)));
     public override Vector3d NormalAt(double u, double v) => plane.ZAxis;
     public override int Degree(int direction) => 1;
     public override bool ClosestPoint(Point3d testPoint, out double u, out double v)
     {
       plane.ClosestParameter(testPoint, out u, out v);
       u = Math.Max(x.Min, Math.Min(x.Max, u)); v = Math.Max(y.Min, Math.Min(y.Max, v));
+      u = du.ParameterAt(x.NormalizedParameterAt(u)); v = dv.ParameterAt(y.NormalizedParameterAt(v));
       return true;
     }
     public override bool TryGetPlane(out Plane p, double tolerance) { p = plane; return true; }
-    public override GeometryBase Duplicate() => new PlaneSurface(plane, x, y);
+    public override GeometryBase Duplicate() => new PlaneSurface(plane, x, y) { du = du, dv = dv };
     public override bool Transform(Transform xform) { plane.Transform(xform); return true; }
   }
 
@@ -239,6 +247,12 @@ namespace Rhino.Geometry
     public int OrderV => rows[0].Order;
     public override int Degree(int direction) => direction == 0 ? OrderU - 1 : OrderV - 1;
     public override Interval Domain(int direction) => direction == 0 ? uShape.Domain : rows[0].Domain;
+    public override bool SetDomain(int direction, Interval domain)
+    {
+      if (!domain.IsIncreasing) return false;
+      if (direction == 0) uShape.Domain = domain; else foreach (var r in rows) r.Domain = domain;
+      return true;
+    }
     public override Point3d PointAt(double u, double v)
     {
       var c = new NurbsCurve(uShape);
