@@ -90,5 +90,21 @@ namespace Quadaria.Tests
 
       Assert.Equal(7.5, Area(component), 3);
     }
+
+    // The bilinear surface through (0,0,0), (2,0,0), (2,2,1), (0,2,0), z = x y / 4: its area,
+    // the integral of sqrt(1 + (x^2 + y^2) / 16) over the 2 x 2 square, is 4.3161.
+    [Fact]
+    public void MeshBrepsCoversACurvedSurface()
+    {
+      var component = new GHopper.Utilities.Component_MeshBreps();
+      var doc = Document(component);
+      var brep = Brep.CreateFromCornerPoints(new Point3d(0, 0, 0), new Point3d(2, 0, 0), new Point3d(2, 2, 1), new Point3d(0, 2, 0), 0.001);
+      Set(component, 0, new GH_Brep(brep));
+      Set(component, 3, new GH_Number(0.25));
+      doc.NewSolution(true);
+
+      Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+      Assert.Equal(4.3161, Area(component), 2);
+    }
   }
 }

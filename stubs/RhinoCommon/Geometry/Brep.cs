@@ -132,11 +132,15 @@ namespace Rhino.Geometry
       double best = double.MaxValue;
       foreach (var f in faces)
       {
-        var m = f.CreateMesh(MeshingParameters.Default);
-        var mp = m?.ClosestMeshPoint(testPoint, 0);
-        if (mp == null) continue;
-        var p = mp.Point;
-        f.surface.ClosestPoint(p, out double u, out double v);
+        // on the surface itself; a point outside the face's loops moves to the nearest loop edge
+        f.surface.ClosestPoint(testPoint, out double u, out double v);
+        var p = f.surface.PointAt(u, v);
+        if (f.IsPointOnFace(u, v) == PointFaceRelation.Exterior)
+        {
+          p = f.loops.SelectMany(l => l.Curves(this)).Select(c => { c.ClosestPoint(testPoint, out double tc); return c.PointAt(tc); })
+            .OrderBy(q => q.DistanceTo(testPoint)).First();
+          f.surface.ClosestPoint(p, out u, out v);
+        }
         double d = p.DistanceTo(testPoint);
         if (d < best) { best = d; closestPoint = p; s = u; t = v; normal = f.NormalAt(u, v); ci = new ComponentIndex(ComponentIndexType.BrepFace, f.FaceIndex); }
       }
