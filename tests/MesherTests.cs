@@ -21,6 +21,8 @@ namespace Quadaria.Tests
     const double Covered = 56;
 
     static Polyline Loop(Point3d[] corners) => new Polyline(corners.Concat(new[] { corners[0] }));
+    // The hole as the CAD program's inner loops run, against the outline: the mesher cuts it out.
+    static Polyline HoleLoop => Loop(Enumerable.Reverse(Hole).ToArray());
 
     // Lengths of all triangle sides of a mesh.
     static List<double> SideLengths(List<Point3d> points, List<MeshFace> faces)
@@ -35,7 +37,7 @@ namespace Quadaria.Tests
     public void PlanarMeshCoversTheOutlineLessTheHoleAndKeepsItsPoint()
     {
       var point = new Point3d(8, 3, 0);
-      var mesh = MMG.MakePlanarMesh(new List<Polyline> { Loop(Outline), Loop(Hole) }, new List<Point3d> { point },
+      var mesh = MMG.MakePlanarMesh(new List<Polyline> { Loop(Outline), HoleLoop }, new List<Point3d> { point },
         1.0, true, out var errors, out _);
       Assert.Empty(errors);
       Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);
@@ -62,7 +64,7 @@ namespace Quadaria.Tests
       var refinement = new MeshRefinement { density = 1.0, iterations = 2 };
       var corner = new Point3d(9, 5, 0);
       refinement.points.Add(new MeshRefinementPoint { point = corner, density = 0.25, radius = 1.5, innerRadius = 0.5 });
-      var mesh = MMG.MakePlanarMeshEvaluatedRefinement(brep, brep, new List<Polyline> { Loop(Outline), Loop(Hole) },
+      var mesh = MMG.MakePlanarMeshEvaluatedRefinement(brep, brep, new List<Polyline> { Loop(Outline), HoleLoop },
         new List<Point3d>(), refinement, true, out var errors, out _);
       Assert.Empty(errors);
       Assert.Equal(Covered, mesh.FacesAreas().Sum(), 6);

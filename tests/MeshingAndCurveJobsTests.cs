@@ -106,5 +106,24 @@ namespace Quadaria.Tests
       Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
       Assert.Equal(4.3161, Area(component), 2);
     }
+
+    // The 4 x 2 plate with a 1 x 0.5 hole and a closed 1 x 1 curve inside it: the hole bounds the
+    // mesh, the curve becomes mesh edges, and the mesh covers 8 - 0.5 = 7.5.
+    [Fact]
+    public void MeshBrepsFollowsAClosedCurveInsideAPlate()
+    {
+      var component = new GHopper.Utilities.Component_MeshBreps();
+      var doc = Document(component);
+      var hole = Loop(new Point3d(2.5, 0.75, 0), new Point3d(3.5, 0.75, 0), new Point3d(3.5, 1.25, 0), new Point3d(2.5, 1.25, 0));
+      var inner = Loop(new Point3d(0.5, 0.5, 0), new Point3d(1.5, 0.5, 0), new Point3d(1.5, 1.5, 0), new Point3d(0.5, 1.5, 0));
+      Set(component, 0, new GH_Brep(Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Plate), new PolylineCurve(hole) }, 1e-6)[0]));
+      Set(component, 1, new GH_Curve(new PolylineCurve(inner)));
+      Set(component, 3, new GH_Number(0.5));
+      doc.NewSolution(true);
+
+      Assert.Equal(7.5, Area(component), 3);
+      var mesh = component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Mesh>().Single().Value;
+      Assert.All(inner, c => Assert.Contains(mesh.Vertices.ToPoint3dArray(), p => p.DistanceTo(c) < 1e-6));
+    }
   }
 }

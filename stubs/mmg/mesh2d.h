@@ -69,6 +69,9 @@ struct Input {
   std::vector<bool> bounding;
   /// true: the domain is the convex hull of the points (no bounding segments)
   bool hull = false;
+  /// true: the domain is where the bounding segments wind around (a loop running against the loop
+  /// around it, as the CAD program's inner trims do, is a hole; one running with it is edges only)
+  bool winding = false;
 };
 
 /// The triangulated domain: 2D vertices, triangles (0-based, counterclockwise), the constrained
@@ -116,10 +119,7 @@ inline std::vector<Vertex_handle> insert(CDT& cdt, const Input& in, double split
         if (next->info().v < 0) next->info().v = a->info().v;
       }
       cdt.insert_constraint(prev, next);
-      if (in.bounding[s]) {
-        bounding.insert(std::make_pair(prev, next));
-        bounding.insert(std::make_pair(next, prev));
-      }
+      if (in.bounding[s]) bounding.insert(std::make_pair(prev, next));
       prev = next;
     }
   }
@@ -128,13 +128,17 @@ inline std::vector<Vertex_handle> insert(CDT& cdt, const Input& in, double split
 
 /// Marks the faces inside the domain: flooding from the infinite face, each crossing of a
 /// bounding segment (or of the hull, for a hull domain) adds one nesting level; odd levels are in.
-inline void mark(CDT& cdt, const std::set<std::pair<Vertex_handle, Vertex_handle>>& bounding, bool hull) {
+/// With winding, a crossing into a loop's left side adds one, into its right side takes one off,
+/// and levels other than 0 are in.
+inline void mark(CDT& cdt, const std::set<std::pair<Vertex_handle, Vertex_handle>>& bounding, bool hull, bool winding) {
   std::map<Face_handle, int> level;
   auto toggles = [&](Face_handle f, int i) {
     Face_handle n = f->neighbor(i);
-    if (hull) return cdt.is_infinite(f) != cdt.is_infinite(n);
+    if (hull) return cdt.is_infinite(f) != cdt.is_infinite(n) ? 1 : 0;
+    if (!f->is_constrained(i)) return 0;
     Vertex_handle a = f->vertex(CDT::cw(i)), b = f->vertex(CDT::ccw(i));
-    return f->is_constrained(i) && bounding.count(std::make_pair(a, b)) > 0;
+    int left = bounding.count(std::make_pair(a, b)) > 0, right = bounding.count(std::make_pair(b, a)) > 0;
+    return winding ? left - right : (left || right ? 1 : 0);
   };
   std::list<std::pair<Face_handle, int>> border;
   border.push_back(std::make_pair(cdt.infinite_face(), 0));
@@ -150,13 +154,13 @@ inline void mark(CDT& cdt, const std::set<std::pair<Vertex_handle, Vertex_handle
       for (int i = 0; i < 3; i++) {
         Face_handle n = f->neighbor(i);
         if (level.count(n)) continue;
-        if (toggles(f, i)) border.push_back(std::make_pair(n, start.second + 1));
+        if (int step = toggles(f, i)) border.push_back(std::make_pair(n, start.second + step));
         else queue.push_back(n);
       }
     }
   }
   for (CDT::All_faces_iterator f = cdt.all_faces_begin(); f != cdt.all_faces_end(); ++f)
-    f->set_in_domain(!cdt.is_infinite(f) && level[f] % 2 == 1);
+    f->set_in_domain(!cdt.is_infinite(f) && (winding ? level[f] != 0 : level[f] % 2 == 1));
 }
 
 /// Triangulates the input and refines the domain until no triangle has an edge longer than the
@@ -175,7 +179,7 @@ inline Output mesh(const Input& in, double split, const SizeField& size) {
     } while (++f != end);
     for (auto& s : sides) cdt.insert_constraint(s.first, s.second);
   }
-  mark(cdt, bounding, in.hull);
+  mark(cdt, bounding, in.hull, in.winding);
   double smallest = extent(in.points) * 1e-3;
   if (size) {
     Sized_criteria criteria([&](double x, double y) { return std::max(size(x, y), smallest); });

@@ -153,12 +153,14 @@ static void addSegments(mesh2d::Input& in, const std::vector<int>& edges, bool b
 SWIGEXPORT void* CSharp_new_SurfaceMesher2D() { return new SurfaceMesher(); }
 SWIGEXPORT void CSharp_delete_SurfaceMesher2D(void* self) { delete (SurfaceMesher*)self; }
 
-/// Meshes the region enclosed by the edges (a region inside an odd number of closed edge loops),
-/// with all edges kept and no edge longer than density.
+/// Meshes the region enclosed by the edges: the outline and the holes, which run against it; a
+/// loop running with the one around it (a user curve) only gives edges. All edges are kept and
+/// none is longer than density.
 SWIGEXPORT int CSharp_SurfaceMesher2D_InitialMesh2D__SWIG_0(void* self, std::vector<double>* vertices, std::vector<int>* edges, double density) {
   if (!given({vertices, edges})) return -1;
   mesh2d::Input in = points2D(*vertices);
   addSegments(in, *edges, true);
+  in.winding = true;
   std::vector<int> all(in.points.size());
   for (size_t i = 0; i < all.size(); i++) all[i] = (int)i;
   return guarded([&] { return store((SurfaceMesher*)self, mesh2d::mesh(in, density, [density](double, double) { return density; }), all); });

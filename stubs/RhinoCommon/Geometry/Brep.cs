@@ -72,7 +72,7 @@ namespace Rhino.Geometry
     {
       var b = new Brep();
       foreach (var f in faces)
-        b.AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(this), f.loops.Skip(1).Select(l => l.Curves(this)).ToList());
+        b.AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(this), f.loops.Skip(1).Select(l => l.Curves(this)).ToList()).trimmed = f.trimmed;
       return b;
     }
     public override BoundingBox GetBoundingBox(bool accurate)
@@ -110,7 +110,7 @@ namespace Rhino.Geometry
     public bool Join(Brep otherBrep, double tolerance, bool compact)
     {
       foreach (var f in otherBrep.faces)
-        AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(otherBrep), f.loops.Skip(1).Select(l => l.Curves(otherBrep)).ToList());
+        AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(otherBrep), f.loops.Skip(1).Select(l => l.Curves(otherBrep)).ToList()).trimmed = f.trimmed;
       return true;
     }
     public void Append(Brep other) => Join(other, 0, false);
@@ -204,7 +204,9 @@ namespace Rhino.Geometry
           pl = new Plane(new Point3d(0, 0, pl.Origin.Z), Vector3d.XAxis, pl.ZAxis.Z > 0 ? Vector3d.YAxis : -Vector3d.YAxis);
         bool isHole = Enumerable.Range(0, loops.Count).Any(j => j != i && loops[j].Contains(loops[i].PointAtStart, pl, tolerance) == PointContainment.Inside);
         if (isHole) continue;
-        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside).Select(j => loops[j].DuplicateSegments().ToList()).ToList();
+        // a hole runs against the outline, as the CAD program's inner loops do
+        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside)
+          .Select(j => { var h = loops[j].DuplicateCurve(); if (h.ClosedCurveOrientation(pl.ZAxis) == loops[i].ClosedCurveOrientation(pl.ZAxis)) h.Reverse(); return h.DuplicateSegments().ToList(); }).ToList();
         var bb = loops[i].GetBoundingBox(pl);
         var srf = new PlaneSurface(pl, new Interval(bb.Min.X, bb.Max.X), new Interval(bb.Min.Y, bb.Max.Y));
         var b = new Brep();
