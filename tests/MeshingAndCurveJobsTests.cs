@@ -125,5 +125,20 @@ namespace Quadaria.Tests
       var mesh = component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Mesh>().Single().Value;
       Assert.All(inner, c => Assert.Contains(mesh.Vertices.ToPoint3dArray(), p => p.DistanceTo(c) < 1e-6));
     }
+
+    // An open polyline of two points encloses nothing: the 2D mesh is empty (no faces), and the
+    // log tells of the initial mesh with 2 vertices, 1 edge and 0 faces.
+    [Fact]
+    public void Mesh2DOfAnOpenPolylineIsEmpty()
+    {
+      var component = new GHopper.Utilities.Component_Mesh2D();
+      var doc = Document(component);
+      Set(component, 0, new GH_Curve(new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(3, 1, 0) })));
+      doc.NewSolution(true);
+
+      Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Equal(0, component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Mesh>().Single().Value.Faces.Count);
+      Assert.Contains("initial mesh with 2/1/0 VEF", component.Params.Output[1].VolatileData.AllData(true).Single().ToString());
+    }
   }
 }

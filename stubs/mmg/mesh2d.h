@@ -179,6 +179,12 @@ inline Output mesh(const Input& in, double split, const SizeField& size) {
     } while (++f != end);
     for (auto& s : sides) cdt.insert_constraint(s.first, s.second);
   }
+  // Points on one line enclose nothing: the mesh is empty.
+  if (cdt.dimension() < 2) {
+    Output none;
+    none.inputVertex.assign(vh.size(), -1);
+    return none;
+  }
   mark(cdt, bounding, in.hull, in.winding);
   double smallest = extent(in.points) * 1e-3;
   if (size) {
