@@ -72,7 +72,7 @@ namespace Rhino.Geometry
     {
       var b = new Brep();
       foreach (var f in faces)
-        b.AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(this), f.loops.Skip(1).Select(l => l.Curves(this)).ToList());
+        b.AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(this), f.loops.Skip(1).Select(l => l.Curves(this)).ToList()).trimmed = f.trimmed;
       return b;
     }
     public override BoundingBox GetBoundingBox(bool accurate)
@@ -110,7 +110,7 @@ namespace Rhino.Geometry
     public bool Join(Brep otherBrep, double tolerance, bool compact)
     {
       foreach (var f in otherBrep.faces)
-        AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(otherBrep), f.loops.Skip(1).Select(l => l.Curves(otherBrep)).ToList());
+        AddFace((Surface)f.surface.Duplicate(), f.loops[0].Curves(otherBrep), f.loops.Skip(1).Select(l => l.Curves(otherBrep)).ToList()).trimmed = f.trimmed;
       return true;
     }
     public void Append(Brep other) => Join(other, 0, false);
@@ -132,11 +132,15 @@ namespace Rhino.Geometry
       double best = double.MaxValue;
       foreach (var f in faces)
       {
-        var m = f.CreateMesh(MeshingParameters.Default);
-        var mp = m?.ClosestMeshPoint(testPoint, 0);
-        if (mp == null) continue;
-        var p = mp.Point;
-        f.surface.ClosestPoint(p, out double u, out double v);
+        // on the surface itself; a point outside the face's loops moves to the nearest loop edge
+        f.surface.ClosestPoint(testPoint, out double u, out double v);
+        var p = f.surface.PointAt(u, v);
+        if (f.IsPointOnFace(u, v) == PointFaceRelation.Exterior)
+        {
+          p = f.loops.SelectMany(l => l.Curves(this)).Select(c => { c.ClosestPoint(testPoint, out double tc); return c.PointAt(tc); })
+            .OrderBy(q => q.DistanceTo(testPoint)).First();
+          f.surface.ClosestPoint(p, out u, out v);
+        }
         double d = p.DistanceTo(testPoint);
         if (d < best) { best = d; closestPoint = p; s = u; t = v; normal = f.NormalAt(u, v); ci = new ComponentIndex(ComponentIndexType.BrepFace, f.FaceIndex); }
       }
@@ -200,7 +204,9 @@ namespace Rhino.Geometry
           pl = new Plane(new Point3d(0, 0, pl.Origin.Z), Vector3d.XAxis, pl.ZAxis.Z > 0 ? Vector3d.YAxis : -Vector3d.YAxis);
         bool isHole = Enumerable.Range(0, loops.Count).Any(j => j != i && loops[j].Contains(loops[i].PointAtStart, pl, tolerance) == PointContainment.Inside);
         if (isHole) continue;
-        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside).Select(j => loops[j].DuplicateSegments().ToList()).ToList();
+        // a hole runs against the outline, as the CAD program's inner loops do
+        var holes = Enumerable.Range(0, loops.Count).Where(j => j != i && loops[i].Contains(loops[j].PointAtStart, pl, tolerance) == PointContainment.Inside)
+          .Select(j => { var h = loops[j].DuplicateCurve(); if (h.ClosedCurveOrientation(pl.ZAxis) == loops[i].ClosedCurveOrientation(pl.ZAxis)) h.Reverse(); return h.DuplicateSegments().ToList(); }).ToList();
         var bb = loops[i].GetBoundingBox(pl);
         var srf = new PlaneSurface(pl, new Interval(bb.Min.X, bb.Max.X), new Interval(bb.Min.Y, bb.Max.Y));
         var b = new Brep();
@@ -287,6 +293,13 @@ namespace Rhino.Geometry
     public int[] AdjacentEdges() => loops.SelectMany(l => l.edgeIndices).Distinct().ToArray();
     public int[] AdjacentFaces() => AdjacentEdges().SelectMany(e => Brep.edges[e].faceIndices).Where(i => i != FaceIndex).Distinct().ToArray();
     public override Interval Domain(int direction) => surface.Domain(direction);
+    /// <summary>Re-parameterises the surface; the trims are found anew in the new parameters.</summary>
+    public override bool SetDomain(int direction, Interval domain)
+    {
+      if (!surface.SetDomain(direction, domain)) return false;
+      foreach (var l in loops) foreach (var i in l.trimIndices) Brep.trims[i].uv = null;
+      return true;
+    }
     public override Point3d PointAt(double u, double v) => surface.PointAt(u, v);
     public override Vector3d NormalAt(double u, double v) { var n = surface.NormalAt(u, v); return OrientationIsReversed ? -n : n; }
     public override bool TryGetPlane(out Plane plane, double tolerance) => surface.TryGetPlane(out plane, tolerance);
@@ -388,7 +401,7 @@ namespace Rhino.Geometry
   [Serializable]
   public class BrepTrim : Curve
   {
-    PolylineCurve uv;
+    internal PolylineCurve uv;
     internal BrepTrim(BrepLoop loop, BrepEdge edge, int index, bool reversed) { Loop = loop; Edge = edge; TrimIndex = index; reversedToEdge = reversed; }
     readonly bool reversedToEdge;
     public BrepLoop Loop { get; }
