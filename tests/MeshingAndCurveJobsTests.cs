@@ -80,8 +80,6 @@ namespace Quadaria.Tests
     {
       var component = new GHopper.Utilities.Deprecated.Component_MeshBreps_NorderenPlus();
       var doc = Document(component);
-      // The component reads its brep input by the name "Brep".
-      component.Params.Input[0].Name = "Brep";
       var hole = Loop(new Point3d(1.5, 0.75, 0), new Point3d(2.5, 0.75, 0), new Point3d(2.5, 1.25, 0), new Point3d(1.5, 1.25, 0));
       var brep = Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Plate), new PolylineCurve(hole) }, 1e-6)[0];
       Set(component, 0, new GH_Brep(brep));
