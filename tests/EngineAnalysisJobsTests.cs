@@ -166,27 +166,5 @@ namespace Quadaria.Tests
         Assert.Equal(1.0, trans.Max(t => t[0].Length), 9);
       }
     }
-
-    // BESOBeam.solve on the braced square of the designer's test: Weights gives the weight of each
-    // active group (here each bar), in descending order.
-    [Fact]
-    public void BesoWeightsAreThoseOfTheActiveGroupsInDescendingOrder()
-    {
-      Point3 a = new Point3(0, 0, 0), b = new Point3(0, 0, 1), c = new Point3(1, 0, 0), d = new Point3(1, 0, 1);
-      var bars = new[] { new[] { a, c }, new[] { b, c }, new[] { b, d }, new[] { c, d }, new[] { a, d } }
-        .Select(p => (BuilderElement)new BuilderBeam(p[0], p[1]) { id = "T", bending_stiff = false }).ToList();
-      var inPlane = new[] { false, true, false, false, false, false };
-      var model = Assemble(bars,
-        new[] { Support(a, Pinned), Support(b, Pinned), Support(c, inPlane), Support(d, inPlane) },
-        new[] { Load(c, new Vector3(0, 0, -10)) });
-
-      BESOBeam.solveLicensed(model, new List<string> { "T" }, new List<string>(), new List<string>(), 0.45, 3, 10,
-        1, 1, 0, 0, 0, 0, 0, 0.0001, _ => { }, CancellationToken.None,
-        out _, out List<bool> active, out List<double> weights, out _, out _);
-
-      Assert.Equal(active.Count(x => x), weights.Count);
-      Assert.All(weights, w => Assert.True(w > 0));
-      Assert.Equal(weights.OrderByDescending(w => w), weights);
-    }
   }
 }

@@ -82,7 +82,7 @@ namespace Quadaria.Tests
     }
     // BESOBeam.solve (the BESO component's path): on a square with both diagonals between two
     // supports and a load at a free corner, the designer keeps the direct load path (the chord and
-    // the diagonal to the load) and stops at the target share of the mass.
+    // the diagonal to the load), stops at the target share of the mass and weighs the active groups.
     [Fact]
     public void BesoKeepsTheLoadPathAtTheTargetMass()
     {
@@ -96,7 +96,7 @@ namespace Quadaria.Tests
 
       BESOBeam.solveLicensed(model, new List<string> { "T" }, new List<string>(), new List<string>(), 0.45, 3, 10,
         1, 1, 0, 0, 0, 0, 0, 0.0001, _ => { }, CancellationToken.None,
-        out List<List<bool>> history, out List<bool> active, out _, out _, out Model designed);
+        out List<List<bool>> history, out List<bool> active, out List<double> weights, out _, out Model designed);
 
       var kept = designed.elems.Where(e => e.IsActive).Select(e => designed.elems.IndexOf(e)).ToList();
       Assert.Equal(new[] { 0, 1 }, kept);
@@ -105,6 +105,10 @@ namespace Quadaria.Tests
       Assert.InRange(designed.elems.Where(e => e.IsActive).Sum(length) / designed.elems.Sum(length), 0.40, 0.45);
       Assert.InRange(history.Count, 3, 10);
       Assert.Equal(active, history.Last());
+      // Weights: the weight of each active group (here each bar), in descending order
+      Assert.Equal(2, weights.Count);
+      Assert.All(weights, w => Assert.True(w > 0));
+      Assert.Equal(weights.OrderByDescending(w => w), weights);
     }
     // TenComEliminator.solve (the component's path): of the two diagonals of a braced panel under
     // a horizontal load, the one in compression is switched off as a tension-only member (or, with

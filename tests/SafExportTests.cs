@@ -36,6 +36,12 @@ namespace Quadaria.Tests
       using (var stream = File.Create(path))
         Assert.True(scope.GetService<IExcelExportService>().Export(stream, excelModel, version).IsSuccess, string.Join("\n", log));
 
+      return Read(path);
+    }
+
+    // the workbook's sheets, each a list of rows by column name
+    internal static Dictionary<string, List<Dictionary<string, object>>> Read(string path)
+    {
       var sheets = new Dictionary<string, List<Dictionary<string, object>>>();
       using (var package = new ExcelPackage(new FileInfo(path)))
         foreach (var sheet in package.Workbook.Worksheets)
