@@ -89,6 +89,27 @@ namespace Quadaria.Tests
       Assert.Equal(7.5, Area(component), 3);
     }
 
+    // A 6 x 3 plate from (1,1) at z = 2 with a 1 x 1 square hole and a triangular hole of 0.5: its
+    // trims are laid onto the flat copy in the face's parameters, so the mesh covers 18 - 1 - 0.5 = 16.5
+    // and no face lies in a hole.
+    [Fact]
+    public void MeshBrepsNorderenPlusMeshesAPlateAwayFromTheOrigin()
+    {
+      var component = new GHopper.Utilities.Deprecated.Component_MeshBreps_NorderenPlus();
+      var doc = Document(component);
+      var brep = Brep.CreatePlanarBreps(new Curve[] {
+        new PolylineCurve(Loop(new Point3d(1, 1, 2), new Point3d(7, 1, 2), new Point3d(7, 4, 2), new Point3d(1, 4, 2))),
+        new PolylineCurve(Loop(new Point3d(2, 2, 2), new Point3d(3, 2, 2), new Point3d(3, 3, 2), new Point3d(2, 3, 2))),
+        new PolylineCurve(Loop(new Point3d(5, 2, 2), new Point3d(6, 2, 2), new Point3d(5, 3, 2))) }, 1e-6)[0];
+      Set(component, 0, new GH_Brep(brep));
+      Set(component, 2, new GH_Number(0.5));
+      doc.NewSolution(true);
+
+      Assert.Equal(16.5, Area(component), 3);
+      Assert.All(component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Mesh>().SelectMany(m => m.Value.Faces.Select(f =>
+        (new Point3d(m.Value.Vertices[f.A]) + m.Value.Vertices[f.B] + m.Value.Vertices[f.C]) / 3)), c => Assert.Equal(0, brep.ClosestPoint(c).DistanceTo(c), 6));
+    }
+
     // The bilinear surface through (0,0,0), (2,0,0), (2,2,1), (0,2,0), z = x y / 4: its area,
     // the integral of sqrt(1 + (x^2 + y^2) / 16) over the 2 x 2 square, is 4.3161.
     [Fact]

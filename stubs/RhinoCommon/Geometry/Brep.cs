@@ -244,12 +244,13 @@ namespace Rhino.Geometry
     public static Brep[] CreateBooleanUnion(IEnumerable<Brep> breps, double tolerance) => JoinBreps(breps, tolerance);
     public static Brep[] CreatePipe(Curve rail, double radius, bool localBlending, PipeCapMode cap, bool fitRail, double absoluteTolerance, double angleToleranceRadians)
       => new[] { CreateFromMesh(Mesh.CreateFromCurvePipe(rail, radius, 8, 4, cap == PipeCapMode.None ? MeshPipeCapStyle.None : MeshPipeCapStyle.Flat, false), false) };
-    /// <summary>The face's edges pulled onto another surface's face (here: copied as they are).</summary>
+    /// <summary>The face's trims, taken in its (u, v) parameters, laid onto another surface at the same parameters.</summary>
     public static Brep CopyTrimCurves(BrepFace trimSource, Surface surfaceSource, double tolerance)
     {
+      var srf = (Surface)surfaceSource.Duplicate();
+      List<Curve> Lay(BrepLoop l) => l.Trims.Select(t => (Curve)new PolylineCurve(t.ToPolyline(0, 0, 0, 0).ToPolyline().Select(p => srf.PointAt(p.X, p.Y)))).ToList();
       var b = new Brep();
-      var f = b.AddFace((Surface)surfaceSource.Duplicate(), trimSource.loops[0].Curves(trimSource.Brep), trimSource.loops.Skip(1).Select(l => l.Curves(trimSource.Brep)).ToList());
-      f.trimmed = true;
+      b.AddFace(srf, Lay(trimSource.loops[0]), trimSource.loops.Skip(1).Select(Lay).ToList()).trimmed = true;
       return b;
     }
   }
