@@ -37,6 +37,21 @@ namespace Quadaria.Tests
       if (cs.Az > 0) euler /= 1 + euler / (cs.material.G12() * cs.Az);
       Assert.InRange(factors[0] * P / euler, 0.999, 1.005);
     }
+    // #27.2 Buckling of the same column assembled but not analysed: its load case LC0 has no
+    // results to take the normal forces from, and the error names it.
+    [Fact]
+    public void BucklingOfANotAnalysedColumnNamesTheMissingLoadCase()
+    {
+      var top = new Point3(0, 0, 5);
+      var model = Assemble(Beams(new Point3(0, 0, 0), top, 10),
+        new[] { Support(new Point3(0, 0, 0), new[] { true, true, true, false, false, true }),
+          Support(top, new[] { true, true, false, false, false, false }) },
+        new[] { Load(top, new Vector3(0, 0, -10)) });
+
+      var error = Assert.ThrowsAny<Exception>(() => Buckling.solveLicensed(model, 1, 2, new List<string> { "LC0" }, 100, 1e-8, 1,
+        out _, out _, out _));
+      Assert.Equal("unknown load-case 'LC0' encountered.", error.Message);
+    }
     // NaturalVibes.solve on a cantilever with the masses of its own weight: the first frequency is
     // 1.875^2 sqrt(E I / (m L^4)) / (2 pi), about the weak axis.
     [Fact]

@@ -112,14 +112,13 @@ namespace Quadaria.Utilities
 
     /// <summary>
     /// A combination of the finite element model of all load cases of the named load-case
-    /// combinations (names the model's activation does not know are skipped).
+    /// combinations (a name the model's activation does not know throws).
     /// </summary>
     public static feb.LoadCaseCombination GetFebLoadCaseCombination(IEnumerable<string> lCaseCombiNames, Model model)
     {
       var inds = new List<int>();
       foreach (string name in lCaseCombiNames ?? Enumerable.Empty<string>())
-        if (model.lcActivation.TryGetFebLoadCaseInds(name, out var lcInds))
-          inds.AddRange(lcInds.Where(i => !inds.Contains(i)));
+        inds.AddRange(model.lcActivation.febLoadCaseInds(name).Where(i => !inds.Contains(i)));
       return new feb.LoadCaseCombination(new feb.VectIndexes(inds)) { swigCMemOwn = false };
     }
 
