@@ -174,7 +174,8 @@ namespace SAF.DataAccess.Contracts
                 for (int r = 0; r < objects.Count; r++)
                     sheet.Cells[r + 2, c + 1].Value = Cell(p.GetValue(objects[r]), unit);
             }
-            if (objects.Count > 0 && objects[0] is IExcelModuleObject)
+            // Result rows name the member they belong to; only the objects' own names are unique.
+            if (objects.Count > 0 && objects[0] is IExcelModuleObject && !type.Namespace.EndsWith(".Results"))
             {
                 var names = new HashSet<string>();
                 foreach (IExcelModuleObject o in objects)
