@@ -94,6 +94,19 @@ namespace Quadaria.Tests
       Assert.Equal(0.6 * 19 * 1.0 + 2 * 1 * 1.0 * 1.0 / 2 + 2 * 1 * 6.7 * 6.7 / 2, Number(c, 25), 2);
     }
 
+    // A T drawn below the y axis, a 12 × 2 flange over a 2 × 10 web: its centroid lies 3.727 below
+    // the top, Wely+ = Iyy / 3.727 = 152.2; the plastic neutral axis lies 1.833 below the top,
+    // Wply = 12·1.833²/2 + 12·0.167²/2 + 20·5.167 = 123.67.
+    [Fact]
+    public void ModuliOfAPolygonTAwayFromTheOrigin()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { (-6, 0), (-6, -2), (-1, -2), (-1, -12), (1, -12), (1, -2), (6, -2), (6, 0), (-6, 0) }
+        .Select(p => new Point3d(0, p.Item1, p.Item2))));
+      var t = Disassembled(Section("Poly", null, In(5, outline)));
+      Assert.Equal(567.394 / (164.0 / 44), Number(t, 20), 2);
+      Assert.Equal(123.67, Number(t, 22), 2);
+    }
+
     // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide, with the
     // rectangles from the trapezoid unit (hull in local axes) and from the polygon unit (hull in
     // principal axes) alike.

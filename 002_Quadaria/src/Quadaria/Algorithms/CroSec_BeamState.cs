@@ -248,6 +248,10 @@ namespace Quadaria.Algorithms {
                 if (Math.Abs(maxMStrain) > 0.0) {
                     FExtSolved = Solve(FExt, stiffMat);
                     denominator = FExtSolved.X + FExtSolved.Y * maxMStrainPos.Z - FExtSolved.Z * maxMStrainPos.Y;
+                    // The fibre goes back onto the limit that the load drives it towards, even where
+                    // the step has overshot it past the opposite one.
+                    maxMStrain = (denominator > 0 ? crossSection.material.SigEpsRange.UpperStrainLimit
+                        : crossSection.material.SigEpsRange.LowerStrainLimit) - CroSec_Beam.GetPointStrain(Eps, maxMStrainPos);
                     lambdaDeltaFactor = maxMStrain / denominator;
                     lambdaFactor += lambdaDeltaFactor;
                     Eps += lambdaDeltaFactor * FExtSolved;

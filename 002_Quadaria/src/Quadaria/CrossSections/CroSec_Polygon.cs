@@ -395,7 +395,7 @@ namespace Quadaria.CrossSections
       this._hullpoints = null;
 
       (lo, hi) = Point2YZ.Bounds(HullPoints);
-      Point2YZ cog = locToPri(GetCenterOfGravityLocLoc);
+      Point2YZ cog = GetCenterOfGravityLocLoc.rotate(sin_phi_, cos_phi_);
 
       // The "neg" moduli are negative because lo lies below the centroid.
       mechanicalProperties_.Wely_z_pos = mechanicalProperties_.I1 / (hi.Z - cog.Z);
