@@ -94,6 +94,23 @@ namespace Quadaria.Tests
       Assert.Equal(0.6 * 19 * 1.0 + 2 * 1 * 1.0 * 1.0 / 2 + 2 * 1 * 6.7 * 6.7 / 2, Number(c, 25), 2);
     }
 
+    // Point sections, all of whose area lies on the extreme fibres: four bars of D 2 at (±5, ±10)
+    // Wplz = ΣA·|y| = 4π·5 = 62.83; D 2 at (±4, ±8) and D 3 at (0, ±8) Wply = ΣA·|z| = 8.5π·8 = 213.63,
+    // Wplz = 4π·4 = 50.27.
+    [Fact]
+    public void PlasticModuliOfPointSectionsAboutBothAxes()
+    {
+      GH_Point[] Bars(params double[] yz) =>
+        Enumerable.Range(0, yz.Length / 2).Select(i => new GH_Point(new Point3d(0, yz[2 * i], yz[2 * i + 1]))).ToArray();
+      var four = Disassembled(Section("Points", null, In(5, Bars(5, 10, -5, 10, -5, -10, 5, -10)), In(6, N(2))));
+      Assert.Equal(4 * Math.PI * 5, Number(four, 25), 1);
+
+      var six = Disassembled(Section("Points", null, In(5, Bars(-4, 8, 4, 8, -4, -8, 4, -8, 0, 8, 0, -8)),
+        In(6, N(2), N(2), N(2), N(2), N(3), N(3))));
+      Assert.Equal(8.5 * Math.PI * 8, Number(six, 22), 1);
+      Assert.Equal(4 * Math.PI * 4, Number(six, 25), 1);
+    }
+
     // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide, with the
     // rectangles from the trapezoid unit (hull in local axes) and from the polygon unit (hull in
     // principal axes) alike.

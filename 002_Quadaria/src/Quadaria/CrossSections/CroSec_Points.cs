@@ -356,7 +356,10 @@ namespace Quadaria.CrossSections
       mechanicalProperties_.Wely_z_neg = I1 / (lo.Z - cog.Z);
       mechanicalProperties_.Welz_y_pos = -I2 / (hi.Y - cog.Y);
       mechanicalProperties_.Welz_y_neg = -I2 / (lo.Y - cog.Y);
-      CalcWplyWplz();
+      // Plastic moduli at unit stress and N = 0: the plastic axis halves the area, so it runs
+      // through a bar (the area-weighted median), where the sum of A·|distance| is least.
+      mechanicalProperties_.Wply = pointCroSecs_.Select(p => pointCroSecs_.Sum(q => q.Area * Math.Abs(q.Point.Z - p.Point.Z))).DefaultIfEmpty().Min();
+      mechanicalProperties_.Wplz = pointCroSecs_.Select(p => pointCroSecs_.Sum(q => q.Area * Math.Abs(q.Point.Y - p.Point.Y))).DefaultIfEmpty().Min();
     }
 
     public override void modifyHeight(double v)
