@@ -124,6 +124,22 @@ namespace Quadaria.Tests
       Assert.Equal(4 * Math.PI * 4, Number(six, 25), 1);
     }
 
+    // Thin-walled T (flange (−5, 0)–(5, 0), t 1; web (0, 0)–(0, −10), t 0.5) and I (flanges at z ±10, t 1;
+    // web t 0.5) as full strips, the T's web overlapping its flange: the T's plastic axis lies 5/21 below
+    // the flange's centre line, Wply = 5·(0.5 + 5/21)² + 5·(0.5 − 5/21)² + 0.25·(5/21)² + 0.25·(10 − 5/21)²
+    // = 26.90, Wplz = 10²/4 + 10·0.5²/4 = 25.63; the I's webs straddle the axis too: Wplz = 2·10²/4 + 20·0.5²/4 = 51.25.
+    [Fact]
+    public void PlasticModuliOfThinWalledTAndI()
+    {
+      GH_Curve Line(double y0, double z0, double y1, double z1) => new GH_Curve(new LineCurve(new Point3d(0, y0, z0), new Point3d(0, y1, z1)));
+      var t = Disassembled(Section("ThinWalled", null, In(5, Line(-5, 0, 5, 0), Line(0, 0, 0, -10)), In(6, N(1), N(0.5))));
+      double zp = 5.0 / 21;
+      Assert.Equal(5 * Math.Pow(0.5 + zp, 2) + 5 * Math.Pow(0.5 - zp, 2) + 0.25 * zp * zp + 0.25 * Math.Pow(10 - zp, 2), Number(t, 22), 2);
+      Assert.Equal(10 * 10 / 4.0 + 10 * 0.25 / 4, Number(t, 25), 2);
+      var i = Disassembled(Section("ThinWalled", null, In(5, Line(-5, 10, 5, 10), Line(-5, -10, 5, -10), Line(0, -10, 0, 10)), In(6, N(1), N(1), N(0.5))));
+      Assert.Equal(2 * 10 * 10 / 4.0 + 20 * 0.25 / 4, Number(i, 25), 2);
+    }
+
     // Composite of two 10 × 2 rectangles at z = ±5: its outline is 12 high and 10 wide, with the
     // rectangles from the trapezoid unit (hull in local axes) and from the polygon unit (hull in
     // principal axes) alike.

@@ -242,6 +242,7 @@ namespace Quadaria.Algorithms {
                     requiredIter = i;
                     break;
                 }
+                var (epsBefore, lambdaBefore) = (Eps, lambdaFactor);
                 deltaEps = Solve(Fres, stiffMat);
                 Eps += deltaEps;
                 var (maxMStrain, maxMStrainPos) = crossSection.GetMaxAbsMaterialOverStrain(Eps);
@@ -256,6 +257,10 @@ namespace Quadaria.Algorithms {
                     lambdaFactor += lambdaDeltaFactor;
                     Eps += lambdaDeltaFactor * FExtSolved;
                 }
+                // Under a moment the neutral axis stays in the section: a step that strains all of it
+                // to one side is halved back towards the state before it.
+                for (int h = 0; h < 50 && crossSection.GetMinMaxStrain(Eps) is var (com, ten) && com.strain * ten.strain > 0; h++)
+                    (Eps, lambdaFactor) = (0.5 * (Eps + epsBefore), 0.5 * (lambdaFactor + lambdaBefore));
                 (FInt, stiffMat) = crossSection.GetFIntStiff(Eps * (1 - 1e-12));
                 stiffMat.Regularize(1.0e-10);
             }

@@ -203,13 +203,13 @@ namespace Quadaria.CrossSections
 
     public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
     {
-      // With no hull points, the sentinels MaxValue and MinValue are returned together with
-      // default points.
+      // The strips' corners are the outermost fibres. With no strips, the sentinels MaxValue and
+      // MinValue are returned together with default points.
       double minStrain = double.MaxValue;
       Point2YZ pointAtMinStrain = Point2YZ.Default;
       double maxStrain = double.MinValue;
       Point2YZ pointAtMaxStrain = Point2YZ.Default;
-      foreach (Point2YZ hullPoint in HullPoints)
+      foreach (Point2YZ hullPoint in segments_.SelectMany(s => s.GetHullPoints(points_)))
       {
         double PointStrain = GetPointStrain(strainState, hullPoint);
         if (PointStrain < minStrain)

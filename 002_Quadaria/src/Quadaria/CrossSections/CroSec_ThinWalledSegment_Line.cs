@@ -80,24 +80,20 @@ namespace Quadaria.CrossSections
             Vector3 finte = new Vector3();
             Matrix3x3sym k = new Matrix3x3sym();
 
-            //Find strains at nodes:
-            List<Point2YZ> conturPoints = new List<Point2YZ> { nodes[NodeIdxAtStart], nodes[NodeIdxAtEnd] };
+            //Find strains at the corners of the strip, closed:
+            List<Point2YZ> hull = GetHullPoints(nodes.ToList());
+            List<Point2YZ> conturPoints = new List<Point2YZ> { hull[0], hull[2], hull[3], hull[1], hull[0] };
             List<double> contourStrains = GetStrains(strainState, conturPoints);
-            // Strain varies linearly along a straight strip, so the two end strains bound every
-            // strain on it.
+            // Strain varies linearly over the strip, so the corner strains bound every strain on it.
             double strainMax = contourStrains.Max();
             double strainMin = contourStrains.Min();
 
             foreach (SigEpsMatDomain domain in domains)
             {
-                if (domain.TryGetStrainRangeBoundaryLines(conturPoints, strainMin, strainMax, contourStrains, out List<Line2YZ> boundaryLines))
+                if (domain.TryGetStrainRangeBoundaryPolygon(conturPoints, strainMin, strainMax, contourStrains, out PolyLine2 poly))
                 {
-                    foreach (Line2YZ l in boundaryLines)
-                    {
-                        finte += domain.InternalForces(strainState, l.Start, l.End, thickness_);
-                        var kLocal = domain.StiffnessMatrix(strainState, l.Start, l.End, thickness_);
-                        k += kLocal;
-                    }
+                    finte += domain.InternalForces(strainState, poly);
+                    k += domain.StiffnessMatrix(strainState, poly);
                 }
             }
 
