@@ -70,24 +70,18 @@ namespace Quadaria.Tests
     }
 
     // Plastic moduli by the material integration over the section: a 10 × 20 polygon
-    // Wply = 10·20²/4 = 1000, Wplz = 20·10²/4 = 500; four bars of D 2 at (±5, ±10)
-    // Wply = 4π·10 = 125.7; a C 20 × 8, tf 1, tw 0.6 as the strips along its centre lines (web 19
+    // Wply = 10·20²/4 = 1000, Wplz = 20·10²/4 = 500; a C 20 × 8, tf 1, tw 0.6 as the strips along its centre lines (web 19
     // long at y 0.3, flanges 7.7 long at z ±9.5): Wply = 2·7.7·1·9.5 + 0.6·19²/4 = 200.45 (the solid
     // section's 200.6 less the corners), and about the axis at y 1.3 that halves the area
     // Wplz = 0.6·19·1.0 + 2·1·1.0²/2 + 2·1·6.7²/2 = 57.29.
     [Fact]
-    public void PlasticModuliOfPolygonPointsAndThinWalledSections()
+    public void PlasticModuliOfPolygonAndThinWalledSections()
     {
       var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -5, -10), new Point3d(0, 5, -10),
         new Point3d(0, 5, 10), new Point3d(0, -5, 10), new Point3d(0, -5, -10) }));
       var polygon = Disassembled(Section("Poly", null, In(5, outline)));
       Assert.Equal(1000, Number(polygon, 22), 1);
       Assert.Equal(500, Number(polygon, 25), 1);
-
-      var bars = new[] { new GH_Point(new Point3d(0, 5, 10)), new GH_Point(new Point3d(0, -5, 10)),
-        new GH_Point(new Point3d(0, -5, -10)), new GH_Point(new Point3d(0, 5, -10)) };
-      var points = Disassembled(Section("Points", null, In(5, bars), In(6, N(2))));
-      Assert.Equal(4 * Math.PI * 10, Number(points, 22), 1);
 
       var c = Disassembled(Section("C", null, In(6, N(20)), In(7, N(8)), In(8, N(8)), In(9, N(1)), In(10, N(1)), In(11, N(0.6))));
       Assert.Equal(2 * 7.7 * 1 * 9.5 + 0.6 * 19 * 19 / 4, Number(c, 22), 2);
@@ -107,8 +101,8 @@ namespace Quadaria.Tests
       Assert.Equal(123.67, Number(t, 22), 2);
     }
 
-    // Point sections, all of whose area lies on the extreme fibres: four bars of D 2 at (±5, ±10)
-    // Wplz = ΣA·|y| = 4π·5 = 62.83; D 2 at (±4, ±8) and D 3 at (0, ±8) Wply = ΣA·|z| = 8.5π·8 = 213.63,
+    // Point sections, the plastic axis through the bar that halves the area: four bars of D 2 at
+    // (±5, ±10) Wply = ΣA·|z| = 4π·10 = 125.66, Wplz = ΣA·|y| = 4π·5 = 62.83; D 2 at (±4, ±8) and D 3 at (0, ±8) Wply = ΣA·|z| = 8.5π·8 = 213.63,
     // Wplz = 4π·4 = 50.27.
     [Fact]
     public void PlasticModuliOfPointSectionsAboutBothAxes()
@@ -116,6 +110,7 @@ namespace Quadaria.Tests
       GH_Point[] Bars(params double[] yz) =>
         Enumerable.Range(0, yz.Length / 2).Select(i => new GH_Point(new Point3d(0, yz[2 * i], yz[2 * i + 1]))).ToArray();
       var four = Disassembled(Section("Points", null, In(5, Bars(5, 10, -5, 10, -5, -10, 5, -10)), In(6, N(2))));
+      Assert.Equal(4 * Math.PI * 10, Number(four, 22), 1);
       Assert.Equal(4 * Math.PI * 5, Number(four, 25), 1);
 
       var six = Disassembled(Section("Points", null, In(5, Bars(-4, 8, 4, 8, -4, -8, 4, -8, 0, 8, 0, -8)),
