@@ -44,6 +44,13 @@ namespace Quadaria.Algorithms
             {
                 nat_frequencies.Add(real[i]);
             }
+            if (natural_vibe == null)
+            {
+                modal_masses = new List<double>();
+                participation_facs = new List<Vector3d>();
+                real.Dispose();
+                return;
+            }
             feb.VectReal real2 = natural_vibe.modalMass();
             feb.VectVec3d vecd = natural_vibe.partCoeff();
             modal_masses = new List<double>(real2.Count);
