@@ -27,7 +27,7 @@ namespace Quadaria.Algorithms
                 elementsToBeProcessed(model, elem_ids);
 
             // Sanity checking
-            if (lc_num > model.numLC)
+            if (lc_num >= model.numLC)
                 throw new Exception("Load case index (zero based) is out of range. Number of load cases " +
                     "present in the model: " + model.numLC);
 
