@@ -170,7 +170,8 @@ namespace Quadaria.Algorithms.Deprecated
             DA.SetDataTree(0, def_model);
             DA.SetDataTree(1, max_displacement);
             DA.SetDataTree(2, dead_weight);
-            DA.SetDataTree(3, deformation_energy);
+            if (Params.Output.Count > 3)
+                DA.SetDataTree(3, deformation_energy);
         }
 
         public override Guid ComponentGuid
