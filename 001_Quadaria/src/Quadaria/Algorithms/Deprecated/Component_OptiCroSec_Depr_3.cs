@@ -71,7 +71,7 @@ namespace Quadaria.Algorithms.Deprecated
 
             // model designer
             feb.ModelDesigner designer = new feb.ModelDesigner(
-                response, actionVisitor, (uint)uls_iter, (uint)sls_iter);
+                response, actionVisitor, (uint)Math.Max(0, uls_iter), (uint)Math.Max(0, sls_iter));
             designer.maxDeformationTarget(max_deform);
 
             // element selection
