@@ -37,7 +37,7 @@ namespace Quadaria.CrossSections
       get
       {
         UnitsConversionFactory conv = UnitsConversionFactories.CrossConv();
-        UnitConversion mm2cm = conv.cm2();
+        UnitConversion mm2cm = conv.cm();
         UnitConversion lmm = conv.mm();
         return new double[] { lmm.toBase(1), lmm.toBase(1), lmm.toBase(1), 
           lmm.toBase(1), lmm.toBase(1), lmm.toBase(1), lmm.toBase(1),
@@ -218,9 +218,9 @@ namespace Quadaria.CrossSections
         {
           double a = _props[i].GetValueOrDefault();
           double b = (double)props[i];
-          // Relative to the calculated value a, which the check above keeps nonzero. Example: a =
-          // 10, b = 12 gives 0.2, reported as "20.0%".
-          double delta = Math.Abs(a - b) / a;
+          // Relative to the size of the calculated value a, which the check above keeps nonzero.
+          // Example: a = 10, b = 12 gives 0.2, reported as "20.0%".
+          double delta = Math.Abs(a - b) / Math.Abs(a);
           if (delta > max_verifiy_delta)
             err += "cross section '"
               + name + "': property '" + props_caps[i] + "' in table deviates by "
