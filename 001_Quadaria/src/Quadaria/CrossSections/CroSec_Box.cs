@@ -126,7 +126,7 @@ namespace Quadaria.CrossSections
 				}
 				z -= lf_thick;
 				// Closing point back on the outer edge; together with the two passes this gives
-				// the 2 * n_faces + 2 points that sketchGroupSizes reports.
+				// 2 * n_faces + 3 points, i.e. the 2 * n_faces + 2 faces that sketchGroupSizes reports.
 				addMeshPoint(y, z, mesh, values, origin, axis, strain);
 			}
 			// upper flange
@@ -272,8 +272,8 @@ namespace Quadaria.CrossSections
 			double r_k_7_outer_z = 0.00755 * Math.Pow(r_outer, 4);
 
 			//Y axis moment to calculate z_s
-			double S_yy_lf = A_uf* lf_thick * 0.5;
-			double S_yy_uf = A_lf* (_height - uf_thick * 0.5);
+			double S_yy_lf = A_lf* lf_thick * 0.5;
+			double S_yy_uf = A_uf* (_height - uf_thick * 0.5);
 			double S_yy_w = A_w * (h * 0.5 + lf_thick);
 			double S_yy_fillet = 2 * (r_corner_o - r_corner) * _height;
 			double S_yy = S_yy_lf + S_yy_uf + S_yy_w + S_yy_fillet;
@@ -282,8 +282,8 @@ namespace Quadaria.CrossSections
 			_zs = S_yy / A;
 		
 
-			double Iyy_lf = Math.Pow(lf_thick, 3) * lf_width / 12 + Math.Pow(_zs - lf_thick*0.5, 2) * A_uf;
-			double Iyy_uf = Math.Pow(uf_thick, 3) * uf_width / 12 + Math.Pow(_height - uf_thick * 0.5 - _zs, 2) * A_lf;
+			double Iyy_lf = Math.Pow(lf_thick, 3) * lf_width / 12 + Math.Pow(_zs - lf_thick*0.5, 2) * A_lf;
+			double Iyy_uf = Math.Pow(uf_thick, 3) * uf_width / 12 + Math.Pow(_height - uf_thick * 0.5 - _zs, 2) * A_uf;
 			double Iyy_w = 2 * (Iz * cosBeta2 + Iw * sinBeta2) + Math.Pow((h * 0.5 + lf_thick) - _zs, 2) * A_w;
 			//corner_r correction
 			double Iyy_corners = 4 * (r_k_7_outer_z - r_k_7_inner_z) + Math.Pow(_zs - lf_thick - r_k_7_outer_y, 2) * r_corner_o * 2 
@@ -339,11 +339,11 @@ namespace Quadaria.CrossSections
 			// W_T
 			Wt = 2 * Iw_fillet * Math.Min( Math.Min(uf_thick, lf_thick),w_thick);
 			// W_pl,y
-			Wply = 2*(_zs * A_uf + 
+			Wply = 2*(_zs * A_lf + 
 				Math.Pow(_zs-lf_thick, 2)*kTor - 
 				(_zs - r_k_7_inner_y)* 2*r_corner + (_zs - lf_thick - r_k_7_outer_y) * 2 * r_corner_o);
 			// W_pl,z
-			double line_1 = (A_lf * uf_width + A_uf * lf_width)*0.25;
+			double line_1 = (A_lf * lf_width + A_uf * uf_width)*0.25;
 			double line_2 = A_w * (lf_width + uf_width) * 0.25;
 			double line_3 = -(uf_width * 0.5 - r_k_7_inner_y)* r_corner * 2 - (lf_width * 0.5 - r_k_7_inner_y)* r_corner * 2
 						 	+ (uf_width * 0.5 - r_k_7_outer_y - w_thick)* r_corner_o * 2 + (lf_width * 0.5 - r_k_7_outer_y - w_thick)* r_corner_o * 2;
