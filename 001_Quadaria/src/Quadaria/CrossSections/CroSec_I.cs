@@ -158,8 +158,8 @@ namespace Quadaria.CrossSections
         this.uf_width = value[2] ?? this.uf_width;
         this.uf_thick = value[3] ?? this.uf_thick;
 
-        this.lf_width = value[4] ?? this.uf_width;
-        this.lf_thick = value[5] ?? this.uf_thick;
+        this.lf_width = value[4] ?? this.lf_width;
+        this.lf_thick = value[5] ?? this.lf_thick;
 
         this.fillet_r = value[6] ?? this.fillet_r;
       }
@@ -348,9 +348,9 @@ namespace Quadaria.CrossSections
       Welz_y_pos = Welz_y_neg;
       Wt = Ipp / Math.Max(Math.Max(uf_thick, lf_thick), w_thick);
 
-      Wply = 2.0 * (asu * (_zs - lf_thick * 0.5) +                 // upper flange
+      Wply = 2.0 * (asu * (_zs - uf_thick * 0.5) +                 // upper flange
                     w_thick * Math.Pow(_zs - uf_thick, 2) * 0.5 +   // web
-                    0.5 * fillets * (_zs - lf_thick - yc));         // fillets
+                    0.5 * fillets * (_zs - uf_thick - yc));         // fillets
       Wplz = (lf_thick * lf_width * lf_width +
               uf_thick * uf_width * uf_width +
               _hw * w_thick * w_thick) * 0.25 +     // web + flanges
