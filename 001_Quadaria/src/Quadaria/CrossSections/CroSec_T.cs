@@ -71,10 +71,10 @@ namespace Quadaria.CrossSections
 
       if (_uf_width >= 0)
       {
-        this.lf_width = unit_cm.toBase(_uf_width);
+        this.uf_width = unit_cm.toBase(_uf_width);
       }
       if (_uf_thick >= 0)
-        this.lf_thick = unit_cm.toBase(_uf_thick);
+        this.uf_thick = unit_cm.toBase(_uf_thick);
 
       if (_w_thick >= 0)
         this.w_thick = unit_cm.toBase(_w_thick);
