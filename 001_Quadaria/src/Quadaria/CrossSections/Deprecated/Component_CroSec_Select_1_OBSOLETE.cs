@@ -18,6 +18,7 @@ namespace Quadaria.CrossSections.Deprecated
         /// iteration 0 of each solve.
         /// </summary>
         private Dictionary<string, int> crosec_index;
+        private List<GH_CrossSection> crosec_index_list;
         private static string default_name = "RO114.3/4";
         private static string default_beamId = "";
 
@@ -33,10 +34,11 @@ namespace Quadaria.CrossSections.Deprecated
         {
             name = name.Replace(" ", string.Empty);
             name = name.ToLower();
-            // The index is built from the list seen at the first lookup. Later iterations in the
-            // same solve reuse it even if their cross-section list differs.
-            if (this.crosec_index == null)
+            // The index is built from the list seen at the lookup. It is rebuilt whenever a
+            // different cross-section list is passed in.
+            if (this.crosec_index == null || !object.ReferenceEquals(this.crosec_index_list, in_gh_crosecs))
             {
+                this.crosec_index_list = in_gh_crosecs;
                 this.crosec_index = new Dictionary<string, int>();
                 for (int j = 0; j < in_gh_crosecs.Count; j++)
                 {
