@@ -207,7 +207,7 @@ namespace Quadaria.CrossSections.GUI {
                     continue;
                 }
                 Vector3d vec;
-                if (ivec == 3) vec = u_m.toBase(ghvec.Value);
+                if (ivec == 4) vec = u_m.toBase(ghvec.Value);
                 else vec = u_r.toBase(ghvec.Value);
 
                 for (int j = 0; j < 3; j++) dofs_toSwitch[ind++] = vec[j];
