@@ -209,12 +209,13 @@ namespace Quadaria.CrossSections.GUI{
     ){
       // remove spaces and get lower case
       name = name.Replace(" ",string.Empty);
-      // The cache is built once per solution from the list given at that time. If names repeat,
+      // The cache is rebuilt whenever a different list is given. If names repeat,
       // the last index wins because later entries overwrite earlier ones.
       name = name.ToLower();
       
       // create a lookup dictionary if there is none
-      if(cs_name_index == null){
+      if(cs_name_index == null || cs_name_list != in_gh_crosecs){
+	cs_name_list = in_gh_crosecs;
 	cs_name_index = new Dictionary<string, int>();
 	for(int i=0; i< in_gh_crosecs.Count; i++){
 	  cs_name_index[in_gh_crosecs[i].Value.name.ToLower()] = i;
@@ -267,6 +268,11 @@ namespace Quadaria.CrossSections.GUI{
     /// access to the dictionary of cross sections
     /// </summary>
     Dictionary<string, int> cs_name_index;
+    
+    /// <summary>
+    /// the list of cross sections from which cs_name_index was built
+    /// </summary>
+    List<GH_CrossSection> cs_name_list;
     
   }
 
