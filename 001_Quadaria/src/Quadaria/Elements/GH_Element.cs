@@ -73,6 +73,7 @@ namespace Quadaria.Elements
                 }
                 catch (Exception)
                 {
+                    return false;
                 }
             }
             else if(reader.TryGetString("Element", ref element))
@@ -96,6 +97,7 @@ namespace Quadaria.Elements
             }
             catch (Exception)
             {
+                return false;
             }
 
             //Write stream to xml in base64 format
