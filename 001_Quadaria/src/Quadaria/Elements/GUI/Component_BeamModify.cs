@@ -383,9 +383,9 @@ namespace Quadaria.Elements.GUI
                     girder.z_ori = ghGirderZOri.Value;
 
             double alpha = 0;
-            // Converted with the metre factor although the input is labelled in degrees.
+            // The angle is given in degrees and is not subject to length unit conversion.
             if (DA.GetData(14, ref alpha))
-                girder.alpha = convM.toBase(alpha);
+                girder.alpha = alpha;
 
             DA.SetData(0, new GH_Element(girder));
         }
