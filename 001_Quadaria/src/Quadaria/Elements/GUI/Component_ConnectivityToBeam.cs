@@ -26,7 +26,7 @@ namespace Quadaria.Elements.GUI
 			pManager.AddIntegerParameter("Connectivity", "C", 
 				"input connectivity diagram",GH_ParamAccess.tree);
 			pManager.AddTextParameter("Beam identifier", "BeamId",
-				"Identifier of beam in model. Need not be unique.", GH_ParamAccess.item,
+				"Identifier of beam in model. Need not be unique.", GH_ParamAccess.list,
 				default_id);
 			pManager[1].Optional = true;
 		}
