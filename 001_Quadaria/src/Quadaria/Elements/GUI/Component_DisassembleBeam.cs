@@ -85,7 +85,7 @@ public class Component_DisassembleBeam : GH_SwitcherComponent
         unit.RegisterOutputParam(new CrossSections.Param_CrossSection(),
           "Cross section", "CroSec", "Cross section of the element");
 
-        unit.RegisterOutputParam(new Grasshopper.Kernel.Parameters.Param_Integer(),
+        unit.RegisterOutputParam(new Grasshopper.Kernel.Parameters.Param_Number(),
           "Joints", "Joints",
         "Joints at the endpoints of the beam. '-1' means fixed, '0' means free, " +
         "all other positive values represent the corresponding spring-stiffness. " +
