@@ -132,6 +132,10 @@ namespace Quadaria.Elements.GUI
           continue;
         }
 
+        // A beam with an end that matches no node is skipped.
+        if (pt_inds[0] == -1 || pt_inds[1] == -1)
+          continue;
+
         if (remove_dup == true)
         {
           int[] duplkey = new int[2];
