@@ -196,7 +196,7 @@ namespace Quadaria.Elements
     // sorted by node index
     public List<Vector3d> dispNormalVectors(Model model)
     {
-      ShellMesh tri_shell = model.febmodel.triMesh(fe_id);
+      ShellMesh tri_shell = model.febmodel != null ? model.febmodel.triMesh(fe_id) : null;
 
       // direction of normal vectors
       int num_nodes = _node_inds.Count;
