@@ -88,10 +88,9 @@ namespace Quadaria.Exporters
         return num;
 
       // Indices start at 0 and grow by one per distinct section/material pair, so the returned
-      // number is the position of the row in the sections block; a pair is registered before its
-      // type is checked, so a pair that fails to export still takes a number.
+      // number is the position of the row in the sections block; a pair is registered only once
+      // its row is written, so a pair that fails to export takes no number.
       int n = _crosec_num.Count;
-      _crosec_num[cm] = n;
       
       // Put data of new cross section in '_product'.
       String line;
@@ -155,6 +154,7 @@ namespace Quadaria.Exporters
 
       // The material column is one-based, so a material with ind 0 is written as material 1.
       _crosecs.AppendLine( m.ind + 1 + "; " + line );
+      _crosec_num[cm] = n;
       return n;
     }//addCroSec
 
@@ -196,8 +196,8 @@ namespace Quadaria.Exporters
           }
           _hinges.AppendLine( hinge );
           // The number is taken after the row is written and before the key is stored, so it
-          // equals the row's position counting from 0.
-          j = _joints_num.Count;
+          // equals the row's position counting from 1, leaving 0 for trusses.
+          j = _joints_num.Count + 1;
           _joints_num[joint.condition( i )] = j;
         }
         result.Add( j );
@@ -241,7 +241,7 @@ namespace Quadaria.Exporters
       {
         var etotal = beam.totalEccentricity( model );
         // The element number is one-based, while ind is zero-based.
-        _eccentricities.AppendLine( ( beam.ind + 1 ) + "B&oth; &Global; " +
+        _eccentricities.AppendLine( ( beam.ind + 1 ) + "; B&oth; &Global; " +
           etotal.X + "; " +
           etotal.Y + "; " +
           etotal.Z );
