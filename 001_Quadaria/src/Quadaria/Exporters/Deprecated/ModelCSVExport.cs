@@ -240,14 +240,14 @@ namespace Quadaria.Exporters.Deprecated
             if (l is PreTensionLoad)
             {
                 PreTensionLoad pl = (PreTensionLoad) l;
-                // Element loads are written with print, not println, so their rows carry no line
-                // break of their own.
-                print(pl.beamId + ", " + pl.fe_orient + ", " + pl.EPS0);
+                // Element loads are written with println, so each row ends with its own line
+                // break.
+                println(pl.beamId + ", " + pl.fe_orient + ", " + pl.EPS0);
             }
             else if (l is UniformlyDistLoad)
             {
                 UniformlyDistLoad pl = (UniformlyDistLoad) l;
-                print(pl.beamId + ", " + pl.fe_orient + ", " + pl.Load.X + ", "
+                println(pl.beamId + ", " + pl.fe_orient + ", " + pl.Load.X + ", "
                         + pl.Load.Y + ", " + pl.Load.Z);
             }
             else
