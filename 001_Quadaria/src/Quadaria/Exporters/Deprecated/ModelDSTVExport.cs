@@ -34,6 +34,7 @@ namespace Quadaria.Exporters.Deprecated
     private List<ModelElement> _elems;
     private List<Node> _verts;
     Language _language;
+    System.Globalization.CultureInfo _culture;
 
     public ModelDSTVExport(Language lang) { _language = lang; }
 
@@ -66,6 +67,9 @@ namespace Quadaria.Exporters.Deprecated
       _loadc_instruc_mapping = new Dictionary<int, int>();
       _elem_instruc_mapping = new Dictionary<int, int>();
       _instruct_count = 1;
+      // Numbers are written with a decimal point whatever the system's culture, until finish().
+      _culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
       // The .stpx format does not specify universal units, 
       // millimeters are expected. Angles are in degrees.
@@ -82,6 +86,7 @@ ENDSEC;"
     protected override void finish()
     {
       println("END-ISO-10303-21;");
+      System.Threading.Thread.CurrentThread.CurrentCulture = _culture;
     }
 
 
@@ -359,6 +364,7 @@ ENDSEC;"
             {
               if (b)
               {
+                  has_joint = true;
                   joint_para += "LAGER_TYP(.FREE.),";
               }
               else
