@@ -173,8 +173,8 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             mngr.RegisterUnit(evalUnit);
             BaseWorkers[evalUnit.Name] = new OptiCroSecWorker(this);
 
-            // The virtual-work default uses DefaultDispTol rather than DefaultVirtWork, so the
-            // input starts at 0.01 while the worker field starts at 1.0.
+            // The virtual-work default uses DefaultVirtWork, so the input and the worker field
+            // both start at 1.0.
             evalUnit.RegisterInputParam(
                 new Param_Number(),
                 string.Format("Maximum Virtual Work {0}", units.kNcm().unitB),
@@ -182,7 +182,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 string.Format("Maximum admissible virtual work {0} for all load cases under displacement control when superimposed with virtual load states.",
                    units.kNcm().unitB),
                 GH_ParamAccess.item,
-                new GH_Number(DefaultDispTol));
+                new GH_Number(DefaultVirtWork));
 
             evalUnit.RegisterInputParam(
                 new Param_String(),
@@ -429,7 +429,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                     // equals "||". Displacement load cases default to the utilization load cases
                     // only when some displacement or virtual-work control is active, otherwise the
                     // list stays empty.
-                    if (maxDeform >= 0.0 |
+                    if (maxDeform > 0.0 |
                         maxDeformDirs.Count > 0 |
                         maxDeformPlanes.Count > 0 |
                         ((target_work > 0) && (lCaseCombiNamesVirt.Count > 0)))
