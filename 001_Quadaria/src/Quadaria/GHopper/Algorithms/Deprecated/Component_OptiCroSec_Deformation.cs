@@ -173,7 +173,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 nickName: "MaxWork",
                 description: $"Maximum admissible virtual work { unitConvFact.kNcm().unitB } for all load cases under displacement control when superimposed with virtual load states.",
                 access: GH_ParamAccess.item,
-                new GH_Number(DefaultDispTol));
+                new GH_Number(DefaultVirtWork));
 
            ucroSec.RegisterInputParam(
                 new Grasshopper.Kernel.Parameters.Param_String(),
