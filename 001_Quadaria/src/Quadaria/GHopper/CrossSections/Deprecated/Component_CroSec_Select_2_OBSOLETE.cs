@@ -93,10 +93,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            // The name index is cached per component and rebuilt only on the first iteration of a
-            // solution, so all iterations of one solution look names up in the table built from
-            // the first iteration's list.
-            if (DA.Iteration==0) crosec_index=null;
+            // The name index is rebuilt on every iteration of a solution, so each iteration looks
+            // names up in the table built from its own list.
+            crosec_index=null;
 
             String info = String.Empty;
             var in_gh_crosecs = new List<GH_CrossSection>();
