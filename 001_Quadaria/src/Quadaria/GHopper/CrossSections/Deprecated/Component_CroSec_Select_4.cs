@@ -74,9 +74,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
         protected override void SolveInstance(IGH_DataAccess da)
         {
-            // The index is reset only on the first iteration; later iterations reuse it even if
-            // their input list differs.
-            if (da.Iteration == 0) _crosecIndex = null;
+            // The index is reset on every iteration, since the input list may differ.
+            _crosecIndex = null;
 
             var info = string.Empty;
             var inGhCrosecs = new List<GH_CrossSection>();
