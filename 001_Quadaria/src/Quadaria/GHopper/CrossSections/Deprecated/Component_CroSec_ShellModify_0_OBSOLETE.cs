@@ -129,7 +129,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             }
             // The input is cloned before any change, so the upstream cross section is never
             // changed in place; if the cast yields null, nothing is output.
-            var cs = (_gh_cs.Value as CroSec_Beam)?.Clone() as CroSec;
+            var cs = (_gh_cs.Value as CroSec)?.Clone() as CroSec;
             if (cs == null) return;
 
             GH_String tmpGH_Str = null;
@@ -155,27 +155,12 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                     { cs.AddElemId(tmpGHStr.Value); }
             }
 
-            GH_Vector tmpGH_V = null;
-            if (DA.GetData(4, ref tmpGH_V))
+            List<double> heights = new List<double>();
+            if (DA.GetDataList(4, heights))
             {
-                // Input values are in the display unit and are converted to base units before they
-                // are stored.
-                cs.ecce_loc =
-                    uc.toBase(ToSynoRo.Convert(tmpGH_V.Value));
-            }
-
-            Double tmpDbl = 0.0;
-            if (DA.GetData(5, ref tmpDbl))
-            {
-                // Input is in centimetres; toBase converts it to the model's base length before
-                // the height is changed.
-                cs.modifyHeight(uc.toBase(tmpDbl));
-            }
-
-            Double tmpDbl2 = 0.0;
-            if (DA.GetData(6, ref tmpDbl2))
-            {
-                cs.modifyThickness(uc.toBase(tmpDbl2));
+                // Input is in centimetres; toBase converts the heights to the model's base length
+                // before they are applied to the faces.
+                cs.modifyHeights(uc.toBase(heights));
             }
             
             // set results
