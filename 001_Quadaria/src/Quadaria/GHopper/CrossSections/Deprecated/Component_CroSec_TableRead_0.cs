@@ -152,11 +152,13 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       if (dialog.ShowDialog() == DialogResult.OK)
       {
         // Add the path to input data.
+        _tablePath = dialog.FileName;
         GH_Path path = new GH_Path(0);
-        // The chosen file replaces the current input data, and expiring the solution makes the
-        // component read it at once.
-        Params.Input[0].ClearData();
-        Params.Input[0].AddVolatileData(path, 0, new GH_String(dialog.FileName));
+        // The chosen file replaces the input's persistent data, and expiring the solution makes
+        // the component read it at once.
+        var pathParam = (GH_PersistentParam<GH_String>)Params.Input[0];
+        pathParam.PersistentData.Clear();
+        pathParam.PersistentData.Append(new GH_String(dialog.FileName), path);
 
         ExpirePreview(true);
         ExpireSolution(true);
