@@ -350,8 +350,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         {
           double ci = reinforcementCoversAsTree[i][j];
           // Layer position measured from the section data: a positive cover is subtracted from the
-          // height and shifted by half the eccentricity, a negative cover is shifted the other
-          // way. Example: height 20, ecc 0, cover 3.5 gives 16.5; cover -3.5 gives 23.5.
+          // eccentricity shifted up by half the height, a negative cover from the eccentricity
+          // shifted down by half the height. Example: height 20, ecc 0, cover 3.5 gives 6.5; cover -3.5 gives -6.5.
+          // (readCroSecDataFromComponent hands the eccentricities out in heights, the heights in ecc_zs.)
           double ecc = heights[i] + (System.Math.Sign(ci) * ecc_zs[i]) / 2 - ci;
 
           var rlayer = new ShellLayer(
