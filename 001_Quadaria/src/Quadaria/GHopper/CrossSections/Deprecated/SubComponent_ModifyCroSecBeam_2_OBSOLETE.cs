@@ -521,8 +521,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
               cs.alpha_lt = number.Value;
               break;
             case 17:
-              // zg is stored as entered, without a call to uLength.toBase.
-              cs.zg = number.Value;
+              // zg is a length and is converted to the base length unit.
+              cs.zg = uLength.toBase(number.Value);
               break;
           }
         }
