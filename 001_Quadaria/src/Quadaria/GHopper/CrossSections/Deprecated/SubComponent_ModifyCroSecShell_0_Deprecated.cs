@@ -149,12 +149,12 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       {
         gh_cs = new GH_CrossSection(new CroSec_ShellModifier());
       }
-      // The section is handled as a CroSec_Beam. If the cast gives null, the method returns
-      // without setting any output.
-      CroSec_Beam cs = gh_cs.Value as CroSec_Beam;
+      // The section is handled as a CroSec, so shells and their modifiers are edited too. If the
+      // cast gives null, the method returns without setting any output.
+      CroSec cs = gh_cs.Value as CroSec;
       if (cs == null) return;
       // The clone is edited, so the object coming from upstream stays unchanged.
-      cs = cs.Clone() as CroSec_Beam;
+      cs = cs.Clone() as CroSec;
 
       // read inputs
       {
@@ -192,6 +192,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
           cs.modifyHeight(u.toBase(height));
         }
       }
+
+      DA.SetData(0, new GH_CrossSection(cs));
     }
   }
 }
