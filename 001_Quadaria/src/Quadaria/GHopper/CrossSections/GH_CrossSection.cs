@@ -27,7 +27,7 @@ namespace Quadaria.GHopper.CrossSections
 
     #region properties
 
-    public override bool IsValid => m_value.IsValid;
+    public override bool IsValid => m_value != null && m_value.IsValid;
 
     public override string TypeDescription => "represents a cross section for a finite element calculation";
 
