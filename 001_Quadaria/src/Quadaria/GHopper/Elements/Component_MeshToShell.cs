@@ -78,12 +78,12 @@ namespace Quadaria.GHopper.Elements
             pManager.AddMeshParameter(Properties.Resources._Mesh,
                                       Properties.Resources._Mesh,
                                       Properties.Resources._TheseMeshesWillBeConnectedIfTheirVerticesMeet,
-                                      GH_ParamAccess.item);
+                                      GH_ParamAccess.list);
 
             pManager.AddColourParameter(Properties.Resources._Color,
                                         Properties.Resources._Color,
                                         Properties.Resources._ColorOfTheShellTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputMeshes,
-                                        GH_ParamAccess.item);
+                                        GH_ParamAccess.list);
             // Colour, identifier and cross-section are optional; missing ones fall back to
             // defaults or empty lists.
             pManager[1].Optional = true;
@@ -91,7 +91,7 @@ namespace Quadaria.GHopper.Elements
             pManager.AddTextParameter(Properties.Resources._Identifier,
                                       Properties.Resources._Id,
                                       Properties.Resources._IdentifierOfTheShellsInTheModelNeedNotBeUniqueTheComponentAppliesTheLongestListPrincipleWithRespectT,
-                                      GH_ParamAccess.item,
+                                      GH_ParamAccess.list,
                                       default_id);
             pManager[2].Optional = true;
 
@@ -100,7 +100,7 @@ namespace Quadaria.GHopper.Elements
                 Properties.Resources._Cross_minus_Section,
                 Properties.Resources._CroSec,
                 Properties.Resources._Cross_minus_SectionOfTheShellTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputMeshes,
-                GH_ParamAccess.item);
+                GH_ParamAccess.list);
             pManager[3].Optional = true;
         }
 
@@ -146,7 +146,7 @@ namespace Quadaria.GHopper.Elements
                                      Properties.Resources._Points,
                                      Properties.Resources._Pts,
                                      Properties.Resources._ListOfPointsWhichWillBeInsertedAtTheBeginningOfTheNode_minus_ListAtTheOutput_minus_PlugThisMakesItEa,
-                                     GH_ParamAccess.item);
+                                     GH_ParamAccess.list);
             // Points, limit distance and bending are all optional and are collected in the
             // collapsed options menu.
             unit1.Inputs[0].Parameter.Optional = true;
