@@ -270,7 +270,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // read alpha
             double alpha = 0;
             if (DA.GetData(14, ref alpha))
-                gh_bodyOr.Alpha = ucu_length_m.toBase(alpha);
+                gh_bodyOr.Alpha = Utils.ToRad(alpha);
 
             // set beams orientation
             beamObj.Ori = gh_bodyOr.Reader;
