@@ -189,7 +189,7 @@ namespace Quadaria.GHopper.Elements
 
     public GH_ElemSet(ElemSet gr) : base(gr) {}
 
-    public override bool IsValid => m_value.IsValid;
+    public override bool IsValid => m_value?.IsValid ?? false;
 
     public override string TypeDescription
       => "Groups elements under a common name";
