@@ -58,26 +58,26 @@ namespace Quadaria.GHopper.Elements
                                     Properties.Resources._Mesh,
                                     Properties.Resources._Mesh,
                                     Properties.Resources._TheseMeshesWillBeConnectedIfTheirVerticesMeet,
-                                    GH_ParamAccess.item);
+                                    GH_ParamAccess.list);
 
             unit.RegisterInputParam(new Param_Colour(),
                                     Properties.Resources._Color,
                                     Properties.Resources._Color,
                                     Properties.Resources._ColorOfTheShellTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputMeshes,
-                                    GH_ParamAccess.item);
+                                    GH_ParamAccess.list);
 
             unit.RegisterInputParam(new Param_String(),
                                     Properties.Resources._Identifier,
                                     Properties.Resources._Id,
                                     Properties.Resources._IdentifierOfTheShellsInTheModelNeedNotBeUniqueTheComponentAppliesTheLongestListPrincipleWithRespectT,
-                                    GH_ParamAccess.item,
+                                    GH_ParamAccess.list,
                                     new GH_String(default_id));
 
             unit.RegisterInputParam(new Param_CrossSection(),
                                     Properties.Resources._Cross_minus_Section,
                                     Properties.Resources._CroSec,
                                     Properties.Resources._Cross_minus_SectionOfTheShellTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputMeshes,
-                                    GH_ParamAccess.item);
+                                    GH_ParamAccess.list);
 
             var limitDist = IniConfigData.IniConfig.LimitDist;
             unit.RegisterInputParam(new Param_Number(),
@@ -85,7 +85,7 @@ namespace Quadaria.GHopper.Elements
                                     Properties.Resources._LDist,
                                     string.Format(Properties.Resources._LimitDistance0ForCoincidentPoints, conv.unitB),
                                     GH_ParamAccess.item,
-                                    new GH_Number(limitDist));
+                                    new GH_Number(conv.toUnit(limitDist)));
 
             unit.RegisterInputParam(new Param_Boolean(),
                                     Properties.Resources._Bending,
@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.Elements
                                     Properties.Resources._Points,
                                     Properties.Resources._Pts,
                                     Properties.Resources._ListOfPointsWhichWillBeInsertedAtTheBeginningOfTheNode_minus_ListAtTheOutput_minus_PlugThisMakesItEa,
-                                    GH_ParamAccess.item);
+                                    GH_ParamAccess.list);
 
             {
                 // The menu only collects the limit distance, bending and point plugs (inputs 4 to
