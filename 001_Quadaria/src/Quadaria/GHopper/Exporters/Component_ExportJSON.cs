@@ -144,11 +144,11 @@ public class Component_ExportJSON : GH_Component
 
         if (saveFileDialog.ShowDialog() == DialogResult.OK)
         {
-            GH_Path p = new(0);
-            // The chosen path replaces whatever the path input held, as volatile data at branch
-            // {0}, index 0, then the solution is recomputed.
-            Params.Input[1].ClearData();
-            Params.Input[1].AddVolatileData(p, 0, new GH_String(saveFileDialog.FileName));
+            // The chosen path replaces whatever the path input held, as persistent data, then the
+            // solution is recomputed.
+            var pathParam = (Grasshopper.Kernel.Parameters.Param_String)Params.Input[1];
+            pathParam.PersistentData.Clear();
+            pathParam.SetPersistentData(new GH_String(saveFileDialog.FileName));
             ExpirePreview(true);
             ExpireSolution(true);
         }
