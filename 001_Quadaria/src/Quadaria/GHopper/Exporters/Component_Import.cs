@@ -180,11 +180,14 @@ public abstract class Component_Import : GH_SwitcherComponent
     if (dialog.ShowDialog() != DialogResult.OK)
       return;
 
+    _importPath = dialog.FileName;
     var filepTh = new GH_Path(0);
-    // Replaces whatever volatile data input 0 held with the chosen file name, under path {0}, as
-    // the only item.
-    Params.Input[0].ClearData();
-    Params.Input[0].AddVolatileData(filepTh, 0, new GH_String(dialog.FileName));
+    var pathIndex = HasTextRepresentation ? 1 : 0;
+    // Replaces whatever persistent data the file path input held with the chosen file name, under
+    // path {0}, as the only item.
+    var pathParam = (GH_PersistentParam<GH_String>)Params.Input[pathIndex];
+    pathParam.PersistentData.Clear();
+    pathParam.PersistentData.Append(new GH_String(dialog.FileName), filepTh);
 
     ExpirePreview(true);
     // The solution is expired so the new value is used immediately without another user action.
