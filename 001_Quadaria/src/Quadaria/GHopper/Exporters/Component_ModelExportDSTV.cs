@@ -211,9 +211,9 @@ namespace Quadaria.GHopper.Exporters
             }
             else if (exportSettings[0] == 4)
             {
-                // RStab9/RFEM6 uses the Robot builder class with the "RSTAB9" tag and keeps the
+                // RStab9/RFEM6 uses the RStab builder class with the "RSTAB9" tag and keeps the
                 // RStab alias file.
-                exportBuilder = new BuilderDSTV_EnglishRobot("RSTAB9", myModel.lcActivation);
+                exportBuilder = new BuilderDSTV_EnglishRStab("RSTAB9", myModel.lcActivation);
             }
             else if (exportSettings[0] == 5)
             {
@@ -290,12 +290,12 @@ namespace Quadaria.GHopper.Exporters
 
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                // Puts the chosen file into the path input's volatile data for branch {0}, so it
+                // Puts the chosen file into the path input's persistent data for branch {0}, so it
                 // becomes the input value on the next solve.
                 var selection = new GH_Path(0);
-                this.Params.Input[1].ClearData();
-                this.Params.Input[1].AddVolatileData(
-                    selection, 0, new GH_String(fd.FileName));
+                var pathParam = (GH_PersistentParam<GH_String>)this.Params.Input[1];
+                pathParam.PersistentData.Clear();
+                pathParam.PersistentData.Append(new GH_String(fd.FileName), selection);
                 this.ExpirePreview(true);
                 // Re-solves so the export runs with the new path.
                 this.ExpireSolution(true);
