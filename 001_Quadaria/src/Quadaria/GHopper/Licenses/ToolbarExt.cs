@@ -128,9 +128,10 @@ public static class ToolbarExt
   public static IEnumerable<ToolStripMenuItem> GetSiblingItems(
     this ToolStripMenuItem item, bool inclSelf = false, string keyStartsWith = null)
   {
-    // If the item has no current parent, query is null and the Where below throws unless inclSelf
-    // is true.
-    var query = (item)?.GetCurrentParent()?.GetChildItems(keyStartsWith);
+    // If the item has no current parent, the item is its only sibling.
+    var query = (item)?.GetCurrentParent()?.GetChildItems(keyStartsWith)
+      ?? new[] {item}.Where(i => i != null
+        && (keyStartsWith == null || (i.Name?.StartsWith(keyStartsWith) ?? false)));
     if ( inclSelf == false)
       query = query.Where(i => i != item );
     return query;
