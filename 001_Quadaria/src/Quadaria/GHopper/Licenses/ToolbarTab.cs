@@ -131,9 +131,9 @@ namespace Quadaria.GHopper.Licenses
       object sender, EventArgs e)
     {
       var mi = sender.AsTSMItem();
-      // Any text other than "Imperial" selects SI. The menu text comes from resources, so this
-      // test depends on the current text.
-      var system = mi.Text == "Imperial"
+      // Any text other than the Imperial resource text selects SI. The menu text comes from
+      // resources, so this test depends on the current text.
+      var system = mi.Text == Resources.Imperial
         ? UnitSystem.imperial
         : UnitSystem.SI;
       IniConfigData.IniConfig.SetValue("UnitsSystem", system, true);
@@ -523,7 +523,7 @@ namespace Quadaria.GHopper.Licenses
           // The format is stored wrapped in double quotes.
           IniConfigData.IniConfig[key].Value = $"\"{fmt}\"";
           IniConfigData.IniConfig.Save();
-          } catch(FormatException) {}
+          } catch(FormatException) {} catch(OverflowException) {}
         };
         flowlayout.Controls.Add(format);
         textboxes.Add(format);
@@ -623,8 +623,8 @@ namespace Quadaria.GHopper.Licenses
         }
       );
       MatchChecked(FindItem("group_UnitsSystem"),
-        (m1) => m1.Text.Replace("metric", "SI")
-                == IniConfigData.IniConfig.UnitSystem.ToString());
+        (m1) => m1.Text == (IniConfigData.IniConfig.UnitSystem == UnitSystem.imperial
+                ? Resources.Imperial : Resources.Metric));
       MatchChecked(FindItem("group_ui_culture"),
         m1 =>
           m1.Name == IniConfigData.IniConfig["ui_culture"].Value);
