@@ -84,7 +84,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
             "Force Value",
             "Force",
             "Value of the uniformly distributed force load " + force.unitB + ".");
-         // The description shows unitB of kN_m, while SolveInstance converts with kN.
+         // The description shows unitB of kN_m, and SolveInstance converts with kN_m.
          unit_CLoad.Inputs[++i].Parameter.Optional = true;
          unit_CLoad.RegisterInputParam(new Param_Number(),
             "Moment Value",
@@ -170,7 +170,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
          var lcs = new List<GH_Load>();
          if (isForceSet)
          {
-            UnitConversion factN = UnitsConversionFactory.Conv().kN();
+            UnitConversion factN = UnitsConversionFactory.Conv().kN_m();
 
             // The same direction vector is used for both the force and the moment; only the scalar
             // magnitudes differ.
@@ -185,7 +185,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
          }
          if (isMomentSet)
          {
-            UnitConversion factNm = UnitsConversionFactory.Conv().kNm();
+            UnitConversion factNm = UnitsConversionFactory.Conv().kNm_m();
 
             Vector3 momentVector = ToSynoRo.Convert(dirVector);
             double momentMag = factNm.toBase(momentValue);
