@@ -57,7 +57,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       var ukappa0 = conv.rad_m();
       var upsi0 = conv.rad();
 
-      // psi0 is read without unit conversion in SolveInstance.
+      // psi0 is converted from display rotation units to base units in SolveInstance.
       unit.RegisterInputParam(new Param_Vector(), "psi0", "psi0",
           "Vector of initial inclinations of the element axis" + upsi0.unitB + "about the local element axes.",
           GH_ParamAccess.item, new GH_Vector(default_psi));
@@ -92,7 +92,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
 
       GH_Vector gH_Vector = new GH_Vector();
       DA.GetData(0, ref gH_Vector);
-      Vector3 psi0 = ToSynoRo.Convert(gH_Vector.Value);
+      Vector3 psi0 = UnitsConversionFactory.Conv().rad().toBase(ToSynoRo.Convert(gH_Vector.Value));
 
       GH_Vector gH_Vector1 = new GH_Vector();
       DA.GetData(1, ref gH_Vector1);
