@@ -203,9 +203,8 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
 
       if (get_fmax)
       {
-        // The value is converted with the kN factor, although the input description shows the kN/m
-        // unit.
-        double load_value = UnitsConversionFactory.Conv().kN().toBase(fmax_value);
+        // The value is converted with the kN/m factor, matching the input description.
+        double load_value = UnitsConversionFactory.Conv().kN_m().toBase(fmax_value);
 
         // The ordinates 0, max, max, 0 pair one-to-one with the four positions, giving zero load
         // at both ends and the max on the plateau.
@@ -219,7 +218,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
 
       if (get_mmax)
       {
-        double load_value = UnitsConversionFactory.Conv().kNm().toBase(mmax_value);
+        double load_value = UnitsConversionFactory.Conv().kNm_m().toBase(mmax_value);
 
         var trap_load = new DistributedMoment(beam_ids, new List<Guid>(), lcase, _loadOrientation,
           ToSynoRo.Convert(dir),
