@@ -126,7 +126,7 @@ namespace Quadaria.GHopper.Loads.Beam
       var rotationalGap = Vector3d.Unset;
       var hasRotationalGap = da.GetData(++index, ref rotationalGap);
 
-      double t = double.NaN;
+      double t = DefaultT;
       // The return value is ignored; an unset T keeps the default 0.5, and NaN would fail both
       // range comparisons and pass the check.
       da.GetData(++index, ref t);
