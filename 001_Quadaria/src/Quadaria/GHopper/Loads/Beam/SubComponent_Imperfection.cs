@@ -108,9 +108,9 @@ namespace Quadaria.GHopper.Loads.Beam
 
       GH_Vector psi0 = new GH_Vector();
       da.GetData(++index, ref psi0);
-      // Inclination is only converted to a vector, not from a display unit, unlike curvature
-      // below, so psi0 is taken as entered.
-      var initialInclinationConv = psi0.Value.Convert();
+      // Inclination is an angle, for example rad, and is scaled to base units like curvature
+      // below.
+      var initialInclinationConv = UnitsConversionFactory.Conv().rad().toBase(psi0.Value.Convert());
 
       GH_Vector kappa0 = new GH_Vector();
       da.GetData(++index, ref kappa0);
