@@ -170,7 +170,10 @@ namespace Quadaria.GHopper.Loads.Deprecated
         {
             base.OnComponentLoaded();
 
-            loadOrientation_ = load_orient_group_.GetPattern();
+            if (load_orient_group_ != null)
+            {
+                loadOrientation_ = load_orient_group_.GetPattern();
+            }
         }
         /// <summary>
         /// Remark only; it warns that the newer component uses all model nodes by default, and sets
