@@ -59,6 +59,9 @@ namespace Quadaria.GHopper.Materials {
       GH_String tp = new GH_String(_tablePath);
       DA.GetData(0, ref tp);
       if (tp.Value == String.Empty) {
+        tp = new GH_String(_tablePath);
+      }
+      if (tp.Value == String.Empty) {
         gh_materials = Default_Material_Table_220.Instance.gh_materials;
       }
       else {
@@ -87,6 +90,7 @@ namespace Quadaria.GHopper.Materials {
       dia.Title = "Select a csv file with definitions of material properties";
 
       if (dia.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+        _tablePath = dia.FileName;
         Grasshopper.Kernel.Data.GH_Path p =
             new Grasshopper.Kernel.Data.GH_Path(0);
 
