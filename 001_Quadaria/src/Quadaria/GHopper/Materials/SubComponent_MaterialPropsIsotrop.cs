@@ -147,6 +147,9 @@ namespace Quadaria.GHopper.Materials
       UnitConversion modul_conv = uconv.MaterialStress();
       UnitConversion gamma_conv = uconv.SpecificWeight();
       UnitConversion dT_conv = uconv._dT();
+      UnitConversion str_conv = uconv.conversion["kN/cm2"];
+      UnitConversion gamma_base_conv = uconv.conversion["kN/m3"];
+      UnitConversion alpha_base_conv = uconv.conversion["1/C°"];
 
       GH_String namEH = new GH_String("Steel");
       da.GetData(0, ref namEH);
@@ -163,31 +166,31 @@ namespace Quadaria.GHopper.Materials
       // Each number input is seeded with its default in the display unit, overwritten only when
       // the input holds data, then converted back to base, so the material always receives base
       // units.
-      double modul_E = modul_conv.toUnit(21000);
+      double modul_E = modul_conv.toUnit(str_conv.toBase(21000));
       da.GetData(4, ref modul_E);
       modul_E = modul_conv.toBase(modul_E);
 
-      double modul_G = modul_conv.toUnit(8076);
+      double modul_G = modul_conv.toUnit(str_conv.toBase(8076));
       da.GetData(5, ref modul_G);
       modul_G = modul_conv.toBase(modul_G);
 
-      double modul_G2 = modul_conv.toUnit(8076);
+      double modul_G2 = modul_conv.toUnit(str_conv.toBase(8076));
       da.GetData(6, ref modul_G2);
       modul_G2 = modul_conv.toBase(modul_G2);
 
-      double gamma = gamma_conv.toUnit(78.5);
+      double gamma = gamma_conv.toUnit(gamma_base_conv.toBase(78.5));
       da.GetData(7, ref gamma);
       gamma = gamma_conv.toBase(gamma);
 
-      double alpha_T = dT_conv.toUnit(0.000012);
+      double alpha_T = dT_conv.toUnit(alpha_base_conv.toBase(0.000012));
       da.GetData(8, ref alpha_T);
       alpha_T = dT_conv.toBase(alpha_T);
 
-      double tensStrength = modul_conv.toUnit(23.5);
+      double tensStrength = modul_conv.toUnit(str_conv.toBase(23.5));
       da.GetData(9, ref tensStrength);
       tensStrength = modul_conv.toBase(tensStrength);
 
-      double compr_strength = modul_conv.toUnit(-23.5);
+      double compr_strength = modul_conv.toUnit(str_conv.toBase(-23.5));
       da.GetData(10, ref compr_strength);
       compr_strength = modul_conv.toBase(compr_strength);
 
@@ -232,8 +235,8 @@ namespace Quadaria.GHopper.Materials
       // warning appears.
       if (modul_G > (0.5 * modul_E) || modul_G < (modul_E / 3.0))
       {
-        level = GH_RuntimeMessageLevel.Warning;
-        msg = $"Material #{da.Iteration}" +
+        if (level != GH_RuntimeMessageLevel.Error) level = GH_RuntimeMessageLevel.Warning;
+        msg += (msg.Length > 0 ? "\n" : "") + $"Material #{da.Iteration}" +
           $" : For isotropic materials G must be larger" +
           $" than E/3 and smaller than E/2." +
           $" If this condition is not fulfilled the material" +
