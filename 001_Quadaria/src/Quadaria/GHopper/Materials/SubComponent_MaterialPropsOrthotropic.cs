@@ -224,6 +224,9 @@ namespace Quadaria.GHopper.Materials
       UnitConversion modul_conv = uconv.MaterialStress();
       UnitConversion gamma_conv = uconv.SpecificWeight();
       UnitConversion dT_conv = uconv._dT();
+      UnitConversion str_conv = uconv["kN/cm2"];
+      UnitConversion gamma_base_conv = uconv["kN/m3"];
+      UnitConversion alpha_base_conv = uconv["1/C°"];
 
       GH_String namEH = new GH_String("Steel");
       da.GetData(0, ref namEH);
@@ -242,15 +245,15 @@ namespace Quadaria.GHopper.Materials
 
       // Stiffness, weight, expansion and strength inputs are read in display units and converted
       // back to base units before construction.
-      double mod_E1 = modul_conv.toUnit(21000);
+      double mod_E1 = modul_conv.toUnit(str_conv.toBase(21000));
       da.GetData(4, ref mod_E1);
       mod_E1 = modul_conv.toBase(mod_E1);
 
-      double mod_E2 = modul_conv.toUnit(21000);
+      double mod_E2 = modul_conv.toUnit(str_conv.toBase(21000));
       da.GetData(5, ref mod_E2);
       mod_E2 = modul_conv.toBase(mod_E2);
 
-      double mod_G = modul_conv.toUnit(8076);
+      double mod_G = modul_conv.toUnit(str_conv.toBase(8076));
       da.GetData(6, ref mod_G);
       mod_G = modul_conv.toBase(mod_G);
 
@@ -258,45 +261,45 @@ namespace Quadaria.GHopper.Materials
       double nue = -1.0;
       da.GetData(7, ref nue);
 
-      double mod_G31 = modul_conv.toUnit(8076);
+      double mod_G31 = modul_conv.toUnit(str_conv.toBase(8076));
       da.GetData(8, ref mod_G31);
       mod_G31 = modul_conv.toBase(mod_G31);
 
-      double mod_G32 = modul_conv.toUnit(8076);
+      double mod_G32 = modul_conv.toUnit(str_conv.toBase(8076));
       da.GetData(9, ref mod_G32);
       mod_G32 = modul_conv.toBase(mod_G32);
 
-      double gamma = gamma_conv.toUnit(78.5);
+      double gamma = gamma_conv.toUnit(gamma_base_conv.toBase(78.5));
       da.GetData(10, ref gamma);
       gamma = gamma_conv.toBase(gamma);
 
-      double alpha_T1 = dT_conv.toUnit(0.000012);
+      double alpha_T1 = dT_conv.toUnit(alpha_base_conv.toBase(0.000012));
       da.GetData(11, ref alpha_T1);
       alpha_T1 = dT_conv.toBase(alpha_T1);
 
-      double alpha_T2 = dT_conv.toUnit(0.000012);
+      double alpha_T2 = dT_conv.toUnit(alpha_base_conv.toBase(0.000012));
       da.GetData(12, ref alpha_T2);
       alpha_T2 = dT_conv.toBase(alpha_T2);
 
-      double tensStrength1 = modul_conv.toUnit(23.5);
+      double tensStrength1 = modul_conv.toUnit(str_conv.toBase(23.5));
       da.GetData(13, ref tensStrength1);
       tensStrength1 = modul_conv.toBase(tensStrength1);
 
-      double tensStrength2 = modul_conv.toUnit(23.5);
+      double tensStrength2 = modul_conv.toUnit(str_conv.toBase(23.5));
       da.GetData(14, ref tensStrength2);
       tensStrength2 = modul_conv.toBase(tensStrength2);
 
       // Compressive strengths keep the sign convention of the inputs: compression is negative, so
       // the default is -23.5 in kN/cm2 terms.
-      double compStrength1 = modul_conv.toUnit(-23.5);
+      double compStrength1 = modul_conv.toUnit(str_conv.toBase(-23.5));
       da.GetData(15, ref compStrength1);
       compStrength1 = modul_conv.toBase(compStrength1);
 
-      double compStrength2 = modul_conv.toUnit(-23.5);
+      double compStrength2 = modul_conv.toUnit(str_conv.toBase(-23.5));
       da.GetData(16, ref compStrength2);
       compStrength2 = modul_conv.toBase(compStrength2);
 
-      double shearStrength = modul_conv.toUnit(13.6);
+      double shearStrength = modul_conv.toUnit(str_conv.toBase(13.6));
       da.GetData(17, ref shearStrength);
       shearStrength = modul_conv.toBase(shearStrength);
 
