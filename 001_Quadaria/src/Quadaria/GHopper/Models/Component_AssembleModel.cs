@@ -143,7 +143,7 @@ namespace Quadaria.GHopper.Models
       // AssembleModelWorker that does the assembly.
       BaseWorkers[evaluation_unit.Name] = new AssembleModelWorker(this);
       double limit_dist = IniConfig.LimitDist;
-      // The default shown on the plug is the configured limit distance converted with toBase,
+      // The default shown on the plug is the configured limit distance converted with toUnit,
       // matching how GetData treats the incoming value.
       evaluation_unit.RegisterInputParam(
         new Grasshopper.Kernel.Parameters.Param_Number(),
@@ -151,7 +151,7 @@ namespace Quadaria.GHopper.Models
         Properties.Resources._LDist,
         String.Format(Properties.Resources._LimitDistance0ForCoincidentPoints_ForPoint_minus_LoadsSupportsGivenWithCoordinates_, units.unitB),
         GH_ParamAccess.item,
-        new GH_Number(units.toBase(limit_dist)));
+        new GH_Number(units.toUnit(limit_dist)));
       evaluation_unit.RegisterInputParam(
         new Param_Point(),
         Properties.Resources._Points,
