@@ -131,11 +131,11 @@ namespace Quadaria.GHopper.Models
             else
             {
                 // The drop-down was disabled by a name input on an earlier run, so it is
-                // re-enabled and its saved index put back.
+                // re-enabled and its saved index put back, kept within the rebuilt list.
                 if (!_loadDrop.Enabled)
                 {
                     _loadDrop.Enabled = true;
-                    _loadDrop.Value = LoadDropLastValue;
+                    _loadDrop.Value = Math.Min(Math.Max(LoadDropLastValue, 0), _loadDrop.Items.Count - 1);
                 }
                 else
                 {
@@ -267,7 +267,7 @@ namespace Quadaria.GHopper.Models
 
             // An index past the new end is clamped to the last item; with an empty list this sets
             // the index to -1.
-            if (_loadDrop.Items.Count > oldValue) _loadDrop.Value = oldValue;
+            if (oldValue >= 0 && _loadDrop.Items.Count > oldValue) _loadDrop.Value = oldValue;
             else _loadDrop.Value = _loadDrop.Items.Count - 1;
         }
     }
