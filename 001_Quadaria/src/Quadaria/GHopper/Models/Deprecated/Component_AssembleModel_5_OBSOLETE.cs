@@ -192,9 +192,9 @@ namespace Quadaria.GHopper.Models.Deprecated
             {
                 AssembleModel.solve(pts, builder_elems, supports, loads, cross_sections, materials, elem_sets, joints, limit_dist,
                     out Model fem_model, out string info, out double mass, out Point3 cog, out string err, out bool error);
-                // Solver errors are reported only as remarks. The Error return below is therefore
-                // never taken, and outputs are written even when error is true.
-                if (error) grml = GH_RuntimeMessageLevel.Remark;
+                // The solver's flag marks logged warnings; the model is still built, so they are
+                // shown as warnings and the outputs are written.
+                if (error) grml = GH_RuntimeMessageLevel.Warning;
 
                 if (err != string.Empty)
                 {
