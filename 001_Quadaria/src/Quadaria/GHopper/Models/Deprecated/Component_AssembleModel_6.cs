@@ -214,7 +214,7 @@ namespace Quadaria.GHopper.Models.Deprecated
                 Resources._LDist,
                 string.Format(Resources._LimitDistance0ForCoincidentPoints_ForPoint_minus_LoadsSupportsGivenWithCoordinates_, baseLengthUc.unitB),
                 GH_ParamAccess.item,
-                new GH_Number(baseLengthUc.toBase(limitDist)));
+                new GH_Number(baseLengthUc.toUnit(limitDist)));
 
             unit.RegisterInputParam(
                 new Param_Point(),
