@@ -618,7 +618,7 @@ namespace Quadaria.GHopper.Models.Deprecated
             // empty until the first solve has filled it.
             ValueListUtils.updateValueLists(
                 this,
-                3,
+                2,
                 _resultCaseOptions,
                 null,
                 GH_ValueListMode.DropDown);
@@ -1064,7 +1064,7 @@ namespace Quadaria.GHopper.Models.Deprecated
             else
                 _loadDrop.Value = _loadDrop.Items.Count-1;
 
-            // Kept for BeforeSolveInstance, which updates the value list attached to input 3 with
+            // Kept for BeforeSolveInstance, which updates the value list attached to input 2 with
             // these names.
             _resultCaseOptions = new List<string>(lcs);
         }
