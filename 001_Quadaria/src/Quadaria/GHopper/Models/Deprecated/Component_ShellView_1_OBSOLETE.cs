@@ -343,6 +343,7 @@ namespace Quadaria.GHopper.Models.Deprecated
             int layInd = 0;
             DA.GetData(1, ref layInd);
             shellDisplay.layerInd = layInd;
+            this._preferences.ShellLayerIndex = layInd;
 
             // A finite element model is built only if the model has none yet, because the result
             // drawing needs one.
