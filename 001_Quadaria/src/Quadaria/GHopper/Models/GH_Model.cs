@@ -487,6 +487,7 @@ namespace Quadaria.GHopper.Models
       result.Transform(ToSynoRo.Convert(xform));
       this.m_value = result;
       _refID = Guid.Empty;
+      _previewData = null;
       ClearCaches();
 
       return this;
