@@ -124,9 +124,9 @@ namespace Quadaria.GHopper.Models
 
     public void AddArc(Arc3 arc, Color color)
     {
-      // Only the end angle T1 is passed, so the Rhino arc sweeps from zero on the plane's X axis,
-      // whatever T0 is.
-      Arcs.Add(new GH_ArcPreviewData(new Arc(arc.Plane.Convert(), arc.Radius, arc.AngleDomain.T1), color));
+      // The full angle domain T0 to T1 is passed, measured from the plane's X axis.
+      Arcs.Add(new GH_ArcPreviewData(new Arc(new Circle(arc.Plane.Convert(), arc.Radius),
+        new Interval(arc.AngleDomain.T0, arc.AngleDomain.T1)), color));
     }
 
     public void AddCircle(Plane3 plane, double radius, Color color, int thickness)
@@ -160,8 +160,8 @@ namespace Quadaria.GHopper.Models
     }
 
     /// <summary>
-    /// The box is computed once and cached. Items added afterwards are not reflected. Cylinders,
-    /// meshes, vectors and annotations do not contribute.
+    /// The box is computed once and cached. Items added afterwards are not reflected. Wired
+    /// cylinders, vectors and annotations do not contribute.
     /// </summary>
     public BoundingBox Boundingbox()
     {
@@ -180,6 +180,7 @@ namespace Quadaria.GHopper.Models
       foreach (var item in Polylines) boundigBox.Union(new BoundingBox(item.Points));
       foreach (var item in Arcs) boundigBox.Union(item.Arc.BoundingBox());
       foreach (var item in Circles) boundigBox.Union(item.Circle.BoundingBox);
+      foreach (var item in Meshes) boundigBox.Union(item.Mesh.GetBoundingBox(true));
 
       _boundingBox = boundigBox;
       return boundigBox;
@@ -244,6 +245,9 @@ namespace Quadaria.GHopper.Models
         circle.Transform(xform);
         boundigBox.Union(circle.BoundingBox);
       }
+
+      foreach (GH_MeshPreviewData item5 in Meshes)
+        boundigBox.Union(item5.Mesh.GetBoundingBox(xform));
 
       _boundingBoxTransformed = boundigBox;
       return boundigBox;
