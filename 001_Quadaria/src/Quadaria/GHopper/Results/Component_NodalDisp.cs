@@ -180,10 +180,10 @@ namespace Quadaria.GHopper.Results
             // perform calculations
             try
             {
-                // The solver receives the original upstream model, not the clone. The clone only
-                // carries the display setting and is the model sent to output 0.
+                // The solver receives the converted clone, which carries the display setting and
+                // is the model sent to output 0.
                 NodeDisplacements.solve(
-                    inGHModel.Value,
+                    model,
                     inputLC,
                     nodeInds.ToList(),
                     out trans, out rot, out loadcases, out lcinds, out pos);
