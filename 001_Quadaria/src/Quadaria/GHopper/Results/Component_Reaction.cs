@@ -211,11 +211,11 @@ namespace Quadaria.GHopper.Results
 			da.SetData(0, ghm);
 			da.SetDataList(3, ToGH.Values(nodeReactions.Select(i => i.Orientation).ToList()));
 
-			// The values are converted with the PointLoad and PointMoment units, while the output
-			// labels were built from ReactionForce and ReactionMoment.
+			// The values are converted with the ReactionForce and ReactionMoment units, matching
+			// the output labels.
 			UnitsConversionFactory factory = UnitsConversionFactory.Conv();
-			UnitConversion forceUnit = factory.PointLoad();
-			UnitConversion momentUnit = factory.PointMoment();
+			UnitConversion forceUnit = factory.ReactionForce();
+			UnitConversion momentUnit = factory.ReactionMoment();
 
 			// This is one branch per node reaction, with one vector per entry of that node's
 			// Forces.
