@@ -182,10 +182,10 @@ namespace Quadaria.GHopper.Results.Deprecated
                     vctsRMps.Add(new GH_Vector(ToRhino.Convert(rfM)), ghp);
                 }
 
-                // The sums are passed on as they are, with no toUnit call, unlike the per-support
+                // The sums are converted to the user's units, like the per-support
                 // reactions above.
-                sumRFps.Add(new GH_Vector(ToRhino.Convert(sumReacVecsF[i])));
-                sumRMps.Add(new GH_Vector(ToRhino.Convert(sumReacVecsM[i])));
+                sumRFps.Add(new GH_Vector(ToRhino.Convert(convF.toUnit(sumReacVecsF[i]))));
+                sumRMps.Add(new GH_Vector(ToRhino.Convert(convM.toUnit(sumReacVecsM[i]))));
             }
 
             // Support positions do not depend on the load case, so they are output as one flat
