@@ -108,6 +108,7 @@ namespace Quadaria.GHopper.Results.Deprecated
 
             double dL = default_dLtol;
             DA.GetData(2, ref dL);
+            double dL_in = dL;
             dL = m.toBase(dL);
 
             double dA = default_dAtol;
@@ -120,7 +121,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             // A negative segment length sets the segment count instead. Example: -12.7 gives
             // max_segs = 12, since the cast to int truncates. dL itself stays negative when passed
             // on.
-            if (dL < 0) max_segs = (int)-dL;
+            if (dL_in < 0) max_segs = (int)-dL_in;
 
             Model model = mod.Value;
             List<List<List<List<Line3>>>> lines;
