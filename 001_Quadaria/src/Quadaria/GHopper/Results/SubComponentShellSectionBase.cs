@@ -228,7 +228,7 @@ namespace Quadaria.GHopper.Results
                         // non-polyline curve are reported together.
                         if (!this.isVectorGiven || !this.inGhVector.IsValid)
                         {
-                            AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
+                            AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
                                 "A valid projection vector has to be provided together with a polyline.");
                             hasError = true;
                         }
@@ -240,10 +240,12 @@ namespace Quadaria.GHopper.Results
                             hasError = true;
                         }
 
-                        // A degenerate curve shorter than 1e-10 ends the worker quietly with no
-                        // message and no output, unlike the invalid vector or non-polyline cases.
+                        // A degenerate curve shorter than 1e-10 ends the worker with an error and
+                        // no output.
                         if (c.Value.GetLength() < 1e-10)
                         {
+                            AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
+                                "The input curve is too short to cut a section.");
                             Done(this);
                             return;
                         }
