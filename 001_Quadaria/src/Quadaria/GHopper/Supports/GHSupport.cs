@@ -237,10 +237,10 @@ namespace Quadaria.GHopper.Supports
 
 
     /// <summary>
-    /// Preferred conversion of incoming node data to a support.
+    /// Preferred conversion of incoming support data to a support.
     /// </summary>
     protected override GH_Support PreferredCast(Object data) {
-      if (data is Node)
+      if (data is Support)
         return new GH_Support((Support)data);
 
       return null;
