@@ -105,9 +105,9 @@ namespace Quadaria.GHopper.UIParametric
             LoadCase loadCase = null;
             int caseIndex = 0;
 
-            // Every element is cast to ModelBeam here, so the earlier beam check only proves at
+            // Only beam elements are visited here; the earlier beam check only proves at
             // least one beam exists.
-            foreach (ModelBeam b in model.elems)
+            foreach (ModelBeam b in model.elems.OfType<ModelBeam>())
             {
                 feele1 = model.febmodel?.element(b.fe_id);
                 if ((b.joint is null) || !b.is_visible || !b.IsActive || (feele1 is null))
@@ -286,6 +286,9 @@ namespace Quadaria.GHopper.UIParametric
 
             foreach (Support s in model.supports)
             {
+                if (s is null)
+                    continue;
+
                 // As with joints, the state selector sets loadCase and caseIndex on each call.
                 IStateSupport0D state = model.dp.StateSelectorSet.StateSupport0DSelector.GetState(s, model, out loadCase, out caseIndex);
 
@@ -314,7 +317,7 @@ namespace Quadaria.GHopper.UIParametric
                         continue;
 
                     Vector3 dir = new Vector3(); dir[i] = mss[i];
-                    res.Add(symbolBuilder.BuildMomentSymbol(cs.Origin, dir, symbolBuilder.ReactionScale));
+                    res.Add(symbolBuilder.BuildMomentSymbol(cs.Origin, cs.LocalToGlobal(dir), symbolBuilder.ReactionScale));
                 }
             }
 
