@@ -40,7 +40,7 @@ namespace Quadaria.GHopper.UIParametric
         {
             var brep = geometry.Where(i => i != null).ToList();
             return brep.Any()
-                ? Brep.CreateBooleanUnion(brep, Tolerance).Select(i => new GH_Brep(i))
+                ? (Brep.CreateBooleanUnion(brep, Tolerance) ?? brep.ToArray()).Select(i => new GH_Brep(i))
                 : new List<GH_Brep>();
         }
 
@@ -50,7 +50,7 @@ namespace Quadaria.GHopper.UIParametric
         /// </summary>
         protected List<IGH_GeometricGoo> JoinBreps(List<Brep> geometry)
         {
-            var union = Brep.CreateBooleanUnion(geometry, Tolerance);
+            var union = Brep.CreateBooleanUnion(geometry, Tolerance) ?? geometry.ToArray();
             var result = new List<IGH_GeometricGoo>();
             foreach (var brep in union)
             {
