@@ -97,8 +97,8 @@ namespace Quadaria.GHopper.Utilities
             int nsamples = gh_nsamples.Value > 0 ? gh_nsamples.Value : 1;
             double d_samples = 1.0 / nsamples;
             // Samples sit at interval midpoints of the curve parameter. Example: n = 3 gives 1/6,
-            // 1/2 and 5/6. This uses the raw parameter, so the points are equidistant only if the
-            // domain is 0 to 1.
+            // 1/2 and 5/6. These normalized values are mapped onto each curve's domain before
+            // sampling.
             double first = 0.5 * d_samples;
             List<double> cps = new List<double>(nsamples);
             // Repeated floating addition could in principle produce one sample more than nsamples.
@@ -124,7 +124,7 @@ namespace Quadaria.GHopper.Utilities
                     GH_Curve curve = gh_curves.Branches[i_p][i_b];
                     foreach (double cp in cps)
                     {
-                        Point3d p = curve.Value.PointAt(cp);
+                        Point3d p = curve.Value.PointAt(curve.Value.Domain.ParameterAt(cp));
                         kd_tree.insert(p.X, p.Y, p.Z);
                     }
                     path_indices.Add(i_p);
@@ -147,7 +147,7 @@ namespace Quadaria.GHopper.Utilities
                     GH_Curve gh_curve = gh_curves.Branches[i_p][i_b];
                     foreach (double cp in cps)
                     {
-                        Point3d point_on_curve = gh_curve.Value.PointAt(cp);
+                        Point3d point_on_curve = gh_curve.Value.PointAt(gh_curve.Value.Domain.ParameterAt(cp));
                         foreach (int index in 
                             kd_tree.rNearest(
                                 point_on_curve.X,
