@@ -300,10 +300,11 @@ namespace Quadaria.GHopper.Utilities
             {
               List<int> shiftedListReversed = new List<int>(shiftedList);
               shiftedListReversed.Reverse();
+              shiftedListReversed = new List<int>(CircularShift(shiftedListReversed, shiftedListReversed.Count - 1));
 
               // This pass compares the reversed cycle, which is the same cell walked in the other
               // direction.
-              for (int j1 = 0; j1 < CellCount - 1; j1++)
+              for (int j1 = 0; j1 < CellCount; j1++)
               {
                 if (shiftedListReversed.Count == Clist.Branch(j1).Count)
                 {
