@@ -44,6 +44,8 @@ namespace Quadaria.GHopper.Utilities
 
     public override void AddedToDocument(GH_Document document)
     {
+      if (legend == null)
+        legend = new LegendConduit();
       legend.Enabled = true;
       ObjectChanged += OnObjectChanged;
     }
@@ -51,7 +53,7 @@ namespace Quadaria.GHopper.Utilities
     public override void RemovedFromDocument(GH_Document document)
     {
       legend.Enabled = false;
-      // The conduit is dropped here. Any later member that touches legend would fail on null.
+      // The conduit is dropped here until the instance is added to a document again.
       legend = null;
       ObjectChanged -= OnObjectChanged;
       base.RemovedFromDocument(document);
@@ -192,8 +194,8 @@ namespace Quadaria.GHopper.Utilities
       legend.Enabled = ValidateInputs(colors, tags, scale, textsize) && !Hidden && !Locked;
       legend.Scale = scale;
       legend.TextSize = textsize;
-      // c.Value assumes every colour in the list is non-null.
-      legend.SetContent(tags, colors.Select(c => c.Value));
+      // A null colour among several falls back to an empty colour.
+      legend.SetContent(tags, colors.Select(c => c.GetValueOrDefault()));
     }
 
     void Menu_AlignmentChanged(object sender, MouseEventArgs e)
