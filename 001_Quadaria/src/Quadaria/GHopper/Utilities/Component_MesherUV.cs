@@ -43,9 +43,9 @@ namespace Quadaria.GHopper.Utilities
             pManager.AddCurveParameter("Curves", "Curves", "Surface curves to become mesh edges", GH_ParamAccess.list);
             Params.Input[1].Optional = true;
 
-            // The Points input is registered as a curve parameter, while SolveInstance reads it
+            // The Points input is registered as a point parameter, and SolveInstance reads it
             // into a Point3d list.
-            pManager.AddCurveParameter("Points", "Points", "Points to become mesh vertices", GH_ParamAccess.list);
+            pManager.AddPointParameter("Points", "Points", "Points to become mesh vertices", GH_ParamAccess.list);
             Params.Input[2].Optional = true;
 
             // The edge length is converted from display units to base units in SolveInstance.
