@@ -61,6 +61,8 @@ namespace Quadaria.GHopper.Utilities
             List<int> list2 = new List<int>();
             // Null points are never inserted into the tree.
             NKDTree nkdTree = new NKDTree(ghPoints.Count);
+            List<int> treeToInput = new List<int>(ghPoints.Count);
+            int inputIndex = 0;
             foreach (GH_Point ghPoint in ghPoints)
             {
                 Point3d? nullable = ghPoint?.Value;
@@ -68,22 +70,28 @@ namespace Quadaria.GHopper.Utilities
                 {
                     var pt = nullable.GetValueOrDefault();
                     nkdTree.insert(pt.X, pt.Y, pt.Z);
+                    treeToInput.Add(inputIndex);
                 }   
+                ++inputIndex;
             }
             // The returned indexes are the points kept, one per cluster within DIST.
             VectIndexes vecInd = nkdTree.order(DIST);
+            List<int> kept = new List<int>();
             foreach (int num in vecInd)
-                list1.Add(ghPoints[num]);
+            {
+                kept.Add(treeToInput[num]);
+                list1.Add(ghPoints[treeToInput[num]]);
+            }
             // The sentinels -1 and Count bracket the kept indexes, so the gaps before the first
             // index and after the last one are also reported. The gap walk assumes the kept
             // indexes are in ascending order. With kept [0,2,5] and 6 points, the removed indexes
             // are 1, 3 and 4.
-            vecInd.Add(ghPoints.Count);
-            vecInd.Insert(0, -1);
-            for (int index = 0; index < vecInd.Count - 1; ++index)
+            kept.Add(ghPoints.Count);
+            kept.Insert(0, -1);
+            for (int index = 0; index < kept.Count - 1; ++index)
             {
-                int num = vecInd[index] + 1;
-                for (int index2 = vecInd[index + 1]; num < index2; ++num)
+                int num = kept[index] + 1;
+                for (int index2 = kept[index + 1]; num < index2; ++num)
                     list2.Add(num);
             }
             DA.SetDataList(0, (IEnumerable)list1);
