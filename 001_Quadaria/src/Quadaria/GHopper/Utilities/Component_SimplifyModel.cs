@@ -107,6 +107,7 @@ namespace Quadaria.GHopper.Utilities
                                 numArray2[edgeWrapperList2[index2].id] = 1;
                                 edgeWrapperList2[index2].id = beamEdgeWrapper1.id;
                                 edgeWrapperList2[index2].to_vertex = toVertex1;
+                                edgeWrapperList2[index2].index_to_change = 1 - beamEdgeWrapper1.index_to_change;
                                 break;
                             }
                         }
