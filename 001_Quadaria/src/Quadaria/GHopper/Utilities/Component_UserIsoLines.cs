@@ -175,8 +175,8 @@ namespace Quadaria.GHopper.Utilities
       GH_Structure<GH_Curve> curves = new GH_Structure<GH_Curve>();
       GH_Structure<GH_Number> vals = new GH_Structure<GH_Number>();
       GH_Path path = DA.ParameterTargetPath(0);
-      // Curves go to branch {path;ivar} with every polyline of all intersection lines appended
-      // together, while each value gets its own sub-branch {path;ivar;iLine}, one number per
+      // Curves and the value of each intersection line go to sub-branch {path;ivar;iLine}, with
+      // all polylines of that line and one number per
       // intersection line.
       for (int ivar = 0; ivar < allPolys.Count; ++ivar)
       {
@@ -186,7 +186,7 @@ namespace Quadaria.GHopper.Utilities
           GH_Path brb = branch.AppendElement(iLine);
           for (int ival = 0; ival < allPolys[ivar][iLine].Count; ++ival)
           {
-            curves.Append(new GH_Curve(ToRhino.Convert(allPolys[ivar][iLine][ival])), branch);
+            curves.Append(new GH_Curve(ToRhino.Convert(allPolys[ivar][iLine][ival])), brb);
           }
           vals.Append(new GH_Number(allVals[ivar][iLine]), brb);
         }
