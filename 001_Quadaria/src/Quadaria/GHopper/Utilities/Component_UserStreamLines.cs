@@ -178,14 +178,14 @@ namespace Quadaria.GHopper.Utilities
         var toLinePath = entry_path.AppendElement(i);
         for (int j = 0; j < split_lines[i].Count; j++)
         {
-          // AppendElement returns a new path; its result is discarded, so all lines of source i
-          // land in the branch {…;i}.
-          toLinePath.AppendElement(j);
+          // AppendElement returns a new path, so the lines of source i and inner index j
+          // land in the branch {…;i;j}.
+          var toInnerPath = toLinePath.AppendElement(j);
           for (int l = 0; l < split_lines[i][j].Count; l++)
           {
             ghlines_tree.Add(
               new GH_Line(ToRhino.Convert(split_lines[i][j][l])),
-              toLinePath);
+              toInnerPath);
           }
         }
       }
