@@ -61,13 +61,14 @@ namespace Quadaria.GHopper.Utilities.Deprecated
         }
         public override void AddedToDocument(GH_Document document)
         {
+            if (legend == null)
+                legend = new LegendConduit();
             legend.Enabled = true;
             ObjectChanged += OnObjectChanged;
         }
         public override void RemovedFromDocument(GH_Document document)
         {
-            // After this the field is null. Any later call that touches legend on this instance
-            // would throw.
+            // After this the field is null until the instance is added to a document again.
             legend.Enabled = false;
             legend = null;
             ObjectChanged -= OnObjectChanged;
@@ -201,9 +202,9 @@ namespace Quadaria.GHopper.Utilities.Deprecated
 
             legend.Scale = scale;
             legend.TextSize = textsize;
-            // Value is safe here only because CheckList has rejected empty lists and a single null
-            // entry. A null colour among several would still throw.
-            legend.SetContent(tags, colors.Select(c => c.Value));
+            // CheckList has rejected empty lists and a single null entry. A null colour among
+            // several falls back to an empty colour.
+            legend.SetContent(tags, colors.Select(c => c.GetValueOrDefault()));
         }
         private void Menu_AlignmentChanged(object sender, MouseEventArgs e)
         {
