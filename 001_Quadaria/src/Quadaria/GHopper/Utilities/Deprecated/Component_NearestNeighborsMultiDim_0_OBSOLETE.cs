@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
@@ -157,13 +158,18 @@ namespace Quadaria.GHopper.Utilities.Deprecated
             // to) pair is stored only once.
             var currentIntArrays = new Dictionary<int [], bool>(new IntArr2EqualityComparer());
 
+            // Both inputs share one index space only when they hold the same tuples.
+            var samePts = ghTreeFromPtsList.Count == ghTreeToPtsList.Count;
+            for (var kk = 0; samePts && kk < ghTreeFromPtsList.Count; kk++)
+                samePts = ghTreeFromPtsList[kk].SequenceEqual(ghTreeToPtsList[kk]);
+
             for (var ii = 0; ii < treeBranchCount; ii++)
             {
-                // One is added to the count because the query point itself can appear among its
-                // own results. Example: NN=3 with 10 'To' points asks for 4. NN=-1 gives 0, which
-                // the next line turns into all points.
-                var _nn = Math.Min(nnList[ii].Value + 1, ghTreeToPtsList.Count); // nn of -1 means take all pts
-                if (_nn <= 0) _nn = ghTreeToPtsList.Count;
+                // When both inputs hold the same tuples, one is added to the count because the
+                // query point itself can appear among its own results. Example: NN=3 with 10 'To'
+                // points asks for 4. A negative NN means all points.
+                var _nn = Math.Min(nnList[ii].Value + (samePts ? 1 : 0), ghTreeToPtsList.Count); // nn of -1 means take all pts
+                if (nnList[ii].Value < 0) _nn = ghTreeToPtsList.Count;
 
                 var searchXfeb = new feb.VectReal();
                 foreach (var val in ghTreeFromPtsList[ii]) searchXfeb.Add(val);
@@ -173,9 +179,9 @@ namespace Quadaria.GHopper.Utilities.Deprecated
                 for (var tt = 0; tt < nnIndexes.Count; tt += 1)
                 {
                     var jj = nnIndexes[tt];
-                    // Pairs whose 'From' index equals the 'To' index are dropped, because the two
-                    // lists share the index space when the same tuples feed both inputs.
-                    if (ii == jj)
+                    // Pairs whose 'From' index equals the 'To' index are dropped when the same
+                    // tuples feed both inputs, because the two lists then share the index space.
+                    if (samePts && ii == jj)
                         continue;
                     currentIntArrays[new[] {ii, jj}] = true;
                 }
