@@ -139,12 +139,15 @@ namespace Quadaria.GHopper.Utilities.Deprecated
                 }
 
                 var currentPath = pathOut.AppendElement(ii);
+                int emitted = 0;
                 // Emitted neighbours must appear in both the NN result and the distance set, in NN
                 // result order.
                 foreach (var ind in nnIndexes) // go through neighbors and check for internal id index
                 {
                     if (indexMap.ContainsKey(ind))
                     {
+                        if (nnList[ii].Value > 0 && emitted >= nnList[ii].Value) break;
+                        emitted++;
                         Line l = new Line(tmpPt, referencePts[ind].Value);
                         lineOut.Add(new GH_Line(l), currentPath);
                         // The index is shifted by the 'From' count so it addresses the joined
