@@ -228,12 +228,12 @@ namespace Quadaria.GHopper.Utilities.Deprecated
                         // the same polygon in the other direction (assumed to be directed counter-clockwise)
                         if (!duplicate)
                         {
-                            // The reversed copy no longer starts with its lowest index, so it only
-                            // matches stored cells whose order happens to line up. This pass stops
-                            // one branch short of the last stored cell.
+                            // The reversed copy is rotated back so it starts with its lowest index,
+                            // and is compared against every stored cell.
                             var reverselist = new List<int>(shifted);
                             reverselist.Reverse();
-                            for (int pos = 0; pos < pathcounter - 1; pos++)
+                            reverselist = new List<int>(CircularShift(reverselist, reverselist.Count - 1));
+                            for (int pos = 0; pos < pathcounter; pos++)
                             {
                                 if ((reverselist.Count == cells.Branch(pos).Count))
                                 {
