@@ -51,7 +51,7 @@ namespace Quadaria.GHopper.Utilities
       {
         // Convert in a polyline that is within the deviation limit of the
         // input curve.
-        PolylineCurve curve1 = curve.ToPolyline(0, 0, maxAngleRadians, 0.1, 0, tolerance, 0, minEdgeLength, true);
+        PolylineCurve curve1 = curve.ToPolyline(0, 0, maxAngleRadians, 0.1, 0, tolerance, minEdgeLength, 0, true);
         // Starting at 1 pairs each point with its predecessor, so n points give n-1 segments.
         for (int i = 1; i < curve1.PointCount; i++)
         {
