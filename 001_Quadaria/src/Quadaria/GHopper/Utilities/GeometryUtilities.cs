@@ -32,9 +32,9 @@ namespace Quadaria.GHopper.Utilities
         Cylinder cylinder;
         if (!surface.TryGetCylinder(out cylinder)) { continue; }
 
-        var c0 = cylinder.CircleAt(0.0);
-        // End circles sit at height 0 and TotalHeight along the cylinder axis.
-        var c1 = cylinder.CircleAt(cylinder.TotalHeight);
+        var c0 = cylinder.CircleAt(cylinder.Height1);
+        // End circles sit at Height1 and Height2 along the cylinder axis.
+        var c1 = cylinder.CircleAt(cylinder.Height2);
         geoms.AddRange(new[] {c0, c1}.Select(c => new GH_Circle(c)).Cast<IGH_GeometricGoo>());
 
         // Four straight lines link the end circles at quarter turns, i.e. parameters 0, π/2, π and
