@@ -50,7 +50,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
       {
         // Drop a last division lying within half the density of T1, so it neither duplicates nor
         // nearly duplicates the appended end.
-        if (Math.Abs(destParams[destCount - 1] - curve.Domain.T1) < epsilon)
+        if (curve.GetLength(new Interval(destParams[destCount - 1], curve.Domain.T1)) < epsilon)
           destParams.RemoveAt(destCount - 1);
       }
 
