@@ -166,12 +166,12 @@ namespace Quadaria.GHopper.Utilities.Mesher
         }
 
         /// <summary>
-        /// Vertices.Count counts doubles, not vertices, so the upper bound here is twice the vertex
-        /// count in 2D.
+        /// Vertices.Count counts doubles, not vertices, so the vertex count is taken from the
+        /// virtual VerticesAsPoints, which reads two or three doubles per vertex as fits the type.
         /// </summary>
         public bool IsValid()
         {
-            int numVertices = Vertices.Count;
+            int numVertices = VerticesAsPoints().Count;
 
             foreach (var edge in Edges)
             {
@@ -193,7 +193,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
 
             foreach (var edge in RequiredEdges)
             {
-                if (edge > numVertices || edge < 1)
+                if (edge > NumEdges || edge < 1)
                     return false;
             }
 
