@@ -156,9 +156,9 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 ));
             }
 
-            // The required lists are copied as MMG returns them, without a -1 shift.
-            newVefMesh.RequiredVertices = verticesRequired.ToList();
-            newVefMesh.RequiredEdges = edgesRequired.ToList();
+            // The required lists are converted from MMG's one-based indices back to zero-based.
+            newVefMesh.RequiredVertices = verticesRequired.Select(req => req - 1).ToList();
+            newVefMesh.RequiredEdges = edgesRequired.Select(req => req - 1).ToList();
 
             info += $"\nInitial Mesh generation complete:\n";
             // numVertices and numEdges are the input counts, so this line reports input versus
@@ -226,10 +226,10 @@ namespace Quadaria.GHopper.Utilities.Mesher
             newVefMesh.Faces = Enumerable.Range(0, facesFlat.Count / 3).Select(
                 (_, f) => new MeshFace(facesFlat[f * 3] - 1, facesFlat[f * 3 + 1] - 1, facesFlat[f * 3 + 2] - 1))
                 .ToList();
-            // Output required lists are stored without an index shift, the same as in
+            // Output required lists are shifted back to zero-based, the same as in
             // MakeInitialMesh.
-            newVefMesh.RequiredVertices = requiredVertices.ToList();
-            newVefMesh.RequiredEdges = requiredEdges.ToList();
+            newVefMesh.RequiredVertices = requiredVertices.Select(req => req - 1).ToList();
+            newVefMesh.RequiredEdges = requiredEdges.Select(req => req - 1).ToList();
 
             info += $"\nConstrained Surface Remesh with {numVertices} vertices, {numEdges} edges, {numFaces} faces\n";
             info += $"- Vertices {numVertices} into {newVefMesh.NumVertices}\n";
