@@ -553,17 +553,21 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 uvBoundaryPointsParams = uvBoundaryPointsParamsRemain;
 
                 // Any mode other than 0 runs this step. For each index the kd-tree returns, the
-                // point is projected onto the face again and appended to both lists. pointsOnBrep
-                // and allPointsOnBrepParams grow together and stay aligned.
+                // point is projected onto the face again and collected into new lists, which then
+                // replace pointsOnBrep and allPointsOnBrepParams. Both stay aligned.
                 if (mMode != 0)
                 {
                     List<int> removePointsMinFit = uniqueVertexIndexes(pointsOnBrep, cullDist);
+                    List<Point3d> culledPoints = new List<Point3d>();
+                    List<Vector3d> culledParams = new List<Vector3d>();
                     foreach (var item in removePointsMinFit)
                     {
                         brInput[j].Faces[0].ClosestPoint(pointsOnBrep[item], out double uVal, out double vVal);
-                        pointsOnBrep.Add(brInput[j].Faces[0].PointAt(uVal, vVal));
-                        allPointsOnBrepParams.Add(new Vector3d(uVal, vVal, 0));
+                        culledPoints.Add(brInput[j].Faces[0].PointAt(uVal, vVal));
+                        culledParams.Add(new Vector3d(uVal, vVal, 0));
                     }
+                    pointsOnBrep = culledPoints;
+                    allPointsOnBrepParams = culledParams;
                 }
 
                 // Points and parameters are added in the same order (grid, then boundary samples),
@@ -593,7 +597,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                         {
                             curve.Domain = new Interval(0, 1);
                             curve.ClosestPoint(customPoints[j][k], out double tVal);
-                            Point3d checkPointOnCurve = curve.PointAtNormalizedLength(tVal);
+                            Point3d checkPointOnCurve = curve.PointAt(tVal);
                             if (checkPointOnCurve.DistanceTo(customPoints[j][k]) < 0.001)
                             {
                                 pointExist = true;
