@@ -288,7 +288,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 points.Select(
                     point => brepsInteriorCurves[i].Select(
                         edge => edge.ClosestPoint(point, out double edgeT) &&
-                                edge.PointAtNormalizedLength(edgeT).DistanceTo(point) < 0.001
+                                edge.PointAt(edgeT).DistanceTo(point) < 0.001
                     ).ToList().IndexOf(true) != -1
                     ).ToList()
                 ).ToList();
