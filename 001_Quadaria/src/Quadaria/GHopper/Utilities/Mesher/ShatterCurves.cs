@@ -487,7 +487,8 @@ namespace Quadaria.GHopper.Utilities.Mesher
 
             // The split pieces are intersected again, because overlap parameters must refer to the
             // pieces, not the original curves.
-            var collinears = IntersectAllCurves(curves, curvesBreps, epsilon);
+            var pieceBreps = splitCurvesMap.Select(n => n < curvesBreps.Count ? curvesBreps[n] : new List<int>()).ToList();
+            var collinears = IntersectAllCurves(curves, pieceBreps, epsilon);
             // Overlaps whose interval is shorter than epsilon on either curve are dropped as
             // near-touches.
             var kept = collinears.Where(el => el.intersection.IsOverlap).Where(el => !NumberUtils.EpsilonEquals(el.intersection.OverlapA.T0, el.intersection.OverlapA.T1, epsilon) &&
@@ -507,7 +508,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
             var shatteredCurves = trees.Select(tree =>
             {
                 // The trees are disjoint, so their results can be concatenated.
-                var stupidShit = ShatterOverlappingCollinearCurves(curves, tree, kept, out var info, 0.001);
+                var stupidShit = ShatterOverlappingCollinearCurves(curves, tree, kept, out var info, epsilon);
                 tempMergeInfo += info;
                 return stupidShit;
             }).Aggregate((prev, curr) => (prev.Item1.Concat(curr.Item1).ToList(), prev.Item2.Concat(curr.Item2).ToList()));
@@ -599,7 +600,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
             {
                 var curveInters = intersections.Where(el => el.indexA == c || el.indexB == c).ToList();
                 return curveInters.Select(el => el.indexA == c ? el.intersection.ParameterA : el.intersection.ParameterB).ToList();
-            }).Select((curveParams, c) => curves[c].IsClosed ? curveParams.Concat(new[] { 0.0 }).ToList() : curveParams).ToList();
+            }).Select((curveParams, c) => curves[c].IsClosed ? curveParams.Concat(new[] { curves[c].Domain.T0 }).ToList() : curveParams).ToList();
             
             foreach (var splitParams in curvesSplitParams)
             {
