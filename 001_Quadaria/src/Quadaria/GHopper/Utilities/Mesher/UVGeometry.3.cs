@@ -234,7 +234,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 = brepsMeshPoints.Select((points, i) => points
                 .Select(point => brepsInteriorCurves[i]
                 .Select(curve => curve.ClosestPoint(point, out t) ? 
-                        curve.PointAtNormalizedLength(t).DistanceTo(point) < 0.001
+                        curve.PointAt(t).DistanceTo(point) < 0.001
                       : false)
                 .Any(b => b == true))
                 .ToList()).ToList();
