@@ -38,8 +38,8 @@ namespace Quadaria.GHopper.Utilities.Mesher
                                         .Select(d => trim.PointAt(d)).ToList()).ToList();
 
             // This result is discarded, and it indexes toTrimsPoints by fromBrep's trim index, so
-            // it throws when toBrep has fewer trims.
-            fromTrimsPoints.Select(
+            // only the trim indices present in both breps are read.
+            fromTrimsPoints.Take(toTrimsPoints.Count).Select(
                 (points, t) => points.Select((point, p) => point.DistanceToSquared(toTrimsPoints[t][p])).Aggregate(0.0, (x, y) => x + y)).ToList();
             // Row t holds, for fromBrep trim t, the summed squared distances to every toBrep trim
             // at the 25%, 50% and 75% sample points.
