@@ -67,11 +67,12 @@ namespace Quadaria.GHopper.Utilities.Mesher
 
             for (var i = 0; i < brepEdgesCurves.Count; i++)
             {
-                // An edge shared by more than one trim is treated as a seam edge. Its first brep
-                // must be one of the seam breps collected above, or the dictionary lookup throws.
-                if (brepEdgesTrimIndices[i].Count > 1)
+                // An edge shared by more than one trim is treated as a seam edge. Edges whose first
+                // brep is not one of the seam breps collected above are skipped.
+                if (brepEdgesTrimIndices[i].Count > 1 &&
+                    syntheticBrepsSeamEdgeTrimsMap.TryGetValue(brepEdgesBreps[i][0], out var seamEdgeTrims))
                 {
-                    syntheticBrepsSeamEdgeTrimsMap[brepEdgesBreps[i][0]]
+                    seamEdgeTrims
                         .Add((i, brepEdgesCurves[i], brepEdgesTrimIndices[i]));
                 }
             }
