@@ -203,7 +203,7 @@ namespace Quadaria.GHopper.Utilities.SurfaceToTruss
         info += string.Format("iteration {0}\n", iter);
 
         var acc = Forces();
-        double maxForce = Math.Abs(acc.Max());
+        double maxForce = acc.Max(a => Math.Abs(a));
         if (maxForce > maxAcc)
           acc = acc.Select(i => i / maxForce * maxAcc).ToList();
 
