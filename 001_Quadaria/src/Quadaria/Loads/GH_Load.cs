@@ -22,7 +22,7 @@ namespace Quadaria.Loads
         #region properties
         public override BoundingBox Boundingbox {
             get {
-                if (!m_value.IsValid) return BoundingBox.Empty;
+                if (!IsValid) return BoundingBox.Empty;
                 return m_value.BoundingBox;
             }
         }
@@ -30,10 +30,10 @@ namespace Quadaria.Loads
             get { return this.Boundingbox; }
         }
         public override bool IsGeometryLoaded {
-            get { return m_value.IsValid; }
+            get { return m_value != null && m_value.IsValid; }
         }
         public override bool IsValid {
-            get { return m_value.IsValid; }
+            get { return m_value != null && m_value.IsValid; }
         }
         public override Guid ReferenceID {
             get { return m_ref_id; }
@@ -206,6 +206,7 @@ namespace Quadaria.Loads
         }
 
         public override string ToString () {
+            if (m_value == null) return TypeName;
             return m_value.toString();
 
         }
