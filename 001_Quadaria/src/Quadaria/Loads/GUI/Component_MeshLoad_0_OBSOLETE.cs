@@ -313,6 +313,7 @@ namespace Quadaria.Loads.GUI
       base.OnComponentLoaded();
 
       loadOrientation_ = load_orient_group_.GetPattern();
+      loadGeneration_ = load_generate_group_.GetPattern();
     }
 
     // end extensions
