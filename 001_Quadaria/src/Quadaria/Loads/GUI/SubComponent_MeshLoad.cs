@@ -136,6 +136,7 @@ namespace Quadaria.Loads.GUI
       // Assumes Setup has already created load_orient_group_; otherwise this throws a null
       // reference.
       loadOrientation_ = load_orient_group_.GetPattern();
+      loadGeneration_ = load_generate_group_.GetPattern();
     }
 
     /// <summary>
