@@ -86,7 +86,7 @@ public class MeshUnitLoad {
     return (
     (mul._mesh == this._mesh) &&
     (mul._ld_type == this._ld_type) &&
-    (params_are_parallel != 0)
+    (params_are_parallel == 1)
     );
   } //Equals
 
