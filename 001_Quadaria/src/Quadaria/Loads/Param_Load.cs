@@ -57,7 +57,8 @@ namespace Quadaria.Loads
         public void BakeGeometry (Rhino.RhinoDoc doc,
                                   ObjectAttributes att,
                                   List<Guid> obj_ids) {
-            att = doc.CreateDefaultAttributes();
+            if (att == null)
+                att = doc.CreateDefaultAttributes();
             System.Collections.IEnumerator _enumerator = m_data.GetEnumerator();
             while (_enumerator.MoveNext())
             {
