@@ -121,6 +121,11 @@ namespace Quadaria.Materials.GUI
             UnitConversion kN_m3 = conv.kN_m3();
             UnitConversion dT = conv._dT();
 
+            UnitsConversionFactory crossconv = UnitsConversionFactories.CrossConv();
+            UnitConversion cr_kN_cm2 = crossconv.kN_cm2();
+            UnitConversion cr_kN_m3 = crossconv.kN_m3();
+            UnitConversion cr_dT = crossconv._dT();
+
             // elements :::::
 
             // read element identifiers
@@ -144,28 +149,28 @@ namespace Quadaria.Materials.GUI
             DA.GetData(6, ref name);
 
             // read the moduli of elasticity and shear
-            double E = kN_cm2.toUnit(21000);
+            double E = kN_cm2.toUnit(cr_kN_cm2.toBase(21000));
             DA.GetData(1, ref E);
             // All inputs are converted to base units before the material is built and before the G
             // range check.
             E = kN_cm2.toBase(E);
 
-            double G = kN_cm2.toUnit(8076);
+            double G = kN_cm2.toUnit(cr_kN_cm2.toBase(8076));
             DA.GetData(2, ref G);
             G = kN_cm2.toBase(G);
 
             // read the specific weight
-            double wheight = kN_m3.toUnit(78.5);
+            double wheight = kN_m3.toUnit(cr_kN_m3.toBase(78.5));
             DA.GetData(3, ref wheight);
             wheight = kN_m3.toBase(wheight);
 
             // read the coefficient of temperal expansion
-            double alphaT = dT.toUnit(0.00001);
+            double alphaT = dT.toUnit(cr_dT.toBase(0.00001));
             DA.GetData(4, ref alphaT);
             alphaT = dT.toBase(alphaT);
 
             // read the material's yield stress
-            double fy = kN_cm2.toUnit(23.5);
+            double fy = kN_cm2.toUnit(cr_kN_cm2.toBase(23.5));
             DA.GetData(5, ref fy);
             fy = kN_cm2.toBase(fy);
 
