@@ -118,8 +118,9 @@ namespace Quadaria.Materials.GUI
         {
           // Path {0}, index 0, is the single item that the item-access input reads.
           Grasshopper.Kernel.Data.GH_Path p = new Grasshopper.Kernel.Data.GH_Path(0);
-          Params.Input[0].ClearData();
-          Params.Input[0].AddVolatileData(p, 0, new Grasshopper.Kernel.Types.GH_String(saveFileDialog1.FileName));
+          var pathParam = (Grasshopper.Kernel.Parameters.Param_String)Params.Input[0];
+          pathParam.PersistentData.Clear();
+          pathParam.PersistentData.Append(new Grasshopper.Kernel.Types.GH_String(saveFileDialog1.FileName), p);
           this.ExpirePreview(true);
           // Re-solves right away so the chosen file is read without further user action.
           this.ExpireSolution(true);
