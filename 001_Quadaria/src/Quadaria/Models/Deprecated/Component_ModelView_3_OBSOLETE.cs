@@ -946,10 +946,11 @@ namespace Quadaria.Models.Deprecated
         /// </summary>
         protected void setModelProps()
         {
-            // The models field is not assigned in the code shown. If it is still null when a
-            // widget changes, the foreach throws.
-            foreach (Model model in this.models)
-                this.setModelProps(model);
+            // The models field is not assigned in the code shown. While it is null, only a new
+            // solve is requested.
+            if (this.models != null)
+                foreach (Model model in this.models)
+                    this.setModelProps(model);
             this.ExpireSolution(true);
         }
 
@@ -1092,8 +1093,8 @@ namespace Quadaria.Models.Deprecated
                         deformedModel.febmodel.swigCMemOwn = true;
                         model.updateDeformation(deformedModel);
                     }
-                    // ghmodelist2 is filled but never written to an output. Output 0 receives
-                    // ghmodelist1, the undeformed clone.
+                    // ghmodelist2 is written to output 0. ghmodelist1 holds the undeformed
+                    // clones.
                     ghmodelist2.Add(new GH_Model(deformedModel));
 
                     // generate Geometry
@@ -1118,7 +1119,7 @@ namespace Quadaria.Models.Deprecated
                     }
                 }
                 // Only outputs 0 to 2 are set. The legend colour and tag outputs stay empty.
-                DA.SetDataList(0, ghmodelist1);
+                DA.SetDataList(0, ghmodelist2);
                 DA.SetDataList(1, ghmesh);
                 DA.SetDataList(2, ghsegment);
             }
