@@ -439,6 +439,7 @@ namespace Quadaria.Models
                             maxAbsVal = elem.maxCroSecForceOutput(model, maxAbsVal, st);
                         }
 
+                    if (maxAbsVal == 0) break;
                     double renderScale = model.characteristicLength() / maxAbsVal;
                     // el_states was filled with the same visible-and-active filter, so i pairs
                     // each element with its state. Both loops must keep the same filter.
