@@ -84,7 +84,7 @@ namespace Quadaria.Models
     {
       Type type = typeof (Model);
       Type targetType = typeof (T);
-      T result = (T)(object)Value;
+      T result = targetType.IsAssignableFrom (type) ? (T)(object)Value : default (T);
       target = result;
       if (targetType.IsAssignableFrom (type))
       {
@@ -184,6 +184,7 @@ namespace Quadaria.Models
       }
       catch(Exception)
       {
+        return false;
       }
       String base64 = Convert.ToBase64String(stream.ToArray());
       writer.SetString("Model_bin", base64);
@@ -192,7 +193,7 @@ namespace Quadaria.Models
 
     public override string ToString ()
     {
-      return m_value.toString ();
+      return m_value == null ? "Null " + TypeName : m_value.toString ();
     }
 
     public override IGH_GeometricGoo Transform (Transform xform)
@@ -215,7 +216,7 @@ namespace Quadaria.Models
     {
       get
       {
-       if(m_value.IsValid)
+       if(m_value != null && m_value.IsValid)
         {
           return m_value.BoundingBox;
         }
@@ -243,7 +244,7 @@ namespace Quadaria.Models
     {
       get
       {
-        return m_value.IsValid;
+        return m_value != null && m_value.IsValid;
       }
     }
 
@@ -251,7 +252,7 @@ namespace Quadaria.Models
     {
       get
       {
-        return m_value.IsValid;
+        return m_value != null && m_value.IsValid;
       }
     }
 
