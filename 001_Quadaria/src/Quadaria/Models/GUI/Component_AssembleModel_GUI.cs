@@ -52,13 +52,13 @@ namespace Quadaria.Models.GUI
         "Input element joints", GH_ParamAccess.list );
       pManager.AddParameter( new Param_ElemSet(), "Beam set", "Set",
         "Input sets of beams", GH_ParamAccess.list );
-      // The default of 0.005 m is converted to the user's length unit only in the description
-      // text; the value itself is converted back to metres in SolveInstance.
+      // The default of 0.005 m is converted to the user's length unit; the value itself is
+      // converted back to base units in SolveInstance.
       pManager.AddNumberParameter( "Limit distance " + lengthConv.unitB, "LDist", "Limit Distance " + lengthConv.unitB + " for coincident points " +
         "(for point-loads, supports given with coordinates).If negative " +
         "nodes of " +
         "elements are tested for proximity (<ABS(LDist)) to predefined " +
-        "Point-list only. This allows to add zero-length elements.", GH_ParamAccess.item, default_limit_dist );
+        "Point-list only. This allows to add zero-length elements.", GH_ParamAccess.item, lengthConv.toUnit( UnitsConversionFactories.CrossConv().m().toBase( default_limit_dist ) ) );
 
       // All inputs are optional.
       Params.Input[0].Optional = true;
@@ -112,7 +112,7 @@ namespace Quadaria.Models.GUI
       DA.GetDataList( 6, ghjoints );
       DA.GetDataList( 7, ghbsets );
 
-      double limit_dist = default_limit_dist;
+      double limit_dist = lengthConv.toUnit( UnitsConversionFactories.CrossConv().m().toBase( default_limit_dist ) );
       DA.GetData( 8, ref limit_dist );
       // The limit distance is given in display units and the model works in base units, so it is
       // converted before use.
