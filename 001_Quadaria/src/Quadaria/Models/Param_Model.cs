@@ -47,7 +47,7 @@ namespace Quadaria.Models
     }
     public void BakeGeometry (RhinoDoc doc, ObjectAttributes att, List<Guid> obj_ids)
     {
-      att = doc.CreateDefaultAttributes();
+      if (att == null) att = doc.CreateDefaultAttributes();
 
       foreach (IGH_BakeAwareData current in this.m_data)
       {
