@@ -94,9 +94,11 @@ namespace Quadaria.Results
 				return;
 			}
 				
-			// Points whose node triple is degenerate are skipped. The output lists can then be
-			// shorter than points and no longer match them by index.
+			// Points whose node triple is degenerate get zero vectors, so the output lists
+			// match points by index.
 			for (int j = 0; j < points.Count; j++) {
+				vt1_dirs.Add(Vector3d.Zero);
+				vt2_dirs.Add(Vector3d.Zero);
 				Point3d end = points[j];
 				List<Int32> closest3_node = 
 				    find_neighbors(end, points_tree, pos);
@@ -209,8 +211,8 @@ namespace Quadaria.Results
 								if (vt2 * center < 0)
 									vt2 = - vt2;
 
-								vt1_dirs.Add(vt1);
-								vt2_dirs.Add(vt2);
+								vt1_dirs[j] = vt1;
+								vt2_dirs[j] = vt2;
 							}
 						}
 					}
