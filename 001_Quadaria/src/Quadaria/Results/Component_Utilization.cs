@@ -51,6 +51,9 @@ namespace Quadaria.Results
         throw new Exception("There are no calculated results available for the model. " +
                             "Did you forget to calculate the model?");
 
+      if (ret_lc_ind >= model.numLC)
+        throw new Exception("Load case index " + ret_lc_ind + " does not exist in the model.");
+
       // construct the visitor stuff
       //
       feb.Deform fd = new feb.Deform(model.febmodel);
