@@ -86,7 +86,7 @@ namespace Quadaria.Results.Deprecated
                         for (int j = 0; j < model.febmodel.numberOfNodes(); ++j)
                         {
                             feb.Node node = model.febmodel.node((uint)j);
-                            feb.VectReal dofs_jk = node.SWIG_dofs();
+                            feb.VectReal dofs_jk = node.SWIG_dofs(k);
                             foreach (double dof in dofs_jk)
                             {
                                 double val = (double)dof;
