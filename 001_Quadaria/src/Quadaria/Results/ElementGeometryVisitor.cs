@@ -73,9 +73,9 @@ namespace Quadaria.Results
 
         public override void VisitShell(ModelShell shell)
         {
-            // The shell's own mesh is passed on without copying and without checking visibility or
-            // activity.
-            _meshes.Add(shell.mesh);
+            // Hidden or inactive shells produce no mesh; a copy of the shell's mesh is passed on.
+            if (!shell.is_visible || !shell.is_active) return;
+            _meshes.Add(shell.mesh.DuplicateMesh());
         }
 
         #endregion
