@@ -78,7 +78,7 @@ namespace Quadaria.Results.GUI
             {
                 // Fills one list per load case, each with one vector per node; rots is read with
                 // the same indices as disps below, so both must have the same shape.
-                Component_NodalDisp.solve(m.Value, out disps, out rots);
+                Component_NodalDisp.solve(m2, out disps, out rots);
             }
             catch (Exception ex)
             {
