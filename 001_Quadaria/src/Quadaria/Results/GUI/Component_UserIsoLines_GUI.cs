@@ -165,8 +165,8 @@ namespace Quadaria.Results.GUI
       var gh_lines_out = new Grasshopper.DataTree<GH_Curve>();
       var gh_lines_vals_out = new Grasshopper.DataTree<double>();
 
-      // Curves are grouped per source (path i), while values get one branch per line half (path
-      // i/j), so each value branch lines up with its half.
+      // Curves and values both get one branch per line half (path i/j), so each value branch
+      // lines up with its half.
       Grasshopper.Kernel.Data.GH_Path path = DA.ParameterTargetPath(0);
 
       for (int i = 0; i < lines.Count; i++)
@@ -177,7 +177,7 @@ namespace Quadaria.Results.GUI
           Grasshopper.Kernel.Data.GH_Path path_j = path_i.AppendElement(j);
           for (int k = 0; k < lines[i][j].Count; k++)
           {
-            gh_lines_out.Add(new GH_Curve(lines[i][j][k]), path_i);
+            gh_lines_out.Add(new GH_Curve(lines[i][j][k]), path_j);
           }
           gh_lines_vals_out.Add(lines_vals[i][j], path_j);
         }
