@@ -198,9 +198,9 @@ namespace Quadaria.Results
               m.VertexColors.Add(color_numbering.interval(_res_values[l++]));
             }
             catch { // to be safe for unattended errors in hte current shell code
-              // If a lookup fails, the vertex takes the colour of the value before it; if the very
-              // first lookup fails, this throws as well.
-              m.VertexColors.Add(color_numbering.interval(_res_values[l-1])); 
+              // If a lookup fails, the vertex takes the colour of the vertex before it; the first
+              // vertex of a mesh gets an empty colour.
+              m.VertexColors.Add(i > 0 ? m.VertexColors[i - 1] : Color.Empty); 
             }
           }
                     
