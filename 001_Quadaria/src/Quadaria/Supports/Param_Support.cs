@@ -35,7 +35,7 @@ namespace Quadaria.Supports
 
         protected override GH_Support PreferredCast(object data)
         {
-            if (data is Node)
+            if (data is Support)
                 return new GH_Support((Support)data);
             else
                 return null;
