@@ -609,15 +609,15 @@ namespace Quadaria.UIParametric.Deprecated
 
     private void ExpandValueLists(object sender, EventArgs e)
     {
-      // Indices 21 and 31 differ from 20 and 30 used when updating the lists in
+      // Indices 20 and 30 match those used when updating the lists in
       // BeforeSolveInstance.
       ValueListUtils.ExpandValueList(
         this,
-        21, //UpdateResultThresholdAsValue
+        20, //UpdateResultThresholdAsValue
         GH_ValueListMode.DropDown);
       ValueListUtils.ExpandValueList(
         this,
-        31, //UpdateCroSecColorValueList
+        30, //UpdateCroSecColorValueList
         GH_ValueListMode.DropDown);
 
       // Re-solves so the expanded lists take effect.
