@@ -81,14 +81,14 @@ namespace Quadaria.UIParametric
 					{
 						// The rotation disc is built in global XY and then mapped to the local
 						// system, so its axis is chosen in global terms before being oriented.
-						var cylinder = Cylinder_RxRyRz(p0, globalCoSys, Vector3d.YAxis, JointScale, condition[5]);
+						var cylinder = Cylinder_RxRyRz(p0, globalCoSys, Vector3d.YAxis, JointScale, false);
 						cylinder.Transform(Transform.PlaneToPlane(globalCoSys, localCoSys));
 						brepElements.Add(cylinder);
 
 					}
 					if (condition[4])
 					{
-						var cylinder = Cylinder_RxRyRz(p0, globalCoSys, Vector3d.XAxis, JointScale, condition[5]);
+						var cylinder = Cylinder_RxRyRz(p0, globalCoSys, Vector3d.XAxis, JointScale, false);
 						cylinder.Transform(Transform.PlaneToPlane(globalCoSys, localCoSys));
 						brepElements.Add(cylinder);
 					}
@@ -164,6 +164,10 @@ namespace Quadaria.UIParametric
 			{
 				// Interpolate Qs
 				var qStartOnPoint = qStart + (qEnd - qStart) * (point.DistanceTo(pointStart) / startToEndDistance);
+				if (qStartOnPoint.IsZero)
+				{
+					continue;
+				}
 
 				lineLoadElements.AddRange(BuildArrowSymbol(point, qStartOnPoint, LoadScale));
 			}
@@ -198,15 +202,15 @@ namespace Quadaria.UIParametric
 			// A three-quarter circle leaves a visible gap that shows the sense of rotation.
 			var arcAng = 3.0 / 2.0 * Math.PI;
 			var arc = new Arc(planeXY, momentRadius, arcAng);
-			// The tangent is taken before any reversal, so the arrow head is always placed and
-			// aimed from the arc's original start.
-			var arcTan = arc.TangentAt(0);
 			// The sum of the negated components chooses the winding. A moment of (0,0,2) negates
 			// to (0,0,-2), sums to -2, and reverses the arc.
 			if ((m.X + m.Y + m.Z) < 0)
 			{
 				arc.Reverse();
 			}
+			// The tangent is taken after any reversal, so the arrow head is placed and aimed
+			// from the arc's current start.
+			var arcTan = arc.TangentAt(0);
 			var arrowHeadBase = new Plane(arc.PointAt(0), arcTan);
 			// Moves the cone base back along the tangent by the head length, so the tip lands on
 			// the arc's start point.
