@@ -141,13 +141,13 @@ namespace Quadaria.UIParametric
       Arc arc = new Arc(defCoSys, spiralHeight, turns);
       double arcToArrow = m.X + m.Y + m.Z;
 
-      // The tangent is taken before any reversal, so the head is always placed at the arc's
-      // original start point.
-      Vector3d v0 = arc.TangentAt(0);
       if (arcToArrow < 0)
       { // arc endpoint is ArrowHead
         arc.Reverse();
       }
+      // The tangent is taken after any reversal, so the head is placed and aimed from the arc's
+      // current start point.
+      Vector3d v0 = arc.TangentAt(0);
 
       Plane headPlane = new Plane(arc.PointAt(0), v0 * -1.0);
       headPlane.Transform(Transform.Translation(v0 * -headHeight));
@@ -237,21 +237,21 @@ namespace Quadaria.UIParametric
         var vector = Vector3d.XAxis * ForceLength * scale;
         var supportVector = Vector3d.XAxis * (vector.Length * ArrowSuppLength);
         var pointStart = origin + supportVector;
-        temp.AddRange(BuildArrowSymbol(pointStart, vector, scale));
+        temp.AddRange(BuildArrowSymbol(pointStart, vector, 1.0));
       }
       if (y)
       {
         var vector = Vector3d.YAxis * ForceLength * scale;
         var supportVector = Vector3d.YAxis * (vector.Length * ArrowSuppLength);
         var pointStart = origin + supportVector;
-        temp.AddRange(BuildArrowSymbol(pointStart, vector, scale));
+        temp.AddRange(BuildArrowSymbol(pointStart, vector, 1.0));
       }
       if (z)
       {
         var vector = Vector3d.ZAxis * ForceLength * scale;
         var supportVector = Vector3d.ZAxis * (vector.Length * ArrowSuppLength);
         var pointStart = origin + supportVector;
-        temp.AddRange(BuildArrowSymbol(pointStart, vector, scale));
+        temp.AddRange(BuildArrowSymbol(pointStart, vector, 1.0));
       }
       if (sx)
       {
