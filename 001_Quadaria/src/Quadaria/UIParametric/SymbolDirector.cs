@@ -144,7 +144,7 @@ namespace Quadaria.UIParametric
         {
           return result;
         }
-        foreach (ModelBeam mb in model.elems)
+        foreach (ModelBeam mb in model.elems.OfType<ModelBeam>())
         {
           if (mb.joint == null || !mb.is_visible || !mb.IsActive)
           {
@@ -256,17 +256,16 @@ namespace Quadaria.UIParametric
           arrow.Z = vec.z();
         }
         res.Add(symbolBuilder.BuildArrowSymbol(pointStart, arrow, symbolBuilder.LoadScale));
+      }
 
-        // The moment is drawn only when the force is non-zero, because this check is nested inside
-        // the force branch.
-        if (load.moment.Length > 0)
-        {
-          Vector3d momentArrow = (load.moment * factor).Convert();
-          // minor offset to avoid clipping of the spiral arc
-          Point3d offSetPointStart = pointStart - ((load.force).Convert() * 0.3);
-          var path = new GH_Path(new int[] { PathPloadMoment });
-          res.Add(symbolBuilder.BuildMomentSymbol(offSetPointStart, momentArrow, symbolBuilder.LoadScale));
-        }
+      // The moment is drawn independently of the force.
+      if (load.moment.Length > 0)
+      {
+        Vector3d momentArrow = (load.moment * factor).Convert();
+        // minor offset to avoid clipping of the spiral arc
+        Point3d offSetPointStart = pointStart - ((load.force).Convert() * 0.3);
+        var path = new GH_Path(new int[] { PathPloadMoment });
+        res.Add(symbolBuilder.BuildMomentSymbol(offSetPointStart, momentArrow, symbolBuilder.LoadScale));
       }
     }
 
@@ -304,6 +303,10 @@ namespace Quadaria.UIParametric
       for (int ind_supp = 0; ind_supp < model.supports.Count; ind_supp++)
       {
         support = model.supports[ind_supp];
+        if (support == null)
+        {
+          continue;
+        }
         // rLocCase is overwritten by each of the following calls, and only the output parameter is
         // passed along.
         IStateSupport0D state = model.dp.StateSelectorSet.StateSupport0DSelector.GetState(support, model, ref lc, out rLocCase);
@@ -311,20 +314,19 @@ namespace Quadaria.UIParametric
         localForce = state.GetLocalForce(out rLocCase);
         localMoment = state.GetLocalMoment(out rLocCase);
 
-        localForce *= symbolBuilder.ReactionScale;
         if (localForce.X != 0)
         {
-          var arrowVector = new Vector3d(localForce.X * symbolBuilder.ReactionScale, 0.0, 0.0);
+          var arrowVector = new Vector3d(localForce.X, 0.0, 0.0);
           result.Add(symbolBuilder.BuildArrowSymbol(point, arrowVector, symbolBuilder.ReactionScale));
         }
         if (localForce.Y != 0)
         {
-          var arrowVector = new Vector3d(0.0, localForce.Y * symbolBuilder.ReactionScale, 0.0);
+          var arrowVector = new Vector3d(0.0, localForce.Y, 0.0);
           result.Add(symbolBuilder.BuildArrowSymbol(point, arrowVector, symbolBuilder.ReactionScale));
         }
         if (localForce.Z != 0)
         {
-          var arrowVector = new Vector3d(0.0, 0.0, localForce.Z * symbolBuilder.ReactionScale);
+          var arrowVector = new Vector3d(0.0, 0.0, localForce.Z);
           result.Add(symbolBuilder.BuildArrowSymbol(point, arrowVector, symbolBuilder.ReactionScale));
         }
 
