@@ -46,7 +46,7 @@ namespace Quadaria.UIParametric
         Brep[] booleanUnion = Brep.CreateBooleanUnion(breps: geometry, Tolerance);
         // A union that gives more than one piece, or none, returns an empty Brep rather than
         // failing.
-        if (booleanUnion.Length == 1) result = booleanUnion[0];
+        if (booleanUnion != null && booleanUnion.Length == 1) result = booleanUnion[0];
       }
       else
       {
@@ -64,7 +64,7 @@ namespace Quadaria.UIParametric
       List<IGH_GeometricGoo> result = new();
 
       // ReSharper disable once ForeachCanBeConvertedToQueryUsingAnotherGetEnumerator
-      foreach (Brep brep in booleanUnion)
+      foreach (Brep brep in booleanUnion ?? geometry.ToArray())
       {
         if (brep != null)
         {
