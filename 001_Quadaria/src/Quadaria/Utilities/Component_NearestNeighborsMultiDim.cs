@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 using Grasshopper;
 using Grasshopper.GUI;
@@ -122,10 +123,13 @@ namespace Quadaria.Utilities
           GH_Path paramTargetPath = DA.ParameterTargetPath(0);
           DataTree<GH_Integer> connectivity = new DataTree<GH_Integer>();
           Dictionary<int[], bool> connMap = new Dictionary<int[], bool>(new IntArr2EqualityComparer());
+          bool sameSets = fromPts.Count == toPts.Count;
+          for (int j = 0; sameSets && j < fromPts.Count; ++j)
+            sameSets = fromPts[j].SequenceEqual(toPts[j]);
           for (int i = 0; i < n_loadcases_from; ++i)
           {
-            int nns_cou = Math.Min(nns[i].Value + 1, toPts.Count);
-            if (nns_cou <= 0)
+            int nns_cou = Math.Min(nns[i].Value + (sameSets ? 1 : 0), toPts.Count);
+            if (nns[i].Value < 0)
               nns_cou = toPts.Count;
 
             feb.VectReal pt = new feb.VectReal();
@@ -137,7 +141,7 @@ namespace Quadaria.Utilities
             for (int k = 0; k < closest.Count; ++k)
             {
               int conn_ind = closest[k];
-              if (i != conn_ind)
+              if (!sameSets || i != conn_ind)
                 connMap[new int[] { i, conn_ind }] = true;
             }
           }
