@@ -191,7 +191,8 @@ namespace Quadaria.Utilities.Deprecated
                                 // stored cells.
                                 List<int> reverseFinalCellIndices = new List<int>(finalCellIndices);
                                 reverseFinalCellIndices.Reverse();
-                                for (int k = 0; k < numberOfCells - 1; k++)
+                                reverseFinalCellIndices = new List<int>(CircularShift<int>(reverseFinalCellIndices, reverseFinalCellIndices.Count - 1));
+                                for (int k = 0; k < numberOfCells; k++)
                                 {
                                     if (reverseFinalCellIndices.Count == result.Branch(k).Count)
                                     {
