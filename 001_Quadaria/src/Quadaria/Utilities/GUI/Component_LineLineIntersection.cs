@@ -49,7 +49,7 @@ namespace Quadaria.Utilities.GUI
 
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            // Endpoints are pushed outward along X by this amount. A line parallel to the Y axis
+            // Endpoints are pushed outward along X by this amount plus ltol. A line parallel to the Y axis
             // then still has a nonzero X interval, so it enters and leaves the sweep in a fixed
             // order.
             double from_point_tol = 1e-6;
@@ -77,13 +77,13 @@ namespace Quadaria.Utilities.GUI
                 double dir = p0.X - p1.X;
                 if (dir < 0)
                 {
-                    p0.X -= from_point_tol;
-                    p1.X += to_point_tol;
+                    p0.X -= from_point_tol + ltol;
+                    p1.X += to_point_tol + ltol;
                 }
                 else
                 {
-                    p0.X += to_point_tol;
-                    p1.X -= from_point_tol;
+                    p0.X += to_point_tol + ltol;
+                    p1.X -= from_point_tol + ltol;
                 }
                 endpts.Add(new PrioPoint(p0, i));
                 endpts.Add(new PrioPoint(p1, i));
@@ -141,7 +141,7 @@ namespace Quadaria.Utilities.GUI
                         // For parallel lines, only shared endpoints are accepted. The checks run
                         // in order, and the first match sets s and t. This tolerance is compared
                         // with squared distance, so it equals a distance of 1e-3.
-                        if (Math.Abs(d) < from_point_tol)
+                        if (Math.Abs(d) < from_point_tol * v0v0 * v1v1)
                         {
                             s = 0.0;
                             t = 0.0;
