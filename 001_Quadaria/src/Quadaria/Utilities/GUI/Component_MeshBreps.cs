@@ -571,15 +571,19 @@ namespace Quadaria.Utilities.GUI
                     {
                         // uniqueVertexIndexes is given intPoints and cullPointDistance, which is
                         // half the mesh size. Its indexes are re-projected onto the face and
-                        // appended to intPoints, so the list being indexed grows during the loop.
+                        // replace intPoints after the loop.
                         // The indexes come from the list as it was before the loop.
                         List<int> cullIndex = Utils.uniqueVertexIndexes(intPoints,cullPointDistance);
+                        List<Point3d> culledPoints = new List<Point3d>();
+                        List<Vector3d> culledPoints_uv = new List<Vector3d>();
                         foreach (var culli in cullIndex)
                         {
                             brepFaces[i].Faces[0].ClosestPoint(intPoints[culli], out double x, out double y);
-                            intPoints.Add(brepFaces[i].Faces[0].PointAt(x, y));
-                            intPoints_uv.Add(new Vector3d(x, y, 0));
+                            culledPoints.Add(brepFaces[i].Faces[0].PointAt(x, y));
+                            culledPoints_uv.Add(new Vector3d(x, y, 0));
                         }
+                        intPoints = culledPoints;
+                        intPoints_uv = culledPoints_uv;
                     }
 
                     List<Point3d> allEdgePoints = new List<Point3d>();
@@ -612,10 +616,9 @@ namespace Quadaria.Utilities.GUI
                                 //Test if ptC is on one of the curves
                                 crv.Domain = new Interval(0, 1);
                                 crv.ClosestPoint(smallestPoisCloud[i][j], out double t);
-                                // ClosestPoint returns a domain parameter and
-                                // PointAtNormalizedLength reads it as a length fraction. These
-                                // agree only if the curve is parameterized by arc length.
-                                Point3d ptC = crv.PointAtNormalizedLength(t);
+                                // ClosestPoint returns a domain parameter, which PointAt
+                                // evaluates directly.
+                                Point3d ptC = crv.PointAt(t);
                                 if (ptC.DistanceTo(smallestPoisCloud[i][j]) < 0.001)
                                 {
                                     contains = true;
