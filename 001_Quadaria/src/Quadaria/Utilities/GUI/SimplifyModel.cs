@@ -190,6 +190,7 @@ namespace Quadaria.Utilities.GUI
 
                   other_lst[j].id = element_to_update.id;
                   other_lst[j].to_vertex = n0;
+                  other_lst[j].index_to_change = 1 - element_to_update.index_to_change;
                   // j already has correct node because no connections were modified
 
                   break;
