@@ -53,6 +53,7 @@ namespace Quadaria.Utilities {
 		}
 
 		public IndexedMesh(IndexedMesh other, feb.NKDTree kdtree) {
+			_limit_area = kdtree.limitDist() * kdtree.limitDist() * 0.1;
 			mesh_ = new Rhino.Geometry.Mesh();
 			mesh_.CopyFrom(other.mesh);
 			index(kdtree);
