@@ -18,7 +18,7 @@ namespace Quadaria.Utilities
   {
     public override Type BindToType(string assemblyName, string typeName)
     {
-      if (this.GetType().Assembly.FullName.Equals(assemblyName))
+      if (new System.Reflection.AssemblyName(assemblyName).Name.Equals(this.GetType().Assembly.GetName().Name))
       {
         System.Reflection.Assembly ass = this.GetType().Assembly;
         return ass.GetType(typeName);
