@@ -214,7 +214,7 @@ namespace Quadaria.Utilities
             public override UnitConversion kg_m3() { return new UnitConversion("lb/ft3"); }
             public override UnitConversion dT() { return new UnitConversion("F°"); }
             public override UnitConversion _dT() { return new UnitConversion("1/F°"); }
-            public override UnitConversion mystrain() { return new UnitConversion(mm2m, "µstrain"); }
+            public override UnitConversion mystrain() { return new UnitConversion(mm2m * mm2m, "µstrain"); }
             public override UnitConversion unit() { return new UnitConversion("[]"); }
         }
 
