@@ -73,16 +73,17 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 			{
 				foreach (CheckerModelInfo2D structureElement2DCheckerInfo in structureElement2DCheckerInfos)
 				{
+					int faceOffset = 0;
 					foreach (ModelElement subElem in structureElement2DCheckerInfo.Element.SubElems)
 					{
 						ModelMembrane modelMembrane = (ModelMembrane)subElem;
 						foreach (int item in Enumerable.Range(0, modelMembrane.mesh.Faces.Count))
 						{
-							// The face index passed here restarts at zero for every sub-element,
-							// while the accessor treats it as counted across all sub-elements of
-							// the info.
-							list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfo, item, subElem));
+							// The face index is offset by the faces of earlier sub-elements, so the
+							// accessor receives a running index across the info's sub-elements.
+							list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfo, faceOffset + item, subElem));
 						}
+						faceOffset += modelMembrane.mesh.Faces.Count;
 					}
 				}
 			}
@@ -107,6 +108,7 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 		{
 			foreach (CheckerModelInfo2D structureElement2DCheckerInfo2 in structureElement2DCheckerInfos)
 			{
+				int faceOffset2 = 0;
 				foreach (ModelElement subElem2 in structureElement2DCheckerInfo2.Element.SubElems)
 				{
 					CrossSections.CroSec crosec2 = subElem2.crosec;
@@ -119,12 +121,12 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 						foreach (int item2 in Enumerable.Range(0, ((ModelMembrane)subElem2).mesh.Faces.Count))
 						{
 							SteppingBisectionCroSecFamilyIterator crosecFamilyItr2 = new SteppingBisectionCroSecFamilyIterator(value2, linearSearchRatio, crosecIndex2);
-							// The face index item2 restarts at zero per sub-element, whereas the
-							// accessor treats it as a running index across the info's
-							// sub-elements.
-							list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfo2, item2, crosecFamilyItr2));
+							// The face index is offset by the faces of earlier sub-elements, so the
+							// accessor receives a running index across the info's sub-elements.
+							list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfo2, faceOffset2 + item2, crosecFamilyItr2));
 						}
 					}
+					faceOffset2 += (subElem2 as ModelMembrane)?.mesh.Faces.Count ?? 0;
 				}
 			}
 		}
