@@ -307,7 +307,7 @@ namespace Quadaria.Algorithms {
                     lambdaFactor += lambdaDeltaFactor;
                     Eps += lambdaDeltaFactor * FExtSolved;
                 }
-                (FInt, stiffMat) = crossSection.GetFIntStiff(Eps, Fres.X, ecc);
+                (FInt, stiffMat) = crossSection.GetFIntStiff(Eps, FExt.X, ecc);
             }
             return beamState;
         }
