@@ -268,7 +268,7 @@ namespace Quadaria.Algorithms
             // - when requested by user with target displacements
             // - when one wants to optimize for minimum material usage (maybe after optimization for strength was done already).
             bool checkDeformation =
-                targetDeform >= 0.0 ||
+                targetDeform > 0.0 ||
                 targetDeformDirs?.Count > 0 ||
                 targetDeformPlanes?.Count > 0 ||
                 (targetWork > 0.0 && lCasesVirt.Any());
