@@ -263,8 +263,10 @@ namespace Quadaria
             /// </summary>
             public override void newProduct()
             {
-                // Sets used to avoid duplicates are not reset here and keep their entries across
-                // products.
+                // Sets used to avoid duplicates are reset so each product starts empty.
+                loadcaseCombinations.Clear();
+                optimizedCrossSectionNames.Clear();
+                patternDefinitions.Clear();
                 formatter = new s2kFormatter();
                 formatter.AddInfoProgramControl();
                 formatter.AddInfoCoordinateSystem();
