@@ -166,7 +166,7 @@ namespace Quadaria.CroSecChecker
     {
       var details = GetBaseCalcDetailsElement(force1DIterator, element);
 
-      var calcMe = GetMe(details.C, details.lkY);
+      var calcMe = GetMe(details.C, details.lkLT);
       // Bending slenderness is sqrt(F * Z / Me), using the smaller elastic section modulus about y
       // so the more critical fibre governs.
       var calcFb = Math.Sqrt(material.F * Math.Min(Math.Abs(CroSec.Wely_z_pos), Math.Abs(CroSec.Wely_z_neg)) / calcMe);
@@ -571,6 +571,8 @@ namespace Quadaria.CroSecChecker
           return new AIJ_Box(this, crosec_box);
         case CroSec_Circle crosec_circle:
           return new AIJ_Circle(this, crosec_circle);
+        case CroSec_T crosec_t:
+          return new AIJ_TProfile(this, crosec_t);
         case CroSec_I crosec_i:
           return new AIJ_IProfile(this, crosec_i);
         default:
