@@ -83,8 +83,8 @@ namespace Quadaria.CroSecChecker
                 (double Wyt, double Wyc) WyTenWyComp = GetWyTenWyComp(force1D);
                 // The plastic moment is capped at 1.6 times the first-yield moment of the
                 // compression side.
-                double Mp = Math.Min(material.fy * croSec_.Wply, 1.6 * material.fy * WyTenWyComp.Wyc);
-                double Myc = material.fy * WyTenWyComp.Wyc;
+                double Mp = Math.Min(material.fy * croSec_.Wply, 1.6 * material.fy * Math.Abs(WyTenWyComp.Wyc));
+                double Myc = material.fy * Math.Abs(WyTenWyComp.Wyc);
                 double webCompactLimit = centralAxisYZ ? 3.76 * Math.Sqrt(material.Es / material.fy) : (hc / hp) * Math.Sqrt(material.Es / material.fy) / (Math.Pow((0.54 * Mp / Myc - 0.09), 2));
                 double ratioWl = hc / croSec_.w_thick;
                 return (ratioWl < webCompactLimit, webCompactLimit);
@@ -189,18 +189,18 @@ namespace Quadaria.CroSecChecker
                     }
                 }
                 double Qs;
-                if (lambdaR < 1.49 * Math.Sqrt(material.Es / material.fy))
+                if (RatioHT < 1.49 * Math.Sqrt(material.Es / material.fy))
                 {
                     Qs = 1.0;
                 }
                 else
                 {
-                    // The effective half-flange width is capped at the actual half-width, so the
+                    // The effective web width is capped at the clear web height, so the
                     // area removed below is never negative.
-                    double bFlange = Math.Min(1.92 * croSec_.uf_thick * Math.Sqrt(material.Es / material.fy) * (1 - Math.Sqrt(material.Es / material.fy) * (0.34 / lambdaR)), croSec_.uf_width * 0.5);
+                    double bWeb = Math.Min(1.92 * croSec_.w_thick * Math.Sqrt(material.Es / material.fy) * (1 - Math.Sqrt(material.Es / material.fy) * (0.34 / RatioHT)), RatioHT * croSec_.w_thick);
                     // Qs is the effective area divided by the gross area. It is 1 when nothing is
                     // removed.
-                    Qs = (croSec_.A - 2 * croSec_.uf_thick * (croSec_.uf_width * 0.5 - bFlange) - 2 * croSec_.lf_thick * (croSec_.lf_width * 0.5 - bFlange)) / croSec_.A;
+                    Qs = (croSec_.A - croSec_.w_thick * (RatioHT * croSec_.w_thick - bWeb)) / croSec_.A;
                 }
                 double Qa = Q * Qs;
                 double fcrynonmin = GetFcrSlender(Fey, Qa);
@@ -351,7 +351,7 @@ namespace Quadaria.CroSecChecker
 
             double ratioWebLocalBucklingT = hc / croSec_.w_thick;
             double MnTenFlngYld;
-            double Wyt2 = GetWyTenWyComp(_force1D).Wyt;
+            double Wyt2 = Math.Abs(GetWyTenWyComp(_force1D).Wyt);
             double ReSyt2 = material.fy * Wyt2;
             double Rpt = hc / croSec_.w_thick > _webCompactValue ? Math.Min(ReSyt / ReSyt2 - (ReSyt / ReSyt2 - 1) * ((ratioWebLocalBucklingT - _webCompactValue) / (_webSlenderValue - _webCompactValue)), ReSyt / ReSyt2) : ReSyt / ReSyt2;
             // The third branch is reached only when a comparison is false both ways, for example
@@ -503,7 +503,7 @@ namespace Quadaria.CroSecChecker
             var wyts = GetWyTenWyComp(force1D);
             // FL drops below 0.7 fy only when Wyt/Wyc < 0.7, and never below 0.5 fy. For example,
             // a ratio of 0.6 gives 0.6 fy, and 0.4 gives 0.5 fy.
-            return Math.Abs(wyts.Wyt / wyts.Wyc) < 0.7 ? Math.Max(material.fy * wyts.Wyt / wyts.Wyc, 0.5 * material.fy) : 0.7 * material.fy;
+            return Math.Abs(wyts.Wyt / wyts.Wyc) < 0.7 ? Math.Max(material.fy * Math.Abs(wyts.Wyt / wyts.Wyc), 0.5 * material.fy) : 0.7 * material.fy;
         }
 
         protected AISCFlexuralStrength NominalFlexuralStrengthF6(double _LkZ, double _LkLT, double _Cb, Force1D _force1D, bool _flangeSlender, double _flangeSlenderValue, bool _flangeCompact, double _flangeCompactValue)
