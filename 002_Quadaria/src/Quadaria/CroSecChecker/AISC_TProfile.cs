@@ -219,14 +219,14 @@ namespace Quadaria.CroSecChecker
             if (ZYStressRatio < 0)
             {
 
-                if (!compactFlange && !slenderFlange)
+                if (!compactFlange && slenderFlange)
                 {
                     M_nTensionFlange = Math.Min(material.fy * croSec.Wply - (material.fy * croSec.Wply - 0.7 * material.fy * croSec.Wely_z_pos) * ((b_f - lambda_pFlange) / (lambda_rFlange - lambda_pFlange)), 1.6 * material.fy * croSec.Wely_z_pos);
                 }
-                else if (nonslenderWeb)
+                else if (!slenderFlange)
                 //  Smaller Flange local buckling, Eq: F9-10
                 {
-                    M_nTensionFlange = 0.7 * material.Es * croSec.Welz_y_pos / Math.Pow(b_f, 2);
+                    M_nTensionFlange = 0.7 * material.Es * croSec.Wely_z_pos / Math.Pow(b_f, 2);
                 }
             }
 
@@ -252,7 +252,7 @@ namespace Quadaria.CroSecChecker
                 {
                     M_nWebCompression = (2.55 - 1.84 * RatioHT * Math.Sqrt(material.fy / material.Es)) * material.fy;
                 }
-                M_nWebCompression *= croSec.Wely_z_neg;
+                M_nWebCompression *= Math.Abs(croSec.Wely_z_neg);
             }
 
             ynuLimitState = nominalFlexuralStrength_M <= M_nWebCompression ? ynuLimitState : AiscElement1DCheck.FlexuralStrengthLimitState.webLocalBuckling;
