@@ -67,9 +67,8 @@ namespace Quadaria.CroSecChecker
             else
             {
                 double Qs;
-                // Flanges under the slender limit take no reduction, even when the section as a
-                // whole was classed slender by its webs.
-                if (RatioBT < 1.4 * Math.Sqrt(material.Es / material.fy))
+                // Flanges and webs both under the slender limit take no reduction.
+                if (RatioBT < 1.4 * Math.Sqrt(material.Es / material.fy) && RatioHT < 1.4 * Math.Sqrt(material.Es / material.fy))
                 {
                     Qs = 1;
                 }
@@ -127,10 +126,10 @@ namespace Quadaria.CroSecChecker
         }
         protected (bool, double) compactWeb_FlexureZ(Force1D force1D)
         {
-            // For z bending the walls parallel to z act as flanges, so RatioBT takes the 1.12
+            // For z bending the walls parallel to z act as flanges, so RatioHT takes the 1.12
             // flange limit.
             double _lim = 1.12 * Math.Sqrt(material.Es / material.fy);
-            return (RatioBT < _lim, _lim);
+            return (RatioHT < _lim, _lim);
         }
         protected override (bool, double) slenderFlange_Flexure(Force1D force1D)
         {
