@@ -41,8 +41,8 @@ namespace Quadaria.CroSecChecker
         protected override (bool, double, double) nonslenderCroSec_Compression()
         {
             // Slenderness limit is a ratio of the diameter-to-thickness to E/fy. Example: E/fy =
-            // 571 gives 0.11*sqrt(571), about 2.6.
-            var limit = 0.11 * Math.Sqrt(material.Es / material.fy);
+            // 571 gives 0.11*571, about 63.
+            var limit = 0.11 * (material.Es / material.fy);
             return (RatioHT < limit, limit, limit);
         }
 
@@ -61,7 +61,7 @@ namespace Quadaria.CroSecChecker
             else
             {
                 double Qs = 1;
-                // Qs bands use 0.11 and 0.45 times E/fy directly, unlike the square-root limit in
+                // Qs bands use 0.11 and 0.45 times E/fy directly, as does the limit in
                 // nonslender classification.
                 if (RatioHT <= 0.11 * spacedim)
                 {
@@ -93,7 +93,7 @@ namespace Quadaria.CroSecChecker
         /// <returns></returns>
         protected override (bool, double) compactFlange_Flexure()
         {
-            double _lim = 0.07 * Math.Sqrt(material.Es / material.fy);
+            double _lim = 0.07 * (material.Es / material.fy);
             return (RatioHT < _lim, _lim);
         }
 
@@ -102,7 +102,7 @@ namespace Quadaria.CroSecChecker
 
         protected override (bool, double) slenderFlange_Flexure(Force1D force1D)
         {
-            double _lim = 0.31 * Math.Sqrt(material.Es / material.fy);
+            double _lim = 0.31 * (material.Es / material.fy);
             // Uses maxWidth rather than the RatioHT used by the compact check.
             return (croSec_.maxWidth() / croSec_.thick > _lim, _lim);
         }
