@@ -185,8 +185,8 @@ namespace Quadaria.CroSecChecker
         case 1:
         case 2:
           {
-            // This uses gammaM0, while GetVYrd uses fyd(1.0), so the two shear directions apply
-            // different partial factors.
+            // This uses gammaM0, as does GetVYrd, so both shear directions apply the same
+            // partial factor.
             VzRd = Avz * material.fyd(gammaM0) / Math.Sqrt(3);
             // Only torsion utilisation below 1 reduces the resistance; at 1 or above, the
             // unreduced value is kept.
@@ -229,7 +229,7 @@ namespace Quadaria.CroSecChecker
         case 1:
         case 2:
           {
-            VyRd = Avy * material.fyd(1.0) / Math.Sqrt(3);
+            VyRd = Avy * material.fyd(gammaM0) / Math.Sqrt(3);
             if (UtilTors < 1.0)
               VyRd = Math.Sqrt(1.0 - UtilTors) * VyRd;
             break;
@@ -237,7 +237,7 @@ namespace Quadaria.CroSecChecker
         case 3:
         case 4:
           {
-            VyRd = material.fyd(1.0) / Math.Sqrt(3) * (croSec_.Izz * (croSec_.uf_thick + croSec_.lf_thick) / croSec_.Sz);
+            VyRd = material.fyd(gammaM0) / Math.Sqrt(3) * (croSec_.Izz * (croSec_.uf_thick + croSec_.lf_thick) / croSec_.Sz);
             break;
           }
         default:
