@@ -71,7 +71,11 @@ namespace Quadaria.CroSecChecker
         AlphaY = 0.49;
         AlphaZ = 0.49;
       }
-      else AlphaY = 0.34; ;
+      else
+      {
+        AlphaY = 0.34;
+        AlphaZ = 0.34;
+      }
     }
 
     protected override UtilizationResults_Item CheckSection(
@@ -142,7 +146,7 @@ namespace Quadaria.CroSecChecker
         case 1:
         case 2:
           {
-            VzRd = Avz * material.fyd(1.0) / Math.Sqrt(3);
+            VzRd = Avz * material.fyd(gammaM0) / Math.Sqrt(3);
             if (UtilTors < 1.0)
               VzRd = Math.Sqrt(1.0 - UtilTors) * VzRd;
             break;
@@ -152,7 +156,7 @@ namespace Quadaria.CroSecChecker
           {
             // Classes 3 and 4 use the same area formula as classes 1 and 2, just without the
             // torsion reduction.
-            VzRd = Avz * material.fyd(1.0) / Math.Sqrt(3);
+            VzRd = Avz * material.fyd(gammaM0) / Math.Sqrt(3);
             break;
           }
         default:
