@@ -39,13 +39,13 @@ namespace Quadaria.CroSecChecker
 
             Avy = A1 + A2;
             // Unless the user fixed the production type, a fillet radius above zero marks the
-            // section as welded and none marks it rolled.
+            // section as rolled and none marks it welded.
             if (!aiw.productUserDefined)
             {
                 if (aiw.fillet_r > 0)
-                    CroSec.product = CroSec_Beam.Production.welded;
-                else
                     CroSec.product = CroSec_Beam.Production.rolled;
+                else
+                    CroSec.product = CroSec_Beam.Production.welded;
             }
             // Rolled sections add the fillet zones to the web shear area; for example A=0.01,
             // flanges 0.004 together, r=0.02, tw=0.01, tf=0.02+0.02 gives
