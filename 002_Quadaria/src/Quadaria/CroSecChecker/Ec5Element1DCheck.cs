@@ -117,7 +117,7 @@ namespace Quadaria.CroSecChecker
             {
                 util_N = s.UtilAxial,
                 util_My = Math.Max(force1D.MyAbs > TOLERANCEFORCE ? s.SigMyd / s.Fmd : 0, s.UtilLateralTorsionalM),
-                util_Mz = Math.Max(force1D.MzAbs > TOLERANCEFORCE ? s.SigMzd / s.Fmd : 0, s.UtilLateralTorsionalM),
+                util_Mz = force1D.MzAbs > TOLERANCEFORCE ? s.SigMzd / s.Fmd : 0,
                 util_Vy = s.UtilShearY,
                 util_Vz = s.UtilShearZ,
                 util_Mt = s.UtilTorsion,
