@@ -199,7 +199,7 @@ namespace Quadaria.CrossSections
 
       // Short rows are padded with empty fields so that every later index, including the product
       // column, exists.
-      if (row.Count < 6 + conv_dims.Length + conv_props.Length)
+      if (row.Count <= 6 + conv_dims.Length + conv_props.Length)
       {
         for (int i = row.Count;
           i <= 6 + conv_dims.Length + conv_props.Length;
@@ -333,7 +333,7 @@ namespace Quadaria.CrossSections
         if (props[i] != null && po != 0.0)
         {
           double t = (double)props[i];
-          double d = Math.Abs(po - t) / po;
+          double d = Math.Abs(po - t) / Math.Abs(po);
           if (d > max_verifiy_delta)
             s += "cross section '" + name + "': property '" +
               props_caps[i] + "' in table deviates by " +
