@@ -277,7 +277,7 @@ namespace Quadaria.CrossSections
 			// are returned before any division by the curvature norm.
 			if (Math.Abs(N) < 1e-10) return (f, stiff);
 
-			if (strainState.Length > 1e-10)
+			if (Math.Abs(strainState.Y) + Math.Abs(strainState.Z) > 1e-10)
 			{
 				kL = strainState.Y; kTh = strainState.Z;
 			}
@@ -291,6 +291,7 @@ namespace Quadaria.CrossSections
 
 			double kL2 = kL * kL, kTh2 = kTh * kTh;
 			double kLan = kTh2 + kL2;
+			if (kLan == 0) return (new Vector3(0, GetCenterOfGravityLocLoc.Y, GetCenterOfGravityLocLoc.Z), stiff);
 			// This is (kL² + kTh²)^-1.5, the derivative of the unit vector with respect to the
 			// curvatures. For example kL = 3, kTh = 4 gives 25^-1.5 = 1/125.
 			kLan = Math.Pow(kLan, -1.5);
@@ -301,8 +302,8 @@ namespace Quadaria.CrossSections
 
 			var dirEcc = new Vector3(0, kL, kTh);
 			// The force vector is the eccentricity of length e in the curvature direction, shifted
-			// by the centre of gravity. Unitized fails for zero curvature only when ecc is zero
-			// too, which then gives e = 0.
+			// by the centre of gravity. Zero curvature with zero ecc returns earlier with only the
+			// shift, so Unitized never sees a zero vector.
 			f = Math.Abs(N) * dirEcc.Unitized * e + new Vector3(0, GetCenterOfGravityLocLoc.Y, GetCenterOfGravityLocLoc.Z);
 			return (f, stiff);
 		}
@@ -385,7 +386,7 @@ namespace Quadaria.CrossSections
 				// positive, whatever sign the input has. Stresses relies on this so that Min and
 				// Max pick the two extreme fibres.
 				mechanicalProperties_.Wely_z_neg = -Math.Abs(value[5] ?? Wely_z_neg);
-				mechanicalProperties_.Wely_z_pos = Math.Abs(value[6] ?? Wely_z_neg); 
+				mechanicalProperties_.Wely_z_pos = Math.Abs(value[6] ?? Wely_z_pos); 
 				mechanicalProperties_.Wply = value[7] ?? Wply;
 				mechanicalProperties_.Izz = value[9] ?? Izz;
 				mechanicalProperties_.Welz_y_neg = -Math.Abs(value[10] ?? Welz_y_neg);
