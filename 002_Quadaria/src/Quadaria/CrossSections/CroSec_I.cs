@@ -519,10 +519,9 @@ namespace Quadaria.CrossSections
 
       if (lowerFlangeTopen)
       {
-        // The lower fillets are positioned using uf_thick, not lf_thick, so the two flanges'
-        // fillets are placed symmetrically only when both flanges have the same thickness.
-        sum_AFil_yFil += 2 * big_fil_area * (_height - uf_thick - facPushCenterToWeb);
-        sum_AFilsmall_yFilsmall += 2 * small_fil_area * (_height - uf_thick + facPushCenterToWeb_small);
+        // The lower fillets sit at the inner face of the lower flange, lf_thick above the bottom.
+        sum_AFil_yFil += 2 * big_fil_area * (_height - lf_thick - facPushCenterToWeb);
+        sum_AFilsmall_yFilsmall += 2 * small_fil_area * (_height - lf_thick + facPushCenterToWeb_small);
       }
 
       double sum_Af_yf_all = sum_Af_yf + sum_AFil_yFil - sum_AFilsmall_yFilsmall;
@@ -547,8 +546,8 @@ namespace Quadaria.CrossSections
 
       if (lowerFlangeTopen)
       {
-        iFillet += 2 * facPushCenterToWeb2 + 2 * big_fil_area * Math.Pow(_height - uf_thick - facPushCenterToWeb - Zs_, 2)
-            - 2 * facPushCenterToWeb2_small - 2 * small_fil_area * Math.Pow(_height - uf_thick + facPushCenterToWeb_small - Zs_, 2);
+        iFillet += 2 * facPushCenterToWeb2 + 2 * big_fil_area * Math.Pow(_height - lf_thick - facPushCenterToWeb - Zs_, 2)
+            - 2 * facPushCenterToWeb2_small - 2 * small_fil_area * Math.Pow(_height - lf_thick + facPushCenterToWeb_small - Zs_, 2);
       }
 
       mechanicalProperties_.Iyy = iFlangeUp + iFlangeLow + iWebSelf + iWebT + iFillet;
