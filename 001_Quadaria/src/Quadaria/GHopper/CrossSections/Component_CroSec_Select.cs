@@ -24,8 +24,7 @@ namespace Quadaria.GHopper.CrossSections
 
         /// <summary>
         /// Cache from normalized name (lower case, spaces removed) to table index. It is rebuilt on
-        /// the first iteration of each solution, because the input table can change between
-        /// solutions.
+        /// every iteration, because the input table can change between iterations.
         /// </summary>
         private Dictionary<string, int> _crosecIndex;
         /// <summary>
@@ -127,12 +126,8 @@ namespace Quadaria.GHopper.CrossSections
 
         protected override void SolveInstance(IGH_DataAccess da)
         {
-            // Only reset on iteration 0, so later iterations of the same solution reuse the index
-            // built from the first table read.
-            if (da.Iteration == 0)
-            {
-                _crosecIndex = null;
-            }
+            // Reset on every iteration, so each iteration looks names up in its own table.
+            _crosecIndex = null;
             string warnings = String.Empty;
             var croSecs = new List<GH_CrossSection>();
             // If the user has not specified any cross sections, use the default table.
