@@ -435,12 +435,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
 		protected override void SolveInstance(IGH_DataAccess DA)
 		{
-			// The name index is cached per solution. Resetting it at iteration 0 makes each new
-			// solution rebuild it from the current list, while later iterations reuse the index
-			// built from the first list they saw.
-			if (DA.Iteration == 0) {
-				crosec_index = null;
-			}
+			// The name index is rebuilt on every iteration from the list of that iteration.
+			crosec_index = null;
 
 			string rml= string.Empty;
 
@@ -624,9 +620,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 		protected override void SolveInstance(IGH_DataAccess DA) {
 			string rml = string.Empty;
 
-			if (DA.Iteration == 0) {
-				crosec_index = null;
-			}
+			crosec_index = null;
 
 			IGH_Goo selector = new GH_String(default_index);
 			DA.GetData(1, ref selector);
