@@ -128,9 +128,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 
         protected override void SolveInstance(IGH_DataAccess da)
         {
-            // The cached name index is cleared only on the first iteration, so one solution shares
-            // a single index.
-            if (da.Iteration == 0) _crosecIndex = null;
+            // The cached name index is cleared on every iteration, since the input list may differ.
+            _crosecIndex = null;
 
             var info = string.Empty;
             var inGhCrosecs = new List<GH_CrossSection>();
