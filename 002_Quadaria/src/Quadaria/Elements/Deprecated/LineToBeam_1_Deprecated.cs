@@ -103,6 +103,10 @@ namespace Quadaria.Elements.Deprecated
           bpis[ni] = kdTree.snapIndex(bpis[ni]);
         }
 
+        // A line with an end that matches no node is skipped.
+        if (bpis[0] == -1 || bpis[1] == -1)
+          continue;
+
         if (bpis[0] == bpis[1])
           n_ln++;
         else
