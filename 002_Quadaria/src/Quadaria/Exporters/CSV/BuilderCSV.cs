@@ -279,7 +279,7 @@ namespace Quadaria.Exporters.CSV
             if (beam.hasEccent)
             {
                 Vector3 totalEcc = beam.totalEccentricity(model);
-                _eccentricities.AppendLine(string.Empty + (beam.ind + 1).ToString() + "B&oth; &Global; " + totalEcc.X + "; " + totalEcc.Y + "; " + totalEcc.Z);
+                _eccentricities.AppendLine(string.Empty + (beam.ind + 1).ToString() + "; B&oth; &Global; " + totalEcc.X + "; " + totalEcc.Y + "; " + totalEcc.Z);
             }
         }
 
@@ -294,9 +294,8 @@ namespace Quadaria.Exporters.CSV
             }
 
             int nr = _crosec_num.Count;
-            // The index is taken before the type checks, so an unexportable section still holds a
-            // number and returns -1 only on its first call; later calls get the stored index.
-            _crosec_num[c] = nr;
+            // The index is stored only once the section's row is written, so an unexportable
+            // section holds no number.
             string cro_des;
             if (c is CroSec_Beam)
             {
@@ -374,6 +373,7 @@ namespace Quadaria.Exporters.CSV
             }
 
             _crosecs.AppendLine(string.Empty + (model.material_ind(c.material) + 1) + "; " + cro_des);
+            _crosec_num[c] = nr;
 
             return nr;
         }
@@ -418,8 +418,8 @@ namespace Quadaria.Exporters.CSV
                     }
 
                     _hinges.AppendLine(hinge);
-                    // Numbering starts at 0, the same value used for no hinge.
-                    hingenr = _joints_num.Count;
+                    // Numbering starts at 1, leaving 0 for no hinge.
+                    hingenr = _joints_num.Count + 1;
                     _joints_num[joint.condition(j)] = hingenr;
                 }
                 inds.Add(hingenr);
