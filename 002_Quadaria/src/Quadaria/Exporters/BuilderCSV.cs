@@ -307,10 +307,9 @@ namespace Quadaria.Exporters
             if (_crosec_num.TryGetValue(c, out num))
                 return num;
 
-            // The number is taken before the type checks, so unsupported types still occupy a
-            // number while the method returns -1 and no section line is written.
+            // The number is stored only once the section line is written, so unsupported types
+            // occupy no number.
             int n = _crosec_num.Count;
-            _crosec_num[c] = n;
 
             string string_to_append;
 
@@ -389,6 +388,7 @@ namespace Quadaria.Exporters
             _crosecs.AppendLine(string.Empty +
                                 (model.material_ind(c.material) + 1) + "; " +
                                 string_to_append);
+            _crosec_num[c] = n;
             return n;
         }
 
@@ -434,9 +434,9 @@ namespace Quadaria.Exporters
 
                     _hinges.AppendLine(entry);
 
-                    // Hinge numbers count from 0 in order of first appearance, so hinge number 0
-                    // can refer both to the first real hinge and to an element without a hinge.
-                    num = _joints_num.Count;
+                    // Hinge numbers count from 1 in order of first appearance, leaving 0 for an
+                    // element without a hinge.
+                    num = _joints_num.Count + 1;
                     _joints_num[joint.condition(i)] = num;
                 }
 
