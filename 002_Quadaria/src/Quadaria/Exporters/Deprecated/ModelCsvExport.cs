@@ -224,8 +224,8 @@ namespace Quadaria.Exporters.Deprecated
             {
                 var e = (Quadaria.Loads.StrainLoad) l;
                 feb.Load.loadOrientation o = ToFeb.ToFebLoadOrientation(e.LoadOrientation);
-                // Written with print, not println, so the next output continues on the same line.
-                print(e.ElementIds + ", " + o + ", " + e.Eps0);
+                // Written with println, so each row ends with its own line break.
+                println(e.ElementIds + ", " + o + ", " + e.Eps0);
             }
             else
             {
