@@ -143,7 +143,8 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             DA.SetDataTree(0, outModel);
             DA.SetDataTree(1, outDisp);
             DA.SetDataTree(2, outWeight);
-            DA.SetDataTree(3, outEnergy);
+            if (Params.Output.Count > 3)
+                DA.SetDataTree(3, outEnergy);
         }
 
         protected override System.Drawing.Bitmap Internal_Icon_24x24 => Properties.Resources.Analysis_B;
