@@ -69,6 +69,17 @@ namespace Quadaria.Tests
       Assert.Equal(58.08 + (4 - Math.PI) * 1.5 * 1.5, Number(Disassembled(i), 12), 6);
     }
 
+    // I-section H 30, B 15, upper flange 2, lower flange 1, tw 0.8, r 1.5: each fillet a = r²(1 - π/4)
+    // sits at the inner face of its own flange, the pairs at 2 + e and 29 - e below the top, so
+    // Zs = (30·1 + 15·29.5 + 21.6·15.5 + 2a·31) / (66.6 + 4a) = 12.217 cm.
+    [Fact]
+    public void FilletsOfAnISectionWithUnequalFlangesSitAtTheirOwnFlange()
+    {
+      var i = Section("I", null, In(6, N(30)), In(7, N(15)), In(8, N(15)), In(9, N(2)), In(10, N(1)), In(11, N(0.8)), In(12, N(1.5)));
+      double a = 1.5 * 1.5 * (1 - Math.PI / 4);
+      Assert.Equal((30 * 1 + 15 * 29.5 + 21.6 * 15.5 + 2 * a * 31) / (66.6 + 4 * a), Number(Disassembled(i), 9), 3);
+    }
+
     // Plastic moduli by the material integration over the section: a 10 × 20 polygon
     // Wply = 10·20²/4 = 1000, Wplz = 20·10²/4 = 500; a C 20 × 8, tf 1, tw 0.6 as the strips along its centre lines (web 19
     // long at y 0.3, flanges 7.7 long at z ±9.5): Wply = 2·7.7·1·9.5 + 0.6·19²/4 = 200.45 (the solid
