@@ -57,6 +57,20 @@ namespace Quadaria.Tests
       Assert.All(byRegex, cs => Assert.Equal(new[] { "e3" }, cs.ElementIds));
     }
 
+    // A table in each of two branches: the name is looked up in the table of its own branch.
+    [Fact]
+    public void SelectionByNameLooksInTheTableOfItsOwnBranch()
+    {
+      var tables = new Grasshopper.Kernel.Data.GH_Structure<GH_CrossSection>();
+      tables.AppendRange(new[] { Circle("RO 100"), Circle("RO 200") }.Select(cs => new GH_CrossSection(cs)), new Grasshopper.Kernel.Data.GH_Path(0));
+      tables.AppendRange(new[] { Circle("RO 200"), Circle("RO 300") }.Select(cs => new GH_CrossSection(cs)), new Grasshopper.Kernel.Data.GH_Path(1));
+      var select = new Component_CroSec_Select();
+      ((GH_PersistentParam<GH_CrossSection>)select.Params.Input[0]).SetPersistentData(tables);
+      ((GH_PersistentParam<IGH_Goo>)select.Params.Input[1]).SetPersistentData(new GH_String("RO 200"));
+      Solve(select);
+      Assert.Equal(new[] { "RO 200", "RO 200" }, Output<GH_CrossSection>(select, 0).Select(gh => gh.Value.name));
+    }
+
     [Fact]
     public void LinesBecomeBeamsWithTheBucklingLengthsGivenOrTheirOwnLength()
     {
