@@ -89,6 +89,23 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { -3.0, -4.0 }, beams.Select(b => System.Math.Round(b.BucklingLength(BuilderElementStraightLine.BucklingDir.bklZ), 6)));
     }
 
+    // Old Line to Beam without new nodes: a line with an end at none of the given points is left out.
+    [Fact]
+    public void OldLineToBeamSkipsALineThatMissesTheGivenPoints()
+    {
+      var component = new Quadaria.GHopper.Elements.Deprecated.Component_LineToBeam_GUI_0_OBSOLETE();
+      ((GH_PersistentParam<GH_Point>)component.Params.Input[0]).SetPersistentData(
+        new GH_Point(new Point3d(0, 0, 0)), new GH_Point(new Point3d(3, 0, 0)));
+      ((GH_PersistentParam<GH_Curve>)component.Params.Input[1]).SetPersistentData(
+        new GH_Curve(new LineCurve(new Point3d(0, 0, 0), new Point3d(3, 0, 0))),
+        new GH_Curve(new LineCurve(new Point3d(3, 0, 0), new Point3d(3, 4, 0))));
+      ((GH_PersistentParam<GH_Boolean>)component.Params.Input[2]).SetPersistentData(new GH_Boolean(false));
+      Solve(component);
+
+      Assert.Single(Output<GH_Element>(component, 1));
+      Assert.Equal(2, Output<GH_Point>(component, 0).Count);
+    }
+
     [Fact]
     public void ReinforcedShellSectionGivesEveryFaceFourRebarLayersPaddedWithZeroArea()
     {
