@@ -72,7 +72,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
       // register output params
       unit.RegisterOutputParam(new Param_Curve(), "Axis of element", "Axis", "Longitudinal axis of beam.");
       unit.RegisterOutputParam(new Param_CrossSection(), "Cross section", "CroSec", "Cross section of the element");
-      unit.RegisterOutputParam(new Param_Integer(), "Joints", "Joints", "Joints at the endpoints of the beam. '-1' means fixed, '0' means free, all other positive values represent the corresponding spring-stiffness. The first six values symbolize the DOFs of the joint at the starting point of the beam, the last six those at the end-point.");
+      unit.RegisterOutputParam(new Param_Number(), "Joints", "Joints", "Joints at the endpoints of the beam. '-1' means fixed, '0' means free, all other positive values represent the corresponding spring-stiffness. The first six values symbolize the DOFs of the joint at the starting point of the beam, the last six those at the end-point.");
       unit.RegisterOutputParam(new Param_FemMaterial(), "Material", "Mat", "Material of the element");
       unit.RegisterOutputParam(new Param_Plane(), "Local coordinate system", "LCoSys", "Plane oriented according to the beams local coordinate system.");
       unit.RegisterOutputParam(new Param_Boolean(), "Element is active", "Active", "True if the element is active.");
