@@ -104,7 +104,7 @@ namespace Quadaria.GHopper.Elements
         "LDist",
         "Limit distance " + ucf.unitB + " for coincident points.",
         GH_ParamAccess.item,
-        new GH_Number(Quadaria.Utilities.IniConfigData.IniConfig.LimitDist));
+        new GH_Number(ucf.toUnit(Quadaria.Utilities.IniConfigData.IniConfig.LimitDist)));
       unit.Inputs[1].Parameter.Optional = true;
 
       GH_ExtendableMenu menu = new GH_ExtendableMenu(0, "menu_settings") { Name = "Options" };
