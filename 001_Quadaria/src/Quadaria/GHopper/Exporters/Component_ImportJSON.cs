@@ -205,12 +205,13 @@ namespace Quadaria.GHopper.Exporters
 
             if (selectFile.ShowDialog() == DialogResult.OK)
             {
-                // The chosen file is put into the Path input as volatile data at path {0}, index
-                // 0, in place of any earlier value. Expiring the solution then reruns the import
-                // with it.
+                // The chosen file is put into the Path input as persistent data at path {0}, in
+                // place of any earlier value. Expiring the solution then reruns the import with
+                // it.
                 GH_Path p = new GH_Path(0);
-                Params.Input[1].ClearData();
-                Params.Input[1].AddVolatileData(p, 0, new GH_String(selectFile.FileName));
+                var pathParam = (GH_PersistentParam<GH_String>)Params.Input[1];
+                pathParam.PersistentData.Clear();
+                pathParam.PersistentData.Append(new GH_String(selectFile.FileName), p);
                 ExpirePreview(true);
                 ExpireSolution(true);
             }
