@@ -301,8 +301,9 @@ namespace Quadaria.GHopper.Exporters.Deprecated
             if (selectFile.ShowDialog() == DialogResult.OK)
             {
                 GH_Path p = new GH_Path(0);
-                Params.Input[1].ClearData();
-                Params.Input[1].AddVolatileData(p, 0, new GH_String(selectFile.FileName));
+                var pathParam = (GH_PersistentParam<GH_String>)Params.Input[1];
+                pathParam.PersistentData.Clear();
+                pathParam.PersistentData.Append(new GH_String(selectFile.FileName), p);
                 ExpirePreview(true);
                 ExpireSolution(true);
             }
