@@ -132,15 +132,12 @@ namespace Quadaria.GHopper.Materials
             };
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                // The chosen file becomes the only item at branch {0}, index 0, replacing whatever
-                // data the input held before.
+                // The chosen file becomes the only persistent item at branch {0}, replacing
+                // whatever data the input held before.
                 GH_Path PathToFilePath = new GH_Path(0);
-                Params.Input[0].ClearData();
-                Params.Input[0].AddVolatileData(
-                    PathToFilePath,
-                    0,
-                    new GH_String(dialog.FileName)
-                );
+                var pathParam = (GH_PersistentParam<GH_String>)Params.Input[0];
+                pathParam.PersistentData.Clear();
+                pathParam.PersistentData.Append(new GH_String(dialog.FileName), PathToFilePath);
                 ExpirePreview(true);
                 // Expiring the solution reruns SolveInstance, so the newly chosen path is read
                 // straight away.
