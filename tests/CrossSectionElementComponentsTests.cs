@@ -57,18 +57,61 @@ namespace Quadaria.Tests
       Assert.All(byRegex, cs => Assert.Equal(new[] { "e3" }, cs.ElementIds));
     }
 
-    // A table in each of two branches: the name is looked up in the table of its own branch.
-    [Fact]
-    public void SelectionByNameLooksInTheTableOfItsOwnBranch()
+    // Two branches of sections, {0}: A, B and {1}: B, A, and the name B in each branch: every
+    // iteration looks the name up in its own list, so both pick B (the index of the first list
+    // would give A from the second).
+    [Theory]
+    [InlineData(typeof(Component_CroSec_Select))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Select_4))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Select_2_OBSOLETE))]
+    public void EachBranchOfSectionsIsSearchedForItsOwnName(System.Type type)
     {
-      var tables = new Grasshopper.Kernel.Data.GH_Structure<GH_CrossSection>();
-      tables.AppendRange(new[] { Circle("RO 100"), Circle("RO 200") }.Select(cs => new GH_CrossSection(cs)), new Grasshopper.Kernel.Data.GH_Path(0));
-      tables.AppendRange(new[] { Circle("RO 200"), Circle("RO 300") }.Select(cs => new GH_CrossSection(cs)), new Grasshopper.Kernel.Data.GH_Path(1));
-      var select = new Component_CroSec_Select();
-      ((GH_PersistentParam<GH_CrossSection>)select.Params.Input[0]).SetPersistentData(tables);
-      ((GH_PersistentParam<IGH_Goo>)select.Params.Input[1]).SetPersistentData(new GH_String("RO 200"));
+      var select = (GH_Component)System.Activator.CreateInstance(type);
+      var sections = ((GH_PersistentParam<GH_CrossSection>)select.Params.Input[0]).PersistentData;
+      var names = ((GH_PersistentParam<IGH_Goo>)select.Params.Input[1]).PersistentData;
+      sections.Clear();
+      names.Clear();
+      for (int i = 0; i < 2; i++)
+      {
+        var path = new Grasshopper.Kernel.Data.GH_Path(i);
+        sections.Append(new GH_CrossSection(Circle(i == 0 ? "A" : "B")), path);
+        sections.Append(new GH_CrossSection(Circle(i == 0 ? "B" : "A")), path);
+        names.Append(new GH_String("B"), path);
+      }
       Solve(select);
-      Assert.Equal(new[] { "RO 200", "RO 200" }, Output<GH_CrossSection>(select, 0).Select(gh => gh.Value.name));
+
+      Assert.Equal(new[] { "B", "B" }, Output<GH_CrossSection>(select, 0).Select(gh => gh.Value.name));
+    }
+
+    // The older shell modifier gives the faces of a shell section the heights listed, in cm: a
+    // two-face slab of 20 cm becomes 30 and 40 cm; the section upstream keeps its heights.
+    [Fact]
+    public void OldShellModifierSetsTheHeightsOfTheFaces()
+    {
+      var component = new GHopper.CrossSections.Deprecated.Component_CroSec_ShellModify_0_OBSOLETE();
+      var slab = new CroSec_Shell("", "Slab", "", null, new List<Materials.FemMaterial> { Materials.Material_Default.Instance().concr },
+        new List<double> { 0 }, new List<double> { 0.2, 0.2 });
+      ((GH_PersistentParam<GH_CrossSection>)component.Params.Input[0]).SetPersistentData(new GH_CrossSection(slab));
+      ((GH_PersistentParam<GH_Number>)component.Params.Input[4]).SetPersistentData(new GH_Number(30), new GH_Number(40));
+      Solve(component);
+
+      var modified = (CroSec_Shell)Output<GH_CrossSection>(component, 0).Single().Value;
+      Assert.Equal(new[] { 0.3, 0.4 }, modified.elem_crosecs.Items.Select(f => System.Math.Round(f.Layers[0].height, 9)));
+      Assert.All(slab.elem_crosecs.Items, f => Assert.Equal(0.2, f.Layers[0].height, 9));
+    }
+
+    // The older beam modifier turns the beam about its axis by the angle given in degrees: 90
+    // is a quarter turn.
+    [Fact]
+    public void OldBeamModifierTurnsTheBeamByTheAngleInDegrees()
+    {
+      var component = new GHopper.Elements.Deprecated.Component_BeamModify_0_OBSOLETE();
+      ((GH_PersistentParam<GH_Element>)component.Params.Input[0]).SetPersistentData(
+        new GH_Element(new BuilderBeam(new Geometry.Point3(0, 0, 0), new Geometry.Point3(3, 0, 0))));
+      ((GH_PersistentParam<GH_Number>)component.Params.Input[14]).SetPersistentData(new GH_Number(90));
+      Solve(component);
+
+      Assert.Equal(System.Math.PI / 2, ((BuilderBeam)Output<GH_Element>(component, 0).Single().Value).Ori.Alpha, 9);
     }
 
     [Fact]
