@@ -54,6 +54,17 @@ namespace Quadaria.Tests
 
       Assert.Empty(component.RuntimeMessages(GH_RuntimeMessageLevel.Error));
       Assert.Equal(2, component.Params.Output[0].VolatileData.AllData(true).Count());
+
+      // With two points at two corners, the list of meshes and the list of points go in at once:
+      // the two shells share their edge, so the nodes are the 6 vertices, the points first.
+      var points = (GH_PersistentParam<GH_Point>)component.Params.Input.Single(p => p.NickName == Properties.Resources._Pts);
+      points.SetPersistentData(new GH_Point(new Point3d(2, 1, 0)), new GH_Point(new Point3d(0, 0, 0)));
+      component.ExpireSolution(true);
+
+      Assert.Equal(2, component.Params.Output[0].VolatileData.AllData(true).Count());
+      var nodes = component.Params.Output[1].VolatileData.AllData(true).Cast<GH_Point>().Select(p => p.Value).ToList();
+      Assert.Equal(6, nodes.Count);
+      Assert.Equal(new[] { new Point3d(2, 1, 0), new Point3d(0, 0, 0) }, nodes.Take(2));
     }
 
     // The polyline (0,2)-(4,2)-(4,6) cut by the line x = 2: split at (2,2), it comes out as the
