@@ -124,7 +124,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
       }
 
       // Alpha is always written, so leaving the input empty resets it to the default of 0 degrees.
-      ori.Alpha = dAlpha;
+      ori.Alpha = Quadaria.Utilities.Utils.ToRad(dAlpha);
       // The edited writer is stored back through its reader to become the beam's orientation.
       oBeam.Ori = ori.Reader;
 
