@@ -154,11 +154,11 @@ namespace Quadaria.GHopper.Loads
       else
       {
         // The first solve after the override is removed turns the dropdown back on and restores
-        // the saved index.
+        // the saved index, kept within the rebuilt list.
         if (_loadDrop.Enabled == false)
         {
           _loadDrop.Enabled = true;
-          _loadDrop.Value = LoadDropLastValue;
+          _loadDrop.Value = Math.Min(Math.Max(LoadDropLastValue, 0), _loadDrop.Items.Count - 1);
         }
         else
         {
@@ -281,7 +281,7 @@ namespace Quadaria.GHopper.Loads
 
       // Keeps the previous index if it is still valid, or else moves to the last item. An empty
       // list gives -1.
-      if (_loadDrop.Items.Count > value)
+      if (value >= 0 && _loadDrop.Items.Count > value)
       {
         _loadDrop.Value = value;
       }
