@@ -231,5 +231,52 @@ namespace Quadaria.Tests
       var soft = Solved(new Component_MaterialProps(), In(4, N(21000)), In(5, N(6000)));
       Assert.Contains(soft.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.Contains("E/3"));
     }
+
+    // Material Properties, unit Isotrop, with the values of E and G cleared from their inputs: the
+    // unit falls back to its defaults, E 21000 and G 8076 kN/cm2, as Disassemble Material shows.
+    [Fact]
+    public void IsotropicMaterialPropertiesWithClearedInputsTakeTheDefaults()
+    {
+      var props = new Component_MaterialProps();
+      var doc = new GH_Document();
+      props.CreateAttributes();
+      doc.AddObject(props, false);
+      ((GH_PersistentParam<GH_Number>)props.Params.Input[4]).PersistentData.Clear();
+      ((GH_PersistentParam<GH_Number>)props.Params.Input[5]).PersistentData.Clear();
+      doc.NewSolution(true);
+      var material = Solved(new Component_Material_Disassemble(), In(0, Out(props, 0).Single()));
+      Assert.Equal(21000, Number(material, 6), 6);
+      Assert.Equal(8076, Number(material, 7), 6);
+    }
+
+    // Read Material Table with a file picked from its menu (the path it keeps), saved and opened
+    // again: the opened component reads that file, here the S235 row of the shipped table alone,
+    // not the default table.
+    [Fact]
+    public void MaterialTableReadKeepsThePickedFileThroughASavedDefinition()
+    {
+      var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".csv");
+      System.IO.File.WriteAllLines(file, System.IO.File.ReadAllLines(Quadaria.Utilities.PathUtil.MaterialPropertiesFile("2_2_0"))
+        .TakeWhile(l => !l.Contains(";S275;")));
+      try
+      {
+        var picked = new Component_Material_TableRead();
+        typeof(Component_Material_TableRead).GetField("_tablePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+          .SetValue(picked, file);
+        var saved = new GH_IO.Serialization.GH_Archive();
+        saved.AppendObject(picked, "Table");
+        var opened = new GH_IO.Serialization.GH_Archive();
+        Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+        var table = new Component_Material_TableRead();
+        Assert.True(opened.ExtractObject(table, "Table"));
+
+        var materials = Out(Solved(table), 0);
+        Assert.Equal("S235", ((GH_FemMaterial)materials.Single()).Value.name);
+      }
+      finally
+      {
+        System.IO.File.Delete(file);
+      }
+    }
   }
 }
