@@ -121,6 +121,18 @@ namespace Quadaria.Tests
       Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
     }
 
+    // A saved definition holding the obsolete Mesh-Load (2) opens: the component reads back.
+    [Fact]
+    public void SavedObsoleteMeshLoadOpens()
+    {
+      var saved = new GH_Archive();
+      saved.AppendObject(InDocument(new GHopper.Loads.Deprecated.Component_MeshLoad_2_OBSOLETE()), "MeshLoad");
+      var opened = new GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var meshLoad = InDocument(new GHopper.Loads.Deprecated.Component_MeshLoad_2_OBSOLETE());
+      Assert.True(opened.ExtractObject(meshLoad, "MeshLoad"));
+    }
+
     // The reaction view (pUI) with nothing wired to its index input: its default stands for all six
     // components, so the cantilever loaded by 10 kN at 2 m shows its fixed-end moment of 20 kNm.
     [Fact]

@@ -65,6 +65,40 @@ namespace Quadaria.Tests
       Assert.Same(model.mloads[0], Output(other, 3).Single());
     }
 
+    // Beam Loads (0), unit Uniform Load, in a document whose lengths are in cm: 5 kN/m down on a
+    // cantilever of 400 cm (one beam) is held by a support reaction of 5 kN/m * 4 m = 20 kN.
+    [Fact]
+    public void ObsoleteUniformLoadIsAForcePerLengthInACentimetreDocument()
+    {
+      var ini = IniConfigData.IniConfig;
+      var before = ini["UnitLength"].Value;
+      try
+      {
+        ini.SetValue("UnitLength", "cm", true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        var doc = new GH_Document();
+        var component = new GHopper.Loads.Beam.Deprecated.Component_BeamLoads_0_OBSOLETE();
+        component.CreateAttributes();
+        doc.AddObject(component, false);
+        component.SwitchUnit("UniformLoad", false, false);
+        ((GH_PersistentParam<GH_Vector>)component.Params.Input[1]).SetPersistentData(new GH_Vector(new Vector3d(0, 0, -1)));
+        ((GH_PersistentParam<GH_Number>)component.Params.Input[2]).SetPersistentData(new GH_Number(5));
+        ((GH_PersistentParam<GH_String>)component.Params.Input[6]).SetPersistentData(new GH_String("LC0"));
+        doc.NewSolution(true);
+        var load = component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
+
+        var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), new Point3(400, 0, 0), 1),
+          new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { load }));
+        Quadaria.Results.Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
+        Assert.Equal(20, sumForces[0].Length, 6);
+      }
+      finally
+      {
+        ini.SetValue("UnitLength", before, true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
     // The gravity unit of the load component: a plain load-case name is kept, a bare number is
     // read as that load case.
     [Theory]
