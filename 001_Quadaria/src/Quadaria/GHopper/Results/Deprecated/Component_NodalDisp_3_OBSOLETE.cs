@@ -193,10 +193,10 @@ namespace Quadaria.GHopper.Results.Deprecated
 
             try
             {
-                // Results are computed from the uncloned input model with the raw load-case
-                // string; only the clone with its display load case goes to output 0.
+                // Results are computed from the converted clone, which carries the display load
+                // case and goes to output 0.
                 NodeDisplacements.solve(
-                    gh_model.Value,
+                    model,
                     lcstring,
                     nodeinds.ToList(),
                     out loaddisps,
