@@ -609,10 +609,10 @@ namespace Quadaria.GHopper.UIParametric.Deprecated
 
      private void ExpandValueLists(object sender, EventArgs e)
      {
-       // These indices are each one higher than those passed in BeforeSolveInstance, so both sets
-       // need to change together.
-       ValueListUtils.ExpandValueList(this, 21, GH_ValueListMode.DropDown, null);
-       ValueListUtils.ExpandValueList(this, 31, GH_ValueListMode.DropDown, null);
+       // These indices match those passed in BeforeSolveInstance, so both sets need to change
+       // together.
+       ValueListUtils.ExpandValueList(this, 20, GH_ValueListMode.DropDown, null);
+       ValueListUtils.ExpandValueList(this, 30, GH_ValueListMode.DropDown, null);
 
        // fetch and expire results
        ExpireSolution(true);
