@@ -120,13 +120,13 @@ namespace Quadaria.GHopper.UIParametric
             // Sign is taken from the component sum, not from the direction of m; a moment such as
             // (1, -2, 0) counts as negative and reverses the arc.
             double orientation = m.X + m.Y + m.Z;
-            // The tangent is read before any reversal, so the head is always placed using the
-            // original start tangent.
-            Vector3d arcTangentAtStart = arc.TangentAt(0);
             if (orientation < 0)
             {
                 arc.Reverse();
             }
+            // The tangent is read after any reversal, so the head is placed and aimed from the
+            // arc's current start.
+            Vector3d arcTangentAtStart = arc.TangentAt(0);
             Plane headRefPlane = new Plane(arc.PointAt(0), arcTangentAtStart);
             // Shifts the cone base back by its height along the tangent, so the tip lands at the
             // arc start.
