@@ -339,12 +339,13 @@ namespace Quadaria.GHopper.Results
         public static void maxSectionLengthMaxiter(ref double maxSectionLength, out int maxIter) {
             // The default cap on lines per mesh element holds unless the length is negative.
             maxIter = IniConfig.MaxMeshLinesPerElement;
-            maxSectionLength = UnitsConversionFactory.Conv().m().toBase(maxSectionLength);
             if (maxSectionLength < 0) {
+                // The count is taken from the value as entered, before the unit conversion.
                 // Truncates toward zero, e.g. -7.9 gives maxIter 7; maxSectionLength stays
                 // negative for the solver to read.
                 maxIter = (int)(-maxSectionLength);
             }
+            maxSectionLength = UnitsConversionFactory.Conv().m().toBase(maxSectionLength);
         }
 
 
