@@ -174,8 +174,9 @@ namespace Quadaria.GHopper.Results.Deprecated
       // dL
       double dL = default_dLtol;
       DA.GetData(3, ref dL);
-      // Convert before the sign test below; a negative Seg-L stays negative after conversion, e.g.
-      // -3 gives max_per_elem 3.
+      // The sign test below reads the value as entered, e.g. -3 gives max_per_elem 3 whatever
+      // the length unit; a negative Seg-L stays negative after conversion.
+      double dL_in = dL;
       dL = conv.toBase(dL);
 
       // dA
@@ -186,7 +187,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       int max_per_elem = IniConfig.MaxMeshLinesPerElement;
       // A negative Seg-L caps segments per element at INT(-dL) instead of the configured maximum,
       // e.g. -2.7 gives 2.
-      if (dL < 0.0) { max_per_elem = (int)(-dL); }
+      if (dL_in < 0.0) { max_per_elem = (int)(-dL_in); }
 
       //
       // principal stress lines
