@@ -156,8 +156,8 @@ namespace Quadaria.GHopper.Results.Deprecated
       // dL
       double dL = default_dLtol;
       DA.GetData(2, ref dL);
-      // Converted to base units before the sign check; the sign is kept, so the cap below still
-      // applies.
+      // The sign check below reads the value as entered; the converted value keeps the sign.
+      double dL_in = dL;
       dL = conv.toBase(dL);
 
       // dA
@@ -167,7 +167,7 @@ namespace Quadaria.GHopper.Results.Deprecated
 
       int max_per_elem = IniConfig.MaxMeshLinesPerElement;
       // Negative Seg-L means a fixed segment count per element, truncated, e.g. -4.9 gives 4.
-      if (dL < 0.0) { max_per_elem = (int)(-dL); }
+      if (dL_in < 0.0) { max_per_elem = (int)(-dL_in); }
 
       //
       // transverse shear lines
