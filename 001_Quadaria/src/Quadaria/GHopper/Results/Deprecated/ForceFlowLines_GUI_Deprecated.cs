@@ -156,6 +156,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       double dL = default_max_sec_len;
       DA.GetData(5, ref dL);
       // Seg-L is entered in the unit shown in its label and converted to base units before use.
+      double dL_in = dL;
       dL = uc.toBase (dL);
 
       double dAtol = default_dAtol;
@@ -172,10 +173,10 @@ namespace Quadaria.GHopper.Results.Deprecated
       DA.GetData(1, ref layerPos);
 
       int maxStreamLines = Quadaria.Utilities.IniConfigData.IniConfig.MaxMeshLinesPerElement;
-      // The check runs on the value already converted to base units. A negative Seg-L caps the
-      // lines, e.g. -12.7 gives 12, and the negative dL is still passed to the solver as it is.
-      if (dL < 0)
-        maxStreamLines = (int)(-dL);
+      // The check runs on the value as entered. A negative Seg-L caps the lines, e.g. -12.7
+      // gives 12, and the negative dL is still passed to the solver as it is.
+      if (dL_in < 0)
+        maxStreamLines = (int)(-dL_in);
 
       List<List<List<Line3>>> fforcelines;
       try {
