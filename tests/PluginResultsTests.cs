@@ -58,6 +58,33 @@ namespace Quadaria.Tests
       Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
     }
 
+    // Reactions with the reaction units set apart from the point-load units (N and Nm instead of
+    // kN and kNm): the fixed end of the cantilever takes the 10 kN as 10000 N and 40 kNm as
+    // 40000 Nm, in the units its outputs are labelled with.
+    [Fact]
+    public void ReactionsComeInTheReactionUnits()
+    {
+      var ini = IniConfigData.IniConfig;
+      try
+      {
+        ini.ReadFromText("CustomUnits = ReactionForce > N, ReactionMoment > Nm");
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        var reaction = InDocument(new Component_Reaction(), Cantilever());
+        reaction.OnPingDocument().NewSolution(true);
+
+        Assert.Empty(reaction.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+        var force = reaction.Params.Output[4].VolatileData.AllData(true).OfType<GH_Vector>().Single().Value;
+        var moment = reaction.Params.Output[5].VolatileData.AllData(true).OfType<GH_Vector>().Single().Value;
+        Assert.Equal(10000, force.Z, 6);
+        Assert.Equal(40000, Math.Abs(moment.Y), 6);
+      }
+      finally
+      {
+        ini.DeleteByKey(new[] { "CustomUnits" });
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
     // The utilisation component's Beams unit with its default checker: the utilisation follows the
     // bending moment F (L - x) at the start of each beam, and the details come as text (1) or as
     // JSON (2).
