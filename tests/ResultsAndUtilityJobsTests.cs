@@ -74,6 +74,30 @@ namespace Quadaria.Tests
       Assert.All(Output<GH_Number>(vectors, 6), v => Assert.Equal(perWidth, v.Value, 6));
     }
 
+    // The shell section (displacements) of the pulled plate cut by a line across it with its
+    // projection direction emptied, or by a line of no length: each stops with its own error and
+    // no output, instead of failing when the outputs are set.
+    [Theory]
+    [InlineData(false, "projection vector")]
+    [InlineData(true, "too short")]
+    public void ShellSectionWithAnUnusableCutStopsWithAnError(bool degenerate, string error)
+    {
+      double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
+      Func<double, double, Rhino.Geometry.Point3d> at = (u, v) => new Rhino.Geometry.Point3d(u * c - v * s, u * s + v * c, 0);
+      var section = InDocument(new ComponentShellSection());
+      section.SwitchUnit("Displacements", false, false);
+      Set(section, 0, new GH_Model(EngineGeometryTests.PulledPlate()));
+      Set<IGH_GeometricGoo>(section, 3, new GH_Line(new Rhino.Geometry.Line(at(1.3, -1), degenerate ? at(1.3, -1) : at(1.3, 3))));
+      if (!degenerate)
+        Set<GH_Vector>(section, 4);
+      section.OnPingDocument().NewSolution(true);
+
+      var errors = section.RuntimeMessages(GH_RuntimeMessageLevel.Error);
+      Assert.Contains(errors, m => m.Contains(error));
+      Assert.DoesNotContain(errors, m => m.Contains("exception"));
+      Assert.Empty(section.Params.Output[1].VolatileData.AllData(true));
+    }
+
     // Deformation energy with load case LC1 on a cantilever whose display load case is LC0 works on
     // its own copy: the nodal displacements of the same upstream model without a load case are
     // still LC0's (the tip down by 10 kN, not LC1's 20 kN).
