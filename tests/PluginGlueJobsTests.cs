@@ -149,6 +149,24 @@ namespace Quadaria.Tests
       Assert.Equal(20.0, values.Max(v => Math.Abs(v)), 6);
     }
 
+    // The rendered view (pUI) with joints shown, of a cantilever of two beams hinged about z at
+    // their starts and braced by a truss: a symbol at each end of each hinged beam, the truss
+    // passed over.
+    [Fact]
+    public void RenderedViewShowsTheJointsOfABeamModelWithATruss()
+    {
+      var elems = Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 2).Concat(Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 1, "T", true));
+      var hinge = new Quadaria.Joints.Joint(new double?[] { null, null, null, null, null, 0, null, null, null, null, null, null }, new List<string> { "B" }, new List<Guid>());
+      var model = Analyse(Assemble(elems, new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(new Point3(2, 0, 0), new Vector3(0, 0, -10)) }, joints: new[] { hinge }));
+      var view = InDocument(new GHopper.UIParametric.Component_RenderedView_pUI());
+      ((GH_PersistentParam<GH_Model>)view.Params.Input[0]).SetPersistentData(new GH_Model(model));
+      ((GH_PersistentParam<GH_Boolean>)view.Params.Input[8]).SetPersistentData(new GH_Boolean(true));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Equal(4, view.Params.Output[4].VolatileData.PathCount);
+    }
+
     // The line-mesh intersection: a grid of 2 x 2 squares of two triangles each, lines across it
     // from z = 1 to z = -1, meet it where they cross z = 0: (0.5, 1.4, 0) and (1.25, 0.3, 0).
     [Fact]
