@@ -137,12 +137,12 @@ namespace Quadaria.GHopper.UIParametric
             Arc arc = new Arc(originPlane, radius, arcRotAngle);
 
             double orientation = m.X + m.Y + m.Z;
-            Vector3d arcTangentAtStart = arc.TangentAt(0.0);
             if (orientation < 0) // To have force with same orientation as external force
                 arc.Reverse();
+            Vector3d arcTangentAtStart = arc.TangentAt(0.0);
 
-            // The head plane uses the tangent taken before the reversal, negated, so the head
-            // points against the arc's original start direction.
+            // The head plane uses the tangent taken after the reversal, negated, so the head
+            // points against the arc's current start direction.
             Plane headRefPlane = new Plane(arc.PointAt(0), arcTangentAtStart * -1);
             headRefPlane.Transform(Transform.Translation(arcTangentAtStart * -arrowHeadHeight));
 
