@@ -119,6 +119,7 @@ namespace Quadaria.Utilities.GUI
                     // Each From point gets its own branch under the input's path. A point with no
                     // accepted neighbours adds no items, so its branch may be absent.
                     GH_Path inner_path = outer_path.AppendElement(j);
+                    int emitted = 0;
                     // A line is kept only if its index is in both the count result and the
                     // distance result. When both limits are given, the output is their
                     // intersection.
@@ -126,6 +127,9 @@ namespace Quadaria.Utilities.GUI
                     {
                         if (!rn_checked.ContainsKey(i))
                             continue;
+                        if (N[j].Value > 0 && emitted >= N[j].Value)
+                            break;
+                        emitted++;
                         var line = new Line(pt, to_pts[i].Value);
                         L.Add(new GH_Line(line), inner_path);
                         // Indices refer to the merged list, where To points come after all From
