@@ -54,10 +54,11 @@ namespace Quadaria.GHopper.Utilities
             List<GH_Line> argResultLines = new List<GH_Line>();
             if (!DA.GetDataList(0, argResultLines))
                 return;
-            // Null items and invalid lines are dropped before indexing, so the reported indexes
-            // count positions among the valid lines only.
+            // Null items and invalid lines are dropped before indexing; inputIndexes maps the
+            // reported indexes back to positions in the input list.
             List<GH_Line> array = argResultLines.Where((GH_Line i) => i != null).ToList<GH_Line>();
             List<Line> lines = array.Where((GH_Line i) => i.Value.IsValid).Select((GH_Line i) => i.Value).ToList<Line>();
+            List<int> inputIndexes = Enumerable.Range(0, argResultLines.Count).Where(i => argResultLines[i] != null && argResultLines[i].Value.IsValid).ToList();
             double DIST = default_limit_dist;
             DA.GetData(1, ref DIST);
             List<GH_Line> list1 = new List<GH_Line>(lines.Count);
@@ -94,7 +95,7 @@ namespace Quadaria.GHopper.Utilities
                 if (num4 == num5)
                 {
                     ++num2;
-                    list2.Add(num3);
+                    list2.Add(inputIndexes[num3]);
                 }
                 else
                 {
@@ -115,7 +116,7 @@ namespace Quadaria.GHopper.Utilities
                     if (dictionary.ContainsKey(new int[2] { key1, key2 }))
                     {
                         ++num1;
-                        list2.Add(num3);
+                        list2.Add(inputIndexes[num3]);
                     }
                     else
                     {
