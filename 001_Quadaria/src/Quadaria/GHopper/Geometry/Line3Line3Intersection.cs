@@ -85,7 +85,7 @@ namespace Quadaria.GHopper.Geometry
             Vector3 v0 = a.Direction, v1 = b.Direction, w = a.PointAtStart - b.PointAtStart;
             double v0v0 = v0 * v0, v1v1 = v1 * v1, v0v1 = v0 * v1, wv0 = w * v0, wv1 = w * v1;
             double d = v0v0 * v1v1 - v0v1 * v0v1;
-            if (Math.Abs(d) < 1e-6)
+            if (Math.Abs(d) < 1e-6 * v0v0 * v1v1)
             {
                 // Parallel: only shared end points count.
                 var ends = new[] { (0.0, 0.0), (0.0, 1.0), (1.0, 0.0), (1.0, 1.0) };
