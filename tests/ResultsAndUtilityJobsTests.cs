@@ -150,6 +150,23 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { "0,1,2,3,4,5", "0,1,3,4", "1,2,4,5" }, found.OrderBy(c => c));
     }
 
+    // Remove duplicate points of (empty item), (0,0,0), (0.001,0,0), (1,0,0) within the default
+    // 5 mm: the points kept are (0,0,0) and (1,0,0); the removed indexes are 0 and 2 of the input.
+    [Fact]
+    public void RemoveDuplicatePointsPastAnEmptyItemKeepsTheInputPoints()
+    {
+      var points = new GH_Structure<GH_Point>();
+      points.AppendRange(new[] { null, new GH_Point(new Rhino.Geometry.Point3d(0, 0, 0)),
+        new GH_Point(new Rhino.Geometry.Point3d(0.001, 0, 0)), new GH_Point(new Rhino.Geometry.Point3d(1, 0, 0)) });
+
+      var remove = InDocument(new Component_RemoveDuplicatePoints());
+      ((GH_PersistentParam<GH_Point>)remove.Params.Input[0]).SetPersistentData(points);
+      remove.OnPingDocument().NewSolution(true);
+
+      Assert.Equal(new[] { 0.0, 1.0 }, Output<GH_Point>(remove, 0).Select(p => p.Value.X));
+      Assert.Equal(new[] { 0, 2 }, Output<GH_Integer>(remove, 2).Select(i => i.Value));
+    }
+
     // Principal transform of the principal vectors (2, 0, 0) and (0, 1, 0) with the normal
     // (0, 0, 1) to DirX (1, 0, 0.5), which lies out of their plane: projected into the plane it is
     // x, so XX = 2, YY = 1, XY = 0.
