@@ -64,6 +64,22 @@ namespace Quadaria.Tests
       Assert.All(points, p => Assert.True(p.DistanceTo(new Rhino.Geometry.Point3d(1, 0, 0)) < 1e-9));
     }
 
+    // Two lines of 2 cm crossing at right angles, LDist 1 mm: each is split at their meeting point.
+    [Fact]
+    public void ShortCrossingLinesAreSplitAtTheirMeetingPoint()
+    {
+      var intersect = new GHopper.Utilities.Deprecated.Component_LineLineIntersection_0_OBSOLETE();
+      var doc = Document(intersect);
+      ((GH_PersistentParam<GH_Line>)intersect.Params.Input[0]).SetPersistentData(
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(0, 0, 0), new Rhino.Geometry.Point3d(0.02, 0, 0))),
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(0.01, -0.01, 0), new Rhino.Geometry.Point3d(0.01, 0.01, 0))));
+      ((GH_PersistentParam<GH_Number>)intersect.Params.Input[1]).SetPersistentData(new GH_Number(0.001));
+      doc.NewSolution(true);
+
+      var pieces = intersect.Params.Output[1].VolatileData.AllData(true).Cast<GH_Line>().Select(l => System.Math.Round(l.Value.Length, 9)).ToList();
+      Assert.Equal(new[] { 0.01, 0.01, 0.01, 0.01 }, pieces);
+    }
+
     // A point source on the pulled plate: the user iso line of a field that grows along the plate
     // runs across it through that point.
     [Fact]
