@@ -150,6 +150,23 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { "0,1,2,3,4,5", "0,1,3,4", "1,2,4,5" }, found.OrderBy(c => c));
     }
 
+    // Get cells of a triangle graph: its one cell, walked both ways round, is output once.
+    [Fact]
+    public void GetCellsOfATriangleGivesOneCell()
+    {
+      var connectivity = new GH_Structure<GH_Integer>();
+      for (int i = 0; i < 3; i++)
+        connectivity.AppendRange(new[] { new GH_Integer((i + 1) % 3), new GH_Integer((i + 2) % 3) }, new GH_Path(i));
+
+      var cells = InDocument(new Component_GetCells());
+      ((GH_PersistentParam<GH_Integer>)cells.Params.Input[0]).SetPersistentData(connectivity);
+      Set(cells, 1, new[] { (0, 0), (1, 0), (0, 1) }.Select(p => new GH_Point(new Rhino.Geometry.Point3d(p.Item1, p.Item2, 0))).ToArray());
+      cells.OnPingDocument().NewSolution(true);
+
+      var found = ((GH_Structure<GH_Integer>)cells.Params.Output[0].VolatileData).Branches;
+      Assert.Equal(new[] { 0, 1, 2 }, Assert.Single(found).Select(k => k.Value).OrderBy(k => k));
+    }
+
     // Remove duplicate points of (empty item), (0,0,0), (0.001,0,0), (1,0,0) within the default
     // 5 mm: the points kept are (0,0,0) and (1,0,0); the removed indexes are 0 and 2 of the input.
     [Fact]
