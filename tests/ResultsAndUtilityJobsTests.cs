@@ -184,6 +184,26 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { 0, 2 }, Output<GH_Integer>(remove, 2).Select(i => i.Value));
     }
 
+    // A legend of two tags, the second one's colour an empty item, solves; deleted and the deletion
+    // undone (the same component added again), it solves again.
+    [Fact]
+    public void LegendSolvesWithAnEmptyColourAndAfterAnUndoneDeletion()
+    {
+      var colors = new GH_Structure<GH_Colour>();
+      colors.AppendRange(new[] { new GH_Colour(System.Drawing.Color.Red), null });
+      var legend = InDocument(new Component_Legend());
+      ((GH_PersistentParam<GH_Colour>)legend.Params.Input[0]).SetPersistentData(colors);
+      Set(legend, 1, new GH_String("a"), new GH_String("b"));
+      var doc = legend.OnPingDocument();
+      doc.NewSolution(true);
+      Assert.Empty(legend.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+
+      doc.RemoveObject(legend, false);
+      doc.AddObject(legend, false);
+      doc.NewSolution(true);
+      Assert.Empty(legend.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+    }
+
     // Principal transform of the principal vectors (2, 0, 0) and (0, 1, 0) with the normal
     // (0, 0, 1) to DirX (1, 0, 0.5), which lies out of their plane: projected into the plane it is
     // x, so XX = 2, YY = 1, XY = 0.
