@@ -204,6 +204,28 @@ namespace Quadaria.Tests
       Assert.Empty(legend.RuntimeMessages(GH_RuntimeMessageLevel.Error));
     }
 
+    // The old nearest-neighbour components with separate From and To sets and NN = 1: the From
+    // point is joined to its one nearest To point, To point 0 (1 in the joined list of the 3d one),
+    // in 3d and in one dimension.
+    [Fact]
+    public void NearestNeighboursOfSeparateSetsAreTheNNNearest()
+    {
+      var nn = InDocument(new GHopper.Utilities.Deprecated.Component_NearestNeighbors_1_OBSOLETE());
+      Set(nn, 0, new GH_Point(new Rhino.Geometry.Point3d(0, 0, 0)));
+      Set(nn, 1, new[] { 1, 2, 3 }.Select(x => new GH_Point(new Rhino.Geometry.Point3d(x, 0, 0))).ToArray());
+      nn.OnPingDocument().NewSolution(true);
+      Assert.Equal(new[] { 1 }, Output<GH_Integer>(nn, 1).Select(i => i.Value));
+
+      var md = InDocument(new GHopper.Utilities.Deprecated.Component_NearestNeighborsMultiDim_0_OBSOLETE());
+      Set(md, 0, new GH_Number(0));
+      var to = new GH_Structure<GH_Number>();
+      to.Append(new GH_Number(0.1), new GH_Path(0));
+      to.Append(new GH_Number(5), new GH_Path(1));
+      ((GH_PersistentParam<GH_Number>)md.Params.Input[1]).SetPersistentData(to);
+      md.OnPingDocument().NewSolution(true);
+      Assert.Equal(new[] { 0 }, Output<GH_Integer>(md, 0).Select(i => i.Value));
+    }
+
     // Principal transform of the principal vectors (2, 0, 0) and (0, 1, 0) with the normal
     // (0, 0, 1) to DirX (1, 0, 0.5), which lies out of their plane: projected into the plane it is
     // x, so XX = 2, YY = 1, XY = 0.
