@@ -226,6 +226,24 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { 0 }, Output<GH_Integer>(md, 0).Select(i => i.Value));
     }
 
+    // Cull curves of two 10 m lines 0.1 m apart, drawn in opposite directions, in two branches,
+    // LDist 0.5, three samples: they lie close along their whole length, so the first is culled.
+    [Fact]
+    public void CullCurvesCullsACloseCurveDrawnTheOtherWay()
+    {
+      var curves = new GH_Structure<GH_Curve>();
+      curves.Append(new GH_Curve(new Rhino.Geometry.LineCurve(new Rhino.Geometry.Point3d(0, 0, 0), new Rhino.Geometry.Point3d(10, 0, 0))), new GH_Path(0));
+      curves.Append(new GH_Curve(new Rhino.Geometry.LineCurve(new Rhino.Geometry.Point3d(10, 0.1, 0), new Rhino.Geometry.Point3d(0, 0.1, 0))), new GH_Path(1));
+
+      var cull = InDocument(new Component_CullCurves());
+      ((GH_PersistentParam<GH_Curve>)cull.Params.Input[0]).SetPersistentData(curves);
+      Set(cull, 1, new GH_Number(0.5));
+      Set(cull, 2, new GH_Integer(3));
+      cull.OnPingDocument().NewSolution(true);
+
+      Assert.Equal(0.1, Assert.Single(Output<GH_Curve>(cull, 0)).Value.PointAtStart.Y, 9);
+    }
+
     // Principal transform of the principal vectors (2, 0, 0) and (0, 1, 0) with the normal
     // (0, 0, 1) to DirX (1, 0, 0.5), which lies out of their plane: projected into the plane it is
     // x, so XX = 2, YY = 1, XY = 0.
