@@ -371,7 +371,7 @@ namespace Quadaria.Utilities
 
       // local strains
       Add(1.0e-3, "mm/m");
-      Add(1.0e-3, "µstrain");
+      Add(1.0e-6, "µstrain");
       Add(CmToM, "%");
 
 
