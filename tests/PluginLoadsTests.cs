@@ -117,5 +117,33 @@ namespace Quadaria.Tests
       Assert.Equal(expected, gravity.LcName);
       Assert.Equal(-1, gravity.force.Z, 9);
     }
+
+    // The initial-strain unit under imperial units, where strains are given in µstrain: 500
+    // µstrain is an axial strain of 5e-4.
+    [Fact]
+    public void StrainUnitReadsMicrostrainUnderImperialUnits()
+    {
+      var ini = IniConfigData.IniConfig;
+      var before = ini.UnitSystem;
+      try
+      {
+        ini.UnitSystem = UnitSystem.imperial;
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        var doc = new GH_Document();
+        var component = new Component_Load();
+        component.CreateAttributes();
+        doc.AddObject(component, false);
+        component.SwitchUnit("InitialStrain", false, false);
+        ((GH_PersistentParam<IGH_Goo>)component.Params.Input[0]).SetPersistentData(new GH_Number(500));
+        doc.NewSolution(true);
+        var strain = (StrainLoad)component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
+        Assert.Equal(5e-4, strain.Eps0.X, 12);
+      }
+      finally
+      {
+        ini.UnitSystem = before;
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
   }
 }
