@@ -182,7 +182,8 @@ namespace Quadaria.GHopper.Loads
 
     public void BakeGeometry( Rhino.RhinoDoc doc, ObjectAttributes att, List<System.Guid> obj_ids )
     {
-      att = doc.CreateDefaultAttributes( );
+      if (att == null)
+        att = doc.CreateDefaultAttributes( );
       foreach (var value in m_data)
       {
         Grasshopper.Kernel.IGH_BakeAwareData bake_data
