@@ -84,9 +84,9 @@ namespace Quadaria.GHopper.Models
 
     public void BakeGeometry(RhinoDoc doc, ObjectAttributes att, List<Guid> obj_ids)
     {
-      // The attributes passed in are discarded and replaced with document defaults, so both
-      // overloads bake alike.
-      att = doc.CreateDefaultAttributes();
+      // Without attributes passed in, document defaults are used, as in the other overload.
+      if (att == null)
+        att = doc.CreateDefaultAttributes();
       IEnumerator enumerator = m_data.GetEnumerator();
       while (enumerator.MoveNext())
       {
