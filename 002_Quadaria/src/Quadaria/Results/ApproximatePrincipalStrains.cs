@@ -47,10 +47,13 @@ namespace Quadaria.Results
 
               for (int i = 0; i < points.Count; ++i)
               {
+                  vt1_dirs.Add(Vector3.Zero);
+                  vt2_dirs.Add(Vector3.Zero);
                   var indexes = find_neighbors( points[i], tree, pos);
 
                   // If no non-collinear triple was found, all three indices are 0 and the
-                  // zero-length check skips the point, so the outputs can be shorter than points.
+                  // zero-length check skips the point, which keeps zero vectors, so the outputs
+                  // match points by index.
                   Vector3 v = pos[indexes[1]] - pos[indexes[0]];
                   double v_length = v.Length;
                   if (v_length == 0.0)
@@ -133,8 +136,8 @@ namespace Quadaria.Results
                   if ((vt2 * sum_dis) < 0.0)
                       vt2 = -vt2;
 
-                  vt1_dirs.Add(vt1);
-                  vt2_dirs.Add(vt2);
+                  vt1_dirs[i] = vt1;
+                  vt2_dirs[i] = vt2;
               }
           }
 
