@@ -54,11 +54,19 @@ public class ElementGeometryVisitor : MeshResultsVisitor
         _lines.Add(new Line3(start_pos, end_pos));
      }
      
+    public override void VisitMembrane(ModelMembrane membrane) => VisitSurface(membrane);
+    public override void VisitShell(ModelShell shell) => VisitSurface(shell);
+
     /// <summary>
-    /// The element's own mesh is added without a copy or a visibility check.
+    /// Skips inactive and, with visibleOnly, hidden elements like the lines; a copy of the
+    /// element's mesh is added.
     /// </summary>
-    public override void VisitMembrane(ModelMembrane membrane) => Meshes.Add(membrane.mesh);
-    public override void VisitShell(ModelShell shell) => Meshes.Add(shell.mesh);
+    void VisitSurface(ModelMembrane membrane)
+    {
+        if (!membrane.IsActive) return;
+        if (!membrane.is_visible && visibleOnly) return;
+        Meshes.Add(membrane.mesh.DuplicateMesh());
+    }
     public override void VisitSpring(ModelSpring spring) => VisitElementStraightLine(spring);
     public override void VisitTruss(ModelTruss truss) => VisitElementStraightLine(truss);
 }
