@@ -67,8 +67,7 @@ namespace Quadaria.GHopper.Results.Deprecated
 
       // Unpack sets:
       Model mModel = ghModel.Value.Clone();
-      // The clone's fe2model result is only passed to the output. The solve below reads the
-      // uncloned input model.
+      // fe2model prepares the clone, which the solve below reads and the output carries.
       mModel.fe2model();
 
       // Actual calc:
@@ -77,7 +76,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       {
         // Transls and rotls are indexed by load case, then node, and must have matching shapes,
         // because the loop below indexes rotls with the bounds of transls.
-        NodalDisp_Deprecated_1.Solve(ghModel.Value, out transls, out rotls);
+        NodalDisp_Deprecated_1.Solve(mModel, out transls, out rotls);
       }
       catch (Exception ex)
       {
