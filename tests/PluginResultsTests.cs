@@ -226,5 +226,26 @@ namespace Quadaria.Tests
       Assert.Equal(0, first.Y, 9);
       Assert.Equal(0, second.Length, 9);
     }
+
+    // A point whose nearest nodes all lie on one line (a row of 25 beams beside the plate) gets zero
+    // vectors, so the vectors of the following point stay at its index.
+    [Fact]
+    public void ApproximatePrincipalStrainsKeepTheOrderOfThePoints()
+    {
+      Func<double, Model> plate = stretch => CoreModel.Assemble(
+        CoreModel.Plate(4, 2, (u, v) => new Point3(4 * u * stretch, 2 * v, 0), out _)
+          .Concat(CoreModel.Beams(new Point3(100, 0, 0), new Point3(125, 0, 0), 25)), new Quadaria.Supports.Support[0], new Quadaria.Loads.Load[0]);
+      var strains = InDocument(new Component_ApproximatePrincipalStrains(), plate(1));
+      ((GH_PersistentParam<GH_Model>)strains.Params.Input[1]).SetPersistentData(new GH_Model(plate(1.01)));
+      ((GH_PersistentParam<GH_Point>)strains.Params.Input[2]).SetPersistentData(
+        new GH_Point(new Rhino.Geometry.Point3d(112.1, 0.1, 0)), new GH_Point(new Rhino.Geometry.Point3d(2.1, 1.1, 0)));
+      ((GH_PersistentParam<GH_Number>)strains.Params.Input[3]).SetPersistentData(new GH_Number(100));
+      strains.OnPingDocument().NewSolution(true);
+
+      var first = strains.Params.Output[2].VolatileData.AllData(true).Cast<GH_Vector>().Select(g => g.Value).ToArray();
+      Assert.Equal(2, first.Length);
+      Assert.Equal(0, first[0].Length, 9);
+      Assert.Equal(1, Math.Abs(first[1].X), 9);
+    }
   }
 }
