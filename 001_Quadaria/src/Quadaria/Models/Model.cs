@@ -569,8 +569,8 @@ namespace Quadaria.Models
                 } // for each model element
 
                 // The largest force decides the scale so the biggest value maps to the
-                // characteristic length.
-                double nfScale = this.characteristicLength() / cross_section_forces_max;
+                // characteristic length; forces that are all zero get no offset.
+                double nfScale = cross_section_forces_max == 0 ? 0 : this.characteristicLength() / cross_section_forces_max;
                 
                 {
                     int ie = 0;
