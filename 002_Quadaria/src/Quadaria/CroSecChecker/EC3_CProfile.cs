@@ -137,7 +137,7 @@ namespace Quadaria.CroSecChecker
         case 1:
         case 2:
           {
-            VzRd = Avz * material.fyd(1.0) / Math.Sqrt(3);
+            VzRd = Avz * material.fyd(gammaM0) / Math.Sqrt(3);
             if (UtilTors < 1.0)
               VzRd *= Math.Sqrt(1.0 - UtilTors);
             break;
@@ -146,7 +146,7 @@ namespace Quadaria.CroSecChecker
         case 4:
           {
             VzRd = croSec.w_thick * (croSec._height - croSec.uf_thick - croSec.lf_thick) *
-              material.fyd(1.0) / Math.Sqrt(3);
+              material.fyd(gammaM0) / Math.Sqrt(3);
             break;
           }
         default:
@@ -177,7 +177,7 @@ namespace Quadaria.CroSecChecker
         case 1:
         case 2:
           {
-            VyRd = Avy * material.fyd(1.0) / Math.Sqrt(3);
+            VyRd = Avy * material.fyd(gammaM0) / Math.Sqrt(3);
             if (UtilTors < 1.0)
               VyRd *= Math.Sqrt(1.0 - UtilTors);
             break;
@@ -185,7 +185,7 @@ namespace Quadaria.CroSecChecker
         case 3:
         case 4:
           {
-            VyRd = material.fyd(1.0) / Math.Sqrt(3) * (croSec.Izz * (croSec.uf_thick + croSec.lf_thick) / croSec.Sz);
+            VyRd = material.fyd(gammaM0) / Math.Sqrt(3) * (croSec.Izz * (croSec.uf_thick + croSec.lf_thick) / croSec.Sz);
             break;
           }
         default:
