@@ -41,6 +41,31 @@ namespace Quadaria.Tests
       double sigma = N / cs.A + P * L / Math.Min(Math.Abs(cs.Wely_z_pos), Math.Abs(cs.Wely_z_neg));
       Assert.Equal(sigma / cs.material.ft(), util[0].Max(u => u.Utilization), 6);
     }
+    // The EC3 shear resistance Vpl,Rd = Av (fy / sqrt 3) / gammaM0 (EN 1993-1-1 6.2.6): a cantilever
+    // of the default tube and of a box under a lateral tip load shows a Vy utilisation 1.1 times as
+    // large with gammaM0 1.1 as with 1.0.
+    [Fact]
+    public void ShearUtilisationTakesGammaM0()
+    {
+      var tip = new Point3(1, 0, 0);
+      var box = new CroSec_Box("RHS", "RHS 200x100", "", null, null, 20, 10, 10, 0.8, 0.8, 0.8, 0);
+      foreach (var crosec in new CroSec[] { null, box })
+      {
+        var beams = Beams(new Point3(0, 0, 0), tip, 1);
+        if (crosec != null)
+          ((BuilderBeam)beams[0]).crosec = crosec;
+        var model = Analyse(Assemble(beams, new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(tip, new Vector3(0, 10, 0)) }));
+        model.fe2model();
+        Func<double, double> utilVy = gammaM0 =>
+        {
+          var checker = new EC3_Beam_CheckerBuilder(3, 1.0, "LC0", null, null, null, true, gammaM0, 1.0, 1.0, true, true, false, false);
+          Quadaria.CroSecChecker.UtilChecker.Check1DElements(model, new List<CheckerBuilder> { checker }, new List<string> { "B" }, new List<Guid>(),
+            false, out List<List<UtilizationResults_Item>> util, out _);
+          return util[0].Max(u => u.util_Vy);
+        };
+        Assert.Equal(1.1 * utilVy(1.0), utilVy(1.1), 9);
+      }
+    }
     // The shell utilisation component's check (UtilChecker with the default 2D stress checker): a
     // plate pulled along its length carries sigma = F / (t B) alone, von Mises over f_y in every
     // face.
