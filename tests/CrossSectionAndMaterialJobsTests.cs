@@ -204,6 +204,18 @@ namespace Quadaria.Tests
       Assert.Equal(100 * 2 * 1.1 / (10 * 20 * 20 / 6.0 * 23.5 / 100), util, 6);
     }
 
+    // AISC check (ASD, Ωb 1.67) of a round tube D 20, t 0.2 (S235) as a 2 m cantilever, 1 kN at the
+    // tip: D/t 100 lies between the limits 0.07 E/fy = 62.6 and 0.31 E/fy = 277 (AISC 360 Table
+    // B4.1b), so the tube is noncompact: Mn = (0.021 E / (D/t) + fy) S (F8-2), util = P L Ωb / Mn.
+    [Fact]
+    public void AiscNoncompactTubeTakesLocalBuckling()
+    {
+      var tube = Section("Circular Hollow", null, In(6, N(20)), In(7, N(0.2)));
+      double util = CantileverUtilisation(tube, 2, 1, new Component_CodeChecker_Plugins_Steel(), "9DBDD1EA-E7AF-49BD-8A3C-99B68B95944F");
+      double s = Math.PI * (Math.Pow(20, 4) - Math.Pow(19.6, 4)) / (32 * 20);
+      Assert.Equal(100 * 2 * 1.67 / ((0.021 * 21000 / 100 + 23.5) * s), util, 6);
+    }
+
     // EC5 check of a C24 beam from Material Select (10 × 20 cantilever, 2 m, 1 kN at the tip;
     // service class 1, kmod 0.6, γM 1.3): σm = 200 kNcm / 666.7 cm³ = 0.3 kN/cm², fm,d = 0.6 · 2.4 /
     // 1.3 = 1.108 kN/cm², kcrit = 1 (λrel,m 0.63 < 0.75): util = σm / (kcrit · fm,d) = 0.271.
