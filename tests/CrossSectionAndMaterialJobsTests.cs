@@ -69,6 +69,17 @@ namespace Quadaria.Tests
       Assert.Equal(58.08 + (4 - Math.PI) * 1.5 * 1.5, Number(Disassembled(i), 12), 6);
     }
 
+    // I-section H 30, B 15, upper flange 2, lower flange 1, tw 0.8, r 1.5: each fillet a = r²(1 - π/4)
+    // sits at the inner face of its own flange, the pairs at 2 + e and 29 - e below the top, so
+    // Zs = (30·1 + 15·29.5 + 21.6·15.5 + 2a·31) / (66.6 + 4a) = 12.217 cm.
+    [Fact]
+    public void FilletsOfAnISectionWithUnequalFlangesSitAtTheirOwnFlange()
+    {
+      var i = Section("I", null, In(6, N(30)), In(7, N(15)), In(8, N(15)), In(9, N(2)), In(10, N(1)), In(11, N(0.8)), In(12, N(1.5)));
+      double a = 1.5 * 1.5 * (1 - Math.PI / 4);
+      Assert.Equal((30 * 1 + 15 * 29.5 + 21.6 * 15.5 + 2 * a * 31) / (66.6 + 4 * a), Number(Disassembled(i), 9), 3);
+    }
+
     // Plastic moduli by the material integration over the section: a 10 × 20 polygon
     // Wply = 10·20²/4 = 1000, Wplz = 20·10²/4 = 500; a C 20 × 8, tf 1, tw 0.6 as the strips along its centre lines (web 19
     // long at y 0.3, flanges 7.7 long at z ±9.5): Wply = 2·7.7·1·9.5 + 0.6·19²/4 = 200.45 (the solid
@@ -193,6 +204,18 @@ namespace Quadaria.Tests
       Assert.Equal(100 * 2 * 1.1 / (10 * 20 * 20 / 6.0 * 23.5 / 100), util, 6);
     }
 
+    // AISC check (ASD, Ωb 1.67) of a round tube D 20, t 0.2 (S235) as a 2 m cantilever, 1 kN at the
+    // tip: D/t 100 lies between the limits 0.07 E/fy = 62.6 and 0.31 E/fy = 277 (AISC 360 Table
+    // B4.1b), so the tube is noncompact: Mn = (0.021 E / (D/t) + fy) S (F8-2), util = P L Ωb / Mn.
+    [Fact]
+    public void AiscNoncompactTubeTakesLocalBuckling()
+    {
+      var tube = Section("Circular Hollow", null, In(6, N(20)), In(7, N(0.2)));
+      double util = CantileverUtilisation(tube, 2, 1, new Component_CodeChecker_Plugins_Steel(), "9DBDD1EA-E7AF-49BD-8A3C-99B68B95944F");
+      double s = Math.PI * (Math.Pow(20, 4) - Math.Pow(19.6, 4)) / (32 * 20);
+      Assert.Equal(100 * 2 * 1.67 / ((0.021 * 21000 / 100 + 23.5) * s), util, 6);
+    }
+
     // EC5 check of a C24 beam from Material Select (10 × 20 cantilever, 2 m, 1 kN at the tip;
     // service class 1, kmod 0.6, γM 1.3): σm = 200 kNcm / 666.7 cm³ = 0.3 kN/cm², fm,d = 0.6 · 2.4 /
     // 1.3 = 1.108 kN/cm², kcrit = 1 (λrel,m 0.63 < 0.75): util = σm / (kcrit · fm,d) = 0.271.
@@ -219,6 +242,53 @@ namespace Quadaria.Tests
 
       var soft = Solved(new Component_MaterialProps(), In(4, N(21000)), In(5, N(6000)));
       Assert.Contains(soft.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.Contains("E/3"));
+    }
+
+    // Material Properties, unit Isotrop, with the values of E and G cleared from their inputs: the
+    // unit falls back to its defaults, E 21000 and G 8076 kN/cm2, as Disassemble Material shows.
+    [Fact]
+    public void IsotropicMaterialPropertiesWithClearedInputsTakeTheDefaults()
+    {
+      var props = new Component_MaterialProps();
+      var doc = new GH_Document();
+      props.CreateAttributes();
+      doc.AddObject(props, false);
+      ((GH_PersistentParam<GH_Number>)props.Params.Input[4]).PersistentData.Clear();
+      ((GH_PersistentParam<GH_Number>)props.Params.Input[5]).PersistentData.Clear();
+      doc.NewSolution(true);
+      var material = Solved(new Component_Material_Disassemble(), In(0, Out(props, 0).Single()));
+      Assert.Equal(21000, Number(material, 6), 6);
+      Assert.Equal(8076, Number(material, 7), 6);
+    }
+
+    // Read Material Table with a file picked from its menu (the path it keeps), saved and opened
+    // again: the opened component reads that file, here the S235 row of the shipped table alone,
+    // not the default table.
+    [Fact]
+    public void MaterialTableReadKeepsThePickedFileThroughASavedDefinition()
+    {
+      var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".csv");
+      System.IO.File.WriteAllLines(file, System.IO.File.ReadAllLines(Quadaria.Utilities.PathUtil.MaterialPropertiesFile("2_2_0"))
+        .TakeWhile(l => !l.Contains(";S275;")));
+      try
+      {
+        var picked = new Component_Material_TableRead();
+        typeof(Component_Material_TableRead).GetField("_tablePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+          .SetValue(picked, file);
+        var saved = new GH_IO.Serialization.GH_Archive();
+        saved.AppendObject(picked, "Table");
+        var opened = new GH_IO.Serialization.GH_Archive();
+        Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+        var table = new Component_Material_TableRead();
+        Assert.True(opened.ExtractObject(table, "Table"));
+
+        var materials = Out(Solved(table), 0);
+        Assert.Equal("S235", ((GH_FemMaterial)materials.Single()).Value.name);
+      }
+      finally
+      {
+        System.IO.File.Delete(file);
+      }
     }
   }
 }

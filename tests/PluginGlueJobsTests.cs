@@ -121,6 +121,18 @@ namespace Quadaria.Tests
       Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
     }
 
+    // A saved definition holding the obsolete Mesh-Load (2) opens: the component reads back.
+    [Fact]
+    public void SavedObsoleteMeshLoadOpens()
+    {
+      var saved = new GH_Archive();
+      saved.AppendObject(InDocument(new GHopper.Loads.Deprecated.Component_MeshLoad_2_OBSOLETE()), "MeshLoad");
+      var opened = new GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var meshLoad = InDocument(new GHopper.Loads.Deprecated.Component_MeshLoad_2_OBSOLETE());
+      Assert.True(opened.ExtractObject(meshLoad, "MeshLoad"));
+    }
+
     // The reaction view (pUI) with nothing wired to its index input: its default stands for all six
     // components, so the cantilever loaded by 10 kN at 2 m shows its fixed-end moment of 20 kNm.
     [Fact]
@@ -135,6 +147,24 @@ namespace Quadaria.Tests
         .Select(s => double.TryParse(s.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : double.NaN)
         .Where(v => !double.IsNaN(v)).ToList();
       Assert.Equal(20.0, values.Max(v => Math.Abs(v)), 6);
+    }
+
+    // The rendered view (pUI) with joints shown, of a cantilever of two beams hinged about z at
+    // their starts and braced by a truss: a symbol at each end of each hinged beam, the truss
+    // passed over.
+    [Fact]
+    public void RenderedViewShowsTheJointsOfABeamModelWithATruss()
+    {
+      var elems = Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 2).Concat(Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 1, "T", true));
+      var hinge = new Quadaria.Joints.Joint(new double?[] { null, null, null, null, null, 0, null, null, null, null, null, null }, new List<string> { "B" }, new List<Guid>());
+      var model = Analyse(Assemble(elems, new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(new Point3(2, 0, 0), new Vector3(0, 0, -10)) }, joints: new[] { hinge }));
+      var view = InDocument(new GHopper.UIParametric.Component_RenderedView_pUI());
+      ((GH_PersistentParam<GH_Model>)view.Params.Input[0]).SetPersistentData(new GH_Model(model));
+      ((GH_PersistentParam<GH_Boolean>)view.Params.Input[8]).SetPersistentData(new GH_Boolean(true));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Equal(4, view.Params.Output[4].VolatileData.PathCount);
     }
 
     // The line-mesh intersection: a grid of 2 x 2 squares of two triangles each, lines across it
