@@ -128,10 +128,8 @@ public static class ToolbarExt
   public static IEnumerable<ToolStripMenuItem> GetSiblingItems(
     this ToolStripMenuItem item, bool inclSelf = false, string keyStartsWith = null)
   {
-    // If the item has no current parent, the item is its only sibling.
-    var query = (item)?.GetCurrentParent()?.GetChildItems(keyStartsWith)
-      ?? new[] {item}.Where(i => i != null
-        && (keyStartsWith == null || (i.Name?.StartsWith(keyStartsWith) ?? false)));
+    // An item whose drop-down is not shown has no current parent: its owner holds its siblings.
+    var query = (item?.GetCurrentParent() ?? item?.Owner).GetChildItems(keyStartsWith);
     if ( inclSelf == false)
       query = query.Where(i => i != item );
     return query;
