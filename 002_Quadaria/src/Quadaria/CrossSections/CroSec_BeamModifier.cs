@@ -382,7 +382,7 @@ namespace Quadaria.CrossSections
                 croSec.modifyThickness(getThickness());
 
             // Only flagged values are copied; every unflagged value keeps the target's own value.
-            // alpha_lt and zg are not transferred here even when their flags are set.
+            // alpha_lt and zg are transferred here as well when their flags are set.
             if (_modA)
                 croSec.A = A;
             if (_modAy)
@@ -415,6 +415,10 @@ namespace Quadaria.CrossSections
                 croSec.alpha_y = alpha_y;
             if (_modAlphaZ)
                 croSec.alpha_z = alpha_z;
+            if (_modAlphaLt)
+                croSec.alpha_lt = alpha_lt;
+            if (_modZg)
+                croSec.zg = zg;
             return croSec;
         }
 
