@@ -260,8 +260,8 @@ namespace Quadaria.CrossSections {
         public override double exteriorPerimeter {
             get {
                 double web_height = _height_ - uf_thick_ - lf_thick_;
-                return 2 * _height_ + 2 * uf_width_ + 2 * lf_width_
-                  + 2 * web_height - 2 * w_thick_;
+                return _height_ + web_height + uf_thick_ + lf_thick_
+                  + 2 * uf_width_ + 2 * lf_width_ - 2 * w_thick_;
             }
         }
 
