@@ -303,7 +303,7 @@ namespace Quadaria.CrossSections
       double uc = strain.X+strainLength * height * 0.5;
       // Rotating (Y, Z) by 90° gives the direction on the perimeter where bending strain is
       // extreme. Scaling by the radius puts the point on the outer edge.
-      Vector2YZ vt = new Vector2YZ(-strain.Z, strain.Y) * height * 0.5;
+      Vector2YZ vt = new Vector2YZ(-strain.Z, strain.Y) * (height * 0.5 / (strainLength > 0 ? strainLength : 1));
       Point2YZ pt = GetCenterOfGravityLocLoc + vt;
       Point2YZ pc = GetCenterOfGravityLocLoc - vt;
 
@@ -393,6 +393,7 @@ namespace Quadaria.CrossSections
       else
       {
         this.alpha_y = 0.34;
+        this.alpha_z = 0.34;
       }
 
     }
