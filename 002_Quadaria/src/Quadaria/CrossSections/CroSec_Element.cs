@@ -418,7 +418,7 @@ namespace Quadaria.CrossSections
                                 Iyy_init * Math.Pow(sinalph, 2) +
                                 2 * Iyz_init * cosalph * sinalph;
 
-                double Iyz_new = Iyz_init * (Math.Pow(cosalph, 2) + Math.Pow(sinalph, 2)) +
+                double Iyz_new = Iyz_init * (Math.Pow(cosalph, 2) - Math.Pow(sinalph, 2)) +
                                 (Iyy_init - Izz_init) * cosalph * sinalph;
 
                 // Satz von Steiner
@@ -522,11 +522,11 @@ namespace Quadaria.CrossSections
         }
 
         /// <summary>
-        /// Round-trip form for FromString: the angle is in radians and in the current culture's
+        /// Round-trip form for FromString: the angle is in radians and in the invariant culture's
         /// default formatting.
         /// </summary>
         public string ToStringWithInvariantUnit() => 
-            $"({name}|{material.name}|{Position.ToStringWithInvariantUnit()}|{Angle}|{embedded_})";
+            $"({name}|{material.name}|{Position.ToStringWithInvariantUnit()}|{Angle.ToString(CultureInfo.InvariantCulture)}|{embedded_})";
 
         public override string ToString()
         {
