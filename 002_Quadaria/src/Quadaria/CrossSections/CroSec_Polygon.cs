@@ -435,8 +435,9 @@ namespace Quadaria.CrossSections
 
     public override void modifyThickness(double v)
     {
-      // Unlike modifyHeight, the hull cache is not cleared before recalculation.
+      // Cleared before recalculation so the new width is read from the scaled outline.
       outLine_ = outLine_.ScaleY(GetCenterOfGravityLocLoc, v / maxWidth());
+      this._hullpoints = null;
       calculateProperties();
       renewGuid();
     }
