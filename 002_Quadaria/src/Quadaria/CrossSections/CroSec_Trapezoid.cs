@@ -168,7 +168,7 @@ namespace Quadaria.CrossSections
                 // Distance from the centroid to the lower edge; the first moment of the part below
                 // the centroid builds on it.
                 double zm = this._height - this.Zs_;
-                MechanicalProperties.Sy = lf_width * zm * zm * .5 + (uf_width - lf_width) / _height * zm * zm * zm / 3;
+                MechanicalProperties.Sy = lf_width * zm * zm * .5 + (uf_width - lf_width) / _height * zm * zm * zm / 6;
                 MechanicalProperties.Sz = _height / 24 * (
                   lf_width * lf_width + lf_width * uf_width + uf_width * uf_width);
             }
@@ -182,9 +182,9 @@ namespace Quadaria.CrossSections
             this.mechanicalProperties_.Welz_y_pos = -this.Welz_y_neg;
             // Width of the section at the centroid, interpolated linearly between the lower and
             // upper widths.
-            double zm0 = this.lf_width * (1 - this.Zs_ / this._height) + this.uf_width * this.Zs_ / this._height;
-            double b1 = (this.lf_width + zm0) * this.Zs_ * 0.5;
-            double a1 = this.Zs_ / 3 * (zm0 + 2 * this.lf_width) / (zm0 + this.lf_width);
+            double zm0 = this.uf_width * (1 - this.Zs_ / this._height) + this.lf_width * this.Zs_ / this._height;
+            double b1 = (this.uf_width + zm0) * this.Zs_ * 0.5;
+            double a1 = this.Zs_ / 3 * (zm0 + 2 * this.uf_width) / (zm0 + this.uf_width);
             // Plastic modulus is twice the area above the neutral axis times the lever arm of its
             // centroid.
             this.mechanicalProperties_.Wply = b1 * a1 * 2;
