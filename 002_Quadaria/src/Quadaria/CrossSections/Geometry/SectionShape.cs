@@ -139,9 +139,11 @@ public abstract class SectionShape
 
     private static bool IsClosed(Point2[] uvCoordinates)
     {
-        // On a merged strip this compares A's first point with B's first point, because B is
-        // stored reversed.
-        return uvCoordinates[0] == uvCoordinates[uvCoordinates.Length - 1];
+        // On a merged strip A fills the first half and B the second half reversed, so each side's
+        // own first and last points are compared.
+        int half = uvCoordinates.Length / 2;
+        return uvCoordinates[0] == uvCoordinates[half - 1]
+            && uvCoordinates[half] == uvCoordinates[uvCoordinates.Length - 1];
     }
 
     private static Point2[] MergeStripCoords(Point2[] uvCoordinatesA, Point2[] uvCoordinatesB)
