@@ -164,7 +164,7 @@ namespace Quadaria.CrossSections.Renderer
       for (int i = 0; i < 2; ++i)
       {
         int ind_0 = ind_gen;
-        int ind_1 = ind_0 + outline.PointCount;
+        int ind_1 = ind_0 + outline.PointCount - 2;
 
         // -1, +1 bzw. 0, +1 damit die Winkel innenliegen
         if (i == 0)
@@ -182,7 +182,7 @@ namespace Quadaria.CrossSections.Renderer
           else
             mesh.AddFace(ind_0 + 1, ind_1 - 1, ind_1, ind_0);
         }
-        ind_gen = mesh.Vertices.Count - outline.PointCount - 1;
+        ind_gen = mesh.Vertices.Count - outline.PointCount;
       }
     }
 
@@ -242,7 +242,8 @@ namespace Quadaria.CrossSections.Renderer
         int ind_0 = ind_gen;
         int ind_1 = ind_gen + mesh.Vertices.Count / 2;
 
-        for (int i = 0; i < outline.PointCount; ++i)
+        // Each ring repeats its first point last, so PointCount - 1 quads close the annulus.
+        for (int i = 0; i < outline.PointCount - 1; ++i)
         {
           if (j == 0)
             mesh.AddFace(ind_1, ind_1 + 1, ind_0 + 1, ind_0);
@@ -253,14 +254,7 @@ namespace Quadaria.CrossSections.Renderer
           ind_1++;
         }
 
-        if (j == 0)
-          mesh.AddFace(ind_1, ind_1 - outline.PointCount,
-            ind_0 - outline.PointCount, ind_0);
-        else
-          mesh.AddFace(ind_0, ind_0 - outline.PointCount,
-            ind_1 - outline.PointCount, ind_1);
-
-        ind_gen += mesh.Vertices.Count / 2 - mesh.Vertices.Count;
+        ind_gen += mesh.Vertices.Count / 2 - outline.PointCount;
       }
     }
 
