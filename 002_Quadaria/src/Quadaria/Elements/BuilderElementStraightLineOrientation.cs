@@ -162,7 +162,7 @@ namespace Quadaria.Elements
           if (Math.Abs(localCoordSys[0] * yOri) < limitParallel)
             yOriIsUsed = true;
           else if (!ZOriGiven)
-            logger.Add(String.Format("orientation vector for y-axis ({0}) is parallel to x-axis of beam. Beam can not be oriented. Add a z-axis orientation to solve that. The default orientation will be used instead.", YOriList[segmentInd]), ErrorLevel.Warning);
+            logger?.Add(String.Format("orientation vector for y-axis ({0}) is parallel to x-axis of beam. Beam can not be oriented. Add a z-axis orientation to solve that. The default orientation will be used instead.", YOriList[segmentInd]), ErrorLevel.Warning);
         }
       }
       if (yOriIsUsed)
@@ -180,16 +180,19 @@ namespace Quadaria.Elements
         if (zLength != 0.0)
         {
           var zOri = ZOriList[segmentInd] / zLength;
-          // A nearly parallel z vector only gives a warning; the correction below is still
-          // applied.
+          // A nearly parallel z vector only gives a warning; the correction below is then
+          // skipped.
           if (Math.Abs(localCoordSys[0] * zOri) > limitParallel)
-            logger.Add(String.Format("orientation vector for z-axis ({0}) is parallel to x-axis of beam. Beam can not be oriented. Add a y-axis orientation to solve that. The default orientation will be used instead.", ZOriList[segmentInd]), ErrorLevel.Warning);
-          // Here the arguments are swapped, giving the angle from the local z-axis; a z vector
-          // equal to local z gives 0.
-          double newAlpha1 = localCoordSys[2] * zOri;
-          double newAlpha2 = localCoordSys[1] * zOri;
-          double deltaAlpha = Math.Atan2(newAlpha2, newAlpha1);
-          alpha -= deltaAlpha;
+            logger?.Add(String.Format("orientation vector for z-axis ({0}) is parallel to x-axis of beam. Beam can not be oriented. Add a y-axis orientation to solve that. The default orientation will be used instead.", ZOriList[segmentInd]), ErrorLevel.Warning);
+          else
+          {
+            // Here the arguments are swapped, giving the angle from the local z-axis; a z vector
+            // equal to local z gives 0.
+            double newAlpha1 = localCoordSys[2] * zOri;
+            double newAlpha2 = localCoordSys[1] * zOri;
+            double deltaAlpha = Math.Atan2(newAlpha2, newAlpha1);
+            alpha -= deltaAlpha;
+          }
         }
       }
       return alpha;
