@@ -14,7 +14,7 @@ namespace Quadaria.Elements.Geometry
         public static ElementMesh BuildMesh(SectionShape sectionShape,
             IReadOnlyList<(Point3 basePoint, Vector3 extrusionDirection, Vector3 extrusionForward)> positions, bool cap)
         {
-            return BuildMesh(sectionShape, positions, cap, sectionShape.MinEdgeLengthLocal);
+            return sectionShape == null ? null : BuildMesh(sectionShape, positions, cap, sectionShape.MinEdgeLengthLocal);
         }
 
 
@@ -82,7 +82,7 @@ namespace Quadaria.Elements.Geometry
             in TResultWriter resultWriter, bool cap)
             where TResultWriter : struct, IElement1DResultWriter
         {
-            return BuildMesh(model, element1D, sectionShape, resultWriter, cap, sectionShape.MinEdgeLengthLocal);
+            return sectionShape == null ? null : BuildMesh(model, element1D, sectionShape, resultWriter, cap, sectionShape.MinEdgeLengthLocal);
         }
 
         /// <summary>
