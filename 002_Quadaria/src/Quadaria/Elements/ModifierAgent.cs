@@ -205,11 +205,11 @@ namespace Quadaria.Elements
       if (!Ori.IsDefault)
         newBeam.Ori = Ori;
 
-      // Unlike the flagged properties, all buckling lengths are always copied, whether or not they
-      // are user values.
+      // Buckling lengths have no flag; only those that are user values are copied.
       foreach (BucklingDir dir in Enum.GetValues(typeof(BucklingDir)))
       {
-        newBeam.BucklingLength_Set(dir, _bucklingLength[(int)dir]);
+        if (BucklingLength_IsUserValue(dir))
+          newBeam.BucklingLength_Set(dir, _bucklingLength[(int)dir]);
       }
 
       return newBeam;
