@@ -110,15 +110,15 @@ namespace Quadaria.Elements.States.Selectors
                     model.lcActivation.LoadCaseCombinations[0].Name;
 
             // Tokens are split on '/', trimmed and matched case-insensitively; "min" and "max"
-            // only set flags and are removed, e.g. "Comb1/LC-1/max" yields ["Comb1", "LC-1"] with
-            // maximize true.
+            // only set flags and are removed, and a load case token loses its "LC-" prefix, e.g.
+            // "Comb1/LC-1/max" yields ["Comb1", "1"] with maximize true.
             foreach (string ls in lCSelection.Split('/').Select(p => p.Trim()).ToList())
             {
                 switch (ls.ToLower())
                 {
                     case "min": minimize = true; break;
                     case "max": maximize = true; break;
-                    default: selections.Add(ls); break;
+                    default: selections.Add(selections.Count > 0 && ls.StartsWith("LC-", StringComparison.OrdinalIgnoreCase) ? ls.Substring(3) : ls); break;
                 }
             }
 
@@ -147,7 +147,7 @@ namespace Quadaria.Elements.States.Selectors
                 for (int i = 1; i < selections.Count; ++i)
                 {
                     // Only purely numeric tokens count as load case indices; any other token is
-                    // skipped, so "LC-1" adds nothing here.
+                    // skipped.
                     if (int.TryParse(selections[i], out var caseNum))
                         loadCaseIndices.Add(caseNum);
                 }
