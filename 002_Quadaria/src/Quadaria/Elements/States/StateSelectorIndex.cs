@@ -35,8 +35,9 @@ namespace Quadaria.Elements.States
         {
             // The model-wide index of the combination's first load case is the base that the
             // offset is added to.
-            _lccFebIndexStart = model.lcActivation.FebLoadCaseInds(loadCaseCombination.Name)[0];
-            _febLoadCaseInd = _lccFebIndexStart + indexOffset;
+            var febInds = model.lcActivation.FebLoadCaseInds(loadCaseCombination.Name).ToList();
+            _lccFebIndexStart = febInds[0];
+            _febLoadCaseInd = febInds[indexOffset % febInds.Count];
             List<LoadCase> loadCases = model.lcActivation.LoadCases.ToList();
             // The index wraps modulo the model's load-case count, so a count of 0 throws
             // DivideByZeroException.
