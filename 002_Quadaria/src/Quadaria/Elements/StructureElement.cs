@@ -15,9 +15,8 @@ namespace Quadaria.Elements
     #region IEquatable
     public bool Equals(StructureElement other)
     {
-      // Equality holds only when other is a StructureElement1D, so two elements of any other kind
-      // are never equal, even to themselves through this method.
-      return other is StructureElement1D && 
+      // Equality holds only when other is of the same concrete type and has the same index.
+      return other != null && other.GetType() == this.GetType() && 
         this.idx_ == other.idx_;
     }
     public override bool Equals(object obj)
