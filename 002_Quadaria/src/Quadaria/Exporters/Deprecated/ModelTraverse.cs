@@ -48,6 +48,7 @@ namespace Quadaria.Exporters.Deprecated
             }
             endMaterials(m.materials);
 
+            beginCrossSections(m.crosecs);
             beginCrosssections(m.crosecs);
             foreach (var e in m.elems)
             {
@@ -62,6 +63,7 @@ namespace Quadaria.Exporters.Deprecated
                 }
             }
             endCrosssections(m.crosecs);
+            endCrossSections(m.crosecs);
 
             beginVertices(m.nodes);
             foreach (var v in m.nodes)
