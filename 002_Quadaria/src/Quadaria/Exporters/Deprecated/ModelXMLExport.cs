@@ -178,7 +178,7 @@ namespace Quadaria.Exporters.Deprecated
                 if (c is CroSec_Box cBox)
                 {
                     intend(_depth);
-                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + " type = \"box\">");
+                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + "\" type = \"box\">");
                     printSinglelnTag("<height>" + cBox._height + "</height>");
                     printSinglelnTag("<ufwidth>" + cBox.uf_width + "</ufwidth>");
                     printSinglelnTag("<ufthick>" + cBox.uf_thick + "</ufthick>");
@@ -188,14 +188,14 @@ namespace Quadaria.Exporters.Deprecated
                 else if (c is CroSec_Circle cCircle)
                 {
                     intend(_depth);
-                    printNestedTag ("<crosec ind = \"" + crosec_ind(c) + " type = \"circle\">");
+                    printNestedTag ("<crosec ind = \"" + crosec_ind(c) + "\" type = \"circle\">");
                     printSinglelnTag("<thickness>" + cCircle.thick + "</thickness>");
                     printSinglelnTag("<diameter>" + cCircle.getHeight() + "</diameter>");
                 }
                 else if (c is CroSec_Trapezoid cTrapz)
                 {
                     intend(_depth);
-                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + " type = \"trapez\">");
+                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + "\" type = \"trapez\">");
                     printSinglelnTag("<height>" + cTrapz._height + "</height>");
                     printSinglelnTag("<ufwidth>" + cTrapz.uf_width + "</ufwidth>");
                     printSinglelnTag("<ufthick>" + cTrapz.uf_thick + "</ufthick>");
@@ -205,14 +205,14 @@ namespace Quadaria.Exporters.Deprecated
                 else if (c is CroSec_I cDual)
                 {
                     intend(_depth);
-                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + " type = \"i\">");
+                    printNestedTag("<crosec ind = \"" + crosec_ind(c) + "\" type = \"i\">");
                     printSinglelnTag("<height>" + cDual._height + "</height>");
                     printSinglelnTag("<ufwidth>" + cDual.uf_width + "</ufwidth>");
                     printSinglelnTag("<ufthick>" + cDual.uf_thick + "</ufthick>");
                     printSinglelnTag("<lfwidth>" + cDual.lf_width + "</lfwidth>");
                     printSinglelnTag("<lfthick>" + cDual.lf_thick + "</lfthick>");
                 }
-                else printNestedTag("<crosec ind = \"" + crosec_ind(c) + " type = \"custom\">");
+                else printNestedTag("<crosec ind = \"" + crosec_ind(c) + "\" type = \"custom\">");
 
                 printNestedTag("<basic>");
                 printSinglelnTag("<family>" + cBeam.family + "</family>");
@@ -251,7 +251,7 @@ namespace Quadaria.Exporters.Deprecated
             }
             else if (c is CroSec_Spring cSpring)
             {
-                printNestedTag("<crosec ind = \"" + crosec_ind(cSpring) + " type = \"spring\">");
+                printNestedTag("<crosec ind = \"" + crosec_ind(cSpring) + "\" type = \"spring\">");
                 printSinglelnTag("<condition>" + cSpring.c[0] + " " + cSpring.c[1] + " " + cSpring.c[2] + " " +
                                  cSpring.c[3] + " " + cSpring.c[4] + " " + cSpring.c[5] + "</condition>");
                 if (cSpring.ecce_loc.X != 0 || cSpring.ecce_loc.Y != 0 || cSpring.ecce_loc.Z != 0)
@@ -273,7 +273,7 @@ namespace Quadaria.Exporters.Deprecated
         {
             if (e is ModelBeam bm)
             {
-                printNestedTag("<element ind = \"" + e.ind + " type = \"Beam\">");
+                printNestedTag("<element ind = \"" + e.ind + "\" type = \"Beam\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
                 // The rotation tag receives the material index of the element's cross section, the
@@ -315,7 +315,7 @@ namespace Quadaria.Exporters.Deprecated
             }
             else if (e is ModelTruss tr)
             {
-                printNestedTag("<element ind = \"" + e.ind + " type = \"Truss\">");
+                printNestedTag("<element ind = \"" + e.ind + "\" type = \"Truss\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
                 printSinglelnTag("<rotation>" + model.material_ind(e.crosec.material) + "</rotation>");
@@ -324,7 +324,7 @@ namespace Quadaria.Exporters.Deprecated
             }
             else if (e is ModelSpring sp)
             {
-                printNestedTag("<element ind = \"" + e.ind + " type = \"Spring\">");
+                printNestedTag("<element ind = \"" + e.ind + "\" type = \"Spring\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
                 printSinglelnTag("<rotation>" + model.material_ind(e.crosec.material) + "</rotation>");
@@ -398,7 +398,7 @@ namespace Quadaria.Exporters.Deprecated
         protected override void visitMaterial(Model model, FemMaterial m)
         {
             intend(_depth);
-            println("<material ind = \"" + model.material_ind(m) + " family = \"" + m.family + "\" name = \"" + m.name + "\" elastic = \"" + m.E() + "\" shear = \"" + m.G3() + "\" thermexp = \"" + m.ft() + "\" specweight = \"" + m.gamma() + "\">");
+            println("<material ind = \"" + model.material_ind(m) + "\" family = \"" + m.family + "\" name = \"" + m.name + "\" elastic = \"" + m.E() + "\" shear = \"" + m.G3() + "\" thermexp = \"" + m.ft() + "\" specweight = \"" + m.gamma() + "\">");
             intend(_depth);
             println("</material>");
         }
