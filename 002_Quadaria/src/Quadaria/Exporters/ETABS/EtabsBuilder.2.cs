@@ -18,7 +18,7 @@ namespace Quadaria.Exporters.ETABS
             /// </summary>
             internal static readonly System.Globalization.NumberFormatInfo NumberFormat = new System.Globalization.NumberFormatInfo()
             {
-                NumberDecimalSeparator = ","
+                NumberDecimalSeparator = "."
             };
 
             /// <summary>
@@ -89,8 +89,8 @@ namespace Quadaria.Exporters.ETABS
 
             public static String Coordinate(Double value)
             {
-                // Comma as the decimal separator, at most six decimals, and trailing zeros
-                // removed. For example, 2.5 is written as "2,5".
+                // Period as the decimal separator, at most six decimals, and trailing zeros
+                // removed. For example, 2.5 is written as "2.5".
                 return value.ToString("0.######", NumberFormat);
             }
 
