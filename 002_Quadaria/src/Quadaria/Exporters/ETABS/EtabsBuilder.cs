@@ -480,12 +480,13 @@ namespace Quadaria.Exporters.ETABS
                 moduleX_end = null;
             }
 
-            // The swap comes after BuildJoint, so joint values keep the original start and end
-            // even when the nodes are reversed.
+            // The swap comes after BuildJoint, so joint values are swapped together with the
+            // nodes when they are reversed.
             if (flip)
             {
                 startNode = model.nodes[nodeInds[1]];
                 endNode = model.nodes[nodeInds[0]];
+                (moduleX_start, moduleX_end) = (moduleX_end, moduleX_start);
             }
 
             var pointI = Mapper.GetOrAddPoint(startNode.pos);
@@ -755,15 +756,15 @@ namespace Quadaria.Exporters.ETABS
                         controlPointData.Add(CreateBezierData(c, t, edgeIndex));
                         break;
                     case CurveSpanType.Circle:
-                        // A full circle becomes four quarter arcs. All four share the same edge
-                        // index, because the index only goes up after the switch.
+                        // A full circle becomes four quarter arcs. Each one gets its own edge
+                        // index.
                         var divided = DeconstructCircle(c);
 
                         foreach ((Point3 start, Point3 mid, Point3 end) in divided)
                         {
-                            controlPointData.Add(CreateArcData(start, mid, end, CurveSpanType.Arc, edgeIndex));
+                            controlPointData.Add(CreateArcData(start, mid, end, CurveSpanType.Arc, edgeIndex++));
                         }
-                        break;
+                        continue;
                     // Span types not handled here produce no edge data, but still use up an edge
                     // index.
                     default:
