@@ -150,15 +150,15 @@ namespace Quadaria.Exporters.ETABS
                 switch (direction)
                 {
                     case LoadDirection.X:
-                        // Global X, Y and Z map to ETABS directions 1, 3 and 2, and local Z maps
-                        // to GRAV. Projected loads get "PROJ" added.
-                        n = orientation == LoadOrientation.global ? "1" : "X";
+                        // Local X, Y and Z map to ETABS directions 1, 3 and 2, the other
+                        // orientations to X, Y and GRAV. Projected loads get "PROJ" added.
+                        n = orientation == LoadOrientation.local ? "1" : "X";
                         break;
                     case LoadDirection.Y:
-                        n = orientation == LoadOrientation.global ? "3" : "Y";
+                        n = orientation == LoadOrientation.local ? "3" : "Y";
                         break;
                     case LoadDirection.Z:
-                        n = orientation == LoadOrientation.global ? "2" : "GRAV";
+                        n = orientation == LoadOrientation.local ? "2" : "GRAV";
                         break;
                 }
 
@@ -171,7 +171,7 @@ namespace Quadaria.Exporters.ETABS
             }
 
             /// <summary>
-            /// In the global orientation every direction is negated (−1). In other orientations the
+            /// In the global orientation only the Z direction is negated (−1). In other cases the
             /// value is kept.
             /// </summary>
             public Double MapLoadValue(LoadOrientation orientation, LoadDirection direction)
@@ -180,10 +180,10 @@ namespace Quadaria.Exporters.ETABS
                 switch (direction)
                 {
                     case LoadDirection.X:
-                        m = orientation == LoadOrientation.global ? -1 : 1;
+                        m = 1;
                         break;
                     case LoadDirection.Y:
-                        m = orientation == LoadOrientation.global ? -1 : 1;
+                        m = 1;
                         break;
                     case LoadDirection.Z:
                         m = orientation == LoadOrientation.global ? -1 : 1;
