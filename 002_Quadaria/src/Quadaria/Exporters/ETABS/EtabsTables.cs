@@ -184,23 +184,22 @@ namespace Quadaria.Exporters.ETABS
                 var to_unit = load is ConcentratedForce ? builder.to_kN : builder.to_kNm;
                 var type = Serializer.LoadMarker(isForce);
 
-                // The point load is broken into its components. The same row object is filled in
+                // The point load is broken into its components. A new row object is filled in
                 // for each one.
                 var loadComponents = ExportUtilities.DeconstructLoad(load, to_unit, false, 1e-08);
-                var row = new TableRow()
-                   .Add("TYPE", FormattingUtilities.AsQuote("POINT" + type))
-                   .Add("DIR")
-                   .Add("LC", FormattingUtilities.AsQuote(load.LcName))
-                   .Add(type + "VAL")
-                   .Add("RDIST");
 
                 foreach (var component in loadComponents)
                 {
+                    var row = new TableRow()
+                       .Add("TYPE", FormattingUtilities.AsQuote("POINT" + type))
+                       .Add("DIR", null)
+                       .Add("LC", FormattingUtilities.AsQuote(load.LcName))
+                       .Add(type + "VAL", null)
+                       .Add("RDIST", null);
+
                     var dir = Builder.Mapper.MapLoadDirection(load.LoadOrientation, component.Direction);
                     var factor = Builder.Mapper.MapLoadValue(load.LoadOrientation, component.Direction);
-                    // The one row object is reused and added again for each component, so every
-                    // entry in the list ends up as the same object holding the last component's
-                    // values.
+                    // Each component gets its own row object holding its own values.
                     row[1].Value = FormattingUtilities.AsQuote(dir);
                     row[3].Value = component.Value * factor;
                     row[4].Value = component.RelativeDistance;
@@ -219,11 +218,10 @@ namespace Quadaria.Exporters.ETABS
                 var to_unit = isForce ? builder.to_kN_m : builder.to_kNm_m;
 
                 var loadComponents = ExportUtilities.DeconstructLoad(load, to_unit, true, 1e-08);
-                // A load counts as uniform when it has at most six components, its first and last
-                // values are equal, and it runs from relative distance 0 to 1. Only the first and
-                // last values are compared.
+                // A load counts as uniform when it has at most six components, all values of each
+                // direction are equal, and it runs from relative distance 0 to 1.
                 bool isUniform = (loadComponents.Count() <= 6) // has maximum six inputs
-                    && loadComponents.First().Value == loadComponents.Last().Value             
+                    && loadComponents.GroupBy(c => c.Direction).All(g => g.All(c => c.Value == g.First().Value))
                     && loadComponents.First().RelativeDistance == 0.0 
                     && loadComponents.Last().RelativeDistance == 1.0;
 
@@ -345,27 +343,26 @@ namespace Quadaria.Exporters.ETABS
                 var pointType = 'I';
                 if (releaseValueStart != null && releaseValueStart.Count != 0)
                 {
-                    // The lambda names are crossed: the tuple holds the value first and then the
-                    // key. The order does not matter to the key name, but the text of the value is
-                    // what goes into the descriptor.
-                    foreach ((Double? value, String key) in releaseValueStart.Zip(EtabsBuilder.Serializer.FrameReleaseKeys, (key, value) => (key, value)))
+                    // The tuple holds the value first and then the key. Null values are skipped,
+                    // and the key name is what goes into the descriptor.
+                    foreach ((Double? value, String key) in releaseValueStart.Zip(EtabsBuilder.Serializer.FrameReleaseKeys, (value, key) => (value, key)))
                     {
-                        if (key == null) continue;
-                        releaseDescriptionBuilder.Append($"{value}{pointType} ");
+                        if (value == null) continue;
+                        releaseDescriptionBuilder.Append($"{key}{pointType} ");
 
-                        releaseValues.Add($"PARFIX{value}{pointType}", key);
+                        releaseValues.Add($"PARFIX{key}{pointType}", value);
                     }
                 }
 
                 pointType = 'J';
                 if (releaseValueEnd != null && releaseValueEnd.Count != 0)
                 {
-                    foreach ((Double? value, String key) in releaseValueEnd.Zip(EtabsBuilder.Serializer.FrameReleaseKeys, (key, value) => (key, value)))
+                    foreach ((Double? value, String key) in releaseValueEnd.Zip(EtabsBuilder.Serializer.FrameReleaseKeys, (value, key) => (value, key)))
                     {
-                        if (key == null) continue;
-                        releaseDescriptionBuilder.Append($"{value}{pointType} ");
+                        if (value == null) continue;
+                        releaseDescriptionBuilder.Append($"{key}{pointType} ");
 
-                        releaseValues.Add($"PARFIX{value}{pointType}", key);
+                        releaseValues.Add($"PARFIX{key}{pointType}", value);
                     }
                 }
 
@@ -611,6 +608,7 @@ namespace Quadaria.Exporters.ETABS
                 {
                     table.AddRow(row => row
                         .Add("LINECURVEDATA")
+                        .Add(FormattingUtilities.AsQuote(elementId))
                         .Add(story)
                         .Add("POINT", index)
                         .Add("GLOBALX", point.X)
