@@ -126,8 +126,8 @@ namespace Quadaria.Exporters
     {
       var positions = load.Positions;
       var components = DeconstructVector(load.Direction, includeAll, loadDirectionTolerance);
-      // Pairs position i with value i; the last position yields nothing, so a load with two
-      // positions gives components only at the first.
+      // Pairs position i with value i; the last position is the zero pair that DistributedLoad
+      // appends for the engine, so it yields nothing.
       for (int i = 0; i < positions.Count - 1; i++)
         foreach (var (direction, value) in components)
           yield return new LoadComponent(direction, load.Positions[i], load.Values[i] * value * unitFactor);
@@ -150,9 +150,9 @@ namespace Quadaria.Exporters
     public static IEnumerable<(LoadDirection, double)> DeconstructVector(Vector3 vec, bool includeAll = false, double loadDirectionTolerance = 1e-8)
     {
       List<(LoadDirection, double)> tuples = new List<(LoadDirection, double)>();
-      // Divides by the squared length, not the length. For a zero vector the ratios become NaN and
+      // Divides by the length. For a zero vector the ratios become NaN and
       // no axis is chosen unless includeAll is set.
-      var len = vec.SquaredLength;
+      var len = vec.Length;
       if (includeAll || Math.Abs(vec.X / len) > loadDirectionTolerance)
         tuples.Add((LoadDirection.X, vec.X));
       if (includeAll || Math.Abs(vec.Y / len) > loadDirectionTolerance)
