@@ -380,7 +380,10 @@ namespace Quadaria.Exporters.Ifc
         b.Orientation = true;
       });
       IIfcPlane plane = New<IIfcPlane>(p => p.Position = New<IIfcAxis2Placement3D>(a =>
-        a.Location = corners[0].Point));
+      {
+        a.Location = corners[0].Point;
+        SetFacePlaneAxes(a, corners);
+      }));
       IIfcFaceSurface surface = New<IIfcFaceSurface>(f =>
       {
         f.Bounds.Add(faceBound);
@@ -400,6 +403,45 @@ namespace Quadaria.Exporters.Ifc
         // A zero thickness leaves the optional attribute unset instead of writing 0.
         if (thickness > 0.0)
           m.Thickness = thickness;
+      });
+    }
+
+    /// <summary>Orients a face plane placement along the Newell normal of the corner loop and its first edge.</summary>
+    private void SetFacePlaneAxes(IIfcAxis2Placement3D placement, List<NodeRef> corners)
+    {
+      List<double[]> pts = corners.Select(n => n.Point.Coordinates.Select(v => (double) v).ToArray()).ToList();
+      double nx = 0.0, ny = 0.0, nz = 0.0;
+      for (int c = 0; c < pts.Count; c++)
+      {
+        double[] p = pts[c];
+        double[] q = pts[(c + 1) % pts.Count];
+        nx += (p[1] - q[1]) * (p[2] + q[2]);
+        ny += (p[2] - q[2]) * (p[0] + q[0]);
+        nz += (p[0] - q[0]) * (p[1] + q[1]);
+      }
+      double nl2 = (nx * nx) + (ny * ny) + (nz * nz);
+      if (nl2 <= 0.0)
+        return;
+      double ex = pts[1][0] - pts[0][0], ey = pts[1][1] - pts[0][1], ez = pts[1][2] - pts[0][2];
+      double d = ((ex * nx) + (ey * ny) + (ez * nz)) / nl2;
+      ex -= d * nx;
+      ey -= d * ny;
+      ez -= d * nz;
+      double el = Math.Sqrt((ex * ex) + (ey * ey) + (ez * ez));
+      if (el <= 0.0)
+        return;
+      double nl = Math.Sqrt(nl2);
+      placement.Axis = New<IIfcDirection>(r =>
+      {
+        r.DirectionRatios.Add(new IfcReal(nx / nl));
+        r.DirectionRatios.Add(new IfcReal(ny / nl));
+        r.DirectionRatios.Add(new IfcReal(nz / nl));
+      });
+      placement.RefDirection = New<IIfcDirection>(r =>
+      {
+        r.DirectionRatios.Add(new IfcReal(ex / el));
+        r.DirectionRatios.Add(new IfcReal(ey / el));
+        r.DirectionRatios.Add(new IfcReal(ez / el));
       });
     }
 
