@@ -690,10 +690,10 @@ namespace Quadaria.Exporters.Ifc
                     if (polyline.Points.Count > 2)
                         WarnOnce("axis:polyline", $"{LogPrefix}: polyline element axes with intermediate points are read as straight lines between their endpoints.");
 
-                    start = Conversions.ToPoint3(polyline.Points.First());
-                    end = Conversions.ToPoint3(polyline.Points.Last());
-                    // The polyline points are converted without a unit factor; only the transform
-                    // is applied.
+                    start = Conversions.ToPoint3(polyline.Points.First(), _lenToBase);
+                    end = Conversions.ToPoint3(polyline.Points.Last(), _lenToBase);
+                    // The polyline points are converted to base units, then the transform is
+                    // applied.
                     start.Transform(transform);
                     end.Transform(transform);
                     return true;
@@ -727,14 +727,14 @@ namespace Quadaria.Exporters.Ifc
                 switch (select)
                 {
                     case IIfcCartesianPoint cartesian:
-                        point = Conversions.ToPoint3(cartesian);
+                        point = Conversions.ToPoint3(cartesian, _lenToBase);
                         point.Transform(transform);
                         return true;
 
                     // A parameter trim is pnt + dir·(t·|Dir|), in line units scaled to base units.
                     // Example: t = 2, Magnitude 500 mm, _lenToBase 0.001 gives 1 m from pnt.
                     case IExpressValueType value when value.Value is double parameter: // IfcParameterValue
-                        Point3 pnt = Conversions.ToPoint3(line.Pnt);
+                        Point3 pnt = Conversions.ToPoint3(line.Pnt, _lenToBase);
                         var dir = new Vector3(line.Dir.Orientation.X, line.Dir.Orientation.Y, line.Dir.Orientation.Z);
                         double mag = (double)line.Dir.Magnitude * _lenToBase;
                         point = pnt + dir * (parameter * mag);
@@ -1089,12 +1089,12 @@ namespace Quadaria.Exporters.Ifc
             }
 
             double location = 0.0;
-            // The load position is taken from the action's local placement, read in project units
-            // and without the parent chain.
+            // The load position is taken from the action's local placement, converted to base
+            // units and without the parent chain.
             var point = (action.ObjectPlacement as IIfcLocalPlacement)?.RelativePlacement as IIfcAxis2Placement3D;
             if (point?.Location != null && _lengthOfMember.TryGetValue(member.EntityLabel, out double length) && length > 0.0)
             {
-                Point3 loc = Conversions.ToPoint3(point.Location);
+                Point3 loc = Conversions.ToPoint3(point.Location, _lenToBase);
                 Point3 start = _startOfMember[member.EntityLabel];
                 // Distance from the member start divided by the length and clamped to [0,1].
                 // Example: 3 m on a 4 m member gives 0.75. The point is not projected onto the
@@ -1252,7 +1252,7 @@ namespace Quadaria.Exporters.Ifc
                 return;
 
             Vector3 translation = Conversions.ToVector3Translation(displacement, _lenToBase);
-            Vector3 rotation = Conversions.ToVector3Rotation(displacement, _lenToBase);
+            Vector3 rotation = Conversions.ToVector3Rotation(displacement, _angleToRad);
 
             // A DOF is prescribed only where a non-zero displacement is given; zero components are
             // left unconstrained.
@@ -1484,9 +1484,9 @@ namespace Quadaria.Exporters.Ifc
                 }
                 else
                 {
-                    // The coordinates of a new polygon point are converted without the length unit
+                    // The coordinates of a new polygon point are converted with the length unit
                     // factor.
-                    nodeInd = GetOrAddNode(Conversions.ToPoint3(ifcPoint));
+                    nodeInd = GetOrAddNode(Conversions.ToPoint3(ifcPoint, _lenToBase));
                     RegisterNodeLabel(ifcPoint.EntityLabel, nodeInd);
                     nodes.Add(nodeInd);
                 }
