@@ -69,9 +69,13 @@ namespace Quadaria.Exporters
             }
             catch (Exception ex)
             {
-                // Write failures are only logged; with no logger the failure passes silently and
-                // the caller gets no signal.
-                logger?.Add("Writing " + FileExtension + " file failed:\n" + ex.Message, ErrorLevel.Error);
+                // Write failures are logged when a logger is given; with no logger the exception
+                // is passed on to the caller.
+                if (logger == null)
+                {
+                    throw;
+                }
+                logger.Add("Writing " + FileExtension + " file failed:\n" + ex.Message, ErrorLevel.Error);
             }
         }
 
