@@ -193,17 +193,15 @@ namespace Quadaria.Exporters.SAF
                     else
                     {
                         excelStructCroSec.Shape = ExcelProfileLibraryId.BoxOrot; // Box-height-upper_flange-bottom_flange-thickness-thickness_uf-thickness_lf.svg
-                        // The general box takes a single width, so unequal flanges are averaged,
-                        // e.g. 0.30 and 0.20 give 0.25.
-                        double width = (croSecBox.uf_width + croSecBox.lf_width) * 0.5;
-                        // The parameter order here (width, web, height, lower, upper thickness)
-                        // differs from the order in the shape name and from the other branches.
+                        // The general box takes both flange widths separately.
+                        // The parameter order here follows the order in the shape name.
                         excelStructCroSec.Parameters = new Length[] {
-                            Length.FromMeters(width * to_m),
-                            Length.FromMeters(croSecBox.w_thick * to_m),
                             Length.FromMeters(croSecBox.getHeight() * to_m),
-                            Length.FromMeters(croSecBox.lf_thick * to_m),
-                            Length.FromMeters(croSecBox.uf_thick * to_m)
+                            Length.FromMeters(croSecBox.uf_width * to_m),
+                            Length.FromMeters(croSecBox.lf_width * to_m),
+                            Length.FromMeters(croSecBox.w_thick * to_m),
+                            Length.FromMeters(croSecBox.uf_thick * to_m),
+                            Length.FromMeters(croSecBox.lf_thick * to_m)
                         };
                     }
                     break;
