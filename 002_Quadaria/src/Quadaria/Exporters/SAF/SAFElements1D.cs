@@ -78,8 +78,9 @@ namespace Quadaria.Exporters.SAF
                 // appear in those results even though only the cross-section name is referenced.
                 IExcelModuleObject crossSec = exporter.CrossSections.Convert(kuEl.crosec);
                 IExcelModuleObject material = exporter.Materials.Convert(kuEl.crosec.material);
-                // Depends on both conversions succeeding; a null from either Convert is not
-                // checked here.
+                // Elements whose conversion failed were already logged by Convert and are skipped.
+                // A null from the cross-section Convert is not checked here.
+                if (excelCurve == null) continue;
                 excelCurve.CrossSection = crossSec.ObjectName;
                 excel1DElements.Add(excelCurve);
             }
