@@ -176,7 +176,7 @@ namespace Quadaria.Exporters.SAF
 
                     var loadCase = new ExcelStructuralLoadCase() {
                         Name = loadGroupName,
-                        ActionType = ExcelActionType.Permanent,
+                        ActionType = ActionTypeToExcelActionType[lc.Properties.ActionType],
                         Description = loadGroupName,
                         Duration = LoadDurationToExcelDuration[lc.Properties.LoadDuration],
                         LoadGroup = loadGroupName,
@@ -285,15 +285,15 @@ namespace Quadaria.Exporters.SAF
             // Note: Allow only permanent load group? Model may not provide proper ActionType for all...
             LoadCaseCombination lcc = exporter.Model.lcActivation.LoadCaseCombinations.FirstOrDefault(x => x.Name == lcName);
             
-            // Property lookups here dereference lcc, so a name absent from the model throws before
-            // the null check below is reached.
-            AddLoadGroup(lcName, LoadTypeToExcelLoad[lcc.Properties.LoadType], ActionTypeToExcelLoadGroupType[lcc.Properties.ActionType], ExcelRelation.Simple);
+            // Property lookups fall back to unspecified values when the name is absent from the
+            // model.
+            AddLoadGroup(lcName, LoadTypeToExcelLoad[lcc?.Properties.LoadType ?? LoadType.Unspecified], ActionTypeToExcelLoadGroupType[lcc?.Properties.ActionType ?? ActionType.Unspecified], ExcelRelation.Simple);
                     
             string text = string.Empty;
             if(lcc != null) {
                 text = lcc.ToString();
             }
-            AddLoadCase(lcName, lcName, text, ActionTypeToExcelActionType[lcc.Properties.ActionType], LoadTypeToExcelLoadCaseType[lcc.Properties.LoadType], LoadDurationToExcelDuration[lcc.Properties.LoadDuration]);
+            AddLoadCase(lcName, lcName, text, ActionTypeToExcelActionType[lcc?.Properties.ActionType ?? ActionType.Unspecified], LoadTypeToExcelLoadCaseType[lcc?.Properties.LoadType ?? LoadType.Unspecified], LoadDurationToExcelDuration[lcc?.Properties.LoadDuration ?? LoadDuration.Unspecified]);
 
             return ExcelResultFor.LoadCase;
         }
