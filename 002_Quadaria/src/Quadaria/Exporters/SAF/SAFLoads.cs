@@ -304,11 +304,10 @@ namespace Quadaria.Exporters.SAF {
       directionsT.Add(ExcelDeformationDirection.X);
       directionsT.Add(ExcelDeformationDirection.Y);
       directionsT.Add(ExcelDeformationDirection.Z);
-      // (int)item indexes both _displacement and v, so this relies on X, Y and Z casting to 0, 1
-      // and 2.
+      // (int)item indexes v, so this relies on X, Y and Z casting to 0, 1 and 2.
       foreach(var item in directionsT) {
         // 変位しているとき
-        if(supp._displacement[(int)item] != 0.0) {
+        if(v[(int)item] != 0.0) {
           var load = new ExcelStructuralPointSupportDeformation {
             Name = "SupportDef" + Interlocked.Increment(ref _pointActionCount).ToString(),
             PointSupport = SAFUtilities.SupportName(supp),
@@ -325,11 +324,10 @@ namespace Quadaria.Exporters.SAF {
       directionsR.Add(ExcelDeformationDirection.RY);
       directionsR.Add(ExcelDeformationDirection.RZ);
 
-      // RX, RY and RZ must cast to 3, 4 and 5 to select the rotational entries of _displacement
-      // and v.
+      // RX, RY and RZ must cast to 3, 4 and 5 to select the rotational entries of v.
       foreach(var item in directionsR) {
         // 変位しているとき
-        if(supp._displacement[(int)item] != 0.0) {
+        if(v[(int)item] != 0.0) {
           var load = new ExcelStructuralPointSupportDeformation {
             Name = "SupportDef" + Interlocked.Increment(ref _pointActionCount).ToString(),
             PointSupport = SAFUtilities.SupportName(supp),
