@@ -113,9 +113,9 @@ namespace Quadaria.Exporters.SAF
           ModelElement element
         )
         {
-            // Point moments are scaled with the kN factor, not kNm, before being stored as
+            // Point moments are scaled with the kNm factor before being stored as
             // kilonewton-metres.
-            foreach (Tuple<ExcelMomentDirection, double>? dirValLoad in SAFUtilities.ResolveMomentDirections(load.Values * factor * to_kN, false))
+            foreach (Tuple<ExcelMomentDirection, double>? dirValLoad in SAFUtilities.ResolveMomentDirections(load.Values * factor * to_kNm, false))
             {
                 var pointMoment = new ExcelStructuralPointMoment
                 {
