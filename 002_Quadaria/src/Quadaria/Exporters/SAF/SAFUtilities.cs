@@ -148,7 +148,7 @@ namespace Quadaria.Exporters.SAF
                             cPoints.Add(e.PointAtStart);
                         // A full circle is written as a defined shape with two extra points at a
                         // quarter and half of the domain.
-                        cPoints.Add(e.PointAt(e.Domain.Mid*0.5));
+                        cPoints.Add(e.PointAt(e.Domain.Min + (e.Domain.Mid - e.Domain.Min)*0.5));
                         cPoints.Add(e.PointAt(e.Domain.Mid));
                     }
                     else
