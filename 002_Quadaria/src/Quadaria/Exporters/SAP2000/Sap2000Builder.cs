@@ -117,8 +117,8 @@ namespace Quadaria.Exporters.SAP2000
                 // Load cases that have a gravity entry are typed as dead load, all others as
                 // "Other".
                 string pattern_type = model.gravities.ContainsKey(loadcase.Name) ? "Dead" : "Other";
-                // A self-weight multiplier of 1.0 is written for every pattern, whatever its type.
-                double pattern_self_weight = 1.0;
+                // A self-weight multiplier of 1.0 is written for dead patterns only; others get 0.
+                double pattern_self_weight = pattern_type == "Dead" ? 1.0 : 0.0;
 
                 // Pattern definition
                 formatter.AddLoadPatternDefinitions(pattern_name, pattern_type, pattern_self_weight);
@@ -211,6 +211,9 @@ namespace Quadaria.Exporters.SAP2000
             ClearLog();
             // Reset SapFormater
             formatter = new Sap2000TableCollection();
+            patternDefinitions.Clear();
+            loadcaseCombinations.Clear();
+            optimizedCrossSectionNames.Clear();
 
             // _Basic_ info
             formatter.AddInfoProgramControl();
