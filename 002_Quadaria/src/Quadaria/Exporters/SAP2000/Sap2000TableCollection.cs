@@ -241,7 +241,7 @@ namespace Quadaria.Exporters.SAP2000
             };
 
             double length = element.characteristic_length(model.nodes);
-            double conversionFactor = load is DistributedForce ? to_kN_m : to_kNm;
+            double conversionFactor = load is DistributedForce ? to_kN_m : to_kN;
             // One row set is written per global or local axis component whose magnitude exceeds
             // loadDirTol. A direction with no such component writes nothing.
             foreach ((LoadDirection dir, double magnitude) in ExportUtilities.DeconstructVector(load.Direction, includeAll: false, loadDirectionTolerance: loadDirTol))
@@ -255,7 +255,7 @@ namespace Quadaria.Exporters.SAP2000
                     string dirString = $"{dir} ";
 
                     string projection = load.LoadOrientation == LoadOrientation.proj ? "Proj" : "";
-                    dirString = dirString + projection.Trim();
+                    dirString = "\"" + (dirString + projection).Trim() + "\"";
 
                     double posA = load.Positions[i];
                     double posB = load.Positions[i + 1];
@@ -271,7 +271,7 @@ namespace Quadaria.Exporters.SAP2000
                     fields[8].Item2 = posA * length;
                     fields[9].Item2 = posB * length;
                     // The load intensity is scaled by the direction component and converted to
-                    // kN/m for forces or kNm for moments.
+                    // kN/m for forces or kNm/m for moments.
                     fields[10].Item2 = load.Values[i] * magnitude * conversionFactor;
                     fields[11].Item2 = load.Values[i + 1] * magnitude * conversionFactor;
                     table.AppendLine(FormatTableRow(fields));
@@ -303,10 +303,9 @@ namespace Quadaria.Exporters.SAP2000
 
                 string dirString = $"{dir} ";
 
-                // The direction text is quoted here but not in the distributed-load table. When
-                // there is no projection, Trim only removes the trailing space inside the quotes
-                // if it lies at the string's end, which it does not here.
-                dirString = ("\"" + dirString + projection + "\"").Trim();
+                // The direction text is quoted. Trim removes the trailing space when there is no
+                // projection.
+                dirString = "\"" + (dirString + projection).Trim() + "\"";
 
                 fields[4].Item2 = dirString;
                 // Index 8 is the "Force" cell. It holds the component magnitude in kN for forces
@@ -333,11 +332,11 @@ namespace Quadaria.Exporters.SAP2000
                 ("Frame", element.ind),
                 ("LoadPat", load.LcName),
                 ("Component", key),
-                ("Strain", strain * to_m),
+                ("Strain", strain),
                 ("JtPattern", "None")));
             }
 
-            // Curvatures are multiplied by to_m just like strains.
+            // Curvatures are per length, so they are divided by to_m.
             foreach ((LoadDirection dir, double curvature) in ExportUtilities.DeconstructVector(load.Kappa0, includeAll: false, loadDirectionTolerance: loadDirTol))
             {
                 key = dir == LoadDirection.X ? "Curvature1"
@@ -348,7 +347,7 @@ namespace Quadaria.Exporters.SAP2000
                 ("Frame", element.ind),
                 ("LoadPat", load.LcName),
                 ("Component", key),
-                ("Curvature", curvature * to_m),
+                ("Curvature", curvature / to_m),
                 ("JtPattern", "None")));
             }
         }
@@ -396,7 +395,7 @@ namespace Quadaria.Exporters.SAP2000
                 double propVal = 0.0;
                 if (i < 3 || (i > 5 && i < 9))
                 {
-                    propVal = (double)jointProp * to_kN;
+                    propVal = (double)jointProp * to_kN_m;
                 }
                 else
                 {
