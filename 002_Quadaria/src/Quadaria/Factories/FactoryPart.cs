@@ -314,8 +314,8 @@ namespace Quadaria.Factories
             colors = colors ?? new List<Color>();
             points = points ?? new List<Point3>();
 
-            // Bending is always set to true in this overload. The message logger from solve is
-            // dropped and the info parameter is not used.
+            // Bending is always set to true in this overload. The messages from solve are
+            // appended to info.
             Quadaria.Elements.MeshToShell.solve(
               points,
               meshes,
@@ -330,6 +330,7 @@ namespace Quadaria.Factories
               out MessageLogger msg
             );
 
+            info.Add(msg);
             return shs;
         }
 
@@ -381,7 +382,7 @@ namespace Quadaria.Factories
             points = points ?? new List<Point3>();
 
             // Same as the overload above, except bending comes from the caller; the solve messages
-            // are dropped here too.
+            // are appended to info here too.
             Quadaria.Elements.MeshToShell.solve(
               points,
               meshes,
@@ -396,6 +397,7 @@ namespace Quadaria.Factories
               out MessageLogger msg
             );
 
+            info.Add(msg);
             return shs;
         }
         #endregion
