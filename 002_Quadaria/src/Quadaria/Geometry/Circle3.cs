@@ -29,7 +29,16 @@ namespace Quadaria.Geometry
 
         public BoundingBox3 GetBoundingBox()
         {
-            return new BoundingBox3(GetPoints(4));
+            // The corners of the square drawn around the circle in its plane enclose the circle
+            // whatever the plane's orientation.
+            var corners = new Point3[4];
+            for (int i = 0; i < 4; i++)
+            {
+                double sx = i < 2 ? Radius : -Radius;
+                double sy = i % 2 == 0 ? Radius : -Radius;
+                corners[i] = Plane.Origin + Plane.XAxis * sx + Plane.YAxis * sy;
+            }
+            return new BoundingBox3(corners);
         }
 
         public Point3[] GetPoints(int count)
