@@ -178,7 +178,12 @@ namespace Quadaria.Geometry {
     public IEnumerable<Edge3> Edges() {
       yield return (new Edge3(this.A, this.B));
       yield return (new Edge3(this.B, this.C));
-      yield return (new Edge3(this.C, this.A));
+      if(IsQuad) {
+        yield return (new Edge3(this.C, this.D));
+        yield return (new Edge3(this.D, this.A));
+      } else {
+        yield return (new Edge3(this.C, this.A));
+      }
     }
 
     /// <summary>
