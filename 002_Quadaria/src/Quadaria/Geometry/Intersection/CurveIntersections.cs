@@ -70,7 +70,7 @@ namespace Quadaria.Geometry.Intersection
 				return null;
 
 			// compute the vector cross product
-			double angle = Vector3.CrossProduct(vectorA, vectorB).Length;
+			double angle = Vector3.CrossProduct(vectorA, vectorB).Length / (lengthA * lengthB);
 
 			// normalized vectors
 			vectorA.Unitize();
