@@ -498,7 +498,7 @@ namespace Quadaria.Geometry
 
       for (var i = 0; i < Vertices.Count; i++)
       {
-        if (angles[i] < 0.99 * 2 * Math.PI) interiorIndices.Add(i);
+        if (angles[i] >= 0.99 * 2 * Math.PI) interiorIndices.Add(i);
       }
 
       return interiorIndices;
