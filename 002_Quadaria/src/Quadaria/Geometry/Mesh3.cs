@@ -363,6 +363,7 @@ namespace Quadaria.Geometry {
         public int AddVertex(double x, double y, double z) {
             int ind = this._vertices.Count;
             this._vertices.Add(new Point3(x, y, z));
+            _normalsUpToDate = false;
             return ind;
         }
 
@@ -375,6 +376,7 @@ namespace Quadaria.Geometry {
         public int AddVertex(Point3 v) {
             int ind = this._vertices.Count;
             this._vertices.Add(v);
+            _normalsUpToDate = false;
             return ind;
         }
 
@@ -384,6 +386,7 @@ namespace Quadaria.Geometry {
         /// <returns></returns>
         public void ClearVertices() {
             this._vertices.Clear();
+            _normalsUpToDate = false;
         }
 
         /// <summary>
@@ -409,6 +412,7 @@ namespace Quadaria.Geometry {
                 throw new IndexOutOfRangeException("Vertex must be smaller than number of vertices.");
             }
             this._vertices[index] = p;
+            _normalsUpToDate = false;
             return true;
         }
 
@@ -419,6 +423,7 @@ namespace Quadaria.Geometry {
         public void DuplicateVertex() {
             // Throws if the mesh has no vertices.
             this._vertices.Add(this._vertices[this._vertices.Count - 1]);
+            _normalsUpToDate = false;
         }
 
         /// <summary>
@@ -426,6 +431,7 @@ namespace Quadaria.Geometry {
         /// </summary>
         public void DuplicateVertex(int ind) {
             this._vertices.Add(this._vertices[ind]);
+            _normalsUpToDate = false;
         }
 
         /// <summary>
@@ -435,6 +441,7 @@ namespace Quadaria.Geometry {
         /// <returns></returns>
         public bool AddFace(Face3 face) {
             _faces.Add(face);
+            _normalsUpToDate = false;
             return true;
         }
 
@@ -448,6 +455,7 @@ namespace Quadaria.Geometry {
         /// <returns></returns>
         public bool AddFace(int v1, int v2, int v3) {
             this._faces.Add(new Face3(v1, v2, v3));
+            _normalsUpToDate = false;
             return true;
         }
 
@@ -462,6 +470,7 @@ namespace Quadaria.Geometry {
         /// <returns></returns>
         public bool AddFace(int v1, int v2, int v3, int v4) {
             this._faces.Add(new Face3(v1, v2, v3, v4));
+            _normalsUpToDate = false;
             return true;
         }
 
@@ -534,7 +543,9 @@ namespace Quadaria.Geometry {
             var tri = new Mesh3
             {
                 _vertices = this._vertices,
-                _faces = new List<Face3>(this._faces)
+                _faces = new List<Face3>(this._faces),
+                _vertexColors = new List<System.Drawing.Color>(this._vertexColors),
+                _underlyingBrep = this._underlyingBrep
             };
             // Appended second triangles are also visited by this loop, but they are not quads, so
             // they are skipped.
@@ -579,6 +590,7 @@ namespace Quadaria.Geometry {
         /// <param name="faceNormals"></param>
         /// <param name="faceOrientation"></param>
         public void Flip(bool vertexNormals, bool faceNormals, bool faceOrientation) {
+            _normalsUpToDate = false;
             for (var i = 0; i < _faces.Count; i++) {
                 var face = _faces[i];
                 if (face.IsQuad)
@@ -805,6 +817,7 @@ namespace Quadaria.Geometry {
             foreach (Face3 mf in mesh.Faces)
                 AddFace(mf.A + n_points, mf.B + n_points, mf.C + n_points, mf.D + n_points);
             _vertices.AddRange(mesh.Vertices);
+            _normalsUpToDate = false;
             // Colours are appended only when the incoming mesh has them, which can leave colours
             // shorter than vertices. The meshes constructor pads that gap with the default colour.
             _vertexColors.AddRange(mesh.VertexColors);
@@ -816,6 +829,7 @@ namespace Quadaria.Geometry {
         public void SetVertex(int ind, double x, double y, double z, double nx, double ny, double nz) {
             _vertices[ind] = new Point3(x, y, z);
             _vertexNormals[ind] = new Vector3(nx, ny, nz);
+            _normalsUpToDate = false;
         }
 
         public BoundingBox3 GetBoundingBox(bool accurate) {
@@ -839,6 +853,7 @@ namespace Quadaria.Geometry {
                 var vertexFromUnique = new System.Collections.Generic.Dictionary<Point3, int>(_vertices.Count);
                 var vertexOrigToClean = new System.Collections.Generic.List<int>(_vertices.Count);
                 var cleanVertexCount = 0;
+                var hasColors = _vertexColors.Count == _vertices.Count;
                 // Surviving vertices are compacted in place at the front of the list. Each
                 // original index records its new position, so faces can be remapped after the tail
                 // is cut off.
@@ -850,6 +865,8 @@ namespace Quadaria.Geometry {
                         // Writing at cleanVertexCount never overtakes iVertex, so no vertex that
                         // is still unread gets overwritten.
                         _vertices[cleanVertexCount] = vorig;
+                        if (hasColors)
+                            _vertexColors[cleanVertexCount] = _vertexColors[iVertex];
                         vertexOrigToClean.Add(cleanVertexCount);
                         vertexFromUnique[vrounded] = cleanVertexCount;
                         cleanVertexCount++;
@@ -858,9 +875,12 @@ namespace Quadaria.Geometry {
                         vertexOrigToClean.Add(uniqueIndex);
                     }
                 }
-                // Vertex colours and normals are not remapped here, so after a merge they no
-                // longer line up with the vertices by index.
+                // Vertex colours are compacted with the vertices when there is one per vertex.
+                // Normals are recomputed on the next read.
                 _vertices.RemoveRange(cleanVertexCount, _vertices.Count - cleanVertexCount);
+                if (hasColors)
+                    _vertexColors.RemoveRange(cleanVertexCount, _vertexColors.Count - cleanVertexCount);
+                _normalsUpToDate = false;
                 for (var iface = 0; iface < _faces.Count; iface++) {
                     // Triangles must keep three indices, because a triangle's D index is not a
                     // vertex reference that can be looked up in the map.
@@ -956,13 +976,14 @@ namespace Quadaria.Geometry {
         public IMesh Partial(IEnumerable<int> indexes) {
             // Faces are selected by index and still refer to the full vertex list, which is shared
             // as a copy.
-            return new Mesh3(this) { _faces = indexes.Select(i => Faces[i]).ToList() };
+            return new Mesh3(this) { _faces = indexes.Select(i => Faces[i]).ToList(), _normalsUpToDate = false };
         }
         public IMesh UpdatePosition(IEnumerable<Point3> positions) {
             // This clears UnderlyingBrep on this mesh before duplicating it, so neither the source
             // nor the result keeps the Brep.
             UnderlyingBrep = null;
             var res = (Mesh3)DuplicateMesh();
+            res._normalsUpToDate = false;
             var numberUpdated = 0;
             // Positions overwrite vertices in order from index 0. Passing more positions than
             // there are vertices throws.
@@ -979,8 +1000,8 @@ namespace Quadaria.Geometry {
         /// <returns></returns>
         protected bool ForceComputeNormals()
         {
-            // Normals are cached. No shown method clears _normalsUpToDate, so after vertices or
-            // faces change, the cached values stay in use.
+            // Normals are cached. Methods that change vertices or faces clear _normalsUpToDate,
+            // so the next read recomputes them.
             if (_normalsUpToDate)
             {
                 return _noZeroAreaFacesPresent;
