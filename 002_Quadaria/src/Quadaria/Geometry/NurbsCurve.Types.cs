@@ -24,7 +24,7 @@ namespace Quadaria.Geometry
             _t1 = t1;
             // Relative tolerance for IncludesParameter; it follows the interval length, e.g. [0;
             // 10] allows 1e-12 outside either end.
-            _delta = (_t1 - _t0) * 1e-13;
+            _delta = System.Math.Abs(_t1 - _t0) * 1e-13;
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace Quadaria.Geometry
         {
             _t0 = info.GetDouble("T0");
             _t1 = info.GetDouble("T1");
-            _delta = (_t1 - _t0) * 1e-13;
+            _delta = System.Math.Abs(_t1 - _t0) * 1e-13;
         }
 
         public bool IsIncreasing => T0 < T1;
@@ -139,7 +139,7 @@ namespace Quadaria.Geometry
             }
             else if (max <= 0)
             {
-                for (int i = 0; i < count - 1; i++) range.Add(max + delta * i);
+                for (int i = 0; i < count - 1; i++) range.Add(min + delta * i);
                 range.Add(0);
             }
             else
