@@ -136,9 +136,8 @@ namespace Quadaria.Geometry
       if (!(obj is Point2))
         return false;
       Point2 other = (Point2)obj;
-      // Equals works within the IsZero tolerance while `==` compares exactly and GetHashCode
-      // hashes the exact bits. Nearly equal points can be Equal yet hash differently.
-      return (X - other.X).IsZero() && (Y - other.Y).IsZero();
+      // Equals compares the exact values, matching GetHashCode, which hashes the exact bits.
+      return X.Equals(other.X) && Y.Equals(other.Y);
     }
 
     public override int GetHashCode()
@@ -387,7 +386,7 @@ namespace Quadaria.Geometry
       if (!(obj is Point2YZ))
         return false;
       Point2YZ other = (Point2YZ)obj;
-      return (Y - other.Y).IsZero() && (Z - other.Z).IsZero();
+      return Y.Equals(other.Y) && Z.Equals(other.Z);
     }
 
     public override int GetHashCode()
