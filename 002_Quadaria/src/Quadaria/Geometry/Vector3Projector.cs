@@ -46,6 +46,9 @@ namespace Quadaria.Geometry
       plane_ = plane;
       init();
     }
+    [OnDeserialized]
+    private void OnDeserializedPlaneProjector(StreamingContext context)
+    { init(); }
     private void init()
     {
       // With a null plane the plain projector from the base constructor stays in place.
@@ -70,6 +73,9 @@ namespace Quadaria.Geometry
       vec_ = vec;
       init();
     }
+    [OnDeserialized]
+    private void OnDeserializedVectorProjector(StreamingContext context)
+    { init(); }
     private void init()
     {
       projector_ = new feb.Vec3DProjectorOnVec3d(
