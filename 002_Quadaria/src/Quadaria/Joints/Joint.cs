@@ -162,7 +162,7 @@ namespace Quadaria.Joints
             {
                 case ModelBeam b:
                     // Beams without bending stiffness take part in the merge like trusses, with
-                    // only the first three (translational) entries.
+                    // only the translational entries of each node.
                     b.joint = merge(b.joint, b.bending_stiff);
                     break;
                 case ModelTruss m:
@@ -224,7 +224,7 @@ namespace Quadaria.Joints
 
         /// <summary>
         /// Where both joints set a DOF the smaller stiffness wins, e.g. 5 and 8 give 5; where only
-        /// one sets it, that value is used. With bending_stiff false only indices 0..2 are merged,
+        /// one sets it, that value is used. With bending_stiff false only indices 0..2 and 6..8 are merged,
         /// and the rest stay null (fixed). The result gets a fresh guid and no element references.
         /// </summary>
         public Joint merge(Joint other, bool bending_stiff)
@@ -234,8 +234,10 @@ namespace Quadaria.Joints
 
             var result = new Joint { name_ = name + "/" + other.name };
 
-            for (int i = 0, k = bending_stiff?c_.Length:dofs/2; i<k; i++)
+            for (int i = 0, k = c_.Length; i<k; i++)
             {
+                if (!bending_stiff && i % dofs >= dofs/2)
+                    continue;
                 if (c_[i].HasValue) // this has a condition
                 {
                     if (other.c_[i].HasValue) // taking over has one, too
