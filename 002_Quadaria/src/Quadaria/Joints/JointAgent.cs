@@ -78,7 +78,7 @@ namespace Quadaria.Joints
             }
 
             // Collect all elements whose Ids are covered by this joint and log warnings for any invalid ones.
-            var atElemInds = elemID2Ind.Select(ElementIds, out var invalidIDs).Concat(ElementGuids.SelectMany(guid => elemGuid2Ind[guid]));
+            var atElemInds = elemID2Ind.Select(ElementIds, out var invalidIDs).Concat(ElementGuids.SelectMany(guid => elemGuid2Ind.TryGetValue(guid, out var guidInds) ? guidInds : new List<int>()));
             if (!string.IsNullOrEmpty(invalidIDs))
                 logger.Add($"Joint Agent: {invalidIDs}", ErrorLevel.Warning);
 
