@@ -130,7 +130,7 @@ namespace Quadaria.Joints
           inds_join_status = true;
         }
         // if there is no joining element and no joining nodes, then just look at the vicinity of the node of the beam
-        if ((!join_status_ind) &&
+        if ((!join_status_ind) && (vicinity_ != null) &&
             (vicinity_.IsNear(
               nodes[node_ind].pos,
               limit_dist)))
@@ -232,7 +232,8 @@ namespace Quadaria.Joints
         s += string.Join(", ", to_node_inds_) + "; ";
       }
 
-      s += vicinity_.ToString();
+      if (vicinity_ != null)
+        s += vicinity_.ToString();
 
       return s;
     } // ToString
