@@ -253,6 +253,11 @@ namespace Quadaria.Loads.Combination
       return Equals(obj as LoadCaseCombinationOptionsThII);
     }
 
+    public override bool Equals(ILoadCaseCombinationOptions otherLoadCaseCombinationOptions)
+    {
+      return Equals(otherLoadCaseCombinationOptions as LoadCaseCombinationOptionsThII);
+    }
+
     public bool Equals(LoadCaseCombinationOptionsThII other)
     {
       // If parameter is null, return false.
