@@ -147,7 +147,7 @@ namespace Quadaria.Loads.Combination
 
         public override bool isLoadComponent()
         {
-            return (LoadCases.Count <= 1) && LoadCases[0].isLoadComponent(); 
+            return (LoadCases.Count == 1) && LoadCases[0].isLoadComponent(); 
         }
 
         /// <summary>
