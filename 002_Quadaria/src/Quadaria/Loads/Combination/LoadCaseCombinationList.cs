@@ -69,7 +69,7 @@ namespace Quadaria.Loads.Combination
         public LoadCaseCombinationList Clone()
         {
             var clone = (LoadCaseCombinationList) MemberwiseClone();
-            Copy(this);
+            clone.Copy(this);
             return clone;
         }
 
@@ -80,6 +80,7 @@ namespace Quadaria.Loads.Combination
         public virtual void Copy(LoadCaseCombinationList other)
         {
             _loadCaseCombinations = new List<LoadCaseCombination>(other._loadCaseCombinations);
+            _numberOfLoadCasesCached = -1;
         }
 
         protected virtual void Add(LoadCaseCombination loadCaseCombination)
