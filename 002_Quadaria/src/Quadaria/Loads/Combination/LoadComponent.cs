@@ -59,7 +59,7 @@ namespace Quadaria.Loads.Combination
 
         public override bool Equals(object obj)
         {
-            return Equals(obj as LoadCase);
+            return Equals(obj as LoadComponent);
         }
 
         public virtual bool Equals(LoadComponent other)
