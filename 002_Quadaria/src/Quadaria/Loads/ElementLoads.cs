@@ -97,11 +97,10 @@ namespace Quadaria.Loads
                 MessageLogger logger) {
             string failed_elementids;
             // Elements given by id and elements given by guid are merged into one sequence; an
-            // unknown guid throws KeyNotFoundException here because the dictionary is indexed
-            // directly.
+            // unknown guid contributes no elements.
             IEnumerable<int> element_indices
                 = elemId2Ind.Select(ElementIds, out failed_elementids)
-                .Concat(ElementGuids.SelectMany(guid => elem_guid2ind[guid]));
+                .Concat(ElementGuids.SelectMany(guid => elem_guid2ind.ContainsKey(guid) ? elem_guid2ind[guid] : new List<int>()));
             // Ids that could not be resolved only produce a warning, and the remaining elements
             // still get the load.
             if(!string.IsNullOrEmpty(failed_elementids)) {
@@ -246,7 +245,7 @@ namespace Quadaria.Loads
             string failed_elementids;
             IEnumerable<int> element_indices
                 = elem_id2ind.Select(ElementIds, out failed_elementids)
-                .Concat(ElementGuids.SelectMany(guid => elem_guid2ind[guid]));
+                .Concat(ElementGuids.SelectMany(guid => elem_guid2ind.ContainsKey(guid) ? elem_guid2ind[guid] : new List<int>()));
             if(!string.IsNullOrEmpty(failed_elementids)) {
                 logger.Add(string.Format("Temperature Load: {0}", failed_elementids), ErrorLevel.Warning);
             }
