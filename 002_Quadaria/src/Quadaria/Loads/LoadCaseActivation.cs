@@ -90,10 +90,10 @@ namespace Quadaria.Loads.Combination
             {
                 _loadCase2FebLoadCaseInd 
                     = new Dictionary<LoadComponent, int>(rhs._loadCase2FebLoadCaseInd);
-                // A new dictionary, but the contribution lists themselves are shared with the
-                // source.
+                // A new dictionary with its own contribution lists, copied from the source.
                 _loadCaseContributions
-                    = new Dictionary<string, List<Tuple<LoadComponent, double>>>(rhs._loadCaseContributions);
+                    = rhs._loadCaseContributions.ToDictionary(
+                        kv => kv.Key, kv => new List<Tuple<LoadComponent, double>>(kv.Value));
             }
         }
 
@@ -284,6 +284,7 @@ namespace Quadaria.Loads.Combination
 
             // New indices continue from the current map size, so indices stay dense with no gaps.
             var lc_num = _loadCase2FebLoadCaseInd.Count;
+            var known = new HashSet<LoadComponent>(_loadCase2FebLoadCaseInd.Keys);
 
             // generate an continuous index 
             foreach (var loadCase in loadCaseCombination.LoadCases)
@@ -292,7 +293,7 @@ namespace Quadaria.Loads.Combination
 
             // store load-case contribution relations and factors based
             // on load-case names
-            foreach (var combi in loadCaseCombination.LoadCases)
+            foreach (var combi in loadCaseCombination.LoadCases.Where(lc => !known.Contains(lc)).Distinct())
                 foreach (var loadCaseContribution in combi.GetLoadLeafContributions())
                 {
                     // The list is created on first sight of a leaf name, and later combinations
