@@ -160,7 +160,7 @@ namespace Quadaria.Loads
             {
                 // Unit vertex loads are scaled by the factor to give real values; the result is 0
                 // before assembly.
-                return ModelUnitLoads.max_vertex_load * _unitStressesFactor;
+                return Math.Abs(ModelUnitLoads.max_vertex_load * _unitStressesFactor);
             }
             return 0;
         }
