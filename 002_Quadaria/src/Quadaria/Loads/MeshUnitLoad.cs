@@ -163,6 +163,7 @@ namespace Quadaria.Loads
         {
             _meanEdgeLength = mesh.characteristicFaceSize();
 
+            _area = 0;
             _resUnitLoad = new Vector3(0, 0, 0);
             _loadsItems = new System.Collections.Generic.List<MeshUnitLoadsItem>(mesh.Vertices.Count);
             mesh.Vertices.ToList().ForEach((Point3 pt) => _loadsItems.Add(new MeshUnitLoadsItem(pt, new Vector3(0, 0, 0))));
@@ -214,8 +215,8 @@ namespace Quadaria.Loads
                         break;
                 }
 
-                // These accumulate on top of any earlier value, because neither is reset at the
-                // start of this method.
+                // These accumulate over the faces, starting from the values reset at the start of
+                // this method.
                 _area += face_area;
                 _resUnitLoad += q_g;
 
