@@ -45,7 +45,7 @@ namespace Quadaria.Loads
             n.Unitize();
 
             // if n is vertical, x shall be global. else x is horizontal
-            if (Math.Abs(n.X / fac) >= 1.0 / Utils.verticality_tol)
+            if (Math.Abs(n.X) >= 1.0 / Utils.verticality_tol)
                 cs[0].Y = 1.0;
             else
                 cs[0].X = 1.0;
