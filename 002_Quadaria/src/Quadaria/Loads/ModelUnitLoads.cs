@@ -237,7 +237,7 @@ namespace Quadaria.Loads
           // Takes the largest component value of the line loads, whereas point loads use the
           // vector length.
           var maxElementLoad = Eloads.Max(p => p.Values.Max());
-          MaxVertexLoad = Math.Max(MaxVertexLoad, maxElementLoad);
+          MaxVertexLoad = Math.Abs(MaxVertexLoad - Double.MaxValue) < 1.0 ? maxElementLoad : Math.Max(MaxVertexLoad, maxElementLoad);
         }
       }
 
