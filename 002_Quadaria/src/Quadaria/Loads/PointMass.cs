@@ -58,8 +58,7 @@ namespace Quadaria.Loads
     public PointMass(Point3 pos, double m, double rho,Vector3? massDirection = null) 
       : base((string)null)
     {
-      // Goes through the property so the position flag is set; the node-index flag is left as it
-      // is.
+      // Goes through the property so the position flag is set and the node-index flag is cleared.
       position=pos;
       _mass=m;
       _massDirection = massDirection ?? new Vector3(1,1,1);
@@ -149,6 +148,7 @@ namespace Quadaria.Loads
       {
         _position=value;
         _pos_set=true;
+        _node_ind_set=false;
       }
     }
 
