@@ -69,7 +69,7 @@ namespace Quadaria.Materials
         public double ft
         {
             // Divides by the fixed factor 1.5, e.g. F = 235 gives 156.7. Note that the clone
-            // constructor reads this factored value when it derives Fu.
+            // constructor reads the standard strength F, not this factored value, when it derives Fu.
             get { return ft_ / 1.5; }
         }
 
@@ -156,7 +156,7 @@ namespace Quadaria.Materials
             fuk_ = _fuk;
             eps_u_ = _eps_u;
             // Init runs after fuk_ and eps_u_ are set, because the stress-strain curve reads Fu.
-            // Init then replaces eps_u_ with 0.15, so the _eps_u argument does not survive.
+            // Init keeps the _eps_u argument and only falls back to 0.15 when it is zero.
             Init();
         }
 
@@ -171,9 +171,9 @@ namespace Quadaria.Materials
             else
             {
                 base.Copy(other);
-                // Uses the factored ft, not F, so Fu = 1.7 * F / 1.5; for F = 235 that gives about
-                // 266.3.
-                fuk_ = 1.7 * ft;
+                // Uses the standard strength F, so Fu = 1.7 * F; for F = 235 that gives about
+                // 399.5.
+                fuk_ = 1.7 * F;
                 Init();
             }
         }
@@ -185,9 +185,10 @@ namespace Quadaria.Materials
             fcWeb_ = F / 1.3;
             // √(π²E / (0.6F)); for E = 205000 and F = 235 this gives about 119.9.
             LambdaTransElasticPlastic_ = Math.Sqrt(Math.PI * Math.PI * Es / (0.6 * F));
-            // Always overwrites eps_u_, even the value just read from a constructor argument or
+            // Sets the default eps_u_ only when no value came from a constructor argument or
             // from serialized data.
-            eps_u_ = 0.15;
+            if (eps_u_ == 0.0)
+                eps_u_ = 0.15;
             // Piecewise linear curve, symmetric in tension and compression. Tension hardens from F
             // to Fu between eps_F and eps_u. Compression stays flat at -F beyond -eps_F.
             SigEpsRange_ = new SigEpsMatRange(
@@ -206,7 +207,7 @@ namespace Quadaria.Materials
         protected AIJ_2017_Steel(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             // The key names must match those written in GetObjectData. Init afterwards recomputes
-            // fs_ and resets eps_u_, so the stored values for these two are overwritten.
+            // fs_, so the stored value for it is overwritten; the stored eps_u_ is kept.
             fuk_ = (double)info.GetValue("fuk", typeof(double));
             eps_u_ = (double)info.GetValue("eps_u", typeof(double));
             fs_ = (double)info.GetValue("fs", typeof(double));
