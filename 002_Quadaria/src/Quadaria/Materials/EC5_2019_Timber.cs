@@ -132,7 +132,7 @@ namespace Quadaria.Materials
               -_fc0k,
               -_fc90k,
               _fvk,
-              0.0,
+              _frk,
               FemMaterial.FlowHypothesis.rankine,
               _alphaT,
               _alphaT,
