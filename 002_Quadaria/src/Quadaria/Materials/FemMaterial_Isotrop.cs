@@ -400,7 +400,7 @@ namespace Quadaria.Materials
        Color? _color,
        out string warning)
     {
-      this.setMaterialPropertiesInSIUnits(_family, _name, _country, _flowHypo, color);
+      this.setMaterialPropertiesInSIUnits(_family, _name, _country, _flowHypo, _color);
       this.E_ = _E;
       this.G12_ = _Gip;
       this.G3_ = _Gtr;
