@@ -15,7 +15,7 @@ namespace Quadaria.Materials
   [Serializable]
   public class FemMaterial_NonLin1D : FemMaterial_Isotrop, ISerializable
   {
-    protected override Color default_material_color => Color.FromName("LightGrey");
+    protected override Color default_material_color => Color.LightGray;
 
     public FemMaterial_NonLin1D() : base() { }
 
