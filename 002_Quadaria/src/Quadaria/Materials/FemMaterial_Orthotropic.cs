@@ -17,8 +17,8 @@ namespace Quadaria.Materials
     #region members
 
     /// <summary>
-    /// These arrays are filled element by element in place, so an instance that shares arrays with
-    /// another after Copy or Clone changes both.
+    /// These arrays are filled element by element in place, so Copy and Clone give each instance
+    /// its own arrays.
     /// </summary>
     [DataMember]
     protected double[] E_ = new double[2];
@@ -281,7 +281,7 @@ namespace Quadaria.Materials
     }
 
     /// <summary>
-    /// Arrays are assigned by reference, so both materials share the same arrays afterwards.
+    /// Arrays are copied element by element, so the materials do not share arrays afterwards.
     /// </summary>
     public override void Copy(FemMaterial other_)
     {
@@ -291,21 +291,27 @@ namespace Quadaria.Materials
       {
         throw new ArgumentException("copy: other material is not of type 'FemMaterialOrthotropic'");
       }
-      this.E_ = other.E_;
-      this.G3_ = other.G3_;
+      this.E_ = (double[])other.E_.Clone();
+      this.G3_ = (double[])other.G3_.Clone();
       this.G12_ = other.G12_;
       this.nue12_ = other.nue12_;
       this.gamma_ = other.gamma();
-      this.ft_ = other.ft_;
-      this.fc_ = other.fc_;
+      this.ft_ = (double[])other.ft_.Clone();
+      this.fc_ = (double[])other.fc_.Clone();
       this.t12_ = other.t12_;
       this.f12_ = other.f12_;
-      this.alphaT_ = other.alphaT_;
+      this.alphaT_ = (double[])other.alphaT_.Clone();
     }
 
     public override object Clone()
     {
-      return MemberwiseClone();
+      FemMaterial_Orthotropic clone = (FemMaterial_Orthotropic)MemberwiseClone();
+      clone.E_ = (double[])E_.Clone();
+      clone.G3_ = (double[])G3_.Clone();
+      clone.ft_ = (double[])ft_.Clone();
+      clone.fc_ = (double[])fc_.Clone();
+      clone.alphaT_ = (double[])alphaT_.Clone();
+      return clone;
     }
 
     /// <summary>
@@ -452,7 +458,7 @@ namespace Quadaria.Materials
       Color? _color,
       out string warning)
     {
-      setMaterialPropertiesInSIUnits(_family, _name, _country, _flowHypo, color);
+      setMaterialPropertiesInSIUnits(_family, _name, _country, _flowHypo, _color ?? color);
       this.E_[0] = _E1;
       this.E_[1] = _E2;
       this.G12_ = _Gip;
