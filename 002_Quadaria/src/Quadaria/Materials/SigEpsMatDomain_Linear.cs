@@ -64,7 +64,7 @@ namespace Quadaria.Materials
     {
       // The modulus is not stored, so it is rebuilt from the end points; for the single-argument
       // constructor the limits are ±double.MaxValue and the recomputed value equals E.
-      this._E = (sigMax_ - sigMin_) / (epsMax_ - epsMin_);
+      this._E = (0.5 * sigMax_ - 0.5 * sigMin_) / (0.5 * epsMax_ - 0.5 * epsMin_);
     }
 
     public override double E0 { get { return _E; } }
@@ -96,7 +96,8 @@ namespace Quadaria.Materials
     {
       // Linear interpolation between the end points; strains outside the domain are extrapolated,
       // not clipped.
-      return SigMin + (SigMax - SigMin) * (strain - this.EpsMin) / (this.EpsMax - this.EpsMin);
+      double slope = (0.5 * SigMax - 0.5 * SigMin) / (0.5 * this.EpsMax - 0.5 * this.EpsMin);
+      return (0.5 * SigMin + 0.5 * SigMax) + slope * (strain - (0.5 * this.EpsMin + 0.5 * this.EpsMax));
     }
 
     public override Vector3 InternalForces(double A, Point2YZ point, double strain)
