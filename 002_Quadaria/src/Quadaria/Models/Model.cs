@@ -321,10 +321,9 @@ namespace Quadaria.Models
 				List<int> val;
 				if(ElemGuid2Ind.TryGetValue(key, out val))
 				{
-					// Adds the number of element indices mapped to the guid, not the indices
-					// themselves; a guid that is not mapped adds no entry, so the result may be
-					// shorter than the input.
-					result.Add(val.Count);
+					// Adds the element indices mapped to the guid; a guid that is not mapped adds
+					// no entry.
+					result.AddRange(val);
 				}
 			}
 			return result;
@@ -719,8 +718,7 @@ namespace Quadaria.Models
 			// conditions for reset to performan inital calculation
 			_maxAbsPointLoad = 0.0;
 			lcCombinationCollection = new LoadCaseCombinationCollection();
-			// After this, lcActivation is null, and ToString dereferences it.
-			lcActivation = null;
+			lcActivation = new LoadCaseActivation();
 
 			// clear element loads
 			this.cloneElements();
@@ -813,6 +811,7 @@ namespace Quadaria.Models
 		{
 			ModelBuilderFEB _builder = new ModelBuilderFEB(this);
 			_febModel = _builder.build(soft_kill);
+			_febModelContext = null;
 
 			if (dp != null)
 			{
@@ -956,12 +955,12 @@ namespace Quadaria.Models
 			{
 				if (joint != null)
 				{
-					// The first JointAgent or JointLine ends the loop, so joints after it are not
-					// added to the element.
+					// A JointAgent or JointLine is skipped; joints after it are still added to
+					// the element.
 					if (joint is JointAgent)
-						return elem;
+						continue;
 					else if (joint is JointLine)
-						return elem;
+						continue;
 					else
 						joint.addTo(elem);
 				}
