@@ -55,7 +55,7 @@ namespace Quadaria.Models
 			{
 				// Item1 holds the load case indexes and Item2 the factors, used together for the
 				// gravity's contributions.
-				Tuple<feb.VectIndexes, feb.VectReal> ti = model.lcActivation.ContributionIndexesFactors(gravity.LcName);
+				Tuple<feb.VectIndexes, feb.VectReal> ti = lcActivation.ContributionIndexesFactors(gravity.LcName);
 				febmodel.gravity(ToFeb.ConvertToFebVec3d(gravity.force), ti.Item1, ti.Item2);
 			}
 
@@ -364,10 +364,9 @@ namespace Quadaria.Models
 					vertexSet.addVertex(feb_model.node(index));
 				}
 
-				// An empty vertex set ends the method, so this and all later joint lines get no
-				// joints and none are added to the model.
+				// A joint line with an empty vertex set is skipped.
 				if (vertexSet.nVertexes() == 0)
-					return;
+					continue;
 
 				feb.VectJointDof dofs = new feb.VectJointDof();
 				int l = 0;
