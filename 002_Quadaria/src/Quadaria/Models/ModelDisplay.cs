@@ -181,10 +181,15 @@ namespace Quadaria.Models
                 visible_ranges[elem_info[0]] = new List<int>();
               }
 
-              // Int32.Parse throws on any part after '/' that is not an integer, such as a range
-              // like '3-13'.
+              // Each part after '/' is a single integer or an inclusive range such as '3-13'.
               visible_ranges[elem_info[0]].AddRange(
-                elem_info.Skip(1).Select(s => Int32.Parse(s)));
+                elem_info.Skip(1).SelectMany(s =>
+                {
+                  var bounds = s.Split('-');
+                  int lo = Int32.Parse(bounds[0]);
+                  int hi = Int32.Parse(bounds[bounds.Length - 1]);
+                  return Enumerable.Range(lo, hi - lo + 1);
+                }));
               continue;
             }
             else
@@ -313,16 +318,16 @@ namespace Quadaria.Models
         }
       }
 
-      // When resultSelection is null, null is passed to the factory, even though StateSelection
-      // holds the previous value.
-      var stateSelectorSet = StateSelectorFactory.Instance().Selectors(resultSelection, model);
+      // When resultSelection is null, the previous value held in StateSelection is passed to the
+      // factory.
+      var stateSelectorSet = StateSelectorFactory.Instance().Selectors(StateSelection, model);
       // The selector set is replaced before the check below, so even when the exception is thrown
       // the empty set stays in place.
       _stateSelectorSet = stateSelectorSet;
       
       if (stateSelectorSet.NumberOfSelectors == 0)
       {
-        throw new System.Exception("Could not set up result selection from '" +  resultSelection + "'");
+        throw new System.Exception("Could not set up result selection from '" +  StateSelection + "'");
       }
       return true;
     }
