@@ -218,6 +218,8 @@ namespace Quadaria.Models
             GetReactionsColorRange(model, stateForceResults, stateMomentResults,
                 out resultsMin, out resultsMax, out hasForces, out hasMoments,
                 out plotColors, out colorRange);
+            if (plotColors == null || colorRange == null)
+                return;
             ReactionDisplay collectedReactions = model.dp.reaction;
             int numColors = IniConfigData.IniConfig["legend_num_colors"].Like<int>(20);
             string legendResNumberFmt = Quadaria.Utilities.IniConfigData.IniConfig["legend_reaction_number_fmt"].AsFormat("{0,9:0.00}");
