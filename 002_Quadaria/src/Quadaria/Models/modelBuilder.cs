@@ -904,7 +904,7 @@ namespace Quadaria.Models {
             // names are skipped. Null names are skipped too, but the empty string becomes a load
             // case.
             foreach (Load _load in _loads.Where(
-                    (load => !(load is BuilderLoadCaseCombination ||
+                    (load => load != null && !(load is BuilderLoadCaseCombination ||
                         load is BuilderLoadCaseOptions ||
                         load is BuilderLoadCaseProperties) &&
                         load.LcName != null))) {
@@ -915,7 +915,7 @@ namespace Quadaria.Models {
             //  enlist load case names in support.
             foreach (Support _sup in _supports) {
                 // A load case that holds only supports still exists.
-                if (_sup.LcName != null)
+                if (_sup != null && _sup.LcName != null)
                     lcNamesFromLoads.Add(_sup.LcName);
             }
 
