@@ -128,7 +128,7 @@ namespace Quadaria.Nodes
     public void Transform(Transform3 xform)
     {
       pos.Transform(xform);
-      pos_disp.Transform(xform);
+      pos_disp_.Transform(xform);
     }
 
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
