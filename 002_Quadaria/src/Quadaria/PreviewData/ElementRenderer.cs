@@ -173,15 +173,16 @@ namespace Quadaria.PreviewData {
       foreach (Element1DOption forceType in crossSectionForces) {
         FindMinMaxResults(forceType, source, out IStateElement1D max, out IStateElement1D min);
         if (max != null)
-          DrawResultForceValueArrow(max, forceType);
+          DrawResultForceValueArrow(max, forceType, true);
         if (min != null)
-          DrawResultForceValueArrow(min, forceType);
+          DrawResultForceValueArrow(min, forceType, false);
       }
-      void DrawResultForceValueArrow(IStateElement1D state, Element1DOption forceType) {
+      void DrawResultForceValueArrow(IStateElement1D state, Element1DOption forceType, bool isMax) {
         var dispProjector = model.dp.basic.dispProjector.febProjector;
         double displacementScale = model.dp.basic.DisplacementScale;
-        // Only the first result value is used to set the arrow length and the label.
-        double s = state.GetResult(forceType, out List<int> _).First();
+        // The largest result value for the max station, or the smallest for the min station, sets the arrow length and the label.
+        IEnumerable<double> results = state.GetResult(forceType, out List<int> _);
+        double s = isMax ? results.Max() : results.Min();
         CoordinateSystem3 coordinateSystem = state.DisplacedCoordinateSystem(false, displacementScale, dispProjector);
         var vector3 = coordinateSystem.GetAxis(renderArgs.Display.beam.ForceValuesLocalAxisToBeUsed[forceType]);
         // The Mz offset is flipped so that it points the opposite way to its chosen local axis.
