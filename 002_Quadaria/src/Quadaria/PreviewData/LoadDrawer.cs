@@ -105,7 +105,7 @@ namespace Quadaria.PreviewData
             Point3 textPosition = basePoint + 0.5 * geometricLine + length * 0.5 * (linearDisplacementVector + slopeVector + 0.5 * length * angularDisplacementVector);
             double convFactor = UnitsConversionFactory.Conv().rad().toUnit(1000.0);
             previewData.AddAnnotation(textPosition, string.Format("psi0Y|Z=<" + arg.Item1.Props.Load_number_fmt + "," + arg.Item1.Props.Load_number_fmt + ">[rad]", load.psi0.Y * loadFactor * convFactor, load.psi0.Z * loadFactor * convFactor), load.CharColor, (int)(20.0 * arg.Item1.Display.basic.ScalingFactorLoadsAnnotationTextHeight), TextAlignment.MiddleJustified, arg.Item1.Props.Annotation_offset, 0.0);
-            convFactor = UnitsConversionFactory.Conv()._m().toUnit(1000.0);
+            convFactor = 1.0;
             previewData.AddAnnotation(textPosition, string.Format("kappa0Y|0Z=<" + arg.Item1.Props.Load_number_fmt + "," + arg.Item1.Props.Load_number_fmt + ">/1000" + convLength.unitB, convLength.toUnit(load.kappa0.Y * loadFactor * convFactor) * 1000.0, convLength.toUnit(load.kappa0.Z * loadFactor * convFactor) * 1000.0), load.CharColor, (int)(20.0 * arg.Item1.Display.basic.ScalingFactorLoadsAnnotationTextHeight), TextAlignment.MiddleJustified, arg.Item1.Props.Annotation_offset + 20, 0.0);
         }
 
@@ -344,11 +344,10 @@ namespace Quadaria.PreviewData
             // fraction of the element length capped at 1. Example: maxSectLength 0.5 on a 2.0 long
             // element gives 0.25.
             IEnumerable<double> positions = load.Positions.Split(maxSegmentLengthRel);
-            // Select is lazy, so every enumeration of loadCoordinateSystems below works on the
-            // same projected sequence; the position shifts in the switch assume CoordinateSystem3
-            // instances are kept and edited in place, which the shown code does not guarantee.
+            // The coordinate systems are built once into a list, so the position shifts in the
+            // switch edit the kept CoordinateSystem3 instances in place.
             var loadCoordinateSystems = positions.Select(p =>
-                GetLoadCoordinateSystemsOnDeformedElement(p, loadElement, model, load.LoadOrientation, arg.Item1));
+                GetLoadCoordinateSystemsOnDeformedElement(p, loadElement, model, load.LoadOrientation, arg.Item1)).ToList();
 
             List<Vector3> vectorList = new List<Vector3>();
             List<double> list = new List<double>();
@@ -388,7 +387,9 @@ namespace Quadaria.PreviewData
                         // coordinate and for a positive one at the smaller, so every projected
                         // arrow points into the element from one common plane.
                         var projectionDirectionCoordinate = load.Direction[i] < 0 ? Math.Max(nodeStart[i], nodeEnd[i]) : Math.Min(nodeStart[i], nodeEnd[i]);
-                        foreach (var coo in loadCoordinateSystems)
+                        var axisCoordinateSystems = positions.Select(p =>
+                            GetLoadCoordinateSystemsOnDeformedElement(p, loadElement, model, load.LoadOrientation, arg.Item1)).ToList();
+                        foreach (var coo in axisCoordinateSystems)
                         {
                             coo.Origin += eccentricity;
 
@@ -400,7 +401,7 @@ namespace Quadaria.PreviewData
                         // direction components is drawn as one projected arrow set per axis.
                         var projectedVectorList = vectorList.Select(v => new Vector3(0, 0, 0) { [i] = v[i] });
 
-                        AddLoadArrows(loadCoordinateSystems, projectedVectorList, list);
+                        AddLoadArrows(axisCoordinateSystems, projectedVectorList, list);
                     }
 
                     break;
@@ -514,7 +515,7 @@ namespace Quadaria.PreviewData
                 var labelPos = arc.MidPoint;
                 var movement = Transform3.Translation(0.2 * (labelPos - startPoint));
                 labelPos.Transform(movement);
-                previewData.AddAnnotation(labelPos, string.Format("Φ{0} = " + "{1:f2} {2}", i, load.Values[i] * loadFactor, UnitsConversionFactory.Conv().rad().unitB), color,
+                previewData.AddAnnotation(labelPos, string.Format("Φ{0} = " + "{1:f2} {2}", i, UnitsConversionFactory.Conv().rad().toUnit(load.Values[i] * loadFactor), UnitsConversionFactory.Conv().rad().unitB), color,
                     (int)(20.0 * arg.Item1.Display.basic.ScalingFactorLoadsAnnotationTextHeight), TextAlignment.MiddleJustified, 0.0, 0.0);
 
             }
