@@ -69,10 +69,10 @@ namespace Quadaria.Results
 
             foreach (int i in sel)
             {
-                // Inactive elements are skipped without an entry, so result rows no longer line up
-                // with sel.
+                // Inactive elements get a default entry, so result rows line up with sel.
                 if (!model.elems[i].IsActive)
                 {
+                    model_util.addDefault();
                     continue;
                 }
 
