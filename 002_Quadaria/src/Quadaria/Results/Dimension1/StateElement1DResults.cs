@@ -49,9 +49,9 @@ namespace Quadaria.Results.Dimension1
         public int PositionCount => this.positions.Count;
 
         /// <summary>
-        /// Counts the outer lists of translational, which are indexed by position.
+        /// Counts the states at the first position of translational; all positions share that count.
         /// </summary>
-        public int StateCount => this.translational.Count;
+        public int StateCount => this.translational.Count == 0 ? 0 : this.translational[0].Count;
 
         public abstract IEnumerator<T> GetEnumerator();
 
