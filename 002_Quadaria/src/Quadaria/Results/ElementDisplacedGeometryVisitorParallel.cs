@@ -45,13 +45,13 @@ public class ElementDisplacedGeometryVisitorParallel : MeshResultsVisitorParalle
         StateSelectorSet stateSelectorSet,
         int layer_ind = 0) : base(model, layer_ind)
     {
-        // Reads the selectors from the model rather than the stateSelectorSet argument; each is
+        // Reads the selectors from the stateSelectorSet argument; each is
         // split into min and max selectors, giving one curve or mesh per selector for every
         // element.
-        IStateElement1DSelector sel0 = model.dp.StateSelectorSet.StateElement1DSelector;
+        IStateElement1DSelector sel0 = stateSelectorSet.StateElement1DSelector;
         _stateElement1DSelectors = sel0.splitToMinMaxSelector();
 
-        IStateElement2DSelector sel2 = model.dp.StateSelectorSet.StateElement2DSelector;
+        IStateElement2DSelector sel2 = stateSelectorSet.StateElement2DSelector;
         _stateElement2DSelectors = sel2.splitToMinMaxSelector();
 
         Vector3 zeroDisplacement = new();
