@@ -24,7 +24,7 @@ namespace Quadaria.Results.Report
       {
         // Lines starting with '#' after trimming are treated as comments.
         var command = commandLine.Trim();
-        if (command.StartsWith("#"))
+        if (command.Length == 0 || command.StartsWith("#"))
         {
           continue;
         }
