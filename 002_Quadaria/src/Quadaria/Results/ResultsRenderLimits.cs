@@ -33,10 +33,9 @@ namespace Quadaria.Results
     public
     ResultsRenderLimits(ResultsRenderLimits other)
     {
-      // The arrays are shared with the source rather than copied, so later setter calls change
-      // both objects.
-      _lowerLimit = other._lowerLimit;
-      _upperLimit = other._upperLimit;
+      // The arrays are copied from the source, so later setter calls change this object only.
+      _lowerLimit = (double[])other._lowerLimit.Clone();
+      _upperLimit = (double[])other._upperLimit.Clone();
       _asPercentage = other._asPercentage;
     }
 
@@ -111,8 +110,11 @@ namespace Quadaria.Results
     public object
     Clone()
     {
-      // MemberwiseClone shares the limit arrays with the copy.
-      return (ResultsRenderLimits)MemberwiseClone();
+      // The limit arrays are copied so the clone does not share them.
+      var copy = (ResultsRenderLimits)MemberwiseClone();
+      copy._lowerLimit = (double[])_lowerLimit.Clone();
+      copy._upperLimit = (double[])_upperLimit.Clone();
+      return copy;
     }
 
     public virtual void
