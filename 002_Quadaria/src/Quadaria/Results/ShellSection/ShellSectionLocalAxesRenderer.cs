@@ -50,7 +50,7 @@ namespace Quadaria.Results.ShellSection
                     axes[2] = scale * normals[j];
                     // A normal parallel to the segment gives a zero cross product, which cannot be
                     // unitized meaningfully.
-                    axes[1] = scale * Vector3.CrossProduct(axes[0], axes[2]).Unitized;
+                    axes[1] = scale * Vector3.CrossProduct(axes[2], axes[0]).Unitized;
 
                     AxesList.Add(axes);
                     Origins.Add(origin);
