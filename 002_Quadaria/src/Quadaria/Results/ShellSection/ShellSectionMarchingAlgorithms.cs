@@ -526,6 +526,9 @@ namespace Quadaria.Results.ShellSection
                             bc.CurrentFaceIndex = otherUsabblePointsFacesIndx[0];
                             if (bc.IsSwitchActive)
                                 return MarchExitCodes.MarchDirectionInverted;
+                            FindOppositeEdge(info.ShellSectionGeometry.MeshGroup, bc.CurrentFaceIndex, startingEdge.A, out edgeIndex, out edge);
+                            PlaneIntersection = PlaneEdgeIntersection(edge[0], edge[1],
+                                sectionPlaneNormal, segment.PointAtStart, info.Tolerance, out nextPositionOnMesh);
                         }
                     }
                     else
@@ -975,6 +978,7 @@ namespace Quadaria.Results.ShellSection
                             throw new Exception("The end pt cannot be reached since is not projecting on the mesh");
                         }
                     case MarchExitCodes.NakedEdgeReached:
+                    case MarchExitCodes.EdgeSharedByMoreThen2FacesReached:
                         {
                             crossSectionFirstPart.AddCrossedSection(crossSectionSegment);
                             break;
@@ -1026,6 +1030,7 @@ namespace Quadaria.Results.ShellSection
                             throw new Exception("The end pt cannot be reached since is not projecting on the mesh");
                         }
                     case MarchExitCodes.NakedEdgeReached:
+                    case MarchExitCodes.EdgeSharedByMoreThen2FacesReached:
                         {
                             // The prev part runs from the sample point toward the first point. It
                             // is reversed so the whole section stays in polyline order.
