@@ -54,6 +54,7 @@ namespace Quadaria.Results {
 			nodalHeightEcce(shell, LayerInd, out List<double> ds, out List<double> ds2);
 			var mesh = shell.mesh.DuplicateMesh();
 			var normals = shell.normalVectors();
+			var newMeshes = new List<IMesh>();
 
 			// the two surfaces of the shell layer:
 			for (int i = -1; i < 2; i += 2) {
@@ -85,6 +86,7 @@ namespace Quadaria.Results {
 					shell_mesh.Flip(true, true, true);
 				}
 				Meshes.Add(shell_mesh);
+				newMeshes.Add(shell_mesh);
 			}
 
 			Color? colo;
@@ -95,10 +97,9 @@ namespace Quadaria.Results {
 				default: colo = null; break;
 			}
 
-			// The colour is added once per vertex to every mesh in Meshes, including meshes added
-			// by earlier visits.
+			// The colour is added once per vertex to every mesh added by this visit.
 			if (colo != null) {
-				foreach (IMesh m in Meshes) {
+				foreach (IMesh m in newMeshes) {
 					for (int i = 0; i < m.Vertices.Count; i++) {
 						m.AddVertexColor((Color)colo);
 					}
