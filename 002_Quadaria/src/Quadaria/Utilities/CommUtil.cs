@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.MemoryMappedFiles;
@@ -48,6 +49,8 @@ namespace Quadaria.Utilities
             return Path.Combine(shmdir, basename);
         }
 
+        static readonly HashSet<string> _exitHandlerNames = new HashSet<string>();
+
         // anew == true creates a new mmf, false opens an existing one, null creates or opens
         public static MemoryMappedFile MapFile(bool? anew, string aname = null)
         {
@@ -63,9 +66,14 @@ namespace Quadaria.Utilities
             }
             else // Linux
             {
-                // Every call adds another exit handler, so repeated mapping registers the deletion
-                // several times.
-                AppDomain.CurrentDomain.ProcessExit += (o, e) => OnExit(aname, o, e);
+                // Registers one exit handler per name, so the deletion runs once for each name.
+                lock (_exitHandlerNames)
+                {
+                    if (_exitHandlerNames.Add(aname))
+                    {
+                        AppDomain.CurrentDomain.ProcessExit += (o, e) => OnExit(aname, o, e);
+                    }
+                }
                 string filename = InternalFilename(anew, aname);
 
                 // With anew null, the file is created only if it does not exist yet; CreateNew
