@@ -130,7 +130,11 @@ namespace Quadaria.Utilities
                     var pt0 = pts[i];
                     var pt1 = pts[i + 1];
 
-                    if (pt0.Z <= 0.0 && pt1.Z <= 0.0) { continue; }
+                    if (pt0.Z <= 0.0 && pt1.Z <= 0.0)
+                    {
+                        if (pt1.Z == 0.0) { new_pts.Add(pt1); }
+                        continue;
+                    }
 
                     if (pt0.Z < 0.0 && pt1.Z > 0.0)
                     {
@@ -182,7 +186,8 @@ namespace Quadaria.Utilities
             var I1 = res.inertia;
 
             // Relative difference guards against atan2 noise when Iyy and Izz are nearly equal.
-            if (Math.Abs(I1.X - I1.Y) / Math.Max(Math.Max(I1.X, I1.Y), 1e-10) > 1e-10)
+            if (Math.Abs(I1.X - I1.Y) / Math.Max(Math.Max(I1.X, I1.Y), 1e-10) > 1e-10
+                || Math.Abs(I1.Z) / Math.Max(Math.Max(I1.X, I1.Y), 1e-10) > 1e-10)
                 res.alpha = Math.Atan2(2.0 * I1.Z, I1.X - I1.Y) * 0.5;
             else
                 res.alpha = 0.0;
