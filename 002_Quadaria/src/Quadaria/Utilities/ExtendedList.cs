@@ -23,7 +23,6 @@ namespace Quadaria.Utilities
   ///   without it.
   /// </remarks>
   // NOTE class must be serializable for Rhino.Inside
-  [DataContract]
   [Serializable]
   public class ExtendedList<T> : ISerializable
   {
