@@ -6,6 +6,7 @@ namespace Quadaria.Utilities
     /// <summary>
     /// Generates deterministic guids from a seed.
     /// </summary>
+    [Serializable]
     public class GuidGenerator : ISerializable
     {
         /// <summary>
