@@ -83,6 +83,7 @@ namespace Quadaria.Utilities
           addargs = addargs.Skip(1).ToArray();
         }
         info.FileName = line;
+        info.Verb = string.Empty;
         info.Arguments = string.Join(" ", addargs)
                                .AddSeparator(" ")
                          + "\"" + tempFile  + "\"";
@@ -92,7 +93,11 @@ namespace Quadaria.Utilities
         if (info2 != null)
         {
           info.Arguments = string.Empty;
-          info2.SetValue(info, addargs.Append(tempFile).ToArray());
+          var argList = (ICollection<string>)info2.GetValue(info);
+          foreach (var arg in addargs.Append(tempFile))
+          {
+            argList.Add(arg);
+          }
         }
       }
 
