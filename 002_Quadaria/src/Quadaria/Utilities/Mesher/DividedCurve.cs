@@ -176,6 +176,13 @@ public class DividedCurve
                     };
                 }
 
+                if (densradi != null)
+                {
+                    _subdivisions = _subdivisions.Where(tt => densradi.Any(dp =>
+                            _f.PointAt(tt.Item1).DistanceToSquared(dp.Item1) < dp.Item2 * dp.Item2))
+                        .ToList();
+                }
+
                 return;
             }
 
