@@ -421,7 +421,7 @@ namespace Quadaria.Utilities.Mesher
                 // The 2D trim is reparameterised to the edge curve's domain, so edge subdivision
                 // parameters can be evaluated on it directly.
                 tgc.Domain = gc.Domain;
-                var _subdivisions = edges[trim.Edge.EdgeCurveIndex]._subdivisions;
+                var _subdivisions = edges[trim.Edge.EdgeIndex]._subdivisions;
 
 
                 var discrTgc = !(trim.IsReversed()) ?
@@ -434,9 +434,9 @@ namespace Quadaria.Utilities.Mesher
                 var points2d = discrTgc.Select(p => new Point2(p.X, p.Y));
 
                 
-                var points3dt = edges[trim.Edge.EdgeCurveIndex].points().ToList();
+                var points3dt = edges[trim.Edge.EdgeIndex].points().ToList();
 
-                var pt_idx = edges[trim.Edge.EdgeCurveIndex]._subdivisions.Select(
+                var pt_idx = edges[trim.Edge.EdgeIndex]._subdivisions.Select(
                     sd => sd.Item2).ToList();
 
                 // we're going to transfer the vertex index
