@@ -21,10 +21,13 @@ namespace Quadaria.Utilities.Mesher
         {
             GHMesh mesher = new GHMesh();
             List<Mesh3> meshes = new List<Mesh3>();
-            // The brep is dereferenced for its bounding box before the null check below, so a null
-            // entry throws there.
+            // Null entries are skipped before the brep is dereferenced for its bounding box.
             foreach (IBrep brep in in_breps)
             {
+                if (brep == null)
+                {
+                    continue;
+                }
                 double hsizglobal = in_hsizglobal;
                 double diagLen = brep.GetBoundingBox(false).Diagonal.Length;
                 double elemLen = brep.GetBoundingBox(false).Diagonal.Length;
