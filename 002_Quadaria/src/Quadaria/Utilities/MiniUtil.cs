@@ -223,7 +223,7 @@ namespace Quadaria.Utilities
     public static IEnumerable<Tu> Unwrap<Tu, Tw>(IEnumerable<Tw> in_list,
       string per = "Value")
     {
-      var type_u = typeof(Tu);
+      var type_u = typeof(Tw);
       var pi = type_u.GetProperty(per, BindingFlags.Public | BindingFlags.Instance);
       var mi = type_u.GetMethod(per, BindingFlags.Public | BindingFlags.Instance);
       Func<Tw, Tu> unwrapper = null;
@@ -383,7 +383,8 @@ namespace Quadaria.Utilities
         var pi = p_si.GetType().GetProperty("ArgumentList");
         if (pi != null)
         {
-          pi.SetValue(p_si, args);
+          var arg_list = (IList) pi.GetValue(p_si);
+          foreach (var a in args) arg_list.Add(a);
         }
         else
         {
