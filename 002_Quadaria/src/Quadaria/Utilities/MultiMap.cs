@@ -13,7 +13,6 @@ namespace Quadaria.Utilities
   /// <typeparam name="K">Key type of the multimap.</typeparam>
   /// <typeparam name="V">Value type of the multimap.</typeparam>
   [Serializable]
-  [DataContract]
   public partial class MultiMap<K, V> : ISerializable, ICollection<KeyValuePair<K, List<V>>>
   {
     /// <summary>
