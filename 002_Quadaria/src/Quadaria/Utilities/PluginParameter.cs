@@ -43,8 +43,8 @@ namespace Quadaria.Utilities
         /// </summary>
         private readonly Dictionary<string, PluginParameter> _values = new Dictionary<string, PluginParameter>();
         /// <summary>
-        /// Keeps insertion order for enumeration. Set updates only _values, so these entries keep
-        /// their original Value.
+        /// Keeps insertion order for enumeration. Set updates the Value of matching entries here
+        /// as well as in _values.
         /// </summary>
         private readonly List<PluginParameter> parameters_ = new List<PluginParameter>();
 
@@ -77,6 +77,13 @@ namespace Quadaria.Utilities
                 // change stick. An unknown key is ignored silently.
                 p.Value = value;
                 _values[key] = p;
+                for (int i = 0; i < parameters_.Count; i++)
+                {
+                    if (parameters_[i].Name != key) continue;
+                    var q = parameters_[i];
+                    q.Value = value;
+                    parameters_[i] = q;
+                }
             }
         }
 
@@ -85,7 +92,7 @@ namespace Quadaria.Utilities
             if ( _values.TryGetValue(key, out var p) )
             {
                 // If the value is null, the pattern fails and the code falls through to the
-                // wrong-type exception, where p.Value.GetType() throws NullReferenceException.
+                // wrong-type exception, which reports the value type as null.
                 if (p.Value is T v)
                 {
                     return v;
@@ -96,7 +103,7 @@ namespace Quadaria.Utilities
                 throw new ArgumentException("Parameter " + key + " could not retrieved from list of parameters: " + string.Join(",", _values.Keys));
             }
             throw new ArgumentException(
-                $"Parameter {key} is of wrong type: {p.Value.GetType()} versus expected type {typeof(T)}."
+                $"Parameter {key} is of wrong type: {p.Value?.GetType().ToString() ?? "null"} versus expected type {typeof(T)}."
             );
         }
 
