@@ -15,7 +15,7 @@ namespace Quadaria.Utilities {
   public class SimpleIniFile : KeyedCollection<String, SimpleIniFileEntry> {
     private int commentNo;
     public string TopFile;
-    private readonly Dictionary<string, int> multipleOccurrences = new Dictionary<string, int>();
+    private readonly Dictionary<string, int> multipleOccurrences = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
     public List<string> OccurredErrors { get; internal set; } = new List<string>();
 
     public SimpleIniFile() : base(StringComparer.OrdinalIgnoreCase) { }
@@ -29,7 +29,7 @@ namespace Quadaria.Utilities {
       // The duplicate counters are copied, not shared, so adding to the copy keeps numbering as
       // the source would. The entries themselves are the same objects in both collections.
       multipleOccurrences
-          = col.multipleOccurrences.ToDictionary(i => i.Key, i => i.Value);
+          = col.multipleOccurrences.ToDictionary(i => i.Key, i => i.Value, StringComparer.OrdinalIgnoreCase);
       commentNo = col.commentNo;
       TopFile   = col.TopFile;
     }
@@ -96,6 +96,7 @@ namespace Quadaria.Utilities {
         var key = entry.Key;
         if (String.IsNullOrEmpty(key))
           key = $"#comment{++commentNo:D3}";
+        entry.Key = key;
 
         if (Contains(key))
           Remove(key);
