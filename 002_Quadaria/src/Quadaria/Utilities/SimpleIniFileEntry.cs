@@ -127,7 +127,7 @@ namespace Quadaria.Utilities
           ? m.Groups["val"].Captures.Cast<Capture>().Select(c => c.Value).ToArray()
           : new [] { str });
 
-        DirectComment = m.Groups["comment"].Value ?? DirectComment;
+        DirectComment = m.Groups["comment"].Value is { Length: > 0 } comment ? comment : DirectComment;
 
         Changed = true;
       }
@@ -376,6 +376,7 @@ namespace Quadaria.Utilities
         PostComment = null;
         DirectComment = JoinCaptures(m.Groups["ml_comment"]);
         CommentOnly = true;
+        Changed = changed;
 
         return this;
       }
@@ -530,7 +531,7 @@ namespace Quadaria.Utilities
     /// Keys ending in "#" followed by digits, such as "x#2", count as not in use. The dot needs at
     /// least one character before the "#".
     /// </summary>
-    public bool InUse => !Regex.IsMatch(Key, @".#\d+$");
+    public bool InUse => !Regex.IsMatch(Key ?? string.Empty, @".#\d+$");
   }
 
 }
