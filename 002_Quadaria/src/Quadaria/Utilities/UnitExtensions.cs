@@ -183,14 +183,23 @@ namespace Quadaria.Utilities
 
     private readonly SyncContextText cond;
 
-    public SyncContextAwaiter(SyncContextText aCond) => cond = aCond;
+    private readonly System.Threading.SynchronizationContext? target;
+
+    public SyncContextAwaiter(SyncContextText aCond)
+    {
+      cond = aCond;
+      target = null;
+    }
 
     /// <summary>
     /// Matches by reference equality against the given context, so awaiting it completes at once
     /// only when that exact instance is current.
     /// </summary>
-    public SyncContextAwaiter(System.Threading.SynchronizationContext aContext) =>
+    public SyncContextAwaiter(System.Threading.SynchronizationContext aContext)
+    {
+      target = aContext;
       cond = new SyncContextText(c => aContext == c);
+    }
 
     /// <summary>
     /// When the current context already matches the condition, await continues inline without
@@ -199,12 +208,12 @@ namespace Quadaria.Utilities
     public bool IsCompleted => cond(System.Threading.SynchronizationContext.Current);
 
     /// <summary>
-    /// Posts to whatever context is current at suspension, not to the target one, so a mismatched
-    /// await resumes there and is checked again only if the caller awaits again. This throws if
-    /// SynchronizationContext.Current is null.
+    /// Posts to the target context when one was given; otherwise to whatever context is current at
+    /// suspension, so a mismatched condition await resumes there and is checked again only if the
+    /// caller awaits again. Without a target this throws if SynchronizationContext.Current is null.
     /// </summary>
     public void OnCompleted(System.Action continuation) =>
-      System.Threading.SynchronizationContext.Current.Post(_postCallback, continuation);
+      (target ?? System.Threading.SynchronizationContext.Current).Post(_postCallback, continuation);
 
     public void GetResult()
     {
