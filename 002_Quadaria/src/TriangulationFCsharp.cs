@@ -180,9 +180,9 @@ public class TriangulationFCsharp
     /// <returns>the hash value string</returns>
     public string commitHash()
     {
-        // Fixed 40-byte buffer, pinned so the native side writes to an address that cannot move.
-        // PtrToStringAnsi reads up to the first zero byte.
-        GCHandle h = GCHandle.Alloc(new byte[40], GCHandleType.Pinned);
+        // Fixed 41-byte buffer (40 hash characters plus terminating zero), pinned so the native
+        // side writes to an address that cannot move. PtrToStringAnsi reads up to the first zero byte.
+        GCHandle h = GCHandle.Alloc(new byte[41], GCHandleType.Pinned);
         IntPtr b = h.AddrOfPinnedObject();
         commitHashTriangulationF(a, b);
         string s = Marshal.PtrToStringAnsi(b);
