@@ -83,7 +83,9 @@ public class CroSecStrain : IDisposable {
   }
 
   public Vec3d stressAt(double z, Material material) {
-    return new Vec3d(quadariafebPINVOKE.CroSecStrain_stressAt(swigCPtr, z, Material.getCPtr(material)), true);
+    Vec3d ret = new Vec3d(quadariafebPINVOKE.CroSecStrain_stressAt(swigCPtr, z, Material.getCPtr(material)), true);
+    if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
   }
 
   public double kapa_y() {
