@@ -65,7 +65,7 @@ public class Mapper : IDisposable {
   }
 
   public Mapper assign(Mapper arg) {
-    Mapper ret = new Mapper(quadariafebPINVOKE.Mapper_assign(swigCPtr, Mapper.getCPtr(arg)), true);
+    Mapper ret = new Mapper(quadariafebPINVOKE.Mapper_assign(swigCPtr, Mapper.getCPtr(arg)), false);
     if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
