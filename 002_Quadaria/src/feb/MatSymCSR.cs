@@ -257,9 +257,9 @@ public class MatSymCSR : IDisposable {
   }
 
   public MatSymCSR assign(MatSymCSR arg) {
-    // assign hands back a wrapper that owns the native result and deletes it on Dispose, unlike
-    // the iterator's assign, whose wrapper owns nothing.
-    MatSymCSR ret = new MatSymCSR(quadariafebPINVOKE.MatSymCSR_assign(swigCPtr, MatSymCSR.getCPtr(arg)), true);
+    // assign hands back a wrapper that does not own the native result, like the iterator's
+    // assign, so disposing it never deletes anything.
+    MatSymCSR ret = new MatSymCSR(quadariafebPINVOKE.MatSymCSR_assign(swigCPtr, MatSymCSR.getCPtr(arg)), false);
     if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
