@@ -27,7 +27,7 @@ namespace Quadaria.Exporters.Speckle
       string name = element.name;
       // A purely numeric name such as "12" becomes "elem1D_12"; a name with any other character is
       // kept as is.
-      if (Regex.IsMatch(name, "^\\d+$"))
+      if (name != null && Regex.IsMatch(name, "^\\d+$"))
         name = "elem1D_" + name;
 
       // An id stored under the element-id key takes precedence over the name.
