@@ -245,11 +245,11 @@ namespace Quadaria.Exporters.Speckle
 
         default:
           logger.Add($"Cross section type {crossSection} not supported.");
-          break;
+          return null;
       }
 
       // Shared section values are written after the switch; an unsupported type only logs and
-      // leaves sectionProfile null, so these assignments then throw.
+      // returns null before reaching these assignments.
       sectionProfile.area = crossSection.A * to_m2;
       sectionProfile.Iyy = crossSection.Iyy * to_m4;
       sectionProfile.Izz = crossSection.Izz * to_m4;
@@ -327,12 +327,13 @@ namespace Quadaria.Exporters.Speckle
         int count = 0;
         foreach (Element2D speckleElement in speckleElements)
         {
-          // The Property2D is shared through the dictionary, so setting its type here changes it
-          // for every element using this cross section; the last element processed decides Shell
-          // or Fabric.
+          // The Property2D is shared through the dictionary; an element whose type differs from it
+          // gets its own copy of the section with the matching type.
           Property2D shellSectionProperty = (Property2D)GetOrAddCroSec(element.crosec, croSecsConverted, materialsConverted, configData, logger);
 
-          shellSectionProperty.type = element is ModelShell ? Objects.Structural.PropertyType2D.Shell : Objects.Structural.PropertyType2D.Fabric; //shell elements should always appear as shells
+          Objects.Structural.PropertyType2D type2D = element is ModelShell ? Objects.Structural.PropertyType2D.Shell : Objects.Structural.PropertyType2D.Fabric; //shell elements should always appear as shells
+          if (shellSectionProperty.type != type2D)
+            shellSectionProperty = new Property2D(shellSectionProperty.name, shellSectionProperty.material, type2D, shellSectionProperty.thickness);
           speckleElement.property = shellSectionProperty;
 
           count++;
@@ -430,9 +431,8 @@ namespace Quadaria.Exporters.Speckle
         // triangle.
         List<Point3> points = Enumerable.Range(0, 3).Select(j => face[j]).Select(index => element.mesh.Vertices[index]).ToList();
 
-        // Vertex nodes are tagged as metres here, while the display mesh uses the configured
-        // length unit.
-        List<Node> nodes = points.Select(p => new Node(new Point(p.X, p.Y, p.Z, "m"))).ToList();
+        // Vertex nodes use the configured length unit, as the display mesh does.
+        List<Node> nodes = points.Select(p => new Node(new Point(p.X, p.Y, p.Z, configData.UnitLength))).ToList();
 
         Element2D element2d = new Element2D(nodes, null)
         {
@@ -467,7 +467,7 @@ namespace Quadaria.Exporters.Speckle
         new Interval(xMin, xMax),
         new Interval(yMin, yMax),
         new Interval(zMin, zMax),
-        "m");
+        configData.UnitLength);
       speckleBox.applicationId = CreateApplicationID(bbox.GetType());
 
       return speckleBox;
