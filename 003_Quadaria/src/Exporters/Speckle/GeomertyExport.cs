@@ -206,7 +206,7 @@ namespace Quadaria.Exporters.Speckle
                     nurbsCrv.knots = knots;
                     nurbsCrv.weights = crv.GetWeights();
                     nurbsCrv.degree = crv.GetDegree();
-                    nurbsCrv.periodic = crv.IsClosed;
+                    nurbsCrv.periodic = false;
                     nurbsCrv.units = Quadaria.Utilities.IniConfigData.IniConfig.UnitLength;
                     nurbsCrv.applicationId = applicationId;
                     // The control points double as the display polyline.
