@@ -339,12 +339,9 @@ namespace Quadaria.Exporters.Speckle
             }
             // The input is enumerated a second time here, so it must yield the same loads on each
             // pass.
-            foreach (var load in nodeLoad)
+            foreach (var point in nodeLoad.SelectMany(l => l.nodes).Select(n => ToQuadaria3D(n)).GroupBy(p => (p.X, p.Y, p.Z)).Select(g => g.First()))
             {
-                foreach (var node in load.nodes)
-                {
-                    pointLoads.Add(new PointLoad(ToQuadaria3D(node), force, moment, loadCaseName, local));
-                }
+                pointLoads.Add(new PointLoad(point, force, moment, loadCaseName, local));
             }
             return pointLoads;
         }
@@ -355,12 +352,12 @@ namespace Quadaria.Exporters.Speckle
             List<PointLoad> pointLoads = new List<PointLoad>();
             Vector3 force = Vector3.Zero;
             Vector3 moment = Vector3.Zero;
-            // Both the force and the moment are converted with the kN factor.
+            // The force is converted with the kN factor and the moment with the kNm factor.
             Vector3 vector = GetDirectionVector(nodeload.direction, nodeload.value);
             if (nodeload.direction < Objects.Structural.Loading.LoadDirection.XX)
                 force.Add(ucf.kN().toBase(vector));
             else
-                moment.Add(ucf.kN().toBase(vector));
+                moment.Add(ucf.kNm().toBase(vector));
             foreach (var node in nodeload.nodes)
             {
                 pointLoads.Add(new PointLoad(ToQuadaria3D(node), force, moment, nodeload.loadCase.name, false));
@@ -617,7 +614,7 @@ namespace Quadaria.Exporters.Speckle
                 return null;
 
             // A normal accumulated from values that cancel out stays zero here.
-            Vector3.Normalize(loadNormal);
+            loadNormal = Vector3.Normalize(loadNormal);
             if (!isMoment)
                 return new Quadaria.Loads.Beam.DistributedForce(elementIds, beamGuids, loadCaseName, orientation, loadNormal, positions, loadvalues);
             else
@@ -634,7 +631,7 @@ namespace Quadaria.Exporters.Speckle
             {
                 case Objects.Structural.Materials.Concrete concrete:
                     tensileStrength = concrete.tensileStrength;
-                    compressiveStrength = concrete.compressiveStrength;
+                    compressiveStrength = -Math.Abs(concrete.compressiveStrength);
                     break;
                 case Objects.Structural.Materials.Steel steel:
                     tensileStrength = steel.yieldStrength;
