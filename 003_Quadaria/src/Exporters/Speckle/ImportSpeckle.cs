@@ -127,11 +127,11 @@ namespace Quadaria.Exporters.Speckle
                         elements[speckleElement.applicationId] = new List<BuilderElement>() { beam };
                         break;
                     case Element2D element2D:
-                        // Unlike the beam branch, there is no null check on the property, and a
-                        // null result is passed on inside the list. Add throws on a duplicate
-                        // applicationId, whereas the beam branch skips it.
-                        var crosec = GetOrAddCroSec(element2D.property);
-                        var shells = ElementImport.Convert(element2D, new List<CrossSections.CroSec>() { crosec }, out var vertices, out var logger);
+                        // A missing property keeps the default cross section, as in the beam
+                        // branch; a null result is passed on inside the list. Add throws on a
+                        // duplicate applicationId, whereas the beam branch skips it.
+                        var crosecs = element2D.property != null ? new List<CrossSections.CroSec>() { GetOrAddCroSec(element2D.property) } : new List<CrossSections.CroSec>();
+                        var shells = ElementImport.Convert(element2D, crosecs, out var vertices, out var logger);
                         elements.Add(speckleElement.applicationId, new List<BuilderElement>(shells));
                         Logger.Add(logger);
                         break;
@@ -247,9 +247,11 @@ namespace Quadaria.Exporters.Speckle
                     // its cases are joined with "+".
                     var loadString = new StringBuilder($"{lc.name} = ");
                     int factorCount = 0;
-                    // The explicit cast throws if an entry of lc.loadCases is not a
-                    // LoadCombination; plain LoadCase entries are not allowed at this level.
-                    foreach (LoadCombination subCombination in lc.loadCases)
+                    // Nested LoadCombination entries each form one alternative; when there are
+                    // none, the combination's own cases and factors form the only alternative.
+                    var subCombinations = lc.loadCases.OfType<LoadCombination>().ToList();
+                    if (subCombinations.Count == 0) subCombinations.Add(lc);
+                    foreach (LoadCombination subCombination in subCombinations)
                     {
                         if (factorCount > 0) loadString.Append(" || ");
                         // Zip stops at the shorter list, so cases without a factor, or factors
@@ -479,6 +481,7 @@ namespace Quadaria.Exporters.Speckle
 
         private FemMaterial GetOrAddMaterial(StructuralMaterial material)
         {
+            if (material == null) return null;
             if (materialConversion.TryGetValue(material, out var mat)) return mat;
 
             mat = MaterialImport.Convert(material);
