@@ -61,9 +61,9 @@ namespace Quadaria.Exporters.Speckle
 				// Directions before XX are the translational X, Y and Z; XX, YY and ZZ are
 				// rotations and go into the moment vector.
 				if (load.direction < LoadDirection.XX)
-					forcesDirection.Add(direction);
+					forcesDirection.Add(UnitsConversionFactory.Conv().PointLoad().toBase(direction));
 				else
-					momentsDirection.Add(direction);
+					momentsDirection.Add(UnitsConversionFactory.Conv().PointMoment().toBase(direction));
 			}
 
 			// The summed force and moment are applied to every node of every input load, so all
@@ -86,8 +86,7 @@ namespace Quadaria.Exporters.Speckle
 		/// <returns>A list of quadarial pointloads</returns>
 		public static IEnumerable<PointLoad> Convert(LoadNode nodeload)
 		{
-			// Values are converted to base units here, unlike the multi-load overload above, which
-			// passes the summed values on unconverted.
+			// Values are converted to base units here, as in the multi-load overload above.
 			var unitConversions = UnitsConversionFactory.Conv();
 			var loads = new List<PointLoad>();
 
@@ -293,7 +292,7 @@ namespace Quadaria.Exporters.Speckle
 		private static Load BuildConcentratedLoad(List<LoadBeam> loads, List<Guid> beamGuids)
 		{
 			var unitConversions = UnitsConversionFactory.Conv();
-			var elemIds = new List<string>();
+			var elemIds = loads.SelectMany(l => l.elements).Select(e => ((Element1D) e).name).Distinct().ToList();
 
 			// Orientation, load case, position and force-or-moment kind all come from the first
 			// load; every other load must match them.
@@ -364,7 +363,7 @@ namespace Quadaria.Exporters.Speckle
 			var pL = unitConversions.PointLoad();
 			var pM = unitConversions.PointMoment();
 
-			var elemIds = new List<string>();
+			var elemIds = loads.SelectMany(l => l.elements).Select(e => ((Element1D) e).name).Distinct().ToList();
 
 			var orientation = loads[0].loadAxisType == LoadAxisType.Global ? LoadOrientation.Global : LoadOrientation.Local;
 			if (loads[0].isProjected)
@@ -374,8 +373,8 @@ namespace Quadaria.Exporters.Speckle
 			var normal = Vector3.Zero;
 			// Each station starts with a zero vector; a later load with more values than the first
 			// one goes out of range.
-			var combinedValues = Enumerable.Repeat(Vector3.Zero, loads[0].values.Count).ToList();
-			var positions = loads[0].positions;
+			var combinedValues = Enumerable.Repeat(Vector3.Zero, loads[0].positions == null && loads[0].values.Count == 1 ? 2 : loads[0].values.Count).ToList();
+			var positions = loads[0].positions ?? new List<double> {0, 1};
 			var isMoment = loads[0].direction > LoadDirection.Z;
 
 			if (loads[0].loadAxis != null)
@@ -387,36 +386,45 @@ namespace Quadaria.Exporters.Speckle
 
 			foreach (var load in loads)
 			{
+				var loadPositions = load.positions;
+				var loadValues = load.values;
+				//Test for uniform load
+				if (loadValues.Count == 1 && loadPositions == null)
+				{
+					loadPositions = new List<double> {0, 1};
+					loadValues = new List<double> {loadValues[0], loadValues[0]};
+				}
+
 				if (lcName != load.loadCase.name)
 					throw new Exception("Failed to combine Distributed Loads with different LC Names.");
 
 				// Positions are compared only up to the length of the first load's list.
 				for (var p = 0; p < positions.Count; p++)
-					if (positions[p] != load.positions[p])
+					if (positions[p] != loadPositions[p])
 						throw new Exception("Failed to combine Distributed Loads with different positions.");
 
 				if (isMoment != load.direction > LoadDirection.Z)
 					throw new Exception("Failed to combine Distributed Loads: force switched to moment or vice versa");
 
-				for (var i = 0; i < load.values.Count; i++)
+				for (var i = 0; i < loadValues.Count; i++)
 				{
 					var tempVal = combinedValues[i];
 					switch (load.direction)
 					{
 						case LoadDirection.X:
 						case LoadDirection.XX:
-							if (!hasNormal) normal[0] += load.values[i];
-							tempVal[0] += load.values[i];
+							if (!hasNormal) normal[0] += loadValues[i];
+							tempVal[0] += loadValues[i];
 							break;
 						case LoadDirection.Y:
 						case LoadDirection.YY:
-							if (!hasNormal) normal[1] += load.values[i];
-							tempVal[1] += load.values[i];
+							if (!hasNormal) normal[1] += loadValues[i];
+							tempVal[1] += loadValues[i];
 							break;
 						case LoadDirection.Z:
 						case LoadDirection.ZZ:
-							if (!hasNormal) normal[2] += load.values[i];
-							tempVal[2] += load.values[i];
+							if (!hasNormal) normal[2] += loadValues[i];
+							tempVal[2] += loadValues[i];
 							break;
 					}
 
@@ -437,7 +445,7 @@ namespace Quadaria.Exporters.Speckle
 			if (magnitudes.All(v => v == 0))
 				return null;
 			
-			Vector3.Normalize(normal);
+			normal = Vector3.Normalize(normal);
 
 			if (!isMoment)
 			{
