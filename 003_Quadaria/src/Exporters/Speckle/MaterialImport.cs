@@ -18,7 +18,7 @@ namespace Quadaria.Exporters.Speckle
 			if (material is Concrete concrete)
 			{
 				tensileStrength = concrete.tensileStrength;
-				compressiveStrength = concrete.compressiveStrength;
+				compressiveStrength = -Math.Abs(concrete.compressiveStrength);
 			} else if (material is Objects.Structural.Materials.Steel steel)
 			{
 				tensileStrength = steel.yieldStrength;
