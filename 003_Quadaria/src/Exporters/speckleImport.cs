@@ -200,17 +200,19 @@ namespace Quadaria.Exporters
                     elements[(speckleElement.applicationId)] = new List<BuilderElement>() { beam };
                     break;
                 case Element2D shell:
-                    // The shell property is looked up without a null check. A property type that
-                    // yields no cross section passes a null entry in the cross-section list.
-                    CroSec crosec_ = GetOrAddCroSec(shell.property);
+                    if (elements.ContainsKey((shell).applicationId)) return;
+
+                    // A shell without a property keeps the default cross section. A property type
+                    // that yields no cross section passes a null entry in the cross-section list.
+                    var crosecs_ = shell.property != null ? new List<CroSec>() { GetOrAddCroSec(shell.property) } : new List<CroSec>();
 
                     List<Point3> outline;
                     MessageLogger logger;
                     var panels = Import
-                        .ToQuadaria3D(shell, new List<CroSec>() { crosec_ }, out outline, out logger)
+                        .ToQuadaria3D(shell, crosecs_, out outline, out logger)
                         .ToList();
-                    // Dictionary.Add throws on a duplicate applicationId, unlike the 1D branch
-                    // above, which skips duplicates.
+                    // Shells are keyed by applicationId like the 1D branch above, and a repeated
+                    // id is skipped so that the first occurrence wins.
                     elements.Add((shell.applicationId), new List<BuilderElement>(panels));
                     this.logger.Add(logger);
                     break;
@@ -256,11 +258,11 @@ namespace Quadaria.Exporters
                         {
                             foreach (var ld in matching_loads)
                             {
-                                // The incoming values are converted from kN and kNm to base units
-                                // before they are added to the matching load. The whole point load
-                                // is appended only when nothing matches.
-                                ld.force.Add(conv.kN().toBase(pointload.force));
-                                ld.moment.Add(conv.kNm().toBase(pointload.moment));
+                                // The incoming values are added to the matching load in the same
+                                // units as a stored load. The whole point load is appended only
+                                // when nothing matches.
+                                ld.force += pointload.force;
+                                ld.moment += pointload.moment;
                             }
                         }
                         else
@@ -379,6 +381,7 @@ namespace Quadaria.Exporters
         private FemMaterial GetOrAddMaterial(Objects.Structural.Materials.StructuralMaterial material)
         {
             FemMaterial quadariaMaterial;
+            if (material == null) return null;
             if (materialConversion.TryGetValue(material, out quadariaMaterial))
             {
                 return quadariaMaterial;
