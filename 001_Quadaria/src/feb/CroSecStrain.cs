@@ -88,11 +88,13 @@ namespace feb
     }
 
     /// <summary>
-    /// A null material is passed as a zero pointer. No pending-exception check follows this call.
+    /// A null material is passed as a zero pointer; the error it raises is thrown here.
     /// </summary>
     public Vec3d stressAt(double z, Material material)
     {
-      return new Vec3d(quadariaPINVOKE.CroSecStrain_stressAt(swigCPtr, z, Material.getCPtr(material)), true);
+      Vec3d ret = new Vec3d(quadariaPINVOKE.CroSecStrain_stressAt(swigCPtr, z, Material.getCPtr(material)), true);
+      if (quadariaPINVOKE.SWIGPendingException.Pending) throw quadariaPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
     }
 
     public double kapa_y()
