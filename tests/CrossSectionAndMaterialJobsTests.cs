@@ -99,6 +99,33 @@ namespace Quadaria.Tests
       Assert.Equal(0.6 * 19 * 1.0 + 2 * 1 * 1.0 * 1.0 / 2 + 2 * 1 * 6.7 * 6.7 / 2, Number(c, 25), 2);
     }
 
+    // Trapezoid H 30, lower width 20, upper width 40: its centroid lies Zs = 30·80/180 = 40/3 below
+    // the top, where the width is 40 - 20·Zs/30; Wply is twice the first moment of the part above it,
+    // 2·(40·Zs²/2 - (20/30)·Zs³/6) = 6584.4.
+    [Fact]
+    public void PlasticModulusOfATaperedTrapezoid()
+    {
+      var trapezoid = Disassembled(Section("Trapezoid", null, In(6, N(30)), In(7, N(20)), In(8, N(40))));
+      double zs = 40.0 / 3;
+      Assert.Equal(2 * (40 * zs * zs / 2 - 20.0 / 30 * zs * zs * zs / 6), Number(trapezoid, 22), 1);
+    }
+
+    // Cross Section Properties of outlines: a rhombus with corners on the axes (half diagonals 5 and
+    // 10) keeps its corners on the plastic axes, Wply = 2·50·10/3 = 333.33 and Wplz = 2·50·5/3 =
+    // 166.67; an equal-leg angle 10 × 10 × 1 has Iyy = Izz but Iyz ≠ 0, so its principal axes lie
+    // at 45°.
+    [Fact]
+    public void CrossSectionPropertiesOfARhombusAndAnEqualLegAngle()
+    {
+      GH_Curve Outline(params (double y, double z)[] yz) =>
+        new GH_Curve(new PolylineCurve(yz.Select(p => new Point3d(0, p.y, p.z))));
+      var rhombus = Solved(new Quadaria.GHopper.Utilities.Component_CroSecProps(), In(0, Outline((5, 0), (0, 10), (-5, 0), (0, -10))));
+      Assert.Equal(2 * 50 * 10 / 3.0, Number(rhombus, 8), 6);
+      Assert.Equal(2 * 50 * 5 / 3.0, Number(rhombus, 11), 6);
+      var angle = Solved(new Quadaria.GHopper.Utilities.Component_CroSecProps(), In(0, Outline((0, 0), (10, 0), (10, 1), (1, 1), (1, 10), (0, 10))));
+      Assert.Equal(Math.PI / 4, Math.Abs(Number(angle, 5)), 9);
+    }
+
     // A T drawn below the y axis, a 12 × 2 flange over a 2 × 10 web: its centroid lies 3.727 below
     // the top, Wely+ = Iyy / 3.727 = 152.2; the plastic neutral axis lies 1.833 below the top,
     // Wply = 12·1.833²/2 + 12·0.167²/2 + 20·5.167 = 123.67.
@@ -176,6 +203,34 @@ namespace Quadaria.Tests
       Assert.Equal(0.05, ((CroSec_Beam)((GH_CrossSection)modified).Value).zg, 9);
       var parts = Disassembled(modified);
       Assert.Equal(5, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Zg")), 9);
+    }
+
+    // Modify Cross Section with no section wired in gives a modifier that the model applies to its
+    // beams: αLT 0.5 and Lg 5 cm reach the beam's section.
+    [Fact]
+    public void ModifierSetsLateralTorsionalValuesOfTheModelsBeams()
+    {
+      var modify = new Component_CroSec_Modify();
+      int lt = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._AlphaLT);
+      int lg = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Lg);
+      var modifier = ((GH_CrossSection)Out(Solved(modify, In(lt, N(0.5)), In(lg, N(5))), 0).Single()).Value;
+      var beam = new BuilderBeam(new Point3(0, 0, 0), new Point3(2, 0, 0)) { id = "B", crosec = ((GH_CrossSection)Section("I", null)).Value };
+      var section = CoreModel.Section(CoreModel.Assemble(new[] { beam }, new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) },
+        new Quadaria.Loads.Load[0], new[] { modifier }));
+      Assert.Equal(0.5, section.alpha_lt, 9);
+      Assert.Equal(0.05, section.zg, 9);
+    }
+
+    // A composite of one angle turned by 90°: its product of inertia changes sign, Iyz' = Iyz(cos² -
+    // sin²) + (Iyy - Izz)·cos·sin = -Iyz.
+    [Fact]
+    public void CompositePartTurnedBy90DegreesTurnsItsProductOfInertia()
+    {
+      var angle = Section("L", null);
+      var composite = Section("Composite", null, In(4, angle), In(6, N(90)));
+      double iyz = Number(Disassembled(angle), 17);
+      Assert.NotEqual(0, iyz, 6);
+      Assert.Equal(-iyz, Number(Disassembled(composite), 17), 6);
     }
 
     // a cantilever of length L (m) with the given section, fixed at the origin, pulled down by P
