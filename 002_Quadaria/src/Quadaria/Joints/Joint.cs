@@ -133,10 +133,9 @@ namespace Quadaria.Joints
             IdMapper elemID2Ind, 
             IReadOnlyDictionary<Guid, List<int>> elemGuid2Ind)
         {
-            // A guid missing from elemGuid2Ind throws KeyNotFoundException, while unknown IDs are
-            // left to IdMapper.
+            // A guid missing from elemGuid2Ind is skipped, while unknown IDs are left to IdMapper.
             return elemID2Ind.Select(ElementIds)
-                .Concat(ElementGuids.SelectMany(guid => elemGuid2Ind[guid]));
+                .Concat(ElementGuids.SelectMany(guid => elemGuid2Ind.TryGetValue(guid, out var guidInds) ? guidInds : new List<int>()));
         }
 
         /// <summary>
