@@ -140,7 +140,7 @@ namespace Quadaria.Joints.Deprecated
                     changed = true;
                 }
                 
-                if (!apply && vicinity_.IsNear(nodes[si].pos, limit_dist))
+                if (!apply && vicinity_ != null && vicinity_.IsNear(nodes[si].pos, limit_dist))
                 {
                     apply = true;
                     changed = true;
@@ -230,7 +230,8 @@ namespace Quadaria.Joints.Deprecated
                 description += String.Join(", ", to_node_inds_) + "; ";
             }
 
-            description += vicinity_.ToString();
+            if (vicinity_ != null)
+                description += vicinity_.ToString();
 
             return description;
         }
