@@ -166,6 +166,25 @@ namespace Quadaria.Tests
       Assert.Equal(2, Output<GH_Point>(component, 0).Count);
     }
 
+    // Orientate Beam with a y vector along the beam, or a z vector nearly along it: the warning
+    // promises the default orientation, and the model assembles with it.
+    [Fact]
+    public void OrientateBeamWithAnAxisAlongTheBeamKeepsTheDefaultOrientation()
+    {
+      var beams = new[] { (3, new Vector3d(1, 0, 0)), (4, new Vector3d(1, 1e-5, 0)) }.Select((o, i) =>
+      {
+        var component = new Component_OrientateElem();
+        ((GH_PersistentParam<GH_Element>)component.Params.Input[0]).SetPersistentData(
+          new GH_Element(new BuilderBeam(new Geometry.Point3(0, 5 * i, 0), new Geometry.Point3(3, 5 * i, 0))));
+        ((GH_PersistentParam<GH_Vector>)component.Params.Input[o.Item1]).SetPersistentData(new GH_Vector(o.Item2));
+        Solve(component);
+        return Output<GH_Element>(component, 0).Single().Value;
+      }).ToList();
+
+      var model = CoreModel.Assemble(beams, new List<Supports.Support>(), new List<Loads.Load>());
+      Assert.Equal(new[] { 0.0, 0.0 }, model.elems.Select(e => ((ModelElementStraightLine)e).res_alpha));
+    }
+
     [Fact]
     public void ReinforcedShellSectionGivesEveryFaceFourRebarLayersPaddedWithZeroArea()
     {

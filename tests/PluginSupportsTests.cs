@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
+using Quadaria.GHopper.Models;
 using Quadaria.GHopper.Supports;
+using Quadaria.Joints;
 using Quadaria.Loads;
 using Quadaria.Supports;
 using Rhino.Geometry;
@@ -40,6 +42,36 @@ namespace Quadaria.Tests
       var supported = model.supports.Select(s => model.nodes[s.node_ind].pos.X).OrderBy(x => x).ToList();
       Assert.Equal(new List<double> { 0, 6 }, supported);
       Assert.All(model.supports, s => Assert.True(s.Condition[2] && !s.Condition[0]));
+    }
+
+    // Two joints on one truss: the second one's axial spring at the end node stays after the
+    // merge, so the end moves by more than F/k = 10/1000.
+    [Fact]
+    public void TwoJointsOnATrussKeepTheSpringAtItsEndNode()
+    {
+      var atStart = new double?[12];
+      atStart[1] = 1e3;
+      var atEnd = new double?[12];
+      atEnd[6] = 1e3;
+      var tip = new Point3(3, 0, 0);
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), tip, 1, "T", truss: true),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed), CoreModel.Support(tip, new[] { false, true, true, true, true, true }) },
+        new[] { CoreModel.Load(tip, new Quadaria.Geometry.Vector3(10, 0, 0)) },
+        joints: new[] { new Joint(atStart, new List<string> { "T" }, new List<System.Guid>()), new Joint(atEnd, new List<string> { "T" }, new List<System.Guid>()) }));
+
+      Assert.True(CoreModel.Translation(model, tip).X > 10 / 1e3);
+    }
+
+    // The host moves a model: its supports and loads are drawn at the nodes' deformed positions,
+    // which move with it.
+    [Fact]
+    public void MovingAModelMovesTheDeformedPositionsOfItsNodes()
+    {
+      var model = CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), new Point3(3, 0, 0), 1),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new List<Load>());
+      var moved = (GH_Model)new GH_Model(model).Transform(Transform.Translation(new Vector3d(0, 0, 5)));
+
+      Assert.Equal(new[] { 5.0, 5.0 }, moved.Value.nodes.Select(n => n.pos_disp.Z));
     }
   }
 }
