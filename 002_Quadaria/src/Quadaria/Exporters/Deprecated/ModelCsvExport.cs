@@ -16,10 +16,6 @@ namespace Quadaria.Exporters.Deprecated
         {
         }
 
-        /// <summary>
-        /// The hook name matches the virtual beginCrossSections, but the traversal calls
-        /// beginCrosssections, so this header is not written by export.
-        /// </summary>
         protected override void beginCrossSections(List<Quadaria.CrossSections.CroSec> cs)
         {
             println(
@@ -260,9 +256,9 @@ namespace Quadaria.Exporters.Deprecated
         {
             println(s.node_ind + ", " + s.Condition[0] + ", " + s.Condition[1] + ", " + s.Condition[2] + ", " +
                     s.Condition[3] + ", " + s.Condition[4] + ", " + s.Condition[5] + ", " + s._displacement[0] + " ," +
-                    s._displacement[1] + ", " + s._displacement[2] + s._displacement[3] + " ," + s._displacement[4] +
-                    ", " + s._displacement[5] + s.Stiffness[0] + " ," + s.Stiffness[1] + ", " + s.Stiffness[2] +
-                    s.Stiffness[3] + " ," + s.Stiffness[4] + ", " + s.Stiffness[5]);
+                    s._displacement[1] + ", " + s._displacement[2] + ", " + s._displacement[3] + " ," + s._displacement[4] +
+                    ", " + s._displacement[5] + ", " + s.Stiffness[0] + " ," + s.Stiffness[1] + ", " + s.Stiffness[2] +
+                    ", " + s.Stiffness[3] + " ," + s.Stiffness[4] + ", " + s.Stiffness[5]);
         }
 
         protected override void visitVertex(Quadaria.Nodes.Node v)
