@@ -238,6 +238,10 @@ namespace Quadaria.Exporters
             _product.AppendLine("Coordinate System; Ref. Node; X[m]; Y[m]; Z[m]");
             _product.AppendLine(_nodes.ToString());
 
+            _product.AppendLine("Supports: --------------------");
+            _product.AppendLine("Nodes; Rot-X[°]; Rot-Y[°]; N-X; N-Y; N-Z; M-X; M-Y; M-Z");
+            _product.AppendLine(_supports.ToString());
+
             _product.AppendLine("Materials: -------------------");
             _product.AppendLine(
                 "Material Description; Elast. modulus E[kN/cm^2]; Shear modulus G[kN/cm^2]; Density gamma[kN/cm^3]; Coeff. Therm. alpha [1/°C]");
