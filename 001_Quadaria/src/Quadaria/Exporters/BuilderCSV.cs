@@ -263,6 +263,10 @@ namespace Quadaria.Exporters
       _product.AppendLine( "Coordinate System; Ref. Node; X[m]; Y[m]; Z[m]" );
       _product.AppendLine( _nodes.ToString() );
 
+      _product.AppendLine( "Supports: --------------------" );
+      _product.AppendLine( "Node; Rot-X[deg]; Rot-Y[deg]; X; Y; Z; Phi-X; Phi-Y; Phi-Z" );
+      _product.AppendLine( _supports.ToString() );
+
       _product.AppendLine( "Materials: -------------------" );
       _product.AppendLine( "Material Description; Elast. modulus E[kN/cm^2]; "+
         "Shear modulus G[kN/cm^2]; Density gamma[kN/cm^3]; Coeff. Therm. "+
