@@ -59,12 +59,14 @@ namespace Quadaria.Exporters.Deprecated
             }
             endMaterials(m.materials);
 
+            beginCrossSections(m.crosecs);
             beginCrosssections(m.crosecs);
             foreach (CroSec crosec in m.crosecs)
             {
                 visitCroSec(crosec);
             }
             endCrosssections(m.crosecs);
+            endCrossSections(m.crosecs);
 
             beginVertices(m.nodes);
             foreach (Node node in m.nodes)
@@ -289,10 +291,6 @@ namespace Quadaria.Exporters.Deprecated
         {
         }
 
-        /// <summary>
-        /// Note that export calls beginCrosssections and endCrosssections, the lowercase-s pair
-        /// below. Overriding this pair has no effect during export.
-        /// </summary>
         protected virtual void beginCrossSections(List<CroSec> cs)
         {
         }
