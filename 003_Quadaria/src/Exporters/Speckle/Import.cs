@@ -225,9 +225,9 @@ namespace Quadaria.Exporters.Speckle
             List<Point3> vertices = element.topology.ConvertAll(node => ToQuadaria3D(node));
             List<Mesh3> meshes = new List<Mesh3>() { new Mesh3(vertices, new List<Face3>() { new Face3(0, 1, 2) }) };
             bool isShell = false;
-            // Only Shell property types produce shells. Fabric and every other type leave isShell
-            // false.
-            switch (element.property.type)
+            // Only Shell property types produce shells. Fabric, every other type and a missing
+            // property leave isShell false.
+            switch (element.property?.type)
             {
                 case Objects.Structural.PropertyType2D.Fabric:
                     isShell = false;
