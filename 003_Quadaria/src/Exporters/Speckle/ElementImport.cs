@@ -114,8 +114,8 @@ namespace Quadaria.Exporters.Speckle
         elementNameList.Add(name);
 
       // Shell and Composite properties give shells with bending stiffness, as the exporter writes
-      // shells; Fabric and the other types give membranes.
-      var isShell = speckleElement2D.property.type switch
+      // shells; Fabric, the other types and a missing property give membranes.
+      var isShell = speckleElement2D.property?.type switch
       {
         Objects.Structural.PropertyType2D.Shell => true,
         Objects.Structural.PropertyType2D.Composite => true,
