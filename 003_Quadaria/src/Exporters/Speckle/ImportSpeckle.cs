@@ -159,10 +159,6 @@ namespace Quadaria.Exporters.Speckle
                 return this;
             }
 
-            // Converts node forces and moments to base units, but only when they are merged into
-            // an existing point load below. A new point load is added as LoadsImport returns it.
-            var unitsFactory = Quadaria.Utilities.UnitsConversionFactory.Conv();
-
             var loadGravities = speckleModel.loads.OfType<LoadGravity>();
             if (loadGravities.Any())
             {
@@ -180,8 +176,6 @@ namespace Quadaria.Exporters.Speckle
             var loadNodes = speckleModel.loads.OfType<LoadNode>();
             if (loadNodes.Any())
             {
-                var forceConversion = unitsFactory.PointLoad();
-                var momentConversion = unitsFactory.PointMoment();
                 foreach (var loadNode in loadNodes)
                 {
                     var convertedPointLoads = LoadsImport.Convert(loadNode);
@@ -199,10 +193,9 @@ namespace Quadaria.Exporters.Speckle
                         {
                             foreach (var b in samePositionLoads)
                             {
-                                // The result of Add is discarded, so whether this changes b
-                                // depends on Add changing the vector in place.
-                                b.force.Add(forceConversion.toBase(pointload.force));
-                                b.moment.Add(momentConversion.toBase(pointload.moment));
+                                // LoadsImport has already converted the values to base units.
+                                b.force += pointload.force;
+                                b.moment += pointload.moment;
                             }
                         }
                         else loads.Add(pointload);
