@@ -64,6 +64,33 @@ namespace Quadaria.Tests
       Assert.NotEmpty(speckle.materials);
     }
 
+    // A point load with parts in two directions travels as one node load a direction, which
+    // ImportSpeckle adds up again; a combination of plain load cases and a 2D element without a
+    // property, as other programs send them, are read as well.
+    [Fact]
+    public void NodeLoadsOfOneNodeAddUpAndCombinationsOfPlainLoadCasesAreRead()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
+      var fixedAll = new[] { true, true, true, true, true, true };
+      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) },
+        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[3], fixedAll, Plane3.WorldXY) },
+        new List<Load> { new PointLoad(p[2], new Vector3(3, 0, -10), new Vector3(0, 0, 0), "LC1", false) },
+        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
+        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var export = new Exporters.Speckle.ExportSpeckle();
+      export.AddNodes(model).AddSupports(model).AddMaterials(model).AddCrossSections(model).AddElements(model).AddLoads(model);
+      var sent = export.AddModelInfo(null).Convert();
+      sent.loads.Add(new Objects.Structural.Loading.LoadCombination("CO2", new List<Speckle.Core.Models.Base> { new Objects.Structural.Loading.LoadCase("LC1", default) },
+        new List<double> { 2.0 }, default));
+      sent.elements.OfType<Objects.Structural.Geometry.Element2D>().First().property = null;
+
+      var back = new Exporters.Speckle.ImportSpeckle().AddNodes(sent).AddSupports(sent).AddElements(sent).AddLoads(sent).Convert();
+
+      Assert.Equal(new Vector3(3, 0, -10), back.ploads.Single().force);
+      Assert.Equal(new[] { ("LC1", 2.0) }, Combination(back, "CO2"));
+      Assert.Equal(model.elems.Count, back.elems.Count);
+    }
+
     // The connector's round trip as Component_QuadariaToSpeckle and Component_SpeckleToQuadaria run
     // it behind their support-expiry check: ExportSpeckle converts the analysed model with its
     // results, the transport keeps and returns it, ImportSpeckle builds the model again.
