@@ -25,7 +25,7 @@ namespace SAF.DataAccess.Models.Enums
     public enum ExcelCurveForceAction { Direct, Force }
     public enum ExcelCurveGeometricalShape { ARC, BEZIER_SPLINE, DEFINED, LINE, Line, StartLine }
     public enum ExcelCurveLCSType { PrincipalAxes }
-    public enum ExcelDeformationDirection { RX, RY, RZ, X, Y, Z }
+    public enum ExcelDeformationDirection { X, Y, Z, RX, RY, RZ }
     public enum ExcelDuration { Instantaneous, Long, Medium, Short }
     public enum ExcelExtentOfForceOnBeam { Full, Partial }
     public enum ExcelFreeLoadCoordinateSystem { Global, Local }
