@@ -4,7 +4,11 @@ using System.IO;
 using System.Linq;
 using OfficeOpenXml;
 using Quadaria.Exporters;
+using Quadaria.Elements;
 using Quadaria.Exporters.SAF;
+using Quadaria.Geometry;
+using Quadaria.Loads;
+using Quadaria.Supports;
 using SAF.Bootstrappers.SimpleInjector5;
 using SAF.DataAccess.Contracts;
 using SAF.DataAccess.Models;
@@ -86,6 +90,30 @@ namespace Quadaria.Tests
       foreach (var member in members)
         Assert.Contains(forces, f => (string)f["Member"] == (string)member["Name"]
           && Math.Abs(Convert.ToDouble(f["Section"]) - Convert.ToDouble(member["Length"])) < 1e-9);
+    }
+
+    // A box with unequal flanges keeps its height, both flange widths, the web and both flange
+    // thicknesses in the order its shape names them; a support displacement prescribed in a turned
+    // support plane is written along the global direction it takes.
+    [Fact]
+    public void BoxSectionsAndSupportDisplacementsKeepTheirValues()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0) };
+      var beam = new BuilderBeam(p[0], p[1]) { id = "B1", crosec = new CrossSections.CroSec_Box("RHS", "BOX", "", null, null, 40, 30, 20, 2, 3, 1, 0) };
+      var fixedAll = new[] { true, true, true, true, true, true };
+      var turned = new Plane3(p[0], new Vector3(0, 1, 0), new Vector3(-1, 0, 0));
+      Models.AssembleModel.solve(p, new List<BuilderElement> { beam },
+        new List<Support> { new Support(p[0], fixedAll, turned, new Vector3(0.01, 0, 0), new Vector3(0, 0, 0), "LC1") },
+        new List<Load> { new PointLoad(p[1], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false) },
+        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
+        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
+
+      var box = Assert.Single(sheets["StructuralCrossSection"], c => (string)c["Name"] == "BOX");
+      var parameters = ((string)box["Parameters"]).Split(';').Select(v => double.Parse(v.Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture)).ToList();
+      Assert.Equal(new[] { 40.0, 30, 20, 1, 2, 3 }, parameters.Select(v => Math.Round(v / parameters[0] * 40, 9)));
+      var deformation = Assert.Single(sheets["StructuralPointSupportDeformati"]); // the sheet name keeps 31 characters
+      Assert.Equal("Y", deformation["Direction"]);
     }
   }
 }
