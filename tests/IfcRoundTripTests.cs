@@ -1,7 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Quadaria.Elements;
 using Quadaria.Exporters;
 using Quadaria.Exporters.Ifc;
+using Quadaria.Geometry;
+using Quadaria.Loads;
+using Quadaria.Supports;
 using Quadaria.Utilities;
 using Xbim.Ifc;
 using Xbim.Ifc4.Interfaces;
@@ -58,6 +64,27 @@ namespace Quadaria.Tests
           .OfType<IIfcStructuralPointReaction>().Select(r => r.AppliedLoad).ToList();
         Assert.Equal(model.nodes.Count, loads.OfType<IIfcStructuralLoadSingleDisplacement>().Count());
         Assert.Equal(18, loads.OfType<IIfcStructuralLoadSingleForce>().Sum(f => (double)f.ForceZ.Value.Value), 6);
+      }
+    }
+
+    // The plane of a face member lies in the face: for a wall in the x-z plane its axis is y.
+    [Fact]
+    public void FacePlanesOfAWallLieInTheWall()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 0, 3), new Point3(0, 0, 3) };
+      var fixedAll = new[] { true, true, true, true, true, true };
+      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) },
+        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[1], fixedAll, Plane3.WorldXY) }, new List<Load>(),
+        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
+        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var path = Path.Combine(Path.GetTempPath(), "quadaria-wall.ifc");
+      new IfcFileWriter().WriteToFile(model, path);
+
+      using (var store = IfcStore.Open(path))
+      {
+        var planes = store.Instances.OfType<IIfcFaceSurface>().Select(f => ((IIfcPlane)f.FaceSurface).Position).ToList();
+        Assert.Equal(2, planes.Count);
+        Assert.All(planes, a => Assert.Equal((0.0, 1.0, 0.0), (Math.Abs(a.Axis.X), Math.Abs(a.Axis.Y), Math.Abs(a.Axis.Z))));
       }
     }
   }
