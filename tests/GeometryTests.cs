@@ -87,6 +87,30 @@ namespace Quadaria.Tests
     }
 
     [Fact]
+    public void IntervalsIncludeTheirEndsAndRangesReachZero()
+    {
+      // The result legend steps from the smallest value to zero when all values are negative.
+      Assert.Equal(new[] { -6.0, -4.0, 0.0 }, new Interval3(-6, -2).RangeIncludingZero(3));
+      // A decreasing interval holds its own ends.
+      var down = new Interval3(10, 0);
+      Assert.True(down.IncludesParameter(0) && down.IncludesParameter(10));
+      Assert.Equal(1.0, down.NormalizedParameterAt(0));
+    }
+
+    [Fact]
+    public void MeshNormalsFollowMovedAndAppendedVertices()
+    {
+      var mesh = new Mesh3(new[] { new Point3(0, 0, 0), new Point3(1, 0, 0), new Point3(0, 1, 0) }, new[] { new Face3(0, 1, 2) });
+      Near(Vector3.UnitZ, mesh.Normals[0]);
+      // The triangle turned into the plane x = 0.
+      var moved = (Mesh3)mesh.UpdatePosition(new[] { new Point3(0, 0, 0), new Point3(0, 1, 0), new Point3(0, 0, 1) });
+      Near(Vector3.UnitX, moved.Normals[0]);
+      mesh.Append(moved);
+      Assert.Equal(6, mesh.Normals.Count);
+      Near(Vector3.UnitX, mesh.Normals[5]);
+    }
+
+    [Fact]
     public void PlaneToPlaneResolvesVectorsInTheTargetFrame()
     {
       // NodeForces and BeamForces resolve global or local vectors in a reference frame this way.

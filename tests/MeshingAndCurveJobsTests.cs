@@ -68,20 +68,23 @@ namespace Quadaria.Tests
     }
 
     // The polyline (0,2)-(4,2)-(4,6) cut by the line x = 2: split at (2,2), it comes out as the
-    // polyline (0,2), (2,2), (4,2), (4,6), which keeps the corner.
-    [Fact]
-    public void CurveIntersectionSplitsAPolylineAndKeepsItsCorner()
+    // polyline (0,2), (2,2), (4,2), (4,6), which keeps the corner. Scaled down to members 2 cm
+    // long, the lines still cross and the polyline is split the same way.
+    [Theory]
+    [InlineData(1.0)]
+    [InlineData(0.005)]
+    public void CurveIntersectionSplitsAPolylineAndKeepsItsCorner(double s)
     {
       var component = new GHopper.Utilities.Component_CurveCurveIntersection();
       var doc = Document(component);
-      Set(component, 0, new GH_Curve(new PolylineCurve(new[] { new Point3d(0, 2, 0), new Point3d(4, 2, 0), new Point3d(4, 6, 0) })));
-      ((GH_PersistentParam<IGH_GeometricGoo>)component.Params.Input[1]).PersistentData.Append(new GH_Curve(new LineCurve(new Point3d(2, 0, 0), new Point3d(2, 4, 0))));
+      Set(component, 0, new GH_Curve(new PolylineCurve(new[] { new Point3d(0, 2 * s, 0), new Point3d(4 * s, 2 * s, 0), new Point3d(4 * s, 6 * s, 0) })));
+      ((GH_PersistentParam<IGH_GeometricGoo>)component.Params.Input[1]).PersistentData.Append(new GH_Curve(new LineCurve(new Point3d(2 * s, 0, 0), new Point3d(2 * s, 4 * s, 0))));
       doc.NewSolution(true);
 
       var split = component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Curve>().Single().Value;
       Assert.True(split.TryGetPolyline(out Polyline points));
       Assert.Equal(new[] { new Point3d(0, 2, 0), new Point3d(2, 2, 0), new Point3d(4, 2, 0), new Point3d(4, 6, 0) },
-        points.Select(p => new Point3d(System.Math.Round(p.X, 6), System.Math.Round(p.Y, 6), System.Math.Round(p.Z, 6))));
+        points.Select(p => new Point3d(System.Math.Round(p.X / s, 6), System.Math.Round(p.Y / s, 6), System.Math.Round(p.Z / s, 6))));
     }
 
     // The 4 x 2 plate with a 1 x 0.5 hole meshed by the older mesh-breps component, which sets the
