@@ -46,13 +46,13 @@ namespace Quadaria.Loads.Beam
 
     /// <summary>
     /// Elements picked by ID and by Guid go into one set, so an element named both ways is loaded
-    /// only once. A Guid missing from elem_guid2ind throws; unknown IDs are only logged as a
+    /// only once. A Guid missing from elem_guid2ind adds no element; unknown IDs are logged as a
     /// warning.
     /// </summary>
     public override int AddToElement(List<ModelElement> elems, List<Nodes.Node> nodes, IdMapper elem_id2ind, Dictionary<Guid, List<int>> elem_guid2ind, MessageLogger logger)
     {
       var conversion_results = elem_id2ind.Select(ElementIds, out string invalids);
-      var indices_of_elements_to_load = conversion_results.Concat(ElementGuids.SelectMany(guid => elem_guid2ind[guid])).ToHashset();
+      var indices_of_elements_to_load = conversion_results.Concat(ElementGuids.SelectMany(guid => elem_guid2ind.ContainsKey(guid) ? elem_guid2ind[guid] : new List<int>())).ToHashset();
       if (!string.IsNullOrEmpty(invalids))
       {
         logger.Add($"Concentrated Load: {invalids}", ErrorLevel.Warning);
