@@ -71,7 +71,7 @@ namespace Quadaria.Loads.Beam
       Dictionary<Guid, List<int>> elem_guid2ind, MessageLogger logger)
     {
       var ind = elem_id2ind.Select(ElementIds, out string errMsg)
-        .Concat(ElementGuids.SelectMany(guid => elem_guid2ind[guid]));
+        .Concat(ElementGuids.SelectMany(guid => elem_guid2ind.ContainsKey(guid) ? elem_guid2ind[guid] : new List<int>()));
 
       if(! String.IsNullOrEmpty(errMsg))
         logger.Add("Imperfection Load: " + errMsg, ErrorLevel.Warning);
