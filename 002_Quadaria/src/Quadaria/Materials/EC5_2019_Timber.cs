@@ -206,7 +206,7 @@ namespace Quadaria.Materials
 
         public override object Clone()
         {
-            return MemberwiseClone();
+            return base.Clone();
         }
 
         public virtual void Init()
