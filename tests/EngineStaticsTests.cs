@@ -146,6 +146,21 @@ namespace Quadaria.Tests
       double w = 5 * q * L * L * L * L / (384 * E * cs.Iyy) + (cs.Az > 0 ? q * L * L / (8 * G * cs.Az) : 0);
       Assert.Equal(-w, mid.GetResult(Element1DOption.TransZ, out _).First(), 6);
     }
+    // #32 A concentrated load on two beams by their guids, one of them not in the model: the
+    // model assembles and the cantilever in it carries the load at its tip.
+    [Fact]
+    public void ConcentratedLoadOnABeamOutsideTheModelLoadsTheOther()
+    {
+      double L = 4, P = 10;
+      var beam = new BuilderBeam(Guid.NewGuid(), new Point3(0, 0, 0), new Point3(L, 0, 0));
+      var load = new ConcentratedForce(new List<string>(), new List<Guid> { Guid.NewGuid(), beam.guid }, "LC0", 1.0,
+        new Vector3(0, 0, -P), LoadOrientation.global);
+      var model = Analyse(Assemble(new List<BuilderElement> { beam },
+        new List<Support> { Support(new Point3(0, 0, 0), Fixed) }, new List<Load> { load }));
+
+      Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
+      Assert.Equal(P, sumForces[0].Z, 6);
+    }
     // A line joint of shells (as the line joint component makes it, built by ModelBuilderFEB): a
     // cantilever plate (2 x 1) with a hinge across it at x = 1 whose rotation about the line has
     // the stiffness c per length; the tip deflects F a / (c B) more (lever arm a = 1, width B = 1).
