@@ -97,6 +97,7 @@ public class MeshUnitLoad {
     _mean_edge_length = Utils.characteristicFaceSize(_mesh); 
 
     // Distribute loads to the point load objects
+    _area = 0;
     _res_unit_load = new Vector3d();
     // One item per vertex, in vertex order, so face indices A to D address items directly.
     _loads_items = new List<MeshUnitLoadsItem>(mesh.Vertices.Count);
@@ -137,8 +138,7 @@ public class MeshUnitLoad {
         break;
       }
 
-      // Accumulates onto the existing total without resetting it, so a second call adds the area
-      // again.
+      // Accumulates over the faces, starting from the totals reset at the start of this method.
       _area += area;
       _res_unit_load += load_unit_i;
 
