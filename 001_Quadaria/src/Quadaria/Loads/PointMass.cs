@@ -113,12 +113,12 @@ namespace Quadaria.Loads
         public Point3d position
         {
             get { return _position; }
-            // Setting a position does not clear the node flag; a later setNodeInd replaces the
-            // index by searching near this position.
+            // Setting a position clears the node flag, as setting an index clears the position flag.
             set
             {
                 _position = value;
                 _pos_set = true;
+                _node_ind_set = false;
             }
         }
         /// <summary>
