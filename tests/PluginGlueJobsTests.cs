@@ -149,6 +149,22 @@ namespace Quadaria.Tests
       Assert.Equal(20.0, values.Max(v => Math.Abs(v)), 6);
     }
 
+    // The reaction view (pUI) with both its positive and its negative values switched off shows no
+    // reaction: it runs without error and gives an empty legend.
+    [Fact]
+    public void ReactionViewWithNoValuesShownGivesAnEmptyLegend()
+    {
+      var view = InDocument(new GHopper.UIParametric.Component_ReactionView_pUI());
+      ((GH_PersistentParam<GH_Model>)view.Params.Input[0]).SetPersistentData(new GH_Model(Analyse(Cantilever(10))));
+      ((GH_PersistentParam<GH_Boolean>)view.Params.Input[3]).SetPersistentData(new GH_Boolean(false));
+      ((GH_PersistentParam<GH_Boolean>)view.Params.Input[4]).SetPersistentData(new GH_Boolean(false));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.Single(view.Params.Output[0].VolatileData.AllData(true));
+      Assert.Empty(view.Params.Output[1].VolatileData.AllData(true));
+    }
+
     // The rendered view (pUI) with joints shown, of a cantilever of two beams hinged about z at
     // their starts and braced by a truss: a symbol at each end of each hinged beam, the truss
     // passed over.

@@ -206,6 +206,35 @@ namespace Quadaria.Tests
         Assert.Equal(values[0] - values[1], values[i] - values[i + 1], 6);
     }
 
+    // The shell view's cross-section mode coloured by element, of two plates side by side: each
+    // mesh of each plate gets one colour per vertex, the first plate's none more from the second.
+    [Fact]
+    public void ShellCrossSectionsColouredByElementHaveOneColourPerVertex()
+    {
+      var shells = CoreModel.Plate(1, 1, (s, t) => new Point3(s, t, 0), out _).Concat(CoreModel.Plate(1, 1, (s, t) => new Point3(s + 1, t, 0), out _)).ToList();
+      shells.ForEach(shell => shell.color = System.Drawing.Color.Red);
+      var model = CoreModel.Assemble(shells, new Quadaria.Supports.Support[0], new Quadaria.Loads.Load[0]);
+      model.dp.basic.structureColor = StructureColorType.ColorElements;
+      var meshes = new System.Collections.Generic.List<IMesh>();
+      ModelResult.DrawCrossSectionForElements2D(model, model.dp.StateSelectorSet, 0, meshes);
+
+      var coloured = meshes.Where(m => m.VertexColors.Count > 0).ToList();
+      Assert.NotEmpty(coloured);
+      Assert.All(coloured, m => Assert.Equal(m.Vertices.Count, m.VertexColors.Count));
+    }
+
+    // The visible elements of a view given with a range of sub-elements after '/', as the display
+    // settings write it ('B/1-2'): every beam B is shown with its sub-elements 1 and 2.
+    [Fact]
+    public void VisibleElementsTakeARangeOfSubElements()
+    {
+      var model = Cantilever();
+      model.dp.basic.visible_elem_ids.Add("B/1-2");
+      model.dp.setVisibility(model);
+
+      Assert.All(model.elems, e => Assert.Equal(new[] { 1, 2 }, e.visibleSubelementIds));
+    }
+
     // Approximate principal strains between a plate and the same plate stretched by 1 % along x:
     // the first principal strain at its middle lies along x and is 0.01 (times the scale), the
     // second is none.

@@ -87,5 +87,14 @@ namespace Quadaria.Tests
       Assert.Null(CommandParser.Parse(new[] { "reactions", "stresses -l LC0" }, unknown));
       Assert.True(unknown.Error());
     }
+
+    // A blank line among the commands (a panel's empty line) is passed over like a comment.
+    [Fact]
+    public void ABlankCommandLineIsPassedOver()
+    {
+      var logger = new MessageLogger();
+      Assert.Single(CommandParser.Parse(new[] { "reactions --loadcase LC0", " " }, logger));
+      Assert.False(logger.Error());
+    }
   }
 }
