@@ -329,7 +329,7 @@ namespace Quadaria.Utilities
       // 10 g.
       double CFdag = CmToM * CFkg;    // dag
       double CFg = CFm_1 * 1.0e-03;     // g
-      double CFmug = MueToM * CFkg;  // µg
+      double CFmug = MueToM * CFg;  // µg
       double CFlbm = LbToKg * CFkg;  // lbm
       double CFkipm = KipToKg * CFkg; // kipm
 
