@@ -309,5 +309,31 @@ namespace Quadaria.Tests
       double deflection = 10 * 64 / (3 * section.material.E(0) * section.Iyy) + 10 * 4 / (section.material.G12() * section.Az);
       Assert.Equal(-deflection, CoreModel.Translation(CoreModel.Analyse(simplified), tip).Z, 6);
     }
+
+    // The plug-in's settings as the Settings component and the ini editor use them: a settings
+    // file that spells a key in another case than the built-in defaults overrides the default;
+    // settings text with two comment blocks of their own put in front is written back with
+    // them; a value set keeps its inline comment.
+    [Fact]
+    public void SettingsReadKeysInAnyCaseAndKeepTheirComments()
+    {
+      var file = System.IO.Path.GetTempFileName();
+      try
+      {
+        System.IO.File.WriteAllText(file, "unitlength = cm\n");
+        var ini = new IniConfigType(file);
+        Assert.Equal("cm", ini["UnitLength"].Value);
+
+        ini.PrependEntries(SimpleIniFile.Parse("# first\n\n# second\n\nlimit_dist = 0.01\n"), "#settings");
+        Assert.Contains("# second", ini.ToString());
+
+        ini.SetValue("UnitForce", "kN");
+        Assert.Contains("= kN # kN in SI", ini["UnitForce"].ToString());
+      }
+      finally
+      {
+        System.IO.File.Delete(file);
+      }
+    }
   }
 }
