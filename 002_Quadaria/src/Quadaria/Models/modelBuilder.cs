@@ -1146,7 +1146,7 @@ namespace Quadaria.Models {
             Parallel.For(0, jointLineAgents.Count, ind => {
                 JointLine agJnt = jointLineAgents[ind].Clone();
                 List<int> elemInds = _elemId2Ind.Select(agJnt.ElementIds)
-                    .Concat(agJnt.ElementGuids.SelectMany(guid => _elemGuid2Ind[guid])).ToList();
+                    .Concat(agJnt.ElementGuids.SelectMany(guid => _elemGuid2Ind.TryGetValue(guid, out var guidInds) ? guidInds : new List<int>())).ToList();
                 
                 // The key is a new list each time, so the dictionary compares references and its
                 // cache does not match across agents.
