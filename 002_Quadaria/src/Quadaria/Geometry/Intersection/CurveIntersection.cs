@@ -159,7 +159,7 @@ namespace Quadaria.Geometry.Intersection
 				return null;
 
 			// Unitize the tangents and determine if the lines are parallel or not.
-			double crossAB = Vector3.CrossProduct(tA, tB).Length;
+			double crossAB = Vector3.CrossProduct(tA, tB).Length / (lengthA * lengthB);
 			tA.Unitize();
 			tB.Unitize();
 
