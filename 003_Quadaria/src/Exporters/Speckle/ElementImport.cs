@@ -27,7 +27,7 @@ namespace Quadaria.Exporters.Speckle
       string name = element.name;
       // A purely numeric name such as "12" becomes "elem1D_12"; a name with any other character is
       // kept as is.
-      if (Regex.IsMatch(name, "^\\d+$"))
+      if (name != null && Regex.IsMatch(name, "^\\d+$"))
         name = "elem1D_" + name;
 
       // An id stored under the element-id key takes precedence over the name.
@@ -114,8 +114,8 @@ namespace Quadaria.Exporters.Speckle
         elementNameList.Add(name);
 
       // Shell and Composite properties give shells with bending stiffness, as the exporter writes
-      // shells; Fabric and the other types give membranes.
-      var isShell = speckleElement2D.property.type switch
+      // shells; Fabric, the other types and a missing property give membranes.
+      var isShell = speckleElement2D.property?.type switch
       {
         Objects.Structural.PropertyType2D.Shell => true,
         Objects.Structural.PropertyType2D.Composite => true,

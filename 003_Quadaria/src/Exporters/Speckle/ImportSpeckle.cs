@@ -127,11 +127,11 @@ namespace Quadaria.Exporters.Speckle
                         elements[speckleElement.applicationId] = new List<BuilderElement>() { beam };
                         break;
                     case Element2D element2D:
-                        // Unlike the beam branch, there is no null check on the property, and a
-                        // null result is passed on inside the list. Add throws on a duplicate
-                        // applicationId, whereas the beam branch skips it.
-                        var crosec = GetOrAddCroSec(element2D.property);
-                        var shells = ElementImport.Convert(element2D, new List<CrossSections.CroSec>() { crosec }, out var vertices, out var logger);
+                        // A missing property keeps the default cross section, as in the beam
+                        // branch; a null result is passed on inside the list. Add throws on a
+                        // duplicate applicationId, whereas the beam branch skips it.
+                        var crosecs = element2D.property != null ? new List<CrossSections.CroSec>() { GetOrAddCroSec(element2D.property) } : new List<CrossSections.CroSec>();
+                        var shells = ElementImport.Convert(element2D, crosecs, out var vertices, out var logger);
                         elements.Add(speckleElement.applicationId, new List<BuilderElement>(shells));
                         Logger.Add(logger);
                         break;
@@ -159,10 +159,6 @@ namespace Quadaria.Exporters.Speckle
                 return this;
             }
 
-            // Converts node forces and moments to base units, but only when they are merged into
-            // an existing point load below. A new point load is added as LoadsImport returns it.
-            var unitsFactory = Quadaria.Utilities.UnitsConversionFactory.Conv();
-
             var loadGravities = speckleModel.loads.OfType<LoadGravity>();
             if (loadGravities.Any())
             {
@@ -180,8 +176,6 @@ namespace Quadaria.Exporters.Speckle
             var loadNodes = speckleModel.loads.OfType<LoadNode>();
             if (loadNodes.Any())
             {
-                var forceConversion = unitsFactory.PointLoad();
-                var momentConversion = unitsFactory.PointMoment();
                 foreach (var loadNode in loadNodes)
                 {
                     var convertedPointLoads = LoadsImport.Convert(loadNode);
@@ -199,10 +193,9 @@ namespace Quadaria.Exporters.Speckle
                         {
                             foreach (var b in samePositionLoads)
                             {
-                                // The result of Add is discarded, so whether this changes b
-                                // depends on Add changing the vector in place.
-                                b.force.Add(forceConversion.toBase(pointload.force));
-                                b.moment.Add(momentConversion.toBase(pointload.moment));
+                                // LoadsImport has already converted the values to base units.
+                                b.force += pointload.force;
+                                b.moment += pointload.moment;
                             }
                         }
                         else loads.Add(pointload);
@@ -247,9 +240,11 @@ namespace Quadaria.Exporters.Speckle
                     // its cases are joined with "+".
                     var loadString = new StringBuilder($"{lc.name} = ");
                     int factorCount = 0;
-                    // The explicit cast throws if an entry of lc.loadCases is not a
-                    // LoadCombination; plain LoadCase entries are not allowed at this level.
-                    foreach (LoadCombination subCombination in lc.loadCases)
+                    // Nested LoadCombination entries each form one alternative; when there are
+                    // none, the combination's own cases and factors form the only alternative.
+                    var subCombinations = lc.loadCases.OfType<LoadCombination>().ToList();
+                    if (subCombinations.Count == 0) subCombinations.Add(lc);
+                    foreach (LoadCombination subCombination in subCombinations)
                     {
                         if (factorCount > 0) loadString.Append(" || ");
                         // Zip stops at the shorter list, so cases without a factor, or factors
@@ -479,6 +474,7 @@ namespace Quadaria.Exporters.Speckle
 
         private FemMaterial GetOrAddMaterial(StructuralMaterial material)
         {
+            if (material == null) return null;
             if (materialConversion.TryGetValue(material, out var mat)) return mat;
 
             mat = MaterialImport.Convert(material);
