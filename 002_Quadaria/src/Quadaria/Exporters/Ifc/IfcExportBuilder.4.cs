@@ -409,40 +409,18 @@ namespace Quadaria.Exporters.Ifc
     /// <summary>Orients a face plane placement along the Newell normal of the corner loop and its first edge.</summary>
     private void SetFacePlaneAxes(IIfcAxis2Placement3D placement, List<NodeRef> corners)
     {
-      List<double[]> pts = corners.Select(n => n.Point.Coordinates.Select(v => (double) v).ToArray()).ToList();
-      double nx = 0.0, ny = 0.0, nz = 0.0;
+      List<Vector3> pts = corners.Select(n => new Vector3(n.Point.X, n.Point.Y, n.Point.Z)).ToList();
+      Vector3 normal = Vector3.Zero;
       for (int c = 0; c < pts.Count; c++)
-      {
-        double[] p = pts[c];
-        double[] q = pts[(c + 1) % pts.Count];
-        nx += (p[1] - q[1]) * (p[2] + q[2]);
-        ny += (p[2] - q[2]) * (p[0] + q[0]);
-        nz += (p[0] - q[0]) * (p[1] + q[1]);
-      }
-      double nl2 = (nx * nx) + (ny * ny) + (nz * nz);
-      if (nl2 <= 0.0)
+        normal += Vector3.CrossProduct(pts[c], pts[(c + 1) % pts.Count]);
+      if (!normal.Unitize())
         return;
-      double ex = pts[1][0] - pts[0][0], ey = pts[1][1] - pts[0][1], ez = pts[1][2] - pts[0][2];
-      double d = ((ex * nx) + (ey * ny) + (ez * nz)) / nl2;
-      ex -= d * nx;
-      ey -= d * ny;
-      ez -= d * nz;
-      double el = Math.Sqrt((ex * ex) + (ey * ey) + (ez * ez));
-      if (el <= 0.0)
+      Vector3 refDirection = pts[1] - pts[0];
+      refDirection -= (refDirection * normal) * normal;
+      if (!refDirection.Unitize())
         return;
-      double nl = Math.Sqrt(nl2);
-      placement.Axis = New<IIfcDirection>(r =>
-      {
-        r.DirectionRatios.Add(new IfcReal(nx / nl));
-        r.DirectionRatios.Add(new IfcReal(ny / nl));
-        r.DirectionRatios.Add(new IfcReal(nz / nl));
-      });
-      placement.RefDirection = New<IIfcDirection>(r =>
-      {
-        r.DirectionRatios.Add(new IfcReal(ex / el));
-        r.DirectionRatios.Add(new IfcReal(ey / el));
-        r.DirectionRatios.Add(new IfcReal(ez / el));
-      });
+      placement.Axis = GetOrAddDirection(normal);
+      placement.RefDirection = GetOrAddDirection(refDirection);
     }
 
     /// <summary>
