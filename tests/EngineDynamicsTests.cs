@@ -37,7 +37,7 @@ namespace Quadaria.Tests
       if (cs.Az > 0) euler /= 1 + euler / (cs.material.G12() * cs.Az);
       Assert.InRange(factors[0] * P / euler, 0.999, 1.005);
     }
-    // #27.2 Buckling of the same column assembled but not analysed: its load case LC0 has no
+    // Buckling of the same column assembled but not analysed: its load case LC0 has no
     // results to take the normal forces from, and the error names it.
     [Fact]
     public void BucklingOfANotAnalysedColumnNamesTheMissingLoadCase()

@@ -146,7 +146,7 @@ namespace Quadaria.Tests
       double w = 5 * q * L * L * L * L / (384 * E * cs.Iyy) + (cs.Az > 0 ? q * L * L / (8 * G * cs.Az) : 0);
       Assert.Equal(-w, mid.GetResult(Element1DOption.TransZ, out _).First(), 6);
     }
-    // #32 A concentrated load on two beams by their guids, one of them not in the model: the
+    // A concentrated load on two beams by their guids, one of them not in the model: the
     // model assembles and the cantilever in it carries the load at its tip.
     [Fact]
     public void ConcentratedLoadOnABeamOutsideTheModelLoadsTheOther()

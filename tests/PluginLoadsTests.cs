@@ -58,7 +58,7 @@ namespace Quadaria.Tests
       var pointLoads = Output(matched, 0).Cast<PointLoad>().ToList();
       Assert.Equal(4, pointLoads.Count);
       Assert.All(pointLoads, p => Assert.Equal(UnitsConversionFactory.Conv().PointLoad().toBase(-1.0), p.force.Z, 9));
-      // #32 the largest absolute load of the downward mesh load is that of its point loads
+      // the largest absolute load of the downward mesh load is that of its point loads
       Assert.Equal(pointLoads.Max(p => p.force.Length), model.mloads[0].MaxAbsLoad(), 9);
       Assert.Empty(Output(matched, 3));
 
