@@ -56,10 +56,10 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 
 	public static IEnumerable<CroSecOpti_Element> createCroSecOptiElem2Ds(bool asGroup, IEnumerable<CheckerModelInfo2D> structureElement2DCheckerInfos, CroSecFamilyFactory croSecFamilyCollection, double linearSearchRatio)
 	{
-		List<CroSecOpti_Element> list = new List<CroSecOpti_Element>();
+		List<CroSecOpti_Element> optiElems = new List<CroSecOpti_Element>();
 		if (!structureElement2DCheckerInfos.Any())
 		{
-			return list;
+			return optiElems;
 		}
 		// Only the first info's first builder decides between direct and family-based sizing for
 		// every info passed in.
@@ -67,7 +67,7 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 		{
 			if (asGroup)
 			{
-				list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfos));
+				optiElems.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfos));
 			}
 			else
 			{
@@ -77,11 +77,11 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 					foreach (ModelElement subElem in structureElement2DCheckerInfo.Element.SubElems)
 					{
 						ModelMembrane modelMembrane = (ModelMembrane)subElem;
-						foreach (int item in Enumerable.Range(0, modelMembrane.mesh.Faces.Count))
+						foreach (int faceIdx in Enumerable.Range(0, modelMembrane.mesh.Faces.Count))
 						{
 							// The face index is offset by the faces of earlier sub-elements, so the
 							// accessor receives a running index across the info's sub-elements.
-							list.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfo, faceOffset + item, subElem));
+							optiElems.Add(new CroSecOptiItem_Element2D_Continuous(structureElement2DCheckerInfo, faceOffset + faceIdx, subElem));
 						}
 						faceOffset += modelMembrane.mesh.Faces.Count;
 					}
@@ -95,41 +95,41 @@ public abstract class CroSecOpti_Element2D : CroSecOpti_Element
 			CrossSections.CroSec crosec = structureElement2DCheckerInfos.First().Element.SubElems.First().crosec;
 			string family = crosec.family;
 			// A family not found in the collection yields no optimization item at all, silently.
-			if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family, out var value))
+			if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family, out var crosecFamily))
 			{
 				// IndexOf returns -1 if the section is not a member of its family; the iterator
 				// receives that value as its start.
-				int crosecIndex = value.IndexOf(crosec);
-				SteppingBisectionCroSecFamilyIterator crosecFamilyItr = new SteppingBisectionCroSecFamilyIterator(value, linearSearchRatio, crosecIndex);
-				list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfos, crosecFamilyItr));
+				int crosecIndex = crosecFamily.IndexOf(crosec);
+				SteppingBisectionCroSecFamilyIterator crosecFamilyItr = new SteppingBisectionCroSecFamilyIterator(crosecFamily, linearSearchRatio, crosecIndex);
+				optiElems.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfos, crosecFamilyItr));
 			}
 		}
 		else
 		{
-			foreach (CheckerModelInfo2D structureElement2DCheckerInfo2 in structureElement2DCheckerInfos)
+			foreach (CheckerModelInfo2D structureElement2DCheckerInfo in structureElement2DCheckerInfos)
 			{
-				int faceOffset2 = 0;
-				foreach (ModelElement subElem2 in structureElement2DCheckerInfo2.Element.SubElems)
+				int faceOffset = 0;
+				foreach (ModelElement subElem in structureElement2DCheckerInfo.Element.SubElems)
 				{
-					CrossSections.CroSec crosec2 = subElem2.crosec;
-					string family2 = crosec2.family;
-					if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family2, out var value2))
+					CrossSections.CroSec crosec = subElem.crosec;
+					string family = crosec.family;
+					if (croSecFamilyCollection.Crosec2DFamilies.TryGetValue(family, out var crosecFamily))
 					{
-						int crosecIndex2 = value2.IndexOf(crosec2);
+						int crosecIndex = crosecFamily.IndexOf(crosec);
 						// Each mesh face gets its own iterator because iterators carry search
 						// state and must not be shared.
-						foreach (int item2 in Enumerable.Range(0, ((ModelMembrane)subElem2).mesh.Faces.Count))
+						foreach (int faceIdx in Enumerable.Range(0, ((ModelMembrane)subElem).mesh.Faces.Count))
 						{
-							SteppingBisectionCroSecFamilyIterator crosecFamilyItr2 = new SteppingBisectionCroSecFamilyIterator(value2, linearSearchRatio, crosecIndex2);
+							SteppingBisectionCroSecFamilyIterator crosecFamilyItr = new SteppingBisectionCroSecFamilyIterator(crosecFamily, linearSearchRatio, crosecIndex);
 							// The face index is offset by the faces of earlier sub-elements, so the
 							// accessor receives a running index across the info's sub-elements.
-							list.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfo2, faceOffset2 + item2, crosecFamilyItr2));
+							optiElems.Add(new CroSecOptiItem_Element2D_FamilyBased(structureElement2DCheckerInfo, faceOffset + faceIdx, crosecFamilyItr));
 						}
 					}
-					faceOffset2 += (subElem2 as ModelMembrane)?.mesh.Faces.Count ?? 0;
+					faceOffset += (subElem as ModelMembrane)?.mesh.Faces.Count ?? 0;
 				}
 			}
 		}
-		return list;
+		return optiElems;
 	}
 }
