@@ -30,7 +30,7 @@ public class CroSecOpti_Element2D_ModelAccessor_Group : CroSecOpti_Element2D_Mod
 
 	public override bool update(FebModel febModel, ElementCroSec crosec)
 	{
-		bool flag = false;
+		bool changedAnything = false;
 		foreach (CheckerModelInfo2D info in _infos)
 		{
 			foreach (ModelMembrane modelElement in info.Element.ModelElements)
@@ -40,12 +40,12 @@ public class CroSecOpti_Element2D_ModelAccessor_Group : CroSecOpti_Element2D_Mod
 					ElementCroSec elementCroSec = febModel.element(i).crosec();
 					// Compares native handles, not values: an equal but distinct section still
 					// counts as a change.
-					flag |= ElementCroSec.getCPtr(elementCroSec).Handle != ElementCroSec.getCPtr(crosec).Handle;
+					changedAnything |= ElementCroSec.getCPtr(elementCroSec).Handle != ElementCroSec.getCPtr(crosec).Handle;
 					febModel.element(i).crosec(crosec);
 				}
 			}
 		}
-		return flag;
+		return changedAnything;
 	}
 
 	public override void update(Model model, CrossSections.CroSec crosec)
