@@ -5,31 +5,31 @@ namespace Quadaria.Algorithms
     /// </summary>
     public class ElementSubSelectionIndex
     {
-        private int ind1_ = -1;
-        private int ind2_ = -1;
+        private int elemInd_ = -1;
+        private int faceInd_ = -1;
 
-        public ElementSubSelectionIndex(int ind1)
+        public ElementSubSelectionIndex(int elemInd)
         {
-            ind1_ = ind1;
+            elemInd_ = elemInd;
         }
 
-        public ElementSubSelectionIndex(int ind1, int ind2)
+        public ElementSubSelectionIndex(int elemInd, int faceInd)
         {
-            ind1_ = ind1;
-            ind2_ = ind2;
+            elemInd_ = elemInd;
+            faceInd_ = faceInd;
         }
 
         public override string ToString()
         {
-            // ind2 stays -1 unless given, so ToString returns "5" for an element and "5/2" for
+            // faceInd stays -1 unless given, so ToString returns "5" for an element and "5/2" for
             // face 2 of element 5.
-            if (ind2_ >= 0)
+            if (faceInd_ >= 0)
             {
-                return $"{ind1_}/{ind2_}";
+                return $"{elemInd_}/{faceInd_}";
             }
             else
             {
-                return $"{ind1_}";
+                return $"{elemInd_}";
             }
         }
     }
