@@ -38,8 +38,7 @@ namespace Quadaria.Algorithms.CroSecOpti
       // With a predicted 0.8 and a realized 0.5 the factor is 1.6, so a target of 0.6 becomes
       // 0.96.
       var utilizationCorrection = lastPredictedUtilization / lastRealizedUtilization;
-      var targetUtilizationPredictor = targetUtilization * utilizationCorrection;
-      return targetUtilizationPredictor;
+      return targetUtilization * utilizationCorrection;
     }
 
     public abstract bool update(feb.Model febModel);
