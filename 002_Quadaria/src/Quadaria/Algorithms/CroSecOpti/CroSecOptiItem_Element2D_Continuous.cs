@@ -21,7 +21,7 @@ public class CroSecOptiItem_Element2D_Continuous : CroSecOpti_Element2D
 	{
 		// The section is cloned so that direct optimization does not alter the shell still
 		// assigned in the model.
-		var croSec = (CroSec_Shell)((CrossSections.CroSec)infos.First().Element.SubElems.First().crosec).Clone();
+		var croSec = (CroSec_Shell)infos.First().Element.SubElems.First().crosec.Clone();
 		var materials = croSec.Materials.Select((FemMaterial m) => m.FebMaterial()).ToList();
 		var febElementCroSec = (Surface3DCroSec)croSec.febCroSec(materials);
 		_initialCroSecFamilyItem = new CroSecFamilyItem(croSec, febElementCroSec, materials);
@@ -30,10 +30,10 @@ public class CroSecOptiItem_Element2D_Continuous : CroSecOpti_Element2D
 	public CroSecOptiItem_Element2D_Continuous(CheckerModelInfo2D info, int subElementIdx, ModelElement subElem)
 		: base(info, subElementIdx)
 	{
-		var sh = (CroSec_Shell)((CrossSections.CroSec)subElem.crosec).Clone();
-		var material = sh.Materials.Select((FemMaterial m) => m.FebMaterial()).ToList();
-		var febElementCroSec = (Surface3DCroSec)sh.febCroSec(material);
-		_initialCroSecFamilyItem = new CroSecFamilyItem(sh, febElementCroSec, material);
+		var croSec = (CroSec_Shell)subElem.crosec.Clone();
+		var materials = croSec.Materials.Select((FemMaterial m) => m.FebMaterial()).ToList();
+		var febElementCroSec = (Surface3DCroSec)croSec.febCroSec(materials);
+		_initialCroSecFamilyItem = new CroSecFamilyItem(croSec, febElementCroSec, materials);
 	}
 
 	public override void Optimize(double targetUtilization, Model model, CheckerModel checkModel, out bool isSufficient)
