@@ -329,8 +329,8 @@ namespace Quadaria.Algorithms.CroSecOpti
                 if (crosecFamilyItr.CurrentIsLargest)
                     adjustedTargetUtilization = targetUtilization;
 
-                CrossSections.CroSec_Beam si_beam = (CrossSections.CroSec_Beam)CurrentCroSecItem.CroSec;
-                bool stepForward = IsSufficient(si_beam, elementForces, model, checkModel,
+                CrossSections.CroSec_Beam croSec = (CrossSections.CroSec_Beam)CurrentCroSecItem.CroSec;
+                bool stepForward = IsSufficient(croSec, elementForces, model, checkModel,
                     adjustedTargetUtilization, out double maxUtilization);
 
                 // True moves the search toward smaller sections and false toward larger ones. The
