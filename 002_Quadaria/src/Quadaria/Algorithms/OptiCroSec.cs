@@ -21,7 +21,7 @@ namespace Quadaria.Algorithms
         /// Fallback displacement tolerance in model length units (2.0e-02, the 2 cm noted beside
         /// it), passed by the shortest overload as targetDeformTol.
         /// </summary>
-        private const double DefaultTargetDeform = 2.0e-02; // 2 cm
+        private const double DefaultTargetDeformTol = 2.0e-02; // 2 cm
 
         [Obsolete("This method is obsolete.", false)]
         public static void solve(
@@ -49,7 +49,7 @@ namespace Quadaria.Algorithms
             // and the virtual-work list is left empty.
             var combinations = inModel.lcCombinationCollection.LoadCaseIds;
 
-            IEnumerable<string> insufficient1, insufficient2, unconverged;
+            IEnumerable<string> insufficientSLS, insufficientULS, unconverged;
             // Target work 1.0 is passed, but with no virtual-work load cases it cannot switch on
             // the deformation check by itself.
             OptiCroSec.solve(
@@ -63,7 +63,7 @@ namespace Quadaria.Algorithms
                 slsIter,
                 slsIter,
                 targetDeform,
-                DefaultTargetDeform,
+                DefaultTargetDeformTol,
                 targetDeformDirs,
                 targetDeformPlanes,
                 targetUtil,
@@ -77,8 +77,8 @@ namespace Quadaria.Algorithms
                 out maxDisplacements,
                 out compliances,
                 out message,
-                out insufficient1,
-                out insufficient2,
+                out insufficientSLS,
+                out insufficientULS,
                 out unconverged,
                 out outModel);
         }
@@ -291,16 +291,16 @@ namespace Quadaria.Algorithms
 
             // A set holds each combination once even when it appears in several of the three
             // lists, so the activation has no duplicates.
-            var lCasesNamesInModel = new HashSet<LoadCaseCombination>(lCasesUlsLoadCaseCombinations);
-            lCasesNamesInModel.UnionWith(lCasesSlsLoadCaseCombinations);
-            lCasesNamesInModel.UnionWith(lCasesVirtLoadCaseCombinations);
-            if (lCasesNamesInModel.Count == 0)
+            var lCaseCombisInModel = new HashSet<LoadCaseCombination>(lCasesUlsLoadCaseCombinations);
+            lCaseCombisInModel.UnionWith(lCasesSlsLoadCaseCombinations);
+            lCaseCombisInModel.UnionWith(lCasesVirtLoadCaseCombinations);
+            if (lCaseCombisInModel.Count == 0)
             {
                 throw new Exception($"There are no load-cases defined for cross section optimization.");
             }
 
             // Ensure that the loadcases for optimization are active.
-            model.lcActivation = new LoadCaseActivation(lCasesNamesInModel.ToList());
+            model.lcActivation = new LoadCaseActivation(lCaseCombisInModel.ToList());
 
             // Loads and supports are added only after the activation is set, so that only the
             // selected combinations get loaded.
