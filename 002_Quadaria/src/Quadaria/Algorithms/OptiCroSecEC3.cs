@@ -177,9 +177,9 @@ namespace Quadaria.Algorithms
 
             // A fresh analysis of the updated model, so the stored results match the final
             // sections.
-            var deform1 = new feb.DeformThII(model.febmodel);
-            feb.Response response1 = new feb.Response(deform1);
-            Utils.handleError(response1.update(), deform1);
+            var finalDeform = new feb.DeformThII(model.febmodel);
+            feb.Response finalResponse = new feb.Response(finalDeform);
+            Utils.handleError(finalResponse.update(), finalDeform);
 
             // Set active loadcase for displaying of results to the first one.
             model.result_type = "LoadCase";
@@ -194,8 +194,8 @@ namespace Quadaria.Algorithms
             GC.KeepAlive(bucklingLength);
             GC.KeepAlive(deform);
             GC.KeepAlive(response);
-            GC.KeepAlive(deform1);
-            GC.KeepAlive(response1);
+            GC.KeepAlive(finalDeform);
+            GC.KeepAlive(finalResponse);
             GC.KeepAlive(croSecFamilies);
         }
 
