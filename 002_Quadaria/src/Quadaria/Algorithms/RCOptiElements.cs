@@ -61,16 +61,16 @@ namespace Quadaria.Algorithms {
             if (!updated_)
                 throw new Exception("RCOptiElements needs to be updated before the number of faces with crushed concrete can be calculated.");
             int retVal=0;
-            foreach (var avar in elems)
-                retVal += avar.nConcreteCrushed();
+            foreach (var opti_elem in elems)
+                retVal += opti_elem.nConcreteCrushed();
             return retVal;
         }
         public double reinfMass() {
             if (!updated_)
                 throw new Exception("RCOptiElements needs to be updated before the mass of reinforcement can be calculated.");
             double retVal = 0.0;
-            foreach (var avar in elems)
-                retVal += avar.reinfMass();
+            foreach (var opti_elem in elems)
+                retVal += opti_elem.reinfMass();
             return retVal;
         }
         public void update(Quadaria.Models.Model model) {
@@ -78,8 +78,8 @@ namespace Quadaria.Algorithms {
             // shared with other model clones stay unchanged.
             model.elems = new List<ModelElement>(model.elems);
             model.crosecs = new List<CroSec>(model.crosecs);
-            foreach (var avar in elems)
-                avar.update(model);
+            foreach (var opti_elem in elems)
+                opti_elem.update(model);
             updated_ = true;
         }
     }
@@ -180,12 +180,12 @@ namespace Quadaria.Algorithms {
                     eccents.Add(optimized_shell_crosec.layer(i).eccent());
                 }
                 new_shell_crosec.setHeightsAndEccents(0, heights, eccents);
-                foreach (ModelMembrane point in opti_shells) {
-                    reinf_mass_ += point.area() * gamma;
+                foreach (ModelMembrane elem2d in opti_shells) {
+                    reinf_mass_ += elem2d.area() * gamma;
                     // The element is cloned before its cross-section is set, so the input model's
                     // element stays untouched.
-                    model.elems[point.ind] = model.elems[point.ind].Clone();
-                    model.elems[point.ind].crosec = new_shell_crosec;
+                    model.elems[elem2d.ind] = model.elems[elem2d.ind].Clone();
+                    model.elems[elem2d.ind].crosec = new_shell_crosec;
                 }
             } else {
                 int i = 0;
