@@ -29,19 +29,19 @@ namespace Quadaria.Algorithms
             Elem2DSets.Add(new List<ModelMembrane>());
             foreach (string elemGrpId in elemGrpIds)
             {
-                List<int> nEls = model.element_selector.Select(elemGrpId);
+                List<int> elemInds = model.element_selector.Select(elemGrpId);
                 // A new set is opened for each group id, but only if the current one has content,
                 // so no empty sets build up in the middle.
                 if (Elem1DSets[Elem1DSets.Count - 1].Count != 0)
                     Elem1DSets.Add(new List<ModelElementStraightLine>());
                 if (Elem2DSets[Elem2DSets.Count - 1].Count != 0)
                     Elem2DSets.Add(new List<ModelMembrane>());
-                foreach (int n in nEls)
-					if(!visited.ContainsKey(n))
+                foreach (int elemInd in elemInds)
+					if(!visited.ContainsKey(elemInd))
 					{
-						visited[n] = true;
-						model.elems[n].Accept(this);
-						AllOptiElems.Add(model.elems[n]);
+						visited[elemInd] = true;
+						model.elems[elemInd].Accept(this);
+						AllOptiElems.Add(model.elems[elemInd]);
 					}
             }
             // The trailing empty set is removed before counting, so the group counts cover only
@@ -58,20 +58,20 @@ namespace Quadaria.Algorithms
             Elem2DSets.Add(new List<ModelMembrane>());
             foreach (string elemId in elemIds)
             {
-                List<int> nEls = model.element_selector.Select(elemId);
-                foreach (int n in nEls)
+                List<int> elemInds = model.element_selector.Select(elemId);
+                foreach (int elemInd in elemInds)
                 {
-                    if (!visited.ContainsKey(n))
+                    if (!visited.ContainsKey(elemInd))
                     {
-                        visited[n] = true;
+                        visited[elemInd] = true;
                         // Here each new element gets its own set, unless the last one stayed empty
                         // because the element was inactive or of another kind.
                         if (Elem1DSets[Elem1DSets.Count - 1].Count != 0)
                             Elem1DSets.Add(new List<ModelElementStraightLine>());
                         if (Elem2DSets[Elem2DSets.Count - 1].Count != 0)
                             Elem2DSets.Add(new List<ModelMembrane>());
-                        model.elems[n].Accept(this);
-                        AllOptiElems.Add(model.elems[n]);
+                        model.elems[elemInd].Accept(this);
+                        AllOptiElems.Add(model.elems[elemInd]);
                     }
                 }
             }
