@@ -30,8 +30,8 @@ public class AnalyzeThIIStep : AnalyzeThIStep
     /// </summary>
     protected override feb.CalculationStep CreateFebStep(List<int> febCombinationInds, int nSamples)
     {
-        var o = OptionsThII;
-        return new feb.DeformThIIStep(febCombinationInds[0], o.InitialNII,
-            !o.NoComNII, o.NIILt0Limit, !o.NoTenNII, o.NIIGt0Limit, o.Tolerance, o.MaxIter, nSamples);
+        var options = OptionsThII;
+        return new feb.DeformThIIStep(febCombinationInds[0], options.InitialNII,
+            !options.NoComNII, options.NIILt0Limit, !options.NoTenNII, options.NIIGt0Limit, options.Tolerance, options.MaxIter, nSamples);
     }
 }
