@@ -186,13 +186,13 @@ namespace Quadaria.Algorithms.Deprecated {
 
       foreach (var fe_elem in febElems)
       {
-        var tmp = new VectElem() {fe_elem};
+        var single_fe_elem = new VectElem() {fe_elem};
         CroSecState croState;
         if (_elastic) {
-          croState = new ElasticCroSecState_EC3(tmp , can_buckle , 
+          croState = new ElasticCroSecState_EC3(single_fe_elem , can_buckle , 
             target_util , gamma_m0_ , gamma_m1_ , zg , eps);
         } else {
-          croState = new PlasticCroSecState_EC3(tmp , can_buckle , 
+          croState = new PlasticCroSecState_EC3(single_fe_elem , can_buckle , 
             target_util , gamma_m0_ , gamma_m1_ , zg , eps);
         }
         crosec_states.Add(croState);
