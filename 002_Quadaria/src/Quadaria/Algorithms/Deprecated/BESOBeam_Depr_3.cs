@@ -122,10 +122,10 @@ namespace Quadaria.Algorithms.Deprecated {
       for (int i = 0; i < BESO.numberOfHistories(); i++)
       {
         feb.VectBool hist = BESO.history(i);
-        List<bool> history0 = new List<bool>(hist.Count);
+        List<bool> iterHistory = new List<bool>(hist.Count);
         foreach (var h in hist)
-          history0.Add(h);
-        history.Add(history0);
+          iterHistory.Add(h);
+        history.Add(iterHistory);
       }
 
       model_activation_state = new List<bool>(model.elems.Count);
