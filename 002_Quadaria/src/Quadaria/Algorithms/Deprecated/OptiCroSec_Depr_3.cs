@@ -93,15 +93,15 @@ namespace Quadaria.Algorithms.Deprecated
       int num_opti_elements = 0;
       // Group ids come first, and empty group ids are skipped; an element already added through a
       // group is not added again by its own id.
-      foreach (string other_id in elem_grp_ids)
+      foreach (string grp_id in elem_grp_ids)
 
       {
-        if (other_id == string.Empty) { continue; }
-        num_opti_elements += opti_builder.addElements(true, other_id, target_util);
+        if (grp_id == string.Empty) { continue; }
+        num_opti_elements += opti_builder.addElements(true, grp_id, target_util);
       }
 
-      foreach (string other_id in elem_ids)
-      { num_opti_elements += opti_builder.addElements(false, other_id, target_util); }
+      foreach (string elem_id in elem_ids)
+      { num_opti_elements += opti_builder.addElements(false, elem_id, target_util); }
 
       // optimize cross sections
       try
