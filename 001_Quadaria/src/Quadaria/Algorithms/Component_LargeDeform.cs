@@ -16,25 +16,25 @@ namespace Quadaria.Algorithms
       out double max_disp,
       out Model model)
     {
-      model = (Model)in_model.Clone();
+      model = in_model.Clone();
 
       // The FE model is deep-cloned so form finding leaves in_model's FE model untouched.
       model.deepCloneFEModel();
       // The FE model gets the loads and supports of the active load cases, as every analysis adds them.
       ModelBuilderFEB.AddLoadsAndSupports(model, model.lcActivation);
 
-      feb.FormFinder fb = new feb.FormFinder(model.febmodel, number_of_increments);
+      feb.FormFinder form_finder = new feb.FormFinder(model.febmodel, number_of_increments);
 
       // A negative target_disp leaves the target deflection unset.
       if (target_disp >= 0)
-        fb.targetDeflection(target_disp);
+        form_finder.targetDeflection(target_disp);
 
-      model.febmodel = fb.findForm();
+      model.febmodel = form_finder.findForm();
 
       if (model.febmodel == null)
         throw new Exception("Could not calculate deformed model. Use the component 'Analyze ThI' to get details.");
 
-      max_disp = fb.maxTotDeflection();
+      max_disp = form_finder.maxTotDeflection();
 
       model.cloneVertexPosition();
       // Node i of the FE model is taken to correspond to model.nodes[i].
@@ -54,14 +54,14 @@ namespace Quadaria.Algorithms
         // moment alike.
         if (pl.local)
         {
-          feb.Vec3d fv = fb.transformToGlobal(model.febmodel,
+          feb.Vec3d fv = form_finder.transformToGlobal(model.febmodel,
             pl.node_ind,
             pl.force.X,
             pl.force.Y,
             pl.force.Z);
           pl.force = new Vector3(fv.x(), fv.y(), fv.z());
 
-          feb.Vec3d fm = fb.transformToGlobal(model.febmodel,
+          feb.Vec3d fm = form_finder.transformToGlobal(model.febmodel,
             pl.node_ind,
             pl.moment.X,
             pl.moment.Y,
@@ -69,7 +69,7 @@ namespace Quadaria.Algorithms
           pl.moment = new Vector3(fm.x(), fm.y(), fm.z());
         }
       }
-      fb.Dispose();
+      form_finder.Dispose();
     }
 
   }
