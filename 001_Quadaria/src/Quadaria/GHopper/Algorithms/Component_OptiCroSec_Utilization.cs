@@ -189,21 +189,21 @@ namespace Quadaria.GHopper.Algorithms
         Properties.Resources
         ._SelectsOptimumCrossSectionsForBeamsAndShellsInTheModelUsingEC3;
 
-      var unit0 = new EvaluationUnit
+      var unit = new EvaluationUnit
         ( full_name
         , Properties.Resources._OptiCroSec
         , full_description
         , Properties.Resources.OptimizeCrossSectionUtilisation
         );
 
-      mngr.RegisterUnit(unit0);
+      mngr.RegisterUnit(unit);
 
       // The worker is stored under the unit's name so the switcher can pick it when this unit is
       // active.
-      BaseWorkers[unit0.Name] =
+      BaseWorkers[unit.Name] =
         new OptiCroSecWorker_NextGen(this);
 
-      unit0.RegisterInputParam
+      unit.RegisterInputParam
       (
         new Param_Integer()
         , Properties.Resources._UltimateLimitStateIterations
@@ -217,7 +217,7 @@ namespace Quadaria.GHopper.Algorithms
       // Sets how the section list is split between searches. For example, 0.1 with 50 sections
       // searches about 5 linearly and starts the other 45 with bisection. 1 means linear search
       // only and 0 means bisection only.
-      unit0.RegisterInputParam(
+      unit.RegisterInputParam(
         new Param_Number(),
         "LinearSearchRatio",
         "LinSeaR",
@@ -227,29 +227,29 @@ namespace Quadaria.GHopper.Algorithms
         new GH_Number(DefaultLinearSearchRatio)
       );
 
-      // Must equal the number of inputs registered on unit0 above, because both loops index
-      // unit0.Inputs from 0 up to this count.
+      // Must equal the number of inputs registered on the unit above, because both loops index
+      // unit.Inputs from 0 up to this count.
       int numOptional = 2;
 
       for (int i = 0; i < numOptional; i++)
       {
-        unit0.Inputs[i].Parameter.Optional = true;
+        unit.Inputs[i].Parameter.Optional = true;
       }
 
-      var headline0 = new GH_ExtendableMenu
+      var settingsMenu = new GH_ExtendableMenu
         ( 0
         , "menu_settings"
         )
       { Name = "Settings" };
       // The settings menu starts collapsed, so the optional iteration and search inputs stay out
       // of view until it is opened.
-      headline0.Collapse();
+      settingsMenu.Collapse();
 
-      unit0.AddMenu(headline0);
+      unit.AddMenu(settingsMenu);
 
       for (int i = 0; i < numOptional; i++)
       {
-        headline0.RegisterInputPlug(unit0.Inputs[i]);
+        settingsMenu.RegisterInputPlug(unit.Inputs[i]);
       }
 
     }
