@@ -112,10 +112,10 @@ namespace Quadaria.GHopper.Algorithms
 
             // This and the next input get indices 5 and 6 after the five main inputs, which is why
             // GetData reads max iterations and epsilon from 5 and 6.
-            eval_unit.RegisterInputParam((IGH_Param) new Param_Integer(), Resources._MaximumNumberOfIterations, Resources._MaxIter, Resources._MaximumNumberOfMisesVectorIterationsForDeterminingTheEigenvalues, GH_ParamAccess.item, new GH_Integer(default_MaxIter));
+            eval_unit.RegisterInputParam(new Param_Integer(), Resources._MaximumNumberOfIterations, Resources._MaxIter, Resources._MaximumNumberOfMisesVectorIterationsForDeterminingTheEigenvalues, GH_ParamAccess.item, new GH_Integer(default_MaxIter));
             eval_unit.Inputs[0].Parameter.Optional = true;
 
-            eval_unit.RegisterInputParam((IGH_Param) new Param_Number(), Resources._Epsilon, Resources._Eps, Resources._ConvergenceCriteriaForCalculatingTheEigenvalues, GH_ParamAccess.item, new GH_Number(default_Eps));
+            eval_unit.RegisterInputParam(new Param_Number(), Resources._Epsilon, Resources._Eps, Resources._ConvergenceCriteriaForCalculatingTheEigenvalues, GH_ParamAccess.item, new GH_Number(default_Eps));
             eval_unit.Inputs[1].Parameter.Optional = true;
 
             GH_ExtendableMenu menu = new GH_ExtendableMenu(0, @"menu_settings") {Name = @"Options"};
@@ -208,17 +208,17 @@ namespace Quadaria.GHopper.Algorithms
                 }
 
                 // Doing the work
-                int lcase_out = 0;
+                int sign = 0;
                 // Compared with Empty below, so the solver must leave warn empty when there is
                 // nothing to report.
                 string warn = string.Empty;
                 try
                 {
                     // The solver takes the model and writes its result back into the same field
-                    // through out, so after this call model is the updated one. The load case
-                    // index for the output is fixed at 0.
+                    // through out, so after this call model is the updated one. The sign
+                    // argument is fixed at 0.
                     EigenModes.solve(model, from_shape_ind, shapes_num, with_thII
-                        , lCaseCombiNamesThII, max_iter, eps, lcase_out
+                        , lCaseCombiNamesThII, max_iter, eps, sign
                         , out eigenVals, out model, out warn);
                 }
                 catch (Exception e)
