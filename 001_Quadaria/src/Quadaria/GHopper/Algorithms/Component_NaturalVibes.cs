@@ -119,10 +119,10 @@ namespace Quadaria.GHopper.Algorithms
             // in GetData.
             BaseWorkers[eval_unit.Name] = new NaturalVibesWorker(this);
 
-            eval_unit.RegisterInputParam((IGH_Param) new Param_Integer(), Resources._MaximumNumberOfIterations, Resources._MaxIter, Resources._MaximumNumberOfMisesVectorIterationsForDeterminingTheEigenvalues, GH_ParamAccess.item, new GH_Integer(default_MaxIter));
+            eval_unit.RegisterInputParam(new Param_Integer(), Resources._MaximumNumberOfIterations, Resources._MaxIter, Resources._MaximumNumberOfMisesVectorIterationsForDeterminingTheEigenvalues, GH_ParamAccess.item, new GH_Integer(default_MaxIter));
             eval_unit.Inputs[0].Parameter.Optional = true;
 
-            eval_unit.RegisterInputParam((IGH_Param) new Param_Number(), Resources._Epsilon, Resources._Eps, Resources._ConvergenceCriteriaForCalculatingTheEigenvalues, GH_ParamAccess.item, new GH_Number(default_Eps));
+            eval_unit.RegisterInputParam(new Param_Number(), Resources._Epsilon, Resources._Eps, Resources._ConvergenceCriteriaForCalculatingTheEigenvalues, GH_ParamAccess.item, new GH_Number(default_Eps));
             eval_unit.Inputs[1].Parameter.Optional = true;
 
             GH_ExtendableMenu menu = new GH_ExtendableMenu(0, @"menu_settings") {Name = @"Options"};
