@@ -133,8 +133,8 @@ namespace Quadaria.GHopper.Algorithms
                     return;
                 }
 
-                // The solver always receives combination id 1. It is not exposed as an input.
-                int comb_id = 1;
+                // The solver always receives sign 1. It is not exposed as an input.
+                int sign = 1;
                 string dettached_lic_msg = string.Empty;
 
                 try
@@ -144,7 +144,7 @@ namespace Quadaria.GHopper.Algorithms
                     Quadaria.Algorithms.Buckling.solve(model,
                                                       from_shape_ind, shapes_num,
                                                       lCaseCombiNamesThII,
-                                                      max_iter, eps, comb_id,
+                                                      max_iter, eps, sign,
                                                      out load_factors, out model, out dettached_lic_msg);
                 }
                 catch (Exception ex)
