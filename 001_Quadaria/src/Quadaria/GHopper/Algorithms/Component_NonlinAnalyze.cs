@@ -69,15 +69,15 @@ public class Component_NonlinAnalyze : GH_AsyncSwitcherComponent
     protected override void RegisterOutputParams(GH_Component.GH_OutputParamManager pManager)
     {
         UnitsConversionFactory units = UnitsConversionFactory.Conv();
-        UnitConversion movement_units = units.PointMoment();
+        UnitConversion moment_units = units.PointMoment();
         pManager.RegisterParam(new Param_Model(), Properties.Resources._AnalyzedModel, Properties.Resources._Model,
             Properties.Resources._ModelWithDisplacementsCalculated);
         pManager.Register_DoubleParam(
             String.Format(Properties.Resources._MaximumDisplacement0, units.cm().unitB), Properties.Resources._MaxDisp,
             String.Format(Properties.Resources._MaximumDisplacement0OfEachLoad_minus_CaseOfTheModelAtEnd_minus_PointsAndMid_minus_PointsOfElements, units.cm().unitB));
         pManager.Register_DoubleParam(
-            string.Format(Properties.Resources._ElasticEnergy0, movement_units.unitB), Properties.Resources._Energy,
-            string.Format(@Properties.Resources._InternalElasticEnergy0OfEachLoad_minus_CasesOfTheModel, movement_units.unitB));
+            string.Format(Properties.Resources._ElasticEnergy0, moment_units.unitB), Properties.Resources._Energy,
+            string.Format(@Properties.Resources._InternalElasticEnergy0OfEachLoad_minus_CasesOfTheModel, moment_units.unitB));
         pManager.Register_StringParam(Properties.Resources._Info, Properties.Resources._Info,
             Properties.Resources._InformationRegardingTheSolutionProcess);
         pManager.Register_DoubleParam(Properties.Resources._Lambdas, Properties.Resources._Lambdas,
