@@ -130,18 +130,18 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             DA.GetData(4, ref ghEps);
             double eps = ghEps.Value;
 
-            // The load case is fixed at 1; there is no input to select it.
-            int lc = 1;
+            // The sign is fixed at 1; there is no input to select it.
+            int sign = 1;
 
-            var msg1 = string.Empty;
+            var solverMsg = string.Empty;
             List<double> bLoadFactors;
             try
             {
                 // The out model replaces the input model and holds the buckling modes stored as
                 // load cases.
                 Quadaria.Algorithms.Buckling.solve(
-                    model, fromInd, nModes, maxIter, eps, lc,
-                    out bLoadFactors, out model, out msg1);
+                    model, fromInd, nModes, maxIter, eps, sign,
+                    out bLoadFactors, out model, out solverMsg);
             }
             catch (Exception ex)
             {
@@ -149,8 +149,8 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 return;
             }
             // A non-empty solver message is shown as a warning, but outputs are still set.
-            if (msg1 != string.Empty)
-            { AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, msg1); }
+            if (solverMsg != string.Empty)
+            { AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, solverMsg); }
 
             var bLoadFacts = bLoadFactors.Select(n => new GH_Number(n)).ToList();
 
