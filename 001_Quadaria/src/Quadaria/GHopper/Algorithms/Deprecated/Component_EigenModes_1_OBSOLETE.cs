@@ -109,8 +109,8 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
             GH_Number eps = new GH_Number(default_Eps);
             DA.GetData(4, ref eps);
 
-            // Load-case index handed to EigenModes.solve; it is always zero here.
-            int lc_ind = 0;
+            // Sign handed to EigenModes.solve; it is always zero here.
+            int sign = 0;
             string other_msg = null;
             List<double> eigenvalues;
             try
@@ -118,7 +118,7 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 // The solver hands back a new model through the same variable, so the output model
                 // is the solver's result and not the input.
                 EigenModes.solve(structure, from_ind.Value, nshapes.Value, maxiter.Value,
-                                 eps.Value, lc_ind, out eigenvalues, out structure, out other_msg);
+                                 eps.Value, sign, out eigenvalues, out structure, out other_msg);
             }
             catch (Exception e)
             {
