@@ -282,11 +282,11 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 if (!DA.GetData(id++, ref ghModel)) return;
                 _model = ghModel.Value;
 
-                var ghTypes = new List<IGH_Goo>();
-                DA.GetDataList(id++, ghTypes);
+                var ghElemIds = new List<IGH_Goo>();
+                DA.GetDataList(id++, ghElemIds);
                 // Element ids may arrive as strings or other goo, so they are normalized here. Any
                 // conversion error aborts before the later inputs are read.
-                ComponentUtilities.GetElementIds(ghTypes, out _elemIds, out var errorMessage);
+                ComponentUtilities.GetElementIds(ghElemIds, out _elemIds, out var errorMessage);
                 // Pass error message on
                 if (errorMessage != string.Empty)
                 {
@@ -298,9 +298,9 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 if (_elemIds.Count == 0)
                     _elemIds.Add("");
 
-                var ghTypes2 = new List<IGH_Goo>();
-                DA.GetDataList(id++, ghTypes2);
-                ComponentUtilities.GetElementIds(ghTypes2, out _elemGrpIds, out errorMessage);
+                var ghElemGrpIds = new List<IGH_Goo>();
+                DA.GetDataList(id++, ghElemGrpIds);
+                ComponentUtilities.GetElementIds(ghElemGrpIds, out _elemGrpIds, out errorMessage);
                 // Pass error message on
                 if (errorMessage != string.Empty)
                 {
@@ -361,12 +361,12 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 // display units. A negative "no limit" value stays negative after scaling.
                 _maxDeform = unitConv.cm().toBase(_maxDeform);
 
-                var ghTypes3 = new List<GH_String>();
-                DA.GetDataList(id++, ghTypes3);
+                var ghLCaseCombiNamesDisp = new List<GH_String>();
+                DA.GetDataList(id++, ghLCaseCombiNamesDisp);
 
                 // The displacement check needs at least one load case, so an empty input falls
                 // back to every load case id the model defines.
-                _lCaseCombiNamesDisp = FromGH.Values(ghTypes3);
+                _lCaseCombiNamesDisp = FromGH.Values(ghLCaseCombiNamesDisp);
                 // No load cases given means check all of them.
                 if (_lCaseCombiNamesDisp.Count == 0)
                     _lCaseCombiNamesDisp = _model.lcCombinationCollection.LoadCaseIds.ToList();
@@ -379,12 +379,12 @@ namespace Quadaria.GHopper.Algorithms.Deprecated
                 // handed to the solver.
                 _targetWork = unitConv.kNcm().toBase(_targetWork);
 
-                var ghTypes4 = new List<GH_String>();
-                DA.GetDataList(id++, ghTypes4);
+                var ghLCaseCombiNamesVirt = new List<GH_String>();
+                DA.GetDataList(id++, ghLCaseCombiNamesVirt);
 
                 // An empty list is passed on as is; unlike the displacement cases, there is no
                 // fallback for virtual load cases.
-                _lCaseCombiNamesVirt = FromGH.Values(ghTypes4);
+                _lCaseCombiNamesVirt = FromGH.Values(ghLCaseCombiNamesVirt);
 
                 DA.GetData(id++, ref _ghDispIter);
                 DA.GetData(id++, ref _ghDispIncs);
