@@ -36,44 +36,44 @@ namespace Quadaria.PreviewData {
     public static void DrawJoint(JointLine jointLine, RenderArg renderArgs, IModelPreviewData previewData) {
       Model model = renderArgs.Model;
       // The radius here is half the joint scale times 0.1. For example, a scale of 1 gives 0.05.
-      double num = renderArgs.Display.basic.JointScale * 0.5;
+      double halfJointScale = renderArgs.Display.basic.JointScale * 0.5;
       // The joint line is drawn only if at least one of its elements is visible.
       if (!jointLine.ElementIndexes(model.elemId2elemInd, model.ElemGuid2Ind).Any((int index) => {
         return model.elems[index].is_visible;
       }))
         return;
-      double Scale = renderArgs.Display.basic.LocalAxesScale;
-      int num1 = System.Math.Max(3, model.dp.beam.nCroSecFaces);
+      double axesScale = renderArgs.Display.basic.LocalAxesScale;
+      int croSecFaceCount = System.Math.Max(3, model.dp.beam.nCroSecFaces);
       var limitParallel = IniConfigData.IniConfig.LimitParallel;
       IEnumerator<int> enumerator = jointLine.EdgeElemIdxs.GetEnumerator();
       enumerator.Reset();
       var forward = jointLine.Ydir;
       var up = jointLine.Zdir;
       // Segment i runs between consecutive position nodes and pairs with the i-th edge element.
-      // Once the edge elements run out, MoveNext returns false, index2 becomes -1 and the segment
+      // Once the edge elements run out, MoveNext returns false, edgeElemIdx becomes -1 and the segment
       // is skipped.
-      for (int index1 = 0; index1 < jointLine.Pos.Indexes().Count - 1; ++index1) {
-        int index2 = enumerator.MoveNext() ? enumerator.Current : -1;
-        if (index2 >= 0) {
-          var nodeCoordinates1 = model.nodes[jointLine.Pos.Indexes()[index1]].pos_disp;
-          var nodeCoordinates2 = model.nodes[jointLine.Pos.Indexes()[index1 + 1]].pos_disp;
+      for (int segmentIdx = 0; segmentIdx < jointLine.Pos.Indexes().Count - 1; ++segmentIdx) {
+        int edgeElemIdx = enumerator.MoveNext() ? enumerator.Current : -1;
+        if (edgeElemIdx >= 0) {
+          var nodeCoordinates1 = model.nodes[jointLine.Pos.Indexes()[segmentIdx]].pos_disp;
+          var nodeCoordinates2 = model.nodes[jointLine.Pos.Indexes()[segmentIdx + 1]].pos_disp;
           var p = 0.5 * (nodeCoordinates1 + nodeCoordinates2);
           var unitized = (nodeCoordinates2 - nodeCoordinates1).Unitized;
           // Forward is aimed at the displaced edge element centre, then made orthogonal to the
           // segment by cross products, giving a right-handed frame of segment, forward and up.
-          forward = ModelElement.DisplacedElementCenter(model.febmodel.element(index2), model) - p;
+          forward = ModelElement.DisplacedElementCenter(model.febmodel.element(edgeElemIdx), model) - p;
           up = Vector3.CrossProduct(unitized, forward).Unitized;
           forward = Vector3.CrossProduct(up, unitized).Unitized;
           up = Vector3.CrossProduct(unitized, forward).Unitized;
-          Vector3[] vector3Array = { unitized, forward, up };
-          Color[] colorArray = {
+          Vector3[] axes = { unitized, forward, up };
+          Color[] axisColors = {
             Color.FromName("Red"),
             Color.FromName("Green"),
             Color.FromName("Blue")
           };
-          for (int index3 = 0; index3 < vector3Array.Length; ++index3)
-            previewData.AddArrow(p, p + vector3Array[index3] * Scale, colorArray[index3]);
-          double radius = num * JointRadiusFactor;
+          for (int axisIdx = 0; axisIdx < axes.Length; ++axisIdx)
+            previewData.AddArrow(p, p + axes[axisIdx] * axesScale, axisColors[axisIdx]);
+          double radius = halfJointScale * JointRadiusFactor;
           // The cylinder is pushed off the segment towards the element by 1.2 radii.
           var vector = forward * radius * JointDistanceFactor;
           nodeCoordinates1 += vector;
@@ -98,31 +98,31 @@ namespace Quadaria.PreviewData {
         double radius = jointScale * JointRadiusFactor;
         // At the start the symbol is pushed inward along +x, at the end along -x, so both sit
         // inside the member.
-        var point3d1 = index == 0 ? coordinateSystem.Origin + (Vector3)coordinateSystem.X * radius * JointDistanceFactor : coordinateSystem.Origin - (Vector3)coordinateSystem.X * radius * JointDistanceFactor;
+        var symbolOrigin = index == 0 ? coordinateSystem.Origin + (Vector3)coordinateSystem.X * radius * JointDistanceFactor : coordinateSystem.Origin - (Vector3)coordinateSystem.X * radius * JointDistanceFactor;
         UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
-        UnitConversion unitConversion1 = unitsConversionFactory.kN_m();
-        UnitConversion unitConversion2 = unitsConversionFactory.kNm_rad();
+        UnitConversion translationalUnit = unitsConversionFactory.kN_m();
+        UnitConversion rotationalUnit = unitsConversionFactory.kNm_rad();
         for (int axisIndex = 0; axisIndex < 3; ++axisIndex) {
           // The first three conditions are translations and are drawn as arrows. The next three
           // are rotations and are drawn as circles. A null entry means nothing is drawn for that
           // axis.
           if (jointConditions[axisIndex].HasValue) {
-            var point3d2 = point3d1 + 3.0 * radius * (Vector3)coordinateSystem.GetAxis(axisIndex);
-            previewData.AddArrow(point3d1, point3d2, translationalJointColor);
+            var arrowTip = symbolOrigin + 3.0 * radius * (Vector3)coordinateSystem.GetAxis(axisIndex);
+            previewData.AddArrow(symbolOrigin, arrowTip, translationalJointColor);
             // Values with magnitude up to 1e-20 are treated as zero and get no label.
             if (System.Math.Abs(jointConditions[axisIndex].Value) > 1E-20)
-              previewData.AddAnnotation(point3d2, 
-                string.Format(renderArgs.Props.Reaction_number_fmt, unitConversion1.toUnit(jointConditions[axisIndex].Value)) + unitConversion1.unitB, 
+              previewData.AddAnnotation(arrowTip, 
+                string.Format(renderArgs.Props.Reaction_number_fmt, translationalUnit.toUnit(jointConditions[axisIndex].Value)) + translationalUnit.unitB, 
                 translationalJointColor, 20, TextAlignment.MiddleJustified, 20.0, 0.0);
           }
         }
         for (int axisIndex = 0; axisIndex < 3; ++axisIndex) {
           if (jointConditions[axisIndex + 3].HasValue) {
-            Plane3 plane3 = new Plane3(point3d1, coordinateSystem.GetAxis(axisIndex));
+            Plane3 plane3 = new Plane3(symbolOrigin, coordinateSystem.GetAxis(axisIndex));
             previewData.AddCircle(plane3, radius, rotationalJointColor, 2);
             if (System.Math.Abs(jointConditions[axisIndex + 3].Value) > 1E-20)
               previewData.AddAnnotation(plane3.Origin, 
-                string.Format(renderArgs.Props.Reaction_number_fmt, unitConversion2.toUnit(jointConditions[axisIndex + 3].Value)) + unitConversion2.unitB, 
+                string.Format(renderArgs.Props.Reaction_number_fmt, rotationalUnit.toUnit(jointConditions[axisIndex + 3].Value)) + rotationalUnit.unitB, 
                 rotationalJointColor, 
                 20, 
                 TextAlignment.MiddleJustified, 
@@ -138,8 +138,7 @@ namespace Quadaria.PreviewData {
         CoordinateSystem3 localAxis = elem.GetState1D(location, model, renderArgs.Selectors.StateElement1DSelector, false, out LoadCase _, out int _).DisplacedCoordinateSystem(true, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector);
         IReadOnlyList<double?> jointConditions = elem.joint.c_condition(index);
         GetPreviewData(localAxis, jointConditions);
-        int num2 = index;
-        index = num2 + 1;
+        ++index;
       }
     }
 
@@ -148,15 +147,15 @@ namespace Quadaria.PreviewData {
       Model model = renderArgs.Model;
       if (!spring.is_visible || !spring.IsActive || jointScale == 0.0)
         return;
-      Vector3[] vector3Array = spring.localCoSys(renderArgs.Model.nodes);
+      Vector3[] localAxes = spring.localCoSys(renderArgs.Model.nodes);
       double radius = jointScale * JointRadiusFactor;
       for (int index = 0; index < 2; ++index) {
         var nodeCoordinates = model.nodes[spring.node_inds[index]].pos_disp;
         // The spring symbols are pushed inward along local x from each node.
-        var p = index == 0 ? nodeCoordinates + vector3Array[0] * radius * JointDistanceFactor : nodeCoordinates - vector3Array[0] * radius * JointDistanceFactor;
-        previewData.AddCircle(new Plane3(p, vector3Array[2]), radius, renderArgs.Props.Spring_joint_color, 3);
-        previewData.AddCircle(new Plane3(p, vector3Array[1]), radius, renderArgs.Props.Spring_joint_color, 3);
-        previewData.AddCircle(new Plane3(p, vector3Array[0]), radius, renderArgs.Props.Spring_joint_color, 3);
+        var p = index == 0 ? nodeCoordinates + localAxes[0] * radius * JointDistanceFactor : nodeCoordinates - localAxes[0] * radius * JointDistanceFactor;
+        previewData.AddCircle(new Plane3(p, localAxes[2]), radius, renderArgs.Props.Spring_joint_color, 3);
+        previewData.AddCircle(new Plane3(p, localAxes[1]), radius, renderArgs.Props.Spring_joint_color, 3);
+        previewData.AddCircle(new Plane3(p, localAxes[0]), radius, renderArgs.Props.Spring_joint_color, 3);
       }
     }
 
@@ -167,18 +166,18 @@ namespace Quadaria.PreviewData {
       if (jointScale == 0.0 || !elem.is_visible || !elem.IsActive || felem == null)
         return;
       double radius = jointScale * JointRadiusFactor;
-      int num = 1;
+      int endSign = 1;
       foreach (double location in Interval3.Create(0.0, elem.elementLength(felem))) {
         foreach (CoordinateSystem3 localAxis in elem.GetState1D(location, model, renderArgs.Selectors.StateElement1DSelector, false, out LoadCase _, out int _).DisplacedCoordinateSystems(true, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector))
         {
-          // The num factor is 1 at the start and -1 at the end, so the circles sit two radii
+          // The endSign factor is 1 at the start and -1 at the end, so the circles sit two radii
           // inside the member at each end.
-          var p = localAxis.Origin + localAxis[0] * radius * 2.0 * num;
+          var p = localAxis.Origin + localAxis[0] * radius * 2.0 * endSign;
           previewData.AddCircle(new Plane3(p, localAxis[2]), radius, renderArgs.Props.Truss_joint_color, 3);
           previewData.AddCircle(new Plane3(p, localAxis[1]), radius, renderArgs.Props.Truss_joint_color, 3);
           previewData.AddCircle(new Plane3(p, localAxis[0]), radius, renderArgs.Props.Truss_joint_color, 3);
         }
-        num -= 2;
+        endSign -= 2;
       }
     }
   }
