@@ -47,9 +47,9 @@ namespace Quadaria.PreviewData {
           return;
       }
       // The offset is the section height plus the configured gap, so the text clears the member.
-      double num1 = element.crosec.getHeight() + renderArgs.Display.basic.AnnotationTextOffset;
+      double textOffset = element.crosec.getHeight() + renderArgs.Display.basic.AnnotationTextOffset;
       double textHeight = renderArgs.Props.ElemID_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight;
-      previewData.AddAnnotation(p3, text.ToString(), renderArgs.Props.ElemID_text_color, textHeight, num1);
+      previewData.AddAnnotation(p3, text.ToString(), renderArgs.Props.ElemID_text_color, textHeight, textOffset);
     }
 
     public static void DrawEccentricitiesSymbols(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
@@ -71,12 +71,12 @@ namespace Quadaria.PreviewData {
       };
       // The states at 0 and at the characteristic length give the displaced ends of the axis.
       // Lines from the nodes to them show the eccentricity at each end.
-      List<Point3> list = new[] { 0.0, felem.characteristicLength() }
+      List<Point3> axisEnds = new[] { 0.0, felem.characteristicLength() }
         .Select(p => element.GetState1D(p, model, args.Selectors.StateElement1DSelector, false, out LoadCase _, out int _))
         .Select(s => s.DisplacedPosition(out Vector3 _, model.dp.basic.DisplacementScale, dispProjector))
       .ToList();
       for (int index = 0; index < 2; ++index)
-        previewData.AddLine(nodeCoordinates[index], list[index], Color.FromName("Cyan"));
+        previewData.AddLine(nodeCoordinates[index], axisEnds[index], Color.FromName("Cyan"));
       previewData.AddLine(nodeCoordinates[0], nodeCoordinates[1], Color.FromName("Blue"));
     }
 
@@ -95,7 +95,7 @@ namespace Quadaria.PreviewData {
     private static void DrawLocalAxes(ModelMembrane membrane, RenderArg renderArgs, IModelPreviewData previewData) {
       if (!membrane.is_visible || !membrane.IsActive || renderArgs.Model.febmodel == null)
         return;
-      Color[] colorArray = new[] {
+      Color[] axisColors = new[] {
         Color.FromName("Red"),
         Color.FromName("Green"),
         Color.FromName("Blue")
@@ -103,7 +103,7 @@ namespace Quadaria.PreviewData {
       CroSec_Shell croSec = membrane.crosec as CroSec_Shell;
       var shellMesh = renderArgs.Model.febmodel.triMesh(membrane.fe_id);
       for (int index = 0; index < shellMesh.numberOfElems(); ++index) {
-        bool flag = true;
+        bool drawAxes = true;
         ModelMembrane.dispLocalCoordinateSystem(shellMesh.elem(index), out feb.CooSys localSys, out Point3 origin, renderArgs.Model);
         // A negative layerInd means layers are off and the axes are drawn at the element origin.
         // If the section has no data for the requested layer, the triangle is skipped.
@@ -119,16 +119,16 @@ namespace Quadaria.PreviewData {
             // The axes are rotated about local z by the layer direction.
             localSys = localSys.rotated(new feb.Vec3d(0.0, 0.0, layer.direct));
           } else
-            flag = false;
+            drawAxes = false;
         }
-        if (flag) {
-          for (int index2 = 0; index2 < 3; ++index2) {
-            var vec3d = localSys.axis(index2);
+        if (drawAxes) {
+          for (int axisIdx = 0; axisIdx < 3; ++axisIdx) {
+            var vec3d = localSys.axis(axisIdx);
             vec3d.scale(renderArgs.Display.basic.LocalAxesScale);
             if (renderArgs.Props.Coordinate_system_with_lines)
-              previewData.AddLine(origin, origin + vec3d.Convert(), colorArray[index2]);
+              previewData.AddLine(origin, origin + vec3d.Convert(), axisColors[axisIdx]);
             else
-              previewData.AddArrow(origin, origin + vec3d.Convert(), colorArray[index2]);
+              previewData.AddArrow(origin, origin + vec3d.Convert(), axisColors[axisIdx]);
           }
         }
       }
@@ -139,7 +139,7 @@ namespace Quadaria.PreviewData {
         return;
       Model model = renderArgs.Model;
       foreach (CoordinateSystem3 localAxis in elementStraightLine.GetState1D(0.5, model, renderArgs.Selectors.StateElement1DSelector, true, out LoadCase _, out int _).DisplacedCoordinateSystems(true, model.dp.basic.DisplacementScale, renderArgs.Model.dp.basic.dispProjector.febProjector)) {
-        Color[] colorArray2 = new[] {
+        Color[] axisColors = new[] {
           Color.FromName("Red"),
           Color.FromName("Green"),
           Color.FromName("Blue")
@@ -148,9 +148,9 @@ namespace Quadaria.PreviewData {
           var origin = localAxis.Origin;
           var point = localAxis.Origin + localAxis.GetAxis(index) * renderArgs.Display.basic.LocalAxesScale;
           if (renderArgs.Props.Coordinate_system_with_lines)
-            previewData.AddLine(origin, point, colorArray2[index]);
+            previewData.AddLine(origin, point, axisColors[index]);
           else
-            previewData.AddArrow(origin, point, colorArray2[index]);
+            previewData.AddArrow(origin, point, axisColors[index]);
         }
       }
     }
@@ -164,12 +164,12 @@ namespace Quadaria.PreviewData {
     private static void DrawForcesExtremeValues(ModelElementStraightLine elementStraightLine, RenderArg renderArgs, IModelPreviewData previewData) {
       Model model = renderArgs.Model;
       IEnumerable<Element1DOption> crossSectionForces = model.dp.beam.CrossSectionForcesToDisplay.ToCrossSectionForces();
-      double num = elementStraightLine.elementLength(model);
+      double elementLength = elementStraightLine.elementLength(model);
       double maxSectLength = model.dp.basic.maxSectLength;
       int elementSectNumber = model.dp.beam.elementSectNumber;
       // This is a deferred query, so GetState1D runs again for every force type and inside
       // FindMinMaxResults.
-      IEnumerable<IStateElement1D> source = Interval3.Create(0.0, num).Split(maxSectLength, elementSectNumber).Select(p => elementStraightLine.GetState1D(p, model, renderArgs.Selectors.StateElement1DSelector, false, out LoadCase _, out int _));
+      IEnumerable<IStateElement1D> source = Interval3.Create(0.0, elementLength).Split(maxSectLength, elementSectNumber).Select(p => elementStraightLine.GetState1D(p, model, renderArgs.Selectors.StateElement1DSelector, false, out LoadCase _, out int _));
       foreach (Element1DOption forceType in crossSectionForces) {
         FindMinMaxResults(forceType, source, out IStateElement1D max, out IStateElement1D min);
         if (max != null)
@@ -184,12 +184,12 @@ namespace Quadaria.PreviewData {
         IEnumerable<double> results = state.GetResult(forceType, out List<int> _);
         double s = isMax ? results.Max() : results.Min();
         CoordinateSystem3 coordinateSystem = state.DisplacedCoordinateSystem(false, displacementScale, dispProjector);
-        var vector3 = coordinateSystem.GetAxis(renderArgs.Display.beam.ForceValuesLocalAxisToBeUsed[forceType]);
+        var axis = coordinateSystem.GetAxis(renderArgs.Display.beam.ForceValuesLocalAxisToBeUsed[forceType]);
         // The Mz offset is flipped so that it points the opposite way to its chosen local axis.
-        Vector3 vector31 = forceType == Element1DOption.Mz ? -vector3 : vector3;
+        Vector3 offsetDirection = forceType == Element1DOption.Mz ? -axis : axis;
         // The label sits away from the deformed centreline by scale times value, so a zero result
         // puts it on the axis.
-        Point3 point3 = coordinateSystem.Origin + renderArgs.Display.beam.ForceValuesScalingFactors[forceType] * s * vector31;
+        Point3 labelPosition = coordinateSystem.Origin + renderArgs.Display.beam.ForceValuesScalingFactors[forceType] * s * offsetDirection;
         previewData.AddAnnotation(
           point3, string.Format(renderArgs.Props.Crosec_force_number_fmt, renderArgs.Display.beam.ForceValuesConversionFactors[forceType].toUnit(s)),
           renderArgs.Props.Crosec_force_text_color,
@@ -201,26 +201,26 @@ namespace Quadaria.PreviewData {
 
     public static void DrawId(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
       int textHeight = (int)(renderArgs.Props.ElemID_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
-      Color textFormat = renderArgs.Props.ElemID_text_color;
+      Color textColor = renderArgs.Props.ElemID_text_color;
       int customAnnotationTextOffset = renderArgs.Props.ElemID_text_offset;
       Model model = renderArgs.Model;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.id, textFormat, textHeight, TextAlignment.MiddleJustified, 0.0, 0.0);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.id, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, 0.0);
     }
 
     public static void DrawCrossSectionType(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
       int textHeight = (int)(renderArgs.Props.Crosec_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
-      Color textFormat = renderArgs.Props.Crosec_text_color;
+      Color textColor = renderArgs.Props.Crosec_text_color;
       int customAnnotationTextOffset = renderArgs.Props.Crosec_text_offset;
       Model model = renderArgs.Model;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.name, textFormat, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
     }
 
     public static void DrawMaterialType(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
       int textHeight = (int)(renderArgs.Props.Material_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
-      Color textFormat = renderArgs.Props.Material_txt_color;
+      Color textColor = renderArgs.Props.Material_txt_color;
       int customAnnotationTextOffset = renderArgs.Props.Material_text_offset;
       Model model = renderArgs.Model;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.material.name, textFormat, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.material.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
     }
 
     public static void DrawNiiNumber(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
@@ -228,17 +228,17 @@ namespace Quadaria.PreviewData {
         return;
       UnitConversion unitConversion = UnitsConversionFactory.Conv().PointLoad();
       int textHeight = (int)(renderArgs.Props.NII_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
-      Color textFormat = renderArgs.Props.NII_text_color;
+      Color textColor = renderArgs.Props.NII_text_color;
       int customAnnotationTextOffset = renderArgs.Props.NII_text_offset;
       string unitB = unitConversion.unitB;
-      string textFormat1 = renderArgs.Props.NII_text_number_fmt + unitB;
+      string textFormat = renderArgs.Props.NII_text_number_fmt + unitB;
       Model model = renderArgs.Model;
       // Load case indices beyond the state collection are ignored. If none remain, the element's
       // stored nII is shown instead.
-      int num = renderArgs.Model.febmodel.states_collection().size();
+      int stateCount = renderArgs.Model.febmodel.states_collection().size();
       var values = new List<double>();
       foreach (int febLoadCaseInd in renderArgs.FebLoadCaseInds) {
-        if (febLoadCaseInd < num)
+        if (febLoadCaseInd < stateCount)
           values.Add(elemStraightLine.elementState(renderArgs.Model, febLoadCaseInd).nII_x());
       }
 
@@ -246,17 +246,17 @@ namespace Quadaria.PreviewData {
         values.Add(elemStraightLine.nII);
       // Every value is converted to point-load units and followed by the unit string, then the
       // values are joined with commas.
-      var strings = values.Select(v => string.Format(textFormat1, (double)unitConversion.toUnit(v))).ToList();
+      var strings = values.Select(v => string.Format(textFormat, unitConversion.toUnit(v))).ToList();
       string str = string.Join(",", (IEnumerable<string>)strings);
-      previewData.AddAnnotation(GetDeformedMidPoint(elemStraightLine, model, renderArgs), str, textFormat, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(elemStraightLine, model, renderArgs), str, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
     }
 
     public static void DrawIndex(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
       Model model = renderArgs.Model;
       int textHeight = (int)(renderArgs.Props.ElemID_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
-      Color textFormat = renderArgs.Props.ElemID_text_color;
+      Color textColor = renderArgs.Props.ElemID_text_color;
       int customAnnotationTextOffset = renderArgs.Props.ElemID_text_offset;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.ind.ToString(), textFormat, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.ind.ToString(), textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
     }
 
     internal static void FindMinMaxResults(
@@ -266,8 +266,8 @@ namespace Quadaria.PreviewData {
       out IStateElement1D min) {
       // The max starts at negative infinity and the min at positive infinity, so the first state
       // with results sets both.
-      double val2 = double.NegativeInfinity;
-      double d = double.PositiveInfinity;
+      double maxValue = double.NegativeInfinity;
+      double minValue = double.PositiveInfinity;
       max = null;
       min = null;
       foreach (IStateElement1D stateElement1D in source) {
@@ -278,13 +278,13 @@ namespace Quadaria.PreviewData {
           double result = results.Max();
           // Strict greater-than keeps the first station reaching the maximum. The min test below
           // uses less-or-equal, so it keeps the last station reaching the minimum.
-          if (result > val2) {
-            val2 = result;
+          if (result > maxValue) {
+            maxValue = result;
             max = stateElement1D;
           }
           result = results.Min();
-          if (result <= d) {
-            d = result;
+          if (result <= minValue) {
+            minValue = result;
             min = stateElement1D;
           }
         }
@@ -293,7 +293,7 @@ namespace Quadaria.PreviewData {
       // ends are used instead. The min then sits at the start and the max at the end, so the
       // labels do not pile up at one station. With no non-None states at all, the sentinels are
       // infinite, so this fallback does not apply and both outputs stay null.
-      if (val2 != 0.0 || d != 0.0)
+      if (maxValue != 0.0 || minValue != 0.0)
         return;
       // First and Last enumerate the source again. With a lazy query this recomputes the states,
       // and it throws if the source is empty.
