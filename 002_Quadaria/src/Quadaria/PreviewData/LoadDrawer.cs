@@ -79,20 +79,20 @@ namespace Quadaria.PreviewData
             // of 0.25 and the loop ends at relpos 1.0.
             double normedPos = 1.0 / (segmentCount - 1);
             double relpos = normedPos;
-            Point3 prevTiptPoint = basePoint;
-            Point3 prevBasetPoint = basePoint;
+            Point3 prevSwayPoint = basePoint;
+            Point3 prevBentPoint = basePoint;
             for (int segmentIndex = 1; segmentIndex < segmentCount; ++segmentIndex)
             {
                 // One polyline shows the inclined axis: the chord plus a sway growing linearly
                 // with relpos.
-                Point3 tipPoint1 = basePoint + relpos * (geometricLine + length * linearDisplacementVector);
+                Point3 swayPoint = basePoint + relpos * (geometricLine + length * linearDisplacementVector);
                 // The second polyline adds the slope term and a quadratic curvature term on top of
                 // the sway line.
-                Point3 basePoint1 = tipPoint1 + relpos * length * (slopeVector + relpos * length * angularDisplacementVector);
-                previewData.AddLine(prevTiptPoint, tipPoint1, load.CharColor, 1);
-                previewData.AddLine(prevBasetPoint, basePoint1, load.CharColor, 1);
-                prevTiptPoint = tipPoint1;
-                prevBasetPoint = basePoint1;
+                Point3 bentPoint = swayPoint + relpos * length * (slopeVector + relpos * length * angularDisplacementVector);
+                previewData.AddLine(prevSwayPoint, swayPoint, load.CharColor, 1);
+                previewData.AddLine(prevBentPoint, bentPoint, load.CharColor, 1);
+                prevSwayPoint = swayPoint;
+                prevBentPoint = bentPoint;
                 relpos += normedPos;
             }
 
@@ -328,8 +328,8 @@ namespace Quadaria.PreviewData
 
         public static void DrawDistributedLoad(DistributedLoad load, double loadFactor, bool isMoment, Tuple<RenderArg, ModelElement> arg, IModelPreviewData previewData)
         {
-            ModelElement obj = arg.Item2;
-            ModelElementStraightLine loadElement = obj as ModelElementStraightLine;
+            ModelElement element = arg.Item2;
+            ModelElementStraightLine loadElement = element as ModelElementStraightLine;
             if (loadElement == null)
                 return;
 
