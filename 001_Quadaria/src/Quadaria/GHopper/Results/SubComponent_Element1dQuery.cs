@@ -160,14 +160,14 @@ namespace Quadaria.GHopper.Results
 						// Make a line out of the points:
 						Quadaria.Geometry.Line3 axis = new Quadaria.Geometry.Line3(axisPoints);
 						// Construct a central plane and the element outline:
-						Quadaria.Geometry.Vector3[] array = modelElementStraightLine.localCoSys(model.febmodel.element(modelElementStraightLine.fe_id));
+						Quadaria.Geometry.Vector3[] localAxes = modelElementStraightLine.localCoSys(model.febmodel.element(modelElementStraightLine.fe_id));
 						// The plane is placed at the axis midpoint, parameter 0.5, with the local
 						// y and z axes as its X and Y directions, so the plane normal follows the
 						// local x axis.
 						Quadaria.Geometry.Point3 pos0 = axis.PointAt(0.5);
-						var ex = array[0];
-						var ey = array[1];
-						var ez = array[2];
+						var ex = localAxes[0];
+						var ey = localAxes[1];
+						var ez = localAxes[2];
 						Plane plane = new Rhino.Geometry.Plane(
 							Quadaria.GHopper.Geometry.ToRhino.Convert(pos0),
 							Quadaria.GHopper.Geometry.ToRhino.Convert(ey),
@@ -245,16 +245,16 @@ namespace Quadaria.GHopper.Results
 			}
 			// Output order must match the registered parameter order: model, elements, masses,
 			// volumes, volume meshes, then the four outputs registered above.
-			int num = 0;
-			da.SetData(num++, new GH_Model(model));
-			da.SetDataTree(num++, elemsTree);
-			da.SetDataTree(num++, massesTree);
-			da.SetDataTree(num++, volumesTree);
-			da.SetDataTree(num++, volumeMeshesTree);
-			da.SetDataTree(num++, brepsTree);
-			da.SetDataTree(num++, axisTree);
-			da.SetDataTree(num++, planesTree);
-			da.SetDataTree(num++, outlinesTree);
+			int outputIndex = 0;
+			da.SetData(outputIndex++, new GH_Model(model));
+			da.SetDataTree(outputIndex++, elemsTree);
+			da.SetDataTree(outputIndex++, massesTree);
+			da.SetDataTree(outputIndex++, volumesTree);
+			da.SetDataTree(outputIndex++, volumeMeshesTree);
+			da.SetDataTree(outputIndex++, brepsTree);
+			da.SetDataTree(outputIndex++, axisTree);
+			da.SetDataTree(outputIndex++, planesTree);
+			da.SetDataTree(outputIndex++, outlinesTree);
 		}
 	}
 }
