@@ -196,14 +196,14 @@ namespace Quadaria.GHopper.Results
 			}
 			// Outputs are filled by position and must follow the registration order of the
 			// component's parameters.
-			int num = 0;
-			da.SetData(num++, new GH_Model(model));
-			da.SetDataTree(num++, elemsTree);
-			da.SetDataTree(num++, massesTree);
-			da.SetDataTree(num++, volumesTree);
-			da.SetDataTree(num++, volumeMeshesTree);
-			da.SetDataTree(num++, refMeshesTree);
-			da.SetDataTree(num++, refSurfacesTree);
+			int outputIndex = 0;
+			da.SetData(outputIndex++, new GH_Model(model));
+			da.SetDataTree(outputIndex++, elemsTree);
+			da.SetDataTree(outputIndex++, massesTree);
+			da.SetDataTree(outputIndex++, volumesTree);
+			da.SetDataTree(outputIndex++, volumeMeshesTree);
+			da.SetDataTree(outputIndex++, refMeshesTree);
+			da.SetDataTree(outputIndex++, refSurfacesTree);
 		}
 	}
 }
