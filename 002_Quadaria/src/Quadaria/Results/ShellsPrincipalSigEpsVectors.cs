@@ -128,22 +128,22 @@ namespace Quadaria.Results
         Point3 orig;
         ModelMembrane.dispLocalCoordinateSystem(shmesh.elem(elem_ind), out febcoo, out orig, model);
 
-        feb.Vec3d vec2;
+        feb.Vec3d princ_res;
         if (_res_tag == feb.SurfaceResultTag.epsPrinc)
-          vec2 = cur_res[elem_ind].eps_princ();
+          princ_res = cur_res[elem_ind].eps_princ();
         else
-          vec2 = cur_res[elem_ind].sig_princ();
+          princ_res = cur_res[elem_ind].sig_princ();
 
-        feb.Vec3d ang = new feb.Vec3d(0.0, 0.0, vec2.z());
+        feb.Vec3d ang = new feb.Vec3d(0.0, 0.0, princ_res.z());
         feb.CooSys global_coo = febcoo.rotated(ang);
         // The shell's own local system is rotated by the same angle and used only to choose the
         // vector direction.
         feb.CooSys global_shell_coo = shell_coo.rotated(ang);
 
-        double val1 = vec2.x() * unit_fac;
+        double val1 = princ_res.x() * unit_fac;
         Vector3 vec1 = new Vector3(global_coo.axis(0)) * val1;
-        double val2 = vec2.y() * unit_fac;
-        Vector3 vec22 = new Vector3(global_coo.axis(1)) * val2;
+        double val2 = princ_res.y() * unit_fac;
+        Vector3 vec2 = new Vector3(global_coo.axis(1)) * val2;
 
         Vector3 mean_disp = surf.meanDisp(shmesh.elem(elem_ind), model);
         // Unlike the resultant class, the flip test uses the rotated shell axes, not the scaled
@@ -151,11 +151,11 @@ namespace Quadaria.Results
         if (mean_disp * new Vector3(global_shell_coo.axis(0)) < 0.0)
           vec1.Reverse();
         if (mean_disp * new Vector3(global_shell_coo.axis(1)) < 0.0)
-          vec22.Reverse();
+          vec2.Reverse();
 
         _origin.Add(orig);
         _vec1.Add(vec1);
-        _vec2.Add(vec22);
+        _vec2.Add(vec2);
         _val1.Add(val1);
         _val2.Add(val2);
       }
