@@ -47,36 +47,36 @@ namespace Quadaria.Results
         feb.CooSys febcoo;
         Point3 orig;
         ModelMembrane.dispLocalCoordinateSystem(shmesh.elem(elem_ind), out febcoo, out orig, model);
-        feb.Vec3d vec2;
+        feb.Vec3d princ_res;
 
         // nRes and mRes give principal N or M values; any other tag falls back to V.
         if (_res_tag == feb.SurfaceResultTag.nRes)
-          vec2 = cur_reses[elem_ind].N().princ();
+          princ_res = cur_reses[elem_ind].N().princ();
         else if (_res_tag == feb.SurfaceResultTag.mRes)
-          vec2 = cur_reses[elem_ind].M().princ();
+          princ_res = cur_reses[elem_ind].M().princ();
         else
-          vec2 = cur_reses[elem_ind].V();
+          princ_res = cur_reses[elem_ind].V();
 
         // The z component of the principal result is a rotation angle about the local z axis; x
         // and y are the two principal magnitudes.
-        feb.Vec3d ang = new feb.Vec3d(0.0, 0.0, vec2.z());
+        feb.Vec3d ang = new feb.Vec3d(0.0, 0.0, princ_res.z());
         feb.CooSys global_coo = febcoo.rotated(ang);
-        double val1 = vec2.x();
+        double val1 = princ_res.x();
         Vector3 vec1 = new Vector3(global_coo.axis(0).x(), global_coo.axis(0).y(), global_coo.axis(0).z()) * val1;
-        double val2 = vec2.y();
-        Vector3 vec22 = new Vector3(global_coo.axis(1).x(), global_coo.axis(1).y(), global_coo.axis(1).z()) * val2;
+        double val2 = princ_res.y();
+        Vector3 vec2 = new Vector3(global_coo.axis(1).x(), global_coo.axis(1).y(), global_coo.axis(1).z()) * val2;
 
         Vector3 mean_disp = surf.meanDisp(shmesh.elem(elem_ind), model);
         // Each vector is flipped when it points against the element's mean displacement, so arrows
         // follow the deformation direction.
         if (mean_disp * vec1 < 0.0)
           vec1.Reverse();
-        if (mean_disp * vec22 < 0.0)
-          vec22.Reverse();
+        if (mean_disp * vec2 < 0.0)
+          vec2.Reverse();
 
         _origin.Add(orig);
         _vec1.Add(vec1);
-        _vec2.Add(vec22);
+        _vec2.Add(vec2);
         _val1.Add(val1);
         _val2.Add(val2);
       }
