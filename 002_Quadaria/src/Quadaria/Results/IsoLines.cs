@@ -174,12 +174,12 @@ namespace Quadaria.Results
         var iso_lines_tag = new List<List<List<PolyLine3>>>();
         // Progress runs over lines and values together. With 2 lines and 3 values it reports 0,
         // 0.2, ... 0.8 and never reaches 1.
-        int num = lines.Count + values.Count;
-        int i1 = 0;
+        int progressTotal = lines.Count + values.Count;
+        int progressStep = 0;
         foreach (var line in lines)
         {
-	    		reportProgress((double)i1/(double)num);
-	    		++i1;
+	    		reportProgress((double)progressStep/(double)progressTotal);
+	    		++progressStep;
           if (cancellationToken.IsCancellationRequested)
 	      		return;	
           List<double> iso_values;
@@ -191,8 +191,8 @@ namespace Quadaria.Results
 			
         foreach (var value in values)
         {
-	    		reportProgress((double)i1/(double)num);
-	    		++i1;
+	    		reportProgress((double)progressStep/(double)progressTotal);
+	    		++progressStep;
 	    		if (cancellationToken.IsCancellationRequested)
 		      	return;	
 					List<double> iso_values;
