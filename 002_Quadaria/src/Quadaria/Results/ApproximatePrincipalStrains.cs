@@ -148,34 +148,34 @@ namespace Quadaria.Results
         /// <returns>three neighbors that are not colinear</returns>
         private static List<int> find_neighbors(Point3 point, feb.NKDTree points_tree, List<Point3> pos)
           {
-              int num = 3;
+              int n_neighbors = 3;
               feb.VectIndexes indexes;
 
               // The neighbour count grows from 3 up to 20 until the nearest two and the farthest
               // found are not collinear.
               do
               {
-                  indexes = points_tree.nNearest(point.X, point.Y, point.Z, num);
+                  indexes = points_tree.nNearest(point.X, point.Y, point.Z, n_neighbors);
 
-                  if (indexes.Count < num)
+                  if (indexes.Count < n_neighbors)
                       break;
 
                   var v = pos[indexes[1]] - pos[indexes[0]];
                   v.Unitize();
-                  var w = pos[indexes[num - 1]] - pos[indexes[0]];
+                  var w = pos[indexes[n_neighbors - 1]] - pos[indexes[0]];
                   w.Unitize();
 
                   var u = Vector3.CrossProduct(v, w);
                   if (!u.IsTiny(1e-12))
                       break;
 
-                  num += 1;
+                  n_neighbors += 1;
               }
-              while (num != 21);
+              while (n_neighbors != 21);
 
               var result = new List<int>();
               // Too few nodes or no non-collinear set gives 0,0,0, which the caller skips.
-              if (indexes.Count < num )
+              if (indexes.Count < n_neighbors )
               {
                   result.Add(0);
                   result.Add(0);
