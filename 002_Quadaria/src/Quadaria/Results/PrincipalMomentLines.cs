@@ -83,11 +83,11 @@ namespace Quadaria.Results
         res.Add(lines_rst);
       }
 
-      int num = lines.Count;
+      int n_lines = lines.Count;
       int i_count = 0;
       foreach (var line in lines)
       {
-			reportProgress((double)i_count/(double)num);
+			reportProgress((double)i_count/(double)n_lines);
   		++i_count;
 
         if (cancellationToken.IsCancellationRequested)
