@@ -155,13 +155,13 @@ namespace Quadaria.Results
                     caseInds.Add(loadCaseId);
                 }
 
-                var support1 = supportsAtNode.FirstOrDefault();
+                var firstSupport = supportsAtNode.FirstOrDefault();
                 Plane3 orientation;
-                // support1 is never null here because empty nodes were skipped above; the fallback
+                // firstSupport is never null here because empty nodes were skipped above; the fallback
                 // uses global X and Y axes.
-                if (support1 != null)
-                    orientation = new Plane3(model.nodes[support1.node_ind].pos, support1.plane().XAxis,
-                        support1.plane().YAxis);
+                if (firstSupport != null)
+                    orientation = new Plane3(model.nodes[firstSupport.node_ind].pos, firstSupport.plane().XAxis,
+                        firstSupport.plane().YAxis);
                 else
                     orientation = new Plane3(model.nodes[nodeIndex].pos, new Vector3(1, 0, 0), new Vector3(0, 1, 0));
 
