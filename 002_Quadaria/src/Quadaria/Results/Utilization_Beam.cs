@@ -150,7 +150,7 @@ namespace Quadaria.Results
             }
 
             /** create VisiteeResult objects for the load case **/
-            var resNum1 = Math.Max(2, Math.Abs(resNum));
+            var clampedResNum = Math.Max(2, Math.Abs(resNum));
             // One collection per load case, each holding a single index, so every load case is
             // checked separately and can be named as the critical one.
             List<CSForceCollection> csForceCollections = new List<CSForceCollection>(febLoadCaseInds.Count());
@@ -160,8 +160,8 @@ namespace Quadaria.Results
                 model.lcActivation.checkLoadCaseIndex(lc_ind);
                 VectIndexes indexes = new VectIndexes(1);
                 indexes.Add(lc_ind);
-                // resNum1 is at least 2 whatever the sign of resNum: -5 gives 5, 0 or 1 gives 2.
-                CSForceCollection csForceCollection = new CSForceCollection(model.febmodel, indexes, resNum1);
+                // clampedResNum is at least 2 whatever the sign of resNum: -5 gives 5, 0 or 1 gives 2.
+                CSForceCollection csForceCollection = new CSForceCollection(model.febmodel, indexes, clampedResNum);
                 // update() must run before the collections are shared with the parallel workers,
                 // which only read them.
                 csForceCollection.update();
