@@ -191,7 +191,7 @@ namespace Quadaria.PreviewData {
         // puts it on the axis.
         Point3 labelPosition = coordinateSystem.Origin + renderArgs.Display.beam.ForceValuesScalingFactors[forceType] * s * offsetDirection;
         previewData.AddAnnotation(
-          point3, string.Format(renderArgs.Props.Crosec_force_number_fmt, renderArgs.Display.beam.ForceValuesConversionFactors[forceType].toUnit(s)),
+          labelPosition, string.Format(renderArgs.Props.Crosec_force_number_fmt, renderArgs.Display.beam.ForceValuesConversionFactors[forceType].toUnit(s)),
           renderArgs.Props.Crosec_force_text_color,
           (int)(renderArgs.Props.Crosec_force_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight),
           TextAlignment.MiddleJustified,
