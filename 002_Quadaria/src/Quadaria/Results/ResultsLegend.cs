@@ -123,7 +123,7 @@ namespace Quadaria.Results
 
       foreach (double limit in limits)
       {
-        Tags.Add(string.Empty + string.Format(_numberFmt, (double)(limit * Factor)));
+        Tags.Add(string.Empty + string.Format(_numberFmt, limit * Factor));
       }
       Tags.Add(string.Empty);
     }
