@@ -122,7 +122,7 @@ namespace Quadaria.GHopper.Results
             // The input description says all nodes are then returned.
             bool hasPosOrIndInput = da.GetDataList(1, posIndices);
 
-            bool notification = false;
+            bool hasBadEntry = false;
 
             // The model is cloned so that fe2model and the change of display load case do not
             // alter the upstream model. The display object is cloned as well, because cloning the
@@ -152,12 +152,12 @@ namespace Quadaria.GHopper.Results
             if (hasPosOrIndInput)
             {
                 // get the indexes or positions
-                foreach (IGH_Goo obj in posIndices)
+                foreach (IGH_Goo posOrInd in posIndices)
                 {
                     // Each entry may be a node index or a position. Every bad entry is reported
                     // before the method returns, so the user sees all errors at once rather than
                     // just the first.
-                    if (obj.TryGetNodeIndex(model, out var index, out var error))
+                    if (posOrInd.TryGetNodeIndex(model, out var index, out var error))
                     {
                         nodeInds.Add(index);
                     }
@@ -168,14 +168,14 @@ namespace Quadaria.GHopper.Results
                         AddRuntimeMessage(
                             GH_RuntimeMessageLevel.Error,
                             $"Node-index {da.Iteration}: Input plug 'Pos|Ind': " + error);
-                        notification = true;
+                        hasBadEntry = true;
                     }
 
                 }
             }
 
             // One bad node aborts the whole iteration, so no partial output is produced.
-            if (notification) return;
+            if (hasBadEntry) return;
 
             // perform calculations
             try
