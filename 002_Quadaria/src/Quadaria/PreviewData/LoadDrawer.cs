@@ -350,18 +350,18 @@ namespace Quadaria.PreviewData
                 GetLoadCoordinateSystemsOnDeformedElement(p, loadElement, model, load.LoadOrientation, arg.Item1)).ToList();
 
             List<Vector3> vectorList = new List<Vector3>();
-            List<double> list = new List<double>();
+            List<double> labelValues = new List<double>();
             foreach (double relpos in positions)
             {
-                // Positions with no value are skipped, so vectorList and list may end up shorter
-                // than positions; Zip in AddLoadArrows then stops at the shorter list and pairs
+                // Positions with no value are skipped, so vectorList and labelValues may end up shorter
+                // than positions; Zip in AddLoadArrows then stops at the shorter labelValues and pairs
                 // the lists by index, not by position.
                 if (!load.TryGetValue(relpos, out double val, out bool isActual))
                     continue;
 
                 vectorList.Add(scaleExaggeration * val * load.Direction);
                 // NaN marks an interpolated value; it still gets an arrow but no label.
-                list.Add(isActual ? loadFactor * val : double.NaN);
+                labelValues.Add(isActual ? loadFactor * val : double.NaN);
             }
 
             switch (load.LoadOrientation)
@@ -371,7 +371,7 @@ namespace Quadaria.PreviewData
                     {
                         coo.Origin += eccentricity;
                     }
-                    AddLoadArrows(loadCoordinateSystems, vectorList, list);
+                    AddLoadArrows(loadCoordinateSystems, vectorList, labelValues);
                     break;
 
                 case LoadOrientation.proj:
@@ -401,7 +401,7 @@ namespace Quadaria.PreviewData
                         // direction components is drawn as one projected arrow set per axis.
                         var projectedVectorList = vectorList.Select(v => new Vector3(0, 0, 0) { [i] = v[i] });
 
-                        AddLoadArrows(axisCoordinateSystems, projectedVectorList, list);
+                        AddLoadArrows(axisCoordinateSystems, projectedVectorList, labelValues);
                     }
 
                     break;
@@ -411,7 +411,7 @@ namespace Quadaria.PreviewData
                     {
                         cs.Origin += eccentricity;
                     }
-                    AddLoadArrows(loadCoordinateSystems, vectorList, list);
+                    AddLoadArrows(loadCoordinateSystems, vectorList, labelValues);
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
