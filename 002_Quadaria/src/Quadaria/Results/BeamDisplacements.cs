@@ -63,7 +63,7 @@ namespace Quadaria.Results
             elementInds = new List<int>();
 
             // all straight line elements that are active
-            IEnumerable<ModelElementStraightLine> eslAkt = straightLineElements.Where(e => e.IsActive);
+            IEnumerable<ModelElementStraightLine> activeElements = straightLineElements.Where(e => e.IsActive);
 
             // Absolute maximum spacing between result points; dividing it by the element length
             // below turns it into a step in the 0..1 parameter.
@@ -73,7 +73,7 @@ namespace Quadaria.Results
             int minIntervalsNum = minResultsIntervals;
 
             // Search for mins and maxs
-            foreach (ModelElementStraightLine l in eslAkt)
+            foreach (ModelElementStraightLine l in activeElements)
             {
                 // equal divison of element's length
                 IEnumerable<double> inters = ((IEnumerable<double>)Interval3.Create(0, 1)).Split(minAccurDistRel / l.elementLength(model), minIntervalsNum);
