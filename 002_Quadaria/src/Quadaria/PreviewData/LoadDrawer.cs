@@ -354,7 +354,7 @@ namespace Quadaria.PreviewData
             foreach (double relpos in positions)
             {
                 // Positions with no value are skipped, so vectorList and labelValues may end up shorter
-                // than positions; Zip in AddLoadArrows then stops at the shorter labelValues and pairs
+                // than positions; Zip in AddLoadArrows then stops at the shorter list and pairs
                 // the lists by index, not by position.
                 if (!load.TryGetValue(relpos, out double val, out bool isActual))
                     continue;
