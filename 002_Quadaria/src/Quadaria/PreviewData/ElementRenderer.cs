@@ -111,11 +111,11 @@ namespace Quadaria.PreviewData {
           CroSec_Shell_ElemData shellElemData = croSec?.elem_crosecs[index];
           if (shellElemData != null && shellElemData.Layers.Count > renderArgs.Display.shell.layerInd) {
             ShellLayer layer = shellElemData.Layers[renderArgs.Display.shell.layerInd];
-            Vector3 vector3 = new Vector3(localSys.axis(2));
+            Vector3 localZ = new Vector3(localSys.axis(2));
             // The origin moves along local z by the layer eccentricity plus the fibre position
             // times half the height. For example, eccent 0.1 with height 0.2 and fiberPosition 1
             // gives a shift of 0.2.
-            origin += (layer.eccent + layer.height * 0.5 * renderArgs.Display.shell.fiberPosition) * vector3;
+            origin += (layer.eccent + layer.height * 0.5 * renderArgs.Display.shell.fiberPosition) * localZ;
             // The axes are rotated about local z by the layer direction.
             localSys = localSys.rotated(new feb.Vec3d(0.0, 0.0, layer.direct));
           } else
@@ -308,10 +308,10 @@ namespace Quadaria.PreviewData {
     private static Point3 GetDeformedMidPoint(ModelElement element, Model model, RenderArg renderArgs) {
       if (element is ModelElementStraightLine elementStraightLine)
         return elementStraightLine.GetState1D(0.5, model, renderArgs.Selectors.StateElement1DSelector, true, out LoadCase _, out int _).DisplacedPosition(out Vector3 _, model.dp.basic.DisplacementScale, renderArgs.Model.dp.basic.dispProjector.febProjector);
-      Point3 point3 = new Point3();
+      Point3 midPoint = new Point3();
       foreach (int nodeInd in element.node_inds)
-        point3 += model.nodes[nodeInd].pos_disp;
-      return point3 /= element.node_inds.Count;
+        midPoint += model.nodes[nodeInd].pos_disp;
+      return midPoint /= element.node_inds.Count;
     }
   }
 }
