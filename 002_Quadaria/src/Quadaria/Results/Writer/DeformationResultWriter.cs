@@ -94,8 +94,8 @@ namespace Quadaria.Results.Writer
             {
                 // Only non-null in undeformed mode; the null-forgiving reads of the stored axes
                 // rely on the same mode flag.
-                var point3 = _febElement?.pointOnAxis(parameter, true);
-                vertexEmitter.EmitVertices(mesh, new Point3(point3), _xDir!.Value, _yDir!.Value, minEdgeLength);
+                var axisPoint = _febElement?.pointOnAxis(parameter, true);
+                vertexEmitter.EmitVertices(mesh, new Point3(axisPoint), _xDir!.Value, _yDir!.Value, minEdgeLength);
             }
         }
     }
