@@ -50,17 +50,17 @@ public class SubComponent_PrincipalStressDirs : SubComponent
 	public override void registerEvaluationUnits(EvaluationUnitManager mngr)
 	{
 		UnitConversion unitConversion = UnitsConversionFactory.Conv().MaterialStress();
-		EvaluationUnit component = new EvaluationUnit(name(), display_name(), global::Quadaria.Properties.Resources._CalculatesPrincipalStressDirectionsAtGivenLayerForEachShellTheConsideredLoadCaseIsThatSetAtTheNeares, null)
+		EvaluationUnit evaluationUnit = new EvaluationUnit(name(), display_name(), global::Quadaria.Properties.Resources._CalculatesPrincipalStressDirectionsAtGivenLayerForEachShellTheConsideredLoadCaseIsThatSetAtTheNeares, null)
 		{
 			Icon = global::Quadaria.Properties.Resources.ShellVecResults_Stress
 		};
-		mngr.RegisterUnit(component);
-		component.RegisterInputParam((IGH_Param)new Param_Number(), global::Quadaria.Properties.Resources._LayerPosition, global::Quadaria.Properties.Resources._LayerPos, global::Quadaria.Properties.Resources._PositionOnLayer0ForWhichStresses_or_StrainsShallBeCalculated_minus_1DesignatesTheLower_plus_1TheUppe, GH_ParamAccess.item, (IGH_Goo)new GH_Number(DefaultLayerPos));
-		component.Inputs[0].Parameter.Optional = true;
-		component.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig1_minus_Vec, string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_E, unitConversion.unitB));
-		component.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig2_minus_Vec, string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_, unitConversion.unitB));
-		component.RegisterOutputParam(new Param_Number(), string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressValue0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig1_minus_Val, string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressValuePath_minus_StructureLayer_or_Element_or_Sig10, unitConversion.unitB));
-		component.RegisterOutputParam(new Param_Number(), string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressValue0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig2_minus_Val, string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressValuePath_minus_StructureLayer_or_Element_or_Sig20, unitConversion.unitB));
+		mngr.RegisterUnit(evaluationUnit);
+		evaluationUnit.RegisterInputParam((IGH_Param)new Param_Number(), global::Quadaria.Properties.Resources._LayerPosition, global::Quadaria.Properties.Resources._LayerPos, global::Quadaria.Properties.Resources._PositionOnLayer0ForWhichStresses_or_StrainsShallBeCalculated_minus_1DesignatesTheLower_plus_1TheUppe, GH_ParamAccess.item, (IGH_Goo)new GH_Number(DefaultLayerPos));
+		evaluationUnit.Inputs[0].Parameter.Optional = true;
+		evaluationUnit.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig1_minus_Vec, string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_E, unitConversion.unitB));
+		evaluationUnit.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig2_minus_Vec, string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_, unitConversion.unitB));
+		evaluationUnit.RegisterOutputParam(new Param_Number(), string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressValue0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig1_minus_Val, string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressValuePath_minus_StructureLayer_or_Element_or_Sig10, unitConversion.unitB));
+		evaluationUnit.RegisterOutputParam(new Param_Number(), string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressValue0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig2_minus_Val, string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressValuePath_minus_StructureLayer_or_Element_or_Sig20, unitConversion.unitB));
 	}
 
 	public override void BeforeSolveInstance(GH_Component component)
