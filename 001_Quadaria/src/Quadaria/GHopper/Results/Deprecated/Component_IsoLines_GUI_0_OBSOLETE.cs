@@ -147,7 +147,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       // convert shell to mesh
       List<Line3> contours = new List<Line3>();
       // This list is passed to Solve empty; nothing in this method fills it.
-      List<double> hearts = new List<double>();
+      List<double> isoValues = new List<double>();
       VicinityMesh vicMesh = new VicinityMesh(((GH_Model)ghmodel).Value);
       foreach (IGH_Goo goo in lnpln)
       {
@@ -205,7 +205,7 @@ namespace Quadaria.GHopper.Results.Deprecated
         // always runs to completion. Its exceptions are turned into an error message for this
         // iteration.
         Solve(((Quadaria.GHopper.Models.GH_Model)ghmodel).Value,
-          layerPos, iso_property, contours, hearts, seg_len, displaySpline, ((GH_Model)ghmodel).Value.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
+          layerPos, iso_property, contours, isoValues, seg_len, displaySpline, ((GH_Model)ghmodel).Value.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
           (double progress) => { }, new CancellationToken(),
           out isos,
           out vals);
