@@ -108,8 +108,8 @@ namespace Quadaria.GHopper.Results.Deprecated
             IList<Point3> points;
             IList<Vector3> vec1;
             IList<Vector3> vec2;
-            IList<double> rct1;
-            IList<double> rct2;
+            IList<double> val1;
+            IList<double> val2;
 
             try
             {
@@ -123,8 +123,8 @@ namespace Quadaria.GHopper.Results.Deprecated
                     out points,
                     out vec1,
                     out vec2,
-                    out rct1,
-                    out rct2);
+                    out val1,
+                    out val2);
             }
             catch (Exception fail)
             {
@@ -145,8 +145,8 @@ namespace Quadaria.GHopper.Results.Deprecated
                 pointsTree.Add(new GH_Point(ToRhino.Convert(points[i])), ghpath);
                 vec1Tree.Add(new GH_Vector(ToRhino.Convert(vec1[i])), ghpath);
                 vec2Tree.Add(new GH_Vector(ToRhino.Convert(vec2[i])), ghpath);
-                val1Tree.Add(new GH_Number(rct1[i]), ghpath);
-                val2Tree.Add(new GH_Number(rct2[i]), ghpath);
+                val1Tree.Add(new GH_Number(val1[i]), ghpath);
+                val2Tree.Add(new GH_Number(val2[i]), ghpath);
             }
 
             DA.SetData(0, new GH_Model(model));
@@ -253,8 +253,8 @@ namespace Quadaria.GHopper.Results.Deprecated
             IList<Point3> points;
             IList<Vector3> vec1;
             IList<Vector3> vec2;
-            IList<double> rct1;
-            IList<double> rct2;
+            IList<double> val1;
+            IList<double> val2;
 
             try
             {
@@ -267,8 +267,8 @@ namespace Quadaria.GHopper.Results.Deprecated
                     out points,
                     out vec1,
                     out vec2,
-                    out rct1,
-                    out rct2);
+                    out val1,
+                    out val2);
             }
             catch (Exception fail)
             {
@@ -284,8 +284,8 @@ namespace Quadaria.GHopper.Results.Deprecated
                 pointsTree.Add(new GH_Point(Geometry.ToRhino.Convert(points[i])), ghpath);
                 vec1Tree.Add(new GH_Vector(Geometry.ToRhino.Convert(vec1[i])), ghpath);
                 vec2Tree.Add(new GH_Vector(Geometry.ToRhino.Convert(vec2[i])), ghpath);
-                val1Tree.Add(new GH_Number(rct1[i]), ghpath);
-                val2Tree.Add(new GH_Number(rct2[i]), ghpath);
+                val1Tree.Add(new GH_Number(val1[i]), ghpath);
+                val2Tree.Add(new GH_Number(val2[i]), ghpath);
             }
 
             DA.SetData(0, new GH_Model(model));
