@@ -118,10 +118,10 @@ namespace Quadaria.GHopper.Results.Deprecated
       // Every invalid entry is reported, not just the first, before the component stops at the
       // error check below.
       foreach (var ghg in gh_cases) {
-        int iii;
+        int nodeIndex;
         string errStr;
-        if (ghg.TryGetNodeIndex(model, out iii, out errStr))
-          inds2get.Add(iii);
+        if (ghg.TryGetNodeIndex(model, out nodeIndex, out errStr))
+          inds2get.Add(nodeIndex);
         else {
           this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
             $"Node-index {da.Iteration}: Input plug 'Pos|Ind': " + errStr);
