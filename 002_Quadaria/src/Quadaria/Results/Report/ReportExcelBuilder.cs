@@ -65,15 +65,15 @@ namespace Quadaria.Results.Report
     public override void New()
     {
 
-      Assembly exceptedAssembly = typeof(ExcelPackage).Assembly;
+      Assembly loadedAssembly = typeof(ExcelPackage).Assembly;
 
-      AssemblyName actualAssembly = exceptedAssembly.GetName();
+      AssemblyName loadedAssemblyName = loadedAssembly.GetName();
       var requiredVersion = new Version("4.5.3.3");
 
       // A version mismatch only prints a warning; the report is still built.
-      if (actualAssembly.Version != requiredVersion)
+      if (loadedAssemblyName.Version != requiredVersion)
       {
-        Console.WriteLine("\n" + $"EPPlus loaded: Version={actualAssembly.Version}, Location={ exceptedAssembly.Location}");
+        Console.WriteLine("\n" + $"EPPlus loaded: Version={loadedAssemblyName.Version}, Location={ loadedAssembly.Location}");
         Console.WriteLine("Quadaria3D requires EEPlus version \"4.5.3.3\".\nIf the assembly was loaded from a different location, please remove the invalid reference and try again.\n");
       }
 
