@@ -148,7 +148,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       List<Line3> contours = new List<Line3>();
       // This list is passed to Solve empty; nothing in this method fills it.
       List<double> isoValues = new List<double>();
-      VicinityMesh vicMesh = new VicinityMesh(((GH_Model)ghmodel).Value);
+      VicinityMesh vicMesh = new VicinityMesh(ghmodel.Value);
       foreach (IGH_Goo goo in lnpln)
       {
         Point3 p = new Point3();
@@ -204,8 +204,8 @@ namespace Quadaria.GHopper.Results.Deprecated
         // Solve receives a no-op progress callback and a token that is never cancelled, so it
         // always runs to completion. Its exceptions are turned into an error message for this
         // iteration.
-        Solve(((Quadaria.GHopper.Models.GH_Model)ghmodel).Value,
-          layerPos, iso_property, contours, isoValues, seg_len, displaySpline, ((GH_Model)ghmodel).Value.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
+        Solve(ghmodel.Value,
+          layerPos, iso_property, contours, isoValues, seg_len, displaySpline, ghmodel.Value.dp.StateSelectorSet.StateElement2DSelector.LoadCase,
           (double progress) => { }, new CancellationToken(),
           out isos,
           out vals);
@@ -262,7 +262,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       }           // end iso-lines
 
       // output data
-      DA.SetData(0, new GH_Model(((GH_Model)ghmodel).Value));
+      DA.SetData(0, new GH_Model(ghmodel.Value));
       DA.SetDataTree(1, iso_lines);
       DA.SetDataTree(2, iso_properties);
     }
