@@ -130,7 +130,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       List<Line3> contours = new List<Line3>();
       // The vicinity mesh is built once per solve, so every point source is projected against the
       // same model geometry.
-      VicinityMesh vicMesh = new VicinityMesh(((GH_Model)ghmodel).Value);
+      VicinityMesh vicMesh = new VicinityMesh(ghmodel.Value);
       foreach (IGH_Goo goo in lnpln)
       {
         Point3 p = new Point3();
@@ -215,7 +215,7 @@ namespace Quadaria.GHopper.Results.Deprecated
         tsMesh.finalizeConstruction();
 
         // global force direction, x-,y,z- components
-        Vector3d fcDir = ((GH_Vector)girection_gh).Value;
+        Vector3d fcDir = girection_gh.Value;
         feb.Vec3d globalDirection = new feb.Vec3d(fcDir[0], fcDir[1], fcDir[2]);
         VectVec3d nodDispl;
         // With a selected load case, displacements are scaled by the model's display scale.
