@@ -60,13 +60,13 @@ namespace Quadaria.Elements.States
       foreach (ModelMembrane elem in element.ModelElements)
       {
         feb.ShellMesh mesh = model.febmodel.triMesh(elem.fe_id);
-        int num = 0;
+        int faceInd = 0;
         foreach (int lCase in febLCaseIdcs)
         {
           feb.VectSurface3DResultants resultants = mesh.elementResultants(model.febmodel, lCase, 1d);
           // Each load case restarts at this membrane's first face index, so faces collect their
           // forces in load-case order.
-          num = j;
+          faceInd = j;
           foreach (feb.Surface3DResultants r in resultants)
           {
             Vector3 n = r.N().Convert();
@@ -74,11 +74,11 @@ namespace Quadaria.Elements.States
             Vector3 m = r.M().Convert();
             // Arguments go in the order N, M, V to match the constructor, not the order they are
             // read.
-            csForces_[num++].Add(new Force2D(n, m, v));
+            csForces_[faceInd++].Add(new Force2D(n, m, v));
           }
         }
         // The next membrane's faces start after this membrane's faces.
-        j = num;
+        j = faceInd;
       }
     }
 
@@ -94,8 +94,8 @@ namespace Quadaria.Elements.States
       
         febElementForces.Zip(
           loadCases_,
-          (resultants, duration) =>
-            (resultants, duration))
+          (force, loadCase) =>
+            (force, loadCase))
         ).GetEnumerator();
     }
 
