@@ -520,8 +520,7 @@ namespace Quadaria.Elements.States
                                 localMoment.Z - forces.X * eccentricity.Y + forces.Y * eccentricity.X));
       }
 
-      var retValue = moments.Optimized(_minimize, _maximize, out selectionInd);
-      return retValue;
+      return moments.Optimized(_minimize, _maximize, out selectionInd);
     }
 
     public double GetResultantTranslationalDisplacements(out int selectionInd, feb.Vec3dProjector projector = null)
