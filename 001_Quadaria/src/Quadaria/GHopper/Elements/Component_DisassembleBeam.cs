@@ -140,34 +140,34 @@ namespace Quadaria.GHopper.Elements
         Resources._Alpha, Resources._RotationAngleAboutLocalX_minus_AxisDegInAdditionToOrientationGivenByOrientationVector);
 
       // organize the output of the dissasemble unit in menus:
-      GH_ExtendableMenu menu0 = new GH_ExtendableMenu(0,"menu_geometry") { Name = "Geometry" };
-      menu0.Collapse();
-      unitDissasemble.AddMenu(menu0);
+      GH_ExtendableMenu geometryMenu = new GH_ExtendableMenu(0,"menu_geometry") { Name = "Geometry" };
+      geometryMenu.Collapse();
+      unitDissasemble.AddMenu(geometryMenu);
       // Menu plugs use unit output indices, not DA indices. Reordering the registrations above
       // shifts what each menu shows.
-      menu0.RegisterOutputPlug(unitDissasemble.Outputs[0]);
-      menu0.RegisterOutputPlug(unitDissasemble.Outputs[4]);
-      menu0.RegisterOutputPlug(unitDissasemble.Outputs[7]);
-      menu0.RegisterOutputPlug(unitDissasemble.Outputs[8]);
+      geometryMenu.RegisterOutputPlug(unitDissasemble.Outputs[0]);
+      geometryMenu.RegisterOutputPlug(unitDissasemble.Outputs[4]);
+      geometryMenu.RegisterOutputPlug(unitDissasemble.Outputs[7]);
+      geometryMenu.RegisterOutputPlug(unitDissasemble.Outputs[8]);
 
-      GH_ExtendableMenu menu1 = new GH_ExtendableMenu(1, "menu_geometry") { Name = "Orientation" };
-      menu1.Collapse();
-      unitDissasemble.AddMenu(menu1);
+      GH_ExtendableMenu orientationMenu = new GH_ExtendableMenu(1, "menu_geometry") { Name = "Orientation" };
+      orientationMenu.Collapse();
+      unitDissasemble.AddMenu(orientationMenu);
       // Unit outputs 15, 16 and 17 are x-orientation, z-orientation and alpha.
-      menu1.RegisterOutputPlug(unitDissasemble.Outputs[15]);
-      menu1.RegisterOutputPlug(unitDissasemble.Outputs[16]);
-      menu1.RegisterOutputPlug(unitDissasemble.Outputs[17]);
+      orientationMenu.RegisterOutputPlug(unitDissasemble.Outputs[15]);
+      orientationMenu.RegisterOutputPlug(unitDissasemble.Outputs[16]);
+      orientationMenu.RegisterOutputPlug(unitDissasemble.Outputs[17]);
 
-      GH_ExtendableMenu menu2 = new GH_ExtendableMenu(2, "menu_geometry") { Name = "2nd Order" };
-      menu2.Collapse();
-      unitDissasemble.AddMenu(menu2);
+      GH_ExtendableMenu secondOrderMenu = new GH_ExtendableMenu(2, "menu_geometry") { Name = "2nd Order" };
+      secondOrderMenu.Collapse();
+      unitDissasemble.AddMenu(secondOrderMenu);
       // Unit outputs 9 to 14 are the buckling flag, the three buckling lengths, lg and NII.
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[9]);
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[10]);
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[11]);
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[12]);
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[13]);
-      menu2.RegisterOutputPlug(unitDissasemble.Outputs[14]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[9]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[10]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[11]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[12]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[13]);
+      secondOrderMenu.RegisterOutputPlug(unitDissasemble.Outputs[14]);
     }
 
 
