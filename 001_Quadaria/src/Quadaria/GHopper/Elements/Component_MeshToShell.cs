@@ -134,39 +134,39 @@ namespace Quadaria.GHopper.Elements
         {
             var lenConv = Quadaria.Utilities.UnitsConversionFactory.Conv().base_length;
 
-            var unit1
+            var unit
                 = new EvaluationUnit(
                     "Mesh to Shell",
                     Properties.Resources._MeshToShell,
                     Properties.Resources._GeneratesShellElementsFromMeshes,
                     Properties.Resources.MeshToShell);
-            mngr.RegisterUnit(unit1);
+            mngr.RegisterUnit(unit);
 
-            unit1.RegisterInputParam(new Param_Point(),
+            unit.RegisterInputParam(new Param_Point(),
                                      Properties.Resources._Points,
                                      Properties.Resources._Pts,
                                      Properties.Resources._ListOfPointsWhichWillBeInsertedAtTheBeginningOfTheNode_minus_ListAtTheOutput_minus_PlugThisMakesItEa,
                                      GH_ParamAccess.list);
             // Points, limit distance and bending are all optional and are collected in the
             // collapsed options menu.
-            unit1.Inputs[0].Parameter.Optional = true;
+            unit.Inputs[0].Parameter.Optional = true;
 
             var limitDist = IniConfigData.IniConfig.LimitDist;
 
-            unit1.RegisterInputParam(new Param_Number(),
+            unit.RegisterInputParam(new Param_Number(),
                                      string.Format(Properties.Resources._LimitDistance0, lenConv.unitB),
                                      Properties.Resources._LDist,
                                      string.Format(Properties.Resources._LimitDistance0ForCoincidentPoints, lenConv.unitB),
                                      GH_ParamAccess.item,
                                      new GH_Number(limitDist));
-            unit1.Inputs[1].Parameter.Optional = true;
+            unit.Inputs[1].Parameter.Optional = true;
 
-            unit1.RegisterInputParam(new Param_Boolean(),
+            unit.RegisterInputParam(new Param_Boolean(),
                                      Properties.Resources._Bending,
                                      Properties.Resources._Bending,
                                      Properties.Resources._IfTrueTheShellHasBendingStiffnessOtherwiseItIsAMembrane,
                                      GH_ParamAccess.item);
-            unit1.Inputs[2].Parameter.Optional = true;
+            unit.Inputs[2].Parameter.Optional = true;
 
             {
                 var m = new GH_ExtendableMenu(0, "menu_settings")
@@ -174,11 +174,11 @@ namespace Quadaria.GHopper.Elements
                     Name = "Options"
                 };
                 m.Collapse();
-                unit1.AddMenu(m);
+                unit.AddMenu(m);
 
-                m.RegisterInputPlug(unit1.Inputs[0]);
-                m.RegisterInputPlug(unit1.Inputs[1]);
-                m.RegisterInputPlug(unit1.Inputs[2]);
+                m.RegisterInputPlug(unit.Inputs[0]);
+                m.RegisterInputPlug(unit.Inputs[1]);
+                m.RegisterInputPlug(unit.Inputs[2]);
             }
 
         }
@@ -197,28 +197,28 @@ namespace Quadaria.GHopper.Elements
                 guidGenerator_.reset();
             }
 
-            var ghMeshes0 = new List<GH_Mesh>();
+            var ghMeshes = new List<GH_Mesh>();
             var ghPts = new List<GH_Point>();
             var ghIds = new List<GH_String>();
             var ghCols = new List<GH_Colour>();
             var ghCroSecs = new List<GH_CrossSection>();
 
-            if (!DA.GetDataList(0, ghMeshes0))
+            if (!DA.GetDataList(0, ghMeshes))
                 return;
             // Nothing to convert without meshes, so outputs are left unset.
-            if (ghMeshes0 == null || ghMeshes0.Count == 0)
+            if (ghMeshes == null || ghMeshes.Count == 0)
                 return;
 
             if (DA.GetDataList(1, ghCols))
-                Utils.blowUp(ghCols, ghMeshes0.Count);
+                Utils.blowUp(ghCols, ghMeshes.Count);
 
             // Missing identifiers become one empty identifier stretched to each mesh.
             if (!DA.GetDataList(2, ghIds))
                 ghIds.Add(new GH_String(default_id));
-            Utils.blowUp(ghIds, ghMeshes0.Count);
+            Utils.blowUp(ghIds, ghMeshes.Count);
 
             if (DA.GetDataList(3, ghCroSecs))
-                Utils.blowUp(ghCroSecs, ghMeshes0.Count);
+                Utils.blowUp(ghCroSecs, ghMeshes.Count);
 
             DA.GetDataList(4, ghPts);
 
@@ -233,7 +233,7 @@ namespace Quadaria.GHopper.Elements
             DA.GetData<GH_Boolean>(6, ref GhBending);
             var bending = GhBending.Value;
 
-            var meshes = FromGH.Values(ghMeshes0);
+            var meshes = FromGH.Values(ghMeshes);
             var pts = FromGH.Values(ghPts);
             var ids = FromGH.Values(ghIds).Select(StringUtil.RemoveInvisibleChars).ToList();
             var cols = FromGH.Values(ghCols);
@@ -243,32 +243,32 @@ namespace Quadaria.GHopper.Elements
 
             // Counts faces before and after conversion; the difference is the number of quads
             // split into triangles, for example 6 faces becoming 9 gives 3.
-            int n1 = 0;
-            foreach (GH_Mesh ghMesh in ghMeshes0)
+            int nFacesIn = 0;
+            foreach (GH_Mesh ghMesh in ghMeshes)
             {
-                n1 += ghMesh.Value.Faces.Count;
+                nFacesIn += ghMesh.Value.Faces.Count;
             }
 
-            int n2 = 0;
+            int nFacesOut = 0;
             foreach (Quadaria.Geometry.Mesh3 inMesh in meshes)
             {
-                n2 += inMesh.Faces.Count;
+                nFacesOut += inMesh.Faces.Count;
             }
 
-            if (n1 != n2)
+            if (nFacesIn != nFacesOut)
             {
-                logger.Add("Number of quads split to triangles: " + (n2 - n1).ToString());
+                logger.Add("Number of quads split to triangles: " + (nFacesOut - nFacesIn).ToString());
             }
 
             MeshToShell.solve(pts, meshes, limitDistIn, ids, cols,
                               croSecs, bending, guidGenerator_,
-                              out List<Quadaria.Geometry.Point3> pts1,
+                              out List<Quadaria.Geometry.Point3> nodePts,
                               out List<BuilderShell> result,
                               out MessageLogger log);
 
             logger.Add(log);
             DA.SetDataList(0, ToGH.Values(result));
-            DA.SetDataList(1, ToGH.Values(pts1));
+            DA.SetDataList(1, ToGH.Values(nodePts));
             DA.SetData(2, logger.message());
         }
 
