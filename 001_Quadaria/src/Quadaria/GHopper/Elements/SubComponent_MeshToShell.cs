@@ -135,28 +135,28 @@ namespace Quadaria.GHopper.Elements
             level = GH_RuntimeMessageLevel.Warning;
             UnitConversion conv = UnitsConversionFactory.Conv().m();
 
-            var ghMeshes0 = new List<GH_Mesh>();
+            var ghMeshes = new List<GH_Mesh>();
             var ghPts = new List<GH_Point>();
             var ghIds = new List<GH_String>();
             var ghCols = new List<GH_Colour>();
             var ghCroSecs = new List<GH_CrossSection>();
 
             // With no meshes there is nothing to convert, so outputs are left unset.
-            if (!DA.GetDataList<GH_Mesh>(0, ghMeshes0))
+            if (!DA.GetDataList<GH_Mesh>(0, ghMeshes))
                 return;
-            if (ghMeshes0.Count == 0)
+            if (ghMeshes.Count == 0)
                 return;
 
             if (DA.GetDataList<GH_Colour>(1, ghCols))
-                Utils.blowUp(ghCols, ghMeshes0.Count);
+                Utils.blowUp(ghCols, ghMeshes.Count);
 
             // With no identifier given, one empty identifier is stretched to every mesh.
             if (!DA.GetDataList<GH_String>(2, ghIds))
                 ghIds.Add(new GH_String(default_id));
-            Utils.blowUp(ghIds, ghMeshes0.Count);
+            Utils.blowUp(ghIds, ghMeshes.Count);
 
             if (DA.GetDataList<GH_CrossSection>(3, ghCroSecs))
-                Utils.blowUp(ghCroSecs, ghMeshes0.Count);
+                Utils.blowUp(ghCroSecs, ghMeshes.Count);
 
             double limitDistIn = IniConfigData.IniConfig.LimitDist;
             // The user value is in the display length unit and converted to base units; the
@@ -171,7 +171,7 @@ namespace Quadaria.GHopper.Elements
             // Points are optional; when absent the list stays empty.
             DA.GetDataList<GH_Point>(6, ghPts);
 
-            var meshes = FromGH.Values(ghMeshes0);
+            var meshes = FromGH.Values(ghMeshes);
             var pts = FromGH.Values(ghPts);
             var ids = FromGH.Values(ghIds).Select(StringUtil.RemoveInvisibleChars).ToList();
             var cols = FromGH.Values(ghCols);
@@ -181,11 +181,11 @@ namespace Quadaria.GHopper.Elements
 
             // A mesh face count that grows after conversion means quads were split into triangles;
             // for example 10 faces becoming 14 reports 4 splits.
-            int n1 = ghMeshes0.Sum(ghMesh => ghMesh.Value.Faces.Count);
-            int n2 = meshes.Sum(inMesh => inMesh.Faces.Count);
-            if (n1 != n2)
+            int nFacesIn = ghMeshes.Sum(ghMesh => ghMesh.Value.Faces.Count);
+            int nFacesOut = meshes.Sum(inMesh => inMesh.Faces.Count);
+            if (nFacesIn != nFacesOut)
             {
-                logger.Add("Number of quads split to triangles: " + (n2 - n1).ToString());
+                logger.Add("Number of quads split to triangles: " + (nFacesOut - nFacesIn).ToString());
             }
 
             {
@@ -193,11 +193,11 @@ namespace Quadaria.GHopper.Elements
                 // this cast assumes the host is a Component_CreateSurfaceElement.
                 MeshToShell.solve(pts, meshes, limitDistIn, ids, cols,
                     croSecs, bending, ((Component_CreateSurfaceElement)BaseComponent).GuidGenerator,
-                    out var pts1, out var result, out var log);
+                    out var nodePts, out var result, out var log);
 
                 logger.Add(log);
                 DA.SetDataList(0, ToGH.Values(result));
-                DA.SetDataList(1, ToGH.Values(pts1));
+                DA.SetDataList(1, ToGH.Values(nodePts));
                 DA.SetData(2, logger.message());
             }
         }
