@@ -73,60 +73,60 @@ namespace Quadaria.GHopper.Elements
     public override void registerEvaluationUnits(EvaluationUnitManager mngr)
     {
       var xUnitConversion = UnitsConversionFactory.Conv().m();
-      EvaluationUnit eu1 = new EvaluationUnit(name(), display_name(),
+      EvaluationUnit unit = new EvaluationUnit(name(), display_name(),
           string.Format(Properties.Resources._GeometryIsAssumedToBeGivenIn0CreatesBeamsWithDefaultPropertiesFromGivenLinesLinesThatMeetAtACommonPo,
           UnitsConversionFactory.Conv().base_length.unitB), null)
       { Icon = Properties.Resources.LineToBeam };
-      mngr.RegisterUnit(eu1);
+      mngr.RegisterUnit(unit);
 
-      eu1.RegisterInputParam(new Param_Curve(), Properties.Resources._Line, Properties.Resources._Line, Properties.Resources._LineWhichWillBeConnectedToOthersIfTheyMeetAtCommonPointsNodeIndexesMayChangeIfLinesAreAdded, GH_ParamAccess.list);
-      eu1.RegisterInputParam(new Param_Colour(), Properties.Resources._Color, Properties.Resources._Color, Properties.Resources._ColorOfTheBeamTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputLines, GH_ParamAccess.list);
-      eu1.RegisterInputParam(new Param_String(), Properties.Resources._Identifier, Properties.Resources._Id, Properties.Resources._IdentifierOfTheBeamNeedNotBeUniqueInAModelTheComponentAppliesTheLongestListPrincipleWithRespectToThe, GH_ParamAccess.list, new GH_String(DefaultID));
-      eu1.RegisterInputParam(new Param_CrossSection(), Properties.Resources._Cross_minus_Section, Properties.Resources._CroSec, Properties.Resources._Cross_minus_SectionOfTheBeamTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputLines, GH_ParamAccess.list);
+      unit.RegisterInputParam(new Param_Curve(), Properties.Resources._Line, Properties.Resources._Line, Properties.Resources._LineWhichWillBeConnectedToOthersIfTheyMeetAtCommonPointsNodeIndexesMayChangeIfLinesAreAdded, GH_ParamAccess.list);
+      unit.RegisterInputParam(new Param_Colour(), Properties.Resources._Color, Properties.Resources._Color, Properties.Resources._ColorOfTheBeamTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputLines, GH_ParamAccess.list);
+      unit.RegisterInputParam(new Param_String(), Properties.Resources._Identifier, Properties.Resources._Id, Properties.Resources._IdentifierOfTheBeamNeedNotBeUniqueInAModelTheComponentAppliesTheLongestListPrincipleWithRespectToThe, GH_ParamAccess.list, new GH_String(DefaultID));
+      unit.RegisterInputParam(new Param_CrossSection(), Properties.Resources._Cross_minus_Section, Properties.Resources._CroSec, Properties.Resources._Cross_minus_SectionOfTheBeamTheComponentAppliesTheLongestListPrincipleWithRespectToTheInputLines, GH_ParamAccess.list);
       var limitDistDefault = IniConfigData.IniConfig.LimitDist / xUnitConversion.toBase(1.0);
-      eu1.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._LimitDistance0, xUnitConversion.unitB), Properties.Resources._LDist, string.Format(Properties.Resources._LimitDistance0ForCoincidentPoints, xUnitConversion.unitB), GH_ParamAccess.item, new GH_Number(limitDistDefault));
-      eu1.RegisterInputParam(new Param_Vector(), Properties.Resources._Z_minus_Orientation, Properties.Resources._Z_minus_Ori, Properties.Resources._NewOrientationOfTheLocalZ_minus_AxisOfBeamIfTheVectorHasZeroLengthTheDefaultOrientationRemainsInPlac, GH_ParamAccess.list);
-      eu1.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthY0, xUnitConversion.unitB), Properties.Resources._BklLenY, string.Format(Properties.Resources._BucklingLength0OfElementInLocalY_minus_DirectionIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
-      eu1.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthZ0, xUnitConversion.unitB), Properties.Resources._BklLenZ, string.Format(Properties.Resources._BucklingLength0OfElementInLocalZ_minus_DirectionIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
-      eu1.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthLT0, xUnitConversion.unitB), Properties.Resources._BklLenLT, string.Format(Properties.Resources._BucklingLength0OfElementForLateralTorsionalBucklingIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
-      eu1.RegisterInputParam(new Param_Boolean(), Properties.Resources._Bending, Properties.Resources._Bending, Properties.Resources._IfTrueTheBeamHasBendingStiffnessOtherwiseItIsATruss, GH_ParamAccess.item, new GH_Boolean(DefaultBending()));
+      unit.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._LimitDistance0, xUnitConversion.unitB), Properties.Resources._LDist, string.Format(Properties.Resources._LimitDistance0ForCoincidentPoints, xUnitConversion.unitB), GH_ParamAccess.item, new GH_Number(limitDistDefault));
+      unit.RegisterInputParam(new Param_Vector(), Properties.Resources._Z_minus_Orientation, Properties.Resources._Z_minus_Ori, Properties.Resources._NewOrientationOfTheLocalZ_minus_AxisOfBeamIfTheVectorHasZeroLengthTheDefaultOrientationRemainsInPlac, GH_ParamAccess.list);
+      unit.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthY0, xUnitConversion.unitB), Properties.Resources._BklLenY, string.Format(Properties.Resources._BucklingLength0OfElementInLocalY_minus_DirectionIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
+      unit.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthZ0, xUnitConversion.unitB), Properties.Resources._BklLenZ, string.Format(Properties.Resources._BucklingLength0OfElementInLocalZ_minus_DirectionIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
+      unit.RegisterInputParam(new Param_Number(), string.Format(Properties.Resources._BucklingLengthLT0, xUnitConversion.unitB), Properties.Resources._BklLenLT, string.Format(Properties.Resources._BucklingLength0OfElementForLateralTorsionalBucklingIf0, xUnitConversion.unitB), GH_ParamAccess.list, new GH_Number(default_bkl_len));
+      unit.RegisterInputParam(new Param_Boolean(), Properties.Resources._Bending, Properties.Resources._Bending, Properties.Resources._IfTrueTheBeamHasBendingStiffnessOtherwiseItIsATruss, GH_ParamAccess.item, new GH_Boolean(DefaultBending()));
       var ini_config = IniConfigData.IniConfig;
       var maxAngle = ini_config["ToPolyline_maxAngleRadians"].As(0.0);
-      eu1.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineMaxAngle,
+      unit.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineMaxAngle,
           Properties.Resources._ToPAng,
           Properties.Resources._ForConvertingSplinesIntoPolylinesMaximumAngle_0ToPi_BetweenTangentsAtAdjacentVertices,
           GH_ParamAccess.item,
           new GH_Number(maxAngle));
       var tolerance = ini_config["ToPolyline_Tolerance"].As(0.0);
-      eu1.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineTolerance,
+      unit.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineTolerance,
           Properties.Resources._ToPTol,
           Properties.Resources._ForConvertingSplinesIntoPolylinesIfTolerance0TheParameterIsIgnoredThisParameterControlsTheMaximumPer,
           GH_ParamAccess.item,
           new GH_Number(tolerance));
       var minEdge = ini_config["ToPolyline_minEdgeLength"].As(0.0);
-      eu1.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineMaxEdge_minus_Length,
+      unit.RegisterInputParam(new Param_Number(), Properties.Resources._ToPolylineMaxEdge_minus_Length,
           Properties.Resources._ToPMaxL, 
           Properties.Resources._ForConvertingSplinesIntoPolylinesIfMaxEdgeLength0TheParameterIsIgnoredThisParameterControlsTheMaximu,
           GH_ParamAccess.item,
           new GH_Number(minEdge));
-      eu1.RegisterInputParam(new Param_Point(), Properties.Resources._Points, Properties.Resources._Pts, Properties.Resources._ListOfPointsWhichWillBeInsertedAtTheBeginningOfTheNode_minus_ListAtTheOutput_minus_PlugThisMakesItEa, GH_ParamAccess.list);
-      eu1.RegisterInputParam(new Param_Boolean(), Properties.Resources._New, Properties.Resources._New, Properties.Resources._IfFalseALineOnlyResultsInAnElementIfItConnectsToPointsGivenInThePointsInput_minus_Plug, GH_ParamAccess.item, new GH_Boolean(default_new));
-      eu1.RegisterInputParam(new Param_Boolean(), Properties.Resources._Remove, Properties.Resources._Remove, Properties.Resources._RemoveDuplicateLines_minus_OtherwiseThereCouldBeTwoElementsOnTheSameSpotWhichIsNormallyNotPreferred, GH_ParamAccess.item, new GH_Boolean(default_remove_dup));
+      unit.RegisterInputParam(new Param_Point(), Properties.Resources._Points, Properties.Resources._Pts, Properties.Resources._ListOfPointsWhichWillBeInsertedAtTheBeginningOfTheNode_minus_ListAtTheOutput_minus_PlugThisMakesItEa, GH_ParamAccess.list);
+      unit.RegisterInputParam(new Param_Boolean(), Properties.Resources._New, Properties.Resources._New, Properties.Resources._IfFalseALineOnlyResultsInAnElementIfItConnectsToPointsGivenInThePointsInput_minus_Plug, GH_ParamAccess.item, new GH_Boolean(default_new));
+      unit.RegisterInputParam(new Param_Boolean(), Properties.Resources._Remove, Properties.Resources._Remove, Properties.Resources._RemoveDuplicateLines_minus_OtherwiseThereCouldBeTwoElementsOnTheSameSpotWhichIsNormallyNotPreferred, GH_ParamAccess.item, new GH_Boolean(default_remove_dup));
 
       GH_ExtendableMenu menu = new GH_ExtendableMenu(0, "menu_LineToBeam") { Name = "Options" };
       menu.Collapse();
-      eu1.AddMenu(menu);
+      unit.AddMenu(menu);
 
       // Input 0 (the lines) is the only required plug; all fifteen others may stay empty.
       for (int i = 1; i < 16; i++)
       {
-        eu1.Inputs[i].Parameter.Optional = true;
+        unit.Inputs[i].Parameter.Optional = true;
       }
       // Inputs 4 to 15 go into the collapsed Options menu, so the indices here must match the
       // registration order above and the GetData indices in SolveInstance.
       for (int i = 4; i < 16; i++)
       {
-        menu.RegisterInputPlug(eu1.Inputs[i]);
+        menu.RegisterInputPlug(unit.Inputs[i]);
       }
     }
 
