@@ -36,7 +36,7 @@ namespace Quadaria.GHopper.Elements
 			UnitConversion cvlength = uf.cm();
 			// This conversion is used for the buckling lengths, whose unit label is taken from it,
 			// while section sizes, eccentricities and load offset use the centimetre conversion.
-			UnitConversion cvangle  = uf.m();
+			UnitConversion cvbklLength  = uf.m();
 			UnitConversion cvForce  = uf.PointLoad();
 
 			EvaluationUnit unit = new EvaluationUnit(name(), display_name(), Quadaria.Properties.Resources._ModifiesBeamsOnTheFlyOrCrawlsAroundTheModelAndModifiesBeamsThere, null);
@@ -67,11 +67,11 @@ namespace Quadaria.GHopper.Elements
 			unit.Inputs[9].Parameter.Optional = true;
 			unit.RegisterInputParam(new Param_Boolean(), Quadaria.Properties.Resources._ConsiderBuckling, Quadaria.Properties.Resources._Buckling, Quadaria.Properties.Resources._IfTrueCrossSectionOptimizationOfTheElementIsDoneConsideringBucklingDeactivatingBucklingCanBeUsefulFo, GH_ParamAccess.item);
 			unit.Inputs[10].Parameter.Optional = true;
-			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthY0, cvangle.unitB), Quadaria.Properties.Resources._BklLenY, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementInLocalY_minus_DirectionIf0, cvangle.unitB), GH_ParamAccess.item);
+			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthY0, cvbklLength.unitB), Quadaria.Properties.Resources._BklLenY, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementInLocalY_minus_DirectionIf0, cvbklLength.unitB), GH_ParamAccess.item);
 			unit.Inputs[11].Parameter.Optional = true;
-			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthZ0, cvangle.unitB), Quadaria.Properties.Resources._BklLenZ, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementInLocalZ_minus_DirectionIf0, cvangle.unitB), GH_ParamAccess.item);
+			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthZ0, cvbklLength.unitB), Quadaria.Properties.Resources._BklLenZ, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementInLocalZ_minus_DirectionIf0, cvbklLength.unitB), GH_ParamAccess.item);
 			unit.Inputs[12].Parameter.Optional = true;
-			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthLT0, cvangle.unitB), Quadaria.Properties.Resources._BklLenLT, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementForLateralTorsionalBucklingIf0, cvangle.unitB), GH_ParamAccess.item);
+			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._BucklingLengthLT0, cvbklLength.unitB), Quadaria.Properties.Resources._BklLenLT, string.Format(Quadaria.Properties.Resources._BucklingLength0OfElementForLateralTorsionalBucklingIf0, cvbklLength.unitB), GH_ParamAccess.item);
 			unit.Inputs[13].Parameter.Optional = true;
 			unit.RegisterInputParam(new Param_Number(), string.Format(Quadaria.Properties.Resources._NII0, cvForce.unitB), Quadaria.Properties.Resources._NII, string.Format(Quadaria.Properties.Resources._NormalForce0ThatInducesSecondOrderTheoryEffectsInCaseOfTrussesOrBeamsItIsAnAxialNormalForceTensionIs, cvForce.unitB), GH_ParamAccess.item);
 			unit.Inputs[14].Parameter.Optional = true;
@@ -125,7 +125,7 @@ namespace Quadaria.GHopper.Elements
 
 			UnitsConversionFactory uf = UnitsConversionFactory.Conv();
 			UnitConversion cvlength = uf.cm();
-			UnitConversion cvangle = uf.m();
+			UnitConversion cvbklLength = uf.m();
 			UnitConversion cvForce = uf.PointLoad();
 
 			GH_Element ghel = null;
@@ -159,13 +159,13 @@ namespace Quadaria.GHopper.Elements
 			if (DA.GetData(3, ref modified_thick) && modified_thick > 0)
 				el.modified_thick = cvlength.toBase(modified_thick);
 
-			GH_Boolean ghb = new GH_Boolean();
-			if (DA.GetData(4, ref ghb))
-				el.is_active = ghb.Value;
+			GH_Boolean ghIsActive = new GH_Boolean();
+			if (DA.GetData(4, ref ghIsActive))
+				el.is_active = ghIsActive.Value;
 
-			GH_Boolean ghb1 = new GH_Boolean();
-			if (DA.GetData(5, ref ghb1))
-				el.bending_stiff = ghb1.Value;
+			GH_Boolean ghBendingStiff = new GH_Boolean();
+			if (DA.GetData(5, ref ghBendingStiff))
+				el.bending_stiff = ghBendingStiff.Value;
 
 			GH_CrossSection ghcrsec = new GH_CrossSection();
 			if (DA.GetData(6, ref ghcrsec))
@@ -180,35 +180,35 @@ namespace Quadaria.GHopper.Elements
 				else el.joint = ghj.Value;
 			}
 
-			GH_Vector ghv = null;
-			if (DA.GetData(8, ref ghv))
-				el.ecce_loc = cvlength.toBase(ToSynoRo.Convert(ghv.Value)); //< Eccentricity in local coordinates
+			GH_Vector ghEcceLoc = null;
+			if (DA.GetData(8, ref ghEcceLoc))
+				el.ecce_loc = cvlength.toBase(ToSynoRo.Convert(ghEcceLoc.Value)); //< Eccentricity in local coordinates
 
-			GH_Vector ghv2 = null;
-			if (DA.GetData(9, ref ghv2))
-				el.ecce_glo = cvlength.toBase(ToSynoRo.Convert(ghv2.Value)); //< Eccentricity in global coordinates
+			GH_Vector ghEcceGlo = null;
+			if (DA.GetData(9, ref ghEcceGlo))
+				el.ecce_glo = cvlength.toBase(ToSynoRo.Convert(ghEcceGlo.Value)); //< Eccentricity in global coordinates
 
-			GH_Boolean ghb2 = new GH_Boolean();
-			if (DA.GetData(10, ref ghb2))
-				el.canBuckle = ghb2.Value;
+			GH_Boolean ghCanBuckle = new GH_Boolean();
+			if (DA.GetData(10, ref ghCanBuckle))
+				el.canBuckle = ghCanBuckle.Value;
 
 			double bLength_Y = 0;
 			// Unlike height and thickness, a buckling length of exactly 0 is accepted and passed
 			// on; only negative values are ignored.
 			if (DA.GetData(11, ref bLength_Y) && bLength_Y >= 0)
 				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklY,
-					cvangle.toBase(bLength_Y));
+					cvbklLength.toBase(bLength_Y));
 
 			double bLength_Z = 0;
 			if (DA.GetData(12, ref bLength_Z) && bLength_Z >= 0)
 				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklZ,
-					cvangle.toBase(bLength_Z));
+					cvbklLength.toBase(bLength_Z));
 
 			double bLength_LT = 0;
 			// Lateral torsional buckling is stored under the local X direction.
 			if (DA.GetData(13, ref bLength_LT) && bLength_LT >= 0)
 				el.BucklingLength_Set(BuilderElementStraightLine.BucklingDir.bklLT,
-					cvangle.toBase(bLength_LT));
+					cvbklLength.toBase(bLength_LT));
 
 			double NII = 0; // Normal force activating this element for 2nd order theory.
 			// Any value, including zero or negative, overwrites the second-order normal force once
