@@ -86,19 +86,19 @@ namespace Quadaria.GHopper.Joints
 
 		protected override void Setup(GH_ExtendableComponentAttributes attr)
 		{
-			MenuRadioButtonGroup group1 = new MenuRadioButtonGroup(8, "radiogrp_group1");
-			group1.Direction = MenuRadioButtonGroup.LayoutDirection.Horizontal;
+			MenuRadioButtonGroup startGroup = new MenuRadioButtonGroup(8, "radiogrp_group1");
+			startGroup.Direction = MenuRadioButtonGroup.LayoutDirection.Horizontal;
 			// Any number of the six DOFs may be released at one end, from none to all.
-			group1.MaxActive = 6;
-			group1.MinActive = 0;
-			group1.ValueChanged += _group_1__valueChanged;
-			_groups[0] = group1;
-			MenuRadioButtonGroup group2 = new MenuRadioButtonGroup(16, "radiogrp_group2");
-			group2.Direction = MenuRadioButtonGroup.LayoutDirection.Horizontal;
-			group2.MaxActive = 6;
-			group2.MinActive = 0;
-			group2.ValueChanged += _group_2__valueChanged;
-			_groups[1] = group2;
+			startGroup.MaxActive = 6;
+			startGroup.MinActive = 0;
+			startGroup.ValueChanged += startGroup_ValueChanged;
+			_groups[0] = startGroup;
+			MenuRadioButtonGroup endGroup = new MenuRadioButtonGroup(16, "radiogrp_group2");
+			endGroup.Direction = MenuRadioButtonGroup.LayoutDirection.Horizontal;
+			endGroup.MaxActive = 6;
+			endGroup.MinActive = 0;
+			endGroup.ValueChanged += endGroup_ValueChanged;
+			_groups[1] = endGroup;
 			// Defaults in case the groups never report a pattern; both lists must hold exactly six
 			// entries for SolveInstance.
 			_joints[0] = new List<bool>();
@@ -252,7 +252,7 @@ namespace Quadaria.GHopper.Joints
 			DA.SetData(0, new GH_Joint(joint));
 		}
 
-		private void _group_1__valueChanged(object sender, EventArgs e)
+		private void startGroup_ValueChanged(object sender, EventArgs e)
 		{
 			MenuRadioButtonGroup group = (MenuRadioButtonGroup)sender;
 			_joints[0] = group.GetPattern();
@@ -260,7 +260,7 @@ namespace Quadaria.GHopper.Joints
 			ExpireSolution(true);
 		}
 
-		private void _group_2__valueChanged(object sender, EventArgs e)
+		private void endGroup_ValueChanged(object sender, EventArgs e)
 		{
 			MenuRadioButtonGroup group = (MenuRadioButtonGroup)sender;
 			_joints[1] = group.GetPattern();
