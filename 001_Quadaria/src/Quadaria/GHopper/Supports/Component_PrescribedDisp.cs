@@ -280,18 +280,18 @@ namespace Quadaria.GHopper.Supports {
 
             string lcname = DefaultLoadCase;
             DA.GetData(2, ref lcname);
-            string tmp = null;
-            MessageLevel tmp1 = default(MessageLevel);
+            string lcMessage = null;
+            MessageLevel lcMessageLevel = default(MessageLevel);
 
             // The load case name is checked and may be rewritten here. A remark is shown but
             // solving goes on, while an error ends the solution with no support output.
-            lcname = Utils.CheckedLCInput(lcname, out tmp, out tmp1);
-            if (tmp1 != MessageLevel.mlError) {
-                if (tmp1 == MessageLevel.mlRemark) {
-                    AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, tmp);
+            lcname = Utils.CheckedLCInput(lcname, out lcMessage, out lcMessageLevel);
+            if (lcMessageLevel != MessageLevel.mlError) {
+                if (lcMessageLevel == MessageLevel.mlRemark) {
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, lcMessage);
                 }
             } else {
-                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, tmp);
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, lcMessage);
                 return;
             }
 
