@@ -159,26 +159,26 @@ namespace Quadaria.GHopper.Supports
           // fully fixed.
           _group.MaxActive = 6;
           _group.MinActive = 0;
-          MenuRadioButton button0 = new MenuRadioButton(0, "radio_tx", "Tx", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonTx = new MenuRadioButton(0, "radio_tx", "Tx", MenuRadioButton.Alignment.Vertical)
           { Name = "Translational support in X-direction" };
-          MenuRadioButton button1 = new MenuRadioButton(1, "radio_ty", "Ty", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonTy = new MenuRadioButton(1, "radio_ty", "Ty", MenuRadioButton.Alignment.Vertical)
           { Name = "Translational support in Y-direction" };
-          MenuRadioButton button2 = new MenuRadioButton(2, "radio_tz", "Tz", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonTz = new MenuRadioButton(2, "radio_tz", "Tz", MenuRadioButton.Alignment.Vertical)
           { Name = "Translational support in Z-direction" };
-          MenuRadioButton button3 = new MenuRadioButton(3, "radio_rx", "Rx", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonRx = new MenuRadioButton(3, "radio_rx", "Rx", MenuRadioButton.Alignment.Vertical)
           { Name = "Rotational support about the X-direction" };
-          MenuRadioButton button4 = new MenuRadioButton(4, "radio_ry", "Ry", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonRy = new MenuRadioButton(4, "radio_ry", "Ry", MenuRadioButton.Alignment.Vertical)
           { Name = "Rotational support about the Y-direction" };
-          MenuRadioButton button5 = new MenuRadioButton(5, "radio_rz", "Rz", MenuRadioButton.Alignment.Vertical)
+          MenuRadioButton buttonRz = new MenuRadioButton(5, "radio_rz", "Rz", MenuRadioButton.Alignment.Vertical)
           { Name = "Rotational support about the Z-direction" };
           // The buttons are added in index order so that the pattern lines up with degree of
           // freedom indexes 0 to 5.
-          _group.AddButton(button0);
-          _group.AddButton(button1);
-          _group.AddButton(button2);
-          _group.AddButton(button3);
-          _group.AddButton(button4);
-          _group.AddButton(button5);
+          _group.AddButton(buttonTx);
+          _group.AddButton(buttonTy);
+          _group.AddButton(buttonTz);
+          _group.AddButton(buttonRx);
+          _group.AddButton(buttonRy);
+          _group.AddButton(buttonRz);
           _group.Direction = MenuRadioButtonGroup.LayoutDirection.Horizontal;
         panel.AddControl(_group);
         menu.AddControl(panel);
@@ -282,7 +282,7 @@ namespace Quadaria.GHopper.Supports
       // a point as a position in the 3D space.
       // Determine the case given here.
       int index = 0;
-      Point3 point3 = default(Point3);
+      Point3 position = default(Point3);
       // The integer conversion is tried first, so an input that converts to both an integer and a
       // point is treated as a node index.
       if (GHUtils.convert(pos_or_ind, ref index))
@@ -294,10 +294,10 @@ namespace Quadaria.GHopper.Supports
           Ct_kNm,
           Cr_kNm_rad);
       }
-      else if (GHUtils.convert(pos_or_ind, ref point3))
+      else if (GHUtils.convert(pos_or_ind, ref position))
       {
         support = new Support(
-          point3,
+          position,
           degs,
           ToSynoRo.Convert(pln.Value),
           Ct_kNm,
