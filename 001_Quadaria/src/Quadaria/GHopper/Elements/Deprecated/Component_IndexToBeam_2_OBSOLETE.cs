@@ -94,10 +94,10 @@ namespace Quadaria.GHopper.Elements.Deprecated
         // functionality (i.e. element builder core logic)
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            GH_Integer index1 = new GH_Integer(default_indA);
-            DA.GetData(0, ref index1);
-            GH_Integer index2 = new GH_Integer(default_indB);
-            DA.GetData(1, ref index2);
+            GH_Integer indexA = new GH_Integer(default_indA);
+            DA.GetData(0, ref indexA);
+            GH_Integer indexB = new GH_Integer(default_indB);
+            DA.GetData(1, ref indexB);
             // The orientation and colour stay null unless their inputs deliver a value, so solve
             // can tell an unset input apart from a given one.
             GH_Vector vec = new GH_Vector();
@@ -125,8 +125,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // The identifier has invisible characters removed before it is stored. For example, an
             // id that differs only by such a character ends up equal to one without it.
             Quadaria.Elements.IndexToBeam.solve(
-                index1.Value, 
-                index2.Value, 
+                indexA.Value, 
+                indexB.Value, 
                 z_ori, 
                 a_color, 
                 Quadaria.Utilities.StringUtil.RemoveInvisibleChars(a_id.Value), 
