@@ -71,10 +71,10 @@ namespace Quadaria.GHopper.Elements.Deprecated
         {
             // Each wrapper is pre-filled with its default, so an unset optional input keeps that
             // default. The GetData return value is ignored.
-            GH_Integer index1 = new GH_Integer(default_indA);
-            DA.GetData(0, ref index1);
-            GH_Integer index2 = new GH_Integer(default_indB);
-            DA.GetData(1, ref index2);
+            GH_Integer indexA = new GH_Integer(default_indA);
+            DA.GetData(0, ref indexA);
+            GH_Integer indexB = new GH_Integer(default_indB);
+            DA.GetData(1, ref indexB);
             GH_String a_id = new GH_String(default_id);
             DA.GetData(2, ref a_id);
 
@@ -86,7 +86,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // The two nulls stand for the Z orientation and the colour, which this version does
             // not expose. A new GuidGenerator is created on each solve.
             Quadaria.Elements.IndexToBeam.solve(
-                index1.Value, index2.Value, 
+                indexA.Value, indexB.Value, 
                 null, 
                 null, 
                 a_id.Value, 
