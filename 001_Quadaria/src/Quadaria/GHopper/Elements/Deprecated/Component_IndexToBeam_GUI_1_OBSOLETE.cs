@@ -84,10 +84,10 @@ namespace Quadaria.GHopper.Elements.Deprecated
         // functionality (i.e. element builder core logic)
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            GH_Integer index1 = new GH_Integer(default_indA);
-            DA.GetData(0, ref index1);
-            GH_Integer index2 = new GH_Integer(default_indB);
-            DA.GetData(1, ref index2);
+            GH_Integer indexA = new GH_Integer(default_indA);
+            DA.GetData(0, ref indexA);
+            GH_Integer indexB = new GH_Integer(default_indB);
+            DA.GetData(1, ref indexB);
             // The GetData return value decides whether an orientation was supplied. Only then is
             // the vector converted and passed on.
             GH_Vector vec = new GH_Vector();
@@ -113,8 +113,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // The arguments are passed in this order: start index, end index, Z orientation,
             // colour, identifier, cross section, id generator.
             Quadaria.Elements.IndexToBeam.solve(
-                index1.Value, 
-                index2.Value, 
+                indexA.Value, 
+                indexB.Value, 
                 z_ori, 
                 a_color, 
                 a_id.Value, 
