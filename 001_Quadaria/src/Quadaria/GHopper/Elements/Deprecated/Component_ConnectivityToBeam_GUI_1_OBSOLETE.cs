@@ -99,8 +99,8 @@ namespace Quadaria.GHopper.Elements.Deprecated
 
       for (int i = 0; i < iStructConn.PathCount; i++)
       {
-        int dataCount3 = iStructConn.get_DataList(i).Count;
-        for (int k = 0; k < dataCount3; k++)
+        int partnerCount = iStructConn.get_DataList(i).Count;
+        for (int k = 0; k < partnerCount; k++)
         {
           GH_Integer val = iStructConn.get_DataList(i)[k];
           int partnerIdx = val.Value;
