@@ -55,7 +55,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             // the cm label, buckling lengths the m label and the normal force the kN label.
             UnitsConversionFactory conv = UnitsConversionFactory.Conv();
             UnitConversion uLength = conv.cm();
-            UnitConversion uLength2 = conv.m();
+            UnitConversion uBklLength = conv.m();
             UnitConversion uForce = conv.kN();
             pManager.RegisterParam(new Param_Element(), "Beam", "Beam", "Beam");
             pManager.Register_StringParam("Beam identifier", "Beam Id", "Identifier of beam");
@@ -93,12 +93,12 @@ namespace Quadaria.GHopper.Elements.Deprecated
                 "If true cross section optimization of the element is done considering buckling. " +
                 "Deactivating buckling can be useful for simulating slender elements " +
                 "which you want to pretension in reality but not in the numerical model.");
-            pManager.Register_DoubleParam("Buckling Length Y" + uLength2.unitB, 
+            pManager.Register_DoubleParam("Buckling Length Y" + uBklLength.unitB, 
                 "BklLenY",
-                "Buckling length " + uLength2.unitB + " of element in local Y-direction if > 0.");
-            pManager.Register_DoubleParam("Buckling Length Z" + uLength2.unitB, 
+                "Buckling length " + uBklLength.unitB + " of element in local Y-direction if > 0.");
+            pManager.Register_DoubleParam("Buckling Length Z" + uBklLength.unitB, 
                 "BklLenZ",
-                "Buckling length " + uLength2.unitB + " of element in local Z-direction if > 0.");
+                "Buckling length " + uBklLength.unitB + " of element in local Z-direction if > 0.");
             pManager.Register_DoubleParam("NII" + uForce.unitB, 
                 "NII",
                 "Normal force " + uForce.unitB + " that induces second order effects.");
