@@ -28,8 +28,8 @@ namespace Quadaria.Elements.States
             {
                 // If a name appeared twice, the first entry would win. NamesSet would still accept
                 // the name.
-                var item = resultNameOptions.First(i => i.Item1 == resultName);
-                resultOption = item.Item2;
+                var result = resultNameOptions.First(i => i.Item1 == resultName);
+                resultOption = result.Item2;
                 return true;
             }
             resultOption = Element2DResultOption.None;
