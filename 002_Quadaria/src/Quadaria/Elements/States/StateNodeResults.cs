@@ -21,8 +21,8 @@ namespace Quadaria.Elements.States
             // The match is exact and case-sensitive. Unknown names yield None and false.
             if (namesSet.Contains(resultName))
             {
-                var item = resultNameOptions.First(i => i.Item1 == resultName);
-                option = item.Item2;
+                var result = resultNameOptions.First(i => i.Item1 == resultName);
+                option = result.Item2;
                 return true;
             }
             option = StateNodeOption.None;
