@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.Elements
           MemoryStream stream = new MemoryStream(Convert.FromBase64String(xData));
           BinaryFormatter formatter = new BinaryFormatter();
           object obj = formatter.Deserialize(stream);
-          Value = (BuilderElement)(BuilderBeam)obj;
+          Value = (BuilderBeam)obj;
           return true;
         }
       }
@@ -109,7 +109,7 @@ namespace Quadaria.GHopper.Elements
           MemoryStream stream = new MemoryStream(Convert.FromBase64String(mData));
           BinaryFormatter formatter = new BinaryFormatter();
           object obj = formatter.Deserialize(stream);
-          Value = (BuilderElement)(BuilderShell)obj;
+          Value = (BuilderShell)obj;
           return true;
         }
         else
