@@ -233,11 +233,11 @@ namespace Quadaria.GHopper.Joints {
             }
 
             var unitfac = UnitsConversionFactory.Conv();
-            var ungo_trans_conv = unitfac.kN_m();
-            var ungo_rot_conv = unitfac.kNm_rad();
+            var trans_stiff_conv = unitfac.kN_m();
+            var rot_stiff_conv = unitfac.kNm_rad();
 
             // translational and rotational stiffness
-            Double?[] ungo = new Double?[6];
+            Double?[] stiffness = new Double?[6];
             GH_Vector gh_vec = null;
 
             int ind = 0;
@@ -247,7 +247,7 @@ namespace Quadaria.GHopper.Joints {
             for (int i = 4; i < 6; i++) {
                 if (!DA.GetData(i, ref gh_vec)) {
                     for (int j = 0; j < 3; j++) {
-                        ungo[ind++] = null;
+                        stiffness[ind++] = null;
                     }
                     continue;
                  }
@@ -255,14 +255,14 @@ namespace Quadaria.GHopper.Joints {
                 // ind is 0 on the first pass and 3 on the second, so it picks the kN/m conversion
                 // for the translational vector and the kNm/rad conversion for the rotational one.
                 if (ind < 3) {
-                    vec = ungo_trans_conv.toBase(
+                    vec = trans_stiff_conv.toBase(
                         ToSynoRo.Convert(gh_vec.Value));
                 } else {
-                    vec = ungo_rot_conv.toBase(
+                    vec = rot_stiff_conv.toBase(
                         ToSynoRo.Convert(gh_vec.Value));
                 }
                 for (int j = 0; j < 3; j++) {
-                    ungo[ind++] = vec[j];
+                    stiffness[ind++] = vec[j];
                 }
             }
 
@@ -291,11 +291,11 @@ namespace Quadaria.GHopper.Joints {
                 if (!isHinge[i]) {
                     // A null entry from a missing vector also compares unequal to 0.0, so it
                     // raises the same warning.
-                    if( ungo[i] != 0.0) {
+                    if( stiffness[i] != 0.0) {
                         warnings
                             += $"Stiffness without joint degree of freedom at DOF {Quadaria.Nodes.Node.dofIndToString(i)}.\n";
                     }
-                    ungo[i] = null;
+                    stiffness[i] = null;
                 }
             }
 
@@ -308,7 +308,7 @@ namespace Quadaria.GHopper.Joints {
             }
 
             var jAgent = new JointAgent( 
-                ungo,
+                stiffness,
                 joint_ids,
                 beam_ids,
                 FromGH.Values(to_elemids),
