@@ -62,7 +62,7 @@ namespace Quadaria.Elements.States.Selectors
 
       // Each state is ranked by the first value of the leading result.
       var stateValues = states.Select(i => i.GetResult(LeadingResultType, out _).First()).ToList();
-      var loadCaseInds = StatesWithOptimumWeight(states, stateValues, 1e-10);
+      var loadCaseInds = StatesWithOptimumWeight(states, stateValues, StateNode.Tolerance);
       if (loadCaseInds.Count == 1) {
         leadingLoadCaseInd = loadCaseInds[0];
         leadingLoadCase = LoadCases[loadCaseInds[0]];
