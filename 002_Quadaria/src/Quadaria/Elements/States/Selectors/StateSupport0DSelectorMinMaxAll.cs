@@ -98,7 +98,7 @@ namespace Quadaria.Elements.States.Selectors
             // discarded.
             var values = states.Select(i => i.GetResult(LeadingResultType, out var indices).First()).ToList();
             // States whose values lie within 1e-10 of the optimum count as ties and all come back.
-            var extremeStateIndices = StatesWithOptimumWeight(states, values, 1e-10);
+            var extremeStateIndices = StatesWithOptimumWeight(states, values, StateSupport0D.Tolerance);
             if (extremeStateIndices.Count == 1)
             {
                 leadingLoadCaseInd = extremeStateIndices[0];
