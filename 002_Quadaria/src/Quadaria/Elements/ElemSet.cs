@@ -332,13 +332,13 @@ namespace Quadaria.Elements
 
             System.Text.RegularExpressions.Regex r;
 
-            List<int> result_ = new List<int>();
+            List<int> matched = new List<int>();
             foreach (string key in keys)
                 if (UtilsRegularExpression.TryGetRegularExpression(key, out r) == false)
                 {
                     // A plain key is looked up exactly; it relies on the multimap indexer for
                     // unknown keys.
-                    result_.AddRange(_map[key]);
+                    matched.AddRange(_map[key]);
                 }
                 else
                 { // key is a regular expression
@@ -346,14 +346,14 @@ namespace Quadaria.Elements
                     // names.
                     foreach (string key2 in _map.Keys)
                         if (r.IsMatch(key2))
-                            result_.AddRange(_map[key2]);
+                            matched.AddRange(_map[key2]);
                 }
 
             // Keeps the first occurrence of each index in order; example: 3,1,3,2 gives 3,1,2.
             var is_result = new Dictionary<int, bool>();
 
-            List<int> result = new List<int>(result_.Count);
-            foreach (int inde in result_)
+            List<int> result = new List<int>(matched.Count);
+            foreach (int inde in matched)
             { // return result, filtering out duplicates
                 if (is_result.ContainsKey(inde) == false)
                 {
