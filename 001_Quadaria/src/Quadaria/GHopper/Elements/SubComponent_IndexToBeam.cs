@@ -98,10 +98,10 @@ namespace Quadaria.GHopper.Elements
         Properties.Resources._NewOrientationOfTheLocalZ_minus_AxisOfBeamIfTheVectorHasZeroLengthTheDefaultOrientationRemainsInPlac,
         GH_ParamAccess.item);
 
-      GH_ExtendableMenu emnr = new GH_ExtendableMenu(0, "menu_IndexToBeam");
-      emnr.Name = "Options";
-      emnr.Collapse();
-      evaluationUnit.AddMenu(emnr);
+      GH_ExtendableMenu optionsMenu = new GH_ExtendableMenu(0, "menu_IndexToBeam");
+      optionsMenu.Name = "Options";
+      optionsMenu.Collapse();
+      evaluationUnit.AddMenu(optionsMenu);
       for (int i = 1; i < 6; i++)
       {
         evaluationUnit.Inputs[i].Parameter.Optional = true;
@@ -109,7 +109,7 @@ namespace Quadaria.GHopper.Elements
 
       for (int i = 5; i < 6; i++)
       {
-        emnr.RegisterInputPlug(evaluationUnit.Inputs[i]);
+        optionsMenu.RegisterInputPlug(evaluationUnit.Inputs[i]);
       }
     }
 
