@@ -154,13 +154,13 @@ namespace Quadaria.Geometry
         /// </summary>
         public BoundingBox3 Inflate(double value)
         {
-            double x = this.MinX - value;
-            double y = this.MinY - value;
-            double z = this.MinZ - value;
-            double num = this.MaxX + value;
-            double num2 = this.MaxY + value;
-            double num3 = this.MaxZ + value;
-            return new BoundingBox3(x, y, z, num, num2, num3);
+            double minX = this.MinX - value;
+            double minY = this.MinY - value;
+            double minZ = this.MinZ - value;
+            double maxX = this.MaxX + value;
+            double maxY = this.MaxY + value;
+            double maxZ = this.MaxZ + value;
+            return new BoundingBox3(minX, minY, minZ, maxX, maxY, maxZ);
         }
 
         public bool Intersects(BoundingBox3 other)
@@ -204,14 +204,14 @@ namespace Quadaria.Geometry
             {
                 tolerance = 0.0;
             }
-            int num = 0;
+            int flatAxes = 0;
             if (diagonal.X < 0.0)
             {
                 return 4;
             }
             if (diagonal.X <= tolerance)
             {
-                num++;
+                flatAxes++;
             }
             if (diagonal.Y < 0.0)
             {
@@ -219,7 +219,7 @@ namespace Quadaria.Geometry
             }
             if (diagonal.Y <= tolerance)
             {
-                num++;
+                flatAxes++;
             }
             if (diagonal.Z < 0.0)
             {
@@ -227,9 +227,9 @@ namespace Quadaria.Geometry
             }
             if (diagonal.Z <= tolerance)
             {
-                num++;
+                flatAxes++;
             }
-            return num;
+            return flatAxes;
         }
 
         public (double min, double max) Range(int dimInd)
