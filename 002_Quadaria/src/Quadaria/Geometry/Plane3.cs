@@ -42,16 +42,16 @@ namespace Quadaria.Geometry
       {
         _isValid = true;
         ZAxis = normal.Unitized;
-        Vector3 vector3 = Vector3.UnitX;
+        Vector3 xAxis = Vector3.UnitX;
         // Projecting UnitX onto the plane fails when the normal is parallel to X, e.g. normal
         // (5,0,0), and then UnitY is used as the seed.
-        if (!vector3.MakePerpendicularTo(ZAxis))
+        if (!xAxis.MakePerpendicularTo(ZAxis))
         {
-          vector3 = Vector3.UnitY;
-          vector3.MakePerpendicularTo(ZAxis);
+          xAxis = Vector3.UnitY;
+          xAxis.MakePerpendicularTo(ZAxis);
         }
-        vector3.Unitize();
-        XAxis = vector3;
+        xAxis.Unitize();
+        XAxis = xAxis;
         // ZAxis x XAxis gives a right-handed frame: for normal (0,0,1), XAxis is (1,0,0) and YAxis
         // is (0,1,0).
         YAxis = Vector3.CrossProduct(ZAxis, XAxis).Unitized;
@@ -239,13 +239,13 @@ namespace Quadaria.Geometry
     /// <returns>Vector3</returns>
     public Vector3 eulerRotationsDeg()
     {
-      double t2 = this.XAxis.X;
-      double t1 = this.XAxis.Y;
-      double t3 = this.YAxis.X;
-      double t4 = this.YAxis.Y;
-      double t0 = this.ZAxis.X;
-      double t5 = this.ZAxis.Y;
-      double t6 = this.ZAxis.Z;
+      double a1 = this.XAxis.X;
+      double a2 = this.XAxis.Y;
+      double b1 = this.YAxis.X;
+      double b2 = this.YAxis.Y;
+      double c1 = this.ZAxis.X;
+      double c2 = this.ZAxis.Y;
+      double c3 = this.ZAxis.Z;
       double theta_X;
       double theta_Y;
       double theta_Z;
@@ -253,26 +253,26 @@ namespace Quadaria.Geometry
       // The asin branch is only valid while ZAxis.X lies strictly inside (-1,1). At exactly ±1 the
       // angles are gimbal-locked, so Z is set to 0 and X is derived from the XAxis and YAxis
       // components.
-      if (t0 < 1)
+      if (c1 < 1)
       {
-        if (t0 > -1)
+        if (c1 > -1)
         {
           // Worked example: ZAxis.X = 0.5 gives theta_Y = 30 degrees.
-          theta_Y = (Math.Asin(t0)) * 180 / Math.PI;
-          theta_X = (Utils.ToDeg(Math.Atan2(-1 * t5, t6)));
-          theta_Z = (Utils.ToDeg(Math.Atan2(-1 * t3, t2)));
+          theta_Y = (Math.Asin(c1)) * 180 / Math.PI;
+          theta_X = (Utils.ToDeg(Math.Atan2(-1 * c2, c3)));
+          theta_Z = (Utils.ToDeg(Math.Atan2(-1 * b1, a1)));
         }
         else
         {
           theta_Y = -90;
-          theta_X = -1 * (Utils.ToDeg(Math.Atan2(t1, t4)));
+          theta_X = -1 * (Utils.ToDeg(Math.Atan2(a2, b2)));
           theta_Z = 0;
         }
       }
       else
       {
         theta_Y = 90;
-        theta_X = (Utils.ToDeg(Math.Atan2(t1, t4)));
+        theta_X = (Utils.ToDeg(Math.Atan2(a2, b2)));
         theta_Z = 0;
       }
       return new Vector3(theta_X, theta_Y, theta_Z);
