@@ -529,9 +529,9 @@ namespace Quadaria.Geometry
     public Point2YZ rotate(double angleSin, double angleCos)
     {
       // For (1,0) with sin=1 and cos=0 the result is (0,1), a quarter turn from Y toward Z.
-      double t1 = Y * angleCos - Z * angleSin;
-      double t0 = Y * angleSin + Z * angleCos;
-      return new Point2YZ(t1, t0);
+      double rotatedY = Y * angleCos - Z * angleSin;
+      double rotatedZ = Y * angleSin + Z * angleCos;
+      return new Point2YZ(rotatedY, rotatedZ);
     }
   }
 }
