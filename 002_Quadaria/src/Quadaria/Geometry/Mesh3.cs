@@ -813,7 +813,7 @@ namespace Quadaria.Geometry {
             // Incoming face indices are shifted by the current vertex count, and that count is
             // taken before the vertices are appended. Example: with 10 existing vertices, face
             // (0,1,2) becomes (10,11,12).
-            int n_points = (int)Vertices.Count();
+            int n_points = Vertices.Count();
             foreach (Face3 mf in mesh.Faces)
                 AddFace(mf.A + n_points, mf.B + n_points, mf.C + n_points, mf.D + n_points);
             _vertices.AddRange(mesh.Vertices);
