@@ -456,21 +456,21 @@ namespace Quadaria.Geometry
       var vertsPlane = delaunay.vertices3d();
       var trisPlane = delaunay.triangles3d();
       var normalsPlane = delaunay.normals3d();
-      var plane2 = new Mesh3(vertsPlane.Length / 3, trisPlane.Length / 3);
+      var plane3d = new Mesh3(vertsPlane.Length / 3, trisPlane.Length / 3);
       for (var i = 0; i < vertsPlane.Length / 3; i++)
       {
-        plane2.AddVertex(0, 0, 0);
-        plane2.SetVertex(i, vertsPlane[3 * i], vertsPlane[3 * i + 1], vertsPlane[3 * i + 2], normalsPlane[3 * i],
+        plane3d.AddVertex(0, 0, 0);
+        plane3d.SetVertex(i, vertsPlane[3 * i], vertsPlane[3 * i + 1], vertsPlane[3 * i + 2], normalsPlane[3 * i],
           normalsPlane[3 * i + 1], normalsPlane[3 * i + 2]);
       }
 
       for (var i = 0; i < trisPlane.Length / 3; i++)
       {
-        plane2.AddFace(trisPlane[3 * i], trisPlane[3 * i + 1], trisPlane[3 * i + 2]);
+        plane3d.AddFace(trisPlane[3 * i], trisPlane[3 * i + 1], trisPlane[3 * i + 2]);
       }
 
       var planeIds = delaunay.getVertexIds();
-      return new Tuple<Mesh2, int[], Mesh3, Mesh3, int[]>(plane, trisIds, srf, plane2, planeIds);
+      return new Tuple<Mesh2, int[], Mesh3, Mesh3, int[]>(plane, trisIds, srf, plane3d, planeIds);
     }
 
     /// <summary>
