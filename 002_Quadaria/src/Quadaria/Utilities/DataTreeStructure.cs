@@ -24,15 +24,15 @@ namespace Quadaria.Utilities
 
         public void setBranchCount(int n)
         {
-            int num = 0;
+            int last_count = 0;
             if (item_count.Count > 0)
-                num = item_count[item_count.Count - 1];
+                last_count = item_count[item_count.Count - 1];
 
             if (n > item_count.Count)
             {
                 for (int i = item_count.Count; i < n; i++)
                 {
-                    item_count.Add(num);
+                    item_count.Add(last_count);
                 }
             }
         }
