@@ -299,9 +299,9 @@ namespace Quadaria.Utilities
     public System.Collections.Generic.List<double> toBase(System.Collections.Generic.List<double> nums)
     {
       var ret = new System.Collections.Generic.List<double>();
-      foreach (var num1 in nums)
+      foreach (var num in nums)
       {
-        ret.Add(num1 * _conversion_factor);
+        ret.Add(num * _conversion_factor);
       }
 
       return ret;
@@ -418,9 +418,9 @@ namespace Quadaria.Utilities
     public System.Collections.Generic.List<double> toUnit(System.Collections.Generic.List<double> nums)
     {
       var ru = new System.Collections.Generic.List<double>();
-      foreach (var num1 in nums)
+      foreach (var num in nums)
       {
-        ru.Add(num1 / _conversion_factor);
+        ru.Add(num / _conversion_factor);
       }
 
       return ru;
@@ -435,8 +435,8 @@ namespace Quadaria.Utilities
     public System.Collections.Generic.IEnumerable<double> toUnit(System.Collections.Generic.IEnumerable<double> nums)
     {
       var ru = new System.Collections.Generic.List<double>();
-      foreach (var num1 in nums)
-        ru.Add(num1 / _conversion_factor);
+      foreach (var num in nums)
+        ru.Add(num / _conversion_factor);
       return ru;
     }
 
@@ -450,9 +450,9 @@ namespace Quadaria.Utilities
       System.Collections.Generic.IList<double> nums)
     {
       var ru = new System.Collections.Generic.List<double>();
-      foreach (var num1 in nums)
+      foreach (var num in nums)
       {
-        ru.Add(num1 / _conversion_factor);
+        ru.Add(num / _conversion_factor);
       }
 
       return ru;
@@ -467,9 +467,9 @@ namespace Quadaria.Utilities
       System.Collections.Generic.IReadOnlyList<double> nums)
     {
       var ru = new System.Collections.Generic.List<double>();
-      foreach (var num1 in nums)
+      foreach (var num in nums)
       {
-        ru.Add(num1 / _conversion_factor);
+        ru.Add(num / _conversion_factor);
       }
 
       return ru;
