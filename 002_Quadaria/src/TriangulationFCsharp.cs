@@ -263,8 +263,7 @@ public class TriangulationFCsharp
     {
         // Unlike Triangulate, the error code is handed back to the caller and is not converted
         // into an exception.
-        int errorCode = remeshstriangulationF(a, desiredDistance);
-        return errorCode;
+        return remeshstriangulationF(a, desiredDistance);
     }
 
     /// <returns>number of vertices in the 3d mesh</returns>
@@ -359,8 +358,7 @@ public class TriangulationFCsharp
     /// </summary>
     public int WriteMsh(string filename)
     {
-        int errorCode = writemshtriangulationF(a, filename);
-        return errorCode;
+        return writemshtriangulationF(a, filename);
     }
 
     public void WriteObjS(string filename)
