@@ -50,14 +50,12 @@ namespace Quadaria.Utilities
         {
             // Lazy: eval runs only when the innermost items are enumerated, and again on every
             // enumeration.
-            IEnumerable<IEnumerable<IEnumerable<V>>> res = source.Select(i1 => i1.Select(i2 => i2.Select(eval)));
-            return res;
+            return source.Select(i1 => i1.Select(i2 => i2.Select(eval)));
         }
 
         public static IEnumerable<IEnumerable<V>> NestedForEach<T,V>(this IEnumerable<IEnumerable<T>> source, Func<T, V> eval)
         {
-            IEnumerable<IEnumerable<V>> res = source.Select(i1=>i1.Select(eval));
-            return res;
+            return source.Select(i1=>i1.Select(eval));
         }
 
         /// <summary>
