@@ -92,14 +92,12 @@ namespace Quadaria.Utilities.KMesh
 
         public static Vec3d CrossProduct(Vec3d u, Vec3d v)
         {
-            Vec3d n = new Vec3d
+            return new Vec3d
             {
                 X = u.Y * v.Z - u.Z * v.Y,
                 Y = u.Z * v.X - u.X * v.Z,
                 Z = u.X * v.Y - u.Y * v.X
             };
-
-            return n;
         }
 
         /// <summary>
