@@ -52,11 +52,9 @@ namespace Quadaria.Utilities.Mappings
             // Needs at least one beam set; an empty list makes the last-item lookup throw.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
-            string s = str + _beam_sets[_beam_sets.Count - 1].id + " " +
+            return str + _beam_sets[_beam_sets.Count - 1].id + " " +
                        "min_offset: " + _min_offset.ToString() + " " +
                        "max_offset: " + _max_offset.ToString();
-
-            return s;
         }
 
         /// <summary>
