@@ -66,9 +66,7 @@ namespace Quadaria.Utilities.Mappings
             // Requires a non-empty beam set list.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
-            string s = str + _beam_sets[_beam_sets.Count - 1].id + " ";
-
-            return s;
+            return str + _beam_sets[_beam_sets.Count - 1].id + " ";
         }
 
         protected virtual feb.Stitch getStitch(feb.ElementStraightLine elem) => new feb.Stitch(_n_stitches, elem)
