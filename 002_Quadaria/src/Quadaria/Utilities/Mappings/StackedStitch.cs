@@ -34,9 +34,7 @@ namespace Quadaria.Utilities.Mappings
             // Requires at least one beam set.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
-            string s = str + _beam_sets[_beam_sets.Count - 1].id + " ";
-
-            return s;
+            return str + _beam_sets[_beam_sets.Count - 1].id + " ";
         }
 
         /// <summary>
