@@ -59,22 +59,22 @@ namespace Quadaria.Utilities
       // States and combinations are cleared on a clone, so the caller's model keeps its results.
       // Each call returns a new native object, so ownership is taken again after every
       // replacement.
-      var model1 = model.Clone();
+      var modelCopy = model.Clone();
 
-      model1.febmodel = model1.febmodel.clear_states_collection();
-      model1.febmodel.swigCMemOwn = true;
-      model1.febmodel = model1.febmodel.clear_load_case_combinations();
-      model1.febmodel.swigCMemOwn = true;
+      modelCopy.febmodel = modelCopy.febmodel.clear_states_collection();
+      modelCopy.febmodel.swigCMemOwn = true;
+      modelCopy.febmodel = modelCopy.febmodel.clear_load_case_combinations();
+      modelCopy.febmodel.swigCMemOwn = true;
 
       // The combination is handed to the native model without managed ownership, so the native
       // model is relied on to release it.
       var lcc = new feb.LoadCaseCombination(0, 1) {swigCMemOwn = false};
-      model1.febmodel.add(lcc);
+      modelCopy.febmodel.add(lcc);
 
       // Positions are read for combination index 0, the single combination just added, and scaled
       // by the display displacement scale.
-      var pp = tmesh.nodalVectorResult(model1.febmodel, SurfaceResultTag.displaced_position, 0,
-        model1.dp.basic.DisplacementScale);
+      var pp = tmesh.nodalVectorResult(modelCopy.febmodel, SurfaceResultTag.displaced_position, 0,
+        modelCopy.dp.basic.DisplacementScale);
 
       var flowPath = new TriStream(tmesh.mesh(), pp);
       flowPath.addNodalScals(vp);
@@ -88,8 +88,8 @@ namespace Quadaria.Utilities
 
       // These calls keep the managed wrappers, and so their native memory, alive until all tracing
       // has finished.
-      GC.KeepAlive(model1);
-      GC.KeepAlive(model1.febmodel);
+      GC.KeepAlive(modelCopy);
+      GC.KeepAlive(modelCopy.febmodel);
       GC.KeepAlive(tmesh);
       GC.KeepAlive(vp);
       GC.KeepAlive(pp);
