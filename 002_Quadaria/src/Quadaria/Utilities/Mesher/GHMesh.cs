@@ -115,7 +115,7 @@ namespace Quadaria.Utilities.Mesher
                 if (al < tolerance)
                     al = hsizglobal;
 
-                var kk = new DividedCurve(
+                var edgeDivision = new DividedCurve(
                     b.Curves3D[e.EdgeCurveIndex], // Curve
                     2,// SubsMin, 
                     false,// LengthSpecified, 
@@ -131,7 +131,7 @@ namespace Quadaria.Utilities.Mesher
 
                     // The second division uses a spacing ten times finer, and is only merged in
                     // near the inclusion points.
-                    var kk1 = new DividedCurve(
+                    var fineDivision = new DividedCurve(
                         b.Curves3D[e.EdgeCurveIndex], // Curve
                         2,// SubsMin, 
                         false,// LengthSpecified, 
@@ -139,13 +139,13 @@ namespace Quadaria.Utilities.Mesher
                         pts// Pts);
                         );
 
-                    if (kk1 != null && kk1._subdivisions.Count != 0)
+                    if (fineDivision != null && fineDivision._subdivisions.Count != 0)
                     {
-                        kk.Merge(kk1);
+                        edgeDivision.Merge(fineDivision);
                     }
                 }
 
-                foreach (var pt in kk._subdivisions)
+                foreach (var pt in edgeDivision._subdivisions)
                 {
                     var p = b.Curves3D[e.EdgeCurveIndex].PointAt(pt.Item1);
                     int curveIndex = pt.Item2;
@@ -179,7 +179,7 @@ namespace Quadaria.Utilities.Mesher
 
                 }
 
-                edges.Add(kk);
+                edges.Add(edgeDivision);
             }
 
             foreach (IBrepVertex v in this.b.Vertices)
@@ -249,18 +249,18 @@ namespace Quadaria.Utilities.Mesher
 
                 // trim arrays represent a boundary skin of the closely meshed zone
                 // the regular mesh starts at the boundary.
-                var olp = new List<Tuple<Point2, Point3, int>>();
+                var outerLoopPoints = new List<Tuple<Point2, Point3, int>>();
 
                 // initial skin
                 foreach (var kk in face.OuterLoop.Trims )
                 {
                     var trimPts = this.trims[kk.TrimIndex];
-                    olp.AddRange(trimPts);
+                    outerLoopPoints.AddRange(trimPts);
                 }
 
 
                 // curve collection for the outer loop
-                var olc = new List<IReadOnlyList<Tuple<Point2, int>>>();
+                var holes = new List<IReadOnlyList<Tuple<Point2, int>>>();
 
                 // is the outer rim 
                 foreach (var l in face.Loops) // collect data from inner trims (could still be outer trims)
@@ -281,8 +281,8 @@ namespace Quadaria.Utilities.Mesher
                                 {
                                     if (kk.Edge != null) // point on surface case
                                     {
-                                        var tgtp = trims[kk.TrimIndex];
-                                        li.AddRange(tgtp.Select(p => new Tuple<Point2, int>(p.Item1, p.Item3)));
+                                        var trimPts = trims[kk.TrimIndex];
+                                        li.AddRange(trimPts.Select(p => new Tuple<Point2, int>(p.Item1, p.Item3)));
                                     }
 
                                 }
@@ -299,7 +299,7 @@ namespace Quadaria.Utilities.Mesher
                                 if (li.All(p => ol2dc.Contains(new Point3(p.Item1.X, p.Item1.Y, 0), 
                                     Plane3.WorldXY, tolerance) == PointContainment3.Inside))
                                 {
-                                    olc.Add(li);
+                                    holes.Add(li);
                                 }
                             }
 
@@ -346,10 +346,10 @@ namespace Quadaria.Utilities.Mesher
 
                 var mesh2 = new Mesh2(0, 0);
 
-                var loopOfTrims = olp.Select(p => new Tuple<Point2, int>(p.Item1, p.Item3)).ToList();
+                var loopOfTrims = outerLoopPoints.Select(p => new Tuple<Point2, int>(p.Item1, p.Item3)).ToList();
 
-                var ksk = mesh2.generate(loopOfTrims,
-                    out periodicdiv, h, olc,
+                var meshResult = mesh2.generate(loopOfTrims,
+                    out periodicdiv, h, holes,
                     ol2dc.GetBoundingBox(false).Diagonal.Length,
                     ol2gc.GetBoundingBox(false).Diagonal.Length,
                     eval,
@@ -358,7 +358,7 @@ namespace Quadaria.Utilities.Mesher
 
                 // Item5 holds the point id of each vertex, in vertex order. MergeMeshes depends on
                 // that order.
-                meshPieces.Add(new Tuple<Mesh3, List<int>>(ksk.Item4, ksk.Item5.ToList()));
+                meshPieces.Add(new Tuple<Mesh3, List<int>>(meshResult.Item4, meshResult.Item5.ToList()));
 
             } // foreach surface
 
@@ -407,10 +407,10 @@ namespace Quadaria.Utilities.Mesher
                         curve2d.Domain.Max - t.Item1 + curve2d.Domain.Min)).Reverse().ToList();
 
 
-                var trimPoints23 = trimPoints.Select(p => new Point2(p.X, p.Y)).ToList();
+                var trimPoints2d = trimPoints.Select(p => new Point2(p.X, p.Y)).ToList();
                     // Every point gets the end vertex's location and index, since a degenerate
                     // trim collapses to one 3D point.
-                    return trimPoints23.Select(p => new Tuple<Point2, Point3, int>(p, trim.EndVertex.Location, trim.EndVertex.VertexIndex) ).ToList();
+                    return trimPoints2d.Select(p => new Tuple<Point2, Point3, int>(p, trim.EndVertex.Location, trim.EndVertex.VertexIndex) ).ToList();
             }
 
             else
