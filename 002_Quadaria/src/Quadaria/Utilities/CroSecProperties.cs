@@ -193,20 +193,20 @@ namespace Quadaria.Utilities
                 res.alpha = 0.0;
 
             var moved_plines = MoveAndRotate(plines, -new Vector3(res.cog), res.alpha);
-            var res2 = crosecProperties(moved_plines);
+            var res_princ = crosecProperties(moved_plines);
 
-            res.inertia_princ = res2.inertia;
+            res.inertia_princ = res_princ.inertia;
 
-            var I2 = res2.inertia;
+            var I2 = res_princ.inertia;
             var (min, max) = MinMaxZ(moved_plines);
             // min is negative, so the modulus on the negative side is negative.
             res.Wely_z_neg = I2.X / min;
             res.Wely_z_pos = I2.X / max;
 
-            var res3 = crosecProperties(RemoveLowerPart(moved_plines));
+            var res_upper = crosecProperties(RemoveLowerPart(moved_plines));
             // Plastic modulus: upper half area times its centroid distance, doubled, which relies
             // on the principal axis through the centroid.
-            res.Wply = res3.A * res3.cog.Z * 2.0;
+            res.Wply = res_upper.A * res_upper.cog.Z * 2.0;
 
             var rotated_plines = Rotate90(moved_plines);
             (min, max) = MinMaxZ(rotated_plines);
@@ -214,8 +214,8 @@ namespace Quadaria.Utilities
             res.Welz_y_neg = -I2.Y / min;
             res.Welz_y_pos = -I2.Y / max;
 
-            res3 = crosecProperties(RemoveLowerPart(rotated_plines));
-            res.Wplz = res3.A * res3.cog.Z * 2.0;
+            res_upper = crosecProperties(RemoveLowerPart(rotated_plines));
+            res.Wplz = res_upper.A * res_upper.cog.Z * 2.0;
 
             return res;
         }
