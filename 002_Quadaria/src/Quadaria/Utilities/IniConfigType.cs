@@ -438,7 +438,7 @@ namespace Quadaria.Utilities
         if (!StringUtil.IniValueIsAuto(wert)) return StringUtil.ParseAs<double>(wert);
         // The auto values are fixed constants: 10.0 for SI and 9.80665 for imperial.
         if (UnitSystem == UnitSystem.SI) return 10.0;
-        if (UnitSystem == UnitSystem.imperial) return 9.80665;
+        if (UnitSystem == UnitSystem.imperial) return UnitConversionCollection.GInSi;
         throw new Exception("unknown gravity value");
       }
       // Unlike the unit setters, this one passes false as the last argument.
