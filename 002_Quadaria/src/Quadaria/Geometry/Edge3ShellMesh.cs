@@ -48,13 +48,12 @@ namespace Quadaria.Geometry {
     /// Swaps both the indices and the cached positions.
     /// </summary>
     public Edge3ShellMesh Opposite() {
-      var oe = new Edge3ShellMesh {
+      return new Edge3ShellMesh {
                                     A = B,
                                     B = A,
                                     PointA = PointB,
                                     PointB = PointA
                                   };
-      return (oe);
     }
   }
 }
