@@ -136,17 +136,17 @@ namespace Quadaria.Geometry.Intersection
 			t0 = Utils.ClampNormalized(t0);
 			t1 = Utils.ClampNormalized(t1);
 
-			Point3 intersection = lineA.PointAt(t0);
-			Point3 intersection1 = lineB.PointAt(t1);
+			Point3 pointA = lineA.PointAt(t0);
+			Point3 pointB = lineB.PointAt(t1);
 
 			// The two clamped points are compared, so a hit needs both segments to actually come
 			// within tolerance of each other, not just their infinite extensions.
-			if (intersection.DistanceTo(intersection1) > tolerance)
+			if (pointA.DistanceTo(pointB) > tolerance)
 				return null;
 
 			return new CurveIntersectionResult(isOverlap: false, isPoint: true, overlapA: null, overlapB: null,
-				_parameterA: t0, _parameterB: t1, _pointA: intersection, _pointA2: new Point3(),
-				_pointB: intersection1, _pointB2: new Point3());
+				_parameterA: t0, _parameterB: t1, _pointA: pointA, _pointA2: new Point3(),
+				_pointB: pointB, _pointB2: new Point3());
 		}
 
 		/// <summary>
