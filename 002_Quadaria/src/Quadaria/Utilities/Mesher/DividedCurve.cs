@@ -22,7 +22,7 @@ public class DividedCurve
     private readonly int _nrsubdivisions;
     private readonly double[] _curvatures;
     private readonly double curvTol;
-    private static readonly Random rr = new(42);
+    private static readonly Random _random = new(42);
     private readonly int nrProbes = 1000;
 
     public DividedCurve(ICurve f, int nrsubdivs, bool evenly = false, double hmax = -1,
@@ -51,7 +51,7 @@ public class DividedCurve
             _subdivisions = Enumerable
                 .Range(0, nrsubdivs)
                 .Select(i => new Tuple<double, int>(_domain.Min + (double)i / (nrsubdivs - 1) * _domain.Length,
-                    rr.Next())).ToList();
+                    _random.Next())).ToList();
             if (densradi != null)
             {
                 // A point is kept only if it lies strictly inside at least one sphere (centre,
@@ -80,13 +80,13 @@ public class DividedCurve
         _curvatures = new double[nrProbes];
         _subdivisions = new List<Tuple<double, int>>(_nrsubdivisions + 20);
         var paramsDiscont = _f.Domain.Min;
-        var tss = _f.Domain.Min;
+        var searchStart = _f.Domain.Min;
         var max = _f.Domain.Max;
         // Every kink is added first, so kinks appear whatever the spacing rule.
-        while (_f.GetNextDiscontinuity(Continuity3.Gsmooth_continuous, tss, max, out paramsDiscont))
+        while (_f.GetNextDiscontinuity(Continuity3.Gsmooth_continuous, searchStart, max, out paramsDiscont))
         {
-            tss = paramsDiscont;
-            _subdivisions.Add(new Tuple<double, int>(paramsDiscont, rr.Next()));
+            searchStart = paramsDiscont;
+            _subdivisions.Add(new Tuple<double, int>(paramsDiscont, _random.Next()));
         }
 
         var accumulatedCurv = new double[nrProbes];
@@ -107,7 +107,7 @@ public class DividedCurve
             var outregional = Enumerable
                 .Range(1, _nrsubdivisions)
                 .Select(i => new Tuple<double, int>(_domain.Min + _domain.Length * i / _nrsubdivisions,
-                    rr.Next()));
+                    _random.Next()));
             _subdivisions.AddRange(outregional.ToList());
         }
         else
@@ -133,17 +133,17 @@ public class DividedCurve
                 }
 
                 _subdivisions.Add(new Tuple<double, int>(_domain.Min + _domain.Length * j / (nrProbes - 2),
-                    rr.Next()));
+                    _random.Next()));
             }
 
             // On a closed curve Max is the same point as Min, so only Min is added.
             if (!f.IsClosed)
             {
-                _subdivisions.Add(new Tuple<double, int>(_domain.Max, rr.Next()));
+                _subdivisions.Add(new Tuple<double, int>(_domain.Max, _random.Next()));
             }
         }
 
-        _subdivisions.Add(new Tuple<double, int>(_domain.Min, rr.Next()));
+        _subdivisions.Add(new Tuple<double, int>(_domain.Min, _random.Next()));
 
         _subdivisions.Sort();
 
@@ -170,9 +170,9 @@ public class DividedCurve
                 {
                     _subdivisions = new List<Tuple<double, int>>()
                     {
-                        new(_f.Domain.Min, rr.Next()),
-                        new(_f.Domain.Min + _f.Domain.Length / 3, rr.Next()),
-                        new(_f.Domain.Min + 2 * _f.Domain.Length / 3, rr.Next())
+                        new(_f.Domain.Min, _random.Next()),
+                        new(_f.Domain.Min + _f.Domain.Length / 3, _random.Next()),
+                        new(_f.Domain.Min + 2 * _f.Domain.Length / 3, _random.Next())
                     };
                 }
 
@@ -188,7 +188,7 @@ public class DividedCurve
 
             // Dividing by hmax/1.01 keeps the pieces slightly shorter than hmax.
             var moreSubDivs = _f.DivideByLength(hmax / 1.01, false)
-                .Select(tss => new Tuple<double, int>(tss, rr.Next())).ToArray();
+                .Select(tss => new Tuple<double, int>(tss, _random.Next())).ToArray();
 
             if (moreSubDivs != null)
             {
@@ -226,7 +226,7 @@ public class DividedCurve
             }
         }
 
-        _subdivisions.Add(new Tuple<double, int>(t, rr.Next()));
+        _subdivisions.Add(new Tuple<double, int>(t, _random.Next()));
         _subdivisions.Sort();
         return 1;
     }
