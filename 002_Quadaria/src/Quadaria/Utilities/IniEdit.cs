@@ -89,11 +89,11 @@ namespace Quadaria.Utilities
                          + "\"" + tempFile  + "\"";
         // Where ArgumentList exists it replaces the joined string, so each argument and the temp
         // path are passed without quoting.
-        var info2 = info.GetType().GetProperty("ArgumentList");
-        if (info2 != null)
+        var argumentListProperty = info.GetType().GetProperty("ArgumentList");
+        if (argumentListProperty != null)
         {
           info.Arguments = string.Empty;
-          var argList = (ICollection<string>)info2.GetValue(info);
+          var argList = (ICollection<string>)argumentListProperty.GetValue(info);
           foreach (var arg in addargs.Append(tempFile))
           {
             argList.Add(arg);
