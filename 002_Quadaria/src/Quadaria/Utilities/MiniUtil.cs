@@ -223,9 +223,9 @@ namespace Quadaria.Utilities
     public static IEnumerable<Tu> Unwrap<Tu, Tw>(IEnumerable<Tw> in_list,
       string per = "Value")
     {
-      var type_u = typeof(Tw);
-      var pi = type_u.GetProperty(per, BindingFlags.Public | BindingFlags.Instance);
-      var mi = type_u.GetMethod(per, BindingFlags.Public | BindingFlags.Instance);
+      var type_w = typeof(Tw);
+      var pi = type_w.GetProperty(per, BindingFlags.Public | BindingFlags.Instance);
+      var mi = type_w.GetMethod(per, BindingFlags.Public | BindingFlags.Instance);
       Func<Tw, Tu> unwrapper = null;
       if (pi != null)
       {
