@@ -116,7 +116,7 @@ namespace Quadaria.Results.GUI
             // maximum change of angle between segments
             double dAtol = default_dAtol;
             DA.GetData(4, ref dAtol);
-            dAtol = dAtol / 180.0 * 3.141592653589793;
+            dAtol = dAtol / 180.0 * Math.PI;
 
             uint reamining_iteration = (uint)INIReader.Instance().asInt("maximum_mesh_lines_per_element", 500);
 

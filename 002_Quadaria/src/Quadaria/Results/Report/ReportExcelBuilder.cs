@@ -74,7 +74,7 @@ namespace Quadaria.Results.Report
       if (loadedAssemblyName.Version != requiredVersion)
       {
         Console.WriteLine("\n" + $"EPPlus loaded: Version={loadedAssemblyName.Version}, Location={ loadedAssembly.Location}");
-        Console.WriteLine("Quadaria3D requires EEPlus version \"4.5.3.3\".\nIf the assembly was loaded from a different location, please remove the invalid reference and try again.\n");
+        Console.WriteLine("Quadaria3D requires EPPlus version \"4.5.3.3\".\nIf the assembly was loaded from a different location, please remove the invalid reference and try again.\n");
       }
 
 
