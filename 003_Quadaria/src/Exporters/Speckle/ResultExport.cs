@@ -44,31 +44,31 @@ namespace Quadaria.Exporters.Speckle
         // Sample positions come from the element's maximum section length and section count, plus
         // extra points where any of the six components jump. Positions closer than 1E-06 are
         // treated as the same point.
-        List<double> list = DiscontinuityEnhancedPoint1D.GetParametrizedPositions(model, modelElementStraightLine, element1DOptionList, model.dp.basic.maxSectLength, model.dp.beam.elementSectNumber, 1E-06).ToList<double>();
-        StateElement1DForces stateElement1DForces = StateElement1DForces.CollectBeamForces(model, modelElementStraightLine, (IEnumerable<double>) list, (IEnumerable<IStateElement1DSelector>) selectors.Selector, true);
+        List<double> positions = DiscontinuityEnhancedPoint1D.GetParametrizedPositions(model, modelElementStraightLine, element1DOptionList, model.dp.basic.maxSectLength, model.dp.beam.elementSectNumber, 1E-06).ToList<double>();
+        StateElement1DForces stateElement1DForces = StateElement1DForces.CollectBeamForces(model, modelElementStraightLine, positions, selectors.Selector, true);
         // Beams are matched to exchange elements by comparing the "ElemIndex" entry with the model
         // element index. The unboxing cast requires that entry to be stored as an int.
-        Element1D element1D = elements.FirstOrDefault<Element1D>((Func<Element1D, bool>) (e => (int) e["ElemIndex"] == modelElementStraightLine.ind));
+        Element1D element1D = elements.FirstOrDefault<Element1D>(e => (int) e["ElemIndex"] == modelElementStraightLine.ind);
         // One result object is created per straight beam. Its application id is built from the
         // forces type and the "BeamForces" tag.
-        Base @base = new Base()
+        Base beamForces = new Base()
         {
           applicationId = Utilities.CreateApplicationID(stateElement1DForces.GetType(), "BeamForces")
         };
         // Every result list below holds one entry per sampled position, in the same order as
         // "Positions". Index i of "N", "My" and so on belongs to Positions[i].
-        @base["GoverningLoadCase"] = (object) stateElement1DForces.Select<CSForce, string>((Func<CSForce, string>) (csForce => ((Quadaria.Loads.Combination.LoadComponent) csForce.GoverningLoadCase).Name));
-        @base["GoverningLoadCaseIndex"] = (object) stateElement1DForces.Select<CSForce, int>((Func<CSForce, int>) (csForce => csForce.GoverningLoadCaseIndex));
+        beamForces["GoverningLoadCase"] = stateElement1DForces.Select<CSForce, string>(csForce => csForce.GoverningLoadCase.Name);
+        beamForces["GoverningLoadCaseIndex"] = stateElement1DForces.Select<CSForce, int>(csForce => csForce.GoverningLoadCaseIndex);
         // Positions are stored as returned, without unit conversion. Only forces and moments are
         // scaled.
-        @base["Positions"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.Position));
-        @base["N"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.N * Utilities.to_kN)).ToList<double>();
-        @base["Vy"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.Vy * Utilities.to_kN)).ToList<double>();
-        @base["Vz"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.Vz * Utilities.to_kN)).ToList<double>();
-        @base["Mt"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.Mt * Utilities.to_kNm)).ToList<double>();
-        @base["My"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.My * Utilities.to_kNm)).ToList<double>();
-        @base["Mz"] = (object) stateElement1DForces.Select<CSForce, double>((Func<CSForce, double>) (csForce => csForce.Mz * Utilities.to_kNm)).ToList<double>();
-        element1D["Results"] = (object) @base;
+        beamForces["Positions"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.Position);
+        beamForces["N"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.N * Utilities.to_kN).ToList<double>();
+        beamForces["Vy"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.Vy * Utilities.to_kN).ToList<double>();
+        beamForces["Vz"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.Vz * Utilities.to_kN).ToList<double>();
+        beamForces["Mt"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.Mt * Utilities.to_kNm).ToList<double>();
+        beamForces["My"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.My * Utilities.to_kNm).ToList<double>();
+        beamForces["Mz"] = stateElement1DForces.Select<CSForce, double>(csForce => csForce.Mz * Utilities.to_kNm).ToList<double>();
+        element1D["Results"] = beamForces;
       }
       return true;
     }
@@ -85,11 +85,11 @@ namespace Quadaria.Exporters.Speckle
     {
       try
       {
-        List<Element2D> list1 = speckleElements.OfType<Element2D>().ToList<Element2D>();
+        List<Element2D> shells = speckleElements.OfType<Element2D>().ToList<Element2D>();
         // The "Index" of each shell is used as the outer index into every solver result list. The
         // exchange list order can therefore differ from the model order.
-        List<int> indexes = list1.Select<Element2D, int>((Func<Element2D, int>) (e => (int) e["Index"])).ToList<int>();
-        List<List<List<double>>> feedResultValues1;
+        List<int> indexes = shells.Select<Element2D, int>(e => (int) e["Index"]).ToList<int>();
+        List<List<List<double>>> nxxValues;
         List<List<List<double>>> nyyValues;
         List<List<List<double>>> nxyValues;
         List<List<List<double>>> mxxValues;
@@ -101,54 +101,54 @@ namespace Quadaria.Exporters.Speckle
         ShellForcesLocal.Solve(model, new List<string>()
         {
           ""
-        }, stateSelection, out feedResultValues1, out nyyValues, out nxyValues, out mxxValues, out myyValues, out mxyValues, out vxValues, out vyValues, out governingLoadCaseIndexes);
+        }, stateSelection, out nxxValues, out nyyValues, out nxyValues, out mxxValues, out myyValues, out mxyValues, out vxValues, out vyValues, out governingLoadCaseIndexes);
         // These lists start as null and are filled through ref by the principal solver. They are
         // only read after that call.
-        List<List<List<double>>> feedResultValues2 = null;
-        List<List<List<double>>> feedResultValues3 = null;
-        List<List<List<double>>> feedResultValues4 = null;
-        List<List<List<double>>> feedResultValues5 = null;
-        List<List<List<double>>> feedResultValues6 = null;
-        List<List<List<double>>> feedResultValues7 = null;
+        List<List<List<double>>> n1Values = null;
+        List<List<List<double>>> n2Values = null;
+        List<List<List<double>>> v1Values = null;
+        List<List<List<double>>> v2Values = null;
+        List<List<List<double>>> m1Values = null;
+        List<List<List<double>>> m2Values = null;
         for (int index = 0; index < indexes.Count; ++index)
         {
-          int num = indexes[index];
-          Base base1 = new Base();
-          Base @base = new Base();
-          Base base2 = new Base();
+          int shellIndex = indexes[index];
+          Base shellResults = new Base();
+          Base localForces = new Base();
+          Base principalForces = new Base();
           // The per-shell nested lists are flattened into one flat list. For example, two groups
           // of three values become six values in group order. Governing load case indexes are
           // flattened the same way, so they stay aligned with the force values.
-          @base["GoverningLoadcaseIndex"] = (object) governingLoadCaseIndexes[num].SelectMany<List<int>, int>((Func<List<int>, IEnumerable<int>>) (g => (IEnumerable<int>) g)).ToList<int>();
-          @base["Nxx"] = (object) feedResultValues1[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          @base["Nyy"] = (object) nyyValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          @base["Nxy"] = (object) nxyValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          @base["Mxx"] = (object) mxxValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kNm)))).ToList<double>();
-          @base["Myy"] = (object) myyValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kNm)))).ToList<double>();
-          @base["Mxy"] = (object) mxyValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kNm)))).ToList<double>();
-          @base["Vx"] = (object) vxValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          @base["Vy"] = (object) vyValues[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          base1["Local"] = (object) @base;
+          localForces["GoverningLoadcaseIndex"] = governingLoadCaseIndexes[shellIndex].SelectMany<List<int>, int>(g => g).ToList<int>();
+          localForces["Nxx"] = nxxValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          localForces["Nyy"] = nyyValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          localForces["Nxy"] = nxyValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          localForces["Mxx"] = mxxValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kNm)).ToList<double>();
+          localForces["Myy"] = myyValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kNm)).ToList<double>();
+          localForces["Mxy"] = mxyValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kNm)).ToList<double>();
+          localForces["Vx"] = vxValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          localForces["Vy"] = vyValues[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          shellResults["Local"] = localForces;
           // Principal governing load case indexes are kept separate from the local ones, because
           // the two solvers fill their own lists.
           List<List<List<int>>> targetLoadCaseIndexes = new List<List<List<int>>>();
           ShellForcesPrincipal.solve(model, new List<string>()
           {
             ""
-          }, new List<Guid>(), stateSelection, out feedResultValues2, out feedResultValues3, out feedResultValues4, out feedResultValues5, out feedResultValues6, out feedResultValues7, out targetLoadCaseIndexes);
-          // Principal values use the same shell index num as the local values. "N1"/"N2",
+          }, new List<Guid>(), stateSelection, out n1Values, out n2Values, out v1Values, out v2Values, out m1Values, out m2Values, out targetLoadCaseIndexes);
+          // Principal values use the same shell index as the local values. "N1"/"N2",
           // "V1"/"V2" and "M1"/"M2" are flattened in the same group order.
-          base2["GoverningLoadcaseIndex"] = (object) targetLoadCaseIndexes[num].SelectMany<List<int>, int>((Func<List<int>, IEnumerable<int>>) (g => (IEnumerable<int>) g)).ToList<int>();
-          base2["N1"] = (object) feedResultValues2[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          base2["N2"] = (object) feedResultValues3[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          base2["V1"] = (object) feedResultValues4[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          base2["V2"] = (object) feedResultValues5[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kN)))).ToList<double>();
-          base2["M1"] = (object) feedResultValues6[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kNm)))).ToList<double>();
-          base2["M2"] = (object) feedResultValues7[num].SelectMany<List<double>, double>((Func<List<double>, IEnumerable<double>>) (l => l.Select<double, double>((Func<double, double>) (v => v * Utilities.to_kNm)))).ToList<double>();
-          base1["Principal"] = (object) base2;
-          // The result is written to list1[index], not to num. The exchange element stays paired
+          principalForces["GoverningLoadcaseIndex"] = targetLoadCaseIndexes[shellIndex].SelectMany<List<int>, int>(g => g).ToList<int>();
+          principalForces["N1"] = n1Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          principalForces["N2"] = n2Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          principalForces["V1"] = v1Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          principalForces["V2"] = v2Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kN)).ToList<double>();
+          principalForces["M1"] = m1Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kNm)).ToList<double>();
+          principalForces["M2"] = m2Values[shellIndex].SelectMany<List<double>, double>(l => l.Select<double, double>(v => v * Utilities.to_kNm)).ToList<double>();
+          shellResults["Principal"] = principalForces;
+          // The result is written to shells[index], not to shellIndex. The exchange element stays paired
           // with the index it supplied.
-          list1[index]["Results"] = (object) base1;
+          shells[index]["Results"] = shellResults;
         }
         return true;
       }
@@ -173,36 +173,36 @@ namespace Quadaria.Exporters.Speckle
         // The nodes of the restraints ("Index" is the position in model.supports) are passed to
         // the solver in exchange-list order. The per-restraint result lists are then read by loop
         // position, not by model index.
-        List<int> list1 = speckleRestraints.Select<Base, int>((Func<Base, int>) (s => model.supports[(int) s["Index"]].node_ind)).ToList<int>();
+        List<int> nodeIndexes = speckleRestraints.Select<Base, int>(s => model.supports[(int) s["Index"]].node_ind).ToList<int>();
         List<List<int>> aggregatedGoverningLoadcaseIndex;
-        List<Plane3> globalCoordinateSystem;
+        List<Plane3> orientations;
         List<List<LoadCase>> governingLoadcase;
         List<List<Vector3>> reactionForces;
-        List<List<Vector3>> navierMomens;
-        List<Vector3> nodalDispacementLocal;
-        List<Vector3> nodalRotationLocal;
-        Reaction.solve(model, stateSelection, list1, out globalCoordinateSystem, out reactionForces, out navierMomens, out nodalDispacementLocal, out nodalRotationLocal, out governingLoadcase, out aggregatedGoverningLoadcaseIndex);
+        List<List<Vector3>> reactionMoments;
+        List<Vector3> sumForces;
+        List<Vector3> sumMoments;
+        Reaction.solve(model, stateSelection, nodeIndexes, out orientations, out reactionForces, out reactionMoments, out sumForces, out sumMoments, out governingLoadcase, out aggregatedGoverningLoadcaseIndex);
         for (int index = 0; index < speckleRestraints.Count; ++index)
         {
-          Base base1 = new Base()
+          Base reactions = new Base()
           {
           applicationId = Utilities.CreateApplicationID(typeof (Base), "ReactionForces")
         };
           // The governing load case indexes are stored as the solver's list, without copying or
           // flattening.
-          base1["GoverningLoadcaseIndex"] = (object) aggregatedGoverningLoadcaseIndex[index];
-          base1["GoverningLoadcase"] = (object) governingLoadcase[index].Select<LoadCase, string>((Func<LoadCase, string>) (glc => ((Quadaria.Loads.Combination.LoadComponent) glc).Name)).ToList<string>();
+          reactions["GoverningLoadcaseIndex"] = aggregatedGoverningLoadcaseIndex[index];
+          reactions["GoverningLoadcase"] = governingLoadcase[index].Select<LoadCase, string>(glc => glc.Name).ToList<string>();
           // The X, Y and Z components are split into separate lists. Entry i of each list comes
           // from the same reaction vector.
-          base1["ForcesX"] = (object) reactionForces[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.X * Utilities.to_kN)).ToList<double>();
-          base1["ForcesY"] = (object) reactionForces[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.Y * Utilities.to_kN)).ToList<double>();
-          base1["ForcesZ"] = (object) reactionForces[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.Z * Utilities.to_kN)).ToList<double>();
-          base1["MomentsX"] = (object) navierMomens[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.X * Utilities.to_kNm)).ToList<double>();
-          base1["MomentsY"] = (object) navierMomens[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.Y * Utilities.to_kNm)).ToList<double>();
-          base1["MomentsZ"] = (object) navierMomens[index].Select<Vector3, double>((Func<Vector3, double>) (v => v.Z * Utilities.to_kNm)).ToList<double>();
+          reactions["ForcesX"] = reactionForces[index].Select<Vector3, double>(v => v.X * Utilities.to_kN).ToList<double>();
+          reactions["ForcesY"] = reactionForces[index].Select<Vector3, double>(v => v.Y * Utilities.to_kN).ToList<double>();
+          reactions["ForcesZ"] = reactionForces[index].Select<Vector3, double>(v => v.Z * Utilities.to_kN).ToList<double>();
+          reactions["MomentsX"] = reactionMoments[index].Select<Vector3, double>(v => v.X * Utilities.to_kNm).ToList<double>();
+          reactions["MomentsY"] = reactionMoments[index].Select<Vector3, double>(v => v.Y * Utilities.to_kNm).ToList<double>();
+          reactions["MomentsZ"] = reactionMoments[index].Select<Vector3, double>(v => v.Z * Utilities.to_kNm).ToList<double>();
           // The key is "ReactionsForces", which differs from the "Results" key used for beams and
           // shells.
-          speckleRestraints[index]["ReactionsForces"] = (object) base1;
+          speckleRestraints[index]["ReactionsForces"] = reactions;
         }
         return true;
       }
