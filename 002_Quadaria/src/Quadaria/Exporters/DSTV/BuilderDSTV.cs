@@ -98,7 +98,7 @@ namespace Quadaria.Exporters.DSTV
 		public override void buildCroSec(CroSec crosec)
 		{
 			int inst;
-			int num = _crosec_inst.Count;
+			int crosec_num = _crosec_inst.Count;
 			List<string> alias;
 			// A cross section with an alias entry is written by reference only: alias[0] is the
 			// designation and an optional alias[1] is the product name. All numeric dimension
@@ -145,7 +145,7 @@ namespace Quadaria.Exporters.DSTV
 					product_name = "'" + alias[1] + "'";
 				}
 
-				inst = addInstruction("CROSS_SECTION(" + num + "," + shape + ",$,'" + alias[0] + "'," + product_name + ",$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$);");
+				inst = addInstruction("CROSS_SECTION(" + crosec_num + "," + shape + ",$,'" + alias[0] + "'," + product_name + ",$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$,$);");
 
 			}
 			else
@@ -164,22 +164,22 @@ namespace Quadaria.Exporters.DSTV
 						if (crosec is CroSec_Trapezoid)
 						{
 							CroSec_Trapezoid tp = (CroSec_Trapezoid)crosec;
-							line = buildNonStandardCroSec(tp, num);
+							line = buildNonStandardCroSec(tp, crosec_num);
 						}else
                         {
 							CroSec_Box box = (CroSec_Box)crosec;
-							line = buildNonStandardCroSec(box, num);
+							line = buildNonStandardCroSec(box, crosec_num);
 						}
 					}
 					else if (crosec is CroSec_Circle)
 					{
 						CroSec_Circle circle = (CroSec_Circle)crosec;
-						line = buildNonStandardCroSec(circle, num);
+						line = buildNonStandardCroSec(circle, crosec_num);
 					}
 					else if (crosec is CroSec_I)
 					{
 						CroSec_I i = (CroSec_I)crosec;
-						line = buildNonStandardCroSec(i, num);
+						line = buildNonStandardCroSec(i, crosec_num);
 					}
 					else
 					{
@@ -190,7 +190,7 @@ namespace Quadaria.Exporters.DSTV
 				else if (crosec is CroSec_Spring)
 				{
 					CroSec_Spring spring = (CroSec_Spring)crosec;
-					line = buildNonStandardCroSec(spring, num);
+					line = buildNonStandardCroSec(spring, crosec_num);
 				}
 				else
 				{
