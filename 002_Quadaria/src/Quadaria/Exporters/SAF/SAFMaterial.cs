@@ -30,15 +30,15 @@ namespace Quadaria.Exporters.SAF
 
             // Factors convert one base unit into the target unit, so each material value is
             // multiplied by them before wrapping in a UnitsNet quantity.
-            var z = UnitsConversionFactory.Conv();
-            UnitConversionCollection utilization = z.InOutConversion;
+            var unitsConversion = UnitsConversionFactory.Conv();
+            UnitConversionCollection conversions = unitsConversion.InOutConversion;
             
-            to_kN_cm2 = utilization["kN/cm2"].toUnit(1.0);
-            to_1_C = utilization["1/C°"].toUnit(1.0);
+            to_kN_cm2 = conversions["kN/cm2"].toUnit(1.0);
+            to_1_C = conversions["1/C°"].toUnit(1.0);
             // gamma is a unit weight; this factor turns it into a mass density, and to_kg_m3 then
             // rescales it to kg/m3.
-            force_to_mass = utilization["ForceToMass"].toBase(1.0);
-            to_kg_m3 = utilization["kg/m3"].toUnit(1.0);
+            force_to_mass = conversions["ForceToMass"].toBase(1.0);
+            to_kg_m3 = conversions["kg/m3"].toUnit(1.0);
         }
 
         public IExcelModuleObject Convert(FemMaterial material)
