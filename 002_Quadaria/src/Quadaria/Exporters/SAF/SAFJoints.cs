@@ -80,12 +80,12 @@ namespace Quadaria.Exporters.SAF
             // Each factor is the input-unit value of 1 in the named unit. A stored value times the
             // factor gives the amount in that unit, so with a factor of 1, a value of 5 gives 5
             // kN/m.
-            UnitConversionCollection imperialConv = UnitsConversionFactory.Conv().InOutConversion;
-            to_kN_m = imperialConv["kN/m"].toUnit(1.0);
-            to_kNm = imperialConv["kNm"].toUnit(1.0);
-            to_kNmmrad = imperialConv["kNm/m/rad"].toUnit(1.0);
-            to_kNm_m = imperialConv["kNm/m"].toUnit(1.0);
-            to_kN_m2 = imperialConv["kN/m2"].toUnit(1.0);
+            UnitConversionCollection conversions = UnitsConversionFactory.Conv().InOutConversion;
+            to_kN_m = conversions["kN/m"].toUnit(1.0);
+            to_kNm = conversions["kNm"].toUnit(1.0);
+            to_kNmmrad = conversions["kNm/m/rad"].toUnit(1.0);
+            to_kNm_m = conversions["kNm/m"].toUnit(1.0);
+            to_kN_m2 = conversions["kN/m2"].toUnit(1.0);
         }
 
         /// <inheritdoc />
