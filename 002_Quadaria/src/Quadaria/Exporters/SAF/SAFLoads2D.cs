@@ -45,9 +45,9 @@ namespace Quadaria.Exporters.SAF
             _logger = logger;
             _excelLoads = excelLoads;
             _exportedMeshLoads = exportedMeshLoads;
-            UnitConversionCollection to_m3 = UnitsConversionFactory.Conv().InOutConversion;
-            to_kN_m2 = to_m3["kN/m2"].toUnit(1);
-            to_m = to_m3["m"].toUnit(1);
+            UnitConversionCollection conversions = UnitsConversionFactory.Conv().InOutConversion;
+            to_kN_m2 = conversions["kN/m2"].toUnit(1);
+            to_m = conversions["m"].toUnit(1);
         }
 
         /// <summary>
