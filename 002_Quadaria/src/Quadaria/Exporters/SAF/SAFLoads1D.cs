@@ -225,7 +225,7 @@ namespace Quadaria.Exporters.SAF
             // counts as Full, otherwise Partial.
             ExcelExtentOfForceOnBeam extent = loadComponents.Count() < 6 ? ExcelExtentOfForceOnBeam.Full : ExcelExtentOfForceOnBeam.Partial;
 
-            void action1(LoadComponent start, LoadComponent end)
+            void AddSegmentAction(LoadComponent start, LoadComponent end)
             {
                 // ForEachLoadSegment must pair components of one direction; a mismatch means the
                 // component list is out of order and export is stopped with an exception.
@@ -264,7 +264,7 @@ namespace Quadaria.Exporters.SAF
                 _excelLoads.Add(curve);
             }
 
-            ExportUtilities.ForEachLoadSegment(loadComponents, action1);
+            ExportUtilities.ForEachLoadSegment(loadComponents, AddSegmentAction);
         }
 
         /// <summary>
