@@ -241,7 +241,7 @@ namespace Quadaria.Exporters.SAF
 			}
 
 			var (convCurves, vertices) = outerBoundary.ToExcelCurveShape(true);
-			var vertices2 = vertices.Select(i => exporter.getVertexName(i));
+			var vertexNames = vertices.Select(i => exporter.getVertexName(i));
 			var nodeInds = exporter.Nodes.getVertexInds(vertices);
 
 			// Starts from the element's exported nodes; removing the boundary nodes below leaves
@@ -266,7 +266,7 @@ namespace Quadaria.Exporters.SAF
 				Material = element.crosec.materialName,
 				Alignment = ExcelMember2DAlignment.Direct,
 				EdgeShapes = convCurves.ToArray(),
-				Nodes = vertices2.ToArray(),
+				Nodes = vertexNames.ToArray(),
 				InternalNodes = nodes_internal_name,
 				Area = UnitsNet.Area.FromSquareMeters(element.area() * to_m2),
 				Layer = element.id,
@@ -314,7 +314,7 @@ namespace Quadaria.Exporters.SAF
 			if (!IsStructuralSurfaceMember(brep, out var outerBoundaryCurve, exporter.ToleranceIsPlanar, logger)) return String.Empty;
 
 			var (convCurves, vertices) = outerBoundaryCurve.ToExcelCurveShape(true);
-			var vertices2 = vertices.Select(i => exporter.getVertexName(i)).ToArray();
+			var vertexNames = vertices.Select(i => exporter.getVertexName(i)).ToArray();
 			var nodeInds = exporter.Nodes.getVertexInds(vertices);
 
 			var normal = mesh.faceNormal(mesh.Faces[0]);
@@ -340,7 +340,7 @@ namespace Quadaria.Exporters.SAF
 				Thickness = UnitsNet.Length.FromMeters(heights[0] * to_m),
 				Alignment = ExcelMember2DAlignment.Direct,
 				Member2D = element.Element2DName(),
-				Nodes = vertices2,
+				Nodes = vertexNames,
 				EdgeShapes = convCurves.ToArray(),
 				EccentricityEz = UnitsNet.Length.FromMeters(0)
 			};
@@ -438,13 +438,13 @@ namespace Quadaria.Exporters.SAF
 			foreach (ICurve curve in boundaryCurves)
 			{
 				var (convCurves, vertices) = curve.ToExcelCurveShape(true);
-				var vertices2 = vertices.Select(i => exporter.getVertexName(i)).ToArray();
+				var vertexNames = vertices.Select(i => exporter.getVertexName(i)).ToArray();
 
 				var excelOpening = new ExcelStructuralSurfaceMemberOpening()
 				{
 					Name = Prefix2DElementOpening + excel2DElementOpenings.Count.ToString(),
 					Member2D = element.Element2DName(),
-					Nodes = vertices2,
+					Nodes = vertexNames,
 					EdgeShapes = convCurves.ToArray()
 				};
 
