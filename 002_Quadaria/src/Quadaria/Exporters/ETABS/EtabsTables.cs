@@ -225,7 +225,7 @@ namespace Quadaria.Exporters.ETABS
                     && loadComponents.First().RelativeDistance == 0.0 
                     && loadComponents.Last().RelativeDistance == 1.0;
 
-                var type2 = isUniform ? FrameObjectLoadDistributedType.UNI + type : FrameObjectLoadDistributedType.TRAP + type;
+                var distributionType = isUniform ? FrameObjectLoadDistributedType.UNI + type : FrameObjectLoadDistributedType.TRAP + type;
                 var marker = Serializer.LoadMarker(isForce);
                 // Each segment between two neighbouring components becomes its own trapezoidal
                 // row.
@@ -246,7 +246,7 @@ namespace Quadaria.Exporters.ETABS
                         var row = new TableRow();
                         if (isUniform)
                         {
-                            row.Add("TYPE", FormattingUtilities.AsQuote(type2))
+                            row.Add("TYPE", FormattingUtilities.AsQuote(distributionType))
                                 .Add("DIR", FormattingUtilities.AsQuote(dir))
                                 .Add("LC", FormattingUtilities.AsQuote(load.LcName))
                                 .Add(marker + "VAL", value_d * factor);
@@ -257,7 +257,7 @@ namespace Quadaria.Exporters.ETABS
                             var RDstart = start.RelativeDistance;
                             var RDend = end.RelativeDistance;
 
-                            row.Add("TYPE", FormattingUtilities.AsQuote(type2))
+                            row.Add("TYPE", FormattingUtilities.AsQuote(distributionType))
                                 .Add("DIR", FormattingUtilities.AsQuote(dir))
                                 .Add("LC", FormattingUtilities.AsQuote(load.LcName))
                                 .Add(marker + "START", value_d * factor)
