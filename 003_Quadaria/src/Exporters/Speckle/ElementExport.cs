@@ -189,7 +189,7 @@ namespace Quadaria.Exporters.Speckle
             speckleElement2D["Surface"] = surface.ToSpeckle();
 
             // convert outer edge curves
-            if (!ExportUtilities.AsSurface(surface, out var outerEdgeCurve2, Quadaria.Exporters.Speckle.GeomertyExport.ToleranceIsPlanar, logger))
+            if (!ExportUtilities.AsSurface(surface, out var outerEdgeCurve, Quadaria.Exporters.Speckle.GeomertyExport.ToleranceIsPlanar, logger))
             {
                 // When the surface cannot be read as a planar surface within tolerance, outline
                 // data is skipped but the topology is still set.
@@ -200,7 +200,7 @@ namespace Quadaria.Exporters.Speckle
             List<Quadaria.Geometry.Point3> defPoints = null;
             List<CurveSpanType> crvTypes = null;
             List<Quadaria.Geometry.ICurve> implCircles = null;
-            ExportUtilities.DeconstructEdgeCurve(outerEdgeCurve2, out defPoints, out crvTypes,
+            ExportUtilities.DeconstructEdgeCurve(outerEdgeCurve, out defPoints, out crvTypes,
                 out implCircles);
 
             speckleElement2D["OuterEdgeDefiningPoints"] = defPoints.Select(p => p.ToSpeckle()).ToList();
