@@ -51,9 +51,9 @@ public class Component_ExportJSON : GH_Component
     /// </summary>
     public override bool Write(GH_IO.Serialization.GH_IWriter writer)
     {
-        var flag = base.Write(writer);
+        var written = base.Write(writer);
         writer.SetString("ExportPath", _exportPath);
-        return flag;
+        return written;
     }
 
     protected override void RegisterInputParams(GH_InputParamManager pManager)
