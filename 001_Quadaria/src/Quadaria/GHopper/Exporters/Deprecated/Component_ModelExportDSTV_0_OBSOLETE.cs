@@ -155,7 +155,7 @@ namespace Quadaria.GHopper.Exporters.Deprecated
         /// </summary>
         protected override void Setup(GH_ExtendableComponentAttributes attr)
         {
-            MenuPanel panel1 = new MenuPanel(0, "panel_export");
+            MenuPanel panel = new MenuPanel(0, "panel_export");
             GH_ExtendableMenu menuFE = new GH_ExtendableMenu(0, "menu_export") { Name = "FEProgram", Header = "Select the program you want to export DSTV-data to." };
 
             _renderGrp = new MenuRadioButtonGroup(1, "radiogrp_export");
@@ -180,8 +180,8 @@ namespace Quadaria.GHopper.Exporters.Deprecated
             // Index 3 is the RStab8/RFEM button, the default target.
             _renderGrp.SetActive(3);
 
-            panel1.AddControl(_renderGrp);
-            menuFE.AddControl(panel1);
+            panel.AddControl(_renderGrp);
+            menuFE.AddControl(panel);
 
             attr.AddMenu(menuFE);
         }
