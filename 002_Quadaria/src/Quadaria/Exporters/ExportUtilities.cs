@@ -115,14 +115,14 @@ namespace Quadaria.Exporters
     /// Only axes whose share of the load passes the tolerance become components, unless includeAll
     /// is set.
     /// </summary>
-    public static IEnumerable<LoadComponent> DeconstructLoad(ConcentratedLoad load, double unitFactor, bool includeAll = false, double loadDirectionTolerance = 1e-8)
+    public static IEnumerable<LoadComponent> DeconstructLoad(ConcentratedLoad load, double unitFactor, bool includeAll = false, double loadDirectionTolerance = LoadDirectionTolerance)
     {
       var components = DeconstructVector(load.Values, includeAll, loadDirectionTolerance);
       foreach (var (direction, value) in components)
         yield return new LoadComponent(direction, load.Position, value * unitFactor);
     }
 
-    public static IEnumerable<LoadComponent> DeconstructLoad(DistributedLoad load, double unitFactor, bool includeAll = false, double loadDirectionTolerance = 1e-8)
+    public static IEnumerable<LoadComponent> DeconstructLoad(DistributedLoad load, double unitFactor, bool includeAll = false, double loadDirectionTolerance = LoadDirectionTolerance)
     {
       var positions = load.Positions;
       var components = DeconstructVector(load.Direction, includeAll, loadDirectionTolerance);
@@ -137,7 +137,7 @@ namespace Quadaria.Exporters
     /// All three force and all three moment axes are always emitted, even when zero, with position
     /// 0.
     /// </summary>
-    public static IEnumerable<LoadComponent> DeconstructLoad(PointLoad load, double forceUnitFactor, double momentUnitFactor, double loadDirectionTolerance = 1e-8)
+    public static IEnumerable<LoadComponent> DeconstructLoad(PointLoad load, double forceUnitFactor, double momentUnitFactor, double loadDirectionTolerance = LoadDirectionTolerance)
     {
       List<LoadComponent> result = new List<LoadComponent>();
       foreach (var (direction, value) in DeconstructVector(load.force, includeAll: true, loadDirectionTolerance))
@@ -147,7 +147,7 @@ namespace Quadaria.Exporters
       return result;
     }
 
-    public static IEnumerable<(LoadDirection, double)> DeconstructVector(Vector3 vec, bool includeAll = false, double loadDirectionTolerance = 1e-8)
+    public static IEnumerable<(LoadDirection, double)> DeconstructVector(Vector3 vec, bool includeAll = false, double loadDirectionTolerance = LoadDirectionTolerance)
     {
       List<(LoadDirection, double)> tuples = new List<(LoadDirection, double)>();
       // Divides by the length. For a zero vector the ratios become NaN and
