@@ -395,9 +395,9 @@ namespace Quadaria.Exporters.Ifc
 
         static bool IsFullLengthConstant(IReadOnlyList<double> positions, IReadOnlyList<double> values)
         {
-            // The end check uses a fixed 1e-9 rather than LoadPositionTolerance, so the curve must
-            // reach 1.0 almost exactly to count as full length.
-            if (positions[0] > LoadPositionTolerance || positions[positions.Count - 1] < 1.0 - 1e-9) return false;
+            // Both ends are checked against LoadPositionTolerance, so the curve must reach 1.0
+            // almost exactly to count as full length.
+            if (positions[0] > LoadPositionTolerance || positions[positions.Count - 1] < 1.0 - LoadPositionTolerance) return false;
             // All values are compared with the first, so a single value that differs by more than
             // the tolerance rules out the constant form.
             for (int i = 1; i < values.Count; i++) if (Math.Abs(values[i] - values[0]) > LoadPositionTolerance) return false;
