@@ -96,8 +96,8 @@ namespace Quadaria.Exporters
         exportBuilder.BuildElement(element, model);
 
       // Load cases are passed by index, 0 up to NumberOfLoadCases - 1.
-      for (int i1 = 0; i1 < model.lcCombinationCollection.NumberOfLoadCases; i1++)
-        exportBuilder.BuildLoadCase(i1, model);
+      for (int lcIndex = 0; lcIndex < model.lcCombinationCollection.NumberOfLoadCases; lcIndex++)
+        exportBuilder.BuildLoadCase(lcIndex, model);
 
       foreach (var support in model.supports)
         exportBuilder.BuildSupport(support);
