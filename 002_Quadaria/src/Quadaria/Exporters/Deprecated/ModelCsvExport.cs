@@ -190,23 +190,23 @@ namespace Quadaria.Exporters.Deprecated
         {
             if (e is Quadaria.Elements.ModelBeam)
             {
-                var e2 = (Quadaria.Elements.ModelBeam) e;
+                var beam = (Quadaria.Elements.ModelBeam) e;
                 // The start and end cross section columns both use the same section, because one
                 // section index is written per element.
-                println(e.ind + ", Beam, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + e2.res_alpha + ", " +
-                        crosec_ind(e2.crosec) + ", " + crosec_ind(e2.crosec));
+                println(e.ind + ", Beam, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + beam.res_alpha + ", " +
+                        crosec_ind(beam.crosec) + ", " + crosec_ind(beam.crosec));
             }
             else if (e is Quadaria.Elements.ModelTruss)
             {
-                var e2 = (Quadaria.Elements.ModelTruss) e;
-                println(e.ind + ", Truss, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + e2.res_alpha + ", " +
-                        crosec_ind(e2.crosec) + ", " + crosec_ind(e2.crosec));
+                var truss = (Quadaria.Elements.ModelTruss) e;
+                println(e.ind + ", Truss, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + truss.res_alpha + ", " +
+                        crosec_ind(truss.crosec) + ", " + crosec_ind(truss.crosec));
             }
             else if (e is Quadaria.Elements.ModelSpring)
             {
-                var e2 = (Quadaria.Elements.ModelSpring) e;
-                println(e.ind + ", Spring, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + e2.res_alpha + ", " +
-                        crosec_ind(e2.crosec) + ", " + crosec_ind(e2.crosec));
+                var spring = (Quadaria.Elements.ModelSpring) e;
+                println(e.ind + ", Spring, " + e.node_inds[0] + ", " + e.node_inds[1] + ", " + spring.res_alpha + ", " +
+                        crosec_ind(spring.crosec) + ", " + crosec_ind(spring.crosec));
             }
             else
             {
