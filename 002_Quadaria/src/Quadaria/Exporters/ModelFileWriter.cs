@@ -36,8 +36,7 @@ namespace Quadaria.Exporters
             var director = new ExportDirector();
             var builder = CreateBuilder(logger);
             director.ConstructExport(model, builder);
-            var export = builder.GetProduct();
-            return export;
+            return builder.GetProduct();
         }
 
         /// <summary>
