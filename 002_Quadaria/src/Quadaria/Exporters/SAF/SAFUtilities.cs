@@ -94,8 +94,7 @@ namespace Quadaria.Exporters.SAF
         /// </summary>
         public static string SupportName(Support support)
         {
-            string result = $"Support{support.node_ind}";
-            return result;
+            return $"Support{support.node_ind}";
         }
 
         public static string Element1DName(ModelElement element)
