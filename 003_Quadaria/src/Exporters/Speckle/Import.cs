@@ -165,8 +165,7 @@ namespace Quadaria.Exporters.Speckle
             double bottomWidth = cm.toUnit(points[3].X - points[2].X);
 
             var (family, name, country) = getFamilNameCountry(section);
-            CroSec_Trapezoid croSec = new CroSec_Trapezoid(family, name, country, null, null, height, bottomWidth, topWidth);
-            return croSec;
+            return new CroSec_Trapezoid(family, name, country, null, null, height, bottomWidth, topWidth);
         }
 
         public static BuilderBeam ToQuadaria3D(this Objects.Structural.Geometry.Element1D element)
