@@ -96,25 +96,25 @@ namespace Quadaria.Exporters.Speckle
       }
 
       //We do not need to add applicationID for crosecs, because they are referenced by name
-      Property shellSectionProperty = null;
+      Property sectionProperty = null;
 
       // Cross sections that are neither beam nor shell leave the property null, and that null is
       // stored under the name and returned on later lookups too.
       switch (croSec)
       {
         case CroSec_Beam elementBeam:
-          shellSectionProperty = new Property1D(croSec.name, GetOrAddMaterial(croSec.material, materials), elementBeam.ToSpeckle(configData, logger));
+          sectionProperty = new Property1D(croSec.name, GetOrAddMaterial(croSec.material, materials), elementBeam.ToSpeckle(configData, logger));
           break;
         case CroSec_Shell elementShell:
           // Shell thickness is taken as the section height scaled to metres.
-          shellSectionProperty = new Property2D(croSec.name, GetOrAddMaterial(croSec.material, materials), Objects.Structural.PropertyType2D.Shell, croSec.getHeight() * to_m);
+          sectionProperty = new Property2D(croSec.name, GetOrAddMaterial(croSec.material, materials), Objects.Structural.PropertyType2D.Shell, croSec.getHeight() * to_m);
           break;
       }
 
       //Do not export double per cross sections
-      crosecs[croSec.name] = shellSectionProperty;
+      crosecs[croSec.name] = sectionProperty;
 
-      return shellSectionProperty;
+      return sectionProperty;
     }
 
     /// <summary>
