@@ -38,7 +38,7 @@ namespace Quadaria.GHopper.Exporters
         private MenuRadioButton _rstab8Check;
         private MenuRadioButton _rstab9Check;
         private MenuRadioButton _robotCheck;
-        private MenuRadioButtonGroup _renderGrp;
+        private MenuRadioButtonGroup _programGrp;
 
         public Component_ModelExportDSTV()
             : base(Resources._ExportModelToDStV_Quadaria3D_,
@@ -123,17 +123,17 @@ namespace Quadaria.GHopper.Exporters
         {
             MenuPanel panel = new MenuPanel(0, "panel_export");
 
-            GH_ExtendableMenu menu_one = new GH_ExtendableMenu(0, "menu_export"){
+            GH_ExtendableMenu menuFE = new GH_ExtendableMenu(0, "menu_export"){
                 Name = "FEProgram",
                 Header = "Select the program you want to export DSTV-data to."
             };
 
-            _renderGrp = new MenuRadioButtonGroup(1, "radiogrp_export");
-            _renderGrp.ValueChanged += _export_changed;
-            _renderGrp.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
+            _programGrp = new MenuRadioButtonGroup(1, "radiogrp_export");
+            _programGrp.ValueChanged += _export_changed;
+            _programGrp.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
             // Exactly one program must be selected at any time.
-            _renderGrp.MaxActive = 1;
-            _renderGrp.MinActive = 1;
+            _programGrp.MaxActive = 1;
+            _programGrp.MinActive = 1;
 
             _rstab5Check = new MenuRadioButton(
                 0, "radio_rs5", "RStab5 (engl.)", MenuRadioButton.Alignment.Horizontal);
@@ -148,18 +148,18 @@ namespace Quadaria.GHopper.Exporters
             _robotCheck = new MenuRadioButton(
                 5, "radio_robot", "Robot", MenuRadioButton.Alignment.Horizontal);
 
-            _renderGrp.AddButton(_rstab5Check);
-            _renderGrp.AddButton(_rstab6Check);
-            _renderGrp.AddButton(_rstab7Check);
-            _renderGrp.AddButton(_rstab8Check);
-            _renderGrp.AddButton(_rstab9Check);
-            _renderGrp.AddButton(_robotCheck);
+            _programGrp.AddButton(_rstab5Check);
+            _programGrp.AddButton(_rstab6Check);
+            _programGrp.AddButton(_rstab7Check);
+            _programGrp.AddButton(_rstab8Check);
+            _programGrp.AddButton(_rstab9Check);
+            _programGrp.AddButton(_robotCheck);
             // Index 4 matches the RStab9/RFEM6 button.
-            _renderGrp.SetActive(4);
-            panel.AddControl(_renderGrp);
+            _programGrp.SetActive(4);
+            panel.AddControl(_programGrp);
 
-            menu_one.AddControl(panel);
-            attr.AddMenu(menu_one);
+            menuFE.AddControl(panel);
+            attr.AddMenu(menuFE);
         }
 
         protected override void SolveInstance(IGH_DataAccess DA)
@@ -187,7 +187,7 @@ namespace Quadaria.GHopper.Exporters
 
             // The first active index picks the builder; the branches below must keep the same
             // order as the buttons added in Setup.
-            List<int> exportSettings = _renderGrp.GetActiveInt();
+            List<int> exportSettings = _programGrp.GetActiveInt();
 
             string aliasFile = PathUtil.CrossSectionAliasFile(
                     PathUtil.BaseBy.standard, "RStab");
