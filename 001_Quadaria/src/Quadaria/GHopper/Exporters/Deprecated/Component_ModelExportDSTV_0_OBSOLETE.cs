@@ -37,7 +37,7 @@ namespace Quadaria.GHopper.Exporters.Deprecated
         /// <summary>
         /// Group of the mutually exclusive human readable radio-buttons
         /// </summary>
-        private MenuRadioButtonGroup _renderGrp;
+        private MenuRadioButtonGroup _programGrp;
 
 
         /// <summary>
@@ -158,13 +158,13 @@ namespace Quadaria.GHopper.Exporters.Deprecated
             MenuPanel panel = new MenuPanel(0, "panel_export");
             GH_ExtendableMenu menuFE = new GH_ExtendableMenu(0, "menu_export") { Name = "FEProgram", Header = "Select the program you want to export DSTV-data to." };
 
-            _renderGrp = new MenuRadioButtonGroup(1, "radiogrp_export");
-            _renderGrp.ValueChanged += this._export_changed;
-            _renderGrp.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
+            _programGrp = new MenuRadioButtonGroup(1, "radiogrp_export");
+            _programGrp.ValueChanged += this._export_changed;
+            _programGrp.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
             // MinActive and MaxActive both 1 make sure exactly one program is selected, so
             // active[0] below always exists.
-            _renderGrp.MaxActive = 1;
-            _renderGrp.MinActive = 1;
+            _programGrp.MaxActive = 1;
+            _programGrp.MinActive = 1;
 
             _rstab5Check = new MenuRadioButton(0, "radio_rs5", "RStab5 (engl.)", MenuRadioButton.Alignment.Horizontal);
             _rstab6Check = new MenuRadioButton(1, "radio_rs6", "RStab6 (engl.)", MenuRadioButton.Alignment.Horizontal);
@@ -172,15 +172,15 @@ namespace Quadaria.GHopper.Exporters.Deprecated
             _rstab8Check = new MenuRadioButton(3, "radio_rs8", "RStab8/RFEM (engl.)", MenuRadioButton.Alignment.Horizontal);
             _robotCheck = new MenuRadioButton(4, "radio_robot", "Robot", MenuRadioButton.Alignment.Horizontal);
 
-            _renderGrp.AddButton(_rstab5Check);
-            _renderGrp.AddButton(_rstab6Check);
-            _renderGrp.AddButton(_rstab7Check);
-            _renderGrp.AddButton(_rstab8Check);
-            _renderGrp.AddButton(_robotCheck);
+            _programGrp.AddButton(_rstab5Check);
+            _programGrp.AddButton(_rstab6Check);
+            _programGrp.AddButton(_rstab7Check);
+            _programGrp.AddButton(_rstab8Check);
+            _programGrp.AddButton(_robotCheck);
             // Index 3 is the RStab8/RFEM button, the default target.
-            _renderGrp.SetActive(3);
+            _programGrp.SetActive(3);
 
-            panel.AddControl(_renderGrp);
+            panel.AddControl(_programGrp);
             menuFE.AddControl(panel);
 
             attr.AddMenu(menuFE);
@@ -204,7 +204,7 @@ namespace Quadaria.GHopper.Exporters.Deprecated
                 // The model is converted by fe2model before the builder reads it.
                 model.fe2model();
 
-                List<int> active = _renderGrp.GetActiveInt();
+                List<int> active = _programGrp.GetActiveInt();
 
                 String alias_file = PathUtil.CrossSectionAliasFile();
                 BuilderDSTV builder;
