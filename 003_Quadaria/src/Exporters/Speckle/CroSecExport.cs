@@ -23,9 +23,9 @@ namespace Quadaria.Exporters.Speckle
                 case CroSec_Trapezoid trapezoid:
                     {
                         var sectionProfile = new Objects.Structural.Properties.Profiles.Perimeter();
-                        sectionProfile.name = ((CroSec)trapezoid).name;
-                        sectionProfile.SetDetachedProp("Family", ((CroSec)trapezoid).family);
-                        sectionProfile.SetDetachedProp("Country", ((CroSec)trapezoid).country_);
+                        sectionProfile.name = trapezoid.name;
+                        sectionProfile.SetDetachedProp("Family", trapezoid.family);
+                        sectionProfile.SetDetachedProp("Country", trapezoid.country_);
 
                         // Speckle has no trapezoid shape type, so the shape is tagged Rectangular
                         // and the true geometry is carried by the outline plus the IsTrapezoid
@@ -33,7 +33,7 @@ namespace Quadaria.Exporters.Speckle
                         sectionProfile.shapeType = Objects.Structural.ShapeType.Rectangular;
                         sectionProfile.SetDetachedProp("IsTrapezoid", true);
 
-                        double h = ((CroSec)trapezoid).getHeight();
+                        double h = trapezoid.getHeight();
                         double wt = trapezoid.uf_width;
                         double wb = trapezoid.lf_width;
                         // Outline corners centred on the section origin, top edge of width wt at
@@ -56,12 +56,12 @@ namespace Quadaria.Exporters.Speckle
                 case CroSec_Box box:
                     {
                         var sectionProfile = new Objects.Structural.Properties.Profiles.Rectangular();
-                        sectionProfile.name = ((CroSec)box).name;
-                        sectionProfile.SetDetachedProp("Family", ((CroSec)box).family);
-                        sectionProfile.SetDetachedProp("Country", ((CroSec)box).country_);
+                        sectionProfile.name = box.name;
+                        sectionProfile.SetDetachedProp("Family", box.family);
+                        sectionProfile.SetDetachedProp("Country", box.country_);
 
                         sectionProfile.shapeType = Objects.Structural.ShapeType.Rectangular;
-                        sectionProfile.depth = ((CroSec)box).getHeight();
+                        sectionProfile.depth = box.getHeight();
                         sectionProfile.width = box.uf_width;
                         sectionProfile.webThickness = box.w_thick;
                         sectionProfile.flangeThickness = box.uf_thick;
@@ -71,28 +71,28 @@ namespace Quadaria.Exporters.Speckle
                         // logged.
                         if (box.uf_width != box.lf_width)
                             logger?.Add(
-                                  $"Speckle accepts only box cross sections with upper-width = lower-width. For cross section {((CroSec)box).name} upper width = {box.uf_width}{convFac.unitB} and lower width = {box.lf_width}{convFac.unitB}." +
+                                  $"Speckle accepts only box cross sections with upper-width = lower-width. For cross section {box.name} upper width = {box.uf_width}{convFac.unitB} and lower width = {box.lf_width}{convFac.unitB}." +
                                   "The upper width is used.");
                         if (box.uf_thick != box.lf_thick)
                             logger?.Add(
-                                  $"Speckle accepts only box cross sections with upper-thickness = lower-thickness. For cross section {((CroSec)box).name} upper thickness = {box.uf_thick} and lower thickness = {box.lf_thick}{convFac.unitB}." +
+                                  $"Speckle accepts only box cross sections with upper-thickness = lower-thickness. For cross section {box.name} upper thickness = {box.uf_thick} and lower thickness = {box.lf_thick}{convFac.unitB}." +
                                   "The upper thickness is used.");
                         // Fillet radii cannot be written to the profile, so nonzero radii are
                         // dropped and only reported.
                         if (box.fillet_r != 0 || box.fillet_r1 != 0)
                             logger?.Add(
-                                  $"In Speckle it is not possible to specify a fillet radius. For cross section {((CroSec)box).name} all fillet radii will be set to zero." + "The upper thickness is used.");
+                                  $"In Speckle it is not possible to specify a fillet radius. For cross section {box.name} all fillet radii will be set to zero." + "The upper thickness is used.");
                         break;
                     }
                 case CroSec_T tSection:
                     {
                         var sectionProfile = new Objects.Structural.Properties.Profiles.Tee();
-                        sectionProfile.name = ((CroSec)tSection).name;
-                        sectionProfile.SetDetachedProp("Family", ((CroSec)tSection).family);
-                        sectionProfile.SetDetachedProp("Country", ((CroSec)tSection).country_);
+                        sectionProfile.name = tSection.name;
+                        sectionProfile.SetDetachedProp("Family", tSection.family);
+                        sectionProfile.SetDetachedProp("Country", tSection.country_);
 
                         sectionProfile.shapeType = Objects.Structural.ShapeType.Tee;
-                        sectionProfile.depth = ((CroSec)tSection).getHeight();
+                        sectionProfile.depth = tSection.getHeight();
                         sectionProfile.width = tSection.uf_width;
                         sectionProfile.webThickness = tSection.w_thick;
                         sectionProfile.flangeThickness = tSection.uf_thick;
@@ -102,36 +102,36 @@ namespace Quadaria.Exporters.Speckle
                 case CroSec_I iSection:
                     {
                         var sectionProfile = new Objects.Structural.Properties.Profiles.ISection();
-                        sectionProfile.name = ((CroSec)iSection).name;
-                        sectionProfile.SetDetachedProp("Family", ((CroSec)iSection).family);
-                        sectionProfile.SetDetachedProp("Country", ((CroSec)iSection).country_);
+                        sectionProfile.name = iSection.name;
+                        sectionProfile.SetDetachedProp("Family", iSection.family);
+                        sectionProfile.SetDetachedProp("Country", iSection.country_);
 
                         sectionProfile.shapeType = Objects.Structural.ShapeType.I;
-                        sectionProfile.depth = ((CroSec)iSection).getHeight();
+                        sectionProfile.depth = iSection.getHeight();
                         sectionProfile.width = iSection.uf_width;
                         sectionProfile.webThickness = iSection.w_thick;
                         sectionProfile.flangeThickness = iSection.uf_thick;
                         speckleCroSec = sectionProfile;
                         if (iSection.uf_width != iSection.lf_width)
                             logger?.Add(
-                                  $"Speckle accepts only I-cross sections with upper-width = lower-width. For cross section {((CroSec)iSection).name} upper width = {iSection.uf_width}{convFac.unitB} and lower width = {iSection.lf_width}{convFac.unitB}." +
+                                  $"Speckle accepts only I-cross sections with upper-width = lower-width. For cross section {iSection.name} upper width = {iSection.uf_width}{convFac.unitB} and lower width = {iSection.lf_width}{convFac.unitB}." +
                                   "The upper width is used.");
                         if (iSection.uf_thick != iSection.lf_thick)
                             logger?.Add(
-                                  $"Speckle accepts only I-cross sections with upper-thickness = lower-thickness. For cross section {((CroSec)iSection).name} upper thickness = {iSection.uf_thick} and lower thickness = {iSection.lf_thick}{convFac.unitB}." +
+                                  $"Speckle accepts only I-cross sections with upper-thickness = lower-thickness. For cross section {iSection.name} upper thickness = {iSection.uf_thick} and lower thickness = {iSection.lf_thick}{convFac.unitB}." +
                                   "The upper thickness is used.");
                         break;
                     }
                 case CroSec_Circle circleSection:
                     {
                         var sectionProfile = new Objects.Structural.Properties.Profiles.Circular();
-                        sectionProfile.name = ((CroSec)circleSection).name;
-                        sectionProfile.SetDetachedProp("Family", ((CroSec)circleSection).family);
-                        sectionProfile.SetDetachedProp("Country", ((CroSec)circleSection).country_);
+                        sectionProfile.name = circleSection.name;
+                        sectionProfile.SetDetachedProp("Family", circleSection.family);
+                        sectionProfile.SetDetachedProp("Country", circleSection.country_);
 
                         sectionProfile.shapeType = Objects.Structural.ShapeType.Circular;
                         // The value of getHeight is written into the radius field as is.
-                        sectionProfile.radius = ((CroSec)circleSection).getHeight();
+                        sectionProfile.radius = circleSection.getHeight();
                         sectionProfile.wallThickness = circleSection.thick;
                         speckleCroSec = sectionProfile;
                         break;
