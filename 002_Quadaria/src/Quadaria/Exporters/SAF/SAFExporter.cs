@@ -133,16 +133,16 @@ namespace Quadaria.Exporters.SAF
             // parts are the ones created in the constructor and exposed as properties.
             List<IExportElements<IExcelModuleObject>> modelElements = new List<IExportElements<IExcelModuleObject>>
             {
-                (IExportElements<IExcelModuleObject>)LoadCaseAndCombinations,
-                (IExportElements<IExcelModuleObject>)Supports,
-                (IExportElements<IExcelModuleObject>)Materials,
-                (IExportElements<IExcelModuleObject>)new SAFResults(this, logger, resultSelection),
-                (IExportElements<IExcelModuleObject>)Elements1D,
-                (IExportElements<IExcelModuleObject>)Elements2D,
-                (IExportElements<IExcelModuleObject>)Joints,
-                (IExportElements<IExcelModuleObject>)CrossSections,
-                (IExportElements<IExcelModuleObject>)Loads,
-                (IExportElements<IExcelModuleObject>)Nodes
+                LoadCaseAndCombinations,
+                Supports,
+                Materials,
+                new SAFResults(this, logger, resultSelection),
+                Elements1D,
+                Elements2D,
+                Joints,
+                CrossSections,
+                Loads,
+                Nodes
             };
 
             // Every part runs Export before any GetResult is collected, so a part may still read
