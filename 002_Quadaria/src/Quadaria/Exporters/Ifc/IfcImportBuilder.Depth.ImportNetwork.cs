@@ -434,8 +434,8 @@ namespace Quadaria.Exporters.Ifc
                 var axis = new Vector3(member.Axis.X, member.Axis.Y, member.Axis.Z);
                 if (axis.SquaredLength > 0.0)
                 {
-                    beam.Ori = new BuilderElementStraightLineOrientation((List<Vector3>) null, (List<Vector3>) null,
-                        new List<Vector3> {axis}, (List<double>) null);
+                    beam.Ori = new BuilderElementStraightLineOrientation(null, null,
+                        new List<Vector3> {axis}, null);
                     return;
                 }
             }
@@ -443,8 +443,8 @@ namespace Quadaria.Exporters.Ifc
             // A zero angle is not set, so the default orientation stays.
             if (pset?.OrientationAngle != null && pset.OrientationAngle.Value != 0.0)
             {
-                beam.Ori = new BuilderElementStraightLineOrientation((List<Vector3>) null, (List<Vector3>) null,
-                    (List<Vector3>) null, new List<double> {pset.OrientationAngle.Value});
+                beam.Ori = new BuilderElementStraightLineOrientation(null, null,
+                    null, new List<double> {pset.OrientationAngle.Value});
             }
         }
 
