@@ -1246,7 +1246,7 @@ namespace Quadaria.Exporters.Speckle
     /// </summary>
     public static ModelInfo CreateModelInfo()
     {
-      return new ModelInfo(null, null, null, null, (ModelSettings)null, null, "Quadaria3D");
+      return new ModelInfo(null, null, null, null, null, null, "Quadaria3D");
     }
 
     #endregion
