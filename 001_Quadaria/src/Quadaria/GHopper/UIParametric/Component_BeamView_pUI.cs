@@ -60,7 +60,7 @@ using Rhino.Geometry;
       {
         // Without the config flag, the component is hidden from the toolbar, but instances already
         // placed still work.
-        if (!(bool) IniConfigData.IniConfig["with_parametric_user_interface"].As(false))
+        if (!IniConfigData.IniConfig["with_parametric_user_interface"].As(false))
           return GH_Exposure.hidden;
         return DefaultExposure;
       }
@@ -72,7 +72,7 @@ using Rhino.Geometry;
 
     protected override void RegisterInputParams(GH_InputParamManager pManager)
     {
-      pManager.AddParameter((IGH_Param) new Param_Model(),
+      pManager.AddParameter(new Param_Model(),
         "Model",
         "Model",
         "Model to be viewed",
@@ -81,7 +81,7 @@ using Rhino.Geometry;
 
     protected override void RegisterOutputParams(GH_OutputParamManager pManager)
     {
-      pManager.AddParameter((IGH_Param) new Param_Model(),
+      pManager.AddParameter(new Param_Model(),
         Resources._Model,
         Resources._Model,
         Resources._ViewedModel,
@@ -103,141 +103,141 @@ using Rhino.Geometry;
     protected override void RegisterEvaluationUnits(EvaluationUnitManager unitManager)
     {
       UnitsConversionFactory conv = UnitsConversionFactory.Conv();
-      UnitConversion unitConversion1 = conv.PointLoad();
-      UnitConversion unitConversion2 = conv.PointMoment();
-      UnitConversion unitConversion3 = conv.m();
-      UnitConversion unitConversion4 = conv.MaterialStress();
+      UnitConversion forceUnit = conv.PointLoad();
+      UnitConversion momentUnit = conv.PointMoment();
+      UnitConversion lengthUnit = conv.m();
+      UnitConversion stressUnit = conv.MaterialStress();
       EvaluationUnit evaluationUnit = new EvaluationUnit("Beam View (Quadaria3D_PUI)",
         "BeamView_pUI",
         "Lets you set the display properties of beams and trusses. Plug it into the definition after a ModelView-component so that you can fine-tune the model display with it.");
       unitManager.RegisterUnit(evaluationUnit);
       // The first menu starts at input 0 of the unit. Parameters registered before the loop below
       // belong to it.
-      int count = 0;
-      int num1 = 0;
-      GH_ExtendableMenu ghExtendableMenu = new GH_ExtendableMenu(num1, "menuSectionForces")
+      int firstSectionForcesInput = 0;
+      int menuIndex = 0;
+      GH_ExtendableMenu sectionForcesMenu = new GH_ExtendableMenu(menuIndex, "menuSectionForces")
       {
         Name = "Section Forces"
       };
       // The order of inputs registered here fixes the GetData indices in SolveInstance_.
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Filled,
         Resources._Filled,
         Resources._Enables_or_DisablesTheOutputOfCrossSectionForcesDistributionAsMeshesNUseTheLength_or_Segment_minus_S,
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(false));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+        new GH_Boolean(false));
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Numbers,
         Resources._Numbers,
         Resources._Enables_or_DisablesTheNumericDisplayOfCrossSectionForcesAlongBeamsNUseTheLength_or_Segment_minus_Sli,
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(false));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Number(),
-        string.Format(Resources._Scale0To1, (object) unitConversion1.unitB,
-          (object) unitConversion3.unitB),
-        string.Format(Resources._Scale0, (object) unitConversion1.unitB),
+        new GH_Boolean(false));
+      evaluationUnit.RegisterInputParam(new Param_Number(),
+        string.Format(Resources._Scale0To1, forceUnit.unitB,
+          lengthUnit.unitB),
+        string.Format(Resources._Scale0, forceUnit.unitB),
         Resources._SetsTheDistanceBetweenBeamAxisAndTheLineDescribingTheCrossSectionForcesDistribution,
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Number(0.5));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Number(),
-        string.Format(Resources._Scale0To0, (object) unitConversion2.unitB,
-          (object) unitConversion3.unitB),
-        string.Format(Resources._Scale0, (object) unitConversion2.unitB),
+        new GH_Number(0.5));
+      evaluationUnit.RegisterInputParam(new Param_Number(),
+        string.Format(Resources._Scale0To0, momentUnit.unitB,
+          lengthUnit.unitB),
+        string.Format(Resources._Scale0, momentUnit.unitB),
         Resources._SetsTheDistanceBetweenBeamAxisAndTheLineDescribingTheCrossSectionForcesDistribution,
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Number(0.5));
+        new GH_Number(0.5));
       // The defaults for the six force toggles come from slots 0 to 5 of the preferences' default
       // array, in the order Mx, My, Mz, Nx, Vy, Vz.
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Mx,
         Resources._Mx,
         string.Format(
           Resources._Enables_or_DisablesTheDisplayOfTorsionalMoments0NShowBendingMomentAboutLocalX_minus_Axis_TorsionalMo,
-          (object) unitConversion2.unitB),
+          momentUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[0]));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._My,
         Resources._My,
         string.Format(
           Resources._Enables_or_DisablesTheDisplayOfMomentsAboutTheLocalY_minus_Axis0NTurnOnTheLocalAxesInTheDisplayScale,
-          (object) unitConversion2.unitB),
+          momentUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[1]));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Mz,
         Resources._Mz,
         string.Format(
           Resources._Enables_or_DisablesTheDisplayOfMomentsAboutTheLocalZ_minus_Axis0NTurnOnTheLocalAxesInTheDisplayScale,
-          (object) unitConversion2.unitB),
+          momentUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[2]));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Nx,
         Resources._Nx,
         string.Format(Resources._Enables_or_DisablesTheDisplayOfTheNormalForce0,
-          (object) unitConversion1.unitB),
+          forceUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[3]));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Vy,
         Resources._Vy,
         string.Format(
           Resources._Enables_or_DisablesTheDisplayOfShearForcesInLocalY_minus_Direction0NTurnOnTheLocalAxesInTheDisplaySc,
-          (object) unitConversion1.unitB),
+          forceUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[4]));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Boolean(),
+      evaluationUnit.RegisterInputParam(new Param_Boolean(),
         Resources._Vz,
         Resources._Vz,
         string.Format(
           Resources._Enables_or_DisablesTheDisplayOfShearForcesInLocalZ_minus_Direction0NTurnOnTheLocalAxesInTheDisplaySc,
-          (object) unitConversion1.unitB),
+          forceUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Boolean(
+        new GH_Boolean(
           Component_BeamViewPreferences.DefaultDisplayCrossSectionForces[5]));
-      ghExtendableMenu.Collapse();
-      evaluationUnit.AddMenu(ghExtendableMenu);
+      sectionForcesMenu.Collapse();
+      evaluationUnit.AddMenu(sectionForcesMenu);
       // Every input in this menu is optional, so the component solves with only a model connected.
-      for (int index = count; index < evaluationUnit.Inputs.Count; ++index)
+      for (int index = firstSectionForcesInput; index < evaluationUnit.Inputs.Count; ++index)
       {
         evaluationUnit.Inputs[index].Parameter.Optional = true;
-        ghExtendableMenu.RegisterInputPlug(evaluationUnit.Inputs[index]);
+        sectionForcesMenu.RegisterInputPlug(evaluationUnit.Inputs[index]);
       }
 
-      // count1 marks where the Render Settings inputs begin, so the loop below only takes inputs
+      // firstRenderSettingsInput marks where the Render Settings inputs begin, so the loop below only takes inputs
       // added after this point.
-      int count1 = evaluationUnit.Inputs.Count;
-      GH_ExtendableMenu ghExtendableMenu1 = new GH_ExtendableMenu(num1, "menuRenderSettings")
+      int firstRenderSettingsInput = evaluationUnit.Inputs.Count;
+      GH_ExtendableMenu renderSettingsMenu = new GH_ExtendableMenu(menuIndex, "menuRenderSettings")
       {
         Name = "Render Settings"
       };
       // -1 means none. The value list set up in BeforeSolveInstance gives the other choices.
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Integer(),
+      evaluationUnit.RegisterInputParam(new Param_Integer(),
         Resources._ResponseProperties,
         Resources._ResProps,
         string.Format(
           Resources._SelectTheResponsePropertiesToBeDisplayed_minus_1None0_minus_CrossSectionDisplayOfRenderedBeamCrossSe,
-          (object) unitConversion4.unitB),
+          stressUnit.unitB),
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Integer(-1));
-      evaluationUnit.RegisterInputParam((IGH_Param) new Param_Integer(),
+        new GH_Integer(-1));
+      evaluationUnit.RegisterInputParam(new Param_Integer(),
         Resources._Faces_or_CrossSection,
         Resources._Faces_or_CrossSection,
         Resources._SetsTheNumberOfMeshFacesOverABeamsCrossSectionThatAreUsedForRendering,
         GH_ParamAccess.item,
-        (IGH_Goo) new GH_Integer(2));
-      ghExtendableMenu1.Collapse();
-      evaluationUnit.AddMenu(ghExtendableMenu1);
-      for (int index = count1; index < evaluationUnit.Inputs.Count; ++index)
+        new GH_Integer(2));
+      renderSettingsMenu.Collapse();
+      evaluationUnit.AddMenu(renderSettingsMenu);
+      for (int index = firstRenderSettingsInput; index < evaluationUnit.Inputs.Count; ++index)
       {
         evaluationUnit.Inputs[index].Parameter.Optional = true;
-        ghExtendableMenu1.RegisterInputPlug(evaluationUnit.Inputs[index]);
+        renderSettingsMenu.RegisterInputPlug(evaluationUnit.Inputs[index]);
       }
     }
 
@@ -284,99 +284,98 @@ using Rhino.Geometry;
     /// </summary>
     private void SolveInstance_(IGH_DataAccess DA)
     {
-      GH_Model modelGoo = (GH_Model) null;
+      GH_Model modelGoo = null;
       // Without a model, nothing is output and the preferences are left unchanged.
       if (!DA.GetData(0, ref modelGoo) || modelGoo == null)
         return;
-      bool data1 = false;
-      bool data2 = false;
-      double data3_1 = 0.0;
-      double data4 = 0.0;
-      bool data5_1 = false;
-      bool data5_2 = false;
-      bool data5_3 = false;
-      bool data5_4 = false;
-      bool data5_5 = false;
-      bool data5_6 = false;
-      int data6_1 = 0;
-      int data7 = 0;
+      bool filled = false;
+      bool numbers = false;
+      double forceScale = 0.0;
+      double momentScale = 0.0;
+      bool showMx = false;
+      bool showMy = false;
+      bool showMz = false;
+      bool showNx = false;
+      bool showVy = false;
+      bool showVz = false;
+      int responseProperty = 0;
+      int faceCount = 0;
       // The GetData indices follow the registration order in RegisterEvaluationUnits: 0 is the
       // model, 1 to 10 the Section Forces menu and 11 to 12 the Render Settings menu. Reordering
       // or inserting inputs there shifts every index here.
-      if (DA.GetData(1, ref data1))
-        _preferences.DisplayCrossSectionForcesAsMeshes = data1;
-      if (DA.GetData(2, ref data2))
-        _preferences.DisplayCrossSectionForceNumbers = data2;
-      if (DA.GetData(3, ref data3_1))
-        _preferences.ScalingFactorForce = data3_1;
-      if (DA.GetData(4, ref data4))
-        _preferences.ScalingFactorMoment = data4;
-      if (DA.GetData(5, ref data5_1))
-        _preferences.DisplayCrossSectionForces[3] = data5_1;
-      if (DA.GetData(6, ref data5_2))
-        _preferences.DisplayCrossSectionForces[4] = data5_2;
-      if (DA.GetData(7, ref data5_3))
-        _preferences.DisplayCrossSectionForces[5] = data5_3;
-      if (DA.GetData(8, ref data5_4))
-        _preferences.DisplayCrossSectionForces[0] = data5_4;
-      if (DA.GetData(9, ref data5_5))
-        _preferences.DisplayCrossSectionForces[1] = data5_5;
-      if (DA.GetData(10, ref data5_6))
-        _preferences.DisplayCrossSectionForces[2] = data5_6;
+      if (DA.GetData(1, ref filled))
+        _preferences.DisplayCrossSectionForcesAsMeshes = filled;
+      if (DA.GetData(2, ref numbers))
+        _preferences.DisplayCrossSectionForceNumbers = numbers;
+      if (DA.GetData(3, ref forceScale))
+        _preferences.ScalingFactorForce = forceScale;
+      if (DA.GetData(4, ref momentScale))
+        _preferences.ScalingFactorMoment = momentScale;
+      if (DA.GetData(5, ref showMx))
+        _preferences.DisplayCrossSectionForces[3] = showMx;
+      if (DA.GetData(6, ref showMy))
+        _preferences.DisplayCrossSectionForces[4] = showMy;
+      if (DA.GetData(7, ref showMz))
+        _preferences.DisplayCrossSectionForces[5] = showMz;
+      if (DA.GetData(8, ref showNx))
+        _preferences.DisplayCrossSectionForces[0] = showNx;
+      if (DA.GetData(9, ref showVy))
+        _preferences.DisplayCrossSectionForces[1] = showVy;
+      if (DA.GetData(10, ref showVz))
+        _preferences.DisplayCrossSectionForces[2] = showVz;
       // The integer is cast straight to DrawableBeamEntity. The value list offers -1 to 3, and a
       // value that matches no case in the switch below draws no rendered cross-sections.
-      if (DA.GetData(11, ref data6_1))
-        _preferences.BeamEntityToDraw = (DrawableBeamEntity) data6_1;
-      if (DA.GetData(12, ref data7))
-        _preferences.CrossSectionMeshFaceCount = data7;
+      if (DA.GetData(11, ref responseProperty))
+        _preferences.BeamEntityToDraw = (DrawableBeamEntity) responseProperty;
+      if (DA.GetData(12, ref faceCount))
+        _preferences.CrossSectionMeshFaceCount = faceCount;
       // The rest of this method works on a cloned model, and the display settings are cloned
       // separately, so SetPreviewOptions and the plot colours below write to that copy.
-      Model gh_Model = modelGoo.Value.Clone();
-      gh_Model.fe2model();
-      gh_Model.dp = (ModelDisplay) gh_Model.dp.Clone();
+      Model model = modelGoo.Value.Clone();
+      model.fe2model();
+      model.dp = (ModelDisplay) model.dp.Clone();
       // The finite element model is built only when converting from the model left febmodel empty.
-      if (gh_Model.febmodel == null)
-        gh_Model.buildFEModel();
-      _preferences.SetPreviewOptions(gh_Model);
+      if (model.febmodel == null)
+        model.buildFEModel();
+      _preferences.SetPreviewOptions(model);
       // The colours chosen in the gradient menu override the plot colours from SetPreviewOptions
       // only when the user has set them.
       if (_colorGradientMenu.isSet)
-        gh_Model.dp.basic.plotColors = _colorGradientMenu.PlotColors();
-      List<PolyLine3> polyline3List1 = new List<PolyLine3>();
+        model.dp.basic.plotColors = _colorGradientMenu.PlotColors();
+      List<PolyLine3> forceLines = new List<PolyLine3>();
       List<IMesh> imeshList = new List<IMesh>();
-      IEnumerable<string> values1 = new List<string>();
-      IEnumerable<Color> values2 = new List<Color>();
+      IEnumerable<string> legendTags = new List<string>();
+      IEnumerable<Color> legendColors = new List<Color>();
       // For "None" (-1) no case runs, so the mesh list and both legend lists stay empty.
       switch (_preferences.BeamEntityToDraw)
       {
         case DrawableBeamEntity.CrossSection:
-          ModelResult.DrawCrossSectionForElements1D(gh_Model, imeshList);
+          ModelResult.DrawCrossSectionForElements1D(model, imeshList);
           break;
         case DrawableBeamEntity.ColoredCrossSectionStress:
-          ModelResult.DrawColoredCrossSectionStressesBasedForElements1D(gh_Model, imeshList, out values2, out values1);
+          ModelResult.DrawColoredCrossSectionStressesBasedForElements1D(model, imeshList, out legendColors, out legendTags);
           break;
         case DrawableBeamEntity.ColoredCrossSectionUtilization:
-          ModelResult.DrawColoredCrossSectionUtilizationBasedForElements1D(gh_Model, imeshList, out values2, out values1);
+          ModelResult.DrawColoredCrossSectionUtilizationBasedForElements1D(model, imeshList, out legendColors, out legendTags);
           break;
         case DrawableBeamEntity.ColoredCrossSectionDisplacement:
-          ModelResult.DrawColoredCrossSectionDisplacementBasedForElements1D(gh_Model, imeshList, out values2, out values1);
+          ModelResult.DrawColoredCrossSectionDisplacementBasedForElements1D(model, imeshList, out legendColors, out legendTags);
           break;
       }
       // Force diagram meshes are appended after any rendered cross-section meshes in the same
       // list, and force lines go to the curve output.
-      ModelResult.CollectCrossSectionForcesOnElements1D(gh_Model, imeshList, polyline3List1);
+      ModelResult.CollectCrossSectionForcesOnElements1D(model, imeshList, forceLines);
       // Welding is on by default unless the config disables it, and it is skipped for an empty
       // list. When it runs, all beam meshes become one Mesh3, so the output is a single mesh
       // rather than one mesh per element.
-      if ((bool) IniConfigData.IniConfig["weld_beam_meshes_for_output"].Like(true) && imeshList.Count != 0)
+      if (IniConfigData.IniConfig["weld_beam_meshes_for_output"].Like(true) && imeshList.Count != 0)
       {
-        List<IMesh> imeshList1 = imeshList;
         ConfigCachedType iniConfigData = IniConfigData.IniConfig;
         string key = "beam_cross_section";
         Color? fallback = new Color?();
         // With no colour in the config, a null colour is passed to Mesh3.
-        Color? nullable = iniConfigData.Color(key, fallback);
-        Mesh3 mesh3 = new Mesh3(imeshList1, nullable);
+        Color? meshColor = iniConfigData.Color(key, fallback);
+        Mesh3 mesh3 = new Mesh3(imeshList, meshColor);
         imeshList = new List<IMesh>()
         {
           mesh3
@@ -385,18 +384,18 @@ using Rhino.Geometry;
       // Legend colours and tags are filled only by the three coloured cases, and they stay paired
       // by position.
       IEnumerable<GH_Colour> ghColours =
-        values2.Select(i => new GH_Colour(i));
+        legendColors.Select(i => new GH_Colour(i));
       IEnumerable<GH_String> ghStrings =
-        values1.Select(i => new GH_String(i));
-      GH_Model ghModel = new GH_Model(gh_Model) { previewEnabled = true };
-      List<GH_Mesh> ghValues = ToGH.Values(imeshList);
-      List<GH_Curve> list = ToGH.Values(polyline3List1);
+        legendTags.Select(i => new GH_String(i));
+      GH_Model ghModel = new GH_Model(model) { previewEnabled = true };
+      List<GH_Mesh> ghMeshes = ToGH.Values(imeshList);
+      List<GH_Curve> ghCurves = ToGH.Values(forceLines);
       // The box is cached so that ClippingBox can include these outputs in the preview.
-      _boundingBox = GHUtils.GetBoundingBox(ghModel, ghValues, list);
+      _boundingBox = GHUtils.GetBoundingBox(ghModel, ghMeshes, ghCurves);
       ghModel.previewEnabled = true;
       DA.SetData(0, ghModel);
-      DA.SetDataList(1, ghValues);
-      DA.SetDataList(2, list);
+      DA.SetDataList(1, ghMeshes);
+      DA.SetDataList(2, ghCurves);
       DA.SetDataList(3, ghColours);
       DA.SetDataList(4, ghStrings);
     }
