@@ -126,13 +126,13 @@ namespace Quadaria.GHopper.Utilities
                 // input point
                 int nba = Math.Min(nbas_[i].Value, points1.Count);
                 double ld = lds_[i];
-                feb.VectIndexes array1 = new feb.VectIndexes();
-                feb.VectIndexes array2 = new feb.VectIndexes();
+                feb.VectIndexes nearest_indexes = new feb.VectIndexes();
+                feb.VectIndexes radius_indexes = new feb.VectIndexes();
                 Point3d p = points0[i].Value;
                 // A count of zero or less, or a distance of zero or less, skips that query and
                 // leaves its result empty.
-                if (nba > 0) array1 = kdTree.nNearest(p.X, p.Y, p.Z, nba);
-                if (ld > 0) array2 = kdTree.rNearest(p.X, p.Y, p.Z, ld);
+                if (nba > 0) nearest_indexes = kdTree.nNearest(p.X, p.Y, p.Z, nba);
+                if (ld > 0) radius_indexes = kdTree.rNearest(p.X, p.Y, p.Z, ld);
                 // Update tree.
                 Grasshopper.Kernel.Data.GH_Path new_path = path.AppendElement(i);
                 // Negative distance means count only; negative count means distance only;
@@ -141,7 +141,7 @@ namespace Quadaria.GHopper.Utilities
                 // branch.
                 if (ld < 0)
                 {
-                    foreach (int p_index in array1)
+                    foreach (int p_index in nearest_indexes)
                     {
                         close_points.Add(points1[p_index], new_path);
                         indices.Add(new GH_Integer(p_index), new_path);
@@ -151,7 +151,7 @@ namespace Quadaria.GHopper.Utilities
                 }
                 else if (nba < 0)
                 {
-                    foreach (int p_index in array2)
+                    foreach (int p_index in radius_indexes)
                     {
                         close_points.Add(points1[p_index], new_path);
                         indices.Add(new GH_Integer(p_index), new_path);
@@ -162,9 +162,9 @@ namespace Quadaria.GHopper.Utilities
                 { // Performing intersection search.
                     // Keeps the count query's order while removing points outside the radius.
                     Dictionary<int, bool> mark = new Dictionary<int, bool>();
-                    foreach (int p_index in array2)
+                    foreach (int p_index in radius_indexes)
                         mark[p_index] = true;
-                    foreach (int p_index in array1)
+                    foreach (int p_index in nearest_indexes)
                         if (mark.ContainsKey(p_index))
                         {
                             close_points.Add(points1[p_index], new_path);
