@@ -144,10 +144,10 @@ namespace Quadaria.GHopper.Utilities
 
                 feb.VectReal p = new feb.VectReal();
                 foreach (double pd in points0[i]) p.Add(pd);
-                feb.VectIndexes array1 = kdTree.nNearest(p, nba);
+                feb.VectIndexes nearest_indexes = kdTree.nNearest(p, nba);
                 // Update tree.
                 Grasshopper.Kernel.Data.GH_Path new_path = path.AppendElement(i);
-                foreach (int pi in array1)
+                foreach (int pi in nearest_indexes)
                 {
                     indices.Add(new GH_Integer(pi), new_path);
                 }
