@@ -43,23 +43,23 @@ namespace Quadaria.GHopper.Utilities
         /// </summary>
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            GH_Vector resultWrapper1 = new GH_Vector();
-            if (!DA.GetData(0, ref resultWrapper1))
+            GH_Vector vec1Goo = new GH_Vector();
+            if (!DA.GetData(0, ref vec1Goo))
                 return;
-            GH_Vector resultWrapper2 = new GH_Vector();
-            if (!DA.GetData(1, ref resultWrapper2))
+            GH_Vector vec2Goo = new GH_Vector();
+            if (!DA.GetData(1, ref vec2Goo))
                 return;
-            GH_Vector resultWrapper3 = new GH_Vector();
-            if (!DA.GetData(2, ref resultWrapper3))
+            GH_Vector normalGoo = new GH_Vector();
+            if (!DA.GetData(2, ref normalGoo))
                 return;
-            GH_Vector resultWrapper4 = new GH_Vector();
-            if (!DA.GetData(3, ref resultWrapper4))
+            GH_Vector dirXGoo = new GH_Vector();
+            if (!DA.GetData(3, ref dirXGoo))
                 return;
-            Vector3d vec1 = resultWrapper1.Value;
+            Vector3d vec1 = vec1Goo.Value;
             double vec1Len = vec1.Length;
-            Vector3d vec2 = resultWrapper2.Value;
+            Vector3d vec2 = vec2Goo.Value;
             double vec2Len = vec2.Length;
-            Vector3d n = resultWrapper3.Value;
+            Vector3d n = normalGoo.Value;
             double vecNLen = n.Length;
             // The normal is divided by its length, so a near-zero normal is rejected instead of
             // producing NaN.
@@ -70,7 +70,7 @@ namespace Quadaria.GHopper.Utilities
             else
             {
                 Vector3d nn = n / vecNLen;
-                Vector3d dirX = resultWrapper4.Value;
+                Vector3d dirX = dirXGoo.Value;
                 Vector3d dirX_proj = dirX - (dirX * nn) * nn;
                 double dirXproj_len = dirX_proj.Length;
                 // A zero-length result here would make the unit X axis below undefined, so the
@@ -84,34 +84,34 @@ namespace Quadaria.GHopper.Utilities
                     Vector3d dirXproj_unit = dirX_proj / dirXproj_len;
                     // Crossing the unit normal with the unit X axis gives the in-plane Y axis at a
                     // right angle to X.
-                    Vector3d vec1Xunit_1_vecN = Vector3d.CrossProduct(nn, dirXproj_unit);
+                    Vector3d dirYproj_unit = Vector3d.CrossProduct(nn, dirXproj_unit);
                     double v1Xu1 = 0.0;
-                    double v1Xvde1_1_vecN = 0.0;
+                    double v1Yu1 = 0.0;
                     // A principal vector shorter than 1e-08 leaves both of its cosines at zero, so
                     // it adds nothing to the results and avoids a division by zero.
                     if (vec1Len > 1e-08)
                     {
                         v1Xu1 = dirXproj_unit * vec1 / vec1Len;
-                        v1Xvde1_1_vecN = vec1Xunit_1_vecN * vec1 / vec1Len;
+                        v1Yu1 = dirYproj_unit * vec1 / vec1Len;
                     }
                     double v2Xu1 = 0.0;
-                    double v2Xvde1_1_vecN = 0.0;
+                    double v2Yu1 = 0.0;
                     if (vec2Len > 1e-08)
                     {
                         v2Xu1 = dirXproj_unit * vec2 / vec2Len;
-                        v2Xvde1_1_vecN = vec1Xunit_1_vecN * vec2 / vec2Len;
+                        v2Yu1 = dirYproj_unit * vec2 / vec2Len;
                     }
                     // Each principal value is weighted by the squared cosine of its angle to the
                     // axis. With vec1=(2,0,0), vec2=(0,1,0) and X along the global x axis, XX=2,
                     // YY=1 and XY=0.
-                    double vecXXu1 = v1Xu1 * v1Xu1 * vec1Len + v2Xu1 * v2Xu1 * vec2Len;
-                    double vecYYde1_1_vecN = v1Xvde1_1_vecN * v1Xvde1_1_vecN * vec1Len + v2Xvde1_1_vecN * v2Xvde1_1_vecN * vec2Len;
+                    double valueXX = v1Xu1 * v1Xu1 * vec1Len + v2Xu1 * v2Xu1 * vec2Len;
+                    double valueYY = v1Yu1 * v1Yu1 * vec1Len + v2Yu1 * v2Yu1 * vec2Len;
                     // The shear term uses the product of the X and Y cosines. With X turned 45
                     // degrees from vec1 in that example, XY=(2-1)/2=0.5.
-                    double vecXYu1vec1 = v1Xu1 * v1Xvde1_1_vecN * vec1Len + v2Xu1 * v2Xvde1_1_vecN * vec2Len;
-                    DA.SetData(0, (object)vecXXu1);
-                    DA.SetData(1, (object)vecYYde1_1_vecN);
-                    DA.SetData(2, (object)vecXYu1vec1);
+                    double valueXY = v1Xu1 * v1Yu1 * vec1Len + v2Xu1 * v2Yu1 * vec2Len;
+                    DA.SetData(0, (object)valueXX);
+                    DA.SetData(1, (object)valueYY);
+                    DA.SetData(2, (object)valueXY);
                 }
             }
         }
