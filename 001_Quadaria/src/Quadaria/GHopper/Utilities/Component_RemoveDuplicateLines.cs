@@ -51,51 +51,51 @@ namespace Quadaria.GHopper.Utilities
 
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            List<GH_Line> argResultLines = new List<GH_Line>();
-            if (!DA.GetDataList(0, argResultLines))
+            List<GH_Line> inputLines = new List<GH_Line>();
+            if (!DA.GetDataList(0, inputLines))
                 return;
             // Null items and invalid lines are dropped before indexing; inputIndexes maps the
             // reported indexes back to positions in the input list.
-            List<GH_Line> array = argResultLines.Where((GH_Line i) => i != null).ToList<GH_Line>();
-            List<Line> lines = array.Where((GH_Line i) => i.Value.IsValid).Select((GH_Line i) => i.Value).ToList<Line>();
-            List<int> inputIndexes = Enumerable.Range(0, argResultLines.Count).Where(i => argResultLines[i] != null && argResultLines[i].Value.IsValid).ToList();
+            List<GH_Line> nonNullLines = inputLines.Where((GH_Line i) => i != null).ToList<GH_Line>();
+            List<Line> lines = nonNullLines.Where((GH_Line i) => i.Value.IsValid).Select((GH_Line i) => i.Value).ToList<Line>();
+            List<int> inputIndexes = Enumerable.Range(0, inputLines.Count).Where(i => inputLines[i] != null && inputLines[i].Value.IsValid).ToList();
             double DIST = default_limit_dist;
             DA.GetData(1, ref DIST);
-            List<GH_Line> list1 = new List<GH_Line>(lines.Count);
-            List<int> list2 = new List<int>();
+            List<GH_Line> outputLines = new List<GH_Line>(lines.Count);
+            List<int> removedIndexes = new List<int>();
             // Both end points of every line go into one tree, so endpoints shared by different
             // lines merge when they are within DIST.
             NKDTree nkdTree = new NKDTree(lines.Count * 2);
-            List<Point3d> point3dList = new List<Point3d>(2 * lines.Count);
+            List<Point3d> endPoints = new List<Point3d>(2 * lines.Count);
             foreach (Line line in lines)
             {
                 Point3d from = line.From;
-                point3dList.Add(from);
+                endPoints.Add(from);
                 nkdTree.insert(from.X, from.Y, from.Z);
                 from = line.To;
-                point3dList.Add(from);
+                endPoints.Add(from);
                 nkdTree.insert(from.X, from.Y, from.Z);
             }
             // The points must all be inserted and ordered before any snapping queries run.
             VectIndexes vecInd = nkdTree.order(DIST);
-            int num1 = 0;
-            int num2 = 0;
+            int duplicateCount = 0;
+            int shortCount = 0;
             // Arrays compare by reference, so the comparer is needed for the pair lookup to find
             // equal index pairs.
-            Dictionary<int[], bool> dictionary = new Dictionary<int[], bool>(new IntArr2EqualityComparer());
-            int num3 = 0;
+            Dictionary<int[], bool> keptPairs = new Dictionary<int[], bool>(new IntArr2EqualityComparer());
+            int lineIndex = 0;
             foreach (Line line in lines)
             {
                 Point3d from = line.From;
-                int num4 = nkdTree.snapIndex_nearest(from.X, from.Y, from.Z);
+                int fromIndex = nkdTree.snapIndex_nearest(from.X, from.Y, from.Z);
                 from = line.To;
-                int num5 = nkdTree.snapIndex_nearest(from.X, from.Y, from.Z);
+                int toIndex = nkdTree.snapIndex_nearest(from.X, from.Y, from.Z);
                 // Both ends snapping to the same point means the line is shorter than about DIST
                 // and is counted as too short.
-                if (num4 == num5)
+                if (fromIndex == toIndex)
                 {
-                    ++num2;
-                    list2.Add(inputIndexes[num3]);
+                    ++shortCount;
+                    removedIndexes.Add(inputIndexes[lineIndex]);
                 }
                 else
                 {
@@ -103,35 +103,35 @@ namespace Quadaria.GHopper.Utilities
                     int key2;
                     // The smaller index goes first, so a line and its reversed copy produce the
                     // same key.
-                    if (num4 < num5)
+                    if (fromIndex < toIndex)
                     {
-                        key1 = num4;
-                        key2 = num5;
+                        key1 = fromIndex;
+                        key2 = toIndex;
                     }
                     else
                     {
-                        key1 = num5;
-                        key2 = num4;
+                        key1 = toIndex;
+                        key2 = fromIndex;
                     }
-                    if (dictionary.ContainsKey(new int[2] { key1, key2 }))
+                    if (keptPairs.ContainsKey(new int[2] { key1, key2 }))
                     {
-                        ++num1;
-                        list2.Add(inputIndexes[num3]);
+                        ++duplicateCount;
+                        removedIndexes.Add(inputIndexes[lineIndex]);
                     }
                     else
                     {
-                        dictionary[new int[2] { key1, key2 }] = true;
+                        keptPairs[new int[2] { key1, key2 }] = true;
                         // The output line is rebuilt from the merged end points, so close
                         // endpoints become identical in the result.
-                        list1.Add(new GH_Line(new Line(point3dList[vecInd[num4]], point3dList[vecInd[num5]])));
+                        outputLines.Add(new GH_Line(new Line(endPoints[vecInd[fromIndex]], endPoints[vecInd[toIndex]])));
                     }
                 }
-                ++num3;
+                ++lineIndex;
             }
-            DA.SetDataList(0, (IEnumerable)list1);
-            string str = "Number of duplicate lines removed: " + num1.ToString() + "\nNumber of lines removed with length < LDist: " + num2.ToString();
-            DA.SetData(1, (object)new GH_String(str));
-            DA.SetDataList(2, (IEnumerable)list2);
+            DA.SetDataList(0, outputLines);
+            string info = "Number of duplicate lines removed: " + duplicateCount.ToString() + "\nNumber of lines removed with length < LDist: " + shortCount.ToString();
+            DA.SetData(1, new GH_String(info));
+            DA.SetDataList(2, removedIndexes);
         }
     }
 }
