@@ -57,18 +57,18 @@ namespace Quadaria.GHopper.Utilities
             // The supplied distance is converted to base units; the default is used as is.
             if (DA.GetData(1, ref DIST))
                 DIST = uc.toBase(DIST);
-            List<GH_Point> list1 = new List<GH_Point>(ghPoints.Count);
-            List<int> list2 = new List<int>();
+            List<GH_Point> outputPoints = new List<GH_Point>(ghPoints.Count);
+            List<int> removedIndexes = new List<int>();
             // Null points are never inserted into the tree.
             NKDTree nkdTree = new NKDTree(ghPoints.Count);
             List<int> treeToInput = new List<int>(ghPoints.Count);
             int inputIndex = 0;
             foreach (GH_Point ghPoint in ghPoints)
             {
-                Point3d? nullable = ghPoint?.Value;
-                if(nullable.HasValue)
+                Point3d? maybePoint = ghPoint?.Value;
+                if(maybePoint.HasValue)
                 {
-                    var pt = nullable.GetValueOrDefault();
+                    var pt = maybePoint.GetValueOrDefault();
                     nkdTree.insert(pt.X, pt.Y, pt.Z);
                     treeToInput.Add(inputIndex);
                 }   
@@ -77,10 +77,10 @@ namespace Quadaria.GHopper.Utilities
             // The returned indexes are the points kept, one per cluster within DIST.
             VectIndexes vecInd = nkdTree.order(DIST);
             List<int> kept = new List<int>();
-            foreach (int num in vecInd)
+            foreach (int treeIndex in vecInd)
             {
-                kept.Add(treeToInput[num]);
-                list1.Add(ghPoints[treeToInput[num]]);
+                kept.Add(treeToInput[treeIndex]);
+                outputPoints.Add(ghPoints[treeToInput[treeIndex]]);
             }
             // The sentinels -1 and Count bracket the kept indexes, so the gaps before the first
             // index and after the last one are also reported. The gap walk assumes the kept
@@ -90,14 +90,14 @@ namespace Quadaria.GHopper.Utilities
             kept.Insert(0, -1);
             for (int index = 0; index < kept.Count - 1; ++index)
             {
-                int num = kept[index] + 1;
-                for (int index2 = kept[index + 1]; num < index2; ++num)
-                    list2.Add(num);
+                int removedIndex = kept[index] + 1;
+                for (int nextKept = kept[index + 1]; removedIndex < nextKept; ++removedIndex)
+                    removedIndexes.Add(removedIndex);
             }
-            DA.SetDataList(0, (IEnumerable)list1);
-            string str = "Number of duplicate points removed: " + list2.Count.ToString();
-            DA.SetData(1, (object)new GH_String(str));
-            DA.SetDataList(2, (IEnumerable)list2);
+            DA.SetDataList(0, outputPoints);
+            string info = "Number of duplicate points removed: " + removedIndexes.Count.ToString();
+            DA.SetData(1, new GH_String(info));
+            DA.SetDataList(2, removedIndexes);
         }
     }
 }
