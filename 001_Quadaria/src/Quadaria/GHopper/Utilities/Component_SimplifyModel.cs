@@ -57,8 +57,8 @@ namespace Quadaria.GHopper.Utilities
                 // Every element is cast to ModelBeam, so any element of another type throws here.
                 beams_copy.Add((ModelBeam)elems[index].Clone());
             }
-            int[] numArray1 = new int[Value.nodes.Count];
-            int[] numArray2 = new int[elems.Count];
+            int[] bypassedNodes = new int[Value.nodes.Count];
+            int[] removedElements = new int[elems.Count];
             for (int index = 0; index < Value.nodes.Count; ++index)
             {
                 // Only nodes with exactly two incident elements are straightened away.
@@ -68,18 +68,18 @@ namespace Quadaria.GHopper.Utilities
                     int toVertex2 = edge_wrappers[index][1].to_vertex;
                     List<Beam_Edge_Wrapper> edgeWrapperList1 = edge_wrappers[toVertex1];
                     List<Beam_Edge_Wrapper> edgeWrapperList2 = edge_wrappers[toVertex2];
-                    bool flag = false;
+                    bool neighboursJoined = false;
                     // If the two neighbours are already joined, merging would duplicate that
                     // element, so the node is left in place.
-                    for (int to_vertex = 0; to_vertex < edgeWrapperList1.Count; ++to_vertex)
+                    for (int wrapperIndex = 0; wrapperIndex < edgeWrapperList1.Count; ++wrapperIndex)
                     {
-                        if (edgeWrapperList1[to_vertex].to_vertex == toVertex2)
+                        if (edgeWrapperList1[wrapperIndex].to_vertex == toVertex2)
                         {
-                            flag = true;
+                            neighboursJoined = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!neighboursJoined)
                     {
                         // The element from toVertex1 is extended to end at toVertex2, and its
                         // wrapper is redirected to match.
@@ -104,31 +104,31 @@ namespace Quadaria.GHopper.Utilities
                         {
                             if (edgeWrapperList2[index2].to_vertex == index)
                             {
-                                numArray2[edgeWrapperList2[index2].id] = 1;
+                                removedElements[edgeWrapperList2[index2].id] = 1;
                                 edgeWrapperList2[index2].id = beamEdgeWrapper1.id;
                                 edgeWrapperList2[index2].to_vertex = toVertex1;
                                 edgeWrapperList2[index2].index_to_change = 1 - beamEdgeWrapper1.index_to_change;
                                 break;
                             }
                         }
-                        numArray1[index] = 1;
+                        bypassedNodes[index] = 1;
                     }
                 }
             }
             // Nodes are not removed, so a bypassed node stays in the model without any elements
             // attached to it.
-            Model Value1 = Value.Clone();
-            List<ModelElement> modelElementList = new List<ModelElement>(elems.Count);
+            Model simplified = Value.Clone();
+            List<ModelElement> keptElements = new List<ModelElement>(elems.Count);
             // Only unmarked elements are kept, in their original order.
-            for (int index = 0; index < numArray2.Length; ++index)
+            for (int index = 0; index < removedElements.Length; ++index)
             {
-                if (numArray2[index] == 0)
-                    modelElementList.Add(beams_copy[index]);
+                if (removedElements[index] == 0)
+                    keptElements.Add(beams_copy[index]);
             }
-            Value1.elems = modelElementList;
+            simplified.elems = keptElements;
             // The FE model is rebuilt from the new element list, so the output analyses what it lists.
-            Value1.buildFEModel(true);
-            DA.SetData(0, (object)Value1);
+            simplified.buildFEModel(true);
+            DA.SetData(0, simplified);
         }
     }
 }
