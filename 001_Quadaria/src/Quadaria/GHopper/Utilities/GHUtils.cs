@@ -136,10 +136,10 @@ namespace Quadaria.GHopper.Utilities
         return false;
       // The value is assigned only on success, so a failed conversion leaves the caller's nullable
       // unchanged.
-      Vector3 value1 = new Vector3();
-      if (!convert(item, ref value1))
+      Vector3 vector = new Vector3();
+      if (!convert(item, ref vector))
         return false;
-      value = new Vector3?(value1);
+      value = new Vector3?(vector);
       return true;
     }
 
@@ -406,17 +406,17 @@ namespace Quadaria.GHopper.Utilities
         return false;
       // Numbers and integers are read directly. Strings are tried in this order: Grasshopper's own
       // cast, invariant-culture parsing, then evaluation as a DataTable expression.
-      if ((object)item.GetType() == typeof(GH_Number))
+      if (item.GetType() == typeof(GH_Number))
       {
         value = ((GH_Number)item).Value;
         return true;
       }
-      if ((object)item.GetType() == typeof(GH_Integer))
+      if (item.GetType() == typeof(GH_Integer))
       {
         value = (double)((GH_Integer)item).Value;
         return true;
       }
-      if ((object)item.GetType() == typeof(GH_String))
+      if (item.GetType() == typeof(GH_String))
       {
         try
         {
