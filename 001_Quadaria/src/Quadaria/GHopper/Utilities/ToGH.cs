@@ -310,7 +310,7 @@ namespace Quadaria.GHopper.Utilities
             IEnumerable<IEnumerable<IEnumerable<T>>> inList,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int p1i = 0;
             foreach (IEnumerable<IEnumerable<T>> p1 in inList)
             {
@@ -320,7 +320,7 @@ namespace Quadaria.GHopper.Utilities
                 {
                     GH_Path p3 = p2.AppendElement(0);
                     // enumerable is empty, ensure an empty list is present at this path 
-                    path.EnsurePath(p3);
+                    tree.EnsurePath(p3);
                 }
                 else
                 {
@@ -330,7 +330,7 @@ namespace Quadaria.GHopper.Utilities
                         // inner sequence.
                         if (p3.Take(2).Count() == 1)
                         {
-                            path.Add(p3.First(), p2);
+                            tree.Add(p3.First(), p2);
                         }
                         else
                         {
@@ -339,14 +339,14 @@ namespace Quadaria.GHopper.Utilities
                             GH_Path p4 = p2.AppendElement(p2i++);
                             foreach (T p4c in p3)
                             {
-                                path.Add(p4c, p4);
+                                tree.Add(p4c, p4);
                             }
                         }
                     }
                 }
 
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -359,14 +359,14 @@ namespace Quadaria.GHopper.Utilities
             IEnumerable<IEnumerable<T>> inList,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int p1i = 0;
             foreach (IEnumerable<T> p1 in inList)
             {
                 GH_Path p2 = outPath0.AppendElement(p1i++);
-                path.AddRange(p1, p2);
+                tree.AddRange(p1, p2);
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -381,15 +381,15 @@ namespace Quadaria.GHopper.Utilities
             GH_Path outPath0,
             IEnumerable<int> indices)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             IEnumerator<int> inds = indices.GetEnumerator();
             foreach (IEnumerable<T> p1 in inList)
             {
                 inds.MoveNext();
                 GH_Path p2 = outPath0.AppendElement(inds.Current);
-                path.AddRange(p1, p2);
+                tree.AddRange(p1, p2);
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace Quadaria.GHopper.Utilities
             List<int> indexes1,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int p1i = 0;
             foreach (IEnumerable<IEnumerable<T>> p1 in inList)
             {
@@ -417,7 +417,7 @@ namespace Quadaria.GHopper.Utilities
                 if (!p1.Any())
                 {
                     // enumerable is empty, ensure an empty list is present at this path 
-                    path.EnsurePath(p2);
+                    tree.EnsurePath(p2);
                 }
                 else
                 {
@@ -425,11 +425,11 @@ namespace Quadaria.GHopper.Utilities
                     foreach (IEnumerable<T> p3 in p1)
                     {
                         GH_Path p4 = p2.AppendElement(p2i++);
-                        path.AddRange(p3, p4);
+                        tree.AddRange(p3, p4);
                     }
                 }
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -441,14 +441,14 @@ namespace Quadaria.GHopper.Utilities
             List<int> indexes1,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int i = 0;
             foreach (T val in inList)
             {
                 GH_Path p = outPath0.AppendElement(indexes1[i++]);
-                path.Add(val, p); 
+                tree.Add(val, p); 
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -460,16 +460,16 @@ namespace Quadaria.GHopper.Utilities
             IEnumerable<int> indexes,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             IEnumerator<int> inds = indexes.GetEnumerator();
             inds.MoveNext();
             foreach (List<T> p1 in inList)
             {
                 GH_Path p2 = outPath0.AppendElement(inds.Current);
                 inds.MoveNext();
-                path.AddRange(p1, p2);
+                tree.AddRange(p1, p2);
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -479,14 +479,14 @@ namespace Quadaria.GHopper.Utilities
             List<List<T>> inList,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int p1i = 0;
             foreach (List<T> p1 in inList)
             {
                 GH_Path p2 = outPath0.AppendElement(p1i++);
-                path.AddRange(p1 ?? new List<T>(), p2);
+                tree.AddRange(p1 ?? new List<T>(), p2);
             }
-            return path;
+            return tree;
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Quadaria.GHopper.Utilities
             List<List<List<T>>> inList,
             GH_Path outPath0)
         {
-            DataTree<T> path = new DataTree<T>();
+            DataTree<T> tree = new DataTree<T>();
             int p1i = 0;
             foreach (List<List<T>> p1 in inList)
             {
@@ -513,15 +513,15 @@ namespace Quadaria.GHopper.Utilities
                     foreach (List<T> p3 in p1)
                     {
                         GH_Path p4 = p2.AppendElement(p2i2++);
-                        path.AddRange(p3 ?? new List<T>(), p4);
+                        tree.AddRange(p3 ?? new List<T>(), p4);
                     }
                 }
                 else
                 {
-                    path.AddRange(new List<T>(), p2.AppendElement(0));
+                    tree.AddRange(new List<T>(), p2.AppendElement(0));
                 }
             }
-            return path;
+            return tree;
         }
     }
 }
