@@ -181,7 +181,7 @@ namespace Quadaria.GHopper.Geometry {
       var nc = curve.ToNurbsCurve();
       if (nc == null)
         return null;
-      return nc.Knots.Select(p => (double)p).ToList();
+      return nc.Knots.ToList();
     }
 
     public bool GetNextDiscontinuity(Continuity3 continuityType, double t0, double t1, out double t) {
