@@ -83,20 +83,20 @@ namespace Quadaria.GHopper.Utilities.Deprecated
             if (!base.Read(reader))
                 return false;
 
-            int num = 0;
-            if (reader.TryGetInt32("Legend_Position", ref num))
+            int position = 0;
+            if (reader.TryGetInt32("Legend_Position", ref position))
             {
-                legend.ScreenPosition = (LegendConduit.Position)num;
+                legend.ScreenPosition = (LegendConduit.Position)position;
             }
-            int num2 = 0;
-            if (reader.TryGetInt32("Legend_Justification", ref num2))
+            int justification = 0;
+            if (reader.TryGetInt32("Legend_Justification", ref justification))
             {
-                legend.ScreenJustification = (LegendConduit.Justification)num2;
+                legend.ScreenJustification = (LegendConduit.Justification)justification;
             }
-            bool flag = false;
-            if (reader.TryGetBoolean("Legend_HasHeader", ref flag))
+            bool header = false;
+            if (reader.TryGetBoolean("Legend_HasHeader", ref header))
             {
-                legend.HasHeader = flag;
+                legend.HasHeader = header;
             }
 
             return true;
