@@ -365,8 +365,7 @@ namespace Quadaria.GHopper.Utilities
             var bounds = e.Display.Viewport.Bounds;
             // Only the size of the measured rectangle is used, so its anchor point does not
             // matter.
-            var rect = e.Display.Measure2dText(text, new Point2d(bounds.X * 0.5, bounds.Y * 0.5), false, 0, TextSize, "Arial");
-            return rect;
+            return e.Display.Measure2dText(text, new Point2d(bounds.X * 0.5, bounds.Y * 0.5), false, 0, TextSize, "Arial");
         }
 
         #endregion Methods
