@@ -249,7 +249,7 @@ namespace Quadaria.GHopper.Utilities.SurfaceToTruss
 
     public double AngleEnergy()
     {
-      return (double)cells_.Sum(i => i.angleEnergy(positions_));
+      return cells_.Sum(i => i.angleEnergy(positions_));
     }
 
     public List<double> Forces(double delta = 0.0001)
@@ -289,7 +289,7 @@ namespace Quadaria.GHopper.Utilities.SurfaceToTruss
 
         // This is a forward-difference negative gradient: a parameter that lowers the energy gets
         // a positive acceleration.
-        var acc = -1.0 * ((double)ang - originalEnergy) / delta;
+        var acc = -1.0 * (ang - originalEnergy) / delta;
         acceleration.Add(acc);
       }
       return acceleration;
