@@ -92,24 +92,24 @@ namespace Quadaria.GHopper.Utilities
       public bool AreKeysDown(Keys key1, Keys key2)
       {
         // The high bit of GetKeyState is set while the key is held down.
-        bool db0Click_Key1 = (GetKeyState((int)key1) & 0x8000) != 0;
-        bool db0Click_Key2 = (GetKeyState((int)key2) & 0x8000) != 0;
+        bool key1Down = (GetKeyState((int)key1) & 0x8000) != 0;
+        bool key2Down = (GetKeyState((int)key2) & 0x8000) != 0;
         
         //if keys are pressed but there are no other events output true only once
-        if (db0Click_Key1 && db0Click_Key2 && !keysPressedReported)
+        if (key1Down && key2Down && !keysPressedReported)
         {
           keysPressedReported = true;
           return true;
         }
 
         // if keys are pressed and are reported output false
-        if (db0Click_Key1 && db0Click_Key2 && keysPressedReported)
+        if (key1Down && key2Down && keysPressedReported)
         {
           return false;
         }
         
         // if no keys are pressed any more but the state is not reset yet, reset the state and output false
-        if (db0Click_Key1 == false && db0Click_Key2 == false && keysPressedReported)
+        if (key1Down == false && key2Down == false && keysPressedReported)
         {
           keysPressedReported = false;
           return false;
