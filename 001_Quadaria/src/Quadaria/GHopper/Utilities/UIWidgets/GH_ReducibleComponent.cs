@@ -37,19 +37,19 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
 		{
 			// Remember the hidden state, then restore every parameter so that base.Write stores
 			// the full parameter set. Re-hide afterwards so the canvas keeps its reduced layout.
-			var result = paramsHidden;
+			var wasHidden = paramsHidden;
 
-			if (result)
+			if (wasHidden)
 				ShowAllParams(this, null);
 
-			var res = base.Write(writer);
+			var result = base.Write(writer);
 
-			writer.SetBoolean("ParamsHidden", result);
+			writer.SetBoolean("ParamsHidden", wasHidden);
 
-			if (result)
+			if (wasHidden)
 				HideUnusedParams(this, null);
 
-			return res;
+			return result;
 		}
 
 		protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
