@@ -20,8 +20,8 @@ namespace Quadaria.Utilities
     {
       if (new System.Reflection.AssemblyName(assemblyName).Name.Equals(this.GetType().Assembly.GetName().Name))
       {
-        System.Reflection.Assembly ass = this.GetType().Assembly;
-        return ass.GetType(typeName);
+        System.Reflection.Assembly assembly = this.GetType().Assembly;
+        return assembly.GetType(typeName);
       }
       return null;
     }
