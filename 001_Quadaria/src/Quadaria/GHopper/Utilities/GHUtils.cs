@@ -275,7 +275,7 @@ namespace Quadaria.GHopper.Utilities
       Line3 karLine3 = new Line3();
       Curve rhinoCurve = new LineCurve();
       Rhino.Geometry.Surface rhinoSurf = null;
-      foreach (IGH_Goo item in selectingGeometry.Where<IGH_Goo>((Func<IGH_Goo, bool>)(item => item != null)))
+      foreach (IGH_Goo item in selectingGeometry.Where<IGH_Goo>(item => item != null))
       {
         // Strings are tried first, so a text item is always treated as a shell label and never
         // parsed as geometry.
