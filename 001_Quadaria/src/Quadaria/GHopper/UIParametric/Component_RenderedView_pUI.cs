@@ -137,25 +137,25 @@ namespace Quadaria.GHopper.UIParametric
         return;
 
       var iStyle = 0;
-      var iLoads = false;
+      var showLoads = false;
       var dLScale = 0.0;
-      var iSupports = false;
+      var showSupports = false;
       var dSScale = 0.0;
-      var iReactions = false;
+      var showReactions = false;
       var dRScale = 0.0;
-      var iJoints = false;
+      var showJoints = false;
       var dJScale = 0.0;
       // Every optional input has a registered default, so each GetData normally fills its
       // variable. If a read fails, the 0 or false initialiser stands, so the symbols stay hidden
       // or get zero scale.
       da.GetData(1, ref iStyle);
-      da.GetData(2, ref iLoads);
+      da.GetData(2, ref showLoads);
       da.GetData(3, ref dLScale);
-      da.GetData(4, ref iSupports);
+      da.GetData(4, ref showSupports);
       da.GetData(5, ref dSScale);
-      da.GetData(6, ref iReactions);
+      da.GetData(6, ref showReactions);
       da.GetData(7, ref dRScale);
-      da.GetData(8, ref iJoints);
+      da.GetData(8, ref showJoints);
       da.GetData(9, ref dJScale);
 
       // clone inputs
@@ -197,10 +197,10 @@ namespace Quadaria.GHopper.UIParametric
       var renderer = new SymbolDirector(model)
       {
         // turn symbols on or off
-        ShowJoints = iJoints,
-        ShowLoads = iLoads,
-        ShowSupports = iSupports,
-        ShowReactions = iReactions
+        ShowJoints = showJoints,
+        ShowLoads = showLoads,
+        ShowSupports = showSupports,
+        ShowReactions = showReactions
       };
 
       // Symbols must be built before the Get* properties are read for the output trees.
