@@ -42,8 +42,8 @@ namespace Quadaria.Models
                     IList<Geometry.IMesh> meshesOut;
                     IList<Geometry.PolyLine3> curvesOut;
                     crossSectionForcesVisitor.Result(out meshesOut, out curvesOut);
-                    meshes.AddRange((IEnumerable<Geometry.IMesh>)meshesOut);
-                    curves.AddRange((IEnumerable<Geometry.PolyLine3>)curvesOut);
+                    meshes.AddRange(meshesOut);
+                    curves.AddRange(curvesOut);
                 }
             }
         }
@@ -55,12 +55,10 @@ namespace Quadaria.Models
           out Model deformedModel,
           out Model updatedModel)
         {
-            double num1 = 0.0;
             ElementDisplacedGeometryVisitorParallel displacedGeometryVisitor = new ElementDisplacedGeometryVisitorParallel(model, model.dp.StateSelectorSet, 0);
             displacedGeometryVisitor.VisitElements((List<string>)null);
             IReadOnlyList<Geometry.Point3> pointsOut;
             displacedGeometryVisitor.result(curves, meshes, out pointsOut);
-            double num2 = num1 > displacedGeometryVisitor.maxResDisp ? num1 : displacedGeometryVisitor.maxResDisp;
             StateSelectorSet stateSelectorSet = model.dp.StateSelectorSet;
             // Deformed copies are built only when the node selector names a load case and
             // displacements exist. Otherwise both outputs are the input model instance itself, so
@@ -79,8 +77,8 @@ namespace Quadaria.Models
                     deformedModel.febmodel.updatePosition((feb.Model)model.febmodel, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector, model.dp.StateSelectorSet.StateNodeSelector.febLoadCaseIndex.Value);
                 // Fresh lists let entries be replaced without touching model.nodes. The Node
                 // objects are still shared until each one is replaced inside the loop below.
-                deformedModel.nodes = new List<Node>((IEnumerable<Node>)model.nodes);
-                updatedModel.nodes = new List<Node>((IEnumerable<Node>)model.nodes);
+                deformedModel.nodes = new List<Node>(model.nodes);
+                updatedModel.nodes = new List<Node>(model.nodes);
                 List<Node> deformedNodes = deformedModel.nodes;
                 List<Node> updatedNodes = updatedModel.nodes;
                 feb.Model deformedfebModel = deformedModel.febmodel;
@@ -134,17 +132,17 @@ namespace Quadaria.Models
             // Without displacements, every output is an empty list rather than null.
             if (!model.displacementsReady())
             {
-                origins = (IList<Geometry.Point3>)new List<Geometry.Point3>();
-                vec1S = (IList<Geometry.Vector3>)new List<Geometry.Vector3>();
-                vec2S = (IList<Geometry.Vector3>)new List<Geometry.Vector3>();
-                val1S = (IList<double>)new List<double>();
-                val2S = (IList<double>)new List<double>();
+                origins = new List<Geometry.Point3>();
+                vec1S = new List<Geometry.Vector3>();
+                vec2S = new List<Geometry.Vector3>();
+                val1S = new List<double>();
+                val2S = new List<double>();
             }
             else
             {
                 ShellsPrincipalResultantsVectors resultantsVectors = new ShellsPrincipalResultantsVectors(model, lcSuperImp, layerInd, resTag);
-                foreach (int elementInd in (IEnumerable<int>)elementIndices)
-                    model.elems[elementInd].Accept((ModelElementVisitor)resultantsVectors);
+                foreach (int elementInd in elementIndices)
+                    model.elems[elementInd].Accept(resultantsVectors);
                 resultantsVectors.result(out origins, out vec1S, out vec2S, out val1S, out val2S);
             }
         }
@@ -162,7 +160,7 @@ namespace Quadaria.Models
           bool epsPrinc,
           bool sigPrinc)
         {
-            ShellsPrincipalSigEpsVectors principalSigEpsVectors = (ShellsPrincipalSigEpsVectors)null;
+            ShellsPrincipalSigEpsVectors principalSigEpsVectors = null;
             if (model.displacementsReady())
             {
                 // Strain takes precedence when both strain and stress are requested.
@@ -175,11 +173,11 @@ namespace Quadaria.Models
             // requested. In either case the outputs are empty lists.
             if (principalSigEpsVectors == null)
             {
-                origins = (IList<Geometry.Point3>)new List<Geometry.Point3>();
-                firstPrincipalVector = (IList<Geometry.Vector3>)new List<Geometry.Vector3>();
-                secondPrincipalVector = (IList<Geometry.Vector3>)new List<Geometry.Vector3>();
-                firstPrincipalValues = (IList<double>)new List<double>();
-                secondPrincipalValues = (IList<double>)new List<double>();
+                origins = new List<Geometry.Point3>();
+                firstPrincipalVector = new List<Geometry.Vector3>();
+                secondPrincipalVector = new List<Geometry.Vector3>();
+                firstPrincipalValues = new List<double>();
+                secondPrincipalValues = new List<double>();
             }
             else
             {
@@ -333,8 +331,8 @@ namespace Quadaria.Models
           out IEnumerable<Color> legendColors,
           out IEnumerable<string> legendTags)
         {
-            legendColors = (IEnumerable<Color>)new List<Color>();
-            legendTags = (IEnumerable<string>)new List<string>();
+            legendColors = new List<Color>();
+            legendTags = new List<string>();
             // The legend outputs are reassigned on every pass, so the returned legend belongs to
             // the last selector. The meshes from all selectors accumulate.
             foreach (IStateElement1DSelector elementSelector in
@@ -353,8 +351,8 @@ namespace Quadaria.Models
           out IEnumerable<Color> legendColors,
           out IEnumerable<string> legendTags)
         {
-            legendColors = (IEnumerable<Color>)new List<Color>();
-            legendTags = (IEnumerable<string>)new List<string>();
+            legendColors = new List<Color>();
+            legendTags = new List<string>();
             foreach (IStateElement1DSelector elementSelector in
               model.dp.StateSelectorSet.StateElement1DSelector.splitToMinMaxSelector())
             {
@@ -371,8 +369,8 @@ namespace Quadaria.Models
           out IEnumerable<Color> legendColors,
           out IEnumerable<string> legendTags)
         {
-            legendColors = (IEnumerable<Color>)new List<Color>();
-            legendTags = (IEnumerable<string>)new List<string>();
+            legendColors = new List<Color>();
+            legendTags = new List<string>();
             foreach (IStateElement1DSelector elementSelector in
               model.dp.StateSelectorSet.StateElement1DSelector.splitToMinMaxSelector())
             {
@@ -409,8 +407,8 @@ namespace Quadaria.Models
           out IEnumerable<Color> legendColors,
           out IEnumerable<string> legendTags)
         {
-            legendColors = (IEnumerable<Color>)new List<Color>();
-            legendTags = (IEnumerable<string>)new List<string>();
+            legendColors = new List<Color>();
+            legendTags = new List<string>();
             // As with beams, meshes accumulate across selectors while the legend comes from the
             // last selector.
             foreach (IStateNodeSelector selector in StateSelectorSet.StateNodeSelector.splitToMinMaxSelector())
