@@ -99,10 +99,10 @@ namespace Quadaria.Factories
             };
             Utils.blowUp(reinfCover, 4);
             // Layer angles in degrees added to reinfOri: outer layers at 0, inner layers at 90.
-            List<double> doubleList = new List<double>() { 0.0, 90.0, 90.0, 0.0 };
+            List<double> layerAngles = new List<double>() { 0.0, 90.0, 90.0, 0.0 };
             reinf = reinf ?? Material_Default.Instance().reinf_steel;
             concrete = concrete ?? Material_Default.Instance().concr;
-            List<ShellLayer> shellLayerList1 = new List<ShellLayer>()
+            List<ShellLayer> shellLayers = new List<ShellLayer>()
           {
             new ShellLayer(
               unitConversion.toBase(concretThick),
@@ -113,19 +113,19 @@ namespace Quadaria.Factories
           };
             for (int index = 0; index < 4; ++index)
             {
-                double x = unitConversion.toBase(reinfCover[index]);
+                double cover = unitConversion.toBase(reinfCover[index]);
                 // Layer offset is the face on the cover's side minus the cover. Example: thickness
                 // 20, eccentricity 0, cover 3.5 gives 10 − 3.5 = 6.5 cm; cover −4.5 gives −10 +
                 // 4.5 = −5.5 cm.
-                double num1 = unitConversion.toBase(concretEccent + Math.Sign(x) * concretThick * 0.5 - reinfCover[index]);
-                double num2 = unitConversion.toBase(reinfThick[index]);
+                double layerEccent = unitConversion.toBase(concretEccent + Math.Sign(cover) * concretThick * 0.5 - reinfCover[index]);
+                double layerThick = unitConversion.toBase(reinfThick[index]);
                 // Zero-thickness layers are still added, so there are always five layers.
-                ShellLayer shellLayer = new ShellLayer(num2, num1, reinf, Utils.ToRad(reinfOri + doubleList[index]), false);
-                shellLayerList1.Add(shellLayer);
+                ShellLayer shellLayer = new ShellLayer(layerThick, layerEccent, reinf, Utils.ToRad(reinfOri + layerAngles[index]), false);
+                shellLayers.Add(shellLayer);
             }
             List<CroSec_Shell_ElemData> shellEdata = new List<CroSec_Shell_ElemData>()
           {
-            new CroSec_Shell_ElemData(shellLayerList1)
+            new CroSec_Shell_ElemData(shellLayers)
           };
             return new CroSec_Shell(family, name, country, color, shellEdata);
         }
