@@ -95,8 +95,8 @@ namespace Quadaria.Factories
           out List<double> participation_facs_disp,
           out Model out_model)
         {
-            List<Vector3> list;
-            Algorithms.NaturalVibes.solve(in_model, from_shape_ind, shapes_num, max_iter, eps, disp, scaling, out nat_frequencies, out modal_masses, false, out list, out participation_facs, out participation_facs_disp, out out_model);
+            List<Vector3> lumped_masses;
+            Algorithms.NaturalVibes.solve(in_model, from_shape_ind, shapes_num, max_iter, eps, disp, scaling, out nat_frequencies, out modal_masses, false, out lumped_masses, out participation_facs, out participation_facs_disp, out out_model);
             return out_model;
         }
 
