@@ -95,14 +95,14 @@ namespace Quadaria.GHopper.Loads
 
       var combs = combCollection.OrderedLoadCaseCombinations;
       // Counts are at least 1, so a combination with no load cases is reported as 1.
-      var num = combs.Select(comb => Math.Max(1, comb.LoadCases.Count)).ToList();
+      var loadCaseCounts = combs.Select(comb => Math.Max(1, comb.LoadCases.Count)).ToList();
 
 
-      var name = combs.Select(comb => comb.Name).ToList();
+      var names = combs.Select(comb => comb.Name).ToList();
 
       DA.SetData(0, new GH_Load(new BuilderLoadCaseCombination(rules.ToList())));
-      DA.SetDataList(1, name);
-      DA.SetDataList(2, num);
+      DA.SetDataList(1, names);
+      DA.SetDataList(2, loadCaseCounts);
     }
     
   }
