@@ -211,43 +211,43 @@ namespace Quadaria.GHopper.Models
         boundigBox.Union(line.BoundingBox);
       }
 
-      foreach (GH_SpherePreviewData item in Spheres)
+      foreach (GH_SpherePreviewData sphereData in Spheres)
       {
-        Sphere sphere = item.Sphere;
+        Sphere sphere = sphereData.Sphere;
         sphere.Transform(xform);
         boundigBox.Union(sphere.BoundingBox);
       }
 
-      foreach (GH_PolylinePreviewData item2 in Polylines)
+      foreach (GH_PolylinePreviewData polylineData in Polylines)
       {
         // The points are copied so the transform does not change the stored polyline.
-        var list = new List<Point3d>(item2.Points);
-        for (int i = 0; i < list.Count; i++)
+        var points = new List<Point3d>(polylineData.Points);
+        for (int i = 0; i < points.Count; i++)
         {
-          Point3d point = list[i];
+          Point3d point = points[i];
           point.Transform(xform);
-          list[i] = point;
+          points[i] = point;
         }
 
-        boundigBox.Union(new BoundingBox(list));
+        boundigBox.Union(new BoundingBox(points));
       }
 
-      foreach (GH_ArcPreviewData item3 in Arcs)
+      foreach (GH_ArcPreviewData arcData in Arcs)
       {
-        Arc arc = item3.Arc;
+        Arc arc = arcData.Arc;
         arc.Transform(xform);
         boundigBox.Union(arc.BoundingBox());
       }
 
-      foreach (GH_CirclePreviewData item4 in Circles)
+      foreach (GH_CirclePreviewData circleData in Circles)
       {
-        Circle circle = item4.Circle;
+        Circle circle = circleData.Circle;
         circle.Transform(xform);
         boundigBox.Union(circle.BoundingBox);
       }
 
-      foreach (GH_MeshPreviewData item5 in Meshes)
-        boundigBox.Union(item5.Mesh.GetBoundingBox(xform));
+      foreach (GH_MeshPreviewData meshData in Meshes)
+        boundigBox.Union(meshData.Mesh.GetBoundingBox(xform));
 
       _boundingBoxTransformed = boundigBox;
       return boundigBox;
