@@ -311,43 +311,43 @@ namespace Quadaria.GHopper.Models.Deprecated
 
 		protected override void Setup(GH_ExtendableComponentAttributes attr)
 		{
-			string text = "\nDouble-click on the knob to set the value range.";
+			string knobHint = "\nDouble-click on the knob to set the value range.";
 			UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
-			UnitConversion uc = unitsConversionFactory.kN();
-			UnitConversion uc2 = unitsConversionFactory.kNm();
-			UnitConversion uc3 = unitsConversionFactory.m();
-			MenuPanel menuPanel = new MenuPanel(0, "force_panel");
-			GH_ExtendableMenu gH_ExtendableMenu = new GH_ExtendableMenu(0, "force_menu")
+			UnitConversion forceUnit = unitsConversionFactory.kN();
+			UnitConversion momentUnit = unitsConversionFactory.kNm();
+			UnitConversion lengthUnit = unitsConversionFactory.m();
+			MenuPanel forcePanel = new MenuPanel(0, "force_panel");
+			GH_ExtendableMenu forceMenu = new GH_ExtendableMenu(0, "force_menu")
 			{
 				Name = "Section Forces",
 				Header = "Widgets to control the display of cross section forces distributions along beams."
 			};
-			MenuPanel menuPanel2 = new MenuPanel(0, "render_panel")
+			MenuPanel renderPanel = new MenuPanel(0, "render_panel")
 			{
 				ShowToolTip = false
 			};
-			GH_ExtendableMenu gH_ExtendableMenu2 = new GH_ExtendableMenu(1, "render_menu")
+			GH_ExtendableMenu renderMenu = new GH_ExtendableMenu(1, "render_menu")
 			{
 				Name = "Render Settings",
 				Header = "Set properties to be rendered on the beams."
 			};
-			string text2 = " the output of cross section forces distributions as meshes. Use the 'Length/Segment'-slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
+			string headerTail = " the output of cross section forces distributions as meshes. Use the 'Length/Segment'-slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
 			_displayCrossSectionForcesAsMeshCheckBox = new MenuCheckBox(2, "checkbox_fill", "Filled");
 			_displayCrossSectionForcesAsMeshCheckBox.ValueChanged += DisplayCrossSectionForcesAsMeshCheckBoxValueChanged;
 			_displayCrossSectionForcesAsMeshCheckBox.Name = "fill cross section forces";
 			_displayCrossSectionForcesAsMeshCheckBox.Active = _preferences.DisplayCrossSectionForcesAsMeshes;
-			_displayCrossSectionForcesAsMeshCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the numeric display of cross section forces along beams. Use the 'Length/Segment'-slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
+			_displayCrossSectionForcesAsMeshCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the numeric display of cross section forces along beams. Use the 'Length/Segment'-slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
 			_displayNumbersCheckBox = new MenuCheckBox(4, "checkbox_display_numbers", "Numbers");
 			_displayNumbersCheckBox.ValueChanged += DisplayNumbersCheckBoxValueChanged;
 			_displayNumbersCheckBox.Name = "fill cross section forces";
 			_displayNumbersCheckBox.Active = _preferences.DisplayCrossSectionForceNumbers;
-			_displayNumbersCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the distance between beam axis and the line describing the cross section forces distribution.";
-			MenuStaticText menuStaticText = new MenuStaticText
+			_displayNumbersCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the distance between beam axis and the line describing the cross section forces distribution.";
+			MenuStaticText forceScaleText = new MenuStaticText
 			{
-				Text = "Scale " + uc.unitB + " to " + uc3.unitB,
-				Header = "Controls" + text2
+				Text = "Scale " + forceUnit.unitB + " to " + lengthUnit.unitB,
+				Header = "Controls" + headerTail
 			};
 			// The force scale slider spans 0 up to the stored factor and starts at half of it;
 			// e.g. a stored factor of 10 gives a range of 0 to 10 with the knob at 5.
@@ -356,69 +356,69 @@ namespace Quadaria.GHopper.Models.Deprecated
 				NumberFormat = "{0:0.0}"
 			};
 			_scalingFactorForceSlider.ValueChanged += ScalingFactorForceValueChanged;
-			_scalingFactorForceSlider.Header = "Sets" + text2 + text;
-			MenuStaticText menuStaticText2 = new MenuStaticText
+			_scalingFactorForceSlider.Header = "Sets" + headerTail + knobHint;
+			MenuStaticText momentScaleText = new MenuStaticText
 			{
-				Text = "Scale " + uc2.unitB + " to " + uc3.unitB,
-				Header = "Controls" + text2
+				Text = "Scale " + momentUnit.unitB + " to " + lengthUnit.unitB,
+				Header = "Controls" + headerTail
 			};
 			_scalingFactorMomentSlider = new MenuSlider(7, "slider_knm_scale", 0.0, _preferences.ScalingFactorMoment, _preferences.ScalingFactorMoment * 0.5, 2)
 			{
 				NumberFormat = "{0:0.0}"
 			};
 			_scalingFactorMomentSlider.ValueChanged += ScalingFactorMomentKNmValueChanged;
-			_scalingFactorMomentSlider.Header = "Sets" + text2 + text;
-			text2 = " the display of torsional moments " + uc2.unitB + ".";
+			_scalingFactorMomentSlider.Header = "Sets" + headerTail + knobHint;
+			headerTail = " the display of torsional moments " + momentUnit.unitB + ".";
 			_displayMxCheckBox = new MenuCheckBox(8, "checkbox_mx", "Mx");
 			_displayMxCheckBox.ValueChanged += DisplayMxCheckBoxValueChanged;
 			_displayMxCheckBox.Name = "Show bending moment about local X-axis (= torsional moment)";
 			// DisplayCrossSectionForces is indexed Nx, Vy, Vz, Mx, My, Mz as 0 to 5; every
 			// checkbox, handler and OnComponentLoaded must use the same index.
 			_displayMxCheckBox.Active = _preferences.DisplayCrossSectionForces[3];
-			_displayMxCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the display of moments about the local Y-axis " + uc2.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Y-axis is symbolized by the green arrow.";
+			_displayMxCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the display of moments about the local Y-axis " + momentUnit.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Y-axis is symbolized by the green arrow.";
 			_displayMyCheckBox = new MenuCheckBox(10, "checkbox_my", "My");
 			_displayMyCheckBox.ValueChanged += DisplayMyCheckBoxValueChanged;
 			_displayMyCheckBox.Name = "Show bending moment about local Y-axis";
 			_displayMyCheckBox.Active = _preferences.DisplayCrossSectionForces[4];
-			_displayMyCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the display of moments about the local Z-axis " + uc2.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Z-axis is symbolized by the blue arrow.";
+			_displayMyCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the display of moments about the local Z-axis " + momentUnit.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Z-axis is symbolized by the blue arrow.";
 			_displayMzCheckBox = new MenuCheckBox(12, "checkbox_mz", "Mz");
 			_displayMzCheckBox.ValueChanged += DisplayMzCheckBoxValueChanged;
 			_displayMzCheckBox.Name = "Show bending moment about local Z-axis";
 			_displayMzCheckBox.Active = _preferences.DisplayCrossSectionForces[5];
-			_displayMzCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the display of the normal fore " + uc.unitB + ".";
+			_displayMzCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the display of the normal fore " + forceUnit.unitB + ".";
 			_displayNxCheckBox = new MenuCheckBox(14, "checkbox_nx", "Nx");
 			_displayNxCheckBox.ValueChanged += DisplayNxCheckBoxValueChanged;
 			_displayNxCheckBox.Name = "Normal force";
 			_displayNxCheckBox.Active = _preferences.DisplayCrossSectionForces[0];
-			_displayNxCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the display of shear forces in local Y-direction " + uc.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Y-axis is symbolized by the green arrow.";
+			_displayNxCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the display of shear forces in local Y-direction " + forceUnit.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Y-axis is symbolized by the green arrow.";
 			_displayVyCheckBox = new MenuCheckBox(16, "checkbox_vy", "Vy");
 			_displayVyCheckBox.ValueChanged += DisplayVyCheckBoxValueChanged;
 			_displayVyCheckBox.Name = "Shear force in local y-direction";
 			_displayVyCheckBox.Active = _preferences.DisplayCrossSectionForces[1];
-			_displayVyCheckBox.Header = "Enables/disables" + text2;
-			text2 = " the display of shear forces in local Z-direction " + uc.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Z-axis is symbolized by the blue arrow.";
+			_displayVyCheckBox.Header = "Enables/disables" + headerTail;
+			headerTail = " the display of shear forces in local Z-direction " + forceUnit.unitB + ". Turn on the 'Local axes' in the 'Display Scales'-section of the ModelView-component to check its direction. The Z-axis is symbolized by the blue arrow.";
 			_displayVzCheckBox = new MenuCheckBox(18, "checkbox_vz", "Vz");
 			_displayVzCheckBox.ValueChanged += DisplayVzCheckBoxValueChanged;
 			_displayVzCheckBox.Name = "Shear force in local z-direction";
 			_displayVzCheckBox.Active = _preferences.DisplayCrossSectionForces[2];
-			_displayVzCheckBox.Header = "Enables/disables" + text2;
-			menuPanel.AddControl(_displayCrossSectionForcesAsMeshCheckBox);
-			menuPanel.AddControl(_displayNumbersCheckBox);
-			menuPanel.AddControl(menuStaticText);
-			menuPanel.AddControl(_scalingFactorForceSlider);
-			menuPanel.AddControl(menuStaticText2);
-			menuPanel.AddControl(_scalingFactorMomentSlider);
-			menuPanel.AddControl(_displayMxCheckBox);
-			menuPanel.AddControl(_displayMyCheckBox);
-			menuPanel.AddControl(_displayMzCheckBox);
-			menuPanel.AddControl(_displayNxCheckBox);
-			menuPanel.AddControl(_displayVyCheckBox);
-			menuPanel.AddControl(_displayVzCheckBox);
-			gH_ExtendableMenu.AddControl(menuPanel);
+			_displayVzCheckBox.Header = "Enables/disables" + headerTail;
+			forcePanel.AddControl(_displayCrossSectionForcesAsMeshCheckBox);
+			forcePanel.AddControl(_displayNumbersCheckBox);
+			forcePanel.AddControl(forceScaleText);
+			forcePanel.AddControl(_scalingFactorForceSlider);
+			forcePanel.AddControl(momentScaleText);
+			forcePanel.AddControl(_scalingFactorMomentSlider);
+			forcePanel.AddControl(_displayMxCheckBox);
+			forcePanel.AddControl(_displayMyCheckBox);
+			forcePanel.AddControl(_displayMzCheckBox);
+			forcePanel.AddControl(_displayNxCheckBox);
+			forcePanel.AddControl(_displayVyCheckBox);
+			forcePanel.AddControl(_displayVzCheckBox);
+			forceMenu.AddControl(forcePanel);
 			// MinActive of 0 allows all render buttons to be off, which maps to
 			// DrawableBeamEntity.None.
 			MenuRadioButtonGroup menuRadioButtonGroup = new MenuRadioButtonGroup(5, "radiogrp_render");
@@ -426,50 +426,50 @@ namespace Quadaria.GHopper.Models.Deprecated
 			menuRadioButtonGroup.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
 			menuRadioButtonGroup.MaxActive = 1;
 			menuRadioButtonGroup.MinActive = 0;
-			text2 = " the display of rendered beam cross sections. Use the 'Faces/Cross section'-slider below and the 'Length/Segment' slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
+			headerTail = " the display of rendered beam cross sections. Use the 'Faces/Cross section'-slider below and the 'Length/Segment' slider of the 'Display Scales'-section of the ModelView-component to refine the display.";
 			_drawCrossSectionButton = new MenuRadioButton(0, "radio_crosssection", "Cross section", MenuRadioButton.Alignment.Horizontal)
 			{
 				Active = true,
-				Header = "Enables/disables" + text2
+				Header = "Enables/disables" + headerTail
 			};
-			text2 = " the rendering of resultant displacements on beam cross sections.";
+			headerTail = " the rendering of resultant displacements on beam cross sections.";
 			_drawColouredCrossSectionDisplacementBasedButton = new MenuRadioButton(1, "radio_display", "Displacement", MenuRadioButton.Alignment.Horizontal)
 			{
-				Header = "Enables/disables" + text2
+				Header = "Enables/disables" + headerTail
 			};
-			text2 = " the rendering of the stress to strength ratio. It is calculated as the ratio between axial stress in the beam and yield stress of the material. Shear stresses and buckling are not taken into account. Use the 'Utilization of Elements'-component to get values based on Eurocode 3 for steel structures.";
+			headerTail = " the rendering of the stress to strength ratio. It is calculated as the ratio between axial stress in the beam and yield stress of the material. Shear stresses and buckling are not taken into account. Use the 'Utilization of Elements'-component to get values based on Eurocode 3 for steel structures.";
 			_drawColouredCrossSectionUtilBasedButton = new MenuRadioButton(2, "radio_util", "Stress/Strength Ratio", MenuRadioButton.Alignment.Horizontal)
 			{
-				Header = "Enables/disables" + text2
+				Header = "Enables/disables" + headerTail
 			};
-			text2 = " the rendering of axial stress [kN/cm2] in the beam material.";
+			headerTail = " the rendering of axial stress [kN/cm2] in the beam material.";
 			_drawColouredCrossSectionStressBasedButton = new MenuRadioButton(3, "checkbox_stress", "Axial Stress", MenuRadioButton.Alignment.Horizontal)
 			{
-				Header = "Enables/disables" + text2
+				Header = "Enables/disables" + headerTail
 			};
-			text2 = " the number of mesh faces over a beams cross section that are used for rendering.";
-			MenuStaticText menuStaticText3 = new MenuStaticText
+			headerTail = " the number of mesh faces over a beams cross section that are used for rendering.";
+			MenuStaticText faceCountText = new MenuStaticText
 			{
 				Text = "Faces/Cross section",
-				Header = "Controls" + text2
+				Header = "Controls" + headerTail
 			};
 			// The face-count slider spans 1 to fifteen times the stored count, starting at that
 			// count; with 0 decimals the value is truncated to an int when read.
 			_crossSectionMeshFaceCountSlider = new MenuSlider(7, "slider_nfac", 1.0, _preferences.CrossSectionMeshFaceCount * 15, _preferences.CrossSectionMeshFaceCount, 0);
 			_crossSectionMeshFaceCountSlider.ValueChanged += CrossSectionMeshFaceCountSliderValueChanged;
-			_crossSectionMeshFaceCountSlider.Header = "Sets" + text2 + text;
+			_crossSectionMeshFaceCountSlider.Header = "Sets" + headerTail + knobHint;
 			// Buttons are added as cross section, stress, utilization, displacement;
 			// RenderGroupValueChanged reads the pattern by this order, not by the button ids.
 			menuRadioButtonGroup.AddButton(_drawCrossSectionButton);
 			menuRadioButtonGroup.AddButton(_drawColouredCrossSectionStressBasedButton);
 			menuRadioButtonGroup.AddButton(_drawColouredCrossSectionUtilBasedButton);
 			menuRadioButtonGroup.AddButton(_drawColouredCrossSectionDisplacementBasedButton);
-			menuPanel2.AddControl(menuRadioButtonGroup);
-			menuPanel2.AddControl(menuStaticText3);
-			menuPanel2.AddControl(_crossSectionMeshFaceCountSlider);
-			gH_ExtendableMenu2.AddControl(menuPanel2);
-			attr.AddMenu(gH_ExtendableMenu);
-			attr.AddMenu(gH_ExtendableMenu2);
+			renderPanel.AddControl(menuRadioButtonGroup);
+			renderPanel.AddControl(faceCountText);
+			renderPanel.AddControl(_crossSectionMeshFaceCountSlider);
+			renderMenu.AddControl(renderPanel);
+			attr.AddMenu(forceMenu);
+			attr.AddMenu(renderMenu);
 		}
 
 		protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
