@@ -414,11 +414,11 @@ namespace Quadaria.GHopper.Models
     /// </summary>
     public override bool Read(GH_IO.Serialization.GH_IReader reader)
     {
-      string str = string.Empty;
-      if (reader.TryGetString("Model_bin", ref str) && str != string.Empty)
+      string serializedModel = string.Empty;
+      if (reader.TryGetString("Model_bin", ref serializedModel) && serializedModel != string.Empty)
       {
         IFormatter binaryFormatter = ModelSerializer.GetInstance().Formatter;
-        MemoryStream serializationStream = new MemoryStream(System.Convert.FromBase64String(str));
+        MemoryStream serializationStream = new MemoryStream(System.Convert.FromBase64String(serializedModel));
         try
         {
           this.Value = ((Quadaria.Models.Model)binaryFormatter.Deserialize(serializationStream));
@@ -428,10 +428,10 @@ namespace Quadaria.GHopper.Models
           return base.Read(reader);
         }
       }
-      else if (reader.TryGetString("Model", ref str) && str != string.Empty)
+      else if (reader.TryGetString("Model", ref serializedModel) && serializedModel != string.Empty)
       {
         var serializer = new DataContractSerializer(typeof(Quadaria.Models.Model));
-        var ms = new MemoryStream(Encoding.UTF8.GetBytes(str));
+        var ms = new MemoryStream(Encoding.UTF8.GetBytes(serializedModel));
         this.Value = (Quadaria.Models.Model)serializer.ReadObject(ms);
       }
       return base.Read(reader);
@@ -454,8 +454,8 @@ namespace Quadaria.GHopper.Models
       catch
       {
       }
-      string str = System.Convert.ToBase64String(serializationStream.ToArray());
-      writer.SetString("Model_bin", (string)str);
+      string serializedModel = System.Convert.ToBase64String(serializationStream.ToArray());
+      writer.SetString("Model_bin", serializedModel);
       return base.Write(writer);
     }
 
