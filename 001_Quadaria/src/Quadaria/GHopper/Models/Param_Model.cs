@@ -112,14 +112,14 @@ namespace Quadaria.GHopper.Models
 
     protected override string HtmlHelp_Source()
     {
-      GH_HtmlFormatter gH_HtmlFormatter = new GH_HtmlFormatter(this)
+      GH_HtmlFormatter htmlFormatter = new GH_HtmlFormatter(this)
       {
         Title = "Model (Quadaria3D)",
         Description = "Contains all the data of a structure which can be analyzed using the Finite Element Method.",
         ContactURI = "info@structural-tools.example"
       };
-      gH_HtmlFormatter.AddRemark("A model contains nodes, elements, supports and loads. When sent through analysis components results are added which can be visualized or retrieved numerically.");
-      return gH_HtmlFormatter.HtmlFormat();
+      htmlFormatter.AddRemark("A model contains nodes, elements, supports and loads. When sent through analysis components results are added which can be visualized or retrieved numerically.");
+      return htmlFormatter.HtmlFormat();
     }
 
     protected override GH_Model InstantiateT()
