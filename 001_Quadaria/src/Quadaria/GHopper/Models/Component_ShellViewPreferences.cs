@@ -60,7 +60,7 @@ namespace Quadaria.GHopper.Models
             info.AddValue("3", this.ScalingFactorPrincipalDirections);
             info.AddValue("4", this.DisplayPrincipalStresses);
             info.AddValue("5", this.FiberPosition);
-            info.AddValue("13", (int)this.ShellLayerIndex);
+            info.AddValue("13", this.ShellLayerIndex);
             info.AddValue("14", ShellEntityToDraw);
             info.AddValue("15", this.DisplayResultDeformation);
             info.AddValue("16", this.ScalingFactorResultDeformation);
