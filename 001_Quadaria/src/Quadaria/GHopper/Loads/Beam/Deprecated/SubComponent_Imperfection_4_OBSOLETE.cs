@@ -87,29 +87,28 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       msg = string.Empty;
       level = GH_RuntimeMessageLevel.Warning;
 
-      // Despite the name, this holds the rad/m factor, and it is applied to kappa0, not psi0.
-      var upsi0 = UnitsConversionFactory.Conv().rad_m();
+      var ukappa0 = UnitsConversionFactory.Conv().rad_m();
 
-      GH_Vector gH_Vector = new GH_Vector();
-      DA.GetData(0, ref gH_Vector);
-      Vector3 psi0 = UnitsConversionFactory.Conv().rad().toBase(ToSynoRo.Convert(gH_Vector.Value));
+      GH_Vector inPsi0 = new GH_Vector();
+      DA.GetData(0, ref inPsi0);
+      Vector3 psi0 = UnitsConversionFactory.Conv().rad().toBase(ToSynoRo.Convert(inPsi0.Value));
 
-      GH_Vector gH_Vector1 = new GH_Vector();
-      DA.GetData(1, ref gH_Vector1);
-      Vector3 vector3 = upsi0.toBase(ToSynoRo.Convert(gH_Vector1.Value));
+      GH_Vector inKappa0 = new GH_Vector();
+      DA.GetData(1, ref inKappa0);
+      Vector3 kappa0 = ukappa0.toBase(ToSynoRo.Convert(inKappa0.Value));
 
-      List<GH_String> gH_Strings = new List<GH_String>();
-      DA.GetDataList(2, gH_Strings);
-      List<string> values = Values(gH_Strings);
+      List<GH_String> inBeamIds = new List<GH_String>();
+      DA.GetDataList(2, inBeamIds);
+      List<string> beamIds = Values(inBeamIds);
 
-      GH_String gH_String = new GH_String(default_loadcase.ToString());
-      DA.GetData(3, ref gH_String);
+      GH_String inLoadCase = new GH_String(default_loadcase.ToString());
+      DA.GetData(3, ref inLoadCase);
       
-      if (gH_String.Value == "-1")
+      if (inLoadCase.Value == "-1")
         AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
             "BEWARE: The load case name '-1' does not stand for all load cases anymore!");
       
-      Imperfection imperfection = new Imperfection(values, psi0, vector3, gH_String.Value);
+      Imperfection imperfection = new Imperfection(beamIds, psi0, kappa0, inLoadCase.Value);
       DA.SetData(0, new GH_Load(imperfection));
     }
   }
