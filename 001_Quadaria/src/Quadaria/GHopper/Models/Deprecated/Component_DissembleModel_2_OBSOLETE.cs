@@ -77,14 +77,14 @@ namespace Quadaria.GHopper.Models.Deprecated
       var materials = new System.Collections.Generic.List<Quadaria.GHopper.Materials.GH_FemMaterial>();
       var crosses = new System.Collections.Generic.List<Quadaria.GHopper.CrossSections.GH_CrossSection>();
       var joints = new System.Collections.Generic.List<Quadaria.GHopper.Joints.GH_Joint>();
-      GH_Model gH_Model = (GH_Model) null;
+      GH_Model ghModel = null;
       // When no model arrives, the method returns before any output is set.
-      DA.GetData<GH_Model>(0, ref gH_Model);
-      if (gH_Model == null)
+      DA.GetData<GH_Model>(0, ref ghModel);
+      if (ghModel == null)
         return;
       // The incoming model is cloned before fe2model runs, so the conversion and all later reads
       // act on the copy and the model held by the upstream parameter is not modified.
-      Quadaria.Models.Model model = ((GH_Goo<Quadaria.Models.Model>) gH_Model).Value.Clone();
+      Quadaria.Models.Model model = ((GH_Goo<Quadaria.Models.Model>) ghModel).Value.Clone();
       // fe2model must run before nodes, elements and loads are read, because every list below is
       // taken from the converted clone.
       model.fe2model();
@@ -112,16 +112,16 @@ namespace Quadaria.GHopper.Models.Deprecated
         // Point loads for which generated() is true are skipped, so only the remaining point loads
         // reach the Load output.
         if (!((Quadaria.Loads.Load) pload).generated())
-          loads.Add((IGH_Goo) new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) pload));
+          loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) pload));
       }
       foreach (Quadaria.Loads.MeshLoad mload in model.mloads)
-        loads.Add((IGH_Goo) new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) mload));
+        loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) mload));
       foreach (Quadaria.Loads.ElementLoad eload in model.eloads)
       {
         // Element loads follow the same rule as point loads, while mesh loads and gravity loads
         // are all added without a check.
         if (!((Quadaria.Loads.Load) eload).generated())
-          loads.Add((IGH_Goo) new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) eload));
+          loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) eload));
       }
       // Index 0 of model.materials is never output; the loop starts at 1, so a model with one
       // material or none yields an empty material list.
@@ -143,20 +143,20 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Gravity loads are appended after all other loads, so they always come last in the Load
       // output list.
       foreach (System.Collections.Generic.KeyValuePair<string, Quadaria.Loads.GravityLoad> gravity in model.gravities)
-        loads.Add((IGH_Goo) new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) gravity.Value));
+        loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) gravity.Value));
       // Output 0 carries the converted clone, not the input instance, and the output indices below
       // must keep the order set in RegisterOutputParams.
-      DA.SetData(0, (object) model);
-      DA.SetDataList(1, (System.Collections.IEnumerable) nodes);
-      DA.SetDataList(2, (System.Collections.IEnumerable) beams);
-      DA.SetDataList(3, (System.Collections.IEnumerable) shells);
-      DA.SetDataList(4, (System.Collections.IEnumerable) supports);
-      DA.SetDataList(5, (System.Collections.IEnumerable) loads);
+      DA.SetData(0, model);
+      DA.SetDataList(1, nodes);
+      DA.SetDataList(2, beams);
+      DA.SetDataList(3, shells);
+      DA.SetDataList(4, supports);
+      DA.SetDataList(5, loads);
       DA.SetDataList(6, (System.Collections.IEnumerable) Quadaria.GHopper.Utilities.ToGH.Values((System.Collections.Generic.IEnumerable<Quadaria.Geometry.Line3>) lines));
       DA.SetDataList(7, (System.Collections.IEnumerable) Quadaria.GHopper.Utilities.ToGH.Values((System.Collections.Generic.IEnumerable<Quadaria.Geometry.IMesh>) meshes));
-      DA.SetDataList(8, (System.Collections.IEnumerable) crosses);
-      DA.SetDataList(9, (System.Collections.IEnumerable) joints);
-      DA.SetDataList(10, (System.Collections.IEnumerable) materials);
+      DA.SetDataList(8, crosses);
+      DA.SetDataList(9, joints);
+      DA.SetDataList(10, materials);
     }
   }
 }
