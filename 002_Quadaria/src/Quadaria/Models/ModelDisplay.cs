@@ -85,7 +85,7 @@ namespace Quadaria.Models
       newModelDisplay.shell = (ShellDisplay)shell.Clone();
       newModelDisplay.beam = (BeamDisplay)beam.Clone();
       newModelDisplay.basic = (BasicDisplay)basic.Clone();
-      return (object) newModelDisplay;
+      return newModelDisplay;
     }
 
     public ModelDisplay PreviewDisabled()
