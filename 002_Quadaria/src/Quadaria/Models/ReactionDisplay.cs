@@ -46,7 +46,7 @@ namespace Quadaria.Models
         {
             // This is a shallow copy, so the ResultsToDisplay list and SizeRange are shared with
             // the source.
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
 
         public ReactionDisplay PreviewDisabled()
