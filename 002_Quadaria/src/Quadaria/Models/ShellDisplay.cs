@@ -49,7 +49,7 @@ namespace Quadaria.Models
         /// <returns></returns>
         public Object Clone()
         {
-          return (object) this.MemberwiseClone();
+          return this.MemberwiseClone();
         }
 
         /// <summary>
