@@ -196,19 +196,19 @@ namespace Quadaria.GHopper.Models
             // header.
             string sMouseCommand = "\nDouble-click on the knob to set the value range.";
 
-            var panel0 = new MenuPanel(0, "panel_display")
+            var displayPanel = new MenuPanel(0, "panel_display")
             {
                 Name = "Scales the display of structure symbols or results.",
                 Header = "Scale here the display of structure symbols or results."
             };
 
-            var menu0 = new GH_ExtendableMenu(1, "menu_display")
+            var displayMenu = new GH_ExtendableMenu(1, "menu_display")
             {
                 Name = "Display Scales",
                 Header = "Widgets to control the display of model properties.",
             };
-            menu0.AddControl(panel0);
-            attr.AddMenu(menu0);
+            displayMenu.AddControl(displayPanel);
+            attr.AddMenu(displayMenu);
 
             string sLayerColoring = "Red/Green/Blue corresponds to local X-, Y-, and Z-axis.";
 
@@ -229,8 +229,8 @@ namespace Quadaria.GHopper.Models
               sLayerColoring +
               sMouseCommand;
 
-            panel0.AddControl(_displayLocalAxesCheck);
-            panel0.AddControl(_scalingFactorLocalAxesSlider);
+            displayPanel.AddControl(_displayLocalAxesCheck);
+            displayPanel.AddControl(_scalingFactorLocalAxesSlider);
 
             string deformDescSufix = " mesh deformation along normal directions as determined by the selected results. Applicable to stress results only.";
 
@@ -254,10 +254,10 @@ namespace Quadaria.GHopper.Models
             _scalingFactorResultDeformationScaleSlider.ValueChanged += ScalingFactorResultDeformationScaleSliderValueChanged;
             _scalingFactorResultDeformationScaleSlider.Header = deformDessript + sMouseCommand;
 
-            panel0.AddControl(_displayResultDeformationCheck);
-            panel0.AddControl(_scalingFactorResultDeformationScaleSlider);
+            displayPanel.AddControl(_displayResultDeformationCheck);
+            displayPanel.AddControl(_scalingFactorResultDeformationScaleSlider);
 
-            var panel1 = new MenuPanel(0, "panel_render")
+            var renderPanel = new MenuPanel(0, "panel_render")
             {
                 ShowToolTip = true,
                 Header = "Select result properties for display",
@@ -271,10 +271,10 @@ namespace Quadaria.GHopper.Models
 
             // At most one button can be active and none is also allowed. An empty selection maps
             // to DrawableShellEntity.None in RenderGroupValueChanged.
-            var group0 = new MenuRadioButtonGroup(8, "radio_grp_render") { Direction = MenuRadioButtonGroup.LayoutDirection.Vertical };
-            group0.ValueChanged += RenderGroupValueChanged;
-            group0.MaxActive = 1;
-            group0.MinActive = 0;
+            var renderGroup = new MenuRadioButtonGroup(8, "radio_grp_render") { Direction = MenuRadioButtonGroup.LayoutDirection.Vertical };
+            renderGroup.ValueChanged += RenderGroupValueChanged;
+            renderGroup.MaxActive = 1;
+            renderGroup.MinActive = 0;
 
 			var desc = " the display of upper and lower shell surface.";
             _displayCrossSectionButton = new MenuRadioButton(
@@ -316,7 +316,7 @@ namespace Quadaria.GHopper.Models
 
 			desc = " the position within the current layer on which results are calculated. A value of +1 corresponds to the upper, -1 to the lower surface of the current layer.";
             var txt = "Controls" + desc;
-            var text0 = new MenuStaticText { Text = "Position of Results", Header = txt };
+            var fiberPositionText = new MenuStaticText { Text = "Position of Results", Header = txt };
 
             // The range is -1 (lower surface of the layer) to +1 (upper surface), starting at 0
             // with two decimals.
@@ -345,21 +345,21 @@ namespace Quadaria.GHopper.Models
             // The order of AddButton calls sets the indices of GetPattern, so after this sequence
             // index 2 is utilization and index 3 is displacement. Reordering these lines changes
             // the mode each button selects.
-            group0.AddButton(_displayCrossSectionButton);
-            group0.AddButton(_displayThicknessButton);
-			group0.AddButton(_displayUtilizationButton);
-			group0.AddButton(_displayDisplacementButton);
-			group0.AddButton(_displaySigma1Button);
-			group0.AddButton(_displaySigma2Button);
-			group0.AddButton(_displaySigmaVButton);
+            renderGroup.AddButton(_displayCrossSectionButton);
+            renderGroup.AddButton(_displayThicknessButton);
+			renderGroup.AddButton(_displayUtilizationButton);
+			renderGroup.AddButton(_displayDisplacementButton);
+			renderGroup.AddButton(_displaySigma1Button);
+			renderGroup.AddButton(_displaySigma2Button);
+			renderGroup.AddButton(_displaySigmaVButton);
 
-            panel1.AddControl(group0);
-            panel1.AddControl(text0);
-            panel1.AddControl(_fiberPositionSlider);
-            panel1.AddControl(_displayPrincipalStressesCheckBox);
-            panel1.AddControl(_scalingFactorPrincipalDirectionsSlider);
+            renderPanel.AddControl(renderGroup);
+            renderPanel.AddControl(fiberPositionText);
+            renderPanel.AddControl(_fiberPositionSlider);
+            renderPanel.AddControl(_displayPrincipalStressesCheckBox);
+            renderPanel.AddControl(_scalingFactorPrincipalDirectionsSlider);
 
-            menuRender.AddControl(panel1);
+            menuRender.AddControl(renderPanel);
             attr.AddMenu(menuRender);
         }
 
