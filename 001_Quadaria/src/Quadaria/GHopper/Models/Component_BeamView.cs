@@ -370,13 +370,13 @@ namespace Quadaria.GHopper.Models
             mnuForces.AddControl(pnlForce);
 
 
-            var group2 = new MenuRadioButtonGroup(5, "radiogrp_render");
-            group2.ValueChanged += RenderGroupValueChanged;
-            group2.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
+            var renderGroup = new MenuRadioButtonGroup(5, "radiogrp_render");
+            renderGroup.ValueChanged += RenderGroupValueChanged;
+            renderGroup.Direction = MenuRadioButtonGroup.LayoutDirection.Vertical;
             // At most one button can be active and none is allowed. With no active button, the
             // drawn entity becomes None.
-            group2.MaxActive = 1;
-            group2.MinActive = 0;
+            renderGroup.MaxActive = 1;
+            renderGroup.MinActive = 0;
 
 
             List<(DrawableBeamEntity, string, string, string)> radioElements = new List<(DrawableBeamEntity, string, string, string)>();
@@ -437,7 +437,7 @@ namespace Quadaria.GHopper.Models
                     Active = false, Header = toltip };
                 if (e == DrawableBeamEntity.CrossSection)
                     element.Active = true;
-                group2.AddButton(element);
+                renderGroup.AddButton(element);
                 displayButtons.Add((element, e));
 
                 ++i;
@@ -492,7 +492,7 @@ namespace Quadaria.GHopper.Models
             mnuRender.AddControl(pnlRender);
 
 
-            pnlDisplay.AddControl(group2);
+            pnlDisplay.AddControl(renderGroup);
             mnuDisplay.AddControl(pnlDisplay);
             #endregion
 
