@@ -163,8 +163,8 @@ namespace Quadaria.GHopper.Models
 
             model.dp = (ModelDisplay)model.dp.Clone();
             model.dp.SetDisplayLoadCase(model, resultSelection);
-            GH_Model ghModel1 = new GH_Model(model);
-            da.SetData(0, ghModel1); // output assembly
+            GH_Model ghModelOut = new GH_Model(model);
+            da.SetData(0, ghModelOut); // output assembly
             da.SetData(1, new GH_String(resultSelection)); // output string
         }
 
