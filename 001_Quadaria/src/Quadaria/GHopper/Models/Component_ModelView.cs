@@ -1054,18 +1054,18 @@ namespace Quadaria.GHopper.Models
 
             // Position p in the drop-down holds combination p - 1, because of the "Default" entry
             // at position 0.
-            LoadCaseCombination lcc1 = model.lcActivation.LoadCaseCombinations[_loadCaseCombinationDropDown.Value - 1];
+            LoadCaseCombination selectedLcc = model.lcActivation.LoadCaseCombinations[_loadCaseCombinationDropDown.Value - 1];
 
             // A combination with only one load case gets no "all" entry, and its numbering starts
             // at 0. OnComponentLoaded depends on this when it works out the offset.
-            if (lcc1.LoadCases.Count() == 1) s = 0;
+            if (selectedLcc.LoadCases.Count() == 1) s = 0;
             else
             {
                 _loadCaseDropDown.AddItem(0.ToString(), "all");
                 s = 1;
             }
 
-            foreach (LoadCase lc in lcc1.LoadCases)
+            foreach (LoadCase lc in selectedLcc.LoadCases)
             {
                 _loadCaseDropDown.AddItem(s.ToString(), lc.Name);
                 s++;
