@@ -463,7 +463,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       // 9)
       const string headerRenderSegmentsunit = "Reduce this value to make the deformed shape of beams appear smoother. " +
                                        "'0' means no segmentation.";
-      MenuStaticText staticText1 = new MenuStaticText()
+      MenuStaticText segmentLengthText = new MenuStaticText()
       {
         Text = "Length/Segment " + m.unitB,
         Header = $"Controls the length {m.unitB} of segments of deformed beams.\n" +
@@ -485,7 +485,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       _maxEvaluationPointsDistanceSlider.ValueChanged += MaxEvaluationPointsDistanceSliderValueChanged;
 
       // 11)
-      MenuStaticText staticText2 = new MenuStaticText()
+      MenuStaticText upperThresholdText = new MenuStaticText()
       {
         Text = "Upper Result Threshold",
         Header = "Controls the upper numerical range of displayed results.\n" +
@@ -506,7 +506,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       _resultsRangeUpperLimitSlider.ValueChanged += ResultsRangeUpperLimitSliderValueChanged;
 
       // 12)
-      MenuStaticText staticText3 = new MenuStaticText()
+      MenuStaticText lowerThresholdText = new MenuStaticText()
       {
         Text = "Lower Result Threshold",
         Header = "Controls the lower numerical range of displayed results.\n" +
@@ -527,7 +527,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       _resultsRangeLowerLimitSlider.ValueChanged += ResultsRangeLowerLimitSliderValueChanged;
 
       // 13)
-      MenuStaticText staticText4 = new MenuStaticText()
+      MenuStaticText thresholdTypeText = new MenuStaticText()
       {
         Text = "Result Thresholds as",
         Header = "Controls whether result thresholds shall be absolute values or percentages of value range.\n" +
@@ -567,13 +567,13 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Percentage is the initial mode, matching the 0 to 100 ranges of both threshold sliders.
       _resultThresholdsButtonGroup.SetActive(0); // default is percentage
 
-      panel_rendersettings.AddControl(staticText1);
+      panel_rendersettings.AddControl(segmentLengthText);
       panel_rendersettings.AddControl(_maxEvaluationPointsDistanceSlider);
-      panel_rendersettings.AddControl(staticText2);
+      panel_rendersettings.AddControl(upperThresholdText);
       panel_rendersettings.AddControl(_resultsRangeUpperLimitSlider);
-      panel_rendersettings.AddControl(staticText3);
+      panel_rendersettings.AddControl(lowerThresholdText);
       panel_rendersettings.AddControl(_resultsRangeLowerLimitSlider);
-      panel_rendersettings.AddControl(staticText4);
+      panel_rendersettings.AddControl(thresholdTypeText);
       panel_rendersettings.AddControl(_resultThresholdsButtonGroup);
 
       // 1)
