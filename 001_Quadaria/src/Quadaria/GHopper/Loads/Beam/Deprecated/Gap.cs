@@ -135,13 +135,13 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
               return;
       };
 
-      // Vector3d.Unset marks "no input"; g1 and g2 carry the real signal, since GetData returns
+      // Vector3d.Unset marks "no input"; hasTranslation and hasRotation carry the real signal, since GetData returns
       // false when nothing is wired and the value is then not used.
       Vector3d tempTrans = Vector3d.Unset;
-      bool g1 = da.GetData(++inputPos, ref tempTrans);
+      bool hasTranslation = da.GetData(++inputPos, ref tempTrans);
 
       Vector3d tempRot = Vector3d.Unset;
-      bool g2 = da.GetData(++inputPos, ref tempRot);
+      bool hasRotation = da.GetData(++inputPos, ref tempRot);
 
       double t = Double.NaN;
       da.GetData(++inputPos, ref t);
@@ -158,7 +158,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       List<GH_Load> allLoads = new List<GH_Load>();
       // Each gap kind is emitted only when its own input was supplied, so the output list may hold
       // zero, one or two loads for the same position and beams.
-      if (g1)
+      if (hasTranslation)
       {
         // The translation is converted from the user's length unit to the model's base unit before
         // the load is built; orientation is the radio-button choice at solve time.
@@ -166,7 +166,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
         allLoads.Add(new GH_Load(tTrans));
       }
 
-      if (g2)
+      if (hasRotation)
       {
         // Rotations go through the radian conversion, not the length one, so a value in the user's
         // angle unit reaches the model in base units.
@@ -211,18 +211,18 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       _loadOrientationButtonGroup.ValueChanged +=
         new ValueChangeEventHandler(LoadOrientationButtonGroup_ValueChanged);
 
-      var loadOrientation0 =
+      var localButton =
         new MenuRadioButton(++i, "RadioOrientLocal", "Local to element",
           MenuRadioButton.Alignment.Horizontal);
-      var loadOrientation1 =
+      var globalButton =
         new MenuRadioButton(++i, "RadioOrientGlobal", "Global",
           MenuRadioButton.Alignment.Horizontal);
-      loadOrientation0.Name = "Load acts in local coordinates.";
-      loadOrientation1.Name = "Load acts in global coordinates.";
-      loadOrientation0.Active = true;
-      _loadOrientationButtonGroup.AddButton(loadOrientation0);
-      _loadOrientationButtonGroup.AddButton(loadOrientation1);
-      // Local is the starting orientation, matching loadOrientation0.Active above.
+      localButton.Name = "Load acts in local coordinates.";
+      globalButton.Name = "Load acts in global coordinates.";
+      localButton.Active = true;
+      _loadOrientationButtonGroup.AddButton(localButton);
+      _loadOrientationButtonGroup.AddButton(globalButton);
+      // Local is the starting orientation, matching localButton.Active above.
       _loadOrientationButtonGroup.SetActive(0);
 
       loadOrientationPanel.AddControl(_loadOrientationButtonGroup);
