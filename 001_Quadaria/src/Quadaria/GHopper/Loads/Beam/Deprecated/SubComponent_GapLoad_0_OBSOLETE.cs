@@ -105,8 +105,8 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
          level = GH_RuntimeMessageLevel.Warning;
 
          UnitsConversionFactory conv = UnitsConversionFactory.Conv();
-         UnitConversion fact1 = conv.m();
-         UnitConversion fact2 = conv.rad();
+         UnitConversion lengthUnit = conv.m();
+         UnitConversion angleUnit = conv.rad();
 
          int i = -1;
          List<string> beamIds = new List<string>();
@@ -115,10 +115,10 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
          if (!DA.GetDataList(++i, beamIds))
             return;
          //get vector from data access
-         Vector3d dirVector1 = Vector3d.Unset;
-         bool tGapSet = DA.GetData(++i, ref dirVector1);
-         Vector3d dirVector2 = Vector3d.Unset;
-         bool rotGapSet = DA.GetData(++i, ref dirVector2);
+         Vector3d translationVector = Vector3d.Unset;
+         bool tGapSet = DA.GetData(++i, ref translationVector);
+         Vector3d rotationVector = Vector3d.Unset;
+         bool rotGapSet = DA.GetData(++i, ref rotationVector);
          double t = double.NaN;
          // If t cannot be read, it stays NaN and is passed on unchanged to the gap loads.
          DA.GetData(++i, ref t);
@@ -129,7 +129,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
             AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "BEWARE: The load case name '-1' does not stand for all load cases anymore!");
          }
 
-         var lcs = new List<GH_Load>();
+         var gapLoads = new List<GH_Load>();
          if (tGapSet)
          {
             TranslationalGap beamLoad = new TranslationalGap(
@@ -137,9 +137,9 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
                new List<Guid>(),
                lc,
                t,
-               fact1.toBase(ToSynoRo.Convert(dirVector1)),
+               lengthUnit.toBase(ToSynoRo.Convert(translationVector)),
                _loadOrientation);
-            lcs.Add(new GH_Load(beamLoad));
+            gapLoads.Add(new GH_Load(beamLoad));
          }
          if (rotGapSet)
          {
@@ -148,14 +148,14 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
                new List<Guid>(),
                lc,
                t,
-               fact2.toBase(ToSynoRo.Convert(dirVector2)),
+               angleUnit.toBase(ToSynoRo.Convert(rotationVector)),
                _loadOrientation);
-            lcs.Add(new GH_Load(beamLoad));
+            gapLoads.Add(new GH_Load(beamLoad));
          }
 
          // Translational gap comes before rotational gap, and only for the inputs that were set;
          // with neither set the output is empty.
-         DA.SetDataList(0, lcs);
+         DA.SetDataList(0, gapLoads);
       }
 
       protected override void Setup(EvaluationUnit unit)
