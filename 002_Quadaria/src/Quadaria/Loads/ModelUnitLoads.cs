@@ -140,7 +140,7 @@ namespace Quadaria.Loads
 
       var affectedNodeInds = new HashSet<int>();
 
-      if (mesh_unit_loads.gen_type[0]) // node loads
+      if (mesh_unit_loads.gen_type[(int)LoadGeneration.pointLoad]) // node loads
       {
         foreach (var nodePos in NodePos)
         {
@@ -150,7 +150,7 @@ namespace Quadaria.Loads
           if (ind == -1) throw new PositionException($"Could not find node at ({nodePos.X}/{nodePos.Y}/{nodePos.Z}) where point-load is to be attached.", nodePos);
           affectedNodeInds.Add(ind);
         }
-        if (mesh_unit_loads.gen_type[1]) // element loads? 
+        if (mesh_unit_loads.gen_type[(int)LoadGeneration.lineLoad]) // element loads? 
         {
           // When line loads are also generated, only membrane nodes are added here, because
           // straight-line elements are handled through their axis points below.
@@ -171,7 +171,7 @@ namespace Quadaria.Loads
         }
       }
 
-      if (mesh_unit_loads.gen_type[1]) // line loads
+      if (mesh_unit_loads.gen_type[(int)LoadGeneration.lineLoad]) // line loads
       {
         // Points on the element axis are spaced at a third of the mean mesh edge length.
         var interPointDist = mesh_unit_loads.mean_edge_length * 0.33;
@@ -218,7 +218,7 @@ namespace Quadaria.Loads
       // Double.MaxValue works as a marker for "no load found"; it is turned back to 0 at the end.
       MaxVertexLoad = Double.MaxValue;
       Ploads = new List<Mesh_PointLoad>();
-      if (mesh_unit_loads.gen_type[0])
+      if (mesh_unit_loads.gen_type[(int)LoadGeneration.pointLoad])
       {
         Ploads = nodesLoadItems.Where(item => !item.IsZero).Select(item => item.CreateNodeLoad(localLoadOrientation)).ToList();
         if (Ploads.Any())
@@ -229,7 +229,7 @@ namespace Quadaria.Loads
 
       // assemble line loads
       Eloads = new List<Mesh_DistributedForce>();
-      if (mesh_unit_loads.gen_type[1])
+      if (mesh_unit_loads.gen_type[(int)LoadGeneration.lineLoad])
       {
         Eloads = elemLoadItems.SelectMany(loadItem => loadItem.CreateElement1DLoads(nodes, _lineLoadsPerElement1D, _minLineLoadLength, localLoadOrientation)).ToList();
         if (Eloads.Any())
@@ -285,14 +285,14 @@ namespace Quadaria.Loads
 
     public override int GetHashCode()
     {
-      var cnt1 = _nodePos.Count;
-      var cnt2 = _elemIds.Count;
+      var nodeCount = _nodePos.Count;
+      var elemCount = _elemIds.Count;
       var hash = this._meshUnitLoads.GetHashCode();
       const int prime = 47;
       unchecked
       {
         // Uses only the counts and the mesh unit load hash, which keeps it consistent with Equals.
-        return ((269 * prime + cnt1) * prime + cnt2) * prime + hash;
+        return ((269 * prime + nodeCount) * prime + elemCount) * prime + hash;
       }
     }
 
@@ -382,10 +382,10 @@ namespace Quadaria.Loads
       // length over minimum length rounded; it is never below 1. Example: 12 points, request 4,
       // length 3.2, minimum 1.0 gives min(4, 11, 3) = 3.
       nSections = Math.Max(1, Math.Min(Math.Min(nSections, _load.Length - 1), (int)(l / minLineLoadLength + 0.5)));
-      var step2 = 1.0 / nSections;
+      var sectionStep = 1.0 / nSections;
       var factor = nSections / l;
       double lastX = 0.0;
-      double nextX = step2;
+      double nextX = sectionStep;
 
       // Holds nSections + 1 section-end values; it starts with two, and one more is added each
       // time the walk crosses a section end.
@@ -401,13 +401,13 @@ namespace Quadaria.Loads
         {
           nI++;
           lastX = nextX;
-          nextX = nextX + step2;
+          nextX = nextX + sectionStep;
           nextX = nextX > (1 - 1e-10) ? 1.0 : nextX;
           newLoad.Add(Vector3.Zero);
         }
         // Splits each point load linearly between the two ends of its section. Example: with step
         // 0.5, a point at 0.25 in the first section puts half on each end.
-        var distW = (1.0 - ((netX - lastX) / step2));
+        var distW = (1.0 - ((netX - lastX) / sectionStep));
         newLoad[nI] += ld * distW;
         newLoad[nI + 1] += ld * (1.0 - distW);
         netX += subStep;
@@ -435,7 +435,7 @@ namespace Quadaria.Loads
 
       var outputItems = new List<Mesh_DistributedForce>();
       var guid = _element.BuilderElement().guid;
-      double lastSn = 0, nextSn = step2;
+      double lastSn = 0, nextSn = sectionStep;
       for (var n = 0; n < (newLoad.Count - 1); n++)
       {
         // Sections whose end values are both close to zero are dropped, so the output can hold
@@ -445,7 +445,7 @@ namespace Quadaria.Loads
           outputItems.Add(new Mesh_DistributedForce(guid, lastSn, nextSn, newLoad[n], newLoad[n + 1], ldOr));
         }
         lastSn = nextSn;
-        nextSn += step2;
+        nextSn += sectionStep;
         nextSn = nextSn > 1.0 ? 1.0 : nextSn;
       }
       return outputItems;
