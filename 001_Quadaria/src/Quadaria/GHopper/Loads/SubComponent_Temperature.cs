@@ -78,24 +78,24 @@ namespace Quadaria.GHopper.Loads
       var tempConv = conv.dT();
       var gradConv = conv.ddT_m();
 
-      var strain_param = 0.0;
-      DA.GetData( 0, ref strain_param );
-      strain_param = tempConv.toBase( strain_param );
+      var temp_change = 0.0;
+      DA.GetData( 0, ref temp_change );
+      temp_change = tempConv.toBase( temp_change );
 
-      var strain_param2 = new Grasshopper.Kernel.Types.GH_Vector( );
-      DA.GetData( 1, ref strain_param2 );
-      var tempGrad = gradConv.toBase( ToSynoRo.Convert( strain_param2.Value ) );
+      var grad_param = new Grasshopper.Kernel.Types.GH_Vector( );
+      DA.GetData( 1, ref grad_param );
+      var tempGrad = gradConv.toBase( ToSynoRo.Convert( grad_param.Value ) );
 
-      var strain_param3 = new List<Grasshopper.Kernel.Types.GH_String>( );
-      DA.GetDataList( 2, strain_param3 );
-      var strain_values = FromGH.Values( strain_param3 );
+      var beam_ids = new List<Grasshopper.Kernel.Types.GH_String>( );
+      DA.GetDataList( 2, beam_ids );
+      var ids = FromGH.Values( beam_ids );
 
-      var strain_param4 = DefaultLoadCase;
-      DA.GetData( 3, ref strain_param4 );
+      var lcase = DefaultLoadCase;
+      DA.GetData( 3, ref lcase );
 
       string txt;
       MessageLevel mLevel;
-      strain_param4 = Utils.CheckedLCInput( strain_param4, out txt, out mLevel );
+      lcase = Utils.CheckedLCInput( lcase, out txt, out mLevel );
       switch ( mLevel )
       {
         case MessageLevel.Warning:
@@ -106,7 +106,7 @@ namespace Quadaria.GHopper.Loads
           return;
       }
 
-      TemperatureLoad load = new TemperatureLoad( strain_values, strain_param, tempGrad, strain_param4 );
+      TemperatureLoad load = new TemperatureLoad( ids, temp_change, tempGrad, lcase );
       DA.SetData( 0, new GH_Load( load ) );
     }
   }
