@@ -64,14 +64,14 @@ namespace Quadaria.GHopper.Loads
         return;
       strain_param = strconv.toBase( strain_param );
 
-      List<Grasshopper.Kernel.Types.GH_String> strain_param3 =
+      List<Grasshopper.Kernel.Types.GH_String> beam_ids =
         new List<Grasshopper.Kernel.Types.GH_String>( );
-      DA.GetDataList<Grasshopper.Kernel.Types.GH_String>( 1, strain_param3 );
-      List<string> strain_values = FromGH.Values( strain_param3 );
+      DA.GetDataList<Grasshopper.Kernel.Types.GH_String>( 1, beam_ids );
+      List<string> ids = FromGH.Values( beam_ids );
 
-      Grasshopper.Kernel.Types.GH_Integer strain_param4 = new GH_Integer(default_loadcase);
-      DA.GetData<Grasshopper.Kernel.Types.GH_Integer>( 2, ref strain_param4 );
-      if ( strain_param4.Value == -1 )
+      Grasshopper.Kernel.Types.GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData<Grasshopper.Kernel.Types.GH_Integer>( 2, ref lcase );
+      if ( lcase.Value == -1 )
       {
         AddRuntimeMessage(
           GH_RuntimeMessageLevel.Warning,
@@ -79,7 +79,7 @@ namespace Quadaria.GHopper.Loads
           );
       }
 
-      DA.SetData( 0, new GH_Load( new StrainLoad( strain_values, new Vector3( strain_param, strain_param, 0 ), new Vector3( ), strain_param4.Value.ToString() ) ) );
+      DA.SetData( 0, new GH_Load( new StrainLoad( ids, new Vector3( strain_param, strain_param, 0 ), new Vector3( ), lcase.Value.ToString() ) ) );
     }
 
   }
@@ -131,19 +131,19 @@ namespace Quadaria.GHopper.Loads
 
       UnitConversion tempconv = UnitsConversionFactory.Conv( ).dT( );
 
-      double strain_param = 0.0;
-      if ( !DA.GetData<double>( 0, ref strain_param ) )
+      double temp_change = 0.0;
+      if ( !DA.GetData<double>( 0, ref temp_change ) )
         return;
-      strain_param = tempconv.toBase( strain_param );
+      temp_change = tempconv.toBase( temp_change );
 
-      List<Grasshopper.Kernel.Types.GH_String> strain_param3 =
+      List<Grasshopper.Kernel.Types.GH_String> beam_ids =
         new List<Grasshopper.Kernel.Types.GH_String>( );
-      DA.GetDataList<Grasshopper.Kernel.Types.GH_String>( 1, strain_param3 );
-      List<string> strain_values = FromGH.Values( strain_param3 );
+      DA.GetDataList<Grasshopper.Kernel.Types.GH_String>( 1, beam_ids );
+      List<string> ids = FromGH.Values( beam_ids );
 
-      Grasshopper.Kernel.Types.GH_Integer strain_param4 = new GH_Integer(default_loadcase);
-      DA.GetData<Grasshopper.Kernel.Types.GH_Integer>( 2, ref strain_param4 );
-      if ( strain_param4.Value == -1 )
+      Grasshopper.Kernel.Types.GH_Integer lcase = new GH_Integer(default_loadcase);
+      DA.GetData<Grasshopper.Kernel.Types.GH_Integer>( 2, ref lcase );
+      if ( lcase.Value == -1 )
       {
         AddRuntimeMessage(
           GH_RuntimeMessageLevel.Warning,
@@ -151,7 +151,7 @@ namespace Quadaria.GHopper.Loads
           );
       }
 
-      DA.SetData( 0, new GH_Load( new TemperatureLoad( strain_values, strain_param, new Vector3( ), strain_param4.Value.ToString() ) ) );
+      DA.SetData( 0, new GH_Load( new TemperatureLoad( ids, temp_change, new Vector3( ), lcase.Value.ToString() ) ) );
     }
 
   }
