@@ -318,12 +318,12 @@ namespace Quadaria.Models
 			}
 			foreach(var key in guids)
 			{
-				List<int> val;
-				if(ElemGuid2Ind.TryGetValue(key, out val))
+				List<int> elemInds;
+				if(ElemGuid2Ind.TryGetValue(key, out elemInds))
 				{
 					// Adds the element indices mapped to the guid; a guid that is not mapped adds
 					// no entry.
-					result.AddRange(val);
+					result.AddRange(elemInds);
 				}
 			}
 			return result;
@@ -642,10 +642,10 @@ namespace Quadaria.Models
 		{
 			foreach(var elem in elems)
 			{
-				List<int> a;
-				if (elemGuid2Ind.TryGetValue(elem.BuilderElement().guid, out a))
+				List<int> elemInds;
+				if (elemGuid2Ind.TryGetValue(elem.BuilderElement().guid, out elemInds))
 				{
-					a.Add(elem.ind);
+					elemInds.Add(elem.ind);
 				}
 				else
 				{
@@ -795,10 +795,10 @@ namespace Quadaria.Models
 		{
 			for (int i = 0; i < crosecs.Count; i++)
 			{
-				int val;
-				// A familyID missing from the dictionary leaves val at 0.
-				family_ids.TryGetValue(crosecs[i].familyID, out val);
-				febmodel.elemCroSec(i).setFamilyIndex(val);
+				int familyIndex;
+				// A familyID missing from the dictionary leaves familyIndex at 0.
+				family_ids.TryGetValue(crosecs[i].familyID, out familyIndex);
+				febmodel.elemCroSec(i).setFamilyIndex(familyIndex);
 			}
 		}
 
