@@ -305,17 +305,17 @@ namespace Quadaria.GHopper.Models
 
                 string lcName = loadCaseCmd.Name;
 
-                var tmp = new List<string> { lcName };
+                var selectionParts = new List<string> { lcName };
 
                 // The load case index is only added when the combination holds more than one load
                 // case.
-                if (loadCaseCmd.LoadCases.Count > 1 && DisplayLoadCaseSelected) tmp.Add(DisplayLoadCaseInd.ToString());
+                if (loadCaseCmd.LoadCases.Count > 1 && DisplayLoadCaseSelected) selectionParts.Add(DisplayLoadCaseInd.ToString());
 
-                if (DisplayLoadCaseCombinationMin) tmp.Add("min");
+                if (DisplayLoadCaseCombinationMin) selectionParts.Add("min");
 
-                if (DisplayLoadCaseCombinationMax) tmp.Add("max");
+                if (DisplayLoadCaseCombinationMax) selectionParts.Add("max");
 
-                model.dp.SetDisplayLoadCase(model, string.Join("/", tmp));
+                model.dp.SetDisplayLoadCase(model, string.Join("/", selectionParts));
             }
         }
     }
