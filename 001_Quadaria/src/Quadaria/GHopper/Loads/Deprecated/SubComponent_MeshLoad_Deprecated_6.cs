@@ -144,15 +144,15 @@ namespace Quadaria.GHopper.Loads.Deprecated
       var uc = Quadaria.Utilities.UnitsConversionFactory.Conv().kN_m2();
       var lc = Quadaria.Utilities.UnitsConversionFactory.Conv().base_length;
       var loadVectorsGH = new List<GH_Vector>();
-      var tmp = new GH_Vector();
+      var loadVectorGH = new GH_Vector();
       // set load vector/s
       if (this.IsConstant)
       {
-        tmp = new GH_Vector();
+        loadVectorGH = new GH_Vector();
         // In constant mode a missing vector stops the solve; in variable mode an empty list is
         // passed on to MeshLoad.
-        if (!DA.GetData(0, ref tmp)) return;
-        loadVectorsGH.Add(tmp);
+        if (!DA.GetData(0, ref loadVectorGH)) return;
+        loadVectorsGH.Add(loadVectorGH);
       }
       else
       {
