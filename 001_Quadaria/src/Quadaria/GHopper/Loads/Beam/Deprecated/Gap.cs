@@ -107,13 +107,13 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
 
       int inputPos = -1;
 
-      List<IGH_Goo> temp = new List<IGH_Goo>();
+      List<IGH_Goo> inElems = new List<IGH_Goo>();
       List<string> beamIds;
       List<Guid> beamGuids;
       // Position 0 is read here for beam identifiers, although this unit registers no such input;
       // the slot numbering therefore relies on the base component supplying element ids and load
       // case ahead of the unit's own inputs.
-      ComponentUtilities.GetElementIds(da.GetDataList<IGH_Goo>(++inputPos, temp), DefaultID, temp)
+      ComponentUtilities.GetElementIds(da.GetDataList<IGH_Goo>(++inputPos, inElems), DefaultID, inElems)
         .Deconstruct(out beamIds, out beamGuids);
 
       string loadCase = DefaultLoadCase;
@@ -405,13 +405,13 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
 
       int inputPos = -1;
 
-      List<IGH_Goo> temp = new List<IGH_Goo>();
+      List<IGH_Goo> inElems = new List<IGH_Goo>();
       List<string> beamIds;
       List<Guid> beamIdGuids;
 
       // Beam ids and load case occupy the first two positions, before psi0 and kappa0, so the
       // order of reads must match the input order.
-      ComponentUtilities.GetElementIds(da.GetDataList<IGH_Goo>(++inputPos, temp), DefaultID, temp)
+      ComponentUtilities.GetElementIds(da.GetDataList<IGH_Goo>(++inputPos, inElems), DefaultID, inElems)
         .Deconstruct(out beamIds, out beamIdGuids);
 
       string loadCase = DefaultLoadCase;
