@@ -59,10 +59,10 @@ namespace Quadaria.Loads.Combination
         {
             // The clone keeps the concrete composite type while its children are replaced by
             // scaled copies, leaving this instance's list unchanged.
-            CombinationFactoredComposite my = Clone();
-            my.loadCombis_.Clear();
-            my.loadCombis_.AddRange(loadCombis_.Select(i => i.Scaled(factor)).ToList());
-            return my;
+            CombinationFactoredComposite scaled = Clone();
+            scaled.loadCombis_.Clear();
+            scaled.loadCombis_.AddRange(loadCombis_.Select(i => i.Scaled(factor)).ToList());
+            return scaled;
         }
     }
 }
