@@ -485,12 +485,12 @@ namespace Quadaria.GHopper.Models
     {
       var pt = annotation.Plane.Origin;
       double r = annotation.Radius;
-      var s = args.Viewport.CameraLocation;
+      var cameraLocation = args.Viewport.CameraLocation;
 
       // Projects the camera offset onto the annotation plane by removing its normal component, so
       // the label sits on the camera-facing side of the circle. If the camera lies on the plane
       // normal through the origin, the projection is zero and Unitize leaves it unchanged.
-      var originProximUnit = s - pt;
+      var originProximUnit = cameraLocation - pt;
       //vector from origin to nearest point
       Vector3d ptVectOrigin = originProximUnit - originProximUnit * annotation.Plane.Normal * annotation.Plane.Normal;
       ptVectOrigin.Unitize();
