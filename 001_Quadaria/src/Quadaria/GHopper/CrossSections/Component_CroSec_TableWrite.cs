@@ -45,9 +45,9 @@ namespace Quadaria.GHopper.CrossSections
 
         public override bool Write(GH_IWriter writer)
         {
-            bool flag = base.Write(writer);
+            bool written = base.Write(writer);
             writer.SetString("TablePath", _tablePath);
-            return flag;
+            return written;
         }
         #endregion (de)serialization
 
