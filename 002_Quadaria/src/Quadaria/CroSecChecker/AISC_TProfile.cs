@@ -66,12 +66,12 @@ namespace Quadaria.CroSecChecker
                 _FcrZ = GetFcr(_FeZ);
                 // The shear centre of a tee lies at the flange mid-thickness, so the shift zs −
                 // tf/2 gives its distance from the centroid.
-                double AAA = Math.Pow(croSec.zs - croSec.uf_thick * 0.5, 2);
-                // Despite the name, this is the squared polar radius of gyration term, (Iy +
+                double shearCentreOffsetSq = Math.Pow(croSec.zs - croSec.uf_thick * 0.5, 2);
+                // The squared polar radius of gyration term, (Iy +
                 // Iz)/A, and not a stress.
-                double _Fey = (croSec.Iyy + croSec.Izz) / croSec.A;
-                double _Fez = material.G12() * croSec.Ipp / (croSec.A * (AAA + _Fey));
-                double _H = 1 - Math.Pow(croSec.zs - croSec.uf_thick * 0.5, 2) / (AAA + _Fey);
+                double _polarGyrationSq = (croSec.Iyy + croSec.Izz) / croSec.A;
+                double _Fez = material.G12() * croSec.Ipp / (croSec.A * (shearCentreOffsetSq + _polarGyrationSq));
+                double _H = 1 - Math.Pow(croSec.zs - croSec.uf_thick * 0.5, 2) / (shearCentreOffsetSq + _polarGyrationSq);
                 // Flexural-torsional buckling stress combines the z flexural stress with the
                 // torsional stress through H; it is then capped by both flexural stresses.
                 _FcrT = (_FeZ + _Fez) / (2 * _H) * (1 - Math.Sqrt(1 - (4 * _FeZ * _Fez * _H) / Math.Pow(_FeZ + _Fez, 2)));
@@ -137,8 +137,8 @@ namespace Quadaria.CroSecChecker
                 }
                 else
                 {
-                    double num = Math.Min(1.92 * croSec.uf_thick * Math.Sqrt(material.Es / material.fy) * (1 - Math.Sqrt(material.Es / material.fy) * (0.34 / (croSec.uf_width / 2 / croSec.uf_thick))), croSec.uf_width / 2);
-                    Q2 = (croSec.A - 2 * croSec.uf_thick * (croSec.uf_width / 2 - num)) / croSec.A;
+                    double effectiveWidth = Math.Min(1.92 * croSec.uf_thick * Math.Sqrt(material.Es / material.fy) * (1 - Math.Sqrt(material.Es / material.fy) * (0.34 / (croSec.uf_width / 2 / croSec.uf_thick))), croSec.uf_width / 2);
+                    Q2 = (croSec.A - 2 * croSec.uf_thick * (croSec.uf_width / 2 - effectiveWidth)) / croSec.A;
                 }
                 //Total reduction
                 double RedF = reductionFactorTotal * Q2;
@@ -265,10 +265,9 @@ namespace Quadaria.CroSecChecker
 
             //weak axis bending about z
 
-            var dummy = new AISCFlexuralStrength(1e-8, AiscElement1DCheck.FlexuralStrengthLimitState.WarningGeometryOrLoadingLimits, FlexuralDesignCodeSection.F9);
+            var zNominalStrength = new AISCFlexuralStrength(1e-8, AiscElement1DCheck.FlexuralStrengthLimitState.WarningGeometryOrLoadingLimits, FlexuralDesignCodeSection.F9);
             // Weak-axis bending gets a near-zero capacity flagged as a geometry or loading
             // warning, so any Mz makes the utilisation very large.
-            var zNominalStrength = dummy;
             return new AISCFlexuralStrengthYZ(yNominalStrength, zNominalStrength);
         }
     }
