@@ -467,10 +467,10 @@ namespace Quadaria.CrossSections
                 str += " family:" + family + ";";
             if (_modBeamIds)
             {
-                string str1 = "'" + string.Join("','", ElementIds.ToArray()) + "'";
+                string quotedIds = "'" + string.Join("','", ElementIds.ToArray()) + "'";
                 // An empty id list joins to "''". In that case the element clause is omitted.
-                if (str1 != "''")
-                    str += " applies to elements: " + str1 + ";";
+                if (quotedIds != "''")
+                    str += " applies to elements: " + quotedIds + ";";
             }
             if (_modEcceLoc)
                 str = str + " ecce-loc:(" + cm.toUnit(ecce_loc.X) + "/" + cm.toUnit(ecce_loc.Y) + "/" + cm.toUnit(ecce_loc.Z) + ")" + cm.unitB + ";";
