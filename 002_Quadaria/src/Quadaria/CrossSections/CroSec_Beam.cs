@@ -30,9 +30,9 @@ namespace Quadaria.CrossSections
 
 		[DataMember] private CroSec_Beam.Production product_ = CroSec_Beam.Production.welded;
 
-		protected double aif;
-		protected double aig;
-		protected double aih;
+		protected double rotationAngle_;
+		protected double rotationCos_;
+		protected double rotationSin_;
 		protected Point2YZ centerOfGravityLoc_ = Point2YZ.Default;
 
 		[DataMember] protected FemMaterial material_;
@@ -769,14 +769,14 @@ namespace Quadaria.CrossSections
 
 		protected Point2YZ priToLoc(Point2YZ p)
 		{
-			// aih is the rotation angle and aig the second rotate argument. priToLoc and locToPri
+			// rotationSin_ and rotationCos_ are the sine and cosine of the rotation. priToLoc and locToPri
 			// are inverses because only the sign of the angle differs.
-			return p.rotate(-aih, aig);
+			return p.rotate(-rotationSin_, rotationCos_);
 		}
 
 		protected Point2YZ locToPri(Point2YZ p)
 		{
-			return p.rotate(aih, aig);
+			return p.rotate(rotationSin_, rotationCos_);
 		}
 	}
 }

@@ -537,9 +537,9 @@ namespace Quadaria.CrossSections {
 
             if (FlangesEqual) {
                 // equal flanges: the principal axes coincide with the local axes
-                aif = 0.0;
-                aig = 1;
-                aih = 0;
+                rotationAngle_ = 0.0;
+                rotationCos_ = 1;
+                rotationSin_ = 0;
 
                 // section moduli with respect to the centroid (Zs_, CentroidFromWeb)
                 mechanicalProperties_.Wely_z_pos = Iyy / Zs_;
@@ -559,14 +559,14 @@ namespace Quadaria.CrossSections {
                 var maxY = rect.max.Y;
 
                 // rotate of the local coordinate system
-                aif = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-                aig = Math.Cos(aif);
-                aih = Math.Sin(aif);
+                rotationAngle_ = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+                rotationCos_ = Math.Cos(rotationAngle_);
+                rotationSin_ = Math.Sin(rotationAngle_);
 
                 // The outline's extreme fibres are taken in the principal axes, so the moduli
                 // below pair I1 and I2 with distances in the same axes.
                 rect = Point2YZ.Bounds(HullPoints.
-                    Select(p => p.rotate(aih, aig)).ToList());
+                    Select(p => p.rotate(rotationSin_, rotationCos_)).ToList());
                 minZ = rect.min.Z;
                 maxZ = rect.max.Z;
                 minY = rect.min.Y;

@@ -534,10 +534,10 @@ namespace Quadaria.CrossSections
 
       // The hull is rotated into principal axes, so the elastic moduli use I1 and I2 about those
       // axes. The _neg moduli come out negative because the distance is negative.
-      aif = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-      aig = Math.Cos(aif);
-      aih = Math.Sin(aif);
-      var (minBounds, maxBounds) = Point2YZ.Bounds(this.HullPoints.Select(p => p.rotate(aih, aig)).ToList());
+      rotationAngle_ = -mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      rotationCos_ = Math.Cos(rotationAngle_);
+      rotationSin_ = Math.Sin(rotationAngle_);
+      var (minBounds, maxBounds) = Point2YZ.Bounds(this.HullPoints.Select(p => p.rotate(rotationSin_, rotationCos_)).ToList());
       var centerP = this.locToPri(GetCenterOfGravityLocLoc);
       mechanicalProperties_.Wely_z_pos = mechanicalProperties_.I1/(maxBounds.Z -  centerP.Z);
       mechanicalProperties_.Wely_z_neg = mechanicalProperties_.I1 / (minBounds.Z - centerP.Z);

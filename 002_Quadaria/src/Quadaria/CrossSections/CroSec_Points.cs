@@ -332,9 +332,9 @@ namespace Quadaria.CrossSections
 
       // To principal coordinates:
 
-      aif = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-      aig = Math.Cos(aif);
-      aih = Math.Sin(aif);
+      rotationAngle_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      rotationCos_ = Math.Cos(rotationAngle_);
+      rotationSin_ = Math.Sin(rotationAngle_);
 
       // Height and width are taken from the hull before rotation, so they describe the local
       // orientation.

@@ -322,9 +322,9 @@ namespace Quadaria.CrossSections
         mechanicalProperties_.Izz = _Izz;
         mechanicalProperties_.Iyz = _Iyz;
         mechanicalProperties_.Ipp = Ipp;
-      aif = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
-      aig = Math.Cos(aif);
-      aih = Math.Sin(aif);
+      rotationAngle_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      rotationCos_ = Math.Cos(rotationAngle_);
+      rotationSin_ = Math.Sin(rotationAngle_);
       (Point2YZ minBounds, Point2YZ maxBounds) = Point2YZ.Bounds(HullPoints);
       height_ = maxBounds.Z - minBounds.Z;
       width_ = maxBounds.Y - minBounds.Y;
