@@ -98,7 +98,7 @@ namespace Quadaria.GHopper.CodeChecker
                 Color = color,
             };
 
-            var tmp = _plugin.DefaultParameters.parameters.Select(param =>
+            var inputParameters = _plugin.DefaultParameters.parameters.Select(param =>
             {
                 switch (param.Value)
                 {
@@ -136,7 +136,7 @@ namespace Quadaria.GHopper.CodeChecker
                 return new PluginParameter(param);
             });
             
-            DA.SetData(0, new GH_CheckerBuiler(_plugin.CreateBuilder(param, new PluginParameters(tmp))));
+            DA.SetData(0, new GH_CheckerBuiler(_plugin.CreateBuilder(param, new PluginParameters(inputParameters))));
         }
     }
 }
