@@ -115,14 +115,14 @@ namespace Quadaria.GHopper.CodeChecker
             int idx = 0;
             GH_String ghLoadCaseName = new GH_String(string.Empty);
             da.GetData(idx++, ref ghLoadCaseName);
-            loadCaseName = (string)ghLoadCaseName.Value;
+            loadCaseName = ghLoadCaseName.Value;
 
             List<IGH_Goo> ghElems = new List<IGH_Goo>();
             (beamIds, beamGuids) = ComponentUtilities.GetElementIds(da.GetDataList(idx++, ghElems), DefaultElemId, ghElems);
             
             GH_Colour ghCol = new GH_Colour();
-            var b = da.GetData(idx++, ref ghCol);
-            color = b ? ghCol.Value : null;
+            var hasColor = da.GetData(idx++, ref ghCol);
+            color = hasColor ? ghCol.Value : null;
 
             return idx;
         }
