@@ -51,7 +51,7 @@ namespace Quadaria.GHopper.CrossSections
 
             mngr.RegisterUnit(unit);
 
-            // Running input index of this unit; the iinit markers taken from it mark where each
+            // Running input index of this unit; the start markers taken from it mark where each
             // menu group starts.
             var i = 0;
 
@@ -65,7 +65,7 @@ namespace Quadaria.GHopper.CrossSections
 
             // First geometry input (eccentricity); the geometry menu covers eccentricity, height
             // and thickness.
-            var iinit0 = i;
+            var geometryStart = i;
             unit.RegisterInputParam(
                 new Param_Vector(),
                 string.Format(_LocalEccentricity0, U1.unitB),
@@ -89,7 +89,7 @@ namespace Quadaria.GHopper.CrossSections
 
             // Start of the stiffness inputs; the menu built from this range is named
             // "Deformation".
-            var iinit = i;
+            var deformationStart = i;
             unit.RegisterInputParam(
                 new Param_Number(), string.Format(_Area0, U2.unitB), 
                 _A, 
@@ -146,7 +146,7 @@ namespace Quadaria.GHopper.CrossSections
             unit.Inputs[i++].Parameter.Optional = true;
 
             // Start of the resistance inputs, running through the buckling coefficients and Lg.
-            var iinit2 = i;
+            var resistanceStart = i;
             unit.RegisterInputParam(
                 new Param_Number(), 
                 string.Format(_Wely_plus_0, U3.unitB), 
@@ -226,24 +226,24 @@ namespace Quadaria.GHopper.CrossSections
 
             // End marker; the ranges below are [start, next start), so each input lands in exactly
             // one menu.
-            var iinit3 = i;
+            var inputsEnd = i;
 
             var menu_geometry = new GH_ExtendableMenu(0, "menu_geometry") { Name = "Geometry"};
             menu_geometry.Collapse();
             unit.AddMenu(menu_geometry);
             // Enumerable.Range takes a start and a count, hence the difference of two markers,
-            // e.g. iinit0=1, iinit=4 gives inputs 1, 2, 3.
-            Enumerable.Range(iinit0, iinit - iinit0).ToList().ForEach(idx => menu_geometry.RegisterInputPlug(unit.Inputs[idx]));
+            // e.g. geometryStart=1, deformationStart=4 gives inputs 1, 2, 3.
+            Enumerable.Range(geometryStart, deformationStart - geometryStart).ToList().ForEach(idx => menu_geometry.RegisterInputPlug(unit.Inputs[idx]));
 
             var menu_deform = new GH_ExtendableMenu(1, "menu_deformation") { Name = "Deformation"};
             menu_deform.Collapse();
             unit.AddMenu(menu_deform);
-            Enumerable.Range(iinit, iinit2 - iinit).ToList().ForEach(idx => menu_deform.RegisterInputPlug(unit.Inputs[idx]));
+            Enumerable.Range(deformationStart, resistanceStart - deformationStart).ToList().ForEach(idx => menu_deform.RegisterInputPlug(unit.Inputs[idx]));
 
             var menu_resistance = new GH_ExtendableMenu(2, "menu_resistance") { Name = "Resistance" };
             menu_resistance.Collapse();
             unit.AddMenu(menu_resistance);
-            Enumerable.Range(iinit2, iinit3 - iinit2).ToList().ForEach(idx => menu_resistance.RegisterInputPlug(unit.Inputs[idx]));
+            Enumerable.Range(resistanceStart, inputsEnd - resistanceStart).ToList().ForEach(idx => menu_resistance.RegisterInputPlug(unit.Inputs[idx]));
         }
 
         /// <summary>
@@ -336,10 +336,10 @@ namespace Quadaria.GHopper.CrossSections
             }
 
             // set thickness
-            double tty = 0.0;
-            if (DA.GetData(i++, ref tty))
+            double thickness = 0.0;
+            if (DA.GetData(i++, ref thickness))
             {
-                mcro.modifyThickness(U1.toBase(tty));
+                mcro.modifyThickness(U1.toBase(thickness));
             }
 
             GH_Number ghnum = null;
