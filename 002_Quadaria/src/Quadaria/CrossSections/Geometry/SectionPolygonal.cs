@@ -391,10 +391,10 @@ namespace Quadaria.CrossSections.Geometry
                     segmentCount = cp1 - cp0;
                     // Bands run from column k to the segment end, so each segment makes cp1 - cp0
                     // quads between its own start and end columns.
-                    int ep4 = k + segmentCount;
+                    int segmentEnd = k + segmentCount;
                     q3 = startIndex + i * pointCount;
 
-                    for (int p2 = k; p2 < ep4; p2++)
+                    for (int p2 = k; p2 < segmentEnd; p2++)
                     {
                         q2 = p2 + 1;
                         q0 = q3 + p2;
@@ -408,7 +408,7 @@ namespace Quadaria.CrossSections.Geometry
                     }
                     // Skips the start column of the next segment, which repeats this end point, so
                     // no zero-width face is made at a corner.
-                    k = ep4 + 1;
+                    k = segmentEnd + 1;
                 }
             }
         }
