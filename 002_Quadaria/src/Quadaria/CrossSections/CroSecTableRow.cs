@@ -329,11 +329,11 @@ namespace Quadaria.CrossSections
       string s = string.Empty;
       for (int i = 0; i < Math.Min(_props.Length, props.Length); ++i)
       {
-        double po = _props[i] ?? 0.0;
-        if (props[i] != null && po != 0.0)
+        double calculated = _props[i] ?? 0.0;
+        if (props[i] != null && calculated != 0.0)
         {
-          double t = (double)props[i];
-          double d = Math.Abs(po - t) / Math.Abs(po);
+          double tabulated = (double)props[i];
+          double d = Math.Abs(calculated - tabulated) / Math.Abs(calculated);
           if (d > max_verifiy_delta)
             s += "cross section '" + name + "': property '" +
               props_caps[i] + "' in table deviates by " +
