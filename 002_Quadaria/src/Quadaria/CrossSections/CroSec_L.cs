@@ -407,7 +407,7 @@ namespace Quadaria.CrossSections
     /// (4 - π) r² / 4 is the area between a quarter circle and its bounding square. For r = 0.01 m:
     /// 0.8584 * 1e-4 / 4 ≈ 2.15e-5 m².
     /// </summary>
-    private static double FilletArea(double r) => 0.8584073464102069 * r * r * 0.25; // (4 - π) * r² / 4
+    private static double FilletArea(double r) => (4 - Math.PI) * r * r * 0.25; // (4 - π) * r² / 4
     private double CentroidFromWeb()
     {
       // The web is taken without the flange overlap, so the corner square is counted once, in the
