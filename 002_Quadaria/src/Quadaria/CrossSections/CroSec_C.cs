@@ -884,39 +884,39 @@ namespace Quadaria.CrossSections {
 
         [Obsolete("Use static class ElementMesher instead. Will be removed in the next major version.")]
         public override List<int> sketchGroupSizes(int nFaces) {
-            List<int> tmp = new List<int>();
+            List<int> sizes = new List<int>();
 
             if (uf_thick_ > 0) {
-                tmp.Add(nFaces); tmp.Add(1);
-                tmp.Add(nFaces); tmp.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
             }
             if (lf_thick_ > 0) {
-                tmp.Add(nFaces); tmp.Add(1);
-                tmp.Add(nFaces); tmp.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
             }
             if (w_thick_ > 0) {
-                tmp.Add(nFaces); tmp.Add(1);
-                tmp.Add(nFaces); tmp.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
+                sizes.Add(nFaces); sizes.Add(1);
             }
 
-            return tmp;
+            return sizes;
         }
 
         [Obsolete("Use static class ElementMesher instead. Will be removed in the next major version.")]
         public override List<bool> sketchFlipFaceNormals() {
-            List<bool> tmp = new List<bool>();
+            List<bool> flip = new List<bool>();
 
             if (uf_thick_ > 0) {
-                tmp.AddRange(new List<bool>() { false, false, false, false });
+                flip.AddRange(new List<bool>() { false, false, false, false });
             }
             if (lf_thick_ > 0) {
-                tmp.AddRange(new List<bool>() { false, false, false, false });
+                flip.AddRange(new List<bool>() { false, false, false, false });
             }
             if (w_thick_ > 0) {
-                tmp.AddRange(new List<bool>() { false, false, false, false });
+                flip.AddRange(new List<bool>() { false, false, false, false });
             }
 
-            return tmp;
+            return flip;
         }
 
 
