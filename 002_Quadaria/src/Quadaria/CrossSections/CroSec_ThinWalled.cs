@@ -133,19 +133,19 @@ namespace Quadaria.CrossSections
     [Obsolete("Use static class ElementMesher instead. Will be removed in the next major version.")]
     public override List<int> sketchGroupSizes(int nFaces)
     {
-      List<int> intList = new List<int>();
+      List<int> sizes = new List<int>();
       foreach (CroSec_ThinWalledSegment segment in segments_)
-        intList.AddRange(segment.sketchGroupSizes(nFaces));
-      return intList;
+        sizes.AddRange(segment.sketchGroupSizes(nFaces));
+      return sizes;
     }
 
     [Obsolete("Use static class ElementMesher instead. Will be removed in the next major version.")]
     public override List<bool> sketchFlipFaceNormals()
     {
-      List<bool> boolList = new List<bool>();
+      List<bool> flip = new List<bool>();
       foreach (CroSec_ThinWalledSegment segment in segments_)
-        boolList.AddRange(segment.sketchFlipFaceNormals());
-      return boolList;
+        flip.AddRange(segment.sketchFlipFaceNormals());
+      return flip;
     }
 
     /// <summary>
@@ -156,21 +156,21 @@ namespace Quadaria.CrossSections
     protected void initNodesSegments(IEnumerable<Line2YZ> lines, List<double> thicknesses)
     {
       Dictionary<Point2YZ, int> nodesDict = new Dictionary<Point2YZ, int>();
-      List<Point2YZ> point2YzList = new List<Point2YZ>();
+      List<Point2YZ> nodePoints = new List<Point2YZ>();
       foreach (Line2YZ line in lines)
       {
         if (!nodesDict.ContainsKey(line.Start))
         {
           nodesDict.Add(line.Start, nodesDict.Count);
-          point2YzList.Add(line.Start);
+          nodePoints.Add(line.Start);
         }
         if (!nodesDict.ContainsKey(line.End))
         {
           nodesDict.Add(line.End, nodesDict.Count);
-          point2YzList.Add(line.End);
+          nodePoints.Add(line.End);
         }
       }
-      points_ = point2YzList;
+      points_ = nodePoints;
       // Segment i takes thicknesses[i]; once the list runs out, the last thickness is used for the
       // rest, so a single value applies to all. An empty thickness list throws here if there are
       // any lines.
@@ -194,11 +194,11 @@ namespace Quadaria.CrossSections
       // Scales the moment direction to a large magnitude, (height + width) × A, so the arc-length
       // solver runs to full plastic resistance. A zero moment divides by zero.
       double factor = (getHeight() + maxWidth()) * A / moment.Length();
-      Vector2YZ vector2YZ = factor * moment;
+      Vector2YZ scaledMoment = factor * moment;
       CroSec_ThinWalled clone = (CroSec_ThinWalled)Clone();
-      clone.setMaterial((FemMaterial)FemMaterial_NonLin1D.FemMaterialForPlasticResistanceMoment());
+      clone.setMaterial(FemMaterial_NonLin1D.FemMaterialForPlasticResistanceMoment());
       int k;
-      return BeamStateCalculation.ArcLengthMaterialStrain(clone, new Vector3(0.0, vector2YZ.Y, vector2YZ.Z), maxIter, accuracy, out k).M.Length();
+      return BeamStateCalculation.ArcLengthMaterialStrain(clone, new Vector3(0.0, scaledMoment.Y, scaledMoment.Z), maxIter, accuracy, out k).M.Length();
     }
 
     public override ((double strain, Point2YZ pos) strainCom, (double strain, Point2YZ pos) strainTen) GetMinMaxStrain(Vector3 strainState)
@@ -234,15 +234,15 @@ namespace Quadaria.CrossSections
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
       Vector3 strainState)
     {
-      Vector3 zero = new Vector3(0.0, 0.0, 0.0);
-      Matrix3x3sym matrix3x3Sym = new Matrix3x3sym();
+      Vector3 fInt = new Vector3(0.0, 0.0, 0.0);
+      Matrix3x3sym stiff = new Matrix3x3sym();
       foreach (CroSec_ThinWalledSegment segment in segments_)
       {
-        (Vector3 v1, Matrix3x3sym m3sym2) = segment.GetFIntStiff(strainState, points_, material.SigEpsRange.Domains);
-        zero += v1;
-        matrix3x3Sym += m3sym2;
+        (Vector3 segFInt, Matrix3x3sym segStiff) = segment.GetFIntStiff(strainState, points_, material.SigEpsRange.Domains);
+        fInt += segFInt;
+        stiff += segStiff;
       }
-      return (zero, matrix3x3Sym);
+      return (fInt, stiff);
     }
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
@@ -251,11 +251,11 @@ namespace Quadaria.CrossSections
       Vector2 ecc)
     {
       var (fInt, stiff) = GetFIntStiff(strainState);
-      (Vector3 v2, Matrix3x3sym m3sym2) = GetFIntStiffPartEcc(strainState, N, ecc);
+      (Vector3 fIntEcc, Matrix3x3sym stiffEcc) = GetFIntStiffPartEcc(strainState, N, ecc);
       // The eccentricity contribution of the axial force is subtracted from both the internal
       // force and the stiffness.
-      fInt -= v2;
-      stiff -= m3sym2;
+      fInt -= fIntEcc;
+      stiff -= stiffEcc;
       return (fInt, stiff);
     }
 
@@ -263,22 +263,22 @@ namespace Quadaria.CrossSections
     {
       Vector3 FInt = new Vector3(0.0, 0.0, 0.0);
       Vector3 FIntPartEcc = new Vector3();
-      Matrix3x3sym matrix3x3Sym1 = new Matrix3x3sym();
-      Matrix3x3sym Stiff;
+      Matrix3x3sym Stiff = new Matrix3x3sym();
+      Matrix3x3sym StiffPartEcc;
 
       foreach (CroSec_ThinWalledSegment segment in segments_)
       {
-        (Vector3 v2, Matrix3x3sym m3sym2) = segment.GetInitialStiff(material, points_);
-        FInt += v2;
-        matrix3x3Sym1 += m3sym2;
+        (Vector3 segFInt, Matrix3x3sym segStiff) = segment.GetInitialStiff(material, points_);
+        FInt += segFInt;
+        Stiff += segStiff;
       }
 
-      (Vector3 v21, Matrix3x3sym m3sym21) = GetFIntStiffPartEcc(FIntPartEcc, N, ecc);
-      FIntPartEcc = v21;
-      Stiff = m3sym21;
+      (Vector3 fIntEcc, Matrix3x3sym stiffEcc) = GetFIntStiffPartEcc(FIntPartEcc, N, ecc);
+      FIntPartEcc = fIntEcc;
+      StiffPartEcc = stiffEcc;
       FInt -= FIntPartEcc;
-      matrix3x3Sym1 -= Stiff;
-      return (FInt, matrix3x3Sym1);
+      Stiff -= StiffPartEcc;
+      return (FInt, Stiff);
     }
 
     public override void calculateProperties()
@@ -388,7 +388,7 @@ namespace Quadaria.CrossSections
         throw new Exception("CroSec_ThinWalled.FromString: input string must be of format [node0, node1,...],[segment0, segment1,...]");
       List<Point2YZ> nodes = StringUtil.SplitNestedBrackets('{', '}', list[0]).Select(Point2YZ.FromString).ToList();
       List<CroSec_ThinWalledSegment> segments = StringUtil.SplitBySeparatorOutsideOfBrackets('[', ']', ',', list[1]).Select(CroSec_ThinWalledSegment_Line.FromString).ToList();
-      return new CroSec_ThinWalled((IEnumerable<Point2YZ>)nodes, (IEnumerable<CroSec_ThinWalledSegment>)segments);
+      return new CroSec_ThinWalled(nodes, segments);
     }
 
     public string ToStringWithInvariantUnit()
@@ -403,12 +403,12 @@ namespace Quadaria.CrossSections
     public override string ToString()
     {
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
-      UnitConversion unitConversion1 = unitsConversionFactory.cm();
-      UnitConversion unitConversion2 = unitsConversionFactory.cm2();
+      UnitConversion cm = unitsConversionFactory.cm();
+      UnitConversion cm2 = unitsConversionFactory.cm2();
       string str = "Nodes:[" + string.Join(",", points_.Select(i => i.ToString())) + "],";
       str = str + " Segments:[" + string.Join(",", segments_.Select(i => i.ToString())) + "];";
-      str = str + " Area:" + string.Format("{0:0.##}", (object)unitConversion2.toUnit(A)) + unitConversion2.unitB + ";";
-      str = str + " zs:" + string.Format("{0:0.##}", (object)unitConversion1.toUnit(zs)) + unitConversion1.unitB;
+      str = str + " Area:" + string.Format("{0:0.##}", (object)cm2.toUnit(A)) + cm2.unitB + ";";
+      str = str + " zs:" + string.Format("{0:0.##}", (object)cm.toUnit(zs)) + cm.unitB;
       return base.ToString() + str;
     }
   }
