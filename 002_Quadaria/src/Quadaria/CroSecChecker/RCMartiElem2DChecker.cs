@@ -88,16 +88,16 @@ namespace Quadaria.CroSecChecker {
         double z1 = (reinf_layers[0].eccent + reinf_layers[1].eccent) * 0.5;
         double z2 = -(reinf_layers[2].eccent + reinf_layers[3].eccent) * 0.5;
         double ztotal = z1 + z2;
-        double help1 = Math.Sqrt(qxx * qxx + qyy * qyy);
+        double shearResultant = Math.Sqrt(qxx * qxx + qyy * qyy);
         // Below 1e-6 the shear terms are switched off, which avoids dividing by zero when there is
         // no transverse shear.
-        double help2 = help1 < 1.0E-6 ? 0.0 : 1.0 / help1;
-        double asdtu = -mxx / ztotal + nxx / 2.0 + qxx * qxx / 2.0 * help2;
-        double asdtv = -mxy / ztotal + nxy / 2.0 + qyy * qyy / 2.0 * help2;
-        double asdtuv = myy / ztotal + nyy / 2.0 + qxx * qyy / 2.0 * help2;
-        double asdbu = mxx / ztotal + nxx / 2.0 + qxx * qxx / 2.0 * help2;
-        double asdbv = mxy / ztotal + nxy / 2.0 + qyy * qyy / 2.0 * help2;
-        double asdbuv = -myy / ztotal + nyy / 2.0 + qxx * qyy / 2.0 * help2;
+        double inverseShearResultant = shearResultant < 1.0E-6 ? 0.0 : 1.0 / shearResultant;
+        double asdtu = -mxx / ztotal + nxx / 2.0 + qxx * qxx / 2.0 * inverseShearResultant;
+        double asdtv = -mxy / ztotal + nxy / 2.0 + qyy * qyy / 2.0 * inverseShearResultant;
+        double asdtuv = myy / ztotal + nyy / 2.0 + qxx * qyy / 2.0 * inverseShearResultant;
+        double asdbu = mxx / ztotal + nxx / 2.0 + qxx * qxx / 2.0 * inverseShearResultant;
+        double asdbv = mxy / ztotal + nxy / 2.0 + qyy * qyy / 2.0 * inverseShearResultant;
+        double asdbuv = -myy / ztotal + nyy / 2.0 + qxx * qyy / 2.0 * inverseShearResultant;
 
         // we use Abs to handle negative shear forces
         double[] asd_direction = {asdtu + Math.Abs(asdtuv),
