@@ -34,13 +34,13 @@ namespace Quadaria.Materials
         protected static Vector3 PrincipalStresses(Vector3 sig)
         {
             // calculate principal stresses
-            double tmp1 = (sig.X + sig.Y) * 0.5;
+            double sigMean = (sig.X + sig.Y) * 0.5;
             // Half the difference and the shear stress give the Mohr circle radius.
-            double tmp2 = (sig.X - sig.Y) * 0.5;
-            double tmp3 = Math.Sqrt(tmp2 * tmp2 + sig.Z * sig.Z);
+            double sigHalfDiff = (sig.X - sig.Y) * 0.5;
+            double mohrRadius = Math.Sqrt(sigHalfDiff * sigHalfDiff + sig.Z * sig.Z);
             // Returns S1 ≥ S2 with the third component zero (plane stress). For example, (100, 0,
             // 50) gives about (120.7, -20.7, 0).
-            return new Vector3(tmp1 + tmp3, tmp1 - tmp3, 0);
+            return new Vector3(sigMean + mohrRadius, sigMean - mohrRadius, 0);
         }
 
         protected StrengthCriterion()
