@@ -81,11 +81,11 @@ namespace Quadaria.Materials
             // Vector of the scaled principal stresses.
             // calculate principal stresses
 
-            double tmp1 = (sig.X + sig.Y) * 0.5; 
-            double tmp2 = (sig.X - sig.Y) * 0.5;
-            double tmp3 = Math.Sqrt(tmp2 * tmp2 + sig.Z * sig.Z);
-            double sig1 = tmp1 + tmp3; 
-            double sig2 = tmp1 - tmp3;
+            double sigMean = (sig.X + sig.Y) * 0.5; 
+            double sigHalfDiff = (sig.X - sig.Y) * 0.5;
+            double mohrRadius = Math.Sqrt(sigHalfDiff * sigHalfDiff + sig.Z * sig.Z);
+            double sig1 = sigMean + mohrRadius; 
+            double sig2 = sigMean - mohrRadius;
 
             // scale principal stresses according to the diverse tensile 
             // and compressive strengths.
@@ -108,10 +108,10 @@ namespace Quadaria.Materials
         protected virtual Vector3 ScaledStressPrinc(Vector3 sig)
         {
             // calculate principal stresses
-            double tmp1 = (sig.X + sig.Y) * 0.5;
-            double tmp2 = (sig.X - sig.Y) * 0.5;
-            double tmp3 = Math.Sqrt(tmp2 * tmp2 + sig.Z * sig.Z);
-            double sig1 = tmp1 + tmp3, sig2 = tmp1 - tmp3;
+            double sigMean = (sig.X + sig.Y) * 0.5;
+            double sigHalfDiff = (sig.X - sig.Y) * 0.5;
+            double mohrRadius = Math.Sqrt(sigHalfDiff * sigHalfDiff + sig.Z * sig.Z);
+            double sig1 = sigMean + mohrRadius, sig2 = sigMean - mohrRadius;
 
             // scale principal stresses according to the diverse tensile 
             // and compressive strengths.
