@@ -24,9 +24,9 @@ namespace Quadaria.Materials
             // k1 and k2 follow the plane-strain fit (√(9+3sin²φ)). With phi = 0, k2 = 0 and the
             // result is √J2 / c.
             double
-            tmp1 = Math.Sqrt(9.0 + 3.0 * Math.Pow(Math.Sin(phi), 2.0)),
-            k1 = 3.0 * c * Math.Cos(phi) / tmp1,
-            k2 = Math.Sin(phi) / tmp1;
+            kDenominator = Math.Sqrt(9.0 + 3.0 * Math.Pow(Math.Sin(phi), 2.0)),
+            k1 = 3.0 * c * Math.Cos(phi) / kDenominator,
+            k2 = Math.Sin(phi) / kDenominator;
             Vector3 sigPrinc = PrincipalStresses(sig);
             // Ratio of √J2 to the allowed value. The denominator can reach zero or change sign
             // under strong tension, giving infinite or negative results.
