@@ -287,17 +287,16 @@ namespace Quadaria.Materials
     /// </summary>
     public override void addTo(feb.Model femodel)
     {
-      feb.Material pm = this.FebMaterial();
-      pm.swigCMemOwn = false;
-      femodel.add(pm);
+      feb.Material febMaterial = this.FebMaterial();
+      febMaterial.swigCMemOwn = false;
+      femodel.add(febMaterial);
     }
 
     public override feb.Material FebMaterial()
     {
       // The ratio sqrt(235000 / ft) is passed to the solver; with ft = 355000 it is about 0.81. ft
       // = 0 gives infinity.
-      feb.IsoMaterial pm = new feb.IsoMaterial(E(0), G12(), G3(0), gamma(), ft(0), fc(0), (feb.Material.StrengthCriteria)flowHypo, Math.Sqrt(235000.0 / ft(0)), alphaT(0));
-      return pm;
+      return new feb.IsoMaterial(E(0), G12(), G3(0), gamma(), ft(0), fc(0), (feb.Material.StrengthCriteria)flowHypo, Math.Sqrt(235000.0 / ft(0)), alphaT(0));
     }
 
     /// <summary>
