@@ -320,9 +320,9 @@ namespace Quadaria.Materials
     /// </summary>
     public override void addTo(feb.Model femodel)
     {
-      feb.Material pm = this.FebMaterial();
-      pm.swigCMemOwn = false;
-      femodel.add(pm);
+      feb.Material febMaterial = this.FebMaterial();
+      febMaterial.swigCMemOwn = false;
+      femodel.add(febMaterial);
     }
 
     public override feb.Material FebMaterial()
@@ -330,8 +330,7 @@ namespace Quadaria.Materials
       // Computes sqrt(235000 / ft) per direction; a zero tensile strength gives infinity.
       double sqrt235_by_ft1 = Math.Sqrt(235000.0 / ft(0));
       double sqrt235_by_ft2 = Math.Sqrt(235000.0 / ft(1));
-      feb.OrthoMaterial pm = new feb.OrthoMaterial(E(0), E(1), G12(), nue12(), G3(0), G3(1), gamma(), ft(0), ft(1), fc(0), fc(1), t12(), f12(), (feb.Material.StrengthCriteria)flowHypo, sqrt235_by_ft1, sqrt235_by_ft2, alphaT(0), alphaT(1));
-      return pm;
+      return new feb.OrthoMaterial(E(0), E(1), G12(), nue12(), G3(0), G3(1), gamma(), ft(0), ft(1), fc(0), fc(1), t12(), f12(), (feb.Material.StrengthCriteria)flowHypo, sqrt235_by_ft1, sqrt235_by_ft2, alphaT(0), alphaT(1));
     }
 
     /// <summary>
