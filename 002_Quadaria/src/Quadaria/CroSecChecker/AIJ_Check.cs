@@ -889,8 +889,7 @@ namespace Quadaria.CroSecChecker
         3.0 * Math.Pow(sigmaShearY, 2)
       );
 
-      var result = Math.Max(tensionLeft, tensionRight);
-      return result;
+      return Math.Max(tensionLeft, tensionRight);
     }
   }
 
