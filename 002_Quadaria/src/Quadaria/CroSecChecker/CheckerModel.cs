@@ -267,8 +267,7 @@ namespace Quadaria.CroSecChecker
         return _elemID2Idx.Select(elemIDs).Concat(elemGuids.SelectMany(guid => _elemGuid2Idx[guid]));
       else
       {
-        var results = _elemID2Idx.Select(elemIDs);
-        return results;
+        return _elemID2Idx.Select(elemIDs);
       }
     }
 
