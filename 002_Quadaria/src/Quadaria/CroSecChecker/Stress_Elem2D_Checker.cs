@@ -34,8 +34,7 @@ namespace Quadaria.CroSecChecker {
 
     public override CheckerBuilder CreateBuilder(CheckerBuilder_Params baseParameters,
         PluginParameters pluginParameters) {
-      var builder = new Stress_Elem2D_CheckerBuilder(baseParameters, pluginParameters, false);
-      return builder;
+      return new Stress_Elem2D_CheckerBuilder(baseParameters, pluginParameters, false);
     }
 
     public override CheckerPluginMaterialCategory MaterialCategory => CheckerPluginMaterialCategory.AnyMaterial;
