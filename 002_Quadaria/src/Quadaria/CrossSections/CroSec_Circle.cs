@@ -165,8 +165,7 @@ namespace Quadaria.CrossSections
     {
       var nFaces = IniConfigData.IniConfig.CircularCrossSectionsNFacesFactor;
       var totalNFaces = 2 * nFaces;
-      var pts = SurfacePoints(height * 0.5, totalNFaces);
-      return pts;
+      return SurfacePoints(height * 0.5, totalNFaces);
     }
 
     /// <summary>
