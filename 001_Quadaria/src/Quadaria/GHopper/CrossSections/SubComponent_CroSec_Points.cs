@@ -39,14 +39,14 @@ namespace Quadaria.GHopper.CrossSections
     public override void registerEvaluationUnits(EvaluationUnitManager manager)
     {
       UnitConversion conv = UnitsConversionFactory.Conv().cm();
-      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), (string) null, null);
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), null, null);
       manager.RegisterUnit(eval_unit);
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, (IGH_Goo) null);
+      eval_unit.RegisterInputParam(new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, null);
       eval_unit.Inputs[0].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_Point(), string.Format("YZ-Positions {0}", (object) conv.unitB), "Pos", string.Format("Positions {0} of the point cross-sections with respect to the the YZ-plane.", (object) conv.unitB), GH_ParamAccess.list, (IGH_Goo) new GH_Point(Rhino.Geometry.Point3d.Origin));
+      eval_unit.RegisterInputParam(new Param_Point(), string.Format("YZ-Positions {0}", conv.unitB), "Pos", string.Format("Positions {0} of the point cross-sections with respect to the the YZ-plane.", conv.unitB), GH_ParamAccess.list, new GH_Point(Rhino.Geometry.Point3d.Origin));
       eval_unit.Inputs[1].Parameter.Optional = true;
       // Defaults are one point at the origin with diameter 1 in the display unit.
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_Number(), string.Format("Diameter {0}", (object) conv.unitB), "D", string.Format("Diameter {0} for each position.", (object) conv.unitB), GH_ParamAccess.list, (IGH_Goo) new GH_Number(1.0));
+      eval_unit.RegisterInputParam(new Param_Number(), string.Format("Diameter {0}", conv.unitB), "D", string.Format("Diameter {0} for each position.", conv.unitB), GH_ParamAccess.list, new GH_Number(1.0));
       eval_unit.Inputs[2].Parameter.Optional = true;
     }
 
@@ -67,7 +67,7 @@ namespace Quadaria.GHopper.CrossSections
       List<GH_Number> diameters = new List<GH_Number>();
       da.GetDataList(6, diameters);
       UnitConversion unitConversion = UnitsConversionFactory.Conv().cm();
-      List<CroSec_Point> croSecPointList = new List<CroSec_Point>(positions.Count);
+      List<CroSec_Point> croSecPoints = new List<CroSec_Point>(positions.Count);
       int index = 0;
       double diameterInput = 1.0;
       foreach (GH_Point ghPoint in positions)
@@ -75,19 +75,19 @@ namespace Quadaria.GHopper.CrossSections
         // When there are fewer diameters than positions, the last diameter is reused: three
         // positions with diameters [2, 4] give 2, 4, 4. An empty diameter list would fail on
         // indexing.
-        diameterInput = index + 1 <= diameters.Count ? ((GH_Goo<double>) diameters[index]).Value : ((GH_Goo<double>) diameters[diameters.Count - 1]).Value;
+        diameterInput = index + 1 <= diameters.Count ? diameters[index].Value : diameters[diameters.Count - 1].Value;
         double diameter = unitConversion.toBase(diameterInput);
         // Each point's area is that of a full circle; diameter 2 gives π·1² ≈ 3.14 in base units
         // squared.
         double area = Math.PI * Math.Pow(diameter / 2.0, 2.0);
         // Only Y and Z of each input point are used; X is dropped.
-        Point2YZ point2YZ = new Point2YZ(unitConversion.toBase(ghPoint.Value.Y), unitConversion.toBase(ghPoint.Value.Z));
-        CroSec_Point croSecPoint = new CroSec_Point(point2YZ, area);
-        croSecPointList.Add(croSecPoint);
+        Point2YZ position = new Point2YZ(unitConversion.toBase(ghPoint.Value.Y), unitConversion.toBase(ghPoint.Value.Z));
+        CroSec_Point croSecPoint = new CroSec_Point(position, area);
+        croSecPoints.Add(croSecPoint);
         ++index;
       }
-      CroSec_Points croSec_Points = new CroSec_Points(e_id, uid, string.Empty, color, frm, croSecPointList);
-      da.SetData(0, (object) new GH_CrossSection((CroSec) croSec_Points));
+      CroSec_Points croSec = new CroSec_Points(e_id, uid, string.Empty, color, frm, croSecPoints);
+      da.SetData(0, new GH_CrossSection(croSec));
     }
   }
 }
