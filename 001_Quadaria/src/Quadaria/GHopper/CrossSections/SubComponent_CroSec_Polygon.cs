@@ -41,11 +41,11 @@ namespace Quadaria.GHopper.CrossSections
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
       UnitConversion conv = unitsConversionFactory.cm();
       UnitConversion unitConversion = unitsConversionFactory["cm"];
-      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), (string) null, null);
+      EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), null, null);
       manager.RegisterUnit(eval_unit);
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, (IGH_Goo) null);
+      eval_unit.RegisterInputParam(new Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, GH_ParamAccess.item, null);
       eval_unit.Inputs[0].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Param_Curve(), string.Format("Outline Curve {0}", (object) conv.unitB), "Outline", string.Format("Outline of the polygonal cross-section in {0} in the YZ plane. Needs to be a closed polyline with straight segments.", (object) conv.unitB), GH_ParamAccess.item);
+      eval_unit.RegisterInputParam(new Param_Curve(), string.Format("Outline Curve {0}", conv.unitB), "Outline", string.Format("Outline of the polygonal cross-section in {0} in the YZ plane. Needs to be a closed polyline with straight segments.", conv.unitB), GH_ParamAccess.item);
     }
 
     public override void SolveInstance(IGH_DataAccess da, out string message, out GH_RuntimeMessageLevel errorLevel)
@@ -67,7 +67,7 @@ namespace Quadaria.GHopper.CrossSections
       Polyline polyline;
       // Curves that are not straight-segment polylines, and open polylines, are rejected with an
       // error and no output; the message points to the thin-walled option.
-      if (!((GH_Goo<Curve>) outline).Value.TryGetPolyline(out polyline) || !polyline.IsClosed)
+      if (!outline.Value.TryGetPolyline(out polyline) || !polyline.IsClosed)
       {
         message = "The provided profile must be a closed polyline. Otherwise use the \"Thinwalled\"-option.";
         errorLevel = GH_RuntimeMessageLevel.Error;
@@ -76,9 +76,9 @@ namespace Quadaria.GHopper.CrossSections
       {
         // The point's X is dropped; Y and Z are converted from the display unit to base units. A
         // closed polyline repeats its first point at the end.
-        PolyLine2 crossSectionOutline = new PolyLine2(((IEnumerable<Point3d>) polyline).Select<Point3d, Quadaria.Geometry.Point3>((Func<Point3d, Quadaria.Geometry.Point3>) (p => ToSynoRo.Convert(p))).Select<Quadaria.Geometry.Point3, Point2YZ>((Func<Quadaria.Geometry.Point3, Point2YZ>) (p => new Point2YZ(cmConversion.toBase(p.Y), cmConversion.toBase(p.Z)))));
-        CroSec_Polygon croSec_Polygon = new CroSec_Polygon(e_id, uid, string.Empty, color, frm, crossSectionOutline);
-        da.SetData(0, (object) new GH_CrossSection((CroSec) croSec_Polygon));
+        PolyLine2 crossSectionOutline = new PolyLine2(polyline.Select(p => ToSynoRo.Convert(p)).Select(p => new Point2YZ(cmConversion.toBase(p.Y), cmConversion.toBase(p.Z))));
+        CroSec_Polygon croSec = new CroSec_Polygon(e_id, uid, string.Empty, color, frm, crossSectionOutline);
+        da.SetData(0, new GH_CrossSection(croSec));
       }
     }
   }
