@@ -40,36 +40,36 @@ namespace Quadaria.GHopper.CrossSections
     public override void registerEvaluationUnits(EvaluationUnitManager mngr)
     {
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
-      UnitConversion conv1 = unitsConversionFactory.cm();
-      UnitConversion conv2 = unitsConversionFactory["cm"];
+      UnitConversion UIUnits = unitsConversionFactory.cm();
+      UnitConversion cmUnits = unitsConversionFactory["cm"];
       // Defaults are converted from centimetres to base units, then to the display unit, so the
       // shown default matches the user's unit system; if the display unit is mm, 9.6 cm appears as
       // 96.
-      double[] defaults = conv1.toUnit(conv2.toBase(default_values));
+      double[] defaults = UIUnits.toUnit(cmUnits.toBase(default_values));
       EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), Resources._CreatesRectangularTrapezoidAndTriangularHollowCrossSections, null)
       {
         Icon = Resources.IProfile
       };
       mngr.RegisterUnit(eval_unit);
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) null);
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, Grasshopper.Kernel.GH_ParamAccess.item, null);
       // Input indices follow registration order, so each Optional flag must come right after its
       // RegisterInputParam call.
       eval_unit.Inputs[0].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Vector(), string.Format(Resources._LocalEccentricity0, (object) unitsConversionFactory.cm().unitB), Resources._EcceLoc, string.Format(Resources._VectorOfEccentricityIn0WithRespectToBeamAxisInLocalBeamCoordinates, (object) unitsConversionFactory.cm().unitB), Grasshopper.Kernel.GH_ParamAccess.item);
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Vector(), string.Format(Resources._LocalEccentricity0, unitsConversionFactory.cm().unitB), Resources._EcceLoc, string.Format(Resources._VectorOfEccentricityIn0WithRespectToBeamAxisInLocalBeamCoordinates, unitsConversionFactory.cm().unitB), Grasshopper.Kernel.GH_ParamAccess.item);
       eval_unit.Inputs[1].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._Height0, (object) conv1.unitB), Resources._Height, string.Format(Resources._Height0OfCross_minus_Section, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[0]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._Height0, UIUnits.unitB), Resources._Height, string.Format(Resources._Height0OfCross_minus_Section, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[0]));
       eval_unit.Inputs[2].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._UpperFlangeWidth0, (object) conv1.unitB), Resources._UpperWidth_2, string.Format(Resources._Width0OfUpperFlange, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[1]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._UpperFlangeWidth0, UIUnits.unitB), Resources._UpperWidth_2, string.Format(Resources._Width0OfUpperFlange, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[1]));
       eval_unit.Inputs[3].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._LowerFlangeWidth0, (object) conv1.unitB), Resources._LowerWidth, string.Format(Resources._Width0OfLowerFlange, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[2]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._LowerFlangeWidth0, UIUnits.unitB), Resources._LowerWidth, string.Format(Resources._Width0OfLowerFlange, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[2]));
       eval_unit.Inputs[4].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._UpperFlangeThickness0, (object) conv1.unitB), Resources._UpperThick, string.Format(Resources._Thickness0OfUpperFlange, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[3]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._UpperFlangeThickness0, UIUnits.unitB), Resources._UpperThick, string.Format(Resources._Thickness0OfUpperFlange, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[3]));
       eval_unit.Inputs[5].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._LowerFlangeThickness0, (object) conv1.unitB), Resources._LowerThick_2, string.Format(Resources._Thickness0OfLowerFlange, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[4]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._LowerFlangeThickness0, UIUnits.unitB), Resources._LowerThick_2, string.Format(Resources._Thickness0OfLowerFlange, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[4]));
       eval_unit.Inputs[6].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._WebThickness0, (object) conv1.unitB), Resources._WebThick, string.Format(Resources._Thickness0OfWeb, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[5]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._WebThickness0, UIUnits.unitB), Resources._WebThick, string.Format(Resources._Thickness0OfWeb, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[5]));
       eval_unit.Inputs[7].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._FilletRadius0, (object) conv1.unitB), Resources._FilletRadius, string.Format(Resources._RadiusOfFillet0OfRolledCrossSectionWhereWebAndFlangeMeet, (object) conv1.unitB), Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[6]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._FilletRadius0, UIUnits.unitB), Resources._FilletRadius, string.Format(Resources._RadiusOfFillet0OfRolledCrossSectionWhereWebAndFlangeMeet, UIUnits.unitB), Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[6]));
       eval_unit.Inputs[8].Parameter.Optional = true;
     }
 
@@ -93,31 +93,31 @@ namespace Quadaria.GHopper.CrossSections
       string e_id;
       string uid;
       FemMaterial frm;
-      double[] a;
-      System.Nullable<Rhino.Geometry.Vector3d> nullable;
+      double[] dims;
+      System.Nullable<Rhino.Geometry.Vector3d> eccentricity;
       System.Nullable<System.Drawing.Color> color;
       IList<string> ignored_elem_ids;
       // The same default array is passed here, so inputs left unset fall back to these values; the
-      // results in a follow the order of default_values.
-      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out a, out e_id, out uid, out color, out frm, out nullable, out msg, out level);
+      // results in dims follow the order of default_values.
+      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out dims, out e_id, out uid, out color, out frm, out eccentricity, out msg, out level);
       // An error from reading the inputs stops the solve before any section is built.
       if (level == Grasshopper.Kernel.GH_RuntimeMessageLevel.Error)
         return;
-      double height = a[0];
-      double upperFlangeWidth = a[1];
-      double lowerFlangeWidth = a[2];
-      double upperFlangeThickness = a[3];
-      double lowerFlangeThickness = a[4];
-      // a[5] is the web thickness.
-      double meta = a[5];
-      double fr = a[6];
+      double height = dims[0];
+      double upperFlangeWidth = dims[1];
+      double lowerFlangeWidth = dims[2];
+      double upperFlangeThickness = dims[3];
+      double lowerFlangeThickness = dims[4];
+      // dims[5] is the web thickness.
+      double webThickness = dims[5];
+      double filletRadius = dims[6];
       // The two trailing zeros are passed as fixed constructor arguments and are not exposed as
       // inputs.
-      CroSec_I croSec = new CroSec_I(e_id, uid, string.Empty, color, frm, height, upperFlangeWidth, lowerFlangeWidth, upperFlangeThickness, lowerFlangeThickness, meta, fr, 0.0, 0.0);
+      CroSec_I croSec = new CroSec_I(e_id, uid, string.Empty, color, frm, height, upperFlangeWidth, lowerFlangeWidth, upperFlangeThickness, lowerFlangeThickness, webThickness, filletRadius, 0.0, 0.0);
       // An eccentricity is applied only when the vector input was given; it is entered in the
       // display unit and converted to base units.
-      if (nullable.HasValue)
-        croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(nullable.Value));
+      if (eccentricity.HasValue)
+        croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(eccentricity.Value));
       foreach (string eid in ignored_elem_ids)
         croSec.AddElemId(eid);
       // Starting level for the checks below; msg is cleared so earlier reader messages are
@@ -134,7 +134,7 @@ namespace Quadaria.GHopper.CrossSections
       }
       // Only when web thickness and both flange widths are all non-positive is the input rejected
       // as an error; any one positive value lets the section through.
-      if (meta <= 0.0 && upperFlangeWidth <= 0.0 && lowerFlangeWidth <= 0.0)
+      if (webThickness <= 0.0 && upperFlangeWidth <= 0.0 && lowerFlangeWidth <= 0.0)
       {
         msg = GHUtils.AddMessage(msg, "Web has zero thickness and flanges zero width.");
         level = GHUtils.AddMessageLevel(level, Grasshopper.Kernel.GH_RuntimeMessageLevel.Error);
@@ -153,7 +153,7 @@ namespace Quadaria.GHopper.CrossSections
         level = GHUtils.AddMessageLevel(level, Grasshopper.Kernel.GH_RuntimeMessageLevel.Warning);
       }
       // All paths that reach this line output the section, including those that raised warnings.
-      DA.SetData(0, (object) new GH_CrossSection((CroSec) croSec));
+      DA.SetData(0, new GH_CrossSection(croSec));
     }
   }
 }
