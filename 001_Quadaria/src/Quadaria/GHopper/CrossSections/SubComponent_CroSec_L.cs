@@ -39,31 +39,31 @@ namespace Quadaria.GHopper.CrossSections
     public override void registerEvaluationUnits(EvaluationUnitManager mngr)
     {
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
-      UnitConversion conv1 = unitsConversionFactory.cm();
-      UnitConversion conv2 = unitsConversionFactory["cm"];
+      UnitConversion UIUnits = unitsConversionFactory.cm();
+      UnitConversion cmUnits = unitsConversionFactory["cm"];
       // Converted from centimetres via base units to the display unit so the shown default matches
       // the active unit system.
-      double[] defaults = conv1.toUnit(conv2.toBase(default_values));
+      double[] defaults = UIUnits.toUnit(cmUnits.toBase(default_values));
       EvaluationUnit eval_unit = new EvaluationUnit(this.name(), this.display_name(), "Creates angle (L-) cross sections.", null)
       {
         Icon = Resources.IProfile
       };
       mngr.RegisterUnit(eval_unit);
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) null);
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_GenericObject(), Resources._Material, Resources._Mat, Resources._MaterialUsedForTheCrossSectionOverrulesTheMaterialDefinitionSuppliedAtTheAssemble_minus_ComponentIfN, Grasshopper.Kernel.GH_ParamAccess.item, null);
       eval_unit.Inputs[0].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Vector(), string.Format(Resources._LocalEccentricity0, (object) unitsConversionFactory.cm().unitB), Resources._EcceLoc, string.Format(Resources._VectorOfEccentricityIn0WithRespectToBeamAxisInLocalBeamCoordinates, (object) unitsConversionFactory.cm().unitB), Grasshopper.Kernel.GH_ParamAccess.item);
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Vector(), string.Format(Resources._LocalEccentricity0, unitsConversionFactory.cm().unitB), Resources._EcceLoc, string.Format(Resources._VectorOfEccentricityIn0WithRespectToBeamAxisInLocalBeamCoordinates, unitsConversionFactory.cm().unitB), Grasshopper.Kernel.GH_ParamAccess.item);
       eval_unit.Inputs[1].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._Height0, (object) conv1.unitB), Resources._Height, "Length " + conv1.unitB + " of the vertical leg (height of the cross-section).", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[0]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._Height0, UIUnits.unitB), Resources._Height, "Length " + UIUnits.unitB + " of the vertical leg (height of the cross-section).", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[0]));
       eval_unit.Inputs[2].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), "Width " + conv1.unitB, "Width", "Length " + conv1.unitB + " of the horizontal leg (width of the cross-section).", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[1]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), "Width " + UIUnits.unitB, "Width", "Length " + UIUnits.unitB + " of the horizontal leg (width of the cross-section).", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[1]));
       eval_unit.Inputs[3].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._WebThickness0, (object) conv1.unitB), Resources._WebThick, "Thickness " + conv1.unitB + " of the vertical leg (web).", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[2]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._WebThickness0, UIUnits.unitB), Resources._WebThick, "Thickness " + UIUnits.unitB + " of the vertical leg (web).", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[2]));
       eval_unit.Inputs[4].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), "Flange Thickness " + conv1.unitB, "FlangeThick", "Thickness " + conv1.unitB + " of the horizontal leg (flange).", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[3]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), "Flange Thickness " + UIUnits.unitB, "FlangeThick", "Thickness " + UIUnits.unitB + " of the horizontal leg (flange).", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[3]));
       eval_unit.Inputs[5].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._FilletRadius0, (object) conv1.unitB), Resources._FilletRadius, "Radius " + conv1.unitB + " of the root fillet at the inner corner between the legs.", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[4]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), string.Format(Resources._FilletRadius0, UIUnits.unitB), Resources._FilletRadius, "Radius " + UIUnits.unitB + " of the root fillet at the inner corner between the legs.", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[4]));
       eval_unit.Inputs[6].Parameter.Optional = true;
-      eval_unit.RegisterInputParam((Grasshopper.Kernel.IGH_Param) new Grasshopper.Kernel.Parameters.Param_Number(), "Toe Fillet Radius " + conv1.unitB, "ToeFilletR", "Radius " + conv1.unitB + " of the toe fillets at the ends of the legs (corner between end face and inner face).", Grasshopper.Kernel.GH_ParamAccess.item, (IGH_Goo) new Grasshopper.Kernel.Types.GH_Number(defaults[5]));
+      eval_unit.RegisterInputParam(new Grasshopper.Kernel.Parameters.Param_Number(), "Toe Fillet Radius " + UIUnits.unitB, "ToeFilletR", "Radius " + UIUnits.unitB + " of the toe fillets at the ends of the legs (corner between end face and inner face).", Grasshopper.Kernel.GH_ParamAccess.item, new Grasshopper.Kernel.Types.GH_Number(defaults[5]));
       eval_unit.Inputs[7].Parameter.Optional = true;
     }
 
@@ -87,23 +87,23 @@ namespace Quadaria.GHopper.CrossSections
       string e_id;
       string uid;
       FemMaterial frm;
-      double[] a;
-      System.Nullable<Rhino.Geometry.Vector3d> nullable;
+      double[] dims;
+      System.Nullable<Rhino.Geometry.Vector3d> eccentricity;
       System.Nullable<System.Drawing.Color> color;
       IList<string> ignored_elem_ids;
-      // Inputs left unset fall back to default_values; the array a keeps their order.
-      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out a, out e_id, out uid, out color, out frm, out nullable, out msg, out level);
+      // Inputs left unset fall back to default_values; the array dims keeps their order.
+      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out dims, out e_id, out uid, out color, out frm, out eccentricity, out msg, out level);
       if (level == Grasshopper.Kernel.GH_RuntimeMessageLevel.Error)
         return;
-      double height = a[0];
-      double width = a[1];
-      double webThickness = a[2];
-      double flangeThickness = a[3];
-      double filletRadius = a[4];
-      double toeFilletRadius = a[5];
+      double height = dims[0];
+      double width = dims[1];
+      double webThickness = dims[2];
+      double flangeThickness = dims[3];
+      double filletRadius = dims[4];
+      double toeFilletRadius = dims[5];
       CroSec_L croSec = new CroSec_L(e_id, uid, string.Empty, color, frm, height, width, webThickness, flangeThickness, filletRadius, toeFilletRadius);
-      if (nullable.HasValue)
-        croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(nullable.Value));
+      if (eccentricity.HasValue)
+        croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(eccentricity.Value));
       foreach (string eid in ignored_elem_ids)
         croSec.AddElemId(eid);
       // Starting level for the checks below; msg is cleared so earlier reader messages are
@@ -146,7 +146,7 @@ namespace Quadaria.GHopper.CrossSections
         msg = GHUtils.AddMessage(msg, "Some cross section properties are zero or negative.");
         level = GHUtils.AddMessageLevel(level, Grasshopper.Kernel.GH_RuntimeMessageLevel.Warning);
       }
-      DA.SetData(0, (object) new GH_CrossSection((CroSec) croSec));
+      DA.SetData(0, new GH_CrossSection(croSec));
     }
   }
 }
