@@ -153,7 +153,7 @@ namespace Quadaria.GHopper.CrossSections
                 {
                     // Candidates not stronger than the given section are never picked, so an
                     // equal-strength section only qualifies if the strength test accepts it.
-                    if (!candidate.isStrongerThan((CroSec_Beam)inCroSecNatural))
+                    if (!candidate.isStrongerThan(inCroSecNatural))
                         continue;
 
                     // Keeps the smallest-area candidate; on equal area the first one in list order
