@@ -37,7 +37,7 @@ namespace Quadaria.CrossSections
 
         public CroSec_BeamZSym ConvertTo(CroSec_BeamZSym other)
         {
-            return (CroSec_BeamZSym)base.ConvertTo((CroSec_Beam)other);
+            return (CroSec_BeamZSym)base.ConvertTo(other);
         }
 
         /// <summary>
