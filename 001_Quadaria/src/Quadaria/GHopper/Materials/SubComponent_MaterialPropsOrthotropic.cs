@@ -228,13 +228,13 @@ namespace Quadaria.GHopper.Materials
       UnitConversion gamma_base_conv = uconv["kN/m3"];
       UnitConversion alpha_base_conv = uconv["1/C°"];
 
-      GH_String namEH = new GH_String("Steel");
-      da.GetData(0, ref namEH);
+      GH_String gh_family = new GH_String("Steel");
+      da.GetData(0, ref gh_family);
       GH_String grade = new GH_String("S235");
       da.GetData(1, ref grade);
 
-      IGH_Goo tmpName = null;
-      bool get_tmpName = da.GetData(2, ref tmpName);
+      IGH_Goo gh_elemId = null;
+      bool get_elemId = da.GetData(2, ref gh_elemId);
 
       // color
       GH_Colour gh_col = new GH_Colour();
@@ -312,7 +312,7 @@ namespace Quadaria.GHopper.Materials
         FemMaterial.FlowHypothesisFromString(GH_flowHypo.Value);
 
       FemMaterial fem_mat = new FemMaterial_Orthotropic(
-        namEH.Value,
+        gh_family.Value,
         grade.Value,
         "",
         mod_E1,
@@ -343,7 +343,7 @@ namespace Quadaria.GHopper.Materials
       }
 
       // If the id input is empty or cannot be converted, DefaultID is attached instead.
-      fem_mat.AddBeamId(get_tmpName && tmpName.TryConvertElementIDOld(out string id) ? id : DefaultID);
+      fem_mat.AddBeamId(get_elemId && gh_elemId.TryConvertElementIDOld(out string id) ? id : DefaultID);
 
       da.SetData(0, new GH_FemMaterial(fem_mat));
 
