@@ -339,13 +339,13 @@ namespace Quadaria.CrossSections
             var stiff = intStiff.stiff;
             
             var intStiffEcc = GetFIntStiffPartEcc(strainState, N, ecc);
-            var fAcl2 = intStiffEcc.fAcl;
-            var stiff2 = intStiffEcc.stiff;
+            var fAclEcc = intStiffEcc.fAcl;
+            var stiffEcc = intStiffEcc.stiff;
 
             // The part from the axial force N at eccentricity ecc is subtracted from both the
             // force and the tangent stiffness of the plain state.
-            fAcl -= fAcl2;
-            stiff -= stiff2;
+            fAcl -= fAclEcc;
+            stiff -= stiffEcc;
 
             return (fAcl, stiff);
         }
