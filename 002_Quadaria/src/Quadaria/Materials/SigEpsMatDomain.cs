@@ -197,17 +197,17 @@ namespace Quadaria.Materials
       }
 
       // Find the shape of the stress-strain boundaries
-      var vertexes2 = strainRangeBoundaryPoints(vertexStrains, vertexes);      
+      var boundaryPoints = strainRangeBoundaryPoints(vertexStrains, vertexes);      
 
       // At least 3 points are required
-      if (vertexes2.Count < 3)
+      if (boundaryPoints.Count < 3)
       {
         poly = new PolyLine2();
         return false;
       }
 
       // Construct the polygon
-      poly = new PolyLine2(vertexes2) { IsClosed = true };
+      poly = new PolyLine2(boundaryPoints) { IsClosed = true };
       return true;
     }
 
@@ -252,7 +252,7 @@ namespace Quadaria.Materials
 
     private List<Point2YZ> strainRangeBoundaryPoints(List<double> vertexStrains, List<Point2YZ> vertexes)
     {
-      var vertexes2 = new List<Point2YZ>();
+      var boundaryPoints = new List<Point2YZ>();
       bool isSecondPointOfLine = false;
       // Each edge runs from vertex i-1 to vertex i; the vertexes and vertexStrains lists must have
       // the same length.
@@ -273,8 +273,8 @@ namespace Quadaria.Materials
         {
           // Avoids adding the start point twice when the previous edge already ended on it.
           if (!isSecondPointOfLine)
-            vertexes2.Add(vertexes[i - 1]);
-          vertexes2.Add(vertexes[i]);
+            boundaryPoints.Add(vertexes[i - 1]);
+          boundaryPoints.Add(vertexes[i]);
           isSecondPointOfLine = true;
         }
         // Partial contribution
@@ -301,9 +301,9 @@ namespace Quadaria.Materials
             // The start point is skipped only when it is the edge start and the previous edge
             // already added it.
             if (Math.Abs(ts0_lim) > 1e-9 || !isSecondPointOfLine)
-              vertexes2.Add(vertexes[i - 1] * (1 - ts0_lim) + vertexes[i] * ts0_lim);
+              boundaryPoints.Add(vertexes[i - 1] * (1 - ts0_lim) + vertexes[i] * ts0_lim);
 
-            vertexes2.Add(vertexes[i - 1] * (1 - ts1_lim) + vertexes[i] * ts1_lim);
+            boundaryPoints.Add(vertexes[i - 1] * (1 - ts1_lim) + vertexes[i] * ts1_lim);
 
             // The line continues only if the clipped part reaches the end of the edge
             isSecondPointOfLine = Math.Abs(ts1_lim - 1) < 1e-9;
@@ -311,7 +311,7 @@ namespace Quadaria.Materials
         }
       }
 
-      return vertexes2;
+      return boundaryPoints;
     }
 
     /// <summary>
