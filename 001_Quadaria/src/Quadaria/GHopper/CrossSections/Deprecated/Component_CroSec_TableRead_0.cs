@@ -105,12 +105,12 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       }
 
       // Read the cross-section table file.
-      string txrt;
+      string readMsg;
       CroSecTable csct = new CroSecTable();
       // A failed read only becomes a warning and leaves both outputs unset.
       try
       {
-        txrt = csct.read(ghSTblFlPth.Value);
+        readMsg = csct.read(ghSTblFlPth.Value);
       }
       catch (Exception e)
       {
@@ -128,7 +128,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       // Pass the results onn to GH.
       DA.SetDataTree(0, crsTr);
       // The second output holds the text returned by the table read.
-      DA.SetData(1, new GH_String(txrt));
+      DA.SetData(1, new GH_String(readMsg));
     }
 
     protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown iMenu)
