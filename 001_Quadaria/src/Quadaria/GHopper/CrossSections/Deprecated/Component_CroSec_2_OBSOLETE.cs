@@ -188,9 +188,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         else
           materials.Add( null );
 
-        var hin3 = new GH_Number(defaultHeight);
-        da.GetData<GH_Number>( 5, ref hin3 );
-        heightsIn.Add(hin3.Value);
+        var ghHeight = new GH_Number(defaultHeight);
+        da.GetData<GH_Number>( 5, ref ghHeight );
+        heightsIn.Add(ghHeight.Value);
       }
       else
       {
