@@ -76,13 +76,13 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       // of input 0.
       if (!da.GetDataList(0, lst_tmp)) lst_tmp.Add(new GH_String(DefaultBeamId));
 
-      List<IGH_Goo> temp = new List<IGH_Goo>();
-      bool temp1 = da.GetDataList(0, temp);
+      List<IGH_Goo> ghElemIds = new List<IGH_Goo>();
+      bool hasElemIds = da.GetDataList(0, ghElemIds);
       var id_list = new List<string>();
-      if (temp1)
+      if (hasElemIds)
       {
         // Inputs that cannot be converted to element ids are dropped silently.
-        id_list = temp
+        id_list = ghElemIds
           .SelectWhere<IGH_Goo, string>(i => {if (i.TryConvertElementIDOld(out var elem_id)) return (true, elem_id); else return (false, string.Empty);})
           .ToList();
       }
