@@ -293,7 +293,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         {
             // The previous index is kept if it still exists after the rebuild, so a choice
             // survives a recomputation; otherwise the control keeps whatever value Clear left.
-            int tmp = _DDList.Value;
+            int previousIndex = _DDList.Value;
             _DDList.Clear();
             if (_lcs.Count > 0)
             {
@@ -305,9 +305,9 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 }
 
                 // With an empty list, no "all" entry is added, so the dropdown stays empty.
-                if (_DDList.Items.Count > tmp)
+                if (_DDList.Items.Count > previousIndex)
                 {
-                    _DDList.Value = tmp;
+                    _DDList.Value = previousIndex;
                 }
             }
         }
