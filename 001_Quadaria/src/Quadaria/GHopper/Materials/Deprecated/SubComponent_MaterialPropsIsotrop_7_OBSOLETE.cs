@@ -139,10 +139,10 @@ namespace Quadaria.GHopper.Materials.Deprecated
             da.GetData(4, ref E);
             E = ucfactory.toBase(E);
 
-            // nu holds the in-plane shear modulus G12, not a Poisson ratio, and is passed as such.
-            double nu = ucfactory.toUnit(8076);
-            da.GetData(5, ref nu);
-            nu = ucfactory.toBase(nu);
+            // G12 is the in-plane shear modulus, not a Poisson ratio, and is passed as such.
+            double G12 = ucfactory.toUnit(8076);
+            da.GetData(5, ref G12);
+            G12 = ucfactory.toBase(G12);
 
             double G3 = ucfactory.toUnit(8076);
             da.GetData(6, ref G3);
@@ -165,7 +165,7 @@ namespace Quadaria.GHopper.Materials.Deprecated
             string warning;
             FemMaterial mat = new FemMaterial_Isotrop(
                 mtypeGH.Value, mnameGH.Value, "" /* street name according to EN1993-1-1, 2005, 3.22.1*/,
-                E, nu, G3, spw, fy, -fy, FemMaterial.FlowHypothesis.mises, alphaT, color,
+                E, G12, G3, spw, fy, -fy, FemMaterial.FlowHypothesis.mises, alphaT, color,
                 out warning);
 
             // Short-circuit keeps TryConvertElementIDOld from running on a null inputElement when
@@ -181,7 +181,7 @@ namespace Quadaria.GHopper.Materials.Deprecated
             }
 
             // check whether E nu G fits together
-            if (nu > E * 0.5 || nu < E / 3.0)
+            if (G12 > E * 0.5 || G12 < E / 3.0)
             {
                 level = GH_RuntimeMessageLevel.Warning;
                 msg =
