@@ -90,16 +90,16 @@ namespace Quadaria.GHopper.CrossSections
     {
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
       UnitConversion conv = unitsConversionFactory.cm();
-      string e_id;
-      string uid;
-      FemMaterial frm;
+      string family;
+      string name;
+      FemMaterial material;
       double[] dims;
       System.Nullable<Rhino.Geometry.Vector3d> eccentricity;
       System.Nullable<System.Drawing.Color> color;
-      IList<string> ignored_elem_ids;
+      IList<string> elem_ids;
       // The same default array is passed here, so inputs left unset fall back to these values; the
       // results in dims follow the order of default_values.
-      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out dims, out e_id, out uid, out color, out frm, out eccentricity, out msg, out level);
+      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elem_ids, out dims, out family, out name, out color, out material, out eccentricity, out msg, out level);
       // An error from reading the inputs stops the solve before any section is built.
       if (level == Grasshopper.Kernel.GH_RuntimeMessageLevel.Error)
         return;
@@ -113,12 +113,12 @@ namespace Quadaria.GHopper.CrossSections
       double filletRadius = dims[6];
       // The two trailing zeros are passed as fixed constructor arguments and are not exposed as
       // inputs.
-      CroSec_I croSec = new CroSec_I(e_id, uid, string.Empty, color, frm, height, upperFlangeWidth, lowerFlangeWidth, upperFlangeThickness, lowerFlangeThickness, webThickness, filletRadius, 0.0, 0.0);
+      CroSec_I croSec = new CroSec_I(family, name, string.Empty, color, material, height, upperFlangeWidth, lowerFlangeWidth, upperFlangeThickness, lowerFlangeThickness, webThickness, filletRadius, 0.0, 0.0);
       // An eccentricity is applied only when the vector input was given; it is entered in the
       // display unit and converted to base units.
       if (eccentricity.HasValue)
         croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(eccentricity.Value));
-      foreach (string eid in ignored_elem_ids)
+      foreach (string eid in elem_ids)
         croSec.AddElemId(eid);
       // Starting level for the checks below; msg is cleared so earlier reader messages are
       // dropped.
