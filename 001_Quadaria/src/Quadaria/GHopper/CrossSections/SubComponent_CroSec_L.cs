@@ -84,15 +84,15 @@ namespace Quadaria.GHopper.CrossSections
     {
       UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
       UnitConversion conv = unitsConversionFactory.cm();
-      string e_id;
-      string uid;
-      FemMaterial frm;
+      string family;
+      string name;
+      FemMaterial material;
       double[] dims;
       System.Nullable<Rhino.Geometry.Vector3d> eccentricity;
       System.Nullable<System.Drawing.Color> color;
-      IList<string> ignored_elem_ids;
+      IList<string> elem_ids;
       // Inputs left unset fall back to default_values; the array dims keeps their order.
-      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out ignored_elem_ids, out dims, out e_id, out uid, out color, out frm, out eccentricity, out msg, out level);
+      Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elem_ids, out dims, out family, out name, out color, out material, out eccentricity, out msg, out level);
       if (level == Grasshopper.Kernel.GH_RuntimeMessageLevel.Error)
         return;
       double height = dims[0];
@@ -101,10 +101,10 @@ namespace Quadaria.GHopper.CrossSections
       double flangeThickness = dims[3];
       double filletRadius = dims[4];
       double toeFilletRadius = dims[5];
-      CroSec_L croSec = new CroSec_L(e_id, uid, string.Empty, color, frm, height, width, webThickness, flangeThickness, filletRadius, toeFilletRadius);
+      CroSec_L croSec = new CroSec_L(family, name, string.Empty, color, material, height, width, webThickness, flangeThickness, filletRadius, toeFilletRadius);
       if (eccentricity.HasValue)
         croSec.ecce_loc = unitsConversionFactory.cm().toBase(ToSynoRo.Convert(eccentricity.Value));
-      foreach (string eid in ignored_elem_ids)
+      foreach (string eid in elem_ids)
         croSec.AddElemId(eid);
       // Starting level for the checks below; msg is cleared so earlier reader messages are
       // dropped.
