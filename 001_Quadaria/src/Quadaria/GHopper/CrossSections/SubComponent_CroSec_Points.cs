@@ -55,12 +55,12 @@ namespace Quadaria.GHopper.CrossSections
       message = string.Empty;
       // No checks run here, so the level stays Blank unless the shared reader reports something.
       errorLevel = GH_RuntimeMessageLevel.Blank;
-      string e_id;
-      string uid;
+      string family;
+      string name;
       IList<string> ignoredElemIDs;
       System.Nullable<System.Drawing.Color> color;
-      FemMaterial frm;
-      Component_CroSec.ReadCroSecDataFromComponent(da, out e_id, out uid, out ignoredElemIDs, out color, out frm);
+      FemMaterial material;
+      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out ignoredElemIDs, out color, out material);
       List<GH_Point> positions = new List<GH_Point>();
       // Indices 5 and 6 assume five shared inputs are registered before this unit's inputs.
       da.GetDataList(5, positions);
@@ -86,7 +86,7 @@ namespace Quadaria.GHopper.CrossSections
         croSecPoints.Add(croSecPoint);
         ++index;
       }
-      CroSec_Points croSec = new CroSec_Points(e_id, uid, string.Empty, color, frm, croSecPoints);
+      CroSec_Points croSec = new CroSec_Points(family, name, string.Empty, color, material, croSecPoints);
       da.SetData(0, new GH_CrossSection(croSec));
     }
   }
