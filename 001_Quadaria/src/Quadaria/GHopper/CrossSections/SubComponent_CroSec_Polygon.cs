@@ -55,12 +55,12 @@ namespace Quadaria.GHopper.CrossSections
       UnitConversion conv = unitsConversionFactory["cm"];
       message = string.Empty;
       errorLevel = GH_RuntimeMessageLevel.Blank;
-      string e_id;
-      string uid;
+      string family;
+      string name;
       IList<string> ignoredElemIDs;
       System.Nullable<System.Drawing.Color> color;
-      FemMaterial frm;
-      Component_CroSec.ReadCroSecDataFromComponent(da, out e_id, out uid, out ignoredElemIDs, out color, out frm);
+      FemMaterial material;
+      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out ignoredElemIDs, out color, out material);
       GH_Curve outline = new GH_Curve();
       // Index 5 assumes five shared inputs are registered before the outline input.
       da.GetData(5, ref outline);
@@ -77,7 +77,7 @@ namespace Quadaria.GHopper.CrossSections
         // The point's X is dropped; Y and Z are converted from the display unit to base units. A
         // closed polyline repeats its first point at the end.
         PolyLine2 crossSectionOutline = new PolyLine2(polyline.Select(p => ToSynoRo.Convert(p)).Select(p => new Point2YZ(cmConversion.toBase(p.Y), cmConversion.toBase(p.Z))));
-        CroSec_Polygon croSec = new CroSec_Polygon(e_id, uid, string.Empty, color, frm, crossSectionOutline);
+        CroSec_Polygon croSec = new CroSec_Polygon(family, name, string.Empty, color, material, crossSectionOutline);
         da.SetData(0, new GH_CrossSection(croSec));
       }
     }
