@@ -158,13 +158,13 @@ namespace Quadaria.GHopper.CrossSections
             Quadaria.Utilities.UnitsConversionFactory fac = Quadaria.Utilities.UnitsConversionFactory.Conv();
             Quadaria.Utilities.UnitConversion UI = fac.cm();       
  
-            string crosec_name, crosec_colour;
+            string crosec_family, crosec_name;
             Quadaria.Materials.FemMaterial mat = null;
             double[] parameters = null;
             Vector3d? eccentricity;
             Color? crosec_color;
             IList<string> elemIdentifier;
-            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_name, out crosec_colour, out crosec_color, out mat, out eccentricity, out msg, out level);
+            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_family, out crosec_name, out crosec_color, out mat, out eccentricity, out msg, out level);
 
             // abort if reading or checking input is failing!
             if (level == GH_RuntimeMessageLevel.Error)
@@ -179,7 +179,7 @@ namespace Quadaria.GHopper.CrossSections
             double filletRadius = parameters[6];
 
             // The third constructor argument is always passed as an empty string.
-            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_Box(crosec_name, crosec_colour, string.Empty, crosec_color, mat, height, flangeWidthUpper, flangeWidthLower, flangeThickUpper, flangeThickLower, webThick, filletRadius);
+            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_Box(crosec_family, crosec_name, string.Empty, crosec_color, mat, height, flangeWidthUpper, flangeWidthLower, flangeThickUpper, flangeThickLower, webThick, filletRadius);
             
             // fill in optional parameters (if there are valid)
             if (eccentricity != null)
