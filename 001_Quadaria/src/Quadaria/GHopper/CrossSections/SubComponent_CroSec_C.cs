@@ -142,13 +142,13 @@ namespace Quadaria.GHopper.CrossSections
             Quadaria.Utilities.UnitsConversionFactory fac = Quadaria.Utilities.UnitsConversionFactory.Conv();
             Quadaria.Utilities.UnitConversion UI = fac.cm();
            
-            string crosec_name, crosec_colour;
+            string crosec_family, crosec_name;
             Quadaria.Materials.FemMaterial mat;
             double[] parameters;
             Vector3d? eccentricity;
             Color? crosec_color;
             IList<string> elemIdentifier;          
-            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_name, out crosec_colour, out crosec_color, out mat, out eccentricity, out msg, out level);
+            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_family, out crosec_name, out crosec_color, out mat, out eccentricity, out msg, out level);
 
             // abort if reading or checking input is failing!
             if (level == GH_RuntimeMessageLevel.Error)
@@ -162,7 +162,7 @@ namespace Quadaria.GHopper.CrossSections
             double webThick = parameters[5];
 
             // The fillet radius is passed as 0 because this section has no fillet input.
-            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_C(crosec_name, crosec_colour, string.Empty, crosec_color, mat, height, flangeWidthUpper, flangeWidthLower, flangeThickUpper, flangeThickLower, webThick, 0);
+            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_C(crosec_family, crosec_name, string.Empty, crosec_color, mat, height, flangeWidthUpper, flangeWidthLower, flangeThickUpper, flangeThickLower, webThick, 0);
             
             // fill in optional parameters (if there are valid)
             if (eccentricity != null)
