@@ -101,24 +101,23 @@ namespace Quadaria.GHopper.CrossSections
             Quadaria.Utilities.UnitsConversionFactory fac = Quadaria.Utilities.UnitsConversionFactory.Conv();
             Quadaria.Utilities.UnitConversion UI = fac.cm();
 
-            string crosec_name, crosec_colour;
+            string crosec_family, crosec_name;
             Quadaria.Materials.FemMaterial mat = null;
             double[] parameters = null;
             Vector3d? eccentricity;
             Color? crosec_color;
             IList<string> elemIdentifier;
-            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_name, out crosec_colour, out crosec_color, out mat, out eccentricity, out msg, out level);
+            Component_CroSec.ReadCroSecDataFromComponent(DA, default_values, out elemIdentifier, out parameters, out crosec_family, out crosec_name, out crosec_color, out mat, out eccentricity, out msg, out level);
             
             // abort if reading or checking input is failing!
             if (level == GH_RuntimeMessageLevel.Error)
                 return;
 
-            // Despite its name, height holds the diameter.
-            double height = parameters[0]; // Element height
-            double webThick = parameters[1];
+            double diameter = parameters[0]; // Element diameter
+            double wallThick = parameters[1];
 
 
-            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_Circle(crosec_name, crosec_colour, string.Empty, crosec_color, mat, height, webThick);
+            Quadaria.CrossSections.CroSec_Beam result = new Quadaria.CrossSections.CroSec_Circle(crosec_family, crosec_name, string.Empty, crosec_color, mat, diameter, wallThick);
 
             // fill in optional parameters (if there are valid)
             if (eccentricity != null)
@@ -129,17 +128,17 @@ namespace Quadaria.GHopper.CrossSections
 
             // Only the first matching branch reports. A non-positive diameter hides the
             // wall-thickness messages.
-            if (height <= 0)
+            if (diameter <= 0)
             {
-                msg = Utilities.GHUtils.AddMessage(msg, "Diameter D = " + height.ToString() + UI.unitB + " id <= 0. Impossible cross section geometry.");
+                msg = Utilities.GHUtils.AddMessage(msg, "Diameter D = " + diameter.ToString() + UI.unitB + " id <= 0. Impossible cross section geometry.");
                 level = Utilities.GHUtils.AddMessageLevel(level, GH_RuntimeMessageLevel.Error);
             }
-            else if (webThick > height * 0.5)
+            else if (wallThick > diameter * 0.5)
             {
-                msg = Utilities.GHUtils.AddMessage(msg, String.Format("Wall thickness t = {0}{1} is larger than half of diameter D = {2}{3}. A full circle will be generated.", webThick, UI.unitB, height, UI.unitB));
+                msg = Utilities.GHUtils.AddMessage(msg, String.Format("Wall thickness t = {0}{1} is larger than half of diameter D = {2}{3}. A full circle will be generated.", wallThick, UI.unitB, diameter, UI.unitB));
                 level = Utilities.GHUtils.AddMessageLevel(level, GH_RuntimeMessageLevel.Warning);
             }
-			else if (webThick <= 0.0)
+			else if (wallThick <= 0.0)
             {
                 msg = Utilities.GHUtils.AddMessage(msg, "Zero wall thickness results in a full circle.");
                 level = Utilities.GHUtils.AddMessageLevel(level, GH_RuntimeMessageLevel.Remark);
