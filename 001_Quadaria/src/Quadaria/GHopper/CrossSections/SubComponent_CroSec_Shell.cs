@@ -90,28 +90,28 @@ namespace Quadaria.GHopper.CrossSections
       // Steel is the material used when no material is supplied.
       Quadaria.Materials.FemMaterial steel = Material_Default.Instance().steel;
 
-      string name,
-        note;
+      string family,
+        name;
       List<Quadaria.Materials.FemMaterial> mats;
-      List<double> heights,
-        eccentricities;
+      List<double> eccentricities,
+        heights;
       System.Drawing.Color? color;
       IList<string> elem_ids;
 
       Component_CroSec.ReadCroSecDataFromComponent(
         DA, default_ecce_z, default_height, steel, is_constant_,
         out msg, out level,
+        out family,
         out name,
-        out note,
         out elem_ids,
         out color,
         out mats,
-        out heights,
-        out eccentricities
+        out eccentricities,
+        out heights
       );
 
-      var cro_sec_shell = new Quadaria.CrossSections.CroSec_Shell(name, note, string.Empty, color, mats, heights,
-        eccentricities);
+      var cro_sec_shell = new Quadaria.CrossSections.CroSec_Shell(family, name, string.Empty, color, mats, eccentricities,
+        heights);
 
       // Each element id is attached to the section; an empty id list leaves it unassigned.
       foreach (var elem_id in elem_ids)
@@ -265,8 +265,8 @@ namespace Quadaria.GHopper.CrossSections
       out string msg, out GH_RuntimeMessageLevel level)
     {
 
-      string name,
-        note;
+      string family,
+        name;
       IList<string> elem_ids;
       System.Drawing.Color? color;
       List<Quadaria.Materials.FemMaterial> mats;
@@ -276,8 +276,8 @@ namespace Quadaria.GHopper.CrossSections
       Component_CroSec.ReadCroSecDataFromComponent(
         DA, default_ecce_z, default_height, Material_Default.Instance().concr, is_constant_,
         out msg, out level,
-        out name,
-        out note,        
+        out family,
+        out name,        
         out elem_ids,
         out color,
         out mats,
@@ -433,7 +433,7 @@ namespace Quadaria.GHopper.CrossSections
         layers.Add(new Quadaria.CrossSections.CroSec_Shell_ElemData(data));
       }
 
-      var cro_sec_shell = new Quadaria.CrossSections.CroSec_Shell(name, note, String.Empty, color, layers);
+      var cro_sec_shell = new Quadaria.CrossSections.CroSec_Shell(family, name, String.Empty, color, layers);
       foreach (var elem_id in elem_ids)
       {
         cro_sec_shell.AddElemId(elem_id);
