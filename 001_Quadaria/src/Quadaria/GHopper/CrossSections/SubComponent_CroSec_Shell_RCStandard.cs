@@ -122,12 +122,12 @@ namespace Quadaria.GHopper.CrossSections
 
         public override void SolveInstance(IGH_DataAccess DA, out string msg, out GH_RuntimeMessageLevel level)
         {
-            // Reads id, name, element ids, colour, concrete materials, eccentricities and heights
+            // Reads family, name, element ids, colour, concrete materials, eccentricities and heights
             // from the shared inputs, with the default height and eccentricity filled in when
             // absent.
             Component_CroSec.ReadCroSecDataFromComponent(DA, default_ecce_z, default_height,
                 Material_Default.Instance().concr, is_constant_, out msg, out level,
-                out string cs_id, out string cs_name, out IList<string> elem_ids, out Color? color,
+                out string cs_family, out string cs_name, out IList<string> elem_ids, out Color? color,
                 out List<FemMaterial> mats, out List<double> transl, out List<double> heights);
 
             foreach(FemMaterial mat in mats)
@@ -270,7 +270,7 @@ namespace Quadaria.GHopper.CrossSections
                 elem_data.Add(new CroSec_Shell_ElemData(layers));
             }
 
-            CroSec cro_sec = new CroSec_Shell(cs_id, cs_name, string.Empty, color, elem_data);
+            CroSec cro_sec = new CroSec_Shell(cs_family, cs_name, string.Empty, color, elem_data);
             // The cross section is assigned to all element ids that were read.
             foreach (var elem_id in elem_ids)
                 cro_sec.AddElemId(elem_id);
