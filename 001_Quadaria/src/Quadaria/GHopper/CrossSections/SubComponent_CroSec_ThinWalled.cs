@@ -60,7 +60,7 @@ namespace Quadaria.GHopper.CrossSections
 			message = string.Empty;
 			errorLevel = GH_RuntimeMessageLevel.Blank;
 
-			Component_CroSec.ReadCroSecDataFromComponent(da, out string tag, out string matName, out IList<string> elemList, out System.Drawing.Color? color, out FemMaterial material);
+			Component_CroSec.ReadCroSecDataFromComponent(da, out string family, out string name, out IList<string> elemList, out System.Drawing.Color? color, out FemMaterial material);
 
 			var lines = new List<GH_Curve>();
 			// Lines come from input 5 and thicknesses from input 6. These indices must match the
@@ -101,7 +101,7 @@ namespace Quadaria.GHopper.CrossSections
 				}
 			}
 
-			var crosSec = new CroSec_ThinWalled(tag, matName,
+			var crosSec = new CroSec_ThinWalled(family, name,
 				string.Empty, color, material, ls2YZ, thick);
 
 			// Set cross section
