@@ -83,8 +83,8 @@ namespace Quadaria.GHopper.CrossSections
 				default_values,
 				out IList<string> elemIds,
 				out double[] x,
-				out string tag,
-				out string matName,
+				out string family,
+				out string name,
 				out System.Drawing.Color? color,
 				out FemMaterial material,
 				out Rhino.Geometry.Vector3d? ecce_loc,
@@ -96,7 +96,7 @@ namespace Quadaria.GHopper.CrossSections
 			double upperWidth = x[1];
 			double lowerWidth = x[2];
 			var crosSec = new CroSec_Trapezoid(
-					tag, matName, string.Empty, color, material,
+					family, name, string.Empty, color, material,
 					height, upperWidth, lowerWidth);
 
 			// The eccentricity is converted to base units only when one is supplied; otherwise the
