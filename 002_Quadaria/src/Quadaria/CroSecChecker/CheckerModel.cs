@@ -288,10 +288,10 @@ namespace Quadaria.CroSecChecker
     /// </summary>
     public void AddCroSecToCheckersMapping(CroSecFamilyFactory croSecFamilyFactory)
     {
-      foreach (var item in _croSecElement1DCheckers.Keys.ToList())
+      foreach (var key in _croSecElement1DCheckers.Keys.ToList())
       {
-        var croSec = item.Item1;
-        var builder = item.Item2;
+        var croSec = key.Item1;
+        var builder = key.Item2;
 
         // The cast throws if a 1D cache key is not a beam cross-section.
         if (croSecFamilyFactory.TryGetFamily((CroSec_Beam)croSec, out var croSecFamily))
@@ -316,24 +316,24 @@ namespace Quadaria.CroSecChecker
         }
       }
 
-      foreach (var item in _croSecElement2DCheckers.Keys.ToList())
+      foreach (var key in _croSecElement2DCheckers.Keys.ToList())
       {
-        var croSec = item.Item1;
-        var builder = item.Item2;
+        var croSec = key.Item1;
+        var builder = key.Item2;
 
         if (croSecFamilyFactory.TryGetFamily((CroSec_Shell)croSec, out var croSecFamily))
         {
-          var beamCroSecs = croSecFamily.Items.Select(croSecItem => (CroSec_Shell)croSecItem.CroSec);
-          foreach (var beamCroSec in beamCroSecs)
+          var shellCroSecs = croSecFamily.Items.Select(croSecItem => (CroSec_Shell)croSecItem.CroSec);
+          foreach (var shellCroSec in shellCroSecs)
           {
-            if (!_croSecElement2DCheckers.TryGetValue((beamCroSec, builder), out var checker))
+            if (!_croSecElement2DCheckers.TryGetValue((shellCroSec, builder), out var checker))
             {
-              if (builder.Accept(beamCroSec))
+              if (builder.Accept(shellCroSec))
               {
-                checker = builder.Build(beamCroSec);
+                checker = builder.Build(shellCroSec);
                 if (checker != null)
                 {
-                  _croSecElement2DCheckers[(beamCroSec, builder)] = checker;
+                  _croSecElement2DCheckers[(shellCroSec, builder)] = checker;
                 }
               }
             }
