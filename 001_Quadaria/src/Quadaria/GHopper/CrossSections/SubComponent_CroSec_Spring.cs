@@ -67,14 +67,14 @@ namespace Quadaria.GHopper.CrossSections
             // The level starts at Warning even though no message has been added yet.
             level = GH_RuntimeMessageLevel.Warning;
             
-            GH_String id = new GH_String(string.Empty);
-            da.GetData(0, ref id);
-            GH_String elemname = new GH_String(string.Empty);
-            da.GetData(1, ref elemname);
+            GH_String ghFamily = new GH_String(string.Empty);
+            da.GetData(0, ref ghFamily);
+            GH_String ghName = new GH_String(string.Empty);
+            da.GetData(1, ref ghName);
 
-            IGH_Goo idgh = null;
+            IGH_Goo ghElemId = null;
             // The element id input is optional. Without it the spring gets an empty element id.
-            bool allok = da.GetData(2, ref idgh);
+            bool hasElemId = da.GetData(2, ref ghElemId);
 
             GH_Colour elemcolor = new GH_Colour();
             bool iscolor =  da.GetData(3, ref elemcolor);
@@ -87,8 +87,8 @@ namespace Quadaria.GHopper.CrossSections
             da.GetData(5, ref K_rA);
 
             string elemID = null;
-            if (allok)
-                idgh.TryConvertElementIDOld(out elemID);
+            if (hasElemId)
+                ghElemId.TryConvertElementIDOld(out elemID);
             else
                 elemID = DefaultID;
 
@@ -101,7 +101,7 @@ namespace Quadaria.GHopper.CrossSections
             double[] stiffness_local = {stiffness_trans_local.X, stiffness_trans_local.Y, stiffness_trans_local.Z, stiffness_rot_local.X, stiffness_rot_local.Y, stiffness_rot_local.Z};
             // A colour is passed only when one was actually supplied; otherwise it is null.
             Color? color = iscolor ? (Color?)elemcolor.Value : null;
-            CroSec_Spring sp = new CroSec_Spring(id.Value, elemname.Value, string.Empty,
+            CroSec_Spring sp = new CroSec_Spring(ghFamily.Value, ghName.Value, string.Empty,
                 color, stiffness_local);
             sp.AddElemId(elemID);
             da.SetData(0, new GH_CrossSection(sp));
