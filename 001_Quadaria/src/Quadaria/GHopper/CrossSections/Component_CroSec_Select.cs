@@ -131,7 +131,7 @@ namespace Quadaria.GHopper.CrossSections
             string warnings = String.Empty;
             var croSecs = new List<GH_CrossSection>();
             // If the user has not specified any cross sections, use the default table.
-            var csREd = da.GetDataList(0, croSecs);
+            var hasCroSecs = da.GetDataList(0, croSecs);
 
             // With nothing connected, the default "0" converts to index 0, so the first cross
             // section of the table is selected.
@@ -139,14 +139,14 @@ namespace Quadaria.GHopper.CrossSections
             da.GetData(1, ref name);
 
             var strIds = new List<IGH_Goo>();
-            var IdREd = da.GetDataList(2, strIds);
+            var hasIds = da.GetDataList(2, strIds);
 
             GH_Colour color = new GH_Colour();
             bool colorREd = da.GetData(3, ref color);
             GH_FemMaterial mat = new GH_FemMaterial();
             bool matREd = da.GetData(4, ref mat);
 
-            if (!csREd)
+            if (!hasCroSecs)
             {
                 try
                 {
@@ -232,7 +232,7 @@ namespace Quadaria.GHopper.CrossSections
 
             // elements or their ids will get assigned to the cross sections
             var ids = new List<string>();
-            if (IdREd)
+            if (hasIds)
             {
                 ids = strIds.SelectWhere<IGH_Goo, string>(i => ((IGHGooExtensions.TryConvertElementIDOld(i, out string res), res))).ToList();
             }
