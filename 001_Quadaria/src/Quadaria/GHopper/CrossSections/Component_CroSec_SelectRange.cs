@@ -197,7 +197,7 @@ namespace Quadaria.GHopper.CrossSections
 
             // Filters the table successively by the country, shape, family and name dropdowns,
             // then by maximum height and width.
-            bool csREd = da.GetDataList(0, croSecs);
+            bool hasCroSecs = da.GetDataList(0, croSecs);
 
             double maxH = _defaultMaxH;
             da.GetData(1, ref maxH);
@@ -206,7 +206,7 @@ namespace Quadaria.GHopper.CrossSections
             da.GetData(2, ref maxB);
 
             var strIds = new List<IGH_Goo>();
-            var IdREd = da.GetDataList(3, strIds);
+            var hasIds = da.GetDataList(3, strIds);
 
             GH_Colour color = new GH_Colour();
             bool colorREd = da.GetData(4, ref color);
@@ -215,7 +215,7 @@ namespace Quadaria.GHopper.CrossSections
             bool matREd = da.GetData(5, ref mat);
 
             var ids = new List<string>();
-            if (IdREd)
+            if (hasIds)
             {
                 ids = strIds.SelectWhere<IGH_Goo, string>(i => ((IGHGooExtensions.TryConvertElementIDOld(i, out string res), res))).ToList();
             }
@@ -226,7 +226,7 @@ namespace Quadaria.GHopper.CrossSections
             }
 
             // If the user has not specified any cross sections, use the default table.
-            if (!csREd)
+            if (!hasCroSecs)
             {
                 try
                 {
