@@ -38,31 +38,31 @@ namespace Quadaria.GHopper.CrossSections
         {
             UnitConversion unit = UnitsConversionFactory.Conv().cm();
 
-            EvaluationUnit unit1 = new EvaluationUnit(name(), display_name(), null, null);
-            manager.RegisterUnit(unit1);
+            EvaluationUnit evalUnit = new EvaluationUnit(name(), display_name(), null, null);
+            manager.RegisterUnit(evalUnit);
 
             // The positions, angles and embedded flags are lists matched by index to this list of
             // cross-sections.
-            unit1.RegisterInputParam(new Param_CrossSection(), "CrossSections", "CroSecs",
+            evalUnit.RegisterInputParam(new Param_CrossSection(), "CrossSections", "CroSecs",
                 "Cross-sections to combine to a single cross-section.",
                 GH_ParamAccess.list);
 
-            unit1.RegisterInputParam(new Param_Point(), $"YZ-Positions {unit.unitB}", "Pos",
+            evalUnit.RegisterInputParam(new Param_Point(), $"YZ-Positions {unit.unitB}", "Pos",
                 $"Position {unit.unitB} of sub-cross-section with respect to the " +
                 "composite cross-sections origin in the YZ-plane.",
                 GH_ParamAccess.list);
-            unit1.Inputs[1].Parameter.Optional = true;
+            evalUnit.Inputs[1].Parameter.Optional = true;
 
-            unit1.RegisterInputParam(new Param_Number(), "Alpha [deg]", "Alpha",
+            evalUnit.RegisterInputParam(new Param_Number(), "Alpha [deg]", "Alpha",
                 "Angle of rotation of sub-cross-sectionin degrees.",
                 GH_ParamAccess.list);
-            unit1.Inputs[2].Parameter.Optional = true;
+            evalUnit.Inputs[2].Parameter.Optional = true;
 
-            unit1.RegisterInputParam(new Param_Boolean(), "Embedded", "E",
+            evalUnit.RegisterInputParam(new Param_Boolean(), "Embedded", "E",
                 "True if the sub-cross-section is embedded in another cross-section and " +
                 "has no exterior perimeter.",
                 GH_ParamAccess.list);
-            unit1.Inputs[3].Parameter.Optional = true;
+            evalUnit.Inputs[3].Parameter.Optional = true;
         }
 
         /// <summary>
