@@ -80,12 +80,12 @@ namespace Quadaria.CrossSections.Geometry
         }
 
         private readonly SectionShape.Topology _emptyTopology;
-        private readonly int _maxEdgeCount = 2;
+        private readonly int _maxEdgeCount = Resolution.Medium;
 
         /// <summary>
         /// Every shape this builder creates receives this value.
         /// </summary>
-        public CrossSectionShapeBuilder(int maxEdgeCount = 2)
+        public CrossSectionShapeBuilder(int maxEdgeCount = Resolution.Medium)
         {
             _maxEdgeCount = maxEdgeCount;
         }
