@@ -344,10 +344,10 @@ namespace Quadaria.Materials
     {
       // A concrete source keeps its own safety factors. Copy does not call Init, so the curve
       // range is shared with the source.
-      EC2_2015_Concrete mocoCon = other as EC2_2015_Concrete;
-      if (mocoCon != null)
+      EC2_2015_Concrete otherConcrete = other as EC2_2015_Concrete;
+      if (otherConcrete != null)
       {
-        Copy(mocoCon);
+        Copy(otherConcrete);
         return;
       }
 
@@ -403,16 +403,16 @@ namespace Quadaria.Materials
     public override void Copy(FemMaterial other_)
     {
       // Only another concrete is accepted; any other type throws ArgumentException.
-      EC2_2015_Concrete cm = other_ as EC2_2015_Concrete;
-      if (cm == null)
+      EC2_2015_Concrete other = other_ as EC2_2015_Concrete;
+      if (other == null)
       {
         throw new ArgumentException(
             "copy: other material is not of type 'EC2_2015_Concrete'");
       }
 
       base.Copy(other_);
-      gammaC_ = cm.gammaC_;
-      alphaCC_ = cm.alphaCC_;
+      gammaC_ = other.gammaC_;
+      alphaCC_ = other.alphaCC_;
     }
 
     /// <summary>
