@@ -191,10 +191,10 @@ namespace Quadaria.Materials
     {
       // A reinforcement source keeps its own gammaS and ductility; the ductilityType argument is
       // then ignored and Init is not rerun.
-      EC2_2015_Reinforcement b = other as EC2_2015_Reinforcement;
-      if (b != null)
+      EC2_2015_Reinforcement otherReinforcement = other as EC2_2015_Reinforcement;
+      if (otherReinforcement != null)
       {
-        Copy(b);
+        Copy(otherReinforcement);
         return;
       }
 
@@ -266,16 +266,16 @@ namespace Quadaria.Materials
     /// </summary>
     public override void Copy(FemMaterial other_)
     {
-      EC2_2015_Reinforcement cm = other_ as EC2_2015_Reinforcement;
-      if (cm == null)
+      EC2_2015_Reinforcement other = other_ as EC2_2015_Reinforcement;
+      if (other == null)
       {
         throw new ArgumentException(
             "copy: other material is not of type 'FemMaterial_NonLin1D'");
       }
 
       base.Copy(other_);
-      gammaS_ = cm.gammaS_;
-      ductilityType_ = cm.ductilityType_;
+      gammaS_ = other.gammaS_;
+      ductilityType_ = other.ductilityType_;
     }
 
     /// <summary>
