@@ -64,10 +64,10 @@ namespace Quadaria.CrossSections
             center += section.Origin.X * uDir;
             center += section.Origin.Y * vDir;
             var plane = new Plane(center.Convert(), uDir.Convert(), vDir.Convert());
-            // Plane is a struct, so plane2 is an independent copy moved to the far end of the
+            // Plane is a struct, so endPlane is an independent copy moved to the far end of the
             // member.
-            Plane plane2 = plane;
-            plane2.Origin += plane.ZAxis * length;
+            Plane endPlane = plane;
+            endPlane.Origin += plane.ZAxis * length;
             var cylinder = new Cylinder(new Circle(plane, section.Radius), length);
             // A hollow section is assembled from two open tubes and two annular end caps, then
             // joined; a solid one is a single capped cylinder.
@@ -79,21 +79,21 @@ namespace Quadaria.CrossSections
                 breps.Add(innerCylinder.ToBrep(false, false));
                 // Passing both circles as one set makes the inner circle a hole, giving a ring
                 // rather than a full disc.
-                var innerPlanarBrep = Brep.CreatePlanarBreps(new []
+                var startCaps = Brep.CreatePlanarBreps(new []
                     {
                         new Circle(plane, section.Radius).ToNurbsCurve(),
                         new Circle(plane, section.InnerRadius).ToNurbsCurve()
                     }, tolerance);
-                var outerPlanarBrep = Brep.CreatePlanarBreps(new[]
+                var endCaps = Brep.CreatePlanarBreps(new[]
                 {
-                    new Circle(plane2, section.Radius).ToNurbsCurve(),
-                    new Circle(plane2, section.InnerRadius).ToNurbsCurve()
+                    new Circle(endPlane, section.Radius).ToNurbsCurve(),
+                    new Circle(endPlane, section.InnerRadius).ToNurbsCurve()
                 }, tolerance);
                 // A failed cap is left out, so the join may return an open or split result.
-                if (innerPlanarBrep!=null && innerPlanarBrep.Length!=0)
-                    breps.AddRange(innerPlanarBrep);
-                if (outerPlanarBrep!=null && outerPlanarBrep.Length!=0)
-                    breps.AddRange(outerPlanarBrep);
+                if (startCaps!=null && startCaps.Length!=0)
+                    breps.AddRange(startCaps);
+                if (endCaps!=null && endCaps.Length!=0)
+                    breps.AddRange(endCaps);
                 return Brep.JoinBreps(breps,tolerance);
             }
             else
@@ -106,17 +106,17 @@ namespace Quadaria.CrossSections
         {
             // The end profile sits at length along uDir × vDir, so uDir and vDir are expected to
             // be unit length and perpendicular for the member to have that length.
-            Point3 pt00 = (origin + Vector3.Cross(uDir, vDir) * length);
+            Point3 endOrigin = (origin + Vector3.Cross(uDir, vDir) * length);
             var pts0 = section.GetPoints(origin, uDir, vDir);
-            var pts1 = section.GetPoints(pt00, uDir, vDir);
+            var pts1 = section.GetPoints(endOrigin, uDir, vDir);
             List<Brep> breps = new List<Brep>();
             // Side faces come first and the end caps are added after; JoinBreps can return several
             // pieces if the faces do not meet within tolerance.
             breps.AddRange(SweepBrep(pts0, pts1, tolerance));
-            var startPt = CreatePlanarBreps(new PolylineCurve(pts0.Select(p=>p.Convert())),tolerance);
-            var endPt = CreatePlanarBreps(new PolylineCurve(pts1.Select(p => p.Convert())),tolerance);
-            breps.AddRange(startPt);
-            breps.AddRange(endPt);
+            var startCaps = CreatePlanarBreps(new PolylineCurve(pts0.Select(p=>p.Convert())),tolerance);
+            var endCaps = CreatePlanarBreps(new PolylineCurve(pts1.Select(p => p.Convert())),tolerance);
+            breps.AddRange(startCaps);
+            breps.AddRange(endCaps);
             return Brep.JoinBreps(breps,tolerance);
         }
 
@@ -124,41 +124,41 @@ namespace Quadaria.CrossSections
         private static IEnumerable<Brep> ConstructSectionPolygonalStrip(SectionPolygonalStrip section, Point3 origin, Vector3 uDir, Vector3 vDir, double length, double tolerance)
         {
             var breps = new List<Brep>();
-            Point3 pt00 = (origin + Vector3.Cross(uDir, vDir) * length);
-            IEnumerable<Brep> s0pi;
-            IEnumerable<Brep> sNpi;
+            Point3 endOrigin = (origin + Vector3.Cross(uDir, vDir) * length);
+            IEnumerable<Brep> startCaps;
+            IEnumerable<Brep> endCaps;
 
             // A closed strip has two profiles, A and B, which are swept separately and capped
             // together as one planar region per end.
             if (section.IsClosed)
             {
-                IReadOnlyList<Point3> pts10 = section.GetPointsA(origin, uDir, vDir);
-                IReadOnlyList<Point3> pts11 = section.GetPointsB(origin, uDir, vDir);
+                IReadOnlyList<Point3> startPointsA = section.GetPointsA(origin, uDir, vDir);
+                IReadOnlyList<Point3> startPointsB = section.GetPointsB(origin, uDir, vDir);
 
-                IReadOnlyList<Point3> pts20 = section.GetPointsA(pt00, uDir, vDir);
-                IReadOnlyList<Point3> pts21 = section.GetPointsB(pt00, uDir, vDir);
+                IReadOnlyList<Point3> endPointsA = section.GetPointsA(endOrigin, uDir, vDir);
+                IReadOnlyList<Point3> endPointsB = section.GetPointsB(endOrigin, uDir, vDir);
 
-                breps.AddRange(SweepBrep(pts10, pts20, tolerance));
-                breps.AddRange(SweepBrep(pts11, pts21, tolerance));
+                breps.AddRange(SweepBrep(startPointsA, endPointsA, tolerance));
+                breps.AddRange(SweepBrep(startPointsB, endPointsB, tolerance));
                 // Both outlines are given together so the inner one can act as a hole in the cap.
-                s0pi = CreatePlanarBreps(new[] 
-                    {new PolylineCurve(pts10.Select(p => p.Convert())), new PolylineCurve(pts11.Select(p => p.Convert())) }, tolerance);
-                sNpi = CreatePlanarBreps(new[]
-                    {new PolylineCurve(pts20.Select(p => p.Convert())), new PolylineCurve(pts21.Select(p => p.Convert())) }, tolerance);
+                startCaps = CreatePlanarBreps(new[] 
+                    {new PolylineCurve(startPointsA.Select(p => p.Convert())), new PolylineCurve(startPointsB.Select(p => p.Convert())) }, tolerance);
+                endCaps = CreatePlanarBreps(new[]
+                    {new PolylineCurve(endPointsA.Select(p => p.Convert())), new PolylineCurve(endPointsB.Select(p => p.Convert())) }, tolerance);
             }
             else
             {
-                IReadOnlyList<Point3> pts10 = section.GetPoints(origin, uDir, vDir);
-                IReadOnlyList<Point3> pts20 = section.GetPoints(pt00, uDir, vDir);
-                breps.AddRange(SweepBrep(pts10, pts20, tolerance));
-                s0pi = CreatePlanarBreps(new PolylineCurve(pts10.Select(p => p.Convert())), tolerance);
-                sNpi = CreatePlanarBreps(new PolylineCurve(pts20.Select(p => p.Convert())), tolerance);
+                IReadOnlyList<Point3> startPoints = section.GetPoints(origin, uDir, vDir);
+                IReadOnlyList<Point3> endPoints = section.GetPoints(endOrigin, uDir, vDir);
+                breps.AddRange(SweepBrep(startPoints, endPoints, tolerance));
+                startCaps = CreatePlanarBreps(new PolylineCurve(startPoints.Select(p => p.Convert())), tolerance);
+                endCaps = CreatePlanarBreps(new PolylineCurve(endPoints.Select(p => p.Convert())), tolerance);
             }
 
-            if (s0pi!=null)
-                breps.AddRange(s0pi);
-            if (sNpi!=null)
-                breps.AddRange(sNpi);
+            if (startCaps!=null)
+                breps.AddRange(startCaps);
+            if (endCaps!=null)
+                breps.AddRange(endCaps);
             return Brep.JoinBreps(breps, tolerance);
         }
 
