@@ -56,7 +56,7 @@ public class CroSecOptiItem_Element2D_Continuous : CroSecOpti_Element2D
 			}
 			var forces = ModelAccessor.Forces(checkerBuilder, model, checkModel);
 			// Builders run in sequence, each refining the section produced by the one before.
-			croSec = (CroSec_Shell)checker.Optimize(targetUtilization, croSec, forces);
+			croSec = checker.Optimize(targetUtilization, croSec, forces);
 		}
 		// Direct optimization is taken to always reach the target.
 		isSufficient = true;
