@@ -75,7 +75,7 @@ namespace Quadaria.Algorithms.CroSecOpti
       };
       // The copy must point to its own inner iterator, never to one belonging to the original.
       result._currentIterator = _currentIterator == _linearIterator
-        ? (CroSecFamilyIterator)result._linearIterator
+        ? result._linearIterator
         : result._bisectionIterator;
       result.SetCurrentIterator();
       return result;
