@@ -266,7 +266,7 @@ namespace Quadaria.CroSecChecker
             double Mnc = _flangeSlender ? 0.9 * material.Es * Kc * croSec_.Wely_z_pos / Math.Pow(ratioT, 2) : ReSyt - (ReSyt - 0.7 * material.fy * croSec_.Wely_z_pos) * ((ratioT - _flangeCompactValue) / (_flangeSlenderValue - _flangeCompactValue));
             // The reported limit state is local buckling unless lateral-torsional buckling gives
             // the strictly smaller moment.
-            FlexuralStrengthLimitState limitFlangeLocalBuckling = (FlexuralStrengthLimitState)((MpLateralTorsionalBuckling < Mnc) ? flexuralStrengthLimitState : FlexuralStrengthLimitState.compFlangeLocalBuckling);
+            FlexuralStrengthLimitState limitFlangeLocalBuckling = (MpLateralTorsionalBuckling < Mnc) ? flexuralStrengthLimitState : FlexuralStrengthLimitState.compFlangeLocalBuckling;
             return new AISCFlexuralStrength(Math.Min(MpLateralTorsionalBuckling, Mnc), limitFlangeLocalBuckling, FlexuralDesignCodeSection.F3);
         }
 
@@ -324,7 +324,7 @@ namespace Quadaria.CroSecChecker
                 // Cb can push the interpolated value above My, so the result is capped there.
                 MnLT = Math.Min(_Cb * (My - (My - Fl * Wyc) * ((Lb - Lp) / (Lr - Lp))), My);
             }
-            FlexuralStrengthLimitState limitState = (FlexuralStrengthLimitState)(MnLT < My ? FlexuralStrengthLimitState.lateralTorsionalBuckling : FlexuralStrengthLimitState.yielding);
+            FlexuralStrengthLimitState limitState = MnLT < My ? FlexuralStrengthLimitState.lateralTorsionalBuckling : FlexuralStrengthLimitState.yielding;
             MpCmpFlngLocBkl = Math.Min(MnLT, My);
 
             double MnFlngLocalBuckling;
@@ -410,7 +410,7 @@ namespace Quadaria.CroSecChecker
                 MnLT = _Cb * (material.fy - 0.3 * material.fy * ((Lb - Lp) / (Lr - Lp)));
             }
             double MpLTB = MnLT * Wyc * Rpc;
-            FlexuralStrengthLimitState limitState = (FlexuralStrengthLimitState)((MpLTB < Myc) ? FlexuralStrengthLimitState.lateralTorsionalBuckling : FlexuralStrengthLimitState.yielding);
+            FlexuralStrengthLimitState limitState = (MpLTB < Myc) ? FlexuralStrengthLimitState.lateralTorsionalBuckling : FlexuralStrengthLimitState.yielding;
             double MpCmpFlngLocBkl = Math.Min(MpLTB, Myc);
             double MnFlngLocalBuckling;
             double ratioT = bf / (2 * tf);
