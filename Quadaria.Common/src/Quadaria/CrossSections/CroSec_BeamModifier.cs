@@ -126,7 +126,7 @@ namespace Quadaria.CrossSections
         /// </summary>
         public override CroSec_ThinWalled AsCroSecThinWalled()
         {
-            return new CroSec_ThinWalled((IEnumerable<Point2YZ>)null, (IEnumerable<CroSec_ThinWalledSegment>)null);
+            return new CroSec_ThinWalled(null, null);
         }
 
 
