@@ -57,7 +57,7 @@ namespace Quadaria.CrossSections
             // The eccentricity is passed to the solver only when one is set.
             if (hasEccent)
                 beam3DCroSecZSymm.eccentricity(new feb.Vec3d(eccent_.X, eccent_.Y, eccent_.Z));
-            return (feb.ElementCroSec)beam3DCroSecZSymm;
+            return beam3DCroSecZSymm;
         }
     }
 }
