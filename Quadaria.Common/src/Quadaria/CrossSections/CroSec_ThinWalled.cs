@@ -407,8 +407,8 @@ namespace Quadaria.CrossSections
       UnitConversion cm2 = unitsConversionFactory.cm2();
       string str = "Nodes:[" + string.Join(",", points_.Select(i => i.ToString())) + "],";
       str = str + " Segments:[" + string.Join(",", segments_.Select(i => i.ToString())) + "];";
-      str = str + " Area:" + string.Format("{0:0.##}", (object)cm2.toUnit(A)) + cm2.unitB + ";";
-      str = str + " zs:" + string.Format("{0:0.##}", (object)cm.toUnit(zs)) + cm.unitB;
+      str = str + " Area:" + string.Format("{0:0.##}", cm2.toUnit(A)) + cm2.unitB + ";";
+      str = str + " zs:" + string.Format("{0:0.##}", cm.toUnit(zs)) + cm.unitB;
       return base.ToString() + str;
     }
   }
