@@ -104,7 +104,7 @@ namespace Quadaria.Elements
       }
 
       Vector3[] target = new Vector3[3];
-      using (var shell = new TriShell3D(nodes[0], nodes[1], nodes[2], (Surface3DCroSec)null, d1, d3))
+      using (var shell = new TriShell3D(nodes[0], nodes[1], nodes[2], null, d1, d3))
       {
         var cs = shell.coosys_loc();
         for (int i = 0; i < 3; i++)
