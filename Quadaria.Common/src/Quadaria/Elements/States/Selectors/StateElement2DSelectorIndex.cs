@@ -17,7 +17,7 @@ namespace Quadaria.Elements.States.Selectors {
 
 		public StateElement2DSelectorIndex(Model model, LoadCaseCombination loadCaseCombination, int indexOffset = 0) {
 			init(model, loadCaseCombination, indexOffset);
-			_valueDistTyp = (feb.ValueDistributionType)Utils.valueDistributionType(IniConfigData.IniConfig.NodalMeshResultsFromElements);
+			_valueDistTyp = Utils.valueDistributionType(IniConfigData.IniConfig.NodalMeshResultsFromElements);
 		}
 
 		/// <summary>
