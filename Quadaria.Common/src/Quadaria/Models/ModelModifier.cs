@@ -15,7 +15,7 @@ namespace Quadaria.Models
 
             // The original model is never changed. The nodes are cloned before being replaced, so
             // the caller's node list stays intact.
-            model = (Model)model.Clone();
+            model = model.Clone();
             model.cloneNodes();
             // Extra points are ignored. If there are fewer points than nodes, the remaining nodes
             // keep their old positions.
