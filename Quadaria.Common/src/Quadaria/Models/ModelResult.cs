@@ -74,7 +74,7 @@ namespace Quadaria.Models
                 // responsible for releasing it rather than the source model.
                 deformedModel.febmodel.swigCMemOwn = true;
                 if (model.dp.StateSelectorSet.StateNodeSelector.febLoadCaseIndex.HasValue)
-                    deformedModel.febmodel.updatePosition((feb.Model)model.febmodel, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector, model.dp.StateSelectorSet.StateNodeSelector.febLoadCaseIndex.Value);
+                    deformedModel.febmodel.updatePosition(model.febmodel, model.dp.basic.DisplacementScale, model.dp.basic.dispProjector.febProjector, model.dp.StateSelectorSet.StateNodeSelector.febLoadCaseIndex.Value);
                 // Fresh lists let entries be replaced without touching model.nodes. The Node
                 // objects are still shared until each one is replaced inside the loop below.
                 deformedModel.nodes = new List<Node>(model.nodes);
