@@ -816,8 +816,7 @@ namespace Quadaria.Models {
                     break;
 
                 case PointMass _ptmass:
-                    _ptmass = setNodeInd(_ptmass, i, this._pointTree, this._nodes, limit_dist_)
-                        as PointMass;
+                    _ptmass = setNodeInd(_ptmass, i, this._pointTree, this._nodes, limit_dist_);
                     if (_ptmass == null) return;
                     this._pmass.Add(_ptmass);
                     break;
