@@ -212,7 +212,7 @@ namespace Quadaria.PreviewData {
       Color textColor = renderArgs.Props.Crosec_text_color;
       int customAnnotationTextOffset = renderArgs.Props.Crosec_text_offset;
       Model model = renderArgs.Model;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, customAnnotationTextOffset);
     }
 
     public static void DrawMaterialType(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
@@ -220,7 +220,7 @@ namespace Quadaria.PreviewData {
       Color textColor = renderArgs.Props.Material_txt_color;
       int customAnnotationTextOffset = renderArgs.Props.Material_text_offset;
       Model model = renderArgs.Model;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.material.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.crosec.material.name, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, customAnnotationTextOffset);
     }
 
     public static void DrawNiiNumber(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
@@ -247,8 +247,8 @@ namespace Quadaria.PreviewData {
       // Every value is converted to point-load units and followed by the unit string, then the
       // values are joined with commas.
       var strings = values.Select(v => string.Format(textFormat, unitConversion.toUnit(v))).ToList();
-      string str = string.Join(",", (IEnumerable<string>)strings);
-      previewData.AddAnnotation(GetDeformedMidPoint(elemStraightLine, model, renderArgs), str, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      string str = string.Join(",", strings);
+      previewData.AddAnnotation(GetDeformedMidPoint(elemStraightLine, model, renderArgs), str, textColor, textHeight, TextAlignment.MiddleJustified, 0.0, customAnnotationTextOffset);
     }
 
     public static void DrawIndex(ModelElement element, RenderArg renderArgs, IModelPreviewData previewData) {
@@ -256,7 +256,7 @@ namespace Quadaria.PreviewData {
       int textHeight = (int)(renderArgs.Props.ElemID_text_height * renderArgs.Display.basic.ScalingFactorLoadsAnnotationTextHeight);
       Color textColor = renderArgs.Props.ElemID_text_color;
       int customAnnotationTextOffset = renderArgs.Props.ElemID_text_offset;
-      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.ind.ToString(), textColor, textHeight, TextAlignment.MiddleJustified, 0.0, (double)customAnnotationTextOffset);
+      previewData.AddAnnotation(GetDeformedMidPoint(element, model, renderArgs), element.ind.ToString(), textColor, textHeight, TextAlignment.MiddleJustified, 0.0, customAnnotationTextOffset);
     }
 
     internal static void FindMinMaxResults(
