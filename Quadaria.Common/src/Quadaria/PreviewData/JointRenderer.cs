@@ -98,7 +98,7 @@ namespace Quadaria.PreviewData {
         double radius = jointScale * JointRadiusFactor;
         // At the start the symbol is pushed inward along +x, at the end along -x, so both sit
         // inside the member.
-        var symbolOrigin = index == 0 ? coordinateSystem.Origin + (Vector3)coordinateSystem.X * radius * JointDistanceFactor : coordinateSystem.Origin - (Vector3)coordinateSystem.X * radius * JointDistanceFactor;
+        var symbolOrigin = index == 0 ? coordinateSystem.Origin + coordinateSystem.X * radius * JointDistanceFactor : coordinateSystem.Origin - coordinateSystem.X * radius * JointDistanceFactor;
         UnitsConversionFactory unitsConversionFactory = UnitsConversionFactory.Conv();
         UnitConversion translationalUnit = unitsConversionFactory.kN_m();
         UnitConversion rotationalUnit = unitsConversionFactory.kNm_rad();
@@ -107,7 +107,7 @@ namespace Quadaria.PreviewData {
           // are rotations and are drawn as circles. A null entry means nothing is drawn for that
           // axis.
           if (jointConditions[axisIndex].HasValue) {
-            var arrowTip = symbolOrigin + 3.0 * radius * (Vector3)coordinateSystem.GetAxis(axisIndex);
+            var arrowTip = symbolOrigin + 3.0 * radius * coordinateSystem.GetAxis(axisIndex);
             previewData.AddArrow(symbolOrigin, arrowTip, translationalJointColor);
             // Values with magnitude up to 1e-20 are treated as zero and get no label.
             if (System.Math.Abs(jointConditions[axisIndex].Value) > 1E-20)
