@@ -63,7 +63,7 @@ namespace Quadaria.PreviewData
             Vector3 geometricLine = tipPoint - basePoint;
             double length = geometricLine.Length;
             feb.Element febElement = arg.Item1.Model.febmodel.element(element.fe_id);
-            Vector3[] localAxes = ((ModelElement)element).localCoSys(febElement);
+            Vector3[] localAxes = element.localCoSys(febElement);
             // Local y and z axes are mixed with swapped components and a minus sign, so psi0.Z
             // drives the y direction and psi0.Y the negative z direction.
             Vector3 linearDisplacementVector = localAxes[1] * load.psi0.Z - localAxes[2] * load.psi0.Y;
