@@ -76,7 +76,7 @@ namespace Quadaria.Results
             foreach (ModelElementStraightLine l in activeElements)
             {
                 // equal divison of element's length
-                IEnumerable<double> inters = ((IEnumerable<double>)Interval3.Create(0, 1)).Split(minAccurDistRel / l.elementLength(model), minIntervalsNum);
+                IEnumerable<double> inters = Interval3.Create(0, 1).Split(minAccurDistRel / l.elementLength(model), minIntervalsNum);
 
                 List<List<Vector3>> trans; List<List<Vector3>> rot;
                 List<List<LoadCase>> govLC; List<List<int>> govLCInds;
