@@ -29,10 +29,10 @@ namespace Quadaria.Results
         protected readonly Quadaria.CrossSections.Geometry.CrossSectionShapeBuilder _sectionShapeBuilder;
 
         /// overrides
-        public override void VisitBeam(Quadaria.Elements.ModelBeam beam) { VisitElementStraightLine((Quadaria.Elements.ModelElementStraightLine)beam); }
+        public override void VisitBeam(Quadaria.Elements.ModelBeam beam) { VisitElementStraightLine(beam); }
 
         /// overrides
-        public override void VisitTruss(Quadaria.Elements.ModelTruss truss) { VisitElementStraightLine((Quadaria.Elements.ModelElementStraightLine)truss); }
+        public override void VisitTruss(Quadaria.Elements.ModelTruss truss) { VisitElementStraightLine(truss); }
 
         /// Resulting meshes
         public void
