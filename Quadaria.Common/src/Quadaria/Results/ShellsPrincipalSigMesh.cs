@@ -113,7 +113,7 @@ namespace Quadaria.Results
         List<List<int>> groupedInds;
         // The value distribution setting controls how element results are turned into nodal
         // values.
-        IStateElement2D stateElement = stateSelector.GetStateNodal(shell, model, out groupedInds, (feb.ValueDistributionType)vtype);
+        IStateElement2D stateElement = stateSelector.GetStateNodal(shell, model, out groupedInds, vtype);
         minMaxResEnumerator = stateElement.GetResultsMinMax(_resultsPosition).GetEnumerator();
         nodalStatesEnumerator = stateElement.nodeStates().GetEnumerator();
 
