@@ -70,7 +70,7 @@ namespace Quadaria.Results
 
 
       feb.ValueDistributionType vtype =
-         (feb.ValueDistributionType)Utils.valueDistributionType(IniConfigData.IniConfig.NodalMeshResultsFromElements);
+         Utils.valueDistributionType(IniConfigData.IniConfig.NodalMeshResultsFromElements);
       // Results are requested at relative positions +1.0 and -1.0 through the layer.
       feb.VectReal negVals = shmesh.nodalScalarResult(model.febmodel, _res_tag, 1.0, (int)_stateElementSelector.febLoadCaseIndex, 1.0, LayerInd, vtype);
       feb.VectReal posVals = shmesh.nodalScalarResult(model.febmodel, _res_tag, -1.0, (int)_stateElementSelector.febLoadCaseIndex, 1.0, LayerInd, vtype);
