@@ -32,7 +32,7 @@ namespace Quadaria.Results
       Legend.ColorSchemeName = "shell_stress_strength_ratio_legend_colors";
       WithCaps = IniConfigData.IniConfig.WithCaps;
       // The distribution mode is read from the ini key, defaulting to average.
-      this.ValueDistributionType = (feb.ValueDistributionType)Utils.valueDistributionType(IniConfigData.IniConfig["nodal_mesh_results_from_elements"].Like<String>("average"));
+      this.ValueDistributionType = Utils.valueDistributionType(IniConfigData.IniConfig["nodal_mesh_results_from_elements"].Like<String>("average"));
       _stateElementSelectors = stateSelectorSet.StateElement2DSelector.splitToMinMaxSelector();
     }
 
@@ -115,7 +115,7 @@ namespace Quadaria.Results
         for (int sgn = -1; sgn < 2; sgn += 2)
         {
           StateElement2DResultsPosition resultsPosition = new StateElement2DResultsPosition(
-            Element2DResultOption.UtilSigned, LayerInd, (double)sgn);
+            Element2DResultOption.UtilSigned, LayerInd, sgn);
           IEnumerator<double> minMaxResEnumerator = stateElement.GetResultsMinMax(resultsPosition).GetEnumerator();
           IEnumerator<IStateNode> nodalStatesEnumerator = stateElement.nodeStates().GetEnumerator();
 
