@@ -48,7 +48,7 @@ namespace Quadaria.Utilities.Mappings
 
         public override string toString()
         {
-            string str = "ProxyStitch: " + (object)_n_stitches + "x; sets:";
+            string str = "ProxyStitch: " + _n_stitches + "x; sets:";
             // Needs at least one beam set; an empty list makes the last-item lookup throw.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
