@@ -62,7 +62,7 @@ namespace Quadaria.Utilities.Mappings
 
         public override string toString()
         {
-            string str = "SimpleStitch: " + (object) _n_stitches + "x; sets:";
+            string str = "SimpleStitch: " + _n_stitches + "x; sets:";
             // Requires a non-empty beam set list.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
