@@ -30,7 +30,7 @@ namespace Quadaria.Utilities.Mappings
 
         public override string toString()
         {
-            string str = "StackedStitch: " + (object)_n_stitches + "x; sets:";
+            string str = "StackedStitch: " + _n_stitches + "x; sets:";
             // Requires at least one beam set.
             for (int index = 0; index < _beam_sets.Count - 1; ++index)
                 str = str + _beam_sets[index].id + ",";
