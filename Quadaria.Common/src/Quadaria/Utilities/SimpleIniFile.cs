@@ -348,7 +348,7 @@ namespace Quadaria.Utilities {
     void ParseThenAdd(string content, string fName) {
       // Entries are marked as original right after parsing, before they are added, so later edits
       // can be compared against the values read from the file.
-      var l = Parse(content).Select(e => (SimpleIniFileEntry)e.DeclareOriginal());
+      var l = Parse(content).Select(e => e.DeclareOriginal());
       AddEntries(l, fName);
     }
 
