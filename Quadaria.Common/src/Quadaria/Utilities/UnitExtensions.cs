@@ -53,14 +53,14 @@ namespace Quadaria.Utilities
       int ms = 0,
       bool exitContext = false)
     {
-      release = (System.Action) (() => { });
+      release = () => { };
       // A null mutex or a timed-out wait returns false and leaves release as a no-op, so callers
       // can always invoke release without checking.
       if (!(mutex?.WaitOne(ms, exitContext) ?? false))
         return false;
       // Release is set only after the wait succeeds, so the mutex is released only by a caller
       // that owns it, on the thread that waited.
-      release = (System.Action) (() => mutex.ReleaseMutex());
+      release = () => mutex.ReleaseMutex();
       return true;
     }
 
