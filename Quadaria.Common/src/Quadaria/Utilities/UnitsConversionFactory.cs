@@ -486,7 +486,7 @@ namespace Quadaria.Utilities
       // Custom units from configuration are applied last so that they override the SI or imperial
       // choice made above. If the "CustomUnits" entry is absent, the null-conditional passes null,
       // and init returns without changing anything.
-      init((IEnumerable<(string, string)>)IniConfigData.IniConfig["CustomUnits"]?.ParseAsRelationListOf());
+      init(IniConfigData.IniConfig["CustomUnits"]?.ParseAsRelationListOf());
     }
   }
 }
