@@ -129,7 +129,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             }
             // The input is cloned before any change, so the upstream cross section is never
             // changed in place; if the cast yields null, nothing is output.
-            var cs = (_gh_cs.Value as CroSec)?.Clone() as CroSec;
+            var cs = _gh_cs.Value?.Clone();
             if (cs == null) return;
 
             GH_String tmpGH_Str = null;
