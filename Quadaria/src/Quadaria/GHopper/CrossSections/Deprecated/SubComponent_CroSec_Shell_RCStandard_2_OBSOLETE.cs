@@ -99,7 +99,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         // units.
         param_asList.SetPersistentData(kN_m2.toUnit(kN_m2.toBase(default_as_list)));
         unit.RegisterInputParam(
-          param_asList as Param_Number,
+          param_asList,
           "Reinforcement Areas " + kN_m2.unitB,
           "Areas",
           "List of reinforcement areas " + kN_m2.unitB + " of the cross section. " +
@@ -110,7 +110,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         Param_Number param_cList = new Param_Number();
         param_cList.SetPersistentData(cm.toUnit(cm.toBase(default_c_list)));
         unit.RegisterInputParam(
-          param_cList as Param_Number,
+          param_cList,
           "Reinforcement Concrete Covers " + cm.unitB,
           "Covers",
           "List of concrete covers " + cm.unitB + " of the cross section. " +
@@ -175,7 +175,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         Param_Number param_asList = new Param_Number();
         param_asList.SetPersistentData(kN_m2.toUnit(kN_m2.toBase(default_as_list)));
         unit.RegisterInputParam(
-          param_asList as Param_Number,
+          param_asList,
           "Reinforcement Areas " + kN_m2.unitB,
           "Areas",
           "List of list of reinforcement areas " + kN_m2.unitB + " of the cross section. The list of list of reinforcement areas will be mapped on the list of faces according to the longest list principle. " +
@@ -186,7 +186,7 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         Param_Number param_cList = new Param_Number();
         param_cList.SetPersistentData(cm.toUnit(cm.toBase(default_c_list)));
         unit.RegisterInputParam(
-          param_cList as Param_Number,
+          param_cList,
           "Reinforcement Concrete Covers " + cm.unitB,
           "Covers",
           "List of list of concrete covers " + cm.unitB + " of the cross section. " +
