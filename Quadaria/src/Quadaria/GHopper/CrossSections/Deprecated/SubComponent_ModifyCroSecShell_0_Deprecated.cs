@@ -151,10 +151,10 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
       }
       // The section is handled as a CroSec, so shells and their modifiers are edited too. If the
       // cast gives null, the method returns without setting any output.
-      CroSec cs = gh_cs.Value as CroSec;
+      CroSec cs = gh_cs.Value;
       if (cs == null) return;
       // The clone is edited, so the object coming from upstream stays unchanged.
-      cs = cs.Clone() as CroSec;
+      cs = cs.Clone();
 
       // read inputs
       {
