@@ -93,8 +93,8 @@ namespace Quadaria.GHopper.Elements
             var conv = UnitsConversionFactory.Conv().cm();
             // Vectors are read as centimetres, so an input of (0, 0, 10) becomes 0.1 in metre base
             // units.
-            beam.ecce_loc = conv.toBase(((Vector3d)locEccent.Value).Convert());
-            beam.ecce_glo = conv.toBase(((Vector3d)gloEccent.Value).Convert());
+            beam.ecce_loc = conv.toBase(locEccent.Value.Convert());
+            beam.ecce_glo = conv.toBase(gloEccent.Value.Convert());
             DA.SetData(0, new GH_Element(beam));
         } //method SolveInstance
 
