@@ -282,7 +282,7 @@ namespace Quadaria.GHopper.Elements
         // the element type.
         if (l != null) DA.SetData(2, new GH_Line(ToRhino.Convert(l.Value)));
         // mesh is null if elem is a beam, and the other way round
-        else if (m != null) DA.SetData(2, new GH_Mesh(ToRhino.Convert((IReadonlyMesh)m)));
+        else if (m != null) DA.SetData(2, new GH_Mesh(ToRhino.Convert(m)));
         Plane3 loc_cs = new Plane3(ps[0], ex, ey);
         DA.SetData(6, new GH_Plane(ToRhino.Convert(loc_cs)));
       }
