@@ -50,7 +50,7 @@ namespace Quadaria.GHopper.Elements
 
             pManager.AddNumberParameter(Resources._Density, Resources._Rho,
                 string.Format(Resources._DensityOfMaterial0ForDisplayOfSphere, kg_m3.unitB), GH_ParamAccess.item,
-                (double) default_rho);
+                default_rho);
             // Only the density is optional; without mass or position the solve returns without
             // output.
             Params.Input[3].Optional = true;
