@@ -123,7 +123,7 @@ namespace Quadaria.GHopper.Elements.Deprecated
             {
                 for (int j = 0; j < ghs_connect.get_DataList(i).Count; j++)
                 {
-                    int i_j = ((GH_Integer)(ghs_connect.get_DataList(i)[j])).Value;
+                    int i_j = ghs_connect.get_DataList(i)[j].Value;
                     // Skips self-links and links already produced from the lower-numbered node;
                     // for example branch 0 = {1, 2} and branch 1 = {0, 2} give beams 0–1, 0–2 and
                     // 1–2, with counter running 0, 1, 2.
