@@ -135,7 +135,7 @@ namespace Quadaria.GHopper.Elements
         MemoryStream stream = new MemoryStream(Convert.FromBase64String(str));
         try
         {
-          Value = (BuilderElement)formatter.Deserialize((Stream)stream);
+          Value = (BuilderElement)formatter.Deserialize(stream);
         }
         catch(Exception)
         {}
@@ -214,7 +214,7 @@ namespace Quadaria.GHopper.Elements
         MemoryStream stream = new MemoryStream(Convert.FromBase64String(str));
         try
         {
-          Value = (ElemSet) formatter.Deserialize((Stream) stream);
+          Value = (ElemSet) formatter.Deserialize(stream);
         }
         catch (Exception)
         { }
