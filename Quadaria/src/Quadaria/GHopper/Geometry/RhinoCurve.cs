@@ -29,7 +29,7 @@ namespace Quadaria.GHopper.Geometry {
     public Curve Curve => curve;
 
     public IInterval Domain {
-      get { return (IInterval)ToSynoRo.Convert(curve.Domain); }
+      get { return ToSynoRo.Convert(curve.Domain); }
       set { curve.Domain = new Interval(value.T0, value.T1); }
     }
     public bool IsClosed { get { return curve.IsClosed; } }
@@ -79,8 +79,8 @@ namespace Quadaria.GHopper.Geometry {
           if (cs == null || cs.Length == 0)
             return null;
 
-          foreach (RhinoCurve rc in cs.ToList().ConvertAll((Converter<Curve, RhinoCurve>)
-                                                     (c => new RhinoCurve(c)))) {
+          foreach (RhinoCurve rc in cs.ToList().ConvertAll(
+                                                     c => new RhinoCurve(c))) {
             ICurve[] subList = rc.Explode().ToArray();
             foreach (ICurve sub in subList)
               res.Add(sub);
