@@ -50,7 +50,7 @@ namespace Quadaria.GHopper.Geometry
 
         public IInterval Domain(int direction)
         {
-            return (IInterval)ToSynoRo.Convert(_surface.Domain(direction));
+            return ToSynoRo.Convert(_surface.Domain(direction));
         }
 
         public bool Evaluate(
