@@ -174,7 +174,7 @@ namespace Quadaria.GHopper.Geometry {
         {
             rk_mesh m;
             if (meshCache.TryGetValue(mesh, out m)) return m;
-            m = ((IReadonlyMesh)unitConversion.toUnitMesh(mesh)).Convert();
+            m = unitConversion.toUnitMesh(mesh).Convert();
             meshCache[mesh] = m;
             return m;
         }
