@@ -131,7 +131,7 @@ namespace Quadaria.GHopper.Geometry
         {
             Mesh3 m;
             if (meshCache.TryGetValue(mesh, out m)) return m;
-            m = unitConversion.toBaseMesh(mesh.Convert()) as Mesh3;
+            m = unitConversion.toBaseMesh(mesh.Convert());
             meshCache[mesh] = m;
             return m;
         }
