@@ -57,7 +57,7 @@ namespace Quadaria.GHopper.Loads.Beam
       // (elements, load case) before these, so its indices are shifted by two.
       int index = -1;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._ForceVector,
         Properties.Resources._Force,
         String.Format(Properties.Resources._InputForceVector0, pointLoadUnit.unitB),
@@ -68,7 +68,7 @@ namespace Quadaria.GHopper.Loads.Beam
       unit.Inputs[++index].Parameter.Optional = true;
 
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._MomentVector,
         Properties.Resources._Moment,
         String.Format(Properties.Resources._InputMomentVector0, momentAroundPointUnit.unitB),
@@ -76,7 +76,7 @@ namespace Quadaria.GHopper.Loads.Beam
       );
       unit.Inputs[++index].Parameter.Optional = true;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Number(),
+        new Param_Number(),
         Properties.Resources._TPosition,
         Properties.Resources._T_2,
         Properties.Resources._T_minus_Value_0T1_OfThePositionOfTheConcentratedLoadAlongTheElementSX_minus_Axis,
