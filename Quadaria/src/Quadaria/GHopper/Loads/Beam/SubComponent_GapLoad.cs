@@ -54,7 +54,7 @@ namespace Quadaria.GHopper.Loads.Beam
 
       int index = -1;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._TranslationGap,
         Properties.Resources._TransGap,
         String.Format(Properties.Resources._PrescribedTranslationalGapValues0WithRespectToTheChosenOrientation, translationGapUnit.unitB),
@@ -64,7 +64,7 @@ namespace Quadaria.GHopper.Loads.Beam
       unit.Inputs[++index].Parameter.Optional = true;
 
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._RotationalGap,
         Properties.Resources._RotGap,
         String.Format(Properties.Resources._PrescribedRotationalGapValues0WithRespectToTheChosenOrientation, rotationalGapUnit.unitB),
@@ -72,7 +72,7 @@ namespace Quadaria.GHopper.Loads.Beam
       );
       unit.Inputs[++index].Parameter.Optional = true;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Number(),
+        new Param_Number(),
         Properties.Resources._TPosition,
         Properties.Resources._T,
         Properties.Resources._T_minus_Value_0T1_OfThePositionOfTheConcentratedLoadAlongTheElementSX_minus_Axis,
