@@ -60,7 +60,7 @@ namespace Quadaria.GHopper.Loads.Beam
 
       int index = -1;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._Psi0,
         Properties.Resources._Psi0,
         String.Format(Properties.Resources._VectorOfInitialInclinationsOfTheElementAxis0AboutTheLocalElementAxes, inclinationAngleUnit.unitB),
@@ -69,7 +69,7 @@ namespace Quadaria.GHopper.Loads.Beam
       );
       unit.Inputs[++index].Parameter.Optional = true;
       unit.RegisterInputParam(
-        (IGH_Param)new Param_Vector(),
+        new Param_Vector(),
         Properties.Resources._Kappa0,
         Properties.Resources._Kappa0,
         String.Format(Properties.Resources._VectorOfInitialCurvaturesOfTheElementAxis0AboutTheLocalElementAxes, imperfectionStrainUnit.unitB),
