@@ -101,7 +101,7 @@ namespace Quadaria.GHopper.Models
                             break;
                         }
                         case ModelMembrane membrane:
-                            cpMeshes.Add(new GH_Mesh(Quadaria.GHopper.Geometry.ToRhino.Convert((IReadonlyMesh)membrane.mesh)), ghPath);
+                            cpMeshes.Add(new GH_Mesh(Quadaria.GHopper.Geometry.ToRhino.Convert(membrane.mesh)), ghPath);
                             break;
                     }
                 }
