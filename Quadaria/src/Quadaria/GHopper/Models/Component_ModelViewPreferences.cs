@@ -300,7 +300,7 @@ namespace Quadaria.GHopper.Models
             {
                 // Requires model.lcActivation to be a LoadCaseCombinationList and the index to lie
                 // within its range; otherwise the cast or the indexing throws.
-                Quadaria.Loads.Combination.LoadCaseCombination loadCaseCmd = ((Quadaria.Loads.Combination.LoadCaseCombinationList)model.lcActivation)
+                Quadaria.Loads.Combination.LoadCaseCombination loadCaseCmd = model.lcActivation
                     .LoadCaseCombinations[DisplayLoadCaseCombinationInd];
 
                 string lcName = loadCaseCmd.Name;
