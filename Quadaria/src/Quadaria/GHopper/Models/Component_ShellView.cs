@@ -690,8 +690,8 @@ namespace Quadaria.GHopper.Models
 
                 // These Select calls are lazy. The GH wrappers are created when SetData enumerates
                 // them.
-                outGHLegendColors = outLegC.Select((Func<Color, GH_Colour>)(i => new GH_Colour(i)));
-                outGHLegendTags = outLegS.Select((Func<string, GH_String>)(i => new GH_String(i)));
+                outGHLegendColors = outLegC.Select(i => new GH_Colour(i));
+                outGHLegendTags = outLegS.Select(i => new GH_String(i));
                 // Sized so that each IMesh maps to one GH_Mesh in the same order.
                 outGHMeshes = new List<GH_Mesh>(outMs.Count);
 
