@@ -156,7 +156,7 @@ namespace Quadaria.GHopper.Models
                 outGHMeshes = new List<GH_Mesh>(meshes.Count);
                 foreach (IMesh m in meshes)
                 {
-                    GH_Mesh ghm = new GH_Mesh(ToRhino.Convert((IReadonlyMesh)m));
+                    GH_Mesh ghm = new GH_Mesh(ToRhino.Convert(m));
                     outGHMeshes.Add(ghm);
                 }
                 if (CancellationToken.IsCancellationRequested) return;
