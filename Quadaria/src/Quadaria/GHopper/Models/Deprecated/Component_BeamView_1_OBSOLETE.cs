@@ -524,7 +524,7 @@ namespace Quadaria.GHopper.Models.Deprecated
 		/// </summary>
 		protected void SetModelProperties()
 		{
-			((GH_DocumentObject)this).ExpireSolution(true);
+			ExpireSolution(true);
 		}
 
 		private void CrossSectionMeshFaceCountSliderValueChanged(object sender, EventArgs e)
