@@ -49,22 +49,22 @@ namespace Quadaria.GHopper.Models.Deprecated
 
     protected override void RegisterInputParams(GH_Component.GH_InputParamManager pManager)
     {
-      pManager.AddParameter((IGH_Param) new Param_Model(), "Model", "Model", "Model to be disassembled", GH_ParamAccess.item);
+      pManager.AddParameter(new Param_Model(), "Model", "Model", "Model to be disassembled", GH_ParamAccess.item);
     }
 
     protected override void RegisterOutputParams(GH_Component.GH_OutputParamManager pManager)
     {
-      pManager.RegisterParam((IGH_Param) new Param_Model(), "Model", "Model", "Model which was disassembled");
+      pManager.RegisterParam(new Param_Model(), "Model", "Model", "Model which was disassembled");
       pManager.Register_PointParam("Point", "Pt", "Nodes of the model");
-      pManager.RegisterParam((IGH_Param) new Param_Element(), "Beam", "Beam", "Beams(s) of the model");
-      pManager.RegisterParam((IGH_Param) new Param_Element(), "Shell", "Shell", "Shell(s) of the model");
-      pManager.RegisterParam((IGH_Param) new Quadaria.GHopper.Supports.Param_Support(), "Support", "Support", "Support of the model");
-      pManager.RegisterParam((IGH_Param) new Grasshopper.Kernel.Parameters.Param_GenericObject(), "Load", "Load", "Loads of the model");
+      pManager.RegisterParam(new Param_Element(), "Beam", "Beam", "Beams(s) of the model");
+      pManager.RegisterParam(new Param_Element(), "Shell", "Shell", "Shell(s) of the model");
+      pManager.RegisterParam(new Quadaria.GHopper.Supports.Param_Support(), "Support", "Support", "Support of the model");
+      pManager.RegisterParam(new Grasshopper.Kernel.Parameters.Param_GenericObject(), "Load", "Load", "Loads of the model");
       pManager.Register_LineParam("Line", "Line", "Only the line connected to active beams will be output. Use this to e.g. extract the result of ESO-calculations.");
       pManager.Register_MeshParam("Mesh", "Mesh", "Meshes of to shells.");
-      pManager.RegisterParam((IGH_Param) new Quadaria.GHopper.CrossSections.Param_CrossSection(), "Cross section", "CroSec", "Cross sections of the model");
-      pManager.RegisterParam((IGH_Param) new Quadaria.GHopper.Joints.Param_Joint(), "Joint", "Joint", "Joints of the model");
-      pManager.RegisterParam((IGH_Param) new Quadaria.GHopper.Materials.Param_FemMaterial(), "Material", "Material", "Materials(s) of the model");
+      pManager.RegisterParam(new Quadaria.GHopper.CrossSections.Param_CrossSection(), "Cross section", "CroSec", "Cross sections of the model");
+      pManager.RegisterParam(new Quadaria.GHopper.Joints.Param_Joint(), "Joint", "Joint", "Joints of the model");
+      pManager.RegisterParam(new Quadaria.GHopper.Materials.Param_FemMaterial(), "Material", "Material", "Materials(s) of the model");
     }
 
     protected override void SolveInstance(IGH_DataAccess DA)
@@ -84,7 +84,7 @@ namespace Quadaria.GHopper.Models.Deprecated
         return;
       // The incoming model is cloned before fe2model runs, so the conversion and all later reads
       // act on the copy and the model held by the upstream parameter is not modified.
-      Quadaria.Models.Model model = ((GH_Goo<Quadaria.Models.Model>) ghModel).Value.Clone();
+      Quadaria.Models.Model model = ghModel.Value.Clone();
       // fe2model must run before nodes, elements and loads are read, because every list below is
       // taken from the converted clone.
       model.fe2model();
@@ -93,7 +93,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       var lines = new System.Collections.Generic.List<Quadaria.Geometry.Line3>();
       var meshes = new System.Collections.Generic.List<Quadaria.Geometry.IMesh>();
       var geometryVisitor = new Quadaria.Results.ElementGeometryVisitor(model, 0);
-      ((Quadaria.Elements.ModelElementVisitor) geometryVisitor).VisitElements((System.Collections.Generic.List<string>) null);
+      geometryVisitor.VisitElements((System.Collections.Generic.List<string>) null);
       geometryVisitor.result(lines, meshes);
       foreach (Quadaria.Elements.ModelElement elem in model.elems)
       {
@@ -101,9 +101,9 @@ namespace Quadaria.GHopper.Models.Deprecated
         // BuilderBeam nor a BuilderShell is not output at all.
         Quadaria.Elements.BuilderElement builderElement = elem.clonedBuilderElement();
         if (builderElement is Quadaria.Elements.BuilderBeam)
-          beams.Add(new GH_Element((Quadaria.Elements.BuilderElement) (builderElement as Quadaria.Elements.BuilderBeam)));
+          beams.Add(new GH_Element(builderElement as Quadaria.Elements.BuilderBeam));
         if (builderElement is Quadaria.Elements.BuilderShell)
-          shells.Add(new GH_Element((Quadaria.Elements.BuilderElement) (builderElement as Quadaria.Elements.BuilderShell)));
+          shells.Add(new GH_Element(builderElement as Quadaria.Elements.BuilderShell));
       }
       foreach (Quadaria.Supports.Support support in model.supports)
         supports.Add(new Quadaria.GHopper.Supports.GH_Support(support));
@@ -111,17 +111,17 @@ namespace Quadaria.GHopper.Models.Deprecated
       {
         // Point loads for which generated() is true are skipped, so only the remaining point loads
         // reach the Load output.
-        if (!((Quadaria.Loads.Load) pload).generated())
-          loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) pload));
+        if (!pload.generated())
+          loads.Add(new Quadaria.GHopper.Loads.GH_Load(pload));
       }
       foreach (Quadaria.Loads.MeshLoad mload in model.mloads)
-        loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) mload));
+        loads.Add(new Quadaria.GHopper.Loads.GH_Load(mload));
       foreach (Quadaria.Loads.ElementLoad eload in model.eloads)
       {
         // Element loads follow the same rule as point loads, while mesh loads and gravity loads
         // are all added without a check.
-        if (!((Quadaria.Loads.Load) eload).generated())
-          loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) eload));
+        if (!eload.generated())
+          loads.Add(new Quadaria.GHopper.Loads.GH_Load(eload));
       }
       // Index 0 of model.materials is never output; the loop starts at 1, so a model with one
       // material or none yields an empty material list.
@@ -143,7 +143,7 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Gravity loads are appended after all other loads, so they always come last in the Load
       // output list.
       foreach (System.Collections.Generic.KeyValuePair<string, Quadaria.Loads.GravityLoad> gravity in model.gravities)
-        loads.Add(new Quadaria.GHopper.Loads.GH_Load((Quadaria.Loads.Load) gravity.Value));
+        loads.Add(new Quadaria.GHopper.Loads.GH_Load(gravity.Value));
       // Output 0 carries the converted clone, not the input instance, and the output indices below
       // must keep the order set in RegisterOutputParams.
       DA.SetData(0, model);
@@ -152,8 +152,8 @@ namespace Quadaria.GHopper.Models.Deprecated
       DA.SetDataList(3, shells);
       DA.SetDataList(4, supports);
       DA.SetDataList(5, loads);
-      DA.SetDataList(6, (System.Collections.IEnumerable) Quadaria.GHopper.Utilities.ToGH.Values((System.Collections.Generic.IEnumerable<Quadaria.Geometry.Line3>) lines));
-      DA.SetDataList(7, (System.Collections.IEnumerable) Quadaria.GHopper.Utilities.ToGH.Values((System.Collections.Generic.IEnumerable<Quadaria.Geometry.IMesh>) meshes));
+      DA.SetDataList(6, Quadaria.GHopper.Utilities.ToGH.Values(lines));
+      DA.SetDataList(7, Quadaria.GHopper.Utilities.ToGH.Values(meshes));
       DA.SetDataList(8, crosses);
       DA.SetDataList(9, joints);
       DA.SetDataList(10, materials);
