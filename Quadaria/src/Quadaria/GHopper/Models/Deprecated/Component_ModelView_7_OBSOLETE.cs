@@ -753,7 +753,7 @@ namespace Quadaria.GHopper.Models.Deprecated
 
             // The dropdown is refilled from this model's combination names after the load case is
             // applied. A new list therefore only shows up in the menu on the next solve.
-            UpdateLoadCaseDropDownMenu(((LoadCaseCombinationList) mod.lcActivation).LoadCaseCombinationNames);
+            UpdateLoadCaseDropDownMenu(mod.lcActivation.LoadCaseCombinationNames);
 
             try
             {
