@@ -945,7 +945,7 @@ namespace Quadaria.GHopper.Models.Deprecated
             meshes = new List<IMesh>
                                  {
                                      new Mesh3(meshes,
-                                       ((SimpleIniFile)config).Color("shell_cross_section", null))
+                                       config.Color("shell_cross_section", null))
                                  };
           }
         }
