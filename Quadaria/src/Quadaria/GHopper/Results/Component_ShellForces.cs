@@ -286,7 +286,7 @@ namespace Quadaria.GHopper.Results
       mdl.dp = (Quadaria.Models.ModelDisplay)mdl.dp.Clone();
       mdl.dp.SetDisplayLoadCase(mdl, loadCase);
       // Names come from the input model, not from the clone.
-      _loadCaseOptions = ((Quadaria.Loads.Combination.LoadCaseCombinationList)ghmodel.Value.lcActivation).LoadCaseCombinationNames.ToList();
+      _loadCaseOptions = ghmodel.Value.lcActivation.LoadCaseCombinationNames.ToList();
 
       List<List<List<double>>>
         Nxxs,
@@ -446,7 +446,7 @@ namespace Quadaria.GHopper.Results
       mdl.dp = (Quadaria.Models.ModelDisplay)mdl.dp.Clone();
       mdl.dp.SetDisplayLoadCase(mdl, loadCase);
       // Names come from the input model. BeforeSolveInstance uses them on the next solution.
-      _loadCaseOptions = ((Quadaria.Loads.Combination.LoadCaseCombinationList)ghmodel.Value.lcActivation).LoadCaseCombinationNames.ToList();
+      _loadCaseOptions = ghmodel.Value.lcActivation.LoadCaseCombinationNames.ToList();
 
       List<List<List<double>>>
         N1s,
