@@ -47,7 +47,7 @@ namespace Quadaria.GHopper.Results.Deprecated
         public override Guid ComponentGuid
         {
             //Do not ever change that unique identifier.
-            get { return (Guid)new Guid("CCDA1395-CD1E-42C1-85BF-46A47DE4091C"); }
+            get { return new Guid("CCDA1395-CD1E-42C1-85BF-46A47DE4091C"); }
         }
 
         public override GH_Exposure Exposure => GH_Exposure.hidden;
