@@ -91,7 +91,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             {
                 // The model is cloned so that building the FE model does not change the upstream
                 // input.
-                Model quadaria_model = ((Model)ghmodel_in[j].Value).Clone();
+                Model quadaria_model = ghmodel_in[j].Value.Clone();
                 // Builds or refreshes febmodel, which is checked straight after.
                 quadaria_model.fe2model();
 
