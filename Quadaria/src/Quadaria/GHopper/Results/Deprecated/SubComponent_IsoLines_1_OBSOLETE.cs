@@ -211,7 +211,7 @@ namespace Quadaria.GHopper.Results.Deprecated
       DA.GetData(4, ref ghsmooth);
       bool smooth = ghsmooth.Value;
 
-      double layer_pos = (double)default_layer_pos;
+      double layer_pos = default_layer_pos;
       DA.GetData(1, ref layer_pos);
 
       // selected property for plotting/filtering plotting
@@ -297,7 +297,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             var pth2 = pth.AppendElement(ggi);
             for (int ngi = 0; ngi < glns[fi][lgi][ggi].Count; ++ngi)
             {
-              ghlines.Add(new GH_Curve((Rhino.Geometry.Curve)ToRhino.Convert(glns[fi][lgi][ggi][ngi])), pth2);
+              ghlines.Add(new GH_Curve(ToRhino.Convert(glns[fi][lgi][ggi][ngi])), pth2);
             }
             // Values are converted back from base units to the display unit of the selected
             // property.
