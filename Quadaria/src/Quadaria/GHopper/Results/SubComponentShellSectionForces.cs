@@ -304,8 +304,8 @@ namespace Quadaria.GHopper.Results
                 Icon = Resources.ShellSection
             };
 
-            (BaseComponent as GH_AsyncSwitcherComponent).BaseWorkers[eval_forces.Name]
-              = new ShellSectionForcesWorker(BaseComponent as GH_AsyncSwitcherComponent, LoadCaseOptions,
+            BaseComponent.BaseWorkers[eval_forces.Name]
+              = new ShellSectionForcesWorker(BaseComponent, LoadCaseOptions,
                 _RhinoShellSectionGeometryCache, this);
 
             // Output names and descriptions embed the unit labels current at creation time.
