@@ -200,7 +200,7 @@ namespace Quadaria.GHopper.Results
 							axis: new Grasshopper.Kernel.Types.GH_Line(Quadaria.GHopper.Geometry.ToRhino.Convert(axis)),
 							outlines: outlines.Select(c => c is null ? null : new Grasshopper.Kernel.Types.GH_Curve(Quadaria.GHopper.Geometry.ToRhino.Convert(c))),
 							breps: breps.Select(b => new Grasshopper.Kernel.Types.GH_Brep(b)),
-							mesh: new Grasshopper.Kernel.Types.GH_Mesh(Quadaria.GHopper.Geometry.ToRhino.Convert((Quadaria.Geometry.IReadonlyMesh)mesh))
+							mesh: new Grasshopper.Kernel.Types.GH_Mesh(Quadaria.GHopper.Geometry.ToRhino.Convert(mesh))
 						);
 					}
 				}
