@@ -147,14 +147,14 @@ namespace Quadaria.GHopper.Results
 					// Only the first cross-section mesh is reported; an element producing none
 					// yields an empty GH_Mesh.
 					var firstCsMesh = csMesh.FirstOrDefault();
-					var rhcsMesh = (firstCsMesh == null ? null : ToRhino.Convert((IReadonlyMesh)firstCsMesh)) ?? null;
+					var rhcsMesh = (firstCsMesh == null ? null : ToRhino.Convert(firstCsMesh)) ?? null;
 					// brepGeom stays null unless the underlying brep is a RhinoBrep, giving an
 					// empty reference surface.
 					var underlyingBrep = modelMembrane.mesh.UnderlyingBrep as RhinoBrep;
 					var brepGeom = underlyingBrep?.Brep;
 					// The null check here comes after modelMembrane.mesh was already dereferenced
 					// above, so a null mesh throws before reaching it.
-					var rhBrepMesh = (modelMembrane.mesh == null ? null : ToRhino.Convert((IReadonlyMesh)modelMembrane.mesh)) ?? null;
+					var rhBrepMesh = (modelMembrane.mesh == null ? null : ToRhino.Convert(modelMembrane.mesh)) ?? null;
 					results[i] = new Result(
 						element: new GH_Element(builderElement),
 						index: modelMembrane.ind,
