@@ -58,7 +58,7 @@ public class SubComponent_PrincipalForcesDirs : SubComponent
 			Icon = global::Quadaria.Properties.Resources.ShellVecResults_Force
 		};
 		mngr.RegisterUnit(evaluationUnit);
-		evaluationUnit.RegisterInputParam((IGH_Param)new Param_String(), global::Quadaria.Properties.Resources._ElementIdentifiers, global::Quadaria.Properties.Resources._ElemIds, global::Quadaria.Properties.Resources._IdentifierOfAShellsForWhichThePrincipalResultantForcesShallBeCalculatedByDefaultTheWholeStructureIsI, GH_ParamAccess.list, (IGH_Goo)new GH_String(DefaultElemId));
+		evaluationUnit.RegisterInputParam(new Param_String(), global::Quadaria.Properties.Resources._ElementIdentifiers, global::Quadaria.Properties.Resources._ElemIds, global::Quadaria.Properties.Resources._IdentifierOfAShellsForWhichThePrincipalResultantForcesShallBeCalculatedByDefaultTheWholeStructureIsI, GH_ParamAccess.list, new GH_String(DefaultElemId));
 		// Input 0 of this unit is the third input of the whole component, after Model and
 		// LoadCase, which is why SolveInstance reads it with index 2.
 		evaluationUnit.Inputs[0].Parameter.Optional = true;
