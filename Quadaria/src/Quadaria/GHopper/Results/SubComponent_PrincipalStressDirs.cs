@@ -55,7 +55,7 @@ public class SubComponent_PrincipalStressDirs : SubComponent
 			Icon = global::Quadaria.Properties.Resources.ShellVecResults_Stress
 		};
 		mngr.RegisterUnit(evaluationUnit);
-		evaluationUnit.RegisterInputParam((IGH_Param)new Param_Number(), global::Quadaria.Properties.Resources._LayerPosition, global::Quadaria.Properties.Resources._LayerPos, global::Quadaria.Properties.Resources._PositionOnLayer0ForWhichStresses_or_StrainsShallBeCalculated_minus_1DesignatesTheLower_plus_1TheUppe, GH_ParamAccess.item, (IGH_Goo)new GH_Number(DefaultLayerPos));
+		evaluationUnit.RegisterInputParam(new Param_Number(), global::Quadaria.Properties.Resources._LayerPosition, global::Quadaria.Properties.Resources._LayerPos, global::Quadaria.Properties.Resources._PositionOnLayer0ForWhichStresses_or_StrainsShallBeCalculated_minus_1DesignatesTheLower_plus_1TheUppe, GH_ParamAccess.item, new GH_Number(DefaultLayerPos));
 		evaluationUnit.Inputs[0].Parameter.Optional = true;
 		evaluationUnit.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig1_minus_Vec, string.Format(global::Quadaria.Properties.Resources._FirstPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_E, unitConversion.unitB));
 		evaluationUnit.RegisterOutputParam(new Param_Vector(), string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressVector0, unitConversion.unitB), global::Quadaria.Properties.Resources._Sig2_minus_Vec, string.Format(global::Quadaria.Properties.Resources._SecondPrincipalStressDirectionInGlobalCoordinatesOnTheDeformedStructurePath_minus_StructureLayer_or_, unitConversion.unitB));
