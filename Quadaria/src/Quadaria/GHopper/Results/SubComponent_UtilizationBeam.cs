@@ -138,7 +138,7 @@ namespace Quadaria.GHopper.Results {
 
             // The options are taken from the model passed in, not the clone, and only take effect
             // in the drop-down at the next BeforeSolveInstance.
-            _loadCaseOptions = ((LoadCaseCombinationList)gh_model.Value.lcActivation).LoadCaseCombinationNames.ToList();
+            _loadCaseOptions = gh_model.Value.lcActivation.LoadCaseCombinationNames.ToList();
             // Runs on the clone only, so the check works on the converted model while the input
             // model is left as it was.
             model.fe2model();
