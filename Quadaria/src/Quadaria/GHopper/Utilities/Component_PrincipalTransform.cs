@@ -109,9 +109,9 @@ namespace Quadaria.GHopper.Utilities
                     // The shear term uses the product of the X and Y cosines. With X turned 45
                     // degrees from vec1 in that example, XY=(2-1)/2=0.5.
                     double valueXY = v1Xu1 * v1Yu1 * vec1Len + v2Xu1 * v2Yu1 * vec2Len;
-                    DA.SetData(0, (object)valueXX);
-                    DA.SetData(1, (object)valueYY);
-                    DA.SetData(2, (object)valueXY);
+                    DA.SetData(0, valueXX);
+                    DA.SetData(1, valueYY);
+                    DA.SetData(2, valueXY);
                 }
             }
         }
