@@ -35,7 +35,7 @@ namespace Quadaria.GHopper.Utilities
             // Only the unit name for the description text is taken from this conversion.
             UnitConversion uc = UnitsConversionFactory.Conv().m();
             pManager.AddPointParameter(Resources._Point, Resources._P, Resources._InputPoints, GH_ParamAccess.list);
-            pManager.AddNumberParameter(Resources._LimitDistance, Resources._LDist, string.Format(Resources._LimitDistance0ForCoincidentPoints, (object)uc.unitB), GH_ParamAccess.item, default_limit_dist);
+            pManager.AddNumberParameter(Resources._LimitDistance, Resources._LDist, string.Format(Resources._LimitDistance0ForCoincidentPoints, uc.unitB), GH_ParamAccess.item, default_limit_dist);
             Params.Input[1].Optional = true;
         }
 
