@@ -325,13 +325,13 @@ namespace Quadaria.GHopper.Utilities
       // At most one selection of each kind is created, each covering every collected item of that
       // kind.
       if (solids.Count != 0)
-        selections.Add((IGeometrySelection)new InsideBrep(solids, model));
+        selections.Add(new InsideBrep(solids, model));
 
       if (planes.Count != 0)
-        selections.Add((IGeometrySelection)new InsidePlane(planes, model, 1E-08));
+        selections.Add(new InsidePlane(planes, model, 1E-08));
 
       if (surfaces.Count != 0)
-        selections.Add((IGeometrySelection)new InsideSurface(surfaces, model, 1E-06));
+        selections.Add(new InsideSurface(surfaces, model, 1E-06));
 
       return (selections, shellLabels);
     }
@@ -370,7 +370,7 @@ namespace Quadaria.GHopper.Utilities
       if (ghMeshes != null)
       {
         foreach (GH_Mesh ghMesh in ghMeshes)
-          boundingBox.Union(((GH_GeometricGoo<Rhino.Geometry.Mesh>) ghMesh).Boundingbox);
+          boundingBox.Union(ghMesh.Boundingbox);
       }
       List<GH_Curve> ghCurveList = curves;
       if (ghCurveList != null)
