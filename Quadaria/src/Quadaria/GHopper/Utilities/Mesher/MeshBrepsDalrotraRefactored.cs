@@ -81,7 +81,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                     (brep) => (brep.Edges
                         .Where((edge) => edge.Valence == EdgeAdjacency.Naked)
                         .Select(
-                            (edge) => ((Curve)edge)
+                            (edge) => edge
                                 .DuplicateCurve()
                     )).ToList()
                 ).ToList()
@@ -103,7 +103,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
                     (brep) => (brep.Edges
                         .Where((edge) => edge.Valence != EdgeAdjacency.Naked)
                         .Select(
-                            (edge) => ((Curve)edge)
+                            (edge) => edge
                                 .DuplicateCurve()
                         )).ToList()
                 ).ToList()
@@ -663,7 +663,7 @@ namespace Quadaria.GHopper.Utilities.Mesher
 
        static (double, double) UVTriangleCenter((double, double) a, (double, double) b, (double, double) c)
        {
-           var coefficient = 1.0 / (double)3;
+           var coefficient = 1.0 / 3;
            return (a.Item1 * coefficient + b.Item1 * coefficient + c.Item1 * coefficient,
                a.Item2 * coefficient + b.Item2 * coefficient + c.Item2 * coefficient);
        }
