@@ -147,7 +147,7 @@ namespace Quadaria.Tests
       Assert.InRange(Math.Abs(values[0]), 0, 1e-9 * values[1]);
       NodeDisplacements.solve(modes, "EigenModes", Enumerable.Range(0, 5).ToList(), out _, out var rotations, out _, out _, out _);
       var twist = rotations.Select(r => r[0].X).ToList();
-      Assert.All(twist, r => Assert.Equal(twist[0], r, 9));
+      Assert.All(twist, r => Assert.Equal(twist[0], r, 1e-9));
       Assert.True(Math.Abs(twist[0]) > 0.1);
     }
   }
