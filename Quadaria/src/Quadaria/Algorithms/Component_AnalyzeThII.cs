@@ -35,6 +35,7 @@ namespace Quadaria.Algorithms
       // Deep clone so that the analysis updates, including element normal forces, never reach the
       // input model.
       model = (Model)in_model.Clone();
+      model.cloneElements();
       model.deepCloneFEModel();
 
       // perform an theory II order analysis on a copy of febmodel
