@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Quadaria.Utilities;
@@ -8,7 +9,7 @@ namespace Quadaria.CrossSections
     [Serializable, DataContract]
     public class CroSec_ShellModifier : CroSec_Shell, ISerializable
     {
-        [DataMember] readonly bool mod_heights_;
+        [DataMember] private bool mod_heights_;
 
         [DataMember] private bool mod_family_;
         [DataMember] private bool mod_shell_ids_;
@@ -47,6 +48,13 @@ namespace Quadaria.CrossSections
         {
             base.AddElemId(id);
             mod_shell_ids_ = true;
+        }
+
+
+        public override void modifyHeights(List<double> heights)
+        {
+            base.modifyHeights(heights);
+            mod_heights_ = true;
         }
 
 

@@ -38,6 +38,21 @@ namespace Quadaria.CrossSections
 
     [DataMember]
     protected bool mod_heights_;
+    /// <summary>
+    /// The list becomes the modifier's heights as in the list constructor of CroSec_Shell: the last
+    /// entry is the default height, earlier entries that differ from it act on their faces.
+    /// </summary>
+    public override void modifyHeights(List<double> heights)
+    {
+      if (heights.Count == 0)
+      {
+        return;
+      }
+      CroSec_Shell given = new CroSec_Shell("", "", "", heights);
+      this.defaultHeight = given.defaultHeight;
+      this.indToHeight = given.indToHeight;
+      mod_heights_ = true;
+    }
 
     /// <summary>
     /// Works on a clone and recalculates its properties, because family, element ids and heights
