@@ -91,54 +91,37 @@ namespace Quadaria.CrossSections.GUI
             if (!DA.GetData(0, ref ghcs))
                 ghcs = new GH_CrossSection(new CroSec_ShellModifier());
 
-            // for possibility to add further cross section types e.g. CroSec_Rect modification
-            CroSec_Beam csBeam = ghcs.Value as CroSec_Beam;
-            // Only CroSec_Beam values are handled; anything else ends the solve with no output.
-            if (csBeam == null)
+            CroSec_Shell csShell = ghcs.Value as CroSec_Shell;
+            // Only CroSec_Shell values are handled; anything else ends the solve with no output.
+            if (csShell == null)
                 return;
             // Works on a clone so the upstream cross section, possibly shared with other
             // components, is not changed.
-            csBeam = (CroSec_Beam)csBeam.Clone();
+            csShell = (CroSec_Shell)csShell.Clone();
 
             GH_String ghStr = null;
             if (DA.GetData(1, ref ghStr))
-                csBeam.name = ghStr.Value;
+                csShell.name = ghStr.Value;
             // ghStr is reused; it holds the value from input 1 only when input 2 returns nothing,
             // and then it is not applied.
             if (DA.GetData(2, ref ghStr))
-                csBeam.family = ghStr.Value;
+                csShell.family = ghStr.Value;
 
             List<GH_String> elemIds = new List<GH_String>();
             if (DA.GetDataList(3, elemIds))
             {
                 // The element id list is cloned before it is cleared, so the clear cannot empty a
                 // list still held by the original cross section.
-                csBeam.cloneElemIds();
-                csBeam.clearElemIds();
+                csShell.cloneElemIds();
+                csShell.clearElemIds();
                 foreach (GH_String id in elemIds)
-                    csBeam.AddElemId(id.Value);
+                    csShell.AddElemId(id.Value);
             }
 
-            GH_Vector ghv = null;
-            if (DA.GetData(4, ref ghv))
-                csBeam.ecce_loc = cm.toBase(ghv.Value);
-
-            double height = 0;
-            if (DA.GetData(5, ref height))
-            {
-                csBeam.modifyHeight(cm.toBase(height));
-                // Properties are recalculated after each geometric change so values derived from
-                // the section match the new size.
-                csBeam.calculateProperties();
-            }
-
-            double thickness = 0;
-            if (DA.GetData(6, ref thickness))
-            {
-                csBeam.modifyThickness(cm.toBase(thickness));
-                csBeam.calculateProperties();
-            }
-            DA.SetData(0, new GH_CrossSection(csBeam));
+            List<double> heights = new List<double>();
+            if (DA.GetDataList(4, heights))
+                csShell.modifyHeights(cm.toBase(heights));
+            DA.SetData(0, new GH_CrossSection(csShell));
         }
 
         /// <summary>
