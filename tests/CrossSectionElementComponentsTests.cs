@@ -131,6 +131,26 @@ namespace Quadaria.Tests
       Assert.Equal(System.Math.PI / 2, ((BuilderBeam)Output<GH_Element>(component, 0).Single().Value).Ori.Alpha, 9);
     }
 
+    // The older beam modifiers keep each elastic resistance moment on the side its input names:
+    // Wely+ 10, Wely- 20, Welz+ 30 and Welz- 40 cm³.
+    [Theory]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_BeamModify_0_OBSOLETE))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Modify_0_OBSOLETE))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Modify_1_OBSOLETE))]
+    public void OldBeamModifiersSetTheResistanceMomentsOfTheSideNamed(System.Type type)
+    {
+      var component = (GH_Component)System.Activator.CreateInstance(type);
+      (component as GHopper.Utilities.UIWidgets.GH_SwitcherComponent)?.SwitchUnit("Beam", false, false);
+      ((GH_PersistentParam<GH_CrossSection>)component.Params.Input[0]).SetPersistentData(new GH_CrossSection(Circle("RO 200")));
+      foreach (var (nick, value) in new[] { ("Wely+", 10.0), ("Wely-", 20.0), ("Welz+", 30.0), ("Welz-", 40.0) })
+        ((GH_PersistentParam<GH_Number>)component.Params.Input.Find(p => p.NickName == nick)).SetPersistentData(new GH_Number(value));
+      Solve(component);
+
+      var beam = (CroSec_Beam)Output<GH_CrossSection>(component, 0).Single().Value;
+      Assert.Equal(new[] { 10.0, 20.0, 30.0, 40.0 },
+        new[] { beam.Wely_z_pos, beam.Wely_z_neg, beam.Welz_y_pos, beam.Welz_y_neg }.Select(w => System.Math.Round(w * 1e6, 9)));
+    }
+
     [Fact]
     public void LinesBecomeBeamsWithTheBucklingLengthsGivenOrTheirOwnLength()
     {

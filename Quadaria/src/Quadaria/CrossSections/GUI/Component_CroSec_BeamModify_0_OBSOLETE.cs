@@ -148,18 +148,16 @@ namespace Quadaria.CrossSections.GUI
                     bm.Izz = mom.toBase(value.Value);
 				if(DA.GetData(i+5, ref value))
                     bm.Ipp = mom.toBase(value.Value);
-				// The first elastic resistance input is assigned to the negative-Z field and the
-				// second to the positive one, opposite to the order of the labels.
 				if(DA.GetData(i+6, ref value))
-                    bm.Wely_z_neg = vol.toBase(value.Value);
-				if(DA.GetData(i+7, ref value))
                     bm.Wely_z_pos = vol.toBase(value.Value);
+				if(DA.GetData(i+7, ref value))
+                    bm.Wely_z_neg = vol.toBase(value.Value);
 				if(DA.GetData(i+8, ref value))
                     bm.Wply = vol.toBase(value.Value);
 				if(DA.GetData(i+9, ref value))
-                    bm.Welz_y_neg = vol.toBase(value.Value);
-				if(DA.GetData(i+10, ref value))
                     bm.Welz_y_pos = vol.toBase(value.Value);
+				if(DA.GetData(i+10, ref value))
+                    bm.Welz_y_neg = vol.toBase(value.Value);
 				if(DA.GetData(i+11, ref value))
                     bm.Wplz = vol.toBase(value.Value);
 				if(DA.GetData(i+12, ref value))

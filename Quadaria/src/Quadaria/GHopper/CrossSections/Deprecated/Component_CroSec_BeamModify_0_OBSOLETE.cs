@@ -359,11 +359,11 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 if (DA.GetData(++inpIndx, ref number)) { beam.Ipp = cm4Conv.toBase(number.Value); }
                 // Resistance moments use the third-power factor. For example, 1 cm³ in metres is
                 // 1e-6 m³.
-                if (DA.GetData(++inpIndx, ref number)) { beam.Wely_z_neg = cm3Conv.toBase(number.Value); }
                 if (DA.GetData(++inpIndx, ref number)) { beam.Wely_z_pos = cm3Conv.toBase(number.Value); }
+                if (DA.GetData(++inpIndx, ref number)) { beam.Wely_z_neg = cm3Conv.toBase(number.Value); }
                 if (DA.GetData(++inpIndx, ref number)) { beam.Wply = cm3Conv.toBase(number.Value); }
-                if (DA.GetData(++inpIndx, ref number)) { beam.Welz_y_neg = cm3Conv.toBase(number.Value); }
                 if (DA.GetData(++inpIndx, ref number)) { beam.Welz_y_pos = cm3Conv.toBase(number.Value); }
+                if (DA.GetData(++inpIndx, ref number)) { beam.Welz_y_neg = cm3Conv.toBase(number.Value); }
                 if (DA.GetData(++inpIndx, ref number)) { beam.Wplz = cm3Conv.toBase(number.Value); }
                 if (DA.GetData(++inpIndx, ref number)) { beam.Wt = cm3Conv.toBase(number.Value); }
                 // The buckling coefficients are stored as given, with no conversion.

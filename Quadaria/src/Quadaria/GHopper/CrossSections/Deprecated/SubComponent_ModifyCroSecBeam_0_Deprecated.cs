@@ -269,19 +269,19 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                             beam.Cw = unitPlate.toBase(gh_value.Value);
                             break;
                         case 7:
-                            beam.Wely_z_neg = unitVolume.toBase(gh_value.Value);
+                            beam.Wely_z_pos = unitVolume.toBase(gh_value.Value);
                             break;
                         case 8:
-                            beam.Wely_z_pos = unitVolume.toBase(gh_value.Value);
+                            beam.Wely_z_neg = unitVolume.toBase(gh_value.Value);
                             break;
                         case 9:
                             beam.Wply = unitVolume.toBase(gh_value.Value);
                             break;
                         case 10:
-                            beam.Welz_y_neg = unitVolume.toBase(gh_value.Value);
+                            beam.Welz_y_pos = unitVolume.toBase(gh_value.Value);
                             break;
                         case 11:
-                            beam.Welz_y_pos = unitVolume.toBase(gh_value.Value);
+                            beam.Welz_y_neg = unitVolume.toBase(gh_value.Value);
                             break;
                         case 12:
                             beam.Wplz = unitVolume.toBase(gh_value.Value);

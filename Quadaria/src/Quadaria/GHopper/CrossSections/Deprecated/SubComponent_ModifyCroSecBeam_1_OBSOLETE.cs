@@ -241,19 +241,19 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 break;
               // Resistance moments use the cm³ conversion, as registered on inputs 15 to 21.
               case 7:
-                croSec_Beam.Wely_z_neg = unit_Wxx.toBase(ghNumber.Value);
+                croSec_Beam.Wely_z_pos = unit_Wxx.toBase(ghNumber.Value);
                 break;
               case 8:
-                croSec_Beam.Wely_z_pos = unit_Wxx.toBase(ghNumber.Value);
+                croSec_Beam.Wely_z_neg = unit_Wxx.toBase(ghNumber.Value);
                 break;
               case 9:
                 croSec_Beam.Wply = unit_Wxx.toBase(ghNumber.Value);
                 break;
               case 10:
-                croSec_Beam.Welz_y_neg = unit_Wxx.toBase(ghNumber.Value);
+                croSec_Beam.Welz_y_pos = unit_Wxx.toBase(ghNumber.Value);
                 break;
               case 11:
-                croSec_Beam.Welz_y_pos = unit_Wxx.toBase(ghNumber.Value);
+                croSec_Beam.Welz_y_neg = unit_Wxx.toBase(ghNumber.Value);
                 break;
               case 12:
                 croSec_Beam.Wplz = unit_Wxx.toBase(ghNumber.Value);
