@@ -283,6 +283,19 @@ namespace Quadaria.Tests
       Assert.Equal(0.3 / (0.6 * 2.4 / 1.3), util, 6);
     }
 
+    // The older Disassemble (1) gives an angle's elastic resistance moments about z, which differ
+    // by side, each on the output of its own side.
+    [Fact]
+    public void OldDisassembleGivesEachSidesWelzOnItsOwnOutput()
+    {
+      var angle = Section("L", null);
+      var beam = (CroSec_Beam)((GH_CrossSection)angle).Value;
+      var parts = Solved(new GHopper.CrossSections.Deprecated.Component_CroSec_Disassemble_1_OBSOLETE(), In(0, angle));
+      Assert.NotEqual(beam.Welz_y_pos, beam.Welz_y_neg, 9);
+      Assert.Equal(beam.Welz_y_pos * 1e6, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Welz+")), 6);
+      Assert.Equal(beam.Welz_y_neg * 1e6, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Welz-")), 6);
+    }
+
     // Material Properties, unit Isotrop: E 21000, G 8000, γ 78.5 come back through Disassemble
     // Material with ν = E / 2G - 1 = 0.3125; G = 6000 < E/3 gives the unit's warning.
     [Fact]

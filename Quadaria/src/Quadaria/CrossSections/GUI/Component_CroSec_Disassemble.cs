@@ -249,8 +249,8 @@ namespace Quadaria.CrossSections.GUI
                 DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Wely_z_neg)));
                 DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Wply)));
 
-                DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Welz_y_neg)));
                 DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Welz_y_pos)));
+                DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Welz_y_neg)));
                 DA.SetData(co_i++, new GH_Number(wConv.toUnit(crosecEx.Wplz)));
 
                 // Wt uses the cm3 conversion, the same as the other resistance moments.

@@ -365,8 +365,8 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Wely_z_pos)));
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Wely_z_neg)));
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Wply)));
-                DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Welz_y_neg)));
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Welz_y_pos)));
+                DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Welz_y_neg)));
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Wplz)));
                 DA.SetData(i++, new GH_Number(cm3.toUnit(cb.Wt)));
                 // The buckling coefficients are dimensionless, so they skip unit conversion,
