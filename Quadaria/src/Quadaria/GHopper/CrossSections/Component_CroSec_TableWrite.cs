@@ -170,16 +170,16 @@ namespace Quadaria.GHopper.CrossSections
                     }
                     else // ASCII format
                     {
-                        using (TextWriter tw = new StreamWriter(_tablePath))
-                        {
-                            var logger = new MessageLogger();
-                            var strs = ToCsv(crosecs, logger);
+                        var logger = new MessageLogger();
+                        var strs = ToCsv(crosecs, logger);
 
-                            if (logger.HasMessage())
-                            {
-                                MessageBox.Show(logger.message());
-                            }
-                            else
+                        if (logger.HasMessage())
+                        {
+                            MessageBox.Show(logger.message());
+                        }
+                        else
+                        {
+                            using (TextWriter tw = new StreamWriter(_tablePath))
                             {
                                 foreach (var s in strs)
                                     tw.WriteLine(s);
