@@ -249,9 +249,6 @@ namespace Quadaria.GHopper.CrossSections
             selected = PreselectCrosecs(selected, CroSec.Trait.Family, _familyDrop);
             selected = PreselectCrosecs(selected, CroSec.Trait.Name, _nameDrop);
 
-            // assign element ids to the cross sections
-            selected.setElemIDsAtCroSecs(ids);
-
             // Restrict result to cross sections that fulfill height limit
             UnitConversion conv = UnitsConversionFactory.Conv().cm();
             if (maxH > 0)
@@ -282,10 +279,13 @@ namespace Quadaria.GHopper.CrossSections
             // Make sure to produce an independent output for each cross section
             for (int i = 0; i < selected.Count; i++)
             {
-                // Cloning happens after filtering, so colour and material changes never touch the
-                // shared table or the upstream inputs.
+                // Cloning happens after filtering, so element id, colour and material changes
+                // never touch the shared table or the upstream inputs.
                 selected[i] = selected[i].Clone();
             }
+
+            // assign element ids to the cross sections
+            selected.setElemIDsAtCroSecs(ids);
 
             // Modify color if inputted
             if (colorREd)

@@ -198,8 +198,6 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
             crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Shape, _shapeDrop);
             crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Family, _familyDrop);
 
-            Utils.setElemIDsAtCroSecs(crosecs, eIDs);
-
             UnitConversion conv = UnitsConversionFactory.Conv().cm();
 
             // Zero or negative means no height limit; the default of -1 takes this path. The input
@@ -231,13 +229,15 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
                 crosecs = capCrosecs;
             }
 
-            // The cross sections are cloned before colour and material are set, so those changes
-            // do not reach the input objects or the default table entries. The filters and the
-            // element-ID step run earlier, on the uncloned objects.
+            // The cross sections are cloned before element IDs, colour and material are set, so
+            // those changes do not reach the input objects or the default table entries. The
+            // filters run earlier, on the uncloned objects.
             for (int c = 0; c < crosecs.Count; c++)
             {
                 crosecs[c] = crosecs[c].Clone();
             }
+
+            Utils.setElemIDsAtCroSecs(crosecs, eIDs);
 
 
             // Colour and material are applied only when their optional inputs actually carried

@@ -224,10 +224,6 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Shape, _shapeDrop);
 			crosecs = PreselectCrosecs(crosecs, CroSec.Trait.Family, _familyDrop);
 
-			// Identifiers are attached before the size filters run, so sections removed by height
-			// or width still had identifiers set.
-			Utils.setElemIDsAtCroSecs(crosecs, elemIds);
-
 			// adjust maximal width and height
 			UnitConversion uConv = UnitsConversionFactory.Conv().cm();
 
@@ -256,11 +252,14 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
 				crosecs = filtB;
 			}
 
-			// Copies are taken before colour and material are set, so those changes land on the
-			// copies and not on the incoming objects.
+			// Copies are taken before identifiers, colour and material are set, so those changes
+			// land on the copies and not on the incoming objects.
 			for (int csi = 0; csi < crosecs.Count; ++csi) {
 				crosecs[csi] = crosecs[csi].Clone();
 			}
+
+			// Identifiers are attached after the size filters, to the sections that remain.
+			Utils.setElemIDsAtCroSecs(crosecs, elemIds);
 
 			// color crosecs
 			if (colored) {
