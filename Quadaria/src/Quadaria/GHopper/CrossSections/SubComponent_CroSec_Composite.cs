@@ -121,6 +121,8 @@ namespace Quadaria.GHopper.CrossSections
                 subCroSecList.Add(cSec);
             }
             CroSec_Composite cCroSec = new CroSec_Composite(name, colour, string.Empty, subCroSecList) { family = family };
+            foreach (string id in elemIdentifier)
+                cCroSec.AddElemId(id);
             da.SetData(0, new GH_CrossSection(cCroSec));
         }
     }

@@ -57,10 +57,10 @@ namespace Quadaria.GHopper.CrossSections
       errorLevel = GH_RuntimeMessageLevel.Blank;
       string family;
       string name;
-      IList<string> ignoredElemIDs;
+      IList<string> elemIDs;
       System.Nullable<System.Drawing.Color> color;
       FemMaterial material;
-      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out ignoredElemIDs, out color, out material);
+      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out elemIDs, out color, out material);
       List<GH_Point> positions = new List<GH_Point>();
       // Indices 5 and 6 assume five shared inputs are registered before this unit's inputs.
       da.GetDataList(5, positions);
@@ -87,6 +87,8 @@ namespace Quadaria.GHopper.CrossSections
         ++index;
       }
       CroSec_Points croSec = new CroSec_Points(family, name, string.Empty, color, material, croSecPoints);
+      foreach (string id in elemIDs)
+        croSec.AddElemId(id);
       da.SetData(0, new GH_CrossSection(croSec));
     }
   }

@@ -57,10 +57,10 @@ namespace Quadaria.GHopper.CrossSections
       errorLevel = GH_RuntimeMessageLevel.Blank;
       string family;
       string name;
-      IList<string> ignoredElemIDs;
+      IList<string> elemIDs;
       System.Nullable<System.Drawing.Color> color;
       FemMaterial material;
-      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out ignoredElemIDs, out color, out material);
+      Component_CroSec.ReadCroSecDataFromComponent(da, out family, out name, out elemIDs, out color, out material);
       GH_Curve outline = new GH_Curve();
       // Index 5 assumes five shared inputs are registered before the outline input.
       da.GetData(5, ref outline);
@@ -78,6 +78,8 @@ namespace Quadaria.GHopper.CrossSections
         // closed polyline repeats its first point at the end.
         PolyLine2 crossSectionOutline = new PolyLine2(polyline.Select(p => ToSynoRo.Convert(p)).Select(p => new Point2YZ(cmConversion.toBase(p.Y), cmConversion.toBase(p.Z))));
         CroSec_Polygon croSec = new CroSec_Polygon(family, name, string.Empty, color, material, crossSectionOutline);
+        foreach (string id in elemIDs)
+          croSec.AddElemId(id);
         da.SetData(0, new GH_CrossSection(croSec));
       }
     }

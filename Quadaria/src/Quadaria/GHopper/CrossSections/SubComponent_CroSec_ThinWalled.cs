@@ -103,6 +103,8 @@ namespace Quadaria.GHopper.CrossSections
 
 			var crosSec = new CroSec_ThinWalled(family, name,
 				string.Empty, color, material, ls2YZ, thick);
+			foreach (string id in elemList)
+				crosSec.AddElemId(id);
 
 			// Set cross section
 			da.SetData(0, new GH_CrossSection(crosSec));
