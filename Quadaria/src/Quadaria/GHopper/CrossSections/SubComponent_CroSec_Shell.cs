@@ -314,10 +314,20 @@ namespace Quadaria.GHopper.CrossSections
         new UnitConversion(m.toUnit(1.0)/ cm2.toUnit(1.0),
           "[" + cm2.unit + "/" + m.unit + "]");
 
+      // The shared reader takes input 5 as heights; this unit registers its eccentricities there
+      // and its heights at input 6.
+      eccentricities = new List<double>();
+      if (!DA.GetDataList(5, eccentricities))
+        eccentricities.Add(default_ecce_z);
+      eccentricities = cm.toBase(eccentricities);
+      heights = new List<double>();
+      if (!DA.GetDataList(6, heights))
+        heights.Add(default_height);
+      heights = cm.toBase(heights);
 
       List<FemMaterial> rebar_mats;
       var materials = new List<Quadaria.GHopper.Materials.GH_FemMaterial>();
-      if (DA.GetDataList(6, materials))
+      if (DA.GetDataList(7, materials))
       {
         rebar_mats = Utilities.FromGH.Values(materials);
       }
@@ -346,19 +356,19 @@ namespace Quadaria.GHopper.CrossSections
       Grasshopper.Kernel.Data.GH_Structure<GH_Number> as_tree;
       // When the input is empty, fall back to four zero-area layers that match the default covers
       // and directions.
-      if (!DA.GetDataTree(7, out as_tree))
+      if (!DA.GetDataTree(8, out as_tree))
       { 
         as_tree.AppendRange(ToGH.Values(cm2_p_m.toUnit(cm2_p_m.toBase(default_as_list))));
       }
 
       Grasshopper.Kernel.Data.GH_Structure<GH_Number> c_tree;
-      if (!DA.GetDataTree(8, out c_tree))
+      if (!DA.GetDataTree(9, out c_tree))
       { 
         c_tree.AppendRange(ToGH.Values(cm.toUnit(cm.toBase(default_c_list))));
       }
 
       Grasshopper.Kernel.Data.GH_Structure<GH_Number> alpha_tree;
-      DA.GetDataTree(9, out alpha_tree);
+      DA.GetDataTree(10, out alpha_tree);
 
       // The trees are filled in display units, either from the user or from the defaults above.
       // Convert them to base units only after the defaults have been appended, so both paths are
