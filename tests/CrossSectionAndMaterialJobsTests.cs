@@ -191,6 +191,20 @@ namespace Quadaria.Tests
       }
     }
 
+    // The composite, polygon, points and thin-walled units give their section to the element
+    // named at Elem|Id, as the other units do.
+    [Fact]
+    public void SectionsOfEveryUnitCarryTheElementIdentifierGiven()
+    {
+      var id = In(2, new GH_String("B1"));
+      var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -5, -10), new Point3d(0, 5, -10),
+        new Point3d(0, 5, 10), new Point3d(0, -5, 10), new Point3d(0, -5, -10) }));
+      foreach (var section in new[] { Section("Composite", null, id, In(4, Section("L", null))), Section("Poly", null, id, In(5, outline)),
+        Section("Points", null, id, In(5, new GH_Point(new Point3d(0, 1, 2))), In(6, N(2))),
+        Section("ThinWalled", null, id, In(5, new GH_Curve(new LineCurve(new Point3d(0, -5, 0), new Point3d(0, 5, 0))))) })
+        Assert.Equal(new[] { "B1" }, ((GH_CrossSection)section).Value.ElementIds);
+    }
+
     // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.
     [Fact]
     public void LoadPointHeightIsGivenAndReturnedInCentimetres()

@@ -27,8 +27,8 @@ namespace Quadaria.Tests
     static List<T> Output<T>(GH_Component component, int index) =>
       component.Params.Output[index].VolatileData.AllData(true).Cast<T>().ToList();
 
-    static CroSec Circle(string name) =>
-      new CroSec_Circle("Tubes", name, string.Empty, null, Materials.Material_Default.Instance().steel, 20.0, 1.0);
+    static CroSec Circle(string name, double diameter = 20.0) =>
+      new CroSec_Circle("Tubes", name, string.Empty, null, Materials.Material_Default.Instance().steel, diameter, 1.0);
 
     static List<CroSec> Select(List<CroSec> table, string nameOrRegex, params string[] ids)
     {
@@ -82,6 +82,71 @@ namespace Quadaria.Tests
 
       Assert.Equal(new[] { "B", "B" }, Output<GH_CrossSection>(select, 0).Select(gh => gh.Value.name));
     }
+
+    // Range selection of tubes 10 and 30 cm high, at most 20 cm, for the elements e1 and e2: the
+    // tube left gets both identifiers, on a copy; the tubes upstream keep none.
+    [Theory]
+    [InlineData(typeof(Component_CroSec_SelectRange))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_SelectRange_4))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_SelectRange_5_OBSOLETE))]
+    public void RangeSelectionGivesTheIdentifiersToTheSectionsLeftOnCopies(System.Type type)
+    {
+      var table = new List<CroSec> { Circle("RO 100", 10), Circle("RO 300", 30) };
+      var select = (GH_Component)System.Activator.CreateInstance(type);
+      select.CreateAttributes();
+      ((GH_PersistentParam<GH_CrossSection>)select.Params.Input[0]).SetPersistentData(table.Select(cs => new GH_CrossSection(cs)));
+      ((GH_PersistentParam<GH_Number>)select.Params.Input[1]).SetPersistentData(new GH_Number(20));
+      ((GH_PersistentParam<IGH_Goo>)select.Params.Input[3]).SetPersistentData(new GH_String("e1"), new GH_String("e2"));
+      Solve(select);
+
+      var left = Output<GH_CrossSection>(select, 0).Single().Value;
+      Assert.Equal("RO 100", left.name);
+      Assert.Equal(new[] { "e1", "e2" }, left.ElementIds);
+      Assert.All(table, cs => Assert.Empty(cs.ElementIds));
+    }
+
+    // Save as text over an existing table while a section has no name: the message says so
+    // (the dialogs' Save and OK pressed as they come) and the file keeps its table.
+    [Fact]
+    public void TableWriteLeavesTheFileAsItWasWhenASectionHasNoName()
+    {
+      var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".csv");
+      System.IO.File.WriteAllText(file, "old table\n");
+      var presser = new System.Windows.Forms.Timer { Interval = 300 };
+      presser.Tick += (s, e) =>
+      {
+        foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+        {
+          var press = Controls(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => new[] { "Save", "OK" }.Contains(b.Text.Replace("&", "")));
+          if (press != null)
+            form.BeginInvoke((System.Action)press.PerformClick);
+        }
+      };
+      try
+      {
+        var write = new Component_CroSec_TableWrite();
+        typeof(Component_CroSec_TableWrite).GetField("_tablePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+          .SetValue(write, file);
+        ((GH_PersistentParam<GH_CrossSection>)write.Params.Input[0]).SetPersistentData(new GH_CrossSection(Circle("RO 100")), new GH_CrossSection(Circle("")));
+        var doc = new GH_Document();
+        doc.AddObject(write, false);
+        doc.NewSolution(true);
+        var menu = new System.Windows.Forms.ToolStripDropDown();
+        write.AppendMenuItems(menu);
+        presser.Start();
+        menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Save cross section table to file").PerformClick();
+        presser.Stop();
+
+        Assert.Equal("old table\n", System.IO.File.ReadAllText(file));
+      }
+      finally
+      {
+        System.IO.File.Delete(file);
+      }
+    }
+
+    static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent) =>
+      parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
     // The older shell modifier gives the faces of a shell section the heights listed, in cm: a
     // two-face slab of 20 cm becomes 30 and 40 cm; the section upstream keeps its heights.
