@@ -52,5 +52,35 @@ namespace Quadaria.Tests
       Assert.Equal(csv.crosecs.Cast<CroSec_Beam>().Select(c => c.A), bin.Select(c => c.A));
       Assert.Equal(bin.Count, GHUtils.readDefaultCrosecTable_prior_to_250912().Count);
     }
+
+    // The shipped table saved as .dat, as Write Cross Section Table saves it, reads back in Read
+    // Cross Section Table; the same with a web address (System.Uri, a type of no stored data of the
+    // program) in a section's user data is not read.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CrossSectionTableReadTakesADatFileOfTheProgramsOwnData(bool linked)
+    {
+      var table = Default_CroSec_Table.Instance.croSecs.ToList();
+      if (linked)
+        table[0] = new CroSec_Circle("T", "T10", "", null, FemMaterial.defaultSteel(), 10, 0.5) { UserData = { ["link"] = new System.Uri("http://example.com/T10") } };
+      var file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".dat");
+      using (var fs = File.Create(file))
+        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, table);
+      try
+      {
+        var read = new Component_CroSec_TableRead();
+        ((GH_PersistentParam<GH_String>)read.Params.Input[0]).SetPersistentData(new GH_String(file));
+        new GH_Document().AddObject(read, false);
+        read.OnPingDocument().NewSolution(true);
+        Assert.Equal(linked, read.RuntimeMessages(GH_RuntimeMessageLevel.Error).Any());
+        Assert.Equal(linked ? new string[0] : table.Select(c => c.name),
+          read.Params.Output[0].VolatileData.AllData(true).Select(g => ((GH_CrossSection)g).Value.name));
+      }
+      finally
+      {
+        File.Delete(file);
+      }
+    }
   }
 }

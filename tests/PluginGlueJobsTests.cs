@@ -121,6 +121,27 @@ namespace Quadaria.Tests
       Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
     }
 
+    // A saved definition with two internalised cross sections, one carrying a web address (System.Uri,
+    // a type of no stored data of the program) in its user data: opened, that one is not read, the
+    // other comes back.
+    [Fact]
+    public void InternalisedSectionHoldingAnotherTypeIsNotReadFromASavedDefinition()
+    {
+      var linked = new CroSec_Circle("T", "T20", "", null, FemMaterial.defaultSteel(), 20, 0.5);
+      linked.UserData["link"] = new Uri("http://example.com/T20");
+      var param = new GHopper.CrossSections.Param_CrossSection();
+      param.SetPersistentData(new GHopper.CrossSections.GH_CrossSection(new CroSec_Circle("T", "T10", "", null, FemMaterial.defaultSteel(), 10, 0.5)),
+        new GHopper.CrossSections.GH_CrossSection(linked));
+      var saved = new GH_Archive();
+      saved.AppendObject(param, "CroSecs");
+
+      var opened = new GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var read = new GHopper.CrossSections.Param_CrossSection();
+      Assert.True(opened.ExtractObject(read, "CroSecs"));
+      Assert.Equal(new[] { "T10", null }, read.PersistentData.AllData(false).Select(g => ((GHopper.CrossSections.GH_CrossSection)g)?.Value?.name));
+    }
+
     // A saved definition holding the obsolete Mesh-Load (2) opens: the component reads back.
     [Fact]
     public void SavedObsoleteMeshLoadOpens()

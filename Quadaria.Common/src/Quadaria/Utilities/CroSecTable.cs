@@ -92,7 +92,7 @@ namespace Quadaria.Utilities
             {
                 case ".dat":
                 {
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter { Binder = new StoredDataBinder() };
                     using (FileStream fs = File.OpenRead(path))
                     {
                         this._crosecs = (List<CroSec>)bf.Deserialize(fs);

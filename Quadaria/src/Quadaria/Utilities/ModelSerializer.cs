@@ -14,7 +14,7 @@ using Newtonsoft.Json.Serialization;
 
 namespace Quadaria.Utilities
 {
-  sealed class ActiveTypeBinder : SerializationBinder
+  sealed class ActiveTypeBinder : StoredDataBinder
   {
     public override Type BindToType(string assemblyName, string typeName)
     {
@@ -23,7 +23,7 @@ namespace Quadaria.Utilities
         System.Reflection.Assembly assembly = this.GetType().Assembly;
         return assembly.GetType(typeName);
       }
-      return null;
+      return base.BindToType(assemblyName, typeName);
     }
 
   }
