@@ -216,6 +216,29 @@ namespace Quadaria.Tests
         new[] { beam.Wely_z_pos, beam.Wely_z_neg, beam.Welz_y_pos, beam.Welz_y_neg }.Select(w => System.Math.Round(w * 1e6, 9)));
     }
 
+    // A beam cast to a curve carries itself in the curve's user data, and an element parameter given
+    // that curve takes it back; a beam holding a web address (System.Uri, a type of no stored data of
+    // the program) in its own user data is not read.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ElementParameterTakesTheBeamBackFromItsCurve(bool linked)
+    {
+      var beam = new BuilderBeam(new Geometry.Point3(0, 0, 0), new Geometry.Point3(3, 0, 0)) { id = "B1" };
+      if (linked)
+        beam.UserData["link"] = new System.Uri("http://example.com/B1");
+      GH_Curve curve = null;
+      Assert.True(new GH_Element(beam).CastTo(ref curve));
+      var param = new Param_Element();
+      if (linked)
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => param.SetPersistentData(curve));
+      else
+      {
+        param.SetPersistentData(curve);
+        Assert.Equal("B1", param.PersistentData.AllData(true).Cast<GH_Element>().Single().Value.id);
+      }
+    }
+
     [Fact]
     public void LinesBecomeBeamsWithTheBucklingLengthsGivenOrTheirOwnLength()
     {

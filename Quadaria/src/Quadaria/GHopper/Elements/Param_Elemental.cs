@@ -96,7 +96,7 @@ namespace Quadaria.GHopper.Elements
         if (x.Value.UserDictionary.TryGetString("K3D_BuilderBeam", out var xData))
         {
           MemoryStream stream = new MemoryStream(Convert.FromBase64String(xData));
-          BinaryFormatter formatter = new BinaryFormatter();
+          IFormatter formatter = ModelSerializer.GetInstance().Formatter;
           object obj = formatter.Deserialize(stream);
           Value = (BuilderBeam)obj;
           return true;
@@ -107,7 +107,7 @@ namespace Quadaria.GHopper.Elements
         if (m.Value.UserDictionary.TryGetString("K3D_BuilderShell", out var mData))
         {
           MemoryStream stream = new MemoryStream(Convert.FromBase64String(mData));
-          BinaryFormatter formatter = new BinaryFormatter();
+          IFormatter formatter = ModelSerializer.GetInstance().Formatter;
           object obj = formatter.Deserialize(stream);
           Value = (BuilderShell)obj;
           return true;
