@@ -121,6 +121,25 @@ namespace Quadaria.Tests
       Assert.Equal(checker.MaxDistance, c.MaxDistance, 12);
     }
 
+    // A saved definition with an internalised stitch (3 stitches of prototype P between sets A and B)
+    // comes back with it.
+    [Fact]
+    public void InternalisedStitchComesBackFromASavedDefinition()
+    {
+      var param = new GHopper.Utilities.Mappings.Param_Mapping();
+      param.SetPersistentData(new GHopper.Utilities.Mappings.GH_Mapping(
+        new Quadaria.Utilities.Mappings.SimpleStitch(3, new List<ElemSet> { new ElemSet("A"), new ElemSet("B") }, "P")));
+      var saved = new GH_Archive();
+      saved.AppendObject(param, "Stitch");
+
+      var opened = new GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var read = new GHopper.Utilities.Mappings.Param_Mapping();
+      Assert.True(opened.ExtractObject(read, "Stitch"));
+      var stitch = (Quadaria.Utilities.Mappings.SimpleStitch)read.PersistentData.AllData(true).Cast<GHopper.Utilities.Mappings.GH_Mapping>().Single().Value;
+      Assert.Equal(6, stitch.numberOfParameters());
+    }
+
     // A saved definition with two internalised cross sections, one carrying a web address (System.Uri,
     // a type of no stored data of the program) in its user data: opened, that one is not read, the
     // other comes back.

@@ -10,6 +10,7 @@ namespace Quadaria.Utilities.Mappings
     /// A Mapping is a collection of information that needs to be transformed into
     /// a (dependent) collection of information, a MappedShape
     /// </summary>
+    [Serializable()]
     public class Mapping : ICloneable
     {
         /// <summary>
