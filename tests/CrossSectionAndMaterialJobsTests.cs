@@ -191,6 +191,20 @@ namespace Quadaria.Tests
       }
     }
 
+    // The composite, polygon, points and thin-walled units give their section to the element
+    // named at Elem|Id, as the other units do.
+    [Fact]
+    public void SectionsOfEveryUnitCarryTheElementIdentifierGiven()
+    {
+      var id = In(2, new GH_String("B1"));
+      var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -5, -10), new Point3d(0, 5, -10),
+        new Point3d(0, 5, 10), new Point3d(0, -5, 10), new Point3d(0, -5, -10) }));
+      foreach (var section in new[] { Section("Composite", null, id, In(4, Section("L", null))), Section("Poly", null, id, In(5, outline)),
+        Section("Points", null, id, In(5, new GH_Point(new Point3d(0, 1, 2))), In(6, N(2))),
+        Section("ThinWalled", null, id, In(5, new GH_Curve(new LineCurve(new Point3d(0, -5, 0), new Point3d(0, 5, 0))))) })
+        Assert.Equal(new[] { "B1" }, ((GH_CrossSection)section).Value.ElementIds);
+    }
+
     // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.
     [Fact]
     public void LoadPointHeightIsGivenAndReturnedInCentimetres()
@@ -281,6 +295,19 @@ namespace Quadaria.Tests
       var rectangle = Section("Trapezoid", c24, In(6, N(20)), In(7, N(10)), In(8, N(10)));
       double util = CantileverUtilisation(rectangle, 2, 1, new Component_CodeChecker_Plugins_Timber(), "2A4F1C6E-9B3D-4A21-8E77-1F2C3D4E5A6B");
       Assert.Equal(0.3 / (0.6 * 2.4 / 1.3), util, 6);
+    }
+
+    // The older Disassemble (1) gives an angle's elastic resistance moments about z, which differ
+    // by side, each on the output of its own side.
+    [Fact]
+    public void OldDisassembleGivesEachSidesWelzOnItsOwnOutput()
+    {
+      var angle = Section("L", null);
+      var beam = (CroSec_Beam)((GH_CrossSection)angle).Value;
+      var parts = Solved(new GHopper.CrossSections.Deprecated.Component_CroSec_Disassemble_1_OBSOLETE(), In(0, angle));
+      Assert.NotEqual(beam.Welz_y_pos, beam.Welz_y_neg, 9);
+      Assert.Equal(beam.Welz_y_pos * 1e6, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Welz+")), 6);
+      Assert.Equal(beam.Welz_y_neg * 1e6, Number(parts, parts.Params.Output.FindIndex(p => p.NickName == "Welz-")), 6);
     }
 
     // Material Properties, unit Isotrop: E 21000, G 8000, γ 78.5 come back through Disassemble

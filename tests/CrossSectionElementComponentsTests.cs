@@ -27,8 +27,8 @@ namespace Quadaria.Tests
     static List<T> Output<T>(GH_Component component, int index) =>
       component.Params.Output[index].VolatileData.AllData(true).Cast<T>().ToList();
 
-    static CroSec Circle(string name) =>
-      new CroSec_Circle("Tubes", name, string.Empty, null, Materials.Material_Default.Instance().steel, 20.0, 1.0);
+    static CroSec Circle(string name, double diameter = 20.0) =>
+      new CroSec_Circle("Tubes", name, string.Empty, null, Materials.Material_Default.Instance().steel, diameter, 1.0);
 
     static List<CroSec> Select(List<CroSec> table, string nameOrRegex, params string[] ids)
     {
@@ -83,6 +83,71 @@ namespace Quadaria.Tests
       Assert.Equal(new[] { "B", "B" }, Output<GH_CrossSection>(select, 0).Select(gh => gh.Value.name));
     }
 
+    // Range selection of tubes 10 and 30 cm high, at most 20 cm, for the elements e1 and e2: the
+    // tube left gets both identifiers, on a copy; the tubes upstream keep none.
+    [Theory]
+    [InlineData(typeof(Component_CroSec_SelectRange))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_SelectRange_4))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_SelectRange_5_OBSOLETE))]
+    public void RangeSelectionGivesTheIdentifiersToTheSectionsLeftOnCopies(System.Type type)
+    {
+      var table = new List<CroSec> { Circle("RO 100", 10), Circle("RO 300", 30) };
+      var select = (GH_Component)System.Activator.CreateInstance(type);
+      select.CreateAttributes();
+      ((GH_PersistentParam<GH_CrossSection>)select.Params.Input[0]).SetPersistentData(table.Select(cs => new GH_CrossSection(cs)));
+      ((GH_PersistentParam<GH_Number>)select.Params.Input[1]).SetPersistentData(new GH_Number(20));
+      ((GH_PersistentParam<IGH_Goo>)select.Params.Input[3]).SetPersistentData(new GH_String("e1"), new GH_String("e2"));
+      Solve(select);
+
+      var left = Output<GH_CrossSection>(select, 0).Single().Value;
+      Assert.Equal("RO 100", left.name);
+      Assert.Equal(new[] { "e1", "e2" }, left.ElementIds);
+      Assert.All(table, cs => Assert.Empty(cs.ElementIds));
+    }
+
+    // Save as text over an existing table while a section has no name: the message says so
+    // (the dialogs' Save and OK pressed as they come) and the file keeps its table.
+    [Fact]
+    public void TableWriteLeavesTheFileAsItWasWhenASectionHasNoName()
+    {
+      var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".csv");
+      System.IO.File.WriteAllText(file, "old table\n");
+      var presser = new System.Windows.Forms.Timer { Interval = 300 };
+      presser.Tick += (s, e) =>
+      {
+        foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+        {
+          var press = Controls(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => new[] { "Save", "OK" }.Contains(b.Text.Replace("&", "")));
+          if (press != null)
+            form.BeginInvoke((System.Action)press.PerformClick);
+        }
+      };
+      try
+      {
+        var write = new Component_CroSec_TableWrite();
+        typeof(Component_CroSec_TableWrite).GetField("_tablePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+          .SetValue(write, file);
+        ((GH_PersistentParam<GH_CrossSection>)write.Params.Input[0]).SetPersistentData(new GH_CrossSection(Circle("RO 100")), new GH_CrossSection(Circle("")));
+        var doc = new GH_Document();
+        doc.AddObject(write, false);
+        doc.NewSolution(true);
+        var menu = new System.Windows.Forms.ToolStripDropDown();
+        write.AppendMenuItems(menu);
+        presser.Start();
+        menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Save cross section table to file").PerformClick();
+        presser.Stop();
+
+        Assert.Equal("old table\n", System.IO.File.ReadAllText(file));
+      }
+      finally
+      {
+        System.IO.File.Delete(file);
+      }
+    }
+
+    static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent) =>
+      parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
     // The older shell modifier gives the faces of a shell section the heights listed, in cm: a
     // two-face slab of 20 cm becomes 30 and 40 cm; the section upstream keeps its heights.
     [Fact]
@@ -129,6 +194,49 @@ namespace Quadaria.Tests
       Solve(component);
 
       Assert.Equal(System.Math.PI / 2, ((BuilderBeam)Output<GH_Element>(component, 0).Single().Value).Ori.Alpha, 9);
+    }
+
+    // The older beam modifiers keep each elastic resistance moment on the side its input names:
+    // Wely+ 10, Wely- 20, Welz+ 30 and Welz- 40 cm³.
+    [Theory]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_BeamModify_0_OBSOLETE))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Modify_0_OBSOLETE))]
+    [InlineData(typeof(GHopper.CrossSections.Deprecated.Component_CroSec_Modify_1_OBSOLETE))]
+    public void OldBeamModifiersSetTheResistanceMomentsOfTheSideNamed(System.Type type)
+    {
+      var component = (GH_Component)System.Activator.CreateInstance(type);
+      (component as GHopper.Utilities.UIWidgets.GH_SwitcherComponent)?.SwitchUnit("Beam", false, false);
+      ((GH_PersistentParam<GH_CrossSection>)component.Params.Input[0]).SetPersistentData(new GH_CrossSection(Circle("RO 200")));
+      foreach (var (nick, value) in new[] { ("Wely+", 10.0), ("Wely-", 20.0), ("Welz+", 30.0), ("Welz-", 40.0) })
+        ((GH_PersistentParam<GH_Number>)component.Params.Input.Find(p => p.NickName == nick)).SetPersistentData(new GH_Number(value));
+      Solve(component);
+
+      var beam = (CroSec_Beam)Output<GH_CrossSection>(component, 0).Single().Value;
+      Assert.Equal(new[] { 10.0, 20.0, 30.0, 40.0 },
+        new[] { beam.Wely_z_pos, beam.Wely_z_neg, beam.Welz_y_pos, beam.Welz_y_neg }.Select(w => System.Math.Round(w * 1e6, 9)));
+    }
+
+    // A beam cast to a curve carries itself in the curve's user data, and an element parameter given
+    // that curve takes it back; a beam holding a web address (System.Uri, a type of no stored data of
+    // the program) in its own user data is not read.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ElementParameterTakesTheBeamBackFromItsCurve(bool linked)
+    {
+      var beam = new BuilderBeam(new Geometry.Point3(0, 0, 0), new Geometry.Point3(3, 0, 0)) { id = "B1" };
+      if (linked)
+        beam.UserData["link"] = new System.Uri("http://example.com/B1");
+      GH_Curve curve = null;
+      Assert.True(new GH_Element(beam).CastTo(ref curve));
+      var param = new Param_Element();
+      if (linked)
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => param.SetPersistentData(curve));
+      else
+      {
+        param.SetPersistentData(curve);
+        Assert.Equal("B1", param.PersistentData.AllData(true).Cast<GH_Element>().Single().Value.id);
+      }
     }
 
     [Fact]
