@@ -261,5 +261,26 @@ namespace Quadaria.Tests
       beams[1].id = "B1";
       return Assemble(beams, new[] { Support(new Point3(0, 0, 0), Fixed) }, new[] { Load(new Point3(2, 0, 0), new Vector3(0, 0, -p)) });
     }
+
+    // The line-mesh intersection on a mesh of one quad (0,0,0) (1,0,0) (1,1,0) (0,1,0): a line
+    // from z = 1 to z = -1 through (0.2, 0.8) meets it in the half beyond its diagonal A-C.
+    [Fact]
+    public void ALineAcrossAQuadMeetsItBeyondItsDiagonal()
+    {
+      var mesh = new Rhino.Geometry.Mesh();
+      mesh.Vertices.Add(0, 0, 0);
+      mesh.Vertices.Add(1, 0, 0);
+      mesh.Vertices.Add(1, 1, 0);
+      mesh.Vertices.Add(0, 1, 0);
+      mesh.Faces.AddFace(0, 1, 2, 3);
+      var aabb = InDocument(new Quadaria.Utilities.GUI.Component_AABBTree());
+      ((GH_PersistentParam<GH_Mesh>)aabb.Params.Input[0]).SetPersistentData(new GH_Mesh(mesh));
+      ((GH_PersistentParam<GH_Line>)aabb.Params.Input[1]).SetPersistentData(
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(0.2, 0.8, 1), new Rhino.Geometry.Point3d(0.2, 0.8, -1))));
+      aabb.OnPingDocument().NewSolution(true);
+
+      var point = Assert.Single(aabb.Params.Output[0].VolatileData.AllData(true).Cast<GH_Point>()).Value;
+      Assert.True(point.DistanceTo(new Rhino.Geometry.Point3d(0.2, 0.8, 0)) < 1e-9);
+    }
   }
 }

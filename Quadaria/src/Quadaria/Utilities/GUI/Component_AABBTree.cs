@@ -42,7 +42,7 @@ namespace Quadaria.Utilities.GUI
                 Rhino.Geometry.Collections.MeshFaceList faces = M.Faces;
 
                 AABBVertex[] vv = new AABBVertex[vertors.Count];
-                Triangle[] tt = new Triangle[faces.Count];
+                List<Triangle> tt = new List<Triangle>();
 
                 for (int i = 0; i < vertors.Count; ++i)
                     vv[i] = new AABBVertex( vertors[i].X, vertors[i].Y, vertors[i].Z);
@@ -50,13 +50,15 @@ namespace Quadaria.Utilities.GUI
                 for (int i = 0; i < faces.Count; ++i)
                 {
                     MeshFace f = faces[i];
-                    tt[i] = new Triangle(vv[f.A], vv[f.B], vv[f.C]);
+                    tt.Add(new Triangle(vv[f.A], vv[f.B], vv[f.C]));
+                    if (f.IsQuad)
+                        tt.Add(new Triangle(vv[f.A], vv[f.C], vv[f.D]));
                 }
 
                 var sw = new System.Diagnostics.Stopwatch();
                 sw.Start();
                 AABBTree AABBTree = new AABBTree();
-                AABBTree.build2(tt);
+                AABBTree.build2(tt.ToArray());
                 sw.Stop();
                 RhinoApp.WriteLine("done " + sw.ElapsedMilliseconds);
                 for (int i = 0; i < ll.Count; ++i)
