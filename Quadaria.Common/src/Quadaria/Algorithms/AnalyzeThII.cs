@@ -43,7 +43,9 @@ namespace Quadaria.Algorithms
       // The deprecation notice is always put at the start of the warning.
       warning += "This component is deprecated. Please use the new 'Analyze'-component with corresponding Load Case Combination Options instead.";
 
-      feb.DeformThII deform = new feb.DeformThII(model.febmodel, 0, rtol,
+      // A number is the load-case index (-1: all load cases), else the named load case is taken.
+      int lc_nii = int.TryParse(lcc_nii, out int lc_ind) ? lc_ind : model.lcActivation.febLoadCaseInds(lcc_nii)[0];
+      feb.DeformThII deform = new feb.DeformThII(model.febmodel, lc_nii, rtol,
         max_iter, nii_lt0);
       feb.Response response = new feb.Response(deform);
       Utils.handleError(response.update(), deform);
