@@ -45,9 +45,9 @@ namespace Quadaria.Algorithms
                     for (int ind = membr.fe_ind_begin; ind < membr.fe_ind_end; ++ind)
                     {
                         feb.TriMembrane3D febmembr = febmodel.element(ind).asTriMembrane3D();
-                        febmembr.swigCMemOwn = false;
                         if (febmembr != null)
                         {
+                            febmembr.swigCMemOwn = false;
                             febmembrs.Add(febmembr);
                         }
                     }
