@@ -82,5 +82,22 @@ namespace Quadaria.Tests
         File.Delete(file);
       }
     }
+
+    // A .bin table as Write Cross Section Table saves it reads back with its shell section (type
+    // code 4) beside a beam section, names kept.
+    [Fact]
+    public void BinTableReadsBackAShellSection()
+    {
+      var slab = new CroSec_Shell("", "Slab", "", null, new System.Collections.Generic.List<FemMaterial>(),
+        new System.Collections.Generic.List<double>(), new System.Collections.Generic.List<double>());
+      var table = new System.Collections.Generic.List<CroSec> { new CroSec_Circle("T", "T10", "", null, FemMaterial.defaultSteel(), 10, 0.5), slab };
+      var stream = new MemoryStream();
+      CroSecReaderWriter.write(table, new BinaryWriter(stream));
+      stream.Position = 0;
+
+      var read = CroSecReaderWriter.read(new BinaryReader(stream));
+      Assert.Equal(new[] { "T10", "Slab" }, read.Select(c => c.name));
+      Assert.IsType<CroSec_Shell>(read[1]);
+    }
   }
 }

@@ -99,8 +99,7 @@ namespace Quadaria.CrossSections
       for (int index = 0; index < count; ++index)
       {
         bool obs = reader.ReadBoolean();
-        // These numbers must match the CroSecTypes values used by write; code 4 (shell) has no
-        // case and throws.
+        // These numbers must match the CroSecTypes values used by write.
         short type = reader.ReadInt16();
         string name = reader.ReadString();
         string family = reader.ReadString();
@@ -121,6 +120,9 @@ namespace Quadaria.CrossSections
             // Spring is built without family, name or country, so the names just read are dropped
             // for it.
             croSec = new CroSec_Spring();
+            break;
+          case 4:
+            croSec = new CroSec_Shell(family, name, country, color, new List<FemMaterial>(), new List<double>(), new List<double>());
             break;
           case 7:
             croSec = new CroSec_H(family, name, country, color, fmat);
