@@ -115,5 +115,22 @@ namespace Quadaria.Tests
       var deformation = Assert.Single(sheets["StructuralPointSupportDeformati"]); // the sheet name keeps 31 characters
       Assert.Equal("Y", deformation["Direction"]);
     }
+
+    // A temperature change on a shell is written against the shell's surface member, not a beam name.
+    [Fact]
+    public void ShellTemperatureLoadNamesItsSurfaceMember()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
+      var fixedAll = new[] { true, true, true, true, true, true };
+      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) { id = "S1" } },
+        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[3], fixedAll, Plane3.WorldXY) },
+        new List<Load> { new TemperatureLoad(new List<string> { "S1" }, 20, new Vector3(0, 0, 0), "LC1") },
+        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
+        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
+
+      var thermal = Assert.Single(sheets["StructuralSurfaceActionThermal"]);
+      Assert.All(sheets["StructuralSurfaceMember"], s => Assert.StartsWith((string)thermal["Member2D"] + ":", (string)s["Name"]));
+    }
   }
 }

@@ -259,7 +259,7 @@ namespace Quadaria.Exporters.SAF {
           _excelLoads.Add(new ExcelStructuralSurfaceActionThermal {
             Name = "TemperatureLoad" + Interlocked.Increment(ref _distributedForceCount).ToString(),
             Variation = ExcelTemperatureVariation.Uniform,
-            Member2D = SAFUtilities.Element1DName(element),
+            Member2D = SAFUtilities.Element2DName(element),
             Value1 = new Temperature(load.incT, TemperatureUnit.DegreeCelsius),
             LoadCase = load.LcName,
           });
