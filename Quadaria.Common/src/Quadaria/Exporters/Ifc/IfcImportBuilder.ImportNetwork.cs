@@ -1623,9 +1623,14 @@ namespace Quadaria.Exporters.Ifc
             if (croSec is not CroSec_Beam beamCroSec || !zOri.HasValue || zOri.Value.SquaredLength == 0.0)
                 return;
 
-            SanitizeId(Conversions.GetElementId(element));
+            var beam = new BuilderBeam(Guid.NewGuid(), start, end);
+            beam.id = SanitizeId(Conversions.GetElementId(element));
+            beam.crosec = beamCroSec;
+            beam.Ori = new BuilderElementStraightLineOrientation(null, null,
+                new List<Vector3> {zOri.Value}, null);
 
             beamCroSec.Accept(_croSecShapeBuilder);
+            _elements.Add(beam);
         }
 
         /// <summary>
