@@ -372,5 +372,22 @@ namespace Quadaria.Tests
         System.IO.File.Delete(file);
       }
     }
+
+    // The section state of the linear-elastic beam sections under N 10 and My 2 (base units): the
+    // Newton iteration ends on the forces given, with the axial strain N / EA.
+    [Theory]
+    [InlineData("I")]
+    [InlineData("Circular Hollow")]
+    [InlineData("L")]
+    [InlineData("C")]
+    public void SectionStateOfAnElasticSectionCarriesTheForcesGiven(string unit)
+    {
+      var section = (CroSec_Beam)((GH_CrossSection)Section(unit, null)).Value;
+      var state = Algorithms.BeamStateCalculation.NewtonRaphson(section, new Vector3(10, 2, 0), 20, 1e-9, out _);
+      Assert.Equal(10, state.Nx, 9);
+      Assert.Equal(2, state.My, 9);
+      Assert.Equal(10 / (section.material.E(0) * section.A), state.EpsX, 12);
+    }
+
   }
 }

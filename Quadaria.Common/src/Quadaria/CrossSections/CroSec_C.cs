@@ -731,7 +731,8 @@ namespace Quadaria.CrossSections {
         /// <param name="strainState">The cross-section generalized strain state</param>
         /// <returns>The stress resultants and the instantaneous stiffness</returns>
         public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState) {
-            return GetInitialStiff();
+            var stiff = GetInitialStiff().stiff;
+            return (stiff * strainState, stiff);
         }
 
         /// <summary>
@@ -745,7 +746,7 @@ namespace Quadaria.CrossSections {
         public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(
           Vector3 strainState,
           double N, Vector2 ecc) {
-            return GetInitialStiff();
+            return GetFIntStiff(strainState);
         }
 
         /// <summary>

@@ -497,13 +497,15 @@ namespace Quadaria.CrossSections
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
-      // The response is linear-elastic, so the stiffness does not depend on the strain state.
-      return this.GetInitialStiff();
+      // The response is linear-elastic, so the stiffness does not depend on the strain state and
+      // the internal force is the stiffness times the strain.
+      var stiff = this.GetInitialStiff().stiff;
+      return (stiff * strainState, stiff);
     }
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
-      return this.GetInitialStiff();
+      return this.GetFIntStiff(strainState);
     }
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default)

@@ -1055,13 +1055,14 @@ namespace Quadaria.CrossSections
     /// and 3x3 ABC matrix.</returns>
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
-      // Both overloads ignore the strain state and return the linear-elastic stiffness.
-      return GetInitialStiff();
+      // Both overloads return the linear-elastic stiffness and that stiffness times the strain.
+      var stiff = GetInitialStiff().stiff;
+      return (stiff * strainState, stiff);
     }
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
-      return GetInitialStiff();
+      return GetFIntStiff(strainState);
     }
 
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0, Vector2 ecc = new Vector2())

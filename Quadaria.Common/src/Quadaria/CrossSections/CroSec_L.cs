@@ -281,16 +281,17 @@ namespace Quadaria.CrossSections
     }
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState)
     {
-      // The response is linear elastic whatever the strain state. The internal force is zero and
-      // the stiffness is the initial one.
-      return GetInitialStiff(0, default(Vector2));
+      // The response is linear elastic whatever the strain state. The stiffness is the initial one
+      // and the internal force is that stiffness times the strain.
+      var stiff = GetInitialStiff(0, default(Vector2)).stiff;
+      return (stiff * strainState, stiff);
     }
     /// <summary>
     /// Returns the internal forces and stiffness matrix at a given strain and axial force.
     /// </summary>
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetFIntStiff(Vector3 strainState, double N, Vector2 ecc)
     {
-      return GetInitialStiff(0, default(Vector2));
+      return GetFIntStiff(strainState);
     }
     public override (Vector3 fAcl, Matrix3x3sym stiff) GetInitialStiff(double N = 0.0, Vector2 ecc = default)
     {
