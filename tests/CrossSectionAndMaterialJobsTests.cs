@@ -389,5 +389,22 @@ namespace Quadaria.Tests
       Assert.Equal(10 / (section.material.E(0) * section.A), state.EpsX, 12);
     }
 
+    // Write Cross Section Table of four bars D 2 at (±5, ±10) and the table read back: the bars
+    // come back where they were, each of area π cm².
+    [Fact]
+    public void PointSectionComesBackFromItsTable()
+    {
+      var bars = new[] { (5, 10), (-5, 10), (-5, -10), (5, -10) }.Select(p => new GH_Point(new Point3d(0, p.Item1, p.Item2))).ToArray();
+      var section = (CroSec_Points)((GH_CrossSection)Section("Points", null, In(0, new GH_String("Bars")), In(1, new GH_String("B4")),
+        In(5, bars), In(6, N(2)))).Value;
+      var table = new Quadaria.Utilities.CroSecTable();
+      table.read(new System.IO.StringReader(string.Join("\n",
+        Out(Solved(new Component_CroSec_TableWrite(), In(0, new GH_CrossSection(section))), 0).Select(g => ((GH_String)g).Value))));
+
+      var back = (CroSec_Points)table.crosecs.Single();
+      Assert.Equal(section.Points.Select(p => (Math.Round(p.Point.Y, 9), Math.Round(p.Point.Z, 9), Math.Round(p.Area, 12))),
+        back.Points.Select(p => (Math.Round(p.Point.Y, 9), Math.Round(p.Point.Z, 9), Math.Round(p.Area, 12))));
+      Assert.Equal(Math.PI * 1e-4, back.Points[0].Area, 12);
+    }
   }
 }

@@ -101,7 +101,8 @@ namespace Quadaria.CrossSections
     {
       get
       {
-        return "(" + string.Join(", ", pointCroSecs_.Select(p => p.ToString())) + ")";
+        // Positions and areas in base units, in the form that FromString reads back.
+        return "[" + string.Join(", ", pointCroSecs_.Select(p => "(" + p.Point + ", " + p.Area.ToStringInv() + ")")) + "]";
       }
 
       set
