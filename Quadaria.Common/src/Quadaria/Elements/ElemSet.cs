@@ -32,8 +32,8 @@ namespace Quadaria.Elements
         public ElemSet(ElemSet other)
         {
             _id = other._id;
-            // The id list is shared, not copied, so adding to either set also changes the other.
-            _beam_ids = other._beam_ids;
+            // The id list is copied, so adding to either set leaves the other as it was.
+            _beam_ids = new List<string>(other._beam_ids);
             _split_length = other._split_length;
             _color = other._color;
         }
