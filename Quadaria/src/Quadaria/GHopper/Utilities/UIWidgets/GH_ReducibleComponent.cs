@@ -134,7 +134,7 @@ namespace Quadaria.GHopper.Utilities.UIWidgets
 				HiddenOutputParams = new List<(int, IGH_Param)>();
 		}
 
-		protected bool TryGetData<T>(IGH_DataAccess da, string name, T data)
+		protected bool TryGetData<T>(IGH_DataAccess da, string name, ref T data)
 		{
 			// A hidden input yields false without reading, leaving data unchanged.
 			return !HiddenInputParams.Any(p => p.Item2.Name == name) && da.GetData(name, ref data);
