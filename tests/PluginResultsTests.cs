@@ -276,5 +276,44 @@ namespace Quadaria.Tests
       Assert.Equal(0, first[0].Length, 9);
       Assert.Equal(1, Math.Abs(first[1].X), 9);
     }
+
+    // The old iso-lines units with m1 chosen, on a 4 x 2 plate bent by 3 kNm along each of its
+    // short edges (m = 1.5 kNm/m everywhere), with the moment per length set to Nm/m: through a
+    // source line the value comes in the unit its input is labelled with, 1500 Nm/m.
+    [Theory]
+    [InlineData(1)]
+    [InlineData(3)]
+    public void OldIsoLinesGiveTheMomentInTheMomentUnit(int version)
+    {
+      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
+      for (int j = 0; j <= 4; j++)
+        foreach (var (x, sign) in new[] { (0.0, -1.0), (4.0, 1.0) })
+          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j / 2.0, 0), new Vector3(0, 0, 0),
+            new Vector3(0, sign * (j == 0 || j == 4 ? 0.375 : 0.75), 0), "LC0", false));
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(8, 4, (s, t) => new Point3(4 * s, 2 * t, 0), out _),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 2, 0), new[] { true, false, true, false, false, false }),
+          CoreModel.Support(new Point3(4, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      try
+      {
+        UnitsConversionFactory.Conv();
+        UnitsConversionFactory.init(new[] { ("kNm/m", "Nm/m") });
+        var lines = InDocument(version == 1 ? new Quadaria.GHopper.Results.Deprecated.Component_ShellLineResults_GUI_1_OBSOLETE()
+          : (GHopper.Utilities.UIWidgets.GH_SwitcherComponent)new Quadaria.GHopper.Results.Deprecated.Component_ShellLineResults_GUI_3_OBSOLETE(), model);
+        lines.SwitchUnit("IsoLines", false, false);
+        var panel = (GHopper.Utilities.UIWidgets.MenuPanel)lines.ActiveUnit.Menus[0].Controls[0];
+        ((GHopper.Utilities.UIWidgets.MenuRadioButtonGroup)panel.Controls[0]).SetActive(5);
+        ((GH_PersistentParam<IGH_Goo>)lines.Params.Input[2]).SetPersistentData(
+          new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1.3, 0.7, 1), new Rhino.Geometry.Point3d(1.3, 0.7, -1))));
+        lines.OnPingDocument().NewSolution(true);
+
+        var values = lines.Params.Output[2].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+        Assert.NotEmpty(values);
+        Assert.All(values, m1 => Assert.Equal(1500, m1, 6));
+      }
+      finally
+      {
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
   }
 }

@@ -439,7 +439,7 @@ namespace Quadaria.GHopper.Results
                 Quadaria.Utilities.UnitConversion um = conv.m();
                 Quadaria.Utilities.UnitConversion ucm = conv.cm();
                 Quadaria.Utilities.UnitConversion uN_m2 = conv.MaterialStress();
-                Quadaria.Utilities.UnitConversion uN = conv.PointLoad();
+                Quadaria.Utilities.UnitConversion uN_m = conv.LineMoment();
                 Quadaria.Utilities.UnitConversion upercent = conv.percent();
                 Quadaria.Utilities.UnitConversion conv_unit = conv.unit();
                 
@@ -476,11 +476,11 @@ namespace Quadaria.GHopper.Results
                 } else if (_isolinesUI.m1)
                 {
                     plotOptions.Add(feb.SurfaceResultTag.stress_moment_max);
-                    this.conv = uN;
+                    this.conv = uN_m;
                 } else if (_isolinesUI.m2)
                 {
                     plotOptions.Add(feb.SurfaceResultTag.stress_moment_min);
-                    this.conv = uN;
+                    this.conv = uN_m;
                 }
 
                 // convert from base

@@ -247,14 +247,13 @@ namespace Quadaria.GHopper.Results.Deprecated
       else if (_m1)
       {
         filters.Add(SurfaceResultTag.m1);
-        // The moments m1 and m2 use the kN unit, not the kNm/m unit shown in the input
-        // description.
-        munit = aconv;
+        // The moments m1 and m2 use the kNm/m unit shown in the input description.
+        munit = mconv;
       }
       else if (_m2)
       {
         filters.Add(SurfaceResultTag.m2);
-        munit = aconv;
+        munit = mconv;
       }
       // Iso-values are converted to base units with the same unit as the selected property, so
       // user values must be given in the unit listed in the Vals description.

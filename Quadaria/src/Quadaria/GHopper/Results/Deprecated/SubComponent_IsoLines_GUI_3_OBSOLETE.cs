@@ -211,14 +211,14 @@ namespace Quadaria.GHopper.Results.Deprecated
             else if (_m1)
             {
                 resultTags.Add(feb.SurfaceResultTag.stress_moment_max);
-                // The m1/m2 values convert with kN, while the input description and button headers
-                // show the kNm_m unit label.
-                unitBeingUsed = kN;
+                // The m1/m2 values convert with kNm_m, the unit the input description and button
+                // headers show.
+                unitBeingUsed = kNm_m;
             }
             else if (_m2)
             {
                 resultTags.Add(feb.SurfaceResultTag.stress_moment_min);
-                unitBeingUsed = kN;
+                unitBeingUsed = kNm_m;
             }
             // Iso-values are converted from the display unit to base units, so the solver works in
             // base units only.
