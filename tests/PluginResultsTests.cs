@@ -315,5 +315,20 @@ namespace Quadaria.Tests
         GHopper.Utilities.GHUtils.ClearAllSingletons();
       }
     }
+
+    // The old beam view with its My check-box ticked on the analysed cantilever: the moment
+    // diagram comes out as curves, drawn with the box's setting and not the model's own.
+    [Fact]
+    public void OldBeamViewDrawsTheForcesTickedOnItsMenu()
+    {
+      var view = InDocument(new GHopper.Models.Deprecated.Component_BeamView_0_OBSOLETE(), Cantilever());
+      ((GHopper.Utilities.UIWidgets.MenuCheckBox)typeof(GHopper.Models.Deprecated.Component_BeamView_0_OBSOLETE)
+        .GetField("_MyCheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .GetValue(view)).Active = true;
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.NotEmpty(view.Params.Output[2].VolatileData.AllData(true));
+    }
   }
 }

@@ -472,6 +472,9 @@ namespace Quadaria.GHopper.Models.Deprecated
       // Results can only be drawn from a built FE model, so one is built if the input lacks it.
       if (model.febmodel == null) model.buildFEModel(true);
 
+      // Set display props: before any drawing below, which reads its options from model.dp.
+      SetPreviewOptions(model);
+
       List<PolyLine3> pls =
         new List<PolyLine3>();
       List<IMesh> meshes =
@@ -507,17 +510,13 @@ namespace Quadaria.GHopper.Models.Deprecated
       }
 
       // This runs in every render mode, including None. Which forces appear depends on the display
-      // flags, which SetPreviewOptions writes only after this call. Drawing therefore sees the
-      // model's display state as it arrived.
+      // flags that SetPreviewOptions wrote above.
       ModelResult.CollectCrossSectionForcesOnElements1D(model, meshes, pls);
 
       IEnumerable<GH_Colour> members_b =
         from i in legend_colors select new GH_Colour(i);
       IEnumerable<GH_String> members_a =
         from i in legend_tags select new GH_String(i);
-
-      // Set display props
-      SetPreviewOptions(model);
 
       // The output model's preview is re-enabled on the wrapper, while its display settings were
       // marked preview-disabled in SetPreviewOptions.
