@@ -330,5 +330,19 @@ namespace Quadaria.Tests
       Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
       Assert.NotEmpty(view.Params.Output[2].VolatileData.AllData(true));
     }
+
+    // The old model view (version 5) with its default deformation scale of 50 on the analysed
+    // cantilever: the deformed model's tip lies 50 times the tip's translation below its place.
+    [Fact]
+    public void OldModelViewDeformsWithItsOwnScale()
+    {
+      var model = Cantilever();
+      var view = InDocument(new GHopper.Models.Deprecated.Component_ModelView_5_OBSOLETE(), model);
+      view.OnPingDocument().NewSolution(true);
+
+      var deformed = view.Params.Output[3].VolatileData.AllData(true).OfType<GH_Model>().Single().Value;
+      var tip = deformed.nodes[CoreModel.Node(model, Tip)].pos;
+      Assert.Equal(50 * CoreModel.Translation(model, Tip).Z, tip.Z, 6);
+    }
   }
 }

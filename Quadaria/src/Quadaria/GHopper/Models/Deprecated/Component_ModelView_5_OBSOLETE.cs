@@ -853,6 +853,8 @@ namespace Quadaria.GHopper.Models.Deprecated
 				model.buildFEModel(true);
 			}
 
+			// The deformed geometry below is drawn with the display options, so they are set first.
+			SetPreviewOptions(model);
 			List<PolyLine3> polylines = new List<PolyLine3>();
 			List<IMesh> meshes = new List<IMesh>();
 			Model def_model, preview_model;
@@ -873,7 +875,6 @@ namespace Quadaria.GHopper.Models.Deprecated
 			}
 
 			// Finally assigning the model to the output parameter.
-			SetPreviewOptions(preview_model);
 			DA.SetData(0, new GH_Model(preview_model) { previewEnabled = true });
 			// Meshes and axes are output only while the 'Elements' check-box is on. Otherwise
 			// outputs 1 and 2 stay empty.
