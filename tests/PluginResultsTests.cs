@@ -344,5 +344,20 @@ namespace Quadaria.Tests
       var tip = deformed.nodes[CoreModel.Node(model, Tip)].pos;
       Assert.Equal(50 * CoreModel.Translation(model, Tip).Z, tip.Z, 6);
     }
+
+    // The old model view (version 6) on a cantilever of two beams 'A' and two beams 'B', showing
+    // only the identifier 'A': the deformed axes are those of the two beams 'A'.
+    [Fact]
+    public void OldModelViewShowsOnlyTheElementsGiven()
+    {
+      var model = CoreModel.Analyse(CoreModel.Assemble(
+        CoreModel.Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 2, "A").Concat(CoreModel.Beams(new Point3(2, 0, 0), Tip, 2)),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(0, 0, -10)) }));
+      var view = InDocument(new GHopper.Models.Deprecated.Component_ModelView_6_OBSOLETE(), model);
+      ((GH_PersistentParam<IGH_Goo>)view.Params.Input[5]).SetPersistentData(new GH_String("A"));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Equal(2, view.Params.Output[2].VolatileData.AllData(true).Count());
+    }
   }
 }

@@ -611,13 +611,14 @@ namespace Quadaria.GHopper.Models.Deprecated
       // clear old viewer settings and assign the default ones
       model.dp = (ModelDisplay)model.dp.Clone();
 
+      // This must run after the display clone above and before displayprop is taken below:
+      // SetPreviewOptions replaces model.dp with a preview-disabled version and then writes the
+      // scales into its basic part.
+      SetPreviewOptions(model);
+
       // clear old display properties and assign the default display properties
       BasicDisplay displayprop = (BasicDisplay)model.dp.basic.Clone();
       model.dp.basic = displayprop;
-
-      // This must run after the display clone above: SetPreviewOptions replaces model.dp with a
-      // preview-disabled version and then writes the scales into its basic part.
-      SetPreviewOptions(model);
 
       // project displacements?
       Plane3 planeProjector = new Plane3();
