@@ -73,5 +73,21 @@ namespace Quadaria.Tests
 
       Assert.Equal(new[] { 5.0, 5.0 }, moved.Value.nodes.Select(n => n.pos_disp.Z));
     }
+
+    // A prescribed displacement given the bare number 3 as its load case: it goes to load case
+    // 'LC3', and the component says so.
+    [Fact]
+    public void PrescribedDisplacementTellsOfTheLoadCaseItReadsANumberAs()
+    {
+      var disp = new Component_PrescribedDisp();
+      disp.CreateAttributes();
+      new GH_Document().AddObject(disp, false);
+      Set(disp.Params.Input[0], (IGH_Goo)new GH_Point(new Point3d(0, 0, 0)));
+      Set(disp.Params.Input[2], new GH_String("3"));
+      disp.OnPingDocument().NewSolution(true);
+
+      Assert.NotEmpty(disp.Params.Output[0].VolatileData.AllData(true));
+      Assert.Contains(disp.RuntimeMessages(GH_RuntimeMessageLevel.Remark), m => m.Contains("'LC3'"));
+    }
   }
 }

@@ -287,7 +287,7 @@ namespace Quadaria.GHopper.Supports {
             // solving goes on, while an error ends the solution with no support output.
             lcname = Utils.CheckedLCInput(lcname, out lcMessage, out lcMessageLevel);
             if (lcMessageLevel != MessageLevel.mlError) {
-                if (lcMessageLevel == MessageLevel.mlRemark) {
+                if (lcMessageLevel == MessageLevel.Warning) {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, lcMessage);
                 }
             } else {

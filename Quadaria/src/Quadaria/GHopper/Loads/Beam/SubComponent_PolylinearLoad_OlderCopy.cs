@@ -98,14 +98,14 @@ namespace Quadaria.GHopper.Loads.Beam
             string lcase = DefaultLoadCase;
             da.GetData(++numOfIdx, ref lcase);
             lcase = Utils.CheckedLCInput(lcase, out string msgLC, out MessageLevel msgLevel);
-            // A level of none marks a load case that is rejected, so this stops with an error;
-            // hint continues with a warning.
-            if (msgLevel == MessageLevel.none)
+            // A level of Error marks a load case that is rejected, so this stops with an error;
+            // Warning continues with a warning.
+            if (msgLevel == MessageLevel.Error)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgLC);
                 return;
             }
-            else if (msgLevel == MessageLevel.hint)
+            else if (msgLevel == MessageLevel.Warning)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, msgLC);
 
             // load direction
