@@ -359,5 +359,35 @@ namespace Quadaria.Tests
 
       Assert.Equal(2, view.Params.Output[2].VolatileData.AllData(true).Count());
     }
+
+    // The old shell view drawing the von Mises stress of a plate bent by opposite moments at its
+    // short edges, at the fibre its slider gives: the legend at the top fibre is not that of the
+    // middle one, where bending leaves no stress.
+    [Fact]
+    public void OldShellViewDrawsTheStressAtTheFibreOfItsSlider()
+    {
+      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
+      for (int j = 0; j <= 2; j++)
+        foreach (var (x, sign) in new[] { (0.0, -1.0), (2.0, 1.0) })
+          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j * 0.5, 0), new Vector3(0, 0, 0), new Vector3(0, sign * 0.1, 0), "LC0", false));
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(4, 2, (s, t) => new Point3(2 * s, t, 0), out _),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 1, 0), new[] { true, false, true, false, false, false }),
+          CoreModel.Support(new Point3(2, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      Func<double, string[]> legend = fibre =>
+      {
+        var view = InDocument(new GHopper.Models.Deprecated.Component_ShellView_1_OBSOLETE(), model);
+        Func<string, object> field = name => typeof(GHopper.Models.Deprecated.Component_ShellView_1_OBSOLETE)
+          .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+        ((GHopper.Utilities.UIWidgets.MenuRadioButton)field("_displayCrossSectionButton")).Active = false;
+        ((GHopper.Utilities.UIWidgets.MenuRadioButton)field("_displaySigmaVButton")).Active = true;
+        ((GHopper.Utilities.UIWidgets.MenuSlider)field("_fiberPositionSlider")).Value = fibre;
+        view.OnPingDocument().NewSolution(true);
+        return view.Params.Output[3].VolatileData.AllData(true).Cast<GH_String>().Select(t => t.Value).ToArray();
+      };
+
+      var middle = legend(0);
+      Assert.NotEmpty(middle);
+      Assert.NotEqual(middle, legend(1));
+    }
   }
 }

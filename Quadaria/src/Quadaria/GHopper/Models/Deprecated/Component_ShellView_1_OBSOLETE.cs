@@ -349,6 +349,9 @@ namespace Quadaria.GHopper.Models.Deprecated
             // drawing needs one.
             if (previewModel.febmodel == null) { previewModel.buildFEModel(true); }
 
+            // Before drawing, which reads the fibre position from the display settings.
+            SetPreviewOptions(previewModel);
+
             var meshes = new List<IMesh>();
             IEnumerable<string> tags = new List<string>();
             IEnumerable<Color> colors = new List<Color>();
@@ -425,8 +428,6 @@ namespace Quadaria.GHopper.Models.Deprecated
                 var m4 = new GH_Mesh(Quadaria.GHopper.Geometry.ToRhino.Convert(m));
                 outMesh.Add(m4);
             }
-
-            SetPreviewOptions(previewModel);
 
             DA.SetData(0, new GH_Model(previewModel) { previewEnabled = true });
             DA.SetDataList(1, outMesh);
