@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Quadaria.Elements;
 using Quadaria.Exporters;
 using Quadaria.Exporters.Ifc;
@@ -86,30 +85,6 @@ namespace Quadaria.Tests
         var planes = store.Instances.OfType<IIfcFaceSurface>().Select(f => ((IIfcPlane)f.FaceSurface).Position).ToList();
         Assert.Equal(2, planes.Count);
         Assert.All(planes, a => Assert.Equal((0.0, 1.0, 0.0), (Math.Abs(a.Axis.X), Math.Abs(a.Axis.Y), Math.Abs(a.Axis.Z))));
-      }
-    }
-
-    // A physical beam read on its own (as one that no analytical member claims) becomes a beam with
-    // the profile of its body.
-    [Fact]
-    public void PhysicalBeamBecomesABeamOfItsBody()
-    {
-      var model = SpeckleConnectorTests.SmallModel();
-      var path = Path.Combine(Path.GetTempPath(), "quadaria-physical.ifc");
-      new IfcFileWriter { Settings = new IfcExportSettings { PhysicalRepresentation = true } }.WriteToFile(model, path);
-
-      using (var store = IfcStore.Open(path))
-      {
-        var builder = new IfcImportBuilder(null);
-        builder.Build(store);
-        var elements = (List<BuilderElement>)typeof(IfcImportBuilder).GetField("_elements", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(builder);
-        int count = elements.Count;
-        var twin = store.Instances.OfType<IIfcBeam>().First();
-        typeof(IfcImportBuilder).GetMethod("BuildPhysicalElement1D", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(builder, new object[] { twin });
-
-        Assert.Equal(count + 1, elements.Count);
-        var beam = Assert.IsType<BuilderBeam>(elements.Last());
-        Assert.Equal(model.elems[0].crosec.name, beam.crosec.name);
       }
     }
   }

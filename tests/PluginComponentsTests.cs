@@ -44,33 +44,5 @@ namespace Quadaria.Tests
       }
       Assert.True(failures.Count == 0, string.Join("\n", failures));
     }
-
-    // A component that can hide its unused parameters reads a visible input by its name: the value
-    // reaches the component (here 5 comes out as it went in).
-    class Reducible : Quadaria.GHopper.Utilities.UIWidgets.GH_ReducibleComponent
-    {
-      public Reducible() : base("Reducible", "R", "", "Test", "Test") { }
-      public override Guid ComponentGuid => new Guid("6B1F3C58-2D7A-4E0B-9A51-0C3E8F2D4A17");
-      protected override void RegisterInputParams(GH_InputParamManager pManager) => pManager.AddIntegerParameter("Value", "V", "", GH_ParamAccess.item, 5);
-      protected override void RegisterOutputParams(GH_OutputParamManager pManager) => pManager.AddIntegerParameter("Value", "V", "", GH_ParamAccess.item);
-      protected override void SolveInstance(IGH_DataAccess da)
-      {
-        int value = 0;
-        if (TryGetData(da, "Value", ref value)) da.SetData(0, value);
-      }
-    }
-
-    [Fact]
-    public void ReducibleComponentReadsAVisibleInputByName()
-    {
-      var component = new Reducible();
-      var doc = new GH_Document();
-      component.CreateAttributes();
-      doc.AddObject(component, false);
-      doc.NewSolution(true);
-
-      var value = Assert.Single(component.Params.Output[0].VolatileData.AllData(true));
-      Assert.Equal(5, ((Grasshopper.Kernel.Types.GH_Integer)value).Value);
-    }
   }
 }

@@ -15,9 +15,10 @@ namespace Quadaria.Utilities {
         noErr = Blank,
         Okay = Blank,
         DoNothing = Blank,
-        hint = Remark,
-        lmInfo = Remark,
-        mlRemark = Remark,
+        // The notice a check gives on input it still takes (CheckedLCInput's warnings).
+        hint = Warning,
+        lmInfo = Warning,
+        mlRemark = Warning,
         Msg = Warning,
         msg = Warning,
         Warn = Warning,

@@ -287,7 +287,7 @@ namespace Quadaria.GHopper.Supports {
             // solving goes on, while an error ends the solution with no support output.
             lcname = Utils.CheckedLCInput(lcname, out lcMessage, out lcMessageLevel);
             if (lcMessageLevel != MessageLevel.mlError) {
-                if (lcMessageLevel == MessageLevel.Warning) {
+                if (lcMessageLevel == MessageLevel.mlRemark) {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, lcMessage);
                 }
             } else {

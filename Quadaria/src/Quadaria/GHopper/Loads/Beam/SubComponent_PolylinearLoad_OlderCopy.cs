@@ -99,13 +99,13 @@ namespace Quadaria.GHopper.Loads.Beam
             da.GetData(++numOfIdx, ref lcase);
             lcase = Utils.CheckedLCInput(lcase, out string msgLC, out MessageLevel msgLevel);
             // A level of Error marks a load case that is rejected, so this stops with an error;
-            // Warning continues with a warning.
+            // hint continues with a warning.
             if (msgLevel == MessageLevel.Error)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, msgLC);
                 return;
             }
-            else if (msgLevel == MessageLevel.Warning)
+            else if (msgLevel == MessageLevel.hint)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, msgLC);
 
             // load direction

@@ -122,12 +122,12 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       da.GetData(++inputPos, ref loadCase);
       string info = null;
       MessageLevel reporting = default;
-      // An error from the load-case check aborts the solve with no output set; a warning is shown
-      // as a remark and the solve continues.
+      // An error from the load-case check aborts the solve with no output set; an info message is
+      // shown as a remark and the solve continues.
       loadCase = Utils.CheckedLCInput(loadCase, out info, out reporting);
       switch (reporting)
       {
-          case MessageLevel.Warning:
+          case MessageLevel.lmInfo:
               AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, info);
               break;
           case MessageLevel.lmError:
@@ -421,7 +421,7 @@ namespace Quadaria.GHopper.Loads.Beam.Deprecated
       loadCase = Utils.CheckedLCInput(loadCase, out info, out reporting);
       switch (reporting)
       {
-          case MessageLevel.Warning:
+          case MessageLevel.lmInfo:
               AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, info);
               break;
           case MessageLevel.lmError:
