@@ -276,5 +276,118 @@ namespace Quadaria.Tests
       Assert.Equal(0, first[0].Length, 9);
       Assert.Equal(1, Math.Abs(first[1].X), 9);
     }
+
+    // The old iso-lines units with m1 chosen, on a 4 x 2 plate bent by 3 kNm along each of its
+    // short edges (m = 1.5 kNm/m everywhere), with the moment per length set to Nm/m: through a
+    // source line the value comes in the unit its input is labelled with, 1500 Nm/m.
+    [Theory]
+    [InlineData(1)]
+    [InlineData(3)]
+    public void OldIsoLinesGiveTheMomentInTheMomentUnit(int version)
+    {
+      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
+      for (int j = 0; j <= 4; j++)
+        foreach (var (x, sign) in new[] { (0.0, -1.0), (4.0, 1.0) })
+          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j / 2.0, 0), new Vector3(0, 0, 0),
+            new Vector3(0, sign * (j == 0 || j == 4 ? 0.375 : 0.75), 0), "LC0", false));
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(8, 4, (s, t) => new Point3(4 * s, 2 * t, 0), out _),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 2, 0), new[] { true, false, true, false, false, false }),
+          CoreModel.Support(new Point3(4, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      try
+      {
+        UnitsConversionFactory.Conv();
+        UnitsConversionFactory.init(new[] { ("kNm/m", "Nm/m") });
+        var lines = InDocument(version == 1 ? new Quadaria.GHopper.Results.Deprecated.Component_ShellLineResults_GUI_1_OBSOLETE()
+          : (GHopper.Utilities.UIWidgets.GH_SwitcherComponent)new Quadaria.GHopper.Results.Deprecated.Component_ShellLineResults_GUI_3_OBSOLETE(), model);
+        lines.SwitchUnit("IsoLines", false, false);
+        var panel = (GHopper.Utilities.UIWidgets.MenuPanel)lines.ActiveUnit.Menus[0].Controls[0];
+        ((GHopper.Utilities.UIWidgets.MenuRadioButtonGroup)panel.Controls[0]).SetActive(5);
+        ((GH_PersistentParam<IGH_Goo>)lines.Params.Input[2]).SetPersistentData(
+          new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1.3, 0.7, 1), new Rhino.Geometry.Point3d(1.3, 0.7, -1))));
+        lines.OnPingDocument().NewSolution(true);
+
+        var values = lines.Params.Output[2].VolatileData.AllData(true).Cast<GH_Number>().Select(n => n.Value).ToArray();
+        Assert.NotEmpty(values);
+        Assert.All(values, m1 => Assert.Equal(1500, m1, 6));
+      }
+      finally
+      {
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
+    // The old beam view with its My check-box ticked on the analysed cantilever: the moment
+    // diagram comes out as curves, drawn with the box's setting and not the model's own.
+    [Fact]
+    public void OldBeamViewDrawsTheForcesTickedOnItsMenu()
+    {
+      var view = InDocument(new GHopper.Models.Deprecated.Component_BeamView_0_OBSOLETE(), Cantilever());
+      ((GHopper.Utilities.UIWidgets.MenuCheckBox)typeof(GHopper.Models.Deprecated.Component_BeamView_0_OBSOLETE)
+        .GetField("_MyCheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .GetValue(view)).Active = true;
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Empty(view.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+      Assert.NotEmpty(view.Params.Output[2].VolatileData.AllData(true));
+    }
+
+    // The old model view (version 5) with its default deformation scale of 50 on the analysed
+    // cantilever: the deformed model's tip lies 50 times the tip's translation below its place.
+    [Fact]
+    public void OldModelViewDeformsWithItsOwnScale()
+    {
+      var model = Cantilever();
+      var view = InDocument(new GHopper.Models.Deprecated.Component_ModelView_5_OBSOLETE(), model);
+      view.OnPingDocument().NewSolution(true);
+
+      var deformed = view.Params.Output[3].VolatileData.AllData(true).OfType<GH_Model>().Single().Value;
+      var tip = deformed.nodes[CoreModel.Node(model, Tip)].pos;
+      Assert.Equal(50 * CoreModel.Translation(model, Tip).Z, tip.Z, 6);
+    }
+
+    // The old model view (version 6) on a cantilever of two beams 'A' and two beams 'B', showing
+    // only the identifier 'A': the deformed axes are those of the two beams 'A'.
+    [Fact]
+    public void OldModelViewShowsOnlyTheElementsGiven()
+    {
+      var model = CoreModel.Analyse(CoreModel.Assemble(
+        CoreModel.Beams(new Point3(0, 0, 0), new Point3(2, 0, 0), 2, "A").Concat(CoreModel.Beams(new Point3(2, 0, 0), Tip, 2)),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(0, 0, -10)) }));
+      var view = InDocument(new GHopper.Models.Deprecated.Component_ModelView_6_OBSOLETE(), model);
+      ((GH_PersistentParam<IGH_Goo>)view.Params.Input[5]).SetPersistentData(new GH_String("A"));
+      view.OnPingDocument().NewSolution(true);
+
+      Assert.Equal(2, view.Params.Output[2].VolatileData.AllData(true).Count());
+    }
+
+    // The old shell view drawing the von Mises stress of a plate bent by opposite moments at its
+    // short edges, at the fibre its slider gives: the legend at the top fibre is not that of the
+    // middle one, where bending leaves no stress.
+    [Fact]
+    public void OldShellViewDrawsTheStressAtTheFibreOfItsSlider()
+    {
+      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
+      for (int j = 0; j <= 2; j++)
+        foreach (var (x, sign) in new[] { (0.0, -1.0), (2.0, 1.0) })
+          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j * 0.5, 0), new Vector3(0, 0, 0), new Vector3(0, sign * 0.1, 0), "LC0", false));
+      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(4, 2, (s, t) => new Point3(2 * s, t, 0), out _),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 1, 0), new[] { true, false, true, false, false, false }),
+          CoreModel.Support(new Point3(2, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      Func<double, string[]> legend = fibre =>
+      {
+        var view = InDocument(new GHopper.Models.Deprecated.Component_ShellView_1_OBSOLETE(), model);
+        Func<string, object> field = name => typeof(GHopper.Models.Deprecated.Component_ShellView_1_OBSOLETE)
+          .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+        ((GHopper.Utilities.UIWidgets.MenuRadioButton)field("_displayCrossSectionButton")).Active = false;
+        ((GHopper.Utilities.UIWidgets.MenuRadioButton)field("_displaySigmaVButton")).Active = true;
+        ((GHopper.Utilities.UIWidgets.MenuSlider)field("_fiberPositionSlider")).Value = fibre;
+        view.OnPingDocument().NewSolution(true);
+        return view.Params.Output[3].VolatileData.AllData(true).Cast<GH_String>().Select(t => t.Value).ToArray();
+      };
+
+      var middle = legend(0);
+      Assert.NotEmpty(middle);
+      Assert.NotEqual(middle, legend(1));
+    }
   }
 }
