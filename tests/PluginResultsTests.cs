@@ -22,6 +22,20 @@ namespace Quadaria.Tests
     static Model Cantilever() => CoreModel.Analyse(CoreModel.Assemble(CoreModel.Beams(new Point3(0, 0, 0), Tip, 4),
       new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { CoreModel.Load(Tip, new Vector3(0, 0, -10)) }));
 
+    // An analysed plate of nx x ny faces, length by width, bent by the moment m per length along
+    // its short edges (nodal moments, halved at the corners), held statically determinate.
+    static Model BentPlate(int nx, int ny, double length, double width, double m)
+    {
+      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
+      for (int j = 0; j <= ny; j++)
+        foreach (var (x, sign) in new[] { (0.0, -1.0), (length, 1.0) })
+          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j * width / ny, 0), new Vector3(0, 0, 0),
+            new Vector3(0, sign * m * width / ny * (j == 0 || j == ny ? 0.5 : 1), 0), "LC0", false));
+      return CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(nx, ny, (s, t) => new Point3(length * s, width * t, 0), out _),
+        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, width, 0), new[] { true, false, true, false, false, false }),
+          CoreModel.Support(new Point3(length, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+    }
+
     static T InDocument<T>(T component, Model model) where T : GH_Component
     {
       var doc = new GH_Document();
@@ -285,14 +299,7 @@ namespace Quadaria.Tests
     [InlineData(3)]
     public void OldIsoLinesGiveTheMomentInTheMomentUnit(int version)
     {
-      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
-      for (int j = 0; j <= 4; j++)
-        foreach (var (x, sign) in new[] { (0.0, -1.0), (4.0, 1.0) })
-          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j / 2.0, 0), new Vector3(0, 0, 0),
-            new Vector3(0, sign * (j == 0 || j == 4 ? 0.375 : 0.75), 0), "LC0", false));
-      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(8, 4, (s, t) => new Point3(4 * s, 2 * t, 0), out _),
-        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 2, 0), new[] { true, false, true, false, false, false }),
-          CoreModel.Support(new Point3(4, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      var model = BentPlate(8, 4, 4, 2, 1.5);
       try
       {
         UnitsConversionFactory.Conv();
@@ -366,13 +373,7 @@ namespace Quadaria.Tests
     [Fact]
     public void OldShellViewDrawsTheStressAtTheFibreOfItsSlider()
     {
-      var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
-      for (int j = 0; j <= 2; j++)
-        foreach (var (x, sign) in new[] { (0.0, -1.0), (2.0, 1.0) })
-          loads.Add(new Quadaria.Loads.PointLoad(new Point3(x, j * 0.5, 0), new Vector3(0, 0, 0), new Vector3(0, sign * 0.1, 0), "LC0", false));
-      var model = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(4, 2, (s, t) => new Point3(2 * s, t, 0), out _),
-        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 1, 0), new[] { true, false, true, false, false, false }),
-          CoreModel.Support(new Point3(2, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
+      var model = BentPlate(4, 2, 2, 1, 0.2);
       Func<double, string[]> legend = fibre =>
       {
         var view = InDocument(new GHopper.Models.Deprecated.Component_ShellView_1_OBSOLETE(), model);
