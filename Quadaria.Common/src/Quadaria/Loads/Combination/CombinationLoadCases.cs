@@ -76,12 +76,12 @@ namespace Quadaria.Loads.Combination
         #region Methods
 
         /// <summary>
-        /// Both of other's sets are merged into this Upper; this Lower is left as is.
+        /// Other's Upper is merged into this Upper and other's Lower into this Lower.
         /// </summary>
         public void Or(CombinationLoadCases other)
         {
             _upper.UnionWith(other._upper);
-            _upper.UnionWith(other._lower);
+            _lower.UnionWith(other._lower);
         }
 
         public List<LoadCase> ToList()
