@@ -417,8 +417,8 @@ namespace Quadaria.Loads.Combination
             if (GetType() != other.GetType())
                 return false;
 
-            // Only this side's keys are checked, so keys that exist only on the other side are not
-            // compared.
+            // This side's keys are checked here; nonzero keys that exist only on the other side
+            // are checked after the loop.
             foreach (var c in _factors)
             {
                 if (c.Value == 0)
@@ -436,6 +436,10 @@ namespace Quadaria.Loads.Combination
                 if (System.Math.Abs(d - c.Value) > 1e-20)
                     return false;
             }
+
+            foreach (var c in other._factors)
+                if (c.Value != 0 && !_factors.ContainsKey(c.Key))
+                    return false;
 
             return true;
         }
