@@ -96,6 +96,11 @@ namespace Quadaria.Results
       governingLoadCaseInds = new List<List<List<int>>>();
       elementInds = new List<int>();
 
+      // Zero stands for half the smallest cross-section height of the model's line elements.
+      if (maxResultsDistance == 0)
+        maxResultsDistance = 0.5 * model.elems.OfType<ModelElementStraightLine>()
+          .Select(e => e.crosec?.getHeight() ?? 0).Where(h => h > 0).DefaultIfEmpty().Min();
+
       foreach (var el in lineElements.Where(e => e.IsActive))
       {
         // The spacing is turned into a relative step on the [0,1] parameter; for example, a 0.5
