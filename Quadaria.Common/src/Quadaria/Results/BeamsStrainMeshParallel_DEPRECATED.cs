@@ -142,10 +142,10 @@ namespace Quadaria.Results
           CroSecStrain strainT = strainsT.First();
           CroSecStrain strainC = strainsC.First();
           element.crosec.sketch(m, resultantValues, cen, sectVs, strainT, strainC, perimeter_divs, minValid, maxValid);
+          // Col counts the sketched stations only and is the column count handed to the mesh
+          // generator.
+          col += 1;
         }
-        // Col counts every station, including skipped ones, and is the column count handed to the
-        // mesh generator.
-        col += 1;
       }
 
       // Faces are stitched only after all stations are sketched, since they link the consecutive
