@@ -167,10 +167,9 @@ public static class CroSecOpti_Utilisation
         //Update All Displacements 
         calcFlow.Resolve(model, out var warning);
 
-        // Displacements are reordered into load-case index order, while energies are returned in
-        // step order.
+        // Displacements and energies are reordered into load-case index order.
         maxDisplacements = calcFlow.LCMaxDispOrdered();
-        compliances = calcFlow.LCElasticEnergy;
+        compliances = calcFlow.LCElasticEnergyOrdered();
         // One optimisation element can cover several model elements, so the output is flattened to
         // element indexes.
         insufficientCSOptiElemsULS =
