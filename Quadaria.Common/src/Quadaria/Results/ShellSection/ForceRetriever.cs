@@ -54,8 +54,7 @@ namespace Quadaria.Results.ShellSection
             ResultsRetrieverUtils.validateInput(polylines, crossedPolylineFacInds, Infos);
 
             var conversionFakForce = UnitsConversionFactory.Conv().LineLoad().toUnit(1);
-            // Moments use the same line-load conversion as forces.
-            var conversionFakMoment = UnitsConversionFactory.Conv().LineLoad().toUnit(1);
+            var conversionFakMoment = UnitsConversionFactory.Conv().LineMoment().toUnit(1);
             Dictionary<int, VectSurface3DResultants> lcInd2Force = new();
             // Collect force data needed
             foreach (var selector in Infos.StateSelectors)
