@@ -101,6 +101,44 @@ namespace Quadaria.Tests
       }
     }
 
+    // The mesh-load unit (current and version 10) in a document whose lengths are in cm: the
+    // minimum line-load length is labelled in m, so 0.5 is 50 cm.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void MeshLoadMinimumLineLoadLengthIsInMetresInACentimetreDocument(bool obsolete)
+    {
+      var ini = IniConfigData.IniConfig;
+      var before = ini["UnitLength"].Value;
+      try
+      {
+        ini.SetValue("UnitLength", "cm", true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+        var doc = new GH_Document();
+        var component = obsolete ? new GHopper.Loads.Deprecated.Component_Load_10_OBSO()
+          : (GHopper.Utilities.UIWidgets.GH_SwitcherComponent)new Component_Load();
+        component.CreateAttributes();
+        doc.AddObject(component, false);
+        component.SwitchUnit("MeshLoad -Const.", false, false);
+        ((GH_PersistentParam<GH_Vector>)component.Params.Input[0]).SetPersistentData(new GH_Vector(new Vector3d(0, 0, -1)));
+        var mesh = new Mesh();
+        foreach (var c in new[] { new Point3d(0, 0, 0), new Point3d(200, 0, 0), new Point3d(200, 200, 0), new Point3d(0, 200, 0) })
+          mesh.Vertices.Add(c);
+        mesh.Faces.AddFace(0, 1, 2, 3);
+        ((GH_PersistentParam<GH_Mesh>)component.Params.Input[1]).SetPersistentData(new GH_Mesh(mesh));
+        ((GH_PersistentParam<GH_Number>)component.Params.Input[6]).SetPersistentData(new GH_Number(0.5));
+        doc.NewSolution(true);
+
+        var meshLoad = (MeshLoad)component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
+        Assert.Equal(50, meshLoad.MinLineLoadLength, 9);
+      }
+      finally
+      {
+        ini.SetValue("UnitLength", before, true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
     // The gravity unit of the load component: a plain load-case name is kept, a bare number is
     // read as that load case.
     [Theory]

@@ -269,7 +269,7 @@ namespace Quadaria.GHopper.Loads
             DA.GetData(6, ref minLength);
             // Converted only after reading so the user-facing default of 0.5 is in display units
             // too, e.g. 0.5 m stays 0.5 in a metre base unit.
-            minLength = lengthUnit.toBase(minLength);
+            minLength = unitsFac.m().toBase(minLength);
 
             // Optional; when empty no extra positions are added, and each point is converted to
             // base length like the mesh.

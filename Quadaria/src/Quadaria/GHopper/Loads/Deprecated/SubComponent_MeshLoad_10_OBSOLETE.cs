@@ -194,7 +194,7 @@ namespace Quadaria.GHopper.Loads.Deprecated
             double minLineLoadsLength = DefaultMinLineLoadLength;
             DA.GetData(6, ref minLineLoadsLength);
             // convert length to base length
-            minLineLoadsLength = length_conv.toBase(minLineLoadsLength);
+            minLineLoadsLength = UnitsConversionFactory.Conv().m().toBase(minLineLoadsLength);
 
             // get element ids and corresponding names
             var inElemIds = new List<IGH_Goo>();
