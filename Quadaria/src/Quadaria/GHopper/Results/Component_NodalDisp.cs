@@ -29,7 +29,7 @@ namespace Quadaria.GHopper.Results
     {
         /// <summary>
         /// These are the drop-down entries pushed into value lists attached to input 2. The list is
-        /// filled outside this class.
+        /// filled in SolveInstance with the load-case names of the input model.
         /// </summary>
         List<string> _loadCaseOptions = new List<string>();
 
@@ -129,6 +129,7 @@ namespace Quadaria.GHopper.Results
             // model may not copy it.
             Model model = inGHModel.Value.Clone();
             model.fe2model();
+            _loadCaseOptions = inGHModel.Value.lcActivation.LoadCaseCombinationNames.ToList();
 
             String inputLC = null;
             da.GetData(2, ref inputLC);

@@ -107,8 +107,8 @@ namespace Quadaria.GHopper.Results.Deprecated
         }
 
         /// <summary>
-        /// Load-case names offered to the value list wired to input 2; filled and refreshed by
-        /// ValueListUtils before each solve.
+        /// Load-case names offered to the value list wired to input 2; filled from the input model
+        /// in SolveInstance and pushed to the list by ValueListUtils before each solve.
         /// </summary>
         List<string> _loadCaseOptions = new List<string>();
         protected override void BeforeSolveInstance()
@@ -152,6 +152,7 @@ namespace Quadaria.GHopper.Results.Deprecated
             // alter the upstream component's data.
             Quadaria.Models.Model model = gh_model.Value.Clone();
             model.fe2model();
+            _loadCaseOptions = gh_model.Value.lcActivation.LoadCaseCombinationNames.ToList();
 
             // load case
             string lcstring = null;
