@@ -72,6 +72,37 @@ namespace Quadaria.Tests
       Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
     }
 
+    // Nodal displacements with a value list on its load-case input: from the next solve on, the
+    // list offers the load cases of the model.
+    [Fact]
+    public void NodalDisplacementOffersTheLoadCasesOnAnAttachedValueList()
+    {
+      var model = Cantilever();
+      var nodal = InDocument(new Component_NodalDisp(), model);
+      var list = new Grasshopper.Kernel.Special.GH_ValueList();
+      list.CreateAttributes();
+      nodal.OnPingDocument().AddObject(list, false);
+      nodal.Params.Input[2].AddSource(list);
+      nodal.OnPingDocument().NewSolution(true);
+      nodal.OnPingDocument().NewSolution(true);
+
+      Assert.NotEmpty(list.ListItems);
+      Assert.Equal(model.lcActivation.LoadCaseCombinationNames, list.ListItems.Select(i => i.Name));
+    }
+
+    // The old element utilisation (version 1), Beams unit, asked for a load case the model has no
+    // results of: the solver's warning reaches the component.
+    [Fact]
+    public void OldBeamUtilisationShowsTheSolversWarning()
+    {
+      var util = InDocument(new Quadaria.GHopper.Results.Deprecated.Component_ElementUtilization_GUI_1_OBSOLETE(), Cantilever());
+      util.SwitchUnit("Beams", false, false);
+      ((GH_PersistentParam<GH_Integer>)util.Params.Input[2]).SetPersistentData(new GH_Integer(5));
+      util.OnPingDocument().NewSolution(true);
+
+      Assert.Contains(util.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.Contains("no results exist"));
+    }
+
     // Reactions with the reaction units set apart from the point-load units (N and Nm instead of
     // kN and kNm): the fixed end of the cantilever takes the 10 kN as 10000 N and 40 kNm as
     // 40000 Nm, in the units its outputs are labelled with.

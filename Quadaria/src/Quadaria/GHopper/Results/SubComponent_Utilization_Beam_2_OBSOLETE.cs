@@ -281,7 +281,10 @@ namespace Quadaria.GHopper.Results
                     out cloadIdcs);
 
                 if (msg != string.Empty) 
+                {
                     level = GH_RuntimeMessageLevel.Warning;
+                    AddRuntimeMessage(level, $"Model of iteration #{da.Iteration}: {msg}");
+                }
             }
             catch (Exception e)
             {

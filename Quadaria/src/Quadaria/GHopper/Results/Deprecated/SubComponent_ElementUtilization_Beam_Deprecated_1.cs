@@ -236,7 +236,10 @@ namespace Quadaria.GHopper.Results.Deprecated
           out all_results, out var _, out msg, out var _);
 
         if (msg != String.Empty)
+        {
           level = GH_RuntimeMessageLevel.Warning;
+          AddRuntimeMessage(level, "Model of iteration #" + DA.Iteration + ": " + msg);
+        }
       }
       catch (Exception ex)
       {
