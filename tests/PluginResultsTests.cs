@@ -72,13 +72,15 @@ namespace Quadaria.Tests
       Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
     }
 
-    // Nodal displacements with a value list on its load-case input: from the next solve on, the
-    // list offers the load cases of the model.
-    [Fact]
-    public void NodalDisplacementOffersTheLoadCasesOnAnAttachedValueList()
+    // Nodal displacements and beam forces with a value list on their load-case input: from the
+    // next solve on, the list offers the load cases of the model.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ResultsOfferTheLoadCasesOnAnAttachedValueList(bool beamForces)
     {
       var model = Cantilever();
-      var nodal = InDocument(new Component_NodalDisp(), model);
+      var nodal = InDocument(beamForces ? new Component_BeamForces() : (GH_Component)new Component_NodalDisp(), model);
       var list = new Grasshopper.Kernel.Special.GH_ValueList();
       list.CreateAttributes();
       nodal.OnPingDocument().AddObject(list, false);

@@ -108,6 +108,7 @@ namespace Quadaria.GHopper.Results
             // case selection never leaks upstream.
             Model model = gh_model.Value.Clone();
             model.fe2model();
+            _loadCaseOptions = new List<string>(gh_model.Value.lcActivation.LoadCaseCombinationNames);
 
             string activeLcName = model.dp.StateSelection;
             da.GetData(2, ref activeLcName);
