@@ -24,7 +24,7 @@ namespace Quadaria.Tests
 
     // An analysed plate of nx x ny faces, length by width, bent by the moment m per length along
     // its short edges (nodal moments, halved at the corners), held statically determinate.
-    static Model BentPlate(int nx, int ny, double length, double width, double m)
+    internal static Model BentPlate(int nx, int ny, double length, double width, double m)
     {
       var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
       for (int j = 0; j <= ny; j++)

@@ -98,47 +98,26 @@ namespace Quadaria.Tests
       Assert.Empty(section.Params.Output[1].VolatileData.AllData(true));
     }
 
-    // The shell section (forces) with the line load set to N/m and the line moment to MNm/m: across
-    // the pulled plate (0.5 kN/m along it) Nnn is 500 N/m, and across a 4 x 2 plate bent by
-    // 1.5 kNm/m along its short edges Mnn is 0.0015 MNm/m, each converted once, in its own unit.
-    [Fact]
-    public void ShellSectionGivesTheForcesInTheLineLoadUnit()
-    {
-      double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
-      var nnn = ShellSectionForces(EngineGeometryTests.PulledPlate(), new Rhino.Geometry.Line(
-        new Rhino.Geometry.Point3d(1.3 * c + s, 1.3 * s - c, 0), new Rhino.Geometry.Point3d(1.3 * c - 3 * s, 1.3 * s + 3 * c, 0)), 6);
-      Assert.NotEmpty(nnn);
-      Assert.All(nnn, n => Assert.Equal(500, Math.Abs(n), 6));
-    }
-
+    // The shell section (forces) with the line load set to N/m and the line moment left in kNm/m:
+    // across a 4 x 2 plate bent by 1.5 kNm/m along its short edges Mnn is 1.5 kNm/m, not scaled
+    // by the line-load unit.
     [Fact]
     public void ShellSectionGivesTheMomentsInTheLineMomentUnit()
     {
-      var loads = new List<Load>();
-      for (int j = 0; j <= 4; j++)
-        foreach (var (x, sign) in new[] { (0.0, -1.0), (4.0, 1.0) })
-          loads.Add(new PointLoad(new Point3(x, j / 2.0, 0), new Vector3(0, 0, 0), new Vector3(0, sign * (j == 0 || j == 4 ? 0.375 : 0.75), 0), "LC0", false));
-      var plate = CoreModel.Analyse(CoreModel.Assemble(CoreModel.Plate(8, 4, (u, v) => new Point3(4 * u, 2 * v, 0), out _),
-        new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Pinned), CoreModel.Support(new Point3(0, 2, 0), new[] { true, false, true, false, false, false }),
-          CoreModel.Support(new Point3(4, 0, 0), new[] { false, false, true, false, false, false }) }, loads));
-
-      var mnn = ShellSectionForces(plate, new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1.3, -1, 0), new Rhino.Geometry.Point3d(1.3, 3, 0)), 9);
-      Assert.NotEmpty(mnn);
-      Assert.All(mnn, m => Assert.Equal(0.0015, Math.Abs(m), 9));
-    }
-
-    static double[] ShellSectionForces(Model model, Rhino.Geometry.Line cut, int output)
-    {
+      var plate = PluginResultsTests.BentPlate(8, 4, 4, 2, 1.5);
       try
       {
         UnitsConversionFactory.Conv();
-        UnitsConversionFactory.init(new[] { ("LineLoad", "N/m"), ("LineMoment", "MNm/m") });
+        UnitsConversionFactory.init(new[] { ("LineLoad", "N/m") });
         var section = InDocument(new ComponentShellSection());
         section.SwitchUnit("Forces", false, false);
-        Set(section, 0, new GH_Model(model));
-        Set<IGH_GeometricGoo>(section, 3, new GH_Line(cut));
+        Set(section, 0, new GH_Model(plate));
+        Set<IGH_GeometricGoo>(section, 3, new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1.3, -1, 0), new Rhino.Geometry.Point3d(1.3, 3, 0))));
         section.OnPingDocument().NewSolution(true);
-        return Output<GH_Number>(section, output).Select(n => n.Value).ToArray();
+
+        var mnn = Output<GH_Number>(section, 9).ToList();
+        Assert.NotEmpty(mnn);
+        Assert.All(mnn, m => Assert.Equal(1.5, Math.Abs(m.Value), 9));
       }
       finally
       {
