@@ -22,6 +22,8 @@ namespace Quadaria.Tests
   // the SAF export service writes the workbook, which is read back here with EPPlus.
   public class SafExportTests
   {
+    public SafExportTests() => PluginAssembly.Resolve();
+
     static Dictionary<string, List<Dictionary<string, object>>> ExportAndRead(Models.Model model, params string[] resultSelection)
     {
       var version = new Version(2, 3, 0);
@@ -131,6 +133,36 @@ namespace Quadaria.Tests
 
       var thermal = Assert.Single(sheets["StructuralSurfaceActionThermal"]);
       Assert.All(sheets["StructuralSurfaceMember"], s => Assert.StartsWith((string)thermal["Member2D"] + ":", (string)s["Name"]));
+    }
+
+    // A shell on a planar surface whose outline runs from (4,3) over (2,4) to (0,3) on a quadratic
+    // spline: the spline is written as a line, so the corner (0,3) stays a node of the member and
+    // the closed outline has one node more than edge shapes.
+    [Fact]
+    public void SurfaceOutlineWithAQuadraticSplineKeepsEveryCorner()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
+      var outline = Rhino.Geometry.Curve.JoinCurves(new Rhino.Geometry.Curve[] {
+        new Rhino.Geometry.PolylineCurve(new[] { new Rhino.Geometry.Point3d(0, 0, 0), new Rhino.Geometry.Point3d(4, 0, 0),
+          new Rhino.Geometry.Point3d(4, 3, 0) }),
+        Rhino.Geometry.NurbsCurve.CreateControlPointCurve(new[] { new Rhino.Geometry.Point3d(4, 3, 0),
+          new Rhino.Geometry.Point3d(2, 4, 0), new Rhino.Geometry.Point3d(0, 3, 0) }, 2),
+        new Rhino.Geometry.LineCurve(new Rhino.Geometry.Point3d(0, 3, 0), new Rhino.Geometry.Point3d(0, 0, 0)) });
+      var brep = Rhino.Geometry.Brep.CreatePlanarBreps(outline, 1e-6)[0];
+      var mesh = new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) }) { UnderlyingBrep = new GHopper.Geometry.RhinoBrep(brep) };
+      var fixedAll = new[] { true, true, true, true, true, true };
+      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(mesh) { id = "S1" } },
+        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[1], fixedAll, Plane3.WorldXY) },
+        new List<Load> { new PointLoad(p[2], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false) },
+        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
+        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
+
+      var surface = Assert.Single(sheets["StructuralSurfaceMember"]);
+      var corner = Assert.Single(sheets["StructuralPointConnection"], n => Math.Abs(Convert.ToDouble(n["X"])) < 1e-9
+        && Math.Abs(Convert.ToDouble(n["Y"]) - 3) < 1e-9);
+      Assert.Contains((string)corner["Name"], ((string)surface["Nodes"]).Split(';'));
+      Assert.Equal(((string)surface["EdgeShapes"]).Split(';').Length + 1, ((string)surface["Nodes"]).Split(';').Length);
     }
   }
 }

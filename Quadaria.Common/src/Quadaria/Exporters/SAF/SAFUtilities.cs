@@ -168,17 +168,24 @@ namespace Quadaria.Exporters.SAF
                 }
                 else // Pray it is a NURBS!
                 {
-                    shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.BEZIER_SPLINE));
                     var pts = e.GetControlPoints();
-                    // Only cubic segments with exactly four control points add points; other
-                    // curves add a shape but no points, which leaves shapes and points out of
-                    // step.
+                    // Only cubic segments with exactly four control points are written as a
+                    // spline; any other curve is written as a line from its start to its end, so
+                    // that shapes and points stay in step.
                     if (pts != null && pts.Count == 4)
                     {
+                        shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.BEZIER_SPLINE));
                         // Skips the first control point when the chain already has a point, as it
                         // equals the previous end.
                         for (int i = cPoints.Count != 0 ? 1: 0; i < 4; i++)
                             cPoints.Add(pts[i]);
+                    }
+                    else
+                    {
+                        shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.LINE));
+                        if (cPoints.Count == 0)
+                            cPoints.Add(e.PointAtStart);
+                        cPoints.Add(e.PointAtEnd);
                     }
                 }
             }
