@@ -64,9 +64,9 @@ public class LoadTranslationalLine : LoadUniformlyDistributed {
   }
 
   /// <summary>
-  /// This constructor takes a LoadTranslationalPoint, not a line.
+  /// Copies another line load.
   /// </summary>
-  public LoadTranslationalLine(LoadTranslationalPoint arg) : this(quadariafebPINVOKE.new_LoadTranslationalLine__SWIG_2(LoadTranslationalPoint.getCPtr(arg)), true) {
+  public LoadTranslationalLine(LoadTranslationalLine arg) : this(quadariafebPINVOKE.new_LoadTranslationalLine__SWIG_2(LoadTranslationalLine.getCPtr(arg)), true) {
     if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 

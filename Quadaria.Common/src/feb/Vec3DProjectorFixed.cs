@@ -58,7 +58,7 @@ public class Vec3DProjectorFixed : Vec3dProjector {
     if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public Vec3DProjectorFixed(Vec3DProjectorOnVec3d arg) : this(quadariafebPINVOKE.new_Vec3DProjectorFixed__SWIG_1(Vec3DProjectorOnVec3d.getCPtr(arg)), true) {
+  public Vec3DProjectorFixed(Vec3DProjectorFixed arg) : this(quadariafebPINVOKE.new_Vec3DProjectorFixed__SWIG_1(Vec3DProjectorFixed.getCPtr(arg)), true) {
     if (quadariafebPINVOKE.SWIGPendingException.Pending) throw quadariafebPINVOKE.SWIGPendingException.Retrieve();
   }
 
