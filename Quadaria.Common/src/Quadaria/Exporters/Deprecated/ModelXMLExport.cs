@@ -398,7 +398,7 @@ namespace Quadaria.Exporters.Deprecated
         protected override void visitMaterial(Model model, FemMaterial m)
         {
             intend(_depth);
-            println("<material ind = \"" + model.material_ind(m) + "\" family = \"" + m.family + "\" name = \"" + m.name + "\" elastic = \"" + m.E() + "\" shear = \"" + m.G3() + "\" thermexp = \"" + m.ft() + "\" specweight = \"" + m.gamma() + "\">");
+            println("<material ind = \"" + model.material_ind(m) + "\" family = \"" + m.family + "\" name = \"" + m.name + "\" elastic = \"" + m.E() + "\" shear = \"" + m.G3() + "\" thermexp = \"" + m.alphaT() + "\" specweight = \"" + m.gamma() + "\">");
             intend(_depth);
             println("</material>");
         }

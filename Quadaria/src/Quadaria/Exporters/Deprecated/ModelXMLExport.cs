@@ -488,7 +488,7 @@ namespace Quadaria.Exporters.Deprecated
         + "\" name = \"" + m.name 
         + "\" elastic = \"" + m.E 
         + "\" shear = \"" + m.G
-        + "\" thermexp = \"" + m.fy
+        + "\" thermexp = \"" + m.alphaT
         + "\" specweight = \"" + m.gamma + "\">");
       intend(_depth);
       println("</material>");
