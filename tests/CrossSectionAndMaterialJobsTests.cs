@@ -389,6 +389,20 @@ namespace Quadaria.Tests
       Assert.Equal(10 / (section.material.E(0) * section.A), state.EpsX, 12);
     }
 
+    // C30/37 of the shipped table (Read Material Table) on a 20 × 40 polygon: under a compression
+    // of 0.75·fcd·A the section state lies halfway up the parabola, at εc2 / 2 = -1 ‰.
+    [Fact]
+    public void ConcreteC30SectionUnderCompressionLiesOnItsParabola()
+    {
+      var c30 = Out(Solved(new Component_Material_TableRead()), 0).Single(m => ((GH_FemMaterial)m).Value.name == "C30/37");
+      var outline = new GH_Curve(new PolylineCurve(new[] { new Point3d(0, -10, -20), new Point3d(0, 10, -20),
+        new Point3d(0, 10, 20), new Point3d(0, -10, 20), new Point3d(0, -10, -20) }));
+      var section = (CroSec_Beam)((GH_CrossSection)Section("Poly", c30, In(5, outline))).Value;
+      double fcdA = ((EC2_2015_Concrete)section.material).fcd * section.A;
+      var state = Algorithms.BeamStateCalculation.NewtonRaphson(section, new Vector3(0.75 * fcdA, 0, 0), 20, 1e-9, out _);
+      Assert.Equal(-0.001, state.EpsX, 9);
+    }
+
     // Write Cross Section Table of four bars D 2 at (±5, ±10) and the table read back: the bars
     // come back where they were, each of area π cm².
     [Fact]

@@ -156,7 +156,7 @@ namespace Quadaria.Materials
     {
       // The result is divided by 1000 to turn per mille into a plain strain, and it is negated so
       // it is compressive.
-      get { return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.8 + 27.0 * Math.Pow((98.0 + fcm_N_mm2_) / 100.0, 4.0))) / 1000.0; }
+      get { return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.8 + 27.0 * Math.Pow((98.0 + fcm_N_mm2_) / 100.0, 4.0))) / 1000.0; }
     }
 
     /// <summary>
@@ -170,7 +170,7 @@ namespace Quadaria.Materials
         // The strain is in per mille, divided by 1000 and negated like the other compressive
         // strains.
         return
-          -((fck_N_mm2_ <= -50.0 ? 2.00 : 2 + 0.085 * Math.Pow(-fck_N_mm2_ - 50.0, 0.53))) /
+          -((fck_N_mm2_ >= -50.0 ? 2.00 : 2 + 0.085 * Math.Pow(-fck_N_mm2_ - 50.0, 0.53))) /
           1000.0;
       }
     }
@@ -184,7 +184,7 @@ namespace Quadaria.Materials
       get
       {
         // Same formula as eps_c3u; both turn the per mille value into a negative strain.
-        return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
+        return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
       }
     }
 
@@ -194,8 +194,8 @@ namespace Quadaria.Materials
     [SuppressMessage("ReSharper", "InconsistentNaming")]
     public double NParabolicRectangular
     {
-      // Unlike the strain formulas, this uses fck in base units, not fck_N_mm2_.
-      get { return fck_N_mm2_ <= -50.0 ? 2.0 : 1.4 + 23.4 * Math.Pow((90.0 + fck) / 100.0, 4.0); }
+      // Like the strain formulas, this uses fck_N_mm2_, the formula's fck in N/mm2.
+      get { return fck_N_mm2_ >= -50.0 ? 2.0 : 1.4 + 23.4 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0); }
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ namespace Quadaria.Materials
     public double eps_c3
     {
       // The result is linear in -fck_N_mm2_ above 50 and returned as a negative strain.
-      get { return -(fck_N_mm2_ <= -50.0 ? 1.75 : 1.75 + 0.55 * ((-fck_N_mm2_ - 50.0) / 40.0)) / 1000.0; }
+      get { return -(fck_N_mm2_ >= -50.0 ? 1.75 : 1.75 + 0.55 * ((-fck_N_mm2_ - 50.0) / 40.0)) / 1000.0; }
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ namespace Quadaria.Materials
       get
       {
         // Uses the same expression as eps_c2u.
-        return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
+        return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
       }
     }
 
