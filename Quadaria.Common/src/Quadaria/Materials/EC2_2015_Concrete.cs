@@ -261,15 +261,16 @@ namespace Quadaria.Materials
       Init();
       UnitConversion uConv = UnitsConversionFactory.Conv().InOutConversion["N/mm2"];
       uConv.toUnit(_fck);
-      // Secant modulus from the mean strength: fcm -38 N/mm2 gives 22 * 3.8^0.3, about 32.8,
-      // before conversion to base units.
-      double E = uConv.toBase(22.0 * Math.Pow(-fcm / 10.0, 0.3));
+      // Secant modulus from the mean strength: fcm -38 N/mm2 gives 22 * 3.8^0.3, about 32.8 GPa,
+      // that is 32800 N/mm2 before conversion to base units.
+      double E = uConv.toBase(22000.0 * Math.Pow(-fcm_N_mm2_ / 10.0, 0.3));
       // Isotropic shear modulus G = E / (2(1+nu)); with nu 0.3, G is E / 2.6.
       double G = E / (2 * (1 + _poisson));
-      // The power is taken of the magnitude of fck; fck -30 gives 0.3 * 30^(2/3), about 2.90.
-      double ft = -fck_N_mm2_ <= 50.0
+      // The power is taken of the magnitude of fck; fck -30 gives 0.3 * 30^(2/3), about 2.90
+      // N/mm2 before conversion to base units.
+      double ft = uConv.toBase(-fck_N_mm2_ <= 50.0
                     ? 0.3 * Math.Pow(-fck_N_mm2_, 0.666666666666666666666666)
-                    : 2.12 * Math.Log(1 - fcm / 10.0);
+                    : 2.12 * Math.Log(1 - fcm_N_mm2_ / 10.0));
       // The same G is passed for both the G12 and G3 shear moduli, and Rankine is always the flow
       // hypothesis for this concrete.
       setMaterialPropertiesInSIUnits(
