@@ -67,10 +67,8 @@ namespace Quadaria.Tests
       Assert.Same(model.mloads[0], Output(other, 3).Single());
     }
 
-    // Beam Loads (0), unit Uniform Load, in a document whose lengths are in cm: 5 kN/m down on a
-    // cantilever of 400 cm (one beam) is held by a support reaction of 5 kN/m * 4 m = 20 kN.
-    [Fact]
-    public void ObsoleteUniformLoadIsAForcePerLengthInACentimetreDocument()
+    // Runs a job in a document whose lengths are in cm, the length unit set back after it.
+    static void InCentimetres(System.Action job)
     {
       var ini = IniConfigData.IniConfig;
       var before = ini["UnitLength"].Value;
@@ -78,6 +76,22 @@ namespace Quadaria.Tests
       {
         ini.SetValue("UnitLength", "cm", true);
         GHopper.Utilities.GHUtils.ClearAllSingletons();
+        job();
+      }
+      finally
+      {
+        ini.SetValue("UnitLength", before, true);
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
+    // Beam Loads (0), unit Uniform Load, in a document whose lengths are in cm: 5 kN/m down on a
+    // cantilever of 400 cm (one beam) is held by a support reaction of 5 kN/m * 4 m = 20 kN.
+    [Fact]
+    public void ObsoleteUniformLoadIsAForcePerLengthInACentimetreDocument()
+    {
+      InCentimetres(() =>
+      {
         var doc = new GH_Document();
         var component = new GHopper.Loads.Beam.Deprecated.Component_BeamLoads_0_OBSOLETE();
         component.CreateAttributes();
@@ -93,12 +107,7 @@ namespace Quadaria.Tests
           new[] { CoreModel.Support(new Point3(0, 0, 0), CoreModel.Fixed) }, new[] { load }));
         Quadaria.Results.Reaction.solve(model, "LC0", new List<int>(), out _, out _, out _, out var sumForces, out _, out _, out _);
         Assert.Equal(20, sumForces[0].Length, 6);
-      }
-      finally
-      {
-        ini.SetValue("UnitLength", before, true);
-        GHopper.Utilities.GHUtils.ClearAllSingletons();
-      }
+      });
     }
 
     // The mesh-load unit (current and version 10) in a document whose lengths are in cm: the
@@ -108,12 +117,8 @@ namespace Quadaria.Tests
     [InlineData(true)]
     public void MeshLoadMinimumLineLoadLengthIsInMetresInACentimetreDocument(bool obsolete)
     {
-      var ini = IniConfigData.IniConfig;
-      var before = ini["UnitLength"].Value;
-      try
+      InCentimetres(() =>
       {
-        ini.SetValue("UnitLength", "cm", true);
-        GHopper.Utilities.GHUtils.ClearAllSingletons();
         var doc = new GH_Document();
         var component = obsolete ? new GHopper.Loads.Deprecated.Component_Load_10_OBSO()
           : (GHopper.Utilities.UIWidgets.GH_SwitcherComponent)new Component_Load();
@@ -131,12 +136,7 @@ namespace Quadaria.Tests
 
         var meshLoad = (MeshLoad)component.Params.Output[0].VolatileData.AllData(true).OfType<GH_Load>().Single().Value;
         Assert.Equal(50, meshLoad.MinLineLoadLength, 9);
-      }
-      finally
-      {
-        ini.SetValue("UnitLength", before, true);
-        GHopper.Utilities.GHUtils.ClearAllSingletons();
-      }
+      });
     }
 
     // The gravity unit of the load component: a plain load-case name is kept, a bare number is
