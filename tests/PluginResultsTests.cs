@@ -24,7 +24,7 @@ namespace Quadaria.Tests
 
     // An analysed plate of nx x ny faces, length by width, bent by the moment m per length along
     // its short edges (nodal moments, halved at the corners), held statically determinate.
-    static Model BentPlate(int nx, int ny, double length, double width, double m)
+    internal static Model BentPlate(int nx, int ny, double length, double width, double m)
     {
       var loads = new System.Collections.Generic.List<Quadaria.Loads.Load>();
       for (int j = 0; j <= ny; j++)
@@ -70,6 +70,39 @@ namespace Quadaria.Tests
       var unknown = solved(99);
       Assert.NotEmpty(unknown.RuntimeMessages(GH_RuntimeMessageLevel.Error));
       Assert.Empty(unknown.Params.Output[1].VolatileData.AllData(true));
+    }
+
+    // Nodal displacements and beam forces with a value list on their load-case input: from the
+    // next solve on, the list offers the load cases of the model.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ResultsOfferTheLoadCasesOnAnAttachedValueList(bool beamForces)
+    {
+      var model = Cantilever();
+      var nodal = InDocument(beamForces ? new Component_BeamForces() : (GH_Component)new Component_NodalDisp(), model);
+      var list = new Grasshopper.Kernel.Special.GH_ValueList();
+      list.CreateAttributes();
+      nodal.OnPingDocument().AddObject(list, false);
+      nodal.Params.Input[2].AddSource(list);
+      nodal.OnPingDocument().NewSolution(true);
+      nodal.OnPingDocument().NewSolution(true);
+
+      Assert.NotEmpty(list.ListItems);
+      Assert.Equal(model.lcActivation.LoadCaseCombinationNames, list.ListItems.Select(i => i.Name));
+    }
+
+    // The old element utilisation (version 1), Beams unit, asked for a load case the model has no
+    // results of: the solver's warning reaches the component.
+    [Fact]
+    public void OldBeamUtilisationShowsTheSolversWarning()
+    {
+      var util = InDocument(new Quadaria.GHopper.Results.Deprecated.Component_ElementUtilization_GUI_1_OBSOLETE(), Cantilever());
+      util.SwitchUnit("Beams", false, false);
+      ((GH_PersistentParam<GH_Integer>)util.Params.Input[2]).SetPersistentData(new GH_Integer(5));
+      util.OnPingDocument().NewSolution(true);
+
+      Assert.Contains(util.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.Contains("no results exist"));
     }
 
     // Reactions with the reaction units set apart from the point-load units (N and Nm instead of

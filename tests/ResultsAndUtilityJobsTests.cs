@@ -98,6 +98,33 @@ namespace Quadaria.Tests
       Assert.Empty(section.Params.Output[1].VolatileData.AllData(true));
     }
 
+    // The shell section (forces) with the line load set to N/m and the line moment left in kNm/m:
+    // across a 4 x 2 plate bent by 1.5 kNm/m along its short edges Mnn is 1.5 kNm/m, not scaled
+    // by the line-load unit.
+    [Fact]
+    public void ShellSectionGivesTheMomentsInTheLineMomentUnit()
+    {
+      var plate = PluginResultsTests.BentPlate(8, 4, 4, 2, 1.5);
+      try
+      {
+        UnitsConversionFactory.Conv();
+        UnitsConversionFactory.init(new[] { ("LineLoad", "N/m") });
+        var section = InDocument(new ComponentShellSection());
+        section.SwitchUnit("Forces", false, false);
+        Set(section, 0, new GH_Model(plate));
+        Set<IGH_GeometricGoo>(section, 3, new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(1.3, -1, 0), new Rhino.Geometry.Point3d(1.3, 3, 0))));
+        section.OnPingDocument().NewSolution(true);
+
+        var mnn = Output<GH_Number>(section, 9).ToList();
+        Assert.NotEmpty(mnn);
+        Assert.All(mnn, m => Assert.Equal(1.5, Math.Abs(m.Value), 9));
+      }
+      finally
+      {
+        GHopper.Utilities.GHUtils.ClearAllSingletons();
+      }
+    }
+
     // Deformation energy with load case LC1 on a cantilever whose display load case is LC0 works on
     // its own copy: the nodal displacements of the same upstream model without a load case are
     // still LC0's (the tip down by 10 kN, not LC1's 20 kN).

@@ -156,7 +156,7 @@ namespace Quadaria.Materials
     {
       // The result is divided by 1000 to turn per mille into a plain strain, and it is negated so
       // it is compressive.
-      get { return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.8 + 27.0 * Math.Pow((98.0 + fcm_N_mm2_) / 100.0, 4.0))) / 1000.0; }
+      get { return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.8 + 27.0 * Math.Pow((98.0 + fcm_N_mm2_) / 100.0, 4.0))) / 1000.0; }
     }
 
     /// <summary>
@@ -170,7 +170,7 @@ namespace Quadaria.Materials
         // The strain is in per mille, divided by 1000 and negated like the other compressive
         // strains.
         return
-          -((fck_N_mm2_ <= -50.0 ? 2.00 : 2 + 0.085 * Math.Pow(-fck_N_mm2_ - 50.0, 0.53))) /
+          -((fck_N_mm2_ >= -50.0 ? 2.00 : 2 + 0.085 * Math.Pow(-fck_N_mm2_ - 50.0, 0.53))) /
           1000.0;
       }
     }
@@ -184,7 +184,7 @@ namespace Quadaria.Materials
       get
       {
         // Same formula as eps_c3u; both turn the per mille value into a negative strain.
-        return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
+        return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
       }
     }
 
@@ -194,8 +194,8 @@ namespace Quadaria.Materials
     [SuppressMessage("ReSharper", "InconsistentNaming")]
     public double NParabolicRectangular
     {
-      // Unlike the strain formulas, this uses fck in base units, not fck_N_mm2_.
-      get { return fck_N_mm2_ <= -50.0 ? 2.0 : 1.4 + 23.4 * Math.Pow((90.0 + fck) / 100.0, 4.0); }
+      // Like the strain formulas, this uses fck_N_mm2_, the formula's fck in N/mm2.
+      get { return fck_N_mm2_ >= -50.0 ? 2.0 : 1.4 + 23.4 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0); }
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ namespace Quadaria.Materials
     public double eps_c3
     {
       // The result is linear in -fck_N_mm2_ above 50 and returned as a negative strain.
-      get { return -(fck_N_mm2_ <= -50.0 ? 1.75 : 1.75 + 0.55 * ((-fck_N_mm2_ - 50.0) / 40.0)) / 1000.0; }
+      get { return -(fck_N_mm2_ >= -50.0 ? 1.75 : 1.75 + 0.55 * ((-fck_N_mm2_ - 50.0) / 40.0)) / 1000.0; }
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ namespace Quadaria.Materials
       get
       {
         // Uses the same expression as eps_c2u.
-        return -((fck_N_mm2_ <= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
+        return -((fck_N_mm2_ >= -50.0 ? 3.50 : 2.6 + 35.0 * Math.Pow((90.0 + fck_N_mm2_) / 100.0, 4.0))) / 1000.0;
       }
     }
 
@@ -261,15 +261,16 @@ namespace Quadaria.Materials
       Init();
       UnitConversion uConv = UnitsConversionFactory.Conv().InOutConversion["N/mm2"];
       uConv.toUnit(_fck);
-      // Secant modulus from the mean strength: fcm -38 N/mm2 gives 22 * 3.8^0.3, about 32.8,
-      // before conversion to base units.
-      double E = uConv.toBase(22.0 * Math.Pow(-fcm / 10.0, 0.3));
+      // Secant modulus from the mean strength: fcm -38 N/mm2 gives 22 * 3.8^0.3, about 32.8 GPa,
+      // that is 32800 N/mm2 before conversion to base units.
+      double E = uConv.toBase(22000.0 * Math.Pow(-fcm_N_mm2_ / 10.0, 0.3));
       // Isotropic shear modulus G = E / (2(1+nu)); with nu 0.3, G is E / 2.6.
       double G = E / (2 * (1 + _poisson));
-      // The power is taken of the magnitude of fck; fck -30 gives 0.3 * 30^(2/3), about 2.90.
-      double ft = -fck_N_mm2_ <= 50.0
+      // The power is taken of the magnitude of fck; fck -30 gives 0.3 * 30^(2/3), about 2.90
+      // N/mm2 before conversion to base units.
+      double ft = uConv.toBase(-fck_N_mm2_ <= 50.0
                     ? 0.3 * Math.Pow(-fck_N_mm2_, 0.666666666666666666666666)
-                    : 2.12 * Math.Log(1 - fcm / 10.0);
+                    : 2.12 * Math.Log(1 - fcm_N_mm2_ / 10.0));
       // The same G is passed for both the G12 and G3 shear moduli, and Rankine is always the flow
       // hypothesis for this concrete.
       setMaterialPropertiesInSIUnits(
