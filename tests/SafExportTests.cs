@@ -123,12 +123,9 @@ namespace Quadaria.Tests
     public void ShellTemperatureLoadNamesItsSurfaceMember()
     {
       var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
-      var fixedAll = new[] { true, true, true, true, true, true };
-      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) { id = "S1" } },
-        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[3], fixedAll, Plane3.WorldXY) },
-        new List<Load> { new TemperatureLoad(new List<string> { "S1" }, 20, new Vector3(0, 0, 0), "LC1") },
-        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
-        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var model = CoreModel.Assemble(new[] { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) { id = "S1" } },
+        new[] { CoreModel.Support(p[0], CoreModel.Fixed), CoreModel.Support(p[3], CoreModel.Fixed) },
+        new[] { new TemperatureLoad(new List<string> { "S1" }, 20, new Vector3(0, 0, 0), "LC1") });
       var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
 
       var thermal = Assert.Single(sheets["StructuralSurfaceActionThermal"]);
@@ -150,12 +147,9 @@ namespace Quadaria.Tests
         new Rhino.Geometry.LineCurve(new Rhino.Geometry.Point3d(0, 3, 0), new Rhino.Geometry.Point3d(0, 0, 0)) });
       var brep = Rhino.Geometry.Brep.CreatePlanarBreps(outline, 1e-6)[0];
       var mesh = new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) }) { UnderlyingBrep = new GHopper.Geometry.RhinoBrep(brep) };
-      var fixedAll = new[] { true, true, true, true, true, true };
-      Models.AssembleModel.solve(p, new List<BuilderElement> { new BuilderShell(mesh) { id = "S1" } },
-        new List<Support> { new Support(p[0], fixedAll, Plane3.WorldXY), new Support(p[1], fixedAll, Plane3.WorldXY) },
-        new List<Load> { new PointLoad(p[2], new Vector3(0, 0, -10), new Vector3(0, 0, 0), "LC1", false) },
-        new List<CrossSections.CroSec>(), new List<Materials.FemMaterial>(), new List<ElemSet>(), new List<Joints.Joint>(), 0.005,
-        out Models.Model model, out string info, out double mass, out Point3 cog, out string msg, out bool warning);
+      var model = CoreModel.Assemble(new[] { new BuilderShell(mesh) { id = "S1" } },
+        new[] { CoreModel.Support(p[0], CoreModel.Fixed), CoreModel.Support(p[1], CoreModel.Fixed) },
+        new[] { CoreModel.Load(p[2], new Vector3(0, 0, -10), "LC1") });
       var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
 
       var surface = Assert.Single(sheets["StructuralSurfaceMember"]);

@@ -159,7 +159,9 @@ namespace Quadaria.Exporters.SAF
                         cPoints.Add(e.PointAtEnd);
                     }
                 }
-                else if(e.IsLinear())
+                // A curve other than a four-point cubic spline is written as a line from its start
+                // to its end, so that shapes and points stay in step.
+                else if(e.IsLinear() || e.GetControlPoints()?.Count != 4)
                 {
                     shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.LINE));
                     if (cPoints.Count == 0)
@@ -168,24 +170,15 @@ namespace Quadaria.Exporters.SAF
                 }
                 else // Pray it is a NURBS!
                 {
+                    shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.BEZIER_SPLINE));
                     var pts = e.GetControlPoints();
-                    // Only cubic segments with exactly four control points are written as a
-                    // spline; any other curve is written as a line from its start to its end, so
-                    // that shapes and points stay in step.
+                    // Only cubic segments with exactly four control points reach here.
                     if (pts != null && pts.Count == 4)
                     {
-                        shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.BEZIER_SPLINE));
                         // Skips the first control point when the chain already has a point, as it
                         // equals the previous end.
                         for (int i = cPoints.Count != 0 ? 1: 0; i < 4; i++)
                             cPoints.Add(pts[i]);
-                    }
-                    else
-                    {
-                        shapes.Add(new ExcelCurveShape(ExcelCurveGeometricalShape.LINE));
-                        if (cPoints.Count == 0)
-                            cPoints.Add(e.PointAtStart);
-                        cPoints.Add(e.PointAtEnd);
                     }
                 }
             }
