@@ -132,6 +132,20 @@ namespace Quadaria.Tests
       Assert.All(sheets["StructuralSurfaceMember"], s => Assert.StartsWith((string)thermal["Member2D"] + ":", (string)s["Name"]));
     }
 
+    // A membrane (a shell without bending stiffness) of the default isotropic material is written
+    // as a membrane, not as a member that also bends.
+    [Fact]
+    public void IsotropicMembraneKeepsMembraneBehaviour()
+    {
+      var p = new[] { new Point3(0, 0, 0), new Point3(4, 0, 0), new Point3(4, 3, 0), new Point3(0, 3, 0) };
+      var model = CoreModel.Assemble(new[] { new BuilderShell(new Mesh3(p, new List<Face3> { new Face3(0, 1, 2), new Face3(0, 2, 3) })) { id = "M1", bending_stiff = false } },
+        new[] { CoreModel.Support(p[0], CoreModel.Fixed), CoreModel.Support(p[3], CoreModel.Fixed) },
+        new[] { CoreModel.Load(p[2], new Vector3(10, 0, 0), "LC1") });
+      var sheets = ExportAndRead(CoreModel.Analyse(model, "LC1"));
+
+      Assert.Equal(new[] { "Membrane", "Membrane" }, sheets["StructuralSurfaceMember"].Select(s => s["Behaviour"]));
+    }
+
     // A shell on a planar surface whose outline runs from (4,3) over (2,4) to (0,3) on a quadratic
     // spline: the spline is written as a line, so the corner (0,3) stays a node of the member and
     // the closed outline has one node more than edge shapes.

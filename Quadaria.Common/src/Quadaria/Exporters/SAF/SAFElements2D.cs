@@ -498,8 +498,8 @@ namespace Quadaria.Exporters.SAF
 		private void SetSurfaceMemberBehaviour(ModelMembrane element, ExcelStructuralSurfaceMember excelSurface, bool bending)
 		{
 			// Runs after Behaviour was set from the bending flag and may override it: orthotropic
-			// bending becomes Plate, isotropic always becomes Mixed, and other materials keep the
-			// earlier value.
+			// bending becomes Plate, isotropic bending Mixed and an isotropic membrane Membrane, and
+			// other materials keep the earlier value.
 			switch (element.crosec.material)
 			{
 				case FemMaterial_Orthotropic ortho:
@@ -514,7 +514,7 @@ namespace Quadaria.Exporters.SAF
 					break;
 
 				case FemMaterial_Isotrop iso:
-					excelSurface.Behaviour = ExcelMember2DBehaviour.Mixed;
+					excelSurface.Behaviour = bending ? ExcelMember2DBehaviour.Mixed : ExcelMember2DBehaviour.Membrane;
 					break;
 			}
 		}
