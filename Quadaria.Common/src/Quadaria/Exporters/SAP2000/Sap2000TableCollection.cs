@@ -939,7 +939,7 @@ namespace Quadaria.Exporters.SAP2000
                 case Quadaria.CrossSections.CroSec_Trapezoid trapez:
                     // The shape strings are written with their quotes because they can contain
                     // spaces or slashes.
-                    return trapez.uf_width == trapez.lf_width ? "\"Rectangular\"" : "\"Trapezoidl\"";
+                    return trapez.uf_width == trapez.lf_width ? "\"Rectangular\"" : "\"Trapezoidal\"";
                 case Quadaria.CrossSections.CroSec_Box _:
                     return "\"Tube\"";
                 case Quadaria.CrossSections.CroSec_T _:
