@@ -315,7 +315,7 @@ ENDSEC;"
         printLogln("material not found for element ["+e.id+"].");
         if (_dummy_material == -1)
         {
-          _dummy_material = addInstruction("MATERIAL($,Steel,210000,80760,785/1000000.,1,235.0,$,$,$);");
+          _dummy_material = addInstruction("MATERIAL($,'Steel',210000,80760,785/1000000.,1,235.0,$,$,$);");
         }
         mod_material = _dummy_material;
       } else
@@ -431,7 +431,7 @@ ENDSEC;"
     {
       // E, G and fy are divided by 1000 and gamma by 1e6; for example E = 210000000 is written as
       // 210000.
-      int idx_stp = addInstruction("MATERIAL($," + m.name + "," + (m.E / 1000.0) + "," +
+      int idx_stp = addInstruction("MATERIAL($,'" + m.name + "'," + (m.E / 1000.0) + "," +
                                   (m.G / 1000.0) + "," + (m.gamma / 1.0e6) + ",1.0,"
                                   + (m.fy / 1000.0) + ",$,$,$);");
       _mat_instruc_mapping.Add((int)m.ind, idx_stp);
