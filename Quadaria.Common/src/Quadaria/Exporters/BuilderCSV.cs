@@ -29,7 +29,7 @@ namespace Quadaria.Exporters
         };
 
         private readonly Language _language;
-        private readonly LoadCaseActivation lcActivation_;
+        private LoadCaseActivation lcActivation_;
 
         private readonly Dictionary<CroSec, int> _crosec_num = new Dictionary<CroSec, int>();
         private readonly StringBuilder _crosecs = new StringBuilder();
@@ -50,7 +50,8 @@ namespace Quadaria.Exporters
 
         /// <summary>
         /// This constructor leaves the language at its default, english. The language constructor
-        /// leaves lcActivation null, so buildPointLoad and buildSupport need the other constructor.
+        /// takes lcActivation from the model when its first load case is built, before
+        /// buildPointLoad and buildSupport use it.
         /// </summary>
         public BuilderCSV(LoadCaseActivation lcActivation)
         {
@@ -99,6 +100,7 @@ namespace Quadaria.Exporters
         public override void buildLoadCase(int lc_ind, Model model)
         {
             LoadCase lc = new LoadCase();
+            lcActivation_ = lcActivation_ ?? model.lcActivation;
 
             // getGravityForce(lc_ind, model) = (0,0,0) for all but at most one input lc_ind.
             Vector3 g = new Vector3(0, 0, 0);

@@ -42,8 +42,8 @@ namespace Quadaria.Exporters.CSV
         }
 
         /// <summary>
-        /// This constructor leaves lcActivation_ null, so buildPointLoad and buildSupport cannot be
-        /// used on an instance made this way.
+        /// This constructor takes lcActivation_ from the model when its first load case is built,
+        /// before buildPointLoad and buildSupport use it.
         /// </summary>
         public BuilderCSV(Language lang)
         {
@@ -108,6 +108,7 @@ namespace Quadaria.Exporters.CSV
         public override void buildLoadCase(int lc_ind, Model model)
         {
             LoadCase case_ = new LoadCase();
+            lcActivation_ = lcActivation_ ?? model.lcActivation;
 
             var gravity = new Vector3(0, 0, 0);
             foreach (var gl in model.gravities.Values)
@@ -432,7 +433,7 @@ namespace Quadaria.Exporters.CSV
         }
 
 
-        private readonly LoadCaseActivation lcActivation_;
+        private LoadCaseActivation lcActivation_;
 
         /// <summary>
         /// Holds the text of one load case; product() writes it as the header followed by the four
