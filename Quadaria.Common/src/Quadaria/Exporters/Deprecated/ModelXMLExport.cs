@@ -276,9 +276,7 @@ namespace Quadaria.Exporters.Deprecated
                 printNestedTag("<element ind = \"" + e.ind + "\" type = \"Beam\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
-                // The rotation tag receives the material index of the element's cross section, the
-                // same value visitMaterial writes as the material ind.
-                printSinglelnTag("<rotation>" + model.material_ind(e.crosec.material) + "</rotation>");
+                printSinglelnTag("<rotation>" + bm.res_alpha + "</rotation>");
                 printSinglelnTag("<startcrosec>" + crosec_ind(bm.crosec) + "</startcrosec>");
                 printSinglelnTag("<endcrosec>" + crosec_ind(bm.crosec) + "</endcrosec>");
 
@@ -318,7 +316,7 @@ namespace Quadaria.Exporters.Deprecated
                 printNestedTag("<element ind = \"" + e.ind + "\" type = \"Truss\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
-                printSinglelnTag("<rotation>" + model.material_ind(e.crosec.material) + "</rotation>");
+                printSinglelnTag("<rotation>" + tr.res_alpha + "</rotation>");
                 printSinglelnTag("<startcrosec>" + crosec_ind(tr.crosec) + "</startcrosec>");
                 printSinglelnTag("<endcrosec>" + crosec_ind(tr.crosec) + "</endcrosec>");
             }
@@ -327,7 +325,7 @@ namespace Quadaria.Exporters.Deprecated
                 printNestedTag("<element ind = \"" + e.ind + "\" type = \"Spring\">");
                 printSinglelnTag("<startnode>" + e.node_inds[0] + "</startnode>");
                 printSinglelnTag("<endnode>" + e.node_inds[1] + "</endnode>");
-                printSinglelnTag("<rotation>" + model.material_ind(e.crosec.material) + "</rotation>");
+                printSinglelnTag("<rotation>" + sp.res_alpha + "</rotation>");
                 printSinglelnTag("<startcrosec>" + crosec_ind(sp.crosec) + "</startcrosec>");
                 printSinglelnTag("<endcrosec>" + crosec_ind(sp.crosec) + "</endcrosec>");
             }

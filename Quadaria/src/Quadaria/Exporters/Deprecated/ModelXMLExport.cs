@@ -277,7 +277,7 @@ namespace Quadaria.Exporters.Deprecated
 
         printSinglelnTag("<startnode>" + e._node_inds[0] + "</startnode>");
         printSinglelnTag("<endnode>" + e._node_inds[1] + "</endnode>");
-        printSinglelnTag("<rotation>" + e._material.ind + "</rotation>");
+        printSinglelnTag("<rotation>" + current.res_alpha + "</rotation>");
         printSinglelnTag("<startcrosec>" + current.crosec_beam.ind+ "</startcrosec>");
         printSinglelnTag("<endcrosec>" + current.crosec_beam.ind+ "</endcrosec>");
         
@@ -329,7 +329,7 @@ namespace Quadaria.Exporters.Deprecated
 
         printSinglelnTag("<startnode>" + e._node_inds[0] + "</startnode>");
         printSinglelnTag("<endnode>" + e._node_inds[1] + "</endnode>");
-        printSinglelnTag("<rotation>" + e._material.ind + "</rotation>");
+        printSinglelnTag("<rotation>" + current.res_alpha + "</rotation>");
         printSinglelnTag("<startcrosec>" + current.crosec_beam.ind + "</startcrosec>");
         printSinglelnTag("<endcrosec>" + current.crosec_beam.ind + "</endcrosec>");
         
@@ -342,7 +342,7 @@ namespace Quadaria.Exporters.Deprecated
 
         printSinglelnTag("<startnode>" + e._node_inds[0] + "</startnode>");
         printSinglelnTag("<endnode>" + e._node_inds[1] + "</endnode>");
-        printSinglelnTag("<rotation>" + e._material.ind + "</rotation>");
+        printSinglelnTag("<rotation>" + current.res_alpha + "</rotation>");
         printSinglelnTag("<startcrosec>" + current.crossection.ind+ "</startcrosec>");
         printSinglelnTag("<endcrosec>" + current.crossection.ind  + "</endcrosec>");
         
