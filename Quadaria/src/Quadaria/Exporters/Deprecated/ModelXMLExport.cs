@@ -269,7 +269,7 @@ namespace Quadaria.Exporters.Deprecated
 
     protected override void visitElement(Model model, ModelElement e)
     {
-      if (e is ModelBeam) 
+      if (e is ModelBeam && !(e is ModelTruss)) 
       {
         ModelBeam current = (ModelBeam)e;
 
