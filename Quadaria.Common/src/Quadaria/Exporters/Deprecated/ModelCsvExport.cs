@@ -7,11 +7,13 @@ using Quadaria.Utilities;
 namespace Quadaria.Exporters.Deprecated
 {
     /// <summary>
-    /// Writes the model as '#'-headed sections of comma-separated rows. Numbers go through the
-    /// current culture's ToString, so the decimal separator can be a comma.
+    /// Writes the model as '#'-headed sections of comma-separated rows. Numbers are written with a
+    /// decimal point whatever the system's culture, so they never split a row's fields.
     /// </summary>
     public class ModelCSVExport : ModelTraverse
     {
+        private System.Globalization.CultureInfo _culture;
+
         public ModelCSVExport()
         {
         }
@@ -117,10 +119,14 @@ namespace Quadaria.Exporters.Deprecated
 
         protected override void finish()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = _culture;
         }
 
         protected override void prepare()
         {
+            // Numbers are written with a decimal point whatever the system's culture, until finish().
+            _culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             println("#quadaria model export");
         }
 

@@ -18,6 +18,8 @@ namespace Quadaria.Exporters.Deprecated
     /// </summary>
     public class ModelCSVExport : ModelTraverse
     {
+        System.Globalization.CultureInfo _culture;
+
         /// <summary>
         /// Output is written in traversal order: header, then one section per model part, each
         /// introduced by a "#" line.
@@ -26,11 +28,15 @@ namespace Quadaria.Exporters.Deprecated
 
         protected override void prepare()
         {
+            // Numbers are written with a decimal point whatever the system's culture, until finish().
+            _culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             println("#quadaria model export");
         }
 
         protected override void finish()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = _culture;
         }
 
         protected override void beginModel(Models.Model m)
