@@ -254,8 +254,8 @@ namespace Quadaria.Exporters
     }
 
     /// <summary>
-    /// The blocks are written in a fixed order of nodes, materials, sections, hinges, elements,
-    /// eccentricities and load cases; supports are collected but not written here.
+    /// The blocks are written in a fixed order of nodes, supports, materials, sections, hinges,
+    /// elements, eccentricities and load cases.
     /// </summary>
     public override void finishProduct()
     {
