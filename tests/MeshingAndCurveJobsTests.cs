@@ -159,6 +159,21 @@ namespace Quadaria.Tests
       Assert.All(inner, c => Assert.Contains(mesh.Vertices.ToPoint3dArray(), p => p.DistanceTo(c) < 1e-6));
     }
 
+    // The UV preparation of the 6 x 3 plate at z = 2: the plate comes out as it is, and its flat
+    // copy in the plane z = 0 as the UV brep.
+    [Fact]
+    public void MesherUVGivesTheBrepAndItsUVBrep()
+    {
+      var component = new GHopper.Utilities.Component_MesherUV();
+      var doc = Document(component);
+      var brep = Brep.CreatePlanarBreps(new Curve[] { new PolylineCurve(Loop(new Point3d(1, 1, 2), new Point3d(7, 1, 2), new Point3d(7, 4, 2), new Point3d(1, 4, 2))) }, 1e-6)[0];
+      Set(component, 0, new GH_Brep(brep));
+      doc.NewSolution(true);
+
+      Assert.Equal(2, component.Params.Output[0].VolatileData.AllData(true).Cast<GH_Brep>().Single().Value.GetBoundingBox(false).Min.Z);
+      Assert.Equal(0, component.Params.Output[1].VolatileData.AllData(true).Cast<GH_Brep>().Single().Value.GetBoundingBox(false).Max.Z);
+    }
+
     // An open polyline of two points encloses nothing: the 2D mesh is empty (no faces), and the
     // log tells of the initial mesh with 2 vertices, 1 edge and 0 faces.
     [Fact]

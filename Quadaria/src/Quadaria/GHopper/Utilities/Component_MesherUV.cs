@@ -97,8 +97,8 @@ namespace Quadaria.GHopper.Utilities
 
             // Output branches are nested under the target path of the Brep input.
             var curveTreePreAccessPath = DA.ParameterTargetPath(0);
-            DA.SetDataList(0, out_buffer1.surfacesAsBreps);
-            DA.SetDataList(1, out_buffer1.brepEdges);
+            DA.SetDataList(0, out_buffer1.breps);
+            DA.SetDataList(1, out_buffer1.surfacesAsBreps);
             DA.SetDataTree(2, NestedArrayToTree(boundary2D, curveTreePreAccessPath));
             DA.SetData(3, out_buffer1.outputLog);
         }
