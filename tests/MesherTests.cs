@@ -125,6 +125,23 @@ namespace Quadaria.Tests
       Assert.Equal(8, result.Item5[index]);
     }
 
+    // The corner (1,0) twice: merging the copy moves the last vertex, (0,1), down one place, and
+    // its required mark goes with it, in both the flat and the point-list mesh.
+    [Fact]
+    public void MergingDuplicateVerticesKeepsRequiredVerticesOnTheirPoints()
+    {
+      var points = new[] { new Point3d(0, 0, 0), new Point3d(1, 0, 0), new Point3d(1, 1, 0), new Point3d(1, 0, 0), new Point3d(0, 1, 0) };
+      var mesh = new MMGMesh3D { Vertices = new VectDouble(points.SelectMany(p => new[] { p.X, p.Y, p.Z })),
+        Faces = new VectInt(new[] { 1, 2, 3, 4, 3, 5 }), RequiredVertices = new VectInt(new[] { 5 }) };
+      MMG.RemoveDuplicateVertices(ref mesh, out _);
+      Assert.Equal(points[4], mesh.VerticesAsPoints()[mesh.RequiredVertices.Single() - 1]);
+
+      var vef = new VEFMesh { Vertices = points.ToList(), Edges = new List<int>(), Faces = new List<MeshFace> { new MeshFace(0, 1, 2) },
+        RequiredVertices = new List<int> { 4 }, RequiredEdges = new List<int>() };
+      MeshUtils.RemoveDuplicateVertices(ref vef, out _);
+      Assert.Equal(points[4], vef.Vertices[vef.RequiredVertices.Single()]);
+    }
+
     [Fact]
     public void NativeErrorsSurfaceAsManagedExceptions()
     {

@@ -126,6 +126,10 @@ namespace Quadaria.GHopper.Utilities.Mesher
             mesh.Faces = new VectInt(mesh.Faces
                 .Select(v => vertexMap[v])
                 .ToList());
+
+            mesh.RequiredVertices = new VectInt(mesh.RequiredVertices
+                .Select(v => vertexMap[v])
+                .ToList());
         }
 
         public static void RemoveInvalidEdges(ref MMGMesh3D mesh)

@@ -67,6 +67,8 @@ namespace Quadaria.GHopper.Utilities.Mesher
             mesh.Edges = mesh.Edges.Select(v => vertexMap[v]).ToList();
 
             mesh.Faces = mesh.Faces.Select(face => face.IsQuad ? new MeshFace(vertexMap[face.A], vertexMap[face.B], vertexMap[face.C], vertexMap[face.D]) : new MeshFace(vertexMap[face.A], vertexMap[face.B], vertexMap[face.C])).ToList();
+
+            mesh.RequiredVertices = mesh.RequiredVertices.Select(v => vertexMap[v]).ToList();
         }
 
         //remove edges that connect vertex to itself
