@@ -142,6 +142,21 @@ namespace Quadaria.Tests
       Assert.Equal(points[4], vef.Vertices[vef.RequiredVertices.Single()]);
     }
 
+    // A unit square of two triangles, its four sides required edges: without its corner (0,1)
+    // one triangle and two sides are left, and the required marks follow them.
+    [Fact]
+    public void RemovingAVertexDropsItsEdgesAndRequiredMarks()
+    {
+      var mesh = new MMGMesh3D { Vertices = new VectDouble(new double[] { 0, 0, 0, 1, 0, 0, 1, 1, 0, 0, 1, 0 }),
+        Edges = new VectInt(new[] { 1, 2, 2, 3, 3, 4, 4, 1 }), Faces = new VectInt(new[] { 1, 2, 3, 1, 3, 4 }),
+        RequiredVertices = new VectInt(new[] { 3, 4 }), RequiredEdges = new VectInt(new[] { 1, 2, 3, 4 }) };
+      MMG.RemoveVerticesAndRebuildMesh(ref mesh, new List<bool> { true, true, true, false });
+      Assert.Equal(new[] { 1, 2, 3 }, mesh.Faces);
+      Assert.Equal(new[] { 1, 2, 2, 3 }, mesh.Edges);
+      Assert.Equal(new[] { 3 }, mesh.RequiredVertices);
+      Assert.Equal(new[] { 1, 2 }, mesh.RequiredEdges);
+    }
+
     [Fact]
     public void NativeErrorsSurfaceAsManagedExceptions()
     {

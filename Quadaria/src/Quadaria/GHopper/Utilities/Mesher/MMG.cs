@@ -192,6 +192,13 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 .Select(face => verticesKeep[face.A] && verticesKeep[face.B] && verticesKeep[face.C])
                 .ToList();
 
+            // Likewise an edge survives only when both of its vertices are kept; edgeMap renumbers
+            // the required edges to the edges that are left.
+            List<(int, int)> edges = mesh.EdgesAsTuples();
+            HashSet<int> removeEdges = new HashSet<int>(Enumerable.Range(0, edges.Count)
+                .Where(e => !verticesKeep[edges[e].Item1] || !verticesKeep[edges[e].Item2]));
+            List<int> edgeMap = MakeRemoveIndexMap(removeEdges, mesh.NumEdges);
+
             int changingShift = 0;
             // This is the same running-shift map as MakeRemoveIndexMap, with the keep flag in
             // place of a remove set.
@@ -208,7 +215,8 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 .Where(mesh.Vertices, (_, v) => verticesKeep[v / 3])
                 .ToList());
 
-            mesh.Edges = new VectInt(mesh.Edges
+            mesh.Edges = new VectInt(Enumerable
+                .Where(mesh.Edges, (_, e) => !removeEdges.Contains(e / 2))
                 .Select(v => vertexMap[v])
                 .ToList());
 
@@ -217,7 +225,13 @@ namespace Quadaria.GHopper.Utilities.Mesher
                 .ToList());
 
             mesh.RequiredVertices = new VectInt(mesh.RequiredVertices
+                .Where(v => verticesKeep[v - 1])
                 .Select(v => vertexMap[v])
+                .ToList());
+
+            mesh.RequiredEdges = new VectInt(mesh.RequiredEdges
+                .Where(e => !removeEdges.Contains(e - 1))
+                .Select(e => edgeMap[e - 1] + 1)
                 .ToList());
 
             // Faces that touch a removed vertex have been remapped to a neighbour's slot and are
