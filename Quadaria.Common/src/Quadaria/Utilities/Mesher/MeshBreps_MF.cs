@@ -17,7 +17,7 @@ namespace Quadaria.Utilities.Mesher
         /// <param name="in_hsizglobal">The global maximum mesh size.</param>
         /// <param name="in_gradation">The elemente size gradation rate.</param>
         /// <param name="in_tolerance">The solver tolerance.</param>
-        public static void solve(IBrep[] in_breps, List<Point3> in_points, double in_inclusionradius, double in_hsizglobal, double in_gradation, double in_tolerance)
+        public static List<Mesh3> solve(IBrep[] in_breps, List<Point3> in_points, double in_inclusionradius, double in_hsizglobal, double in_gradation, double in_tolerance)
         {
             GHMesh mesher = new GHMesh();
             List<Mesh3> meshes = new List<Mesh3>();
@@ -40,11 +40,11 @@ namespace Quadaria.Utilities.Mesher
                 if (brep != null)
                 {
                     double dim = 8.0;
-                    // The meshes are collected only in this local list; the method returns
-                    // nothing.
+                    // The meshes are collected in order and returned to the caller.
                     meshes.Add(mesher.mesh(brep, in_points, hsizglobal, in_inclusionradius, dim, in_gradation, in_tolerance));
                 }
             }
+            return meshes;
         }
     }
 }
