@@ -105,6 +105,17 @@ namespace Quadaria.Tests
 
       Assert.Equal(expected, optimised.elems[0].crosec.name);
     }
+    // The optimiser's section families (CroSecFamilyFactory.Add): a family gives the engine
+    // material of the steel its tubes are made of.
+    [Fact]
+    public void SectionFamilyGivesTheMaterialOfItsSections()
+    {
+      var steel = FemMaterial.defaultSteel();
+      var factory = new CroSecFamilyFactory();
+      factory.Add(new[] { new CroSec_Circle("T", "T10", "", null, steel, 10, 0.5) });
+      Assert.Equal(steel.E(0), factory.Crosec1DFamilies["T"].GetMaterial(steel).E(), 6);
+    }
+
     // BESOBeam.solve (the BESO component's path): on a square with both diagonals between two
     // supports and a load at a free corner, the designer keeps the direct load path (the chord and
     // the diagonal to the load), stops at the target share of the mass and weighs the active groups.

@@ -12,7 +12,7 @@ namespace Quadaria.Algorithms.CroSecOpti
   public class CroSecFamily
   {
     public List<CroSecFamilyItem> Items { get; private set; }
-    private Dictionary<Guid, Material> _febMaterials = new Dictionary<Guid, Material>();
+    internal Dictionary<Guid, Material> _febMaterials = new Dictionary<Guid, Material>();
 
     public CroSecFamily()
     {

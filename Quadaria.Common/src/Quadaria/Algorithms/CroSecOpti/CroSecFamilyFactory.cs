@@ -39,6 +39,7 @@ namespace Quadaria.Algorithms.CroSecOpti
     {
       CroSecFamily croSecFamily = GetOrCreateFamily(crosecBeam);
       Material febMaterial = GetOrCreateFebMaterial(crosecBeam.material);
+      croSecFamily._febMaterials[crosecBeam.material.id] = febMaterial;
       if (!_febCroSecs1D.TryGetValue(crosecBeam.id, out ElementCroSec febCroSec))
       {
         // Beams use only their single material; the native section is cached so repeated ids share
@@ -55,6 +56,8 @@ namespace Quadaria.Algorithms.CroSecOpti
       // Shells may use several materials, converted in order and each reused through the material
       // cache.
       List<Material> febMaterials = crosecShell.Materials.Select(GetOrCreateFebMaterial).ToList();
+      foreach (FemMaterial material in crosecShell.Materials)
+        croSecFamily._febMaterials[material.id] = GetOrCreateFebMaterial(material);
       if (!_febCroSecs2D.TryGetValue(crosecShell.id, out ElementCroSec febCroSec))
       {
         febCroSec = crosecShell.febCroSec(febMaterials);
