@@ -116,6 +116,14 @@ namespace Quadaria.Tests
       Assert.Equal(steel.E(0), factory.Crosec1DFamilies["T"].GetMaterial(steel).E(), 6);
     }
 
+    // A checker made by its plugin from parameters that leave out the sampling settings (a
+    // plugin's set not built on PluginParametersElement1D) takes the builder's fallback of 3.
+    [Fact]
+    public void CheckerWithoutSamplingParametersTakesTheFallback()
+    {
+      var checker = new EC3_Beam_CheckerPlugin().CreateBuilder(new CheckerBuilder_Params("LC0"), new PluginParameters());
+      Assert.Equal(3, ((CheckerBuilderElement1D)checker).NSamples);
+    }
     // BESOBeam.solve (the BESO component's path): on a square with both diagonals between two
     // supports and a load at a free corner, the designer keeps the direct load path (the chord and
     // the diagonal to the load), stops at the target share of the mass and weighs the active groups.

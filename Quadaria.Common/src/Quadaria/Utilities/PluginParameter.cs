@@ -100,7 +100,7 @@ namespace Quadaria.Utilities
             }
             else if ( !_values.ContainsKey(key) )
             {
-                throw new ArgumentException("Parameter " + key + " could not retrieved from list of parameters: " + string.Join(",", _values.Keys));
+                return defaultValue;
             }
             throw new ArgumentException(
                 $"Parameter {key} is of wrong type: {p.Value?.GetType().ToString() ?? "null"} versus expected type {typeof(T)}."
