@@ -316,10 +316,10 @@ namespace Quadaria.Loads.Combination
         {
             if (IsLeaf())
             {
-                // This changes Name on the instance itself, not only in the returned key.
+                // Only the returned key is regularized; Name on the instance stays as it is.
                 if (replaceSpecialChars)
                 {
-                    Name = StringUtil.regularizeName(Name);
+                    return (noLeadingOnes ? "" : "1*") + StringUtil.regularizeName(Name);
                 }
                 return noLeadingOnes ? Name : "1*" + Name;
             }
