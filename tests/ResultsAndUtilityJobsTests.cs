@@ -362,5 +362,15 @@ namespace Quadaria.Tests
         System.IO.File.Delete(file);
       }
     }
+
+    // A setting given a list of numbers takes one value per number.
+    [Fact]
+    public void SettingSetToAListTakesEachItem()
+    {
+      var ini = new SimpleIniFile();
+      ini.ReadFromText("limits = 1, 2");
+      ini.SetValue("limits", new List<double> { 1.5, 2.5 });
+      Assert.Equal(new[] { "1.5", "2.5" }, ini["limits"].Values);
+    }
   }
 }

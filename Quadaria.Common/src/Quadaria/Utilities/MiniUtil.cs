@@ -150,9 +150,9 @@ namespace Quadaria.Utilities
                && ot.GetInterface(nameof(IList)) != null;
       }
 
-      // Arrays and other types with an element type pass this check; generic lists have no element
-      // type, so the method returns null for them.
-      var et = ot?.GetElementType();
+      // Arrays pass this check with their element type, generic lists with their type argument;
+      // other objects give null.
+      var et = ot?.GetElementType() ?? ot?.GetGenericArguments().FirstOrDefault();
       if (o == null || et == null || !(IsList() || ot.IsArray))
       {
         return null;

@@ -177,7 +177,7 @@ namespace Quadaria.Utilities
 
       if (container != null)
       {
-        if (c.TryGetValue(container.GetElementType().Name, out var f))
+        if (c.TryGetValue((container.GetElementType() ?? container.GetGenericArguments()[0]).Name, out var f))
         {
           Values.ReplaceEntries((IEnumerable<string>)f(source));
         }
