@@ -184,12 +184,12 @@ namespace Quadaria.GHopper.CrossSections.Deprecated
         }
       }
       {
-        double height = 0d;
-        // Although the plug is declared as a list, a single height is read here. It is converted
+        List<double> heights = new List<double>();
+        // The plug is a list: each height acts on the corresponding face. They are converted
         // from centimetres, so 20 cm becomes 0.2 when the base unit is the metre.
-        if (DA.GetData(4, ref height))
+        if (DA.GetDataList(4, heights))
         {
-          cs.modifyHeight(u.toBase(height));
+          cs.modifyHeights(u.toBase(heights));
         }
       }
 
