@@ -282,5 +282,29 @@ namespace Quadaria.Tests
       var point = Assert.Single(aabb.Params.Output[0].VolatileData.AllData(true).Cast<GH_Point>()).Value;
       Assert.True(point.DistanceTo(new Rhino.Geometry.Point3d(0.2, 0.8, 0)) < 1e-9);
     }
+
+    // Two meshes of one triangle each, at z = 0 and z = -1: a line from z = 1 to z = -2 through
+    // (0.2, 0.2) meets both.
+    [Fact]
+    public void ALineAcrossTwoMeshesMeetsBoth()
+    {
+      var meshes = new[] { 0.0, -1.0 }.Select(z =>
+      {
+        var mesh = new Rhino.Geometry.Mesh();
+        mesh.Vertices.Add(0, 0, z);
+        mesh.Vertices.Add(1, 0, z);
+        mesh.Vertices.Add(0, 1, z);
+        mesh.Faces.AddFace(0, 1, 2);
+        return new GH_Mesh(mesh);
+      });
+      var aabb = InDocument(new Quadaria.Utilities.GUI.Component_AABBTree());
+      ((GH_PersistentParam<GH_Mesh>)aabb.Params.Input[0]).SetPersistentData(meshes);
+      ((GH_PersistentParam<GH_Line>)aabb.Params.Input[1]).SetPersistentData(
+        new GH_Line(new Rhino.Geometry.Line(new Rhino.Geometry.Point3d(0.2, 0.2, 1), new Rhino.Geometry.Point3d(0.2, 0.2, -2))));
+      aabb.OnPingDocument().NewSolution(true);
+
+      var zs = aabb.Params.Output[0].VolatileData.AllData(true).Cast<GH_Point>().Select(p => Math.Round(p.Value.Z, 9)).OrderBy(z => z);
+      Assert.Equal(new[] { -1.0, 0.0 }, zs);
+    }
   }
 }

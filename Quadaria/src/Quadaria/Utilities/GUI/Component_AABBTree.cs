@@ -37,7 +37,8 @@ namespace Quadaria.Utilities.GUI
                 && DA.GetDataList(1, ll)
             )
             {
-                Mesh M = ml[0].Value;
+                Mesh M = new Mesh();
+                M.Append(ml.ConvertAll(m => m.Value));
                 Rhino.Geometry.Collections.MeshVertexList vertors = M.Vertices;
                 Rhino.Geometry.Collections.MeshFaceList faces = M.Faces;
 
