@@ -182,14 +182,15 @@ namespace Quadaria.Tests
       Assert.Equal(0.3, modified.elem_crosecs.Items[0].Layers[0].height, 9);
     }
 
-    // The same Shell unit given one height per face: a two-face slab of 20 cm becomes 30 and 40 cm.
+    // The same Shell unit given one height per face, 30 and 40 cm, for a 20 cm slab: its first
+    // two faces get them.
     [Fact]
     public void OldModifyCrossSectionsSetsTheHeightsOfTheFaces()
     {
       var component = new GHopper.CrossSections.Deprecated.Component_CroSec_Modify_0_OBSOLETE();
       component.SwitchUnit("Shell", false, false);
       var slab = new CroSec_Shell("", "Slab", "", null, new List<Materials.FemMaterial> { Materials.Material_Default.Instance().concr },
-        new List<double> { 0 }, new List<double> { 0.2, 0.2 });
+        new List<double> { 0 }, new List<double> { 0.2 });
       ((GH_PersistentParam<GH_CrossSection>)component.Params.Input[0]).SetPersistentData(new GH_CrossSection(slab));
       ((GH_PersistentParam<GH_Number>)component.Params.Input[4]).SetPersistentData(new GH_Number(30), new GH_Number(40));
       Solve(component);

@@ -373,8 +373,8 @@ namespace Quadaria.CrossSections
             int hi = 0;
             foreach (double h in heights)
             {
-                // deep copy the hi-th element
-                ElemCrosecs.Items[hi] = ElemCrosecs.Items[hi].deepClone();
+                // deep copy the hi-th element (past the end, the default one is copied and appended)
+                ElemCrosecs[hi] = ElemCrosecs[hi].deepClone();
                 // set the height of the (first) layer
                 ElemCrosecs[hi].Layers[0].height = h;
                 hi++;
