@@ -247,6 +247,41 @@ namespace Quadaria.Tests
       Assert.Equal(-iyz, Number(Disassembled(composite), 17), 6);
     }
 
+    // a section internalised in a Cross Section parameter, saved (GH_Archive as XML) and opened
+    static CroSec_Beam SavedAndOpened(IGH_Goo section)
+    {
+      var param = new Param_CrossSection();
+      param.SetPersistentData(section);
+      var saved = new GH_IO.Serialization.GH_Archive();
+      saved.AppendObject(param, "CroSec");
+      var opened = new GH_IO.Serialization.GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var read = new Param_CrossSection();
+      Assert.True(opened.ExtractObject(read, "CroSec"));
+      return (CroSec_Beam)((GH_CrossSection)read.PersistentData.AllData(true).Single()).Value;
+    }
+
+    // Sections whose principal axes are turned, saved and opened: an angle 10 × 10 × 1 as a polygon
+    // and as two thin-walled legs, and bars at (0, 0), (10, 0), (10, 10), each keeps its local
+    // height, width and Iyz.
+    [Fact]
+    public void AngleSectionsComeBackFromASavedDefinitionInTheirLocalAxes()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { (0, 0), (10, 0), (10, 1), (1, 1), (1, 10), (0, 10), (0, 0) }
+        .Select(p => new Point3d(0, p.Item1, p.Item2))));
+      var bars = new[] { (0, 0), (10, 0), (10, 10) }.Select(p => new GH_Point(new Point3d(0, p.Item1, p.Item2))).ToArray();
+      var legs = new[] { new GH_Curve(new LineCurve(new Point3d(0, 0, 0), new Point3d(0, 10, 0))), new GH_Curve(new LineCurve(new Point3d(0, 0, 0), new Point3d(0, 0, 10))) };
+      foreach (var angle in new[] { Section("Poly", null, In(5, outline)), Section("Points", null, In(5, bars), In(6, N(2))),
+        Section("ThinWalled", null, In(5, legs), In(6, N(1))) })
+      {
+        var before = (CroSec_Beam)((GH_CrossSection)angle).Value;
+        var back = SavedAndOpened(angle);
+        Assert.Equal(before.getHeight(), back.getHeight(), 9);
+        Assert.Equal(before.maxWidth(), back.maxWidth(), 9);
+        Assert.Equal(before.Iyz, back.Iyz, 12);
+      }
+    }
+
     // a cantilever of length L (m) with the given section, fixed at the origin, pulled down by P
     // (kN) at its tip, checked by the Utilisation component's Beams unit with the checker plug-in
     // of the given id: the utilisation of the beam

@@ -9,6 +9,7 @@ namespace Quadaria.CrossSections
   /// <summary>
   /// A reinforcing point: a position in the section plane and a bar area.
   /// </summary>
+  [Serializable]
   public struct CroSec_Point
   {
     private Point2YZ point_;

@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
   /// Cross-section built from discrete area points; every section property is summed point by
   /// point, so the points carry the whole area and there is no outline.
   /// </summary>
+  [Serializable]
   public class CroSec_Points: CroSec_Beam, ISerializable
   {
 
@@ -73,9 +74,10 @@ namespace Quadaria.CrossSections
 
     protected CroSec_Points(SerializationInfo info, StreamingContext context) : base(info, context)
     {
-      // Stored points are already principal, and calculateProperties rotates them again by an
-      // angle derived from the stored inertia.
-      pointCroSecs_ = (List<CroSec_Point>)info.GetValue("Points", typeof(List<CroSec_Point>));
+      // Stored points are already principal; they are turned back by the angle of the stored
+      // inertia, so that calculateProperties starts from the local points again.
+      rotationAngle_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      pointCroSecs_ = ((List<CroSec_Point>)info.GetValue("Points", typeof(List<CroSec_Point>))).Select(p => new CroSec_Point(p.Point.rotate(-rotationAngle_), p.Area)).ToList();
       this.calculateProperties();
     }
 

@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
   /// Cross-section bounded by one closed polygon; properties come from the shoelace-type sums over
   /// its edges.
   /// </summary>
+  [Serializable]
   public class CroSec_Polygon: CroSec_Beam, ISerializable
   {
 
@@ -85,8 +86,10 @@ namespace Quadaria.CrossSections
 
     protected CroSec_Polygon(SerializationInfo info, StreamingContext context) : base(info, context)
     {
-      // The stored outline is already rotated, and calculateProperties rotates it once more.
-      outLine_ = (PolyLine2)info.GetValue("Outline", typeof(PolyLine2));
+      // The stored outline is already rotated into principal axes; it is turned back by the angle
+      // of the stored inertia, so that calculateProperties starts from the local outline again.
+      phi0_pri_to_loc_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      outLine_ = ((PolyLine2)info.GetValue("Outline", typeof(PolyLine2))).rotate(-Math.Sin(phi0_pri_to_loc_), Math.Cos(phi0_pri_to_loc_));
       this.calculateProperties();
     }
 

@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
   /// <summary>
   /// Thin-walled section made of segments that refer to shared nodes by index into points_.
   /// </summary>
+  [Serializable]
   public class CroSec_ThinWalled : CroSec_Beam, ISerializable
   {
     protected List<Point2YZ> points_ = new List<Point2YZ>();
@@ -73,7 +74,10 @@ namespace Quadaria.CrossSections
     protected CroSec_ThinWalled(SerializationInfo info, StreamingContext context)
       : base(info, context)
     {
-      points_ = (List<Point2YZ>)info.GetValue("Nodes", typeof(List<Point2YZ>));
+      // Stored nodes are already principal; they are turned back by the angle of the stored
+      // inertia, so that calculateProperties starts from the local nodes again.
+      rotationAngle_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      points_ = ((List<Point2YZ>)info.GetValue("Nodes", typeof(List<Point2YZ>))).Select(p => p.rotate(-rotationAngle_)).ToList();
       segments_ = (List<CroSec_ThinWalledSegment>)info.GetValue(nameof(Segments), typeof(List<CroSec_ThinWalledSegment>));
       calculateProperties();
     }

@@ -11,6 +11,7 @@ namespace Quadaria.CrossSections
   /// Base for segments that hold node indices rather than coordinates. Properties such as A and Cog
   /// are valid only after calculateProperties has run on the node list.
   /// </summary>
+  [Serializable]
   public abstract class CroSec_ThinWalledSegment
   {
     /// <summary>

@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
     /// A straight wall strip between two node indices with constant thickness; all geometry is read
     /// from a node list passed in, so the indices must be valid for that list.
     /// </summary>
+    [Serializable]
     public class CroSec_ThinWalledSegment_Line : CroSec_ThinWalledSegment, System.Runtime.Serialization.ISerializable
     {
         double tol = 1E-10;

@@ -259,6 +259,7 @@ namespace Quadaria.Geometry
   /// <summary>
   /// A structure representing a 2d point in the YZ plane.
   /// </summary>
+  [Serializable]
   public struct Point2YZ : IComparable<Point2YZ>, ISerializable
   {
     private static double TOLERANCE = 4.94e-321;
