@@ -205,6 +205,21 @@ namespace Quadaria.Tests
         Assert.Equal(new[] { "B1" }, ((GH_CrossSection)section).Value.ElementIds);
     }
 
+    // Modify Cross Section of an angle 10 × 10 × 1 drawn as a polygon (principal axes at 45°) to
+    // height 20 and thickness 5: Disassemble gives height 20 and width 5 in its local axes.
+    [Fact]
+    public void PolygonAngleTakesTheHeightAndThicknessGivenInItsLocalAxes()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { (0, 0), (10, 0), (10, 1), (1, 1), (1, 10), (0, 10), (0, 0) }
+        .Select(p => new Point3d(0, p.Item1, p.Item2))));
+      var modify = new Component_CroSec_Modify();
+      int height = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Height);
+      int thick = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Thick);
+      var parts = Disassembled(Out(Solved(modify, In(0, Section("Poly", null, In(5, outline))), In(height, N(20)), In(thick, N(5))), 0).Single());
+      Assert.Equal(20, ((GH_Number)Out(parts, 8).First()).Value, 9);
+      Assert.Equal(5, Number(parts, 11), 9);
+    }
+
     // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.
     [Fact]
     public void LoadPointHeightIsGivenAndReturnedInCentimetres()

@@ -422,8 +422,9 @@ namespace Quadaria.CrossSections
 
     public override void modifyHeight(double v)
     {
-      // Scaling about the centroid keeps the centroid in place. A zero height divides by zero.
-      outLine_ = outLine_.ScaleZ(GetCenterOfGravityLocLoc, v / getHeight());
+      // The outline is turned back into local axes, where the height is measured, and scaled about
+      // the centroid, which keeps the centroid in place. A zero height divides by zero.
+      outLine_ = outLine_.rotate(-sin_phi_, cos_phi_).ScaleZ(GetCenterOfGravityLocLoc, v / getHeight());
       // Cleared before recalculation so the new height is read from the scaled outline.
       this._hullpoints = null;
       calculateProperties();
@@ -438,8 +439,9 @@ namespace Quadaria.CrossSections
 
     public override void modifyThickness(double v)
     {
-      // Cleared before recalculation so the new width is read from the scaled outline.
-      outLine_ = outLine_.ScaleY(GetCenterOfGravityLocLoc, v / maxWidth());
+      // Scaled in local axes like the height. Cleared before recalculation so the new width is read
+      // from the scaled outline.
+      outLine_ = outLine_.rotate(-sin_phi_, cos_phi_).ScaleY(GetCenterOfGravityLocLoc, v / maxWidth());
       this._hullpoints = null;
       calculateProperties();
       renewGuid();
