@@ -46,6 +46,22 @@ namespace Quadaria.Tests
       Assert.Equal(model.supports.Select(s => s.node_ind), read.supports.Select(s => s.node_ind));
     }
 
+    // A beam of a composite of two tubes, the second embedded in the first, exported to JSON and
+    // imported: the embedded tube still adds nothing to the exterior perimeter.
+    [Fact]
+    public void AnEmbeddedPartOfACompositeStaysEmbeddedThroughJson()
+    {
+      var tube = new CrossSections.CroSec_Circle("T", "T10", "", null, Materials.FemMaterial.defaultSteel(), 10, 0.5);
+      var composite = new CrossSections.CroSec_Composite("C", null, "", new System.Collections.Generic.List<CrossSections.CroSec_Element> {
+        new CrossSections.CroSec_Element(new Point2YZ(0, 0), tube), new CrossSections.CroSec_Element(new Point2YZ(0, 0), tube, 0, true) });
+      var a = new Point3(0, 0, 0);
+      var model = CoreModel.Assemble(new[] { new Elements.BuilderBeam(a, new Point3(2, 0, 0)) { crosec = composite } },
+        new[] { CoreModel.Support(a, CoreModel.Fixed) }, new Load[0]);
+
+      var read = ModelSerializer.FromJson(ModelSerializer.ToJson(model));
+      Assert.Equal(tube.exteriorPerimeter, ((CrossSections.CroSec_Beam)read.elems[0].crosec).exteriorPerimeter, 12);
+    }
+
     [Fact]
     public void CrossingLinesAreSplitAtTheirMeetingPoint()
     {

@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
     /// <summary>
     /// CroSec_Element is a cross section element class of Quadaria.
     /// </summary>
+    [Serializable]
     public class CroSec_Element : CroSec_Beam, ISerializable
     {
         // ========================================
@@ -59,6 +60,8 @@ namespace Quadaria.CrossSections
             croSec_ = (CroSec_Beam) info.GetValue("CroSec", typeof(CroSec_Beam));
             position_ = (Point2YZ) info.GetValue("Position", typeof(Point2YZ));
             angle_ = info.GetDouble("Rotation");
+            embedded_ = info.GetBoolean("Embedded");
+            materialName_ = info.GetString("MaterialName");
             calculateProperties();
         }
 
@@ -72,6 +75,8 @@ namespace Quadaria.CrossSections
             info.AddValue("CroSec", croSec_);
             info.AddValue("Position", Position);
             info.AddValue("Rotation", Angle);
+            info.AddValue("Embedded", embedded_);
+            info.AddValue("MaterialName", materialName_);
         }
 
 
