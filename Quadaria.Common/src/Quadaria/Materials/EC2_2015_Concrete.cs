@@ -343,12 +343,13 @@ namespace Quadaria.Materials
     /// <param name="other"></param>
     public EC2_2015_Concrete(FemMaterial other)
     {
-      // A concrete source keeps its own safety factors. Copy does not call Init, so the curve
-      // range is shared with the source.
+      // A concrete source keeps its own safety factors. Copy does not call Init, so Init follows
+      // it here to derive fcm and the N/mm2 strengths, which are not copied.
       EC2_2015_Concrete otherConcrete = other as EC2_2015_Concrete;
       if (otherConcrete != null)
       {
         Copy(otherConcrete);
+        Init();
         return;
       }
 
