@@ -262,7 +262,7 @@ namespace Quadaria.Utilities
             /// A per-degree coefficient uses the inverse factor. Example: 1/F° becomes 1.8 per C°.
             /// </summary>
             public override UnitConversion _dT() { return new UnitConversion(1.0 / dF2dT, "1/F°"); }
-            public override UnitConversion mystrain() { return new UnitConversion(mm2m, "µstrain"); }
+            public override UnitConversion mystrain() { return new UnitConversion(mm2m * mm2m, "µstrain"); }
             public override UnitConversion unit() { return new UnitConversion("[]"); }
         }
 
@@ -301,7 +301,7 @@ namespace Quadaria.Utilities
             public override UnitConversion kg_m3() { return new UnitConversion(kg2lb / (m2feet * m2feet * m2feet), "kg/m3"); }
             public override UnitConversion dT() { return new UnitConversion(dT2dF, "C°"); }
             public override UnitConversion _dT() { return new UnitConversion(1.0 / dT2dF, "1/C°"); }
-            public override UnitConversion mystrain() { return new UnitConversion(mm2m, "µstrain"); }
+            public override UnitConversion mystrain() { return new UnitConversion(mm2m, "mm/m"); }
             public override UnitConversion unit() { return new UnitConversion("[]"); }
         }
 
