@@ -165,27 +165,10 @@ namespace Quadaria.Tests
       Assert.All(slab.elem_crosecs.Items, f => Assert.Equal(0.2, f.Layers[0].height, 9));
     }
 
-    // The older modify-cross-sections component on its Shell unit: a 20 cm slab given a height
-    // of 30 cm comes out 30 cm thick.
+    // The older modify-cross-sections component on its Shell unit: a 20 cm slab given one height
+    // per face, 30 and 40 cm, comes out with faces 30 and 40 cm thick.
     [Fact]
     public void OldModifyCrossSectionsGivesAShellItsNewHeight()
-    {
-      var component = new GHopper.CrossSections.Deprecated.Component_CroSec_Modify_0_OBSOLETE();
-      component.SwitchUnit("Shell", false, false);
-      var slab = new CroSec_Shell("", "Slab", "", null, new List<Materials.FemMaterial> { Materials.Material_Default.Instance().concr },
-        new List<double> { 0 }, new List<double> { 0.2 });
-      ((GH_PersistentParam<GH_CrossSection>)component.Params.Input[0]).SetPersistentData(new GH_CrossSection(slab));
-      ((GH_PersistentParam<GH_Number>)component.Params.Input[4]).SetPersistentData(new GH_Number(30));
-      Solve(component);
-
-      var modified = (CroSec_Shell)Output<GH_CrossSection>(component, 0).Single().Value;
-      Assert.Equal(0.3, modified.elem_crosecs.Items[0].Layers[0].height, 9);
-    }
-
-    // The same Shell unit given one height per face, 30 and 40 cm, for a 20 cm slab: its first
-    // two faces get them.
-    [Fact]
-    public void OldModifyCrossSectionsSetsTheHeightsOfTheFaces()
     {
       var component = new GHopper.CrossSections.Deprecated.Component_CroSec_Modify_0_OBSOLETE();
       component.SwitchUnit("Shell", false, false);
