@@ -205,6 +205,21 @@ namespace Quadaria.Tests
         Assert.Equal(new[] { "B1" }, ((GH_CrossSection)section).Value.ElementIds);
     }
 
+    // Modify Cross Section of an angle 10 × 10 × 1 drawn as a polygon (principal axes at 45°) to
+    // height 20 and thickness 5: Disassemble gives height 20 and width 5 in its local axes.
+    [Fact]
+    public void PolygonAngleTakesTheHeightAndThicknessGivenInItsLocalAxes()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { (0, 0), (10, 0), (10, 1), (1, 1), (1, 10), (0, 10), (0, 0) }
+        .Select(p => new Point3d(0, p.Item1, p.Item2))));
+      var modify = new Component_CroSec_Modify();
+      int height = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Height);
+      int thick = modify.Params.Input.FindIndex(p => p.NickName == Properties.Resources._Thick);
+      var parts = Disassembled(Out(Solved(modify, In(0, Section("Poly", null, In(5, outline))), In(height, N(20)), In(thick, N(5))), 0).Single());
+      Assert.Equal(20, ((GH_Number)Out(parts, 8).First()).Value, 9);
+      Assert.Equal(5, Number(parts, 11), 9);
+    }
+
     // Modify Cross Section, unit Beam, Lg = 5 cm: the core reads 0.05 m, Disassemble gives 5 cm.
     [Fact]
     public void LoadPointHeightIsGivenAndReturnedInCentimetres()
@@ -245,6 +260,41 @@ namespace Quadaria.Tests
       double iyz = Number(Disassembled(angle), 17);
       Assert.NotEqual(0, iyz, 6);
       Assert.Equal(-iyz, Number(Disassembled(composite), 17), 6);
+    }
+
+    // a section internalised in a Cross Section parameter, saved (GH_Archive as XML) and opened
+    static CroSec_Beam SavedAndOpened(IGH_Goo section)
+    {
+      var param = new Param_CrossSection();
+      param.SetPersistentData(section);
+      var saved = new GH_IO.Serialization.GH_Archive();
+      saved.AppendObject(param, "CroSec");
+      var opened = new GH_IO.Serialization.GH_Archive();
+      Assert.True(opened.Deserialize_Xml(saved.Serialize_Xml()));
+      var read = new Param_CrossSection();
+      Assert.True(opened.ExtractObject(read, "CroSec"));
+      return (CroSec_Beam)((GH_CrossSection)read.PersistentData.AllData(true).Single()).Value;
+    }
+
+    // Sections whose principal axes are turned, saved and opened: an angle 10 × 10 × 1 as a polygon
+    // and as two thin-walled legs, and bars at (0, 0), (10, 0), (10, 10), each keeps its local
+    // height, width and Iyz.
+    [Fact]
+    public void AngleSectionsComeBackFromASavedDefinitionInTheirLocalAxes()
+    {
+      var outline = new GH_Curve(new PolylineCurve(new[] { (0, 0), (10, 0), (10, 1), (1, 1), (1, 10), (0, 10), (0, 0) }
+        .Select(p => new Point3d(0, p.Item1, p.Item2))));
+      var bars = new[] { (0, 0), (10, 0), (10, 10) }.Select(p => new GH_Point(new Point3d(0, p.Item1, p.Item2))).ToArray();
+      var legs = new[] { new GH_Curve(new LineCurve(new Point3d(0, 0, 0), new Point3d(0, 10, 0))), new GH_Curve(new LineCurve(new Point3d(0, 0, 0), new Point3d(0, 0, 10))) };
+      foreach (var angle in new[] { Section("Poly", null, In(5, outline)), Section("Points", null, In(5, bars), In(6, N(2))),
+        Section("ThinWalled", null, In(5, legs), In(6, N(1))) })
+      {
+        var before = (CroSec_Beam)((GH_CrossSection)angle).Value;
+        var back = SavedAndOpened(angle);
+        Assert.Equal(before.getHeight(), back.getHeight(), 9);
+        Assert.Equal(before.maxWidth(), back.maxWidth(), 9);
+        Assert.Equal(before.Iyz, back.Iyz, 12);
+      }
     }
 
     // a cantilever of length L (m) with the given section, fixed at the origin, pulled down by P

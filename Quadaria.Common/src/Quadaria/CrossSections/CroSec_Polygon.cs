@@ -13,6 +13,7 @@ namespace Quadaria.CrossSections
   /// Cross-section bounded by one closed polygon; properties come from the shoelace-type sums over
   /// its edges.
   /// </summary>
+  [Serializable]
   public class CroSec_Polygon: CroSec_Beam, ISerializable
   {
 
@@ -85,8 +86,10 @@ namespace Quadaria.CrossSections
 
     protected CroSec_Polygon(SerializationInfo info, StreamingContext context) : base(info, context)
     {
-      // The stored outline is already rotated, and calculateProperties rotates it once more.
-      outLine_ = (PolyLine2)info.GetValue("Outline", typeof(PolyLine2));
+      // The stored outline is already rotated into principal axes; it is turned back by the angle
+      // of the stored inertia, so that calculateProperties starts from the local outline again.
+      phi0_pri_to_loc_ = mechanicalProperties_.AngleFromPrincipalToLocalCordinateSystem;
+      outLine_ = ((PolyLine2)info.GetValue("Outline", typeof(PolyLine2))).rotate(-Math.Sin(phi0_pri_to_loc_), Math.Cos(phi0_pri_to_loc_));
       this.calculateProperties();
     }
 
@@ -419,8 +422,9 @@ namespace Quadaria.CrossSections
 
     public override void modifyHeight(double v)
     {
-      // Scaling about the centroid keeps the centroid in place. A zero height divides by zero.
-      outLine_ = outLine_.ScaleZ(GetCenterOfGravityLocLoc, v / getHeight());
+      // The outline is turned back into local axes, where the height is measured, and scaled about
+      // the centroid, which keeps the centroid in place. A zero height divides by zero.
+      outLine_ = outLine_.rotate(-sin_phi_, cos_phi_).ScaleZ(GetCenterOfGravityLocLoc, v / getHeight());
       // Cleared before recalculation so the new height is read from the scaled outline.
       this._hullpoints = null;
       calculateProperties();
@@ -435,8 +439,9 @@ namespace Quadaria.CrossSections
 
     public override void modifyThickness(double v)
     {
-      // Cleared before recalculation so the new width is read from the scaled outline.
-      outLine_ = outLine_.ScaleY(GetCenterOfGravityLocLoc, v / maxWidth());
+      // Scaled in local axes like the height. Cleared before recalculation so the new width is read
+      // from the scaled outline.
+      outLine_ = outLine_.rotate(-sin_phi_, cos_phi_).ScaleY(GetCenterOfGravityLocLoc, v / maxWidth());
       this._hullpoints = null;
       calculateProperties();
       renewGuid();
